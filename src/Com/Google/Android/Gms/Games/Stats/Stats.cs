@@ -1,0 +1,17 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface Stats
+    {
+        /// <summary>
+        /// Stats come later through the returned PendingResult, not as the return value itself.
+        /// </summary>
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
+    }
+
+    public interface Stats_LoadPlayerStatsResult : Result
+    {
+        PlayerStats getPlayerStats();
+    }
+}

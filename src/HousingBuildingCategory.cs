@@ -1,0 +1,5 @@
+public class HousingBuildingCategory
+{
+    public int categoryid = 0;
+    public string categoryname;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// eAT_Invalid is 0, so a default-initialised value reads as invalid.
+/// </summary>
+public enum eActivityType
+{
+    eAT_Invalid = 0,
+    eAT_PT = 1,
+    eAT_MD = 2,
+    eAT_FD = 3
+}

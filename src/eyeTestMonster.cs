@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class eyeTestMonster : MonoBehaviour
+{
+
+
+	// Use this for initialization
+	void Start ()
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+}

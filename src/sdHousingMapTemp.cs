@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members or behaviour.
+/// </summary>
+class sdHousingMapTemp {
+	
+	
+}

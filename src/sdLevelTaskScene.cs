@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene goal: counts hits from non-null objects and forwards its enter event to its receivers.
+/// </summary>
+public class sdLevelTaskScene : sdBaseTrigger
+{
+    //---------------------------------------------------------------------
+    public int taskIndex;
+    public int needCount;
+    public bool needTrigger = true;
+    private int count = 0;
+
+    #region"process trigger action begin"
+    public override void OnTriggerHitted(GameObject kObject, int[] kParam)
+    {
+        if (null != kObject)
+        {
+            count++;
+        }
+    }
+    #endregion"process trigger action end"
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    protected override void WhenEnterTrigger(GameObject kObject, int[] kParam)
+    {
+        base.WhenEnterTrigger(kObject, kParam);
+        if (OnceLife)
+        {
+            live = false;
+        }
+        // Receiver i gets parameter set i, so iEnterParams must be at least as long as
+        // enterReceivers.
+        for (int i = 0; i < enterReceivers.Length; i++)
+        {
+            if (null != enterReceivers[i])
+            {
+                enterReceivers[i].OnTriggerHitted(gameObject, iEnterParams[i].v);
+            }
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using UnityEngine;
+
+/// <summary>
+/// Static handlers for team game-start, team loading progress and pet-removal messages in co-op
+/// stages.
+/// </summary>
+public class sdPVEMsg : Object 
+{
+	public static int ms_Index = 0;
+	
+	public static bool init()
+	{
+		SDNetGlobal.setCallBackFunc( 4632, msg_SCID_TEAM_PLAYGAME_NTF );
+		SDNetGlobal.setCallBackFunc( 2392, msg_SCID_PET_DISAPPEAR );
+
+        SDNetGlobal.setCallBackFunc(4631, msg_SC_TEAM_LOADINFO_NTF);
+
+        return true; 
+	}
+
+	static void msg_SCID_TEAM_PLAYGAME_NTF( int iMsgID, ref CMessage msg)
+    {
+		// The start notice is dropped if no level is loaded yet.
+		if( sdGameLevel.instance != null )
+		{
+			sdGameLevel.instance.StartPveGame();
+		}
+    }
+
+    static void msg_SC_TEAM_LOADINFO_NTF( int iMsgID , ref CMessage msg)
+    {
+        CliProto.SC_TEAM_LOADINFO_NTF msg2 = (CliProto.SC_TEAM_LOADINFO_NTF)msg;
+        Singleton<sdTeamMgr>.Instance.SetTeamerLoadCompleteFromServer( msg2.m_RoleID );
+    }
+
+	static void msg_SCID_PET_DISAPPEAR( int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_PET_DISAPPEAR	info = (CliProto.SC_PET_DISAPPEAR)msg;
+		
+		if( sdGameLevel.instance == null )
+			return;
+		
+		// Pets are removed only in PVE levels that have a tuiTuLogic.
+		if ( sdGameLevel.instance.levelType != sdGameLevel.LevelType.PVE )
+			return;
+		if( sdGameLevel.instance.tuiTuLogic == null)
+			return;
+		
+		for( int i = 0; i < info.m_Count; i++ )
+		{
+			
+			sdNetPet pet = sdGameLevel.instance.FindNetPetByObjID(info.m_ObjID[i]);
+			if( pet == null )
+				continue;
+			
+			// Removing a pet means subtracting its full current HP, so it goes through the normal
+			// death path.
+			pet.AddHP( pet.GetCurrentHP() * (-1) );
+		 }
+		
+		// A second pass covers the main character's own retainers, which are not found as net
+		// pets. ulong.MaxValue IDs are skipped.
+		for( int i = 0; i < info.m_Count; i++ )
+		{
+			for( int j = 0; j < Singleton<sdGlobalDatabase>.Instance.mainChar.Retainer.Count; j++ )
+			{
+				sdGameActor instance = Singleton<sdGlobalDatabase>.Instance.mainChar.Retainer[j];
+			
+				if( instance == null )
+					continue;
+				
+				if ( info.m_ObjID[i] == ulong.MaxValue )
+					continue;
+				
+				if( instance.Property.ObjID == info.m_ObjID[i] )
+				{
+					instance.AddHP( instance.GetCurrentHP() * (-1) );
+					
+				}
+			}
+		}
+		
+	}
+}

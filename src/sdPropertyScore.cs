@@ -1,0 +1,8 @@
+/// <summary>
+/// Actor property with no additions of its own.
+/// </summary>
+public class sdPropertyScore : sdActorProperty
+{
+    public sdPropertyScore()
+    { }
+}
