@@ -1,14 +1,21 @@
 // The start: does Unity's part for the game. It creates the first scene's objects, runs the frame
 // loop and reads commands from standard input so that a person can act as the touch screen.
 using System;
+using System.Diagnostics;
 using System.Globalization;
+using System.Threading;
+using UnityEngine;
 
 public static class Program
 {
+	const float Step = 1f / 30f;
+
 	public static int Main(string[] args)
 	{
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel(Scenes.First);
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while (!PlayerLoop.quitRequested && (line = Console.ReadLine()) != null)
 		{
 			line = line.Trim();
 			if (line.Length == 0 || line.StartsWith("#"))
@@ -33,6 +40,16 @@ public static class Program
 
 	static void Wait(float seconds)
 	{
-		Console.WriteLine("waited " + seconds.ToString(CultureInfo.InvariantCulture) + " s");
+		Stopwatch clock = Stopwatch.StartNew();
+		int frames = (int)Math.Round(seconds / Step);
+		for (int i = 1; i <= frames && !PlayerLoop.quitRequested; i++)
+		{
+			PlayerLoop.Frame(Step);
+			int ahead = (int)(i * Step * 1000f - clock.ElapsedMilliseconds);
+			if (ahead > 0)
+			{
+				Thread.Sleep(ahead);
+			}
+		}
 	}
 }

@@ -1,0 +1,38 @@
+// The start: the table of scenes, each a list of root objects with the names of their components.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Scenes
+{
+	public const string First = "logo";
+
+	static readonly Dictionary<string, string[][]> s_scenes = new Dictionary<string, string[][]>
+	{
+		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "EyeHUD", "EyeHUD" }, new string[] { "EyeLogo", "EyeLogo" } } },
+	};
+
+	public static void Load(string name)
+	{
+		string[][] roots;
+		if (!s_scenes.TryGetValue(name, out roots))
+		{
+			Console.WriteLine("scene " + name + ": not in the table");
+			return;
+		}
+		foreach (string[] root in roots)
+		{
+			GameObject go = new GameObject(root[0]);
+			for (int i = 1; i < root.Length; i++)
+			{
+				Type type = Type.GetType(root[i] + ", Assembly-CSharp");
+				if (type == null)
+				{
+					Console.WriteLine("scene " + name + ": " + root[0] + " skips " + root[i] + ", not in the build");
+					continue;
+				}
+				go.AddComponent(type);
+			}
+		}
+	}
+}
