@@ -3,7 +3,6 @@ using AssemblyCSharp;
 using LitJson;
 
 using HeaderProto;
-using SocialPlatforms;
 
 /// <summary>
 /// Snapshot of another player as shown in the interaction popup; level is kept as text and parsed

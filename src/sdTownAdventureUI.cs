@@ -3,7 +3,6 @@ using AssemblyCSharp;
 using LitJson;
 
 using HeaderProto;
-using SocialPlatforms;
 
 
 /// <summary>

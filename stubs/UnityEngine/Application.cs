@@ -14,6 +14,8 @@ namespace UnityEngine
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
 		public static string loadedLevelName { get { return s_loadedLevelName; } }
+		public static SystemLanguage systemLanguage { get { return SystemInfo.Language; } }
+		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		public static string dataPath
 		{
@@ -43,6 +45,10 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			PlayerLoop.quitRequested = true;
+		}
+
+		public static void CaptureScreenshot(string filename)
+		{
 		}
 
 		public static void OpenURL(string url)

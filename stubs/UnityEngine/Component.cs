@@ -17,6 +17,13 @@ namespace UnityEngine
 			set { m_gameObject.name = value; }
 		}
 
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+
 		public string tag
 		{
 			get { return m_gameObject.tag; }

@@ -43,6 +43,8 @@ namespace UnityEngine
 		public Transform transform { get { return m_transform; } }
 
 		public GameObject gameObject { get { return this; } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public bool activeSelf { get { return m_activeSelf; } }
 

@@ -68,11 +68,13 @@ namespace UnityEngine
 		public Vector3 right
 		{
 			get { return rotation * Vector3.right; }
+			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
 		}
 
 		public Vector3 up
 		{
 			get { return rotation * Vector3.up; }
+			set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
 		}
 
 		public Transform parent

@@ -15,6 +15,27 @@ public class UnityTests
 	}
 
 	[Fact]
+	public void ParticleRandomShowsSubEffectsOneByOneFromItsCoroutine()
+	{
+		GameObject go = new GameObject("rain");
+		go.SetActive(false);
+		particleRandom effect = go.AddComponent<particleRandom>();
+		effect.particleList = new GameObject[] { new GameObject("drop0"), new GameObject("drop1") };
+		effect.startDelayTime = 1;
+		effect.EveryDelayTime = 0.5f;
+		go.SetActive(true);
+		Assert.False(effect.particleList[0].activeSelf);
+		Run(0.9f);
+		Assert.False(effect.particleList[0].activeSelf);
+		Run(0.2f);
+		Assert.True(effect.particleList[0].activeSelf);
+		Assert.False(effect.particleList[1].activeSelf);
+		Run(0.5f);
+		Assert.True(effect.particleList[1].activeSelf);
+		Object.Destroy(go);
+	}
+
+	[Fact]
 	public void SelfDestroyRemovesItsTreeAfterTimer()
 	{
 		GameObject go = new GameObject("effect");
