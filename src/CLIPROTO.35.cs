@@ -1,5 +1,4 @@
 using System;
-using ProtoDateBase;
 
 public partial class CliProto
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Object = UnityEngine.Object;
-using P31;
 public partial class CliProto
 {
 	/// <summary>

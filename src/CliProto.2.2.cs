@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using UnityEngine;
-using ProtoTable;
 
 public partial class CliProto
 {

@@ -1,5 +1,5 @@
 using System;
-using HeaderProto;
+using static HeaderProto;
 
 
 public partial class CliProto

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using CMessage = GameEnum.CMessage;
 
 public partial class CliProto
 {

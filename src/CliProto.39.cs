@@ -1,4 +1,4 @@
-public class CliProto
+public partial class CliProto
 {
 	/// <summary>
 	/// Each member's value is the identifier written on the wire. Client and servers must use

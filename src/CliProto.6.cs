@@ -2,31 +2,6 @@ using System.Runtime.InteropServices;
 
 public partial class CliProto
 {
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CS_SELF_CUR_PRO_NTF : CMessage
-	{
-		/// <summary>
-		/// The decoder writes m_PropertyData by index, so this 81-slot array must exist before
-		/// decoding begins. Its size matches the 81 limit checked in the encoder and decoder.
-		/// </summary>
-		public CS_SELF_CUR_PRO_NTF()
-		{
-			m_PropertyData = new int[81];
-		}
-
-		public int m_ProType;				// µ±Ç°ÊôÐÔ×ÊÔ´ÀàÐÍ
-		public int m_TypeData;				// µ±Ç°ÊôÐÔ×ÊÔ´ÀàÐÍÊýÖµ
-		public int m_BuffCount;				// µ±Ç°½ÇÉ«BuffÊýÁ¿
-		/// <summary>
-		/// This buff array has a fixed capacity of 256. Only the first m_BuffCount entries are
-		/// meaningful.
-		/// </summary>
-		public SClientBuffInfo [] m_Buffs = new SClientBuffInfo[256];	// µ±Ç°½ÇÉ«Buff
-		public int m_ProCount;				// µ±Ç°½ÇÉ«ÊôÐÔÖµÊýÁ¿
-		public int [] m_PropertyEnum;
-		public int [] m_PropertyData;		// µ±Ç°½ÇÉ«ÊôÐÔÖµ£¨ºÍÊôÐÔÃ¶¾ÙÖµÒ»Ò»¶ÔÓ¦£©
-	};
-
 	public static int EncodeCS_SELF_CUR_PRO_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		// Encoding fails at the first Add that returns -1, and the method returns -1. On success
@@ -167,12 +142,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_SELF_CUR_PRO_CAL_RESULT_ACK : CMessage
-	{
-		public int m_Result;				// ÊôÐÔ¼ÆËã½á¹û0£¬³É¹¦£¬·Ç0±íÊ¾Ê§°Ü
-	};
-
 	public static int EncodeSC_SELF_CUR_PRO_CAL_RESULT_ACK(CMessage msg, ref CNetData poNetData)
 	{
 		SC_SELF_CUR_PRO_CAL_RESULT_ACK poSS = (SC_SELF_CUR_PRO_CAL_RESULT_ACK) msg;
@@ -195,13 +164,6 @@ public partial class CliProto
 	}
 
 
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SOtherInfo : CMessage
-	{
-		public int m_ObjID;					// OBJID
-		public HeaderProto.SRoleInfoWithEquip m_RoleInfo;			// ½ÇÉ«ÐÅÏ¢
-	}
 
 	public static int EncodeSOtherInfo(CMessage msg, ref CNetData poNetData)
 	{
@@ -226,28 +188,6 @@ public partial class CliProto
 
 		poSS.m_RoleInfo = (HeaderProto.SRoleInfoWithEquip) HeaderProto.DecodeSRoleInfoWithEquip(ref poNetData);
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SOtherInfoWithPos : CMessage
-	{
-		public SOtherInfo m_RoleInfo;			// ½ÇÉ«ÐÅÏ¢
-		public HeaderProto.SPosInfo m_Pos;					// ½ÇÉ«Î»ÖÃÐÅÏ¢
-		public int m_Disappear;				// ÒþÉí×´Ì¬£¨0±íÊ¾²»ÒþÉí£¬·Ç0±íÊ¾ÒþÉí£©
-		public uint m_VipLevel;					// Vip¼¶±ð
-		/// <summary>
-		/// The military level is a ushort, so it is written through the ushort overload of Add and
-		/// takes its own width on the wire.
-		/// </summary>
-		public ushort m_MilitaryLevel;				// ¾üÏî¼¶±ð
-		public int m_WithHat;				// ÊÇ·ñÏÔÊ¾Ãâ·ÑÊ±×°Ã±×Ó(1±íÊ¾ÏÔÊ¾£¬0±íÊ¾²»ÏÔÊ¾)
-		public int m_WithAvatar;			// ÊÇ·ñÏÔÊ¾Ãâ·ÑÊ±×°µÄ·þÊÎ(1±íÊ¾ÏÔÊ¾£¬0±íÊ¾²»ÏÔÊ¾)
-		public uint m_GuildDBID;					// ðïÅÉÖ÷¼üid
-		/// <summary>
-		/// The guild name is pre-filled with 33 spaces, which is 32 characters plus one. It goes on
-		/// the wire through AddString and DelString.
-		/// </summary>
-		public string m_GuildName = new string(' ', 32 + 1);//¹«»áÃû×Ö
 	}
 
 	public static int EncodeSOtherInfoWithPos(CMessage msg, ref CNetData poNetData)
@@ -327,17 +267,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_OTHER_APPEAR : CMessage
-	{
-		public int m_Count;					// ½ÇÉ«ÊýÁ¿
-		/// <summary>
-		/// This array holds at most 50 entries. After decoding, slots at index m_Count and beyond
-		/// remain null.
-		/// </summary>
-		public SOtherInfoWithPos [] m_RoleInfo = new SOtherInfoWithPos[50];	// ½ÇÉ«½á¹¹Êý×é
-	}
-
 	public static int EncodeSC_OTHER_APPEAR(CMessage msg, ref CNetData poNetData)
 	{
 		SC_OTHER_APPEAR poSS = (SC_OTHER_APPEAR) msg;
@@ -387,13 +316,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_OTHER_UPDATE : CMessage
-	{
-		public int m_Count;					// ½ÇÉ«ÊýÁ¿
-		public SOtherInfo [] m_RoleInfo = new SOtherInfo[50];	// ½ÇÉ«½á¹¹Êý×é
-	}
-
 	public static int EncodeSC_OTHER_UPDATE(CMessage msg, ref CNetData poNetData)
 	{
 		SC_OTHER_UPDATE poSS = (SC_OTHER_UPDATE) msg;
@@ -437,17 +359,6 @@ public partial class CliProto
 		}
 
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_OTHER_DISAPPEAR : CMessage
-	{
-		public int m_Count;					// ½ÇÉ«ÊýÁ¿
-		/// <summary>
-		/// Only the first m_Count IDs are sent. For example, m_Count = 2 puts the count followed by
-		/// two ints on the wire.
-		/// </summary>
-		public int [] m_ObjID = new int[50];					// ½ÇÉ«objid
 	}
 
 	public static int EncodeSC_OTHER_DISAPPEAR(CMessage msg, ref CNetData poNetData)
@@ -499,16 +410,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SMonsterAppearInfo : CMessage
-	{
-		public int m_ObjID;					// OBJID
-		public int m_TemplateID;					// ¹ÖÎïµÄÄ£°åID
-		public HeaderProto.SPosInfo m_Pos;					// ¹ÖÎïÎ»ÖÃÐÅÏ¢
-		public int m_HP;						// ¹ÖÎïÑªÁ¿
-		public int m_IsBornLive;					// ÊÇ·ñÔ­µØ¸´»î
-	};
-
 	public static int EncodeSMonsterAppearInfo(CMessage msg, ref CNetData poNetData)
 	{
 		SMonsterAppearInfo poSS = (SMonsterAppearInfo) msg;
@@ -556,17 +457,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_MONSTER_APPEAR : CMessage
-	{
-		public int m_Count;					// ¹ÖÎïÊýÁ¿
-		/// <summary>
-		/// The capacity is MAX_MONSTER_IN_LEVEL, and the same constant bounds the count check and
-		/// both loops. Changing it alters both the array size and the accepted range of m_Count.
-		/// </summary>
-		public SMonsterAppearInfo [] m_MonsterInfo = new SMonsterAppearInfo[MAX_MONSTER_IN_LEVEL];	// ¹ÖÎï½á¹¹Êý×é
-	}
-
 	public static int EncodeSC_MONSTER_APPEAR(CMessage msg, ref CNetData poNetData)
 	{
 		SC_MONSTER_APPEAR poSS = (SC_MONSTER_APPEAR) msg;
@@ -612,14 +502,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SPetAppear : CMessage
-	{
-		public int m_ObjID;					// ±ä»êÊ÷objid
-		public int m_MasterID;				// µ¥Ö÷objid
-		public HeaderProto.SPosInfo m_Pos;					// ½ÇÉ«Î»ÖÃÐÅÏ¢
-	}
-
 	public static int EncodeSPetAppear(CMessage msg, ref CNetData poNetData)
 	{
 		SPetAppear poSS = (SPetAppear) msg;
@@ -649,17 +531,6 @@ public partial class CliProto
 
 		poSS.m_Pos = (HeaderProto.SPosInfo) HeaderProto.DecodeSPosInfo(ref poNetData);
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CS_PET_APPEAR : CMessage
-	{
-		public int m_Count;					// ±ä»êÊ÷ÍæµÄÊýÁ¿
-		/// <summary>
-		/// GS_MAX_SYNC_PET_COUNT sets both the array length and the largest count that will be
-		/// encoded or decoded.
-		/// </summary>
-		public SPetAppear [] m_Pets = new SPetAppear[GS_MAX_SYNC_PET_COUNT];	// ÍæµÄÊý×é
 	}
 
 	public static int EncodeCS_PET_APPEAR(CMessage msg, ref CNetData poNetData)
@@ -707,19 +578,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SPetAppearInfo : CMessage
-	{
-		public int m_ObjID;					// ±ä»êÊ÷objid
-		public int m_MasterID;				// µ¥Ö÷objid
-		public HeaderProto.SPosInfo m_Pos;					// ½ÇÉ«Î»ÖÃÐÅÏ¢
-		/// <summary>
-		/// This is the full pet record. It follows the position on the wire, and that is what
-		/// distinguishes this record from SPetAppear.
-		/// </summary>
-		public HeaderProto.SDBPET m_PetInfo;
-	}
-
 	public static int EncodeSPetAppearInfo(CMessage msg, ref CNetData poNetData)
 	{
 		SPetAppearInfo poSS = (SPetAppearInfo) msg;
@@ -753,13 +611,6 @@ public partial class CliProto
 		poSS.m_Pos = (HeaderProto.SPosInfo) HeaderProto.DecodeSPosInfo(ref poNetData);
 		poSS.m_PetInfo = (HeaderProto.SDBPET) HeaderProto.DecodeSDBPET(ref poNetData);
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_PET_APPEAR : CMessage
-	{
-		public int m_Count;					// ±ä»êÊ÷ÍæµÄÊýÁ¿
-		public SPetAppearInfo [] m_PetInfo = new SPetAppearInfo[GS_MAX_SYNC_PET_COUNT];	// ÍæµÄÊý×é
 	}
 
 	public static int EncodeSC_PET_APPEAR(CMessage msg, ref CNetData poNetData)
@@ -805,18 +656,6 @@ public partial class CliProto
 		}
 
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_PET_DISAPPEAR : CMessage
-	{
-		/// <summary>
-		/// The state is written before the count, so its position in the message is fixed ahead of
-		/// the ID list.
-		/// </summary>
-		public int m_State;					// 0:ÆÕÍ¨¿´²»¼û1:¼ÓÊÔÁ¶Ê²Ã´µÄ£¬2:¼ÓÊÔÁ¶Ê£¬3:ÌøÔ¾4:´æ´¢Ê²Ã´µÄ
-		public int m_Count;					// ±ä»êÊ÷ÍæµÄÊýÁ¿
-		public int [] m_ObjID = new int[GS_MAX_SYNC_PET_COUNT];					// ±ä»êÊ÷Íæ
 	}
 
 	public static int EncodeSC_PET_DISAPPEAR(CMessage msg, ref CNetData poNetData)
@@ -877,13 +716,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_OBJ_DISAPPEAR_FLAG_NTF : CMessage
-	{
-		public int m_ObjID;
-		public int m_Disappear;				// ÊÇ·ñÒþÉí±ê¼Ç£¨0±íÊ¾²»ÒþÉí£¬·Ç0±íÊ¾ÒþÉí£©
-	};
-
 	public static int EncodeSC_OBJ_DISAPPEAR_FLAG_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		SC_OBJ_DISAPPEAR_FLAG_NTF poSS = (SC_OBJ_DISAPPEAR_FLAG_NTF) msg;
@@ -913,12 +745,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CS_DISAPPEAR_FLAG_NTF : CMessage
-	{
-		public int m_Disappear;				// ÊÇ·ñÒþÉí±ê¼Ç£¨0±íÊ¾²»ÒþÉí£¬·Ç0±íÊ¾ÒþÉí£©
-	};
-
 	public static int EncodeCS_DISAPPEAR_FLAG_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		CS_DISAPPEAR_FLAG_NTF poSS = (CS_DISAPPEAR_FLAG_NTF) msg;
@@ -939,15 +765,6 @@ public partial class CliProto
 
 		return poSS;
 	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CS_MOVE_SYNC_NTF : CMessage
-	{
-		public int m_ObjID;					// ¶ÔÏóID
-		public uint m_TimeStamp;					// Ê±¼ä´Á
-		public int m_Type;					// ¶¯×÷ÀàÐÍ
-		public HeaderProto.SPosInfo m_Position;					// Î»ÖÃ
-	};
 
 	public static int EncodeCS_MOVE_SYNC_NTF(CMessage msg, ref CNetData poNetData)
 	{
@@ -989,15 +806,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class SC_MOVE_SYNC_NTF : CMessage
-	{
-		public int m_ObjID;					// ¶ÔÏóID
-		public uint m_TimeStamp;					// Ê±¼ä´Á
-		public int m_Type;					// ¶¯×÷ÀàÐÍ
-		public HeaderProto.SPosInfo m_Position;					// Î»ÖÃ
-	};
-
 	public static int EncodeSC_MOVE_SYNC_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		SC_MOVE_SYNC_NTF poSS = (SC_MOVE_SYNC_NTF) msg;
@@ -1035,22 +843,6 @@ public partial class CliProto
 
 		poSS.m_Position = (HeaderProto.SPosInfo) HeaderProto.DecodeSPosInfo(ref poNetData);
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CSSC_CHAOS_OBJ_PRO_CHANGE_NTF : CMessage
-	{
-		public CSSC_CHAOS_OBJ_PRO_CHANGE_NTF()
-		{
-			// As in CS_SELF_CUR_PRO_NTF, the data array is preallocated so the decoder can fill it
-			// by index. The enum array is assigned by Del instead.
-			m_PropertyData = new int[81];
-		}
-
-		public int m_ObjID;					// OBJID
-		public int m_Count;					// µ±Ç°½ÇÉ«ÊôÐÔÖµÊýÁ¿
-		public int[] m_PropertyEnum;
-		public int [] m_PropertyData;		// ±ä¶¯µÄÏûÏ¢Öµ
 	}
 
 	public static int EncodeCSSC_CHAOS_OBJ_PRO_CHANGE_NTF(CMessage msg, ref CNetData poNetData)
@@ -1132,13 +924,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CSSC_CHAOS_PLAY_ANIMATION_NTF : CMessage
-	{
-		public int m_ObjID;
-		public int m_ID;					//ÇÐ»»¶¯»­µÄID
-	}
-
 	public static int EncodeCSSC_CHAOS_PLAY_ANIMATION_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		CSSC_CHAOS_PLAY_ANIMATION_NTF poSS = (CSSC_CHAOS_PLAY_ANIMATION_NTF) msg;
@@ -1168,13 +953,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CSSC_CHAOS_STOP_ANIMATION_NTF : CMessage
-	{
-		public int m_ObjID;
-		public int m_ID;					//ÇÐ»»¶¯»­µÄID
-	}
-
 	public static int EncodeCSSC_CHAOS_STOP_ANIMATION_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		CSSC_CHAOS_STOP_ANIMATION_NTF poSS = (CSSC_CHAOS_STOP_ANIMATION_NTF) msg;
@@ -1202,20 +980,6 @@ public partial class CliProto
 		}
 
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CSSC_CHAOS_PLAY_EFFECT_NTF : CMessage
-	{
-		public int m_ObjID;					// OBJID
-		public int m_ID;					// ÌØÐ§id
-		public HeaderProto.SPosInfo m_Position;			// ÌØÐ§ÐèÒª²¥·ÅµÄÎ»ÖÃ
-		public int m_Time;					// ³ÖÐøÊ±¼ä
-		/// <summary>
-		/// The bone name is pre-filled with 129 spaces, which is 128 characters plus one. It is the
-		/// last field on the wire.
-		/// </summary>
-		public string m_BoneName = new string(' ', 128 + 1);//½Úµã
 	}
 
 	public static int EncodeCSSC_CHAOS_PLAY_EFFECT_NTF(CMessage msg, ref CNetData poNetData)
@@ -1267,15 +1031,6 @@ public partial class CliProto
 		return poSS;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CSSC_CHAOS_PLAY_HIT_EFFECT_NTF : CMessage
-	{
-		public int m_ObjID;					// OBJID
-		public int m_ID;					// ÌØÐ§id
-		public int m_Time;					// ³ÖÐøÊ±¼ä
-		public int m_Type;					// ÌØÐ§ÀàÐÍ£¨1£ºÆÕÍ¨¹¥»÷£¬2£º¼¼ÄÜ¹¥»÷£©
-	}
-
 	public static int EncodeCSSC_CHAOS_PLAY_HIT_EFFECT_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		CSSC_CHAOS_PLAY_HIT_EFFECT_NTF poSS = (CSSC_CHAOS_PLAY_HIT_EFFECT_NTF) msg;
@@ -1319,15 +1074,6 @@ public partial class CliProto
 		}
 
 		return poSS;
-	}
-
-	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
-	public class CSSC_CHAOS_PLAY_BUFF_EFFECT_NTF : CMessage
-	{
-		public int m_ObjID;
-		public int m_ID;
-		public int m_Time;
-		public int m_Type;
 	}
 
 	public static int EncodeCSSC_CHAOS_PLAY_BUFF_EFFECT_NTF(CMessage msg, ref CNetData poNetData)

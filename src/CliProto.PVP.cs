@@ -1,4 +1,3 @@
-using Norrelor;
 
 public partial class CliProto
 {

@@ -1,13 +1,10 @@
 using System;
-using DragonCrush;
-using Data;
-using PlayerCore;
 
 /// <summary>
 /// Protocol enumerations shared by client and server. Their numeric values must stay the same on
 /// both sides, so append new members rather than insert or renumber.
 /// </summary>
-public class HeaderProto
+public partial class HeaderProto
 {
     public enum ETeamReadyStatus
     { 

@@ -1,5 +1,4 @@
 using System;
-using GLib;
 
 public partial class HeaderProto
 {

@@ -1,4 +1,4 @@
-using HeaderProto;
+using static HeaderProto;
 
 public delegate void MsgCallback(ushort id, ref CNetData data);
 /// <summary>
