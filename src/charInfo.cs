@@ -2,7 +2,7 @@ using UnityEngine;
 using AssemblyCSharp;
 using LitJson;
 
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Snapshot of another player as shown in the interaction popup; level is kept as text and parsed

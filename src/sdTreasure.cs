@@ -1,7 +1,6 @@
 using UnityEngine;
 using AssemblyCSharp;
-using GameStruct;
-using HeaderProto;
+using static HeaderProto;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
-using GameStruct;
 
-using CliProto;
+using static CliProto;
 
 namespace AssemblyCSharp
 {
