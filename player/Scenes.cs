@@ -12,13 +12,13 @@ public static class Scenes
 		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "EyeHUD", "EyeHUD" }, new string[] { "EyeLogo", "EyeLogo" } } },
 	};
 
-	public static void Load(string name)
+	public static int Load(string name)
 	{
 		string[][] roots;
 		if (!s_scenes.TryGetValue(name, out roots))
 		{
 			Console.WriteLine("scene " + name + ": not in the table");
-			return;
+			return -1;
 		}
 		foreach (string[] root in roots)
 		{
@@ -34,5 +34,6 @@ public static class Scenes
 				go.AddComponent(type);
 			}
 		}
+		return new List<string>(s_scenes.Keys).IndexOf(name);
 	}
 }

@@ -22,7 +22,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static Action<string> sceneLoader;
+		public static Func<string, int> sceneLoader;
 		public static bool quitRequested;
 
 		internal static List<GameObject> s_objects = new List<GameObject>();
@@ -34,6 +34,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> s_pendingAwake = new List<MonoBehaviour>();
 		static List<KeyValuePair<Object, float>> s_destroyQueue = new List<KeyValuePair<Object, float>>();
 		static string s_pendingLevel;
+		static float s_fixedTime;
 		static AsyncOperation s_pendingLoad;
 
 		public static void Frame(float deltaTime)
@@ -47,13 +48,12 @@ namespace UnityEngine
 					mb.CallMessage("Start", null);
 				}
 			}
-			foreach (MonoBehaviour mb in s_behaviours.ToArray())
+			while (s_fixedTime + Time.fixedDeltaTime <= Time.time)
 			{
-				if (mb.m_started && !mb.m_destroyed && mb.isActiveAndEnabled)
-				{
-					mb.CallMessage("Update", null);
-				}
+				s_fixedTime += Time.fixedDeltaTime;
+				Send("FixedUpdate", null);
 			}
+			Send("Update", null);
 			foreach (Invocation i in s_invokes.ToArray())
 			{
 				if (i.m_target.m_destroyed)
@@ -74,13 +74,7 @@ namespace UnityEngine
 				}
 			}
 			RunCoroutines(false);
-			foreach (MonoBehaviour mb in s_behaviours.ToArray())
-			{
-				if (mb.m_started && !mb.m_destroyed && mb.isActiveAndEnabled)
-				{
-					mb.CallMessage("LateUpdate", null);
-				}
-			}
+			Send("LateUpdate", null);
 			RunCoroutines(true);
 			foreach (KeyValuePair<Object, float> d in s_destroyQueue.ToArray())
 			{
@@ -105,6 +99,17 @@ namespace UnityEngine
 			s_coroutines.RemoveAll(c => c.m_done);
 		}
 
+		static void Send(string message, object value)
+		{
+			foreach (MonoBehaviour mb in s_behaviours.ToArray())
+			{
+				if (mb.m_started && !mb.m_destroyed && mb.isActiveAndEnabled)
+				{
+					mb.CallMessage(message, value);
+				}
+			}
+		}
+
 		static void RunCoroutines(bool endOfFrame)
 		{
 			foreach (Coroutine c in s_coroutines.ToArray())
@@ -126,17 +131,25 @@ namespace UnityEngine
 				}
 			}
 			Application.s_loadedLevelName = name;
+			int level = -1;
 			BeginDefer();
 			try
 			{
 				if (sceneLoader != null)
 				{
-					sceneLoader(name);
+					level = sceneLoader(name);
 				}
 			}
 			finally
 			{
 				EndDefer();
+			}
+			foreach (MonoBehaviour mb in s_behaviours.ToArray())
+			{
+				if (!mb.m_destroyed && mb.isActiveAndEnabled)
+				{
+					mb.CallMessage("OnLevelWasLoaded", level);
+				}
 			}
 		}
 

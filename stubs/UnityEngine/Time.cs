@@ -8,6 +8,7 @@ namespace UnityEngine
 		static Stopwatch s_clock = Stopwatch.StartNew();
 
 		public static float timeScale = 1f;
+		public static float fixedDeltaTime = 0.02f;
 
 		public static float deltaTime { get; private set; }
 		public static float smoothDeltaTime { get { return deltaTime; } }

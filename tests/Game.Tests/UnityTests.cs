@@ -1,5 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +38,62 @@ public class UnityTests
 		Run(0.5f);
 		Assert.True(effect.particleList[1].activeSelf);
 		Object.Destroy(go);
+	}
+
+	[Fact]
+	public void ViewLoadsAsTreeWithBoundFields()
+	{
+		GameObject view = (GameObject)Resources.Load("UnityTests/rain");
+		Assert.Same(view, Resources.Load("UnityTests/rain", typeof(GameObject)));
+		Assert.Null(GameObject.Find("rain"));
+		particleRandom effect = Object.Instantiate(view).GetComponent<particleRandom>();
+		Transform drops = effect.transform.Find("drops");
+		Assert.Equal(new[] { drops.GetChild(0).gameObject, drops.GetChild(1).gameObject }, effect.particleList);
+		Assert.Equal(2, effect.startDelayTime);
+		Assert.Equal(new Vector3(1f, 2f, 3f), effect.particleList[0].GetComponent<BoxCollider>().size);
+		Assert.False(view.transform.Find("drops/drop1").gameObject.activeSelf);
+		Assert.True(view.transform.Find("drops/drop0").gameObject.activeSelf);
+		Assert.False(effect.particleList[0].activeSelf);
+		Assert.NotNull(Resources.Load("UnityTests/missing", typeof(Texture2D)));
+		Assert.Null(Resources.Load("UnityTests/missing"));
+		Object.Destroy(effect.gameObject);
+	}
+
+	[Fact]
+	public void WwwGetsAndPostsOverHttp()
+	{
+		HttpListener listener = new HttpListener();
+		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		listener.Start();
+		Task server = Task.Run(() =>
+		{
+			for (int i = 0; i < 3; i++)
+			{
+				HttpListenerContext ctx = listener.GetContext();
+				string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+				ctx.Response.StatusCode = ctx.Request.Url.AbsolutePath == "/missing" ? 404 : 200;
+				byte[] reply = Encoding.UTF8.GetBytes(ctx.Request.HttpMethod + " " + body);
+				ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+				ctx.Response.Close();
+			}
+		});
+		string url = "http://127.0.0.1:" + port + "/";
+		WWWForm form = new WWWForm();
+		form.AddField("id", "a b");
+		WWW[] requests = { new WWW(url + "list"), new WWW(url + "login", form), new WWW(url + "missing") };
+		foreach (WWW w in requests)
+		{
+			Assert.True(SpinWait.SpinUntil(() => w.isDone, 5000));
+		}
+		listener.Stop();
+		Assert.Equal("GET ", requests[0].text);
+		Assert.Null(requests[0].error);
+		Assert.Equal("POST id=a+b", requests[1].text);
+		Assert.StartsWith("404", requests[2].error);
 	}
 
 	[Fact]
