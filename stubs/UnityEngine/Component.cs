@@ -40,6 +40,11 @@ namespace UnityEngine
 			return m_gameObject.GetComponent(type);
 		}
 
+		public Component GetComponent(string type)
+		{
+			return m_gameObject.GetComponent(type);
+		}
+
 		public T GetComponent<T>()
 		{
 			return m_gameObject.GetComponent<T>();

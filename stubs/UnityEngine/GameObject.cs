@@ -111,6 +111,18 @@ namespace UnityEngine
 			return null;
 		}
 
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in m_components)
+			{
+				if (c.GetType().Name == type)
+				{
+					return c;
+				}
+			}
+			return null;
+		}
+
 		public T GetComponent<T>()
 		{
 			foreach (Component c in m_components)
