@@ -1,0 +1,6 @@
+// Stands in for FXMaker's NcCurveAnimation effect component (animates nothing).
+using UnityEngine;
+
+public class NcCurveAnimation : MonoBehaviour
+{
+}
