@@ -737,6 +737,8 @@ public partial class CliProto
 		/// are inserted above it.
 		/// </summary>
 		SCID_STAGE_RANK_LIST_ACK = 5002,
+		SCID_SKY_RANK_SELF_NTF = CSID_SKY_RANK_SELF_NTF,
+		SCID_SKY_RANK_BUY_ACK = CSID_SKY_RANK_BUY_ACK,
 
 	};
 }

@@ -839,9 +839,8 @@ public partial class CliProto
         SGDP.GetInstance().AddEncode_Decode(4972, new EncoderFunc(EncodeSC_EMOTICON_BUY_ACK), new DecoderFunc(DecodeSC_EMOTICON_BUY_ACK));
         SGDP.GetInstance().AddEncode_Decode(4973, new EncoderFunc(EncodeSC_EMOTICON_PAGE_NTF), new DecoderFunc(DecodeSC_EMOTICON_PAGE_NTF));
         SGDP.GetInstance().AddEncode_Decode(4974, new EncoderFunc(EncodeCS_EMOTICON_PAGE_UPDATE_NTF), new DecoderFunc(DecodeCS_EMOTICON_PAGE_UPDATE_NTF));
-        // These are the highest IDs in the table. 4999 is paired with 5002, and 5000 and 5001 are
-        // not registered here.
-        SGDP.GetInstance().AddEncode_Decode(4999, new EncoderFunc(EncodeCS_STAGE_RANK_LIST_REQ), new DecoderFunc(DecodeCS_STAGE_RANK_LIST_REQ));
+        // These are the highest IDs in the table.
+        SGDP.GetInstance().AddEncode_Decode(5001, new EncoderFunc(EncodeCS_STAGE_RANK_LIST_REQ), new DecoderFunc(DecodeCS_STAGE_RANK_LIST_REQ));
         SGDP.GetInstance().AddEncode_Decode(5002, new EncoderFunc(EncodeSC_STAGE_RANK_LIST_ACK), new DecoderFunc(DecodeSC_STAGE_RANK_LIST_ACK));
     }
 }

@@ -87,6 +87,16 @@ public partial class HeaderProto {
         EBuildingOperate_Storage = 5,
         EBuildingOperate_Deploy = 6,
         EBuildingOperate_PayComplete = 7,
+        EBuildingOperate_Destroy = 8,
+        EBuildingOperate_Sell = 9,
+        EBuildingOperate_LvUp = EBuildingOperate_Upgrade,
+        EBO_Construct = EBuildingOperate_Construct,
+        EBO_LevelUp = EBuildingOperate_Upgrade,
+        EBO_Completion = EBuildingOperate_Complete,
+        EBO_Move = EBuildingOperate_Move,
+        EBO_Remove = EBuildingOperate_Storage,
+        EBO_OperateBegin = EBuildingOperate_Deploy,
+        EBO_OperateEnd = EBuildingOperate_PayComplete,
     }
 
     public enum EBuildingResult
@@ -229,6 +239,7 @@ public partial class HeaderProto {
         CHAT_TYPE_BALLOON = 8,
         CHAT_TYPE_EMOTICON = 9,
         CHAT_TYPE_MAX = 10,
+        CHAT_TYPE_NONE = -1,
     }
 
     public enum ECheckBuffType
@@ -646,6 +657,7 @@ public partial class HeaderProto {
         EGuildLogType_NoticeChange = 50,
         EGuildLogType_AimChange = 60,
         EGuildLogType_Banner = 70,
+        EGuildLogType_Contribution = EGuildLogType_Pray,
     }
 
     /// <summary>
@@ -686,6 +698,8 @@ public partial class HeaderProto {
         EGuildParty_Cost = 6,
         EGuildParty_NoPosition = 7,
         EGuildParty_SysError = 100,
+        GuildParty_T1 = 1,
+        GuildParty_T2 = 2,
     }
 
     public enum EGuildPartyState
@@ -702,6 +716,7 @@ public partial class HeaderProto {
         EGuildPosition_President = 1,
         EGuildPosition_VicePresident = 2,
         EGuildPosition_Common = 3,
+        EGuildPosition_Member = EGuildPosition_Common,
     }
 
     public enum EGuildShopResult

@@ -108,6 +108,9 @@ public partial class HeaderProto
         //! 火龙副本
         LEVEL_BATTLE_TYPE_FIRE_GRAGON,
 
+        LBT_PET_TRAIN = LEVEL_BATTLE_TYPE_PET_TRAIN,
+        MoneyTrain = LEVEL_BATTLE_TYPE_MONEY_DUNGEONS,
+        Level_EDT = LEVEL_BATTLE_TYPE_FIRE_GRAGON,
     }
 
     /// <summary>

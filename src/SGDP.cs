@@ -1,6 +1,8 @@
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
 
 public class SGDP
 {
@@ -21,7 +23,7 @@ public class SGDP
 
 	public static void DebugPrint(string str)
 	{
-		Console.WriteLine("[SGDP] " + str);
+		Debug.Log(str);
 	}
 
 	public void AddEncode_Decode(int iMsgID, EncoderFunc encoder, DecoderFunc decoder)
@@ -98,6 +100,30 @@ public class SGDP
 		lock (m_RecvQueue)
 		{
 			m_RecvQueue.Enqueue(msg);
+			Monitor.PulseAll(m_RecvQueue);
+		}
+	}
+
+	public bool WaitRecv(int iMsgID, int iTimeout)
+	{
+		DateTime end = DateTime.Now.AddMilliseconds(iTimeout);
+		lock (m_RecvQueue)
+		{
+			while (true)
+			{
+				foreach (CMessage msg in m_RecvQueue)
+				{
+					if (msg.id == iMsgID)
+					{
+						return true;
+					}
+				}
+				int iLeft = (int)(end - DateTime.Now).TotalMilliseconds;
+				if (iLeft <= 0 || !Monitor.Wait(m_RecvQueue, iLeft))
+				{
+					return false;
+				}
+			}
 		}
 	}
 
@@ -119,6 +145,7 @@ public class SGDP
 			{
 				m_CallBacks.TryGetValue(msg.id, out callback);
 			}
+			SDNetGlobal.OnRecvMessage(msg);
 			if (callback != null)
 			{
 				callback(msg.id, ref msg);

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Text;
+
+public class SDNetGlobal
+{
+	public static string serverNotice = string.Empty;
+	public static bool LogNetMessage = false;
+
+	private static Socket m_Socket;
+	private static NetSendThread m_SendThread;
+	private const int WAIT_RECV_TIMEOUT = 5000;
+	private static Dictionary<int, CMessage> m_CachePacket = new Dictionary<int, CMessage>();
+
+	public static bool Connect(string strIP, int iPort)
+	{
+		Disconnect();
+		try
+		{
+			m_Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+			m_Socket.NoDelay = true;
+			m_Socket.Connect(strIP, iPort);
+		}
+		catch (Exception exception)
+		{
+			SGDP.DebugPrint(exception.Message);
+			m_Socket = null;
+			return false;
+		}
+		m_SendThread = new NetSendThread();
+		m_SendThread.Start(ref m_Socket);
+		new NetRecvThread().Start(ref m_Socket);
+		foreach (CMessage msg in m_CachePacket.Values)
+		{
+			SendMessage(msg);
+		}
+		return true;
+	}
+
+	public static void Disconnect()
+	{
+		if (m_Socket == null)
+		{
+			return;
+		}
+		m_Socket.Close();
+		m_Socket = null;
+		m_SendThread = null;
+	}
+
+	public static bool IsConnected()
+	{
+		return m_Socket != null && m_Socket.Connected;
+	}
+
+	public static bool SendMessage(CMessage msg)
+	{
+		if (m_SendThread == null)
+		{
+			SGDP.DebugPrint("not connected, message " + msg.id + " dropped");
+			return false;
+		}
+		CNetData data = new CNetData();
+		if (SGDP.GetInstance().Encode(msg, ref data) == -1)
+		{
+			SGDP.DebugPrint("message " + msg.id + " could not be encoded");
+			return false;
+		}
+		if (LogNetMessage)
+		{
+			SGDP.DebugPrint("[C] >>>>> " + Describe(msg));
+		}
+		return m_SendThread.Send(ref data);
+	}
+
+	public static bool SendMessageWaitRecv(CMessage msg, int iRecvID)
+	{
+		return SendMessage(msg) && SGDP.GetInstance().WaitRecv(iRecvID, WAIT_RECV_TIMEOUT);
+	}
+
+	public static void setCallBackFunc(int iMsgID, MessageCallback callback)
+	{
+		SGDP.GetInstance().SetCallBack(iMsgID, callback);
+	}
+
+	public static void AddCusTomCachePacket(CliProto.EN_CliProto_MessageID eRecvID, CMessage msg)
+	{
+		m_CachePacket[(int)eRecvID] = msg;
+	}
+
+	public static void OnRecvMessage(CMessage msg)
+	{
+		m_CachePacket.Remove(msg.id);
+		if (LogNetMessage)
+		{
+			SGDP.DebugPrint("[S] <<<<< " + Describe(msg));
+		}
+	}
+
+	public static void OnMessage_LGPKG_LOGIN_ACK(CliProto.LGPKG_LOGIN_ACK msg)
+	{
+		if (msg.m_AckType != 0)
+		{
+			SGDP.DebugPrint("login refused, error " + msg.m_Reply.m_Fail.m_ErrCode);
+			return;
+		}
+		CliProto.LGDT_LOGIN_SUCCESS succ = msg.m_Reply.m_Succ;
+		string strIP = Encoding.UTF8.GetString(succ.m_GateInfo.m_ListenIP).TrimEnd('\0');
+		if (!Connect(strIP, succ.m_GateInfo.m_ListenPort))
+		{
+			return;
+		}
+		CliProto.CG_LOGIN req = new CliProto.CG_LOGIN();
+		req.m_PTID = succ.m_DigitID;
+		req.m_LoginData = succ.m_SessionID;
+		req.m_ProtoVersion = Encoding.UTF8.GetBytes(HeaderProto.CUR_PROTO_VERSION.ToString());
+		SendMessage(req);
+	}
+
+	private static string Describe(CMessage msg)
+	{
+		StringBuilder sb = new StringBuilder(msg.GetType().Name);
+		MemberInfo[] desc = msg.GetDesc();
+		for (int i = 0; i < desc.Length; i++)
+		{
+			sb.Append(' ').Append(desc[i].name).Append('=').Append(msg.GetMemberValue(i));
+		}
+		return sb.ToString();
+	}
+}
