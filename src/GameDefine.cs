@@ -5,8 +5,7 @@
  */
 
 using UnityEngine;
-using CliProto;
-using ClientDataTable;
+using static CliProto;
 
 
 

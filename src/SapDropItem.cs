@@ -1,5 +1,3 @@
-using Evt;
-
 /// <summary>
 /// Drop table for one iSapID, with room for 100 box ids and their chances.
 /// </summary>

@@ -1,12 +1,6 @@
 using UnityEngine;
 using System;
 
-public enum ShapeType
-{
-	eBox,
-	eCapsule,
-	eSphere
-}
 /// <summary>
 /// A segment that starts at point, runs along dir for length and is swept by radius. type marks a
 /// capsule or a sphere; a sphere keeps length and dir from before.

@@ -6,16 +6,6 @@ using eyePartyUI;
 using UnityEngine;
 using HeaderProto;
 
-public enum eUI_PARTYDUNGEON_PANELINDEX
-{
-	SYNCPARTY_SELECTMODE = 0,
-	SYNCPARTY_SELECTDUNGEON,
-	SYNCPARTY_LOBBY,
-	SYNCPARTY_AVATAR,
-	UNSYNCPARTY_LOBBY,
-	UNSYNCPARTY_SELECTDUNGEON,
-}
-
 public class sdTeamCopyWnd : CBaseUI {
 	
 	public GameObject SyncPanel;

@@ -17,14 +17,6 @@ public class pkRecord
     }
 }
 
-public delegate void RefreshRivalEvent();
-public delegate void RefreshPkRecordEvent();
-public delegate void RefreshWorshipEvent();
-public delegate void RefreshRankEvent();
-public delegate void RefreshShopEvent(HeaderProto.ENotifyState state);
-public delegate void RefreshBuyTimeEvent();
-public delegate void RankChangeEvent();
-
 public class sdWorldHeroesMgr : Singleton<sdWorldHeroesMgr>
 {
     #region 会发出的事件列表

@@ -1,0 +1,1 @@
+public delegate void CSVLoadCallBack(string file, sdCSVFile csv);

@@ -1,0 +1,1 @@
+public delegate void ResLoadDelegate(ResLoadParams param, UnityEngine.Object obj);

@@ -1,0 +1,124 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// The client's configuration: settings kept through PlayerPrefs over the defaults shipped in
+/// Resources/Setting, and the tables, each held under its name.
+/// </summary>
+public class sdConfDataMgr
+{
+	static sdConfDataMgr m_Instance = null;
+
+	sdCSVFile m_DefaultSetting = null;
+	Hashtable m_Table = new Hashtable();
+
+	public static sdConfDataMgr Instance()
+	{
+		if (m_Instance == null)
+		{
+			m_Instance = new sdConfDataMgr();
+			m_Instance.Init();
+		}
+		return m_Instance;
+	}
+
+	void Init()
+	{
+		m_DefaultSetting = _LoadCSVResource("Setting");
+		string settings = string.Empty;
+		for (int i = 0; i < m_DefaultSetting.Count; ++i)
+		{
+			string key = m_DefaultSetting.KeyByIndex(i);
+			settings += " " + key + "=" + GetSetting(key);
+		}
+		Debug.Log("sdConfDataMgr: settings" + settings);
+
+		_LoadCSV("$Conf/ShowStr.txt");
+	}
+
+	/// <summary>
+	/// The value saved through SetSetting, else the shipped default, else an empty string.
+	/// </summary>
+	public string GetSetting(string key)
+	{
+		sdHashtable row = m_DefaultSetting[key] as sdHashtable;
+		return PlayerPrefs.GetString(key, row == null ? string.Empty : row.ValueByIndex(1) as string);
+	}
+
+	public void SetSetting(string key, string value)
+	{
+		PlayerPrefs.SetString(key, value);
+		PlayerPrefs.Save();
+	}
+
+	public sdHashtable GetTable(string name)
+	{
+		return m_Table[name] as sdHashtable;
+	}
+
+	/// <summary>
+	/// Loads a comma-separated table from Resources at once and keeps it under its path.
+	/// </summary>
+	public sdCSVFile _LoadCSVResource(string file)
+	{
+		TextAsset text = Resources.Load(file, typeof(TextAsset)) as TextAsset;
+		if (text == null)
+		{
+			Debug.LogError("sdConfDataMgr: no table " + file);
+			return null;
+		}
+		sdCSVFile csv = new sdCSVFile();
+		csv.Load(text.text);
+		m_Table[file] = csv;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		return csv;
+	}
+
+	/// <summary>
+	/// Loads a comma-separated table by its bundle path on a later frame and keeps it under its
+	/// file name: "$Conf/ShowStr.txt" is the table "ShowStr".
+	/// </summary>
+	public void _LoadCSV(string file)
+	{
+		sdCSVFile.Load(file, OnLoadCSV, false);
+	}
+
+	void OnLoadCSV(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+		{
+			Debug.LogError("sdConfDataMgr: no table " + file);
+			return;
+		}
+		string name = System.IO.Path.GetFileNameWithoutExtension(file);
+		m_Table[name] = csv;
+		Debug.Log("sdConfDataMgr: table " + name + " (" + csv.Count + " rows)");
+	}
+
+	/// <summary>
+	/// The text the ShowStr table holds for the key, or the key itself when it has none.
+	/// </summary>
+	public string GetShowStr(string key)
+	{
+		sdHashtable table = GetTable("ShowStr");
+		sdHashtable row = table == null ? null : table[key] as sdHashtable;
+		if (row == null)
+			return key;
+		return row.ValueByIndex(1) as string;
+	}
+
+	public static DateTime GetOpenTime()
+	{
+		return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+	}
+
+	/// <summary>
+	/// Server milliseconds since the Unix epoch, as the device's local time.
+	/// </summary>
+	public DateTime ConvertServerTimeToClientTime(double dbMilliseconds)
+	{
+		return GetOpenTime().AddMilliseconds(dbMilliseconds).ToLocalTime();
+	}
+}
