@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using DataTable;
-using EyeNet;
 
 public class AreaInfo_ping
 {
