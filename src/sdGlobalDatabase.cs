@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using HeaderProto;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>
