@@ -40,9 +40,9 @@ public class eyePartyListWnd : CBaseUI {
 
 	private List<GameObject> m_PartyList = new List<GameObject>();
 
-	public override CBaseUI.eUI Get_ui_type ()
+	public override eUI Get_ui_type ()
 	{
-		return CBaseUI.eUI.PARTY_ROOM_LIST_WINDOW;
+		return eUI.PARTY_ROOM_LIST_WINDOW;
 	}
 
 	/// <summary>
