@@ -1,7 +1,0 @@
-public class Define
-{
-	public class EAudioChannel
-	{
-		public const int UI = 0;
-	}
-}
