@@ -1,0 +1,7 @@
+public class Define
+{
+	public class EAudioChannel
+	{
+		public const int UI = 0;
+	}
+}

@@ -1,0 +1,25 @@
+public enum PanelType
+{
+	Panel_None,
+	Panel_Bag,
+	Panel_Equip,
+	Panel_FBag,
+	Panel_FEquip,
+	Panel_FMerge,
+	Panel_FMergeSelect,
+	Panel_FMergeSelectItem,
+	Panel_GemMerge,
+	Panel_GemSet,
+	Panel_ItemMake,
+	Panel_ItemSelect,
+	Panel_ItemUp,
+	Panel_ExchangeItem,
+	Panel_Activity,
+	Panel_PVPRankReward,
+	Panel_RoleTipItem,
+	Panel_Skill_Active,
+	Panel_Skill_Passive,
+	Panel_Treasure,
+	itemcard,
+	petcard
+}
