@@ -1,0 +1,6 @@
+public enum ButtonCheckType
+{
+	SpriteName,
+	Point,
+	Boolean
+}
