@@ -28,6 +28,15 @@ public static class Program
 			case "wait":
 				Wait(parts.Length > 1 ? float.Parse(parts[1], CultureInfo.InvariantCulture) : 1f);
 				break;
+			case "click":
+				Touch.Click(line.Substring(parts[0].Length).Trim());
+				break;
+			case "type":
+				Touch.Type(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
+				break;
+			case "show":
+				Touch.Show(parts.Length > 1 ? line.Substring(parts[0].Length).Trim() : null);
+				break;
 			case "quit":
 				return 0;
 			default:

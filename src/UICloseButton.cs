@@ -1,6 +1,4 @@
 using UnityEngine;
-using EGamePackNet;
-using SDGame;
 
 public class UICloseButton : MonoBehaviour 
 {

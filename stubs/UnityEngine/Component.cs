@@ -104,6 +104,12 @@ namespace UnityEngine
 		{
 			m_gameObject.BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		}
+
+		public bool active
+		{
+			get { return m_gameObject.active; }
+			set { m_gameObject.active = value; }
+		}
 	}
 
 	public class Behaviour : Component

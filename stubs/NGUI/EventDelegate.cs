@@ -1,0 +1,134 @@
+// Replaces NGUI's EventDelegate: a callback held as a delegate or as a target and method name called by reflection.
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public class EventDelegate
+{
+	public delegate void Callback();
+
+	public class Parameter
+	{
+		public object value;
+	}
+
+	MonoBehaviour mTarget;
+	string mMethodName;
+	Callback mCachedCallback;
+	public Parameter[] parameters;
+	public bool oneShot = false;
+
+	public EventDelegate(Callback call)
+	{
+		mCachedCallback = call;
+	}
+
+	public EventDelegate(MonoBehaviour target, string methodName)
+	{
+		mTarget = target;
+		mMethodName = methodName;
+	}
+
+	public bool Execute()
+	{
+		if (mCachedCallback != null)
+		{
+			mCachedCallback();
+			return true;
+		}
+		if (mTarget == null || string.IsNullOrEmpty(mMethodName))
+		{
+			return false;
+		}
+		MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		if (method == null)
+		{
+			Debug.LogError(mTarget.GetType() + " has no method " + mMethodName);
+			return false;
+		}
+		ParameterInfo[] infos = method.GetParameters();
+		object[] args = new object[infos.Length];
+		for (int i = 0; i < infos.Length; i++)
+		{
+			if (parameters != null && i < parameters.Length)
+			{
+				args[i] = parameters[i].value;
+			}
+			else if (infos[i].ParameterType.IsValueType)
+			{
+				args[i] = System.Activator.CreateInstance(infos[i].ParameterType);
+			}
+		}
+		method.Invoke(mTarget, args);
+		return true;
+	}
+
+	public override bool Equals(object obj)
+	{
+		EventDelegate other = obj as EventDelegate;
+		if (other == null)
+		{
+			return false;
+		}
+		if (mCachedCallback != null)
+		{
+			return mCachedCallback == other.mCachedCallback;
+		}
+		return other.mCachedCallback == null && mTarget == other.mTarget && mMethodName == other.mMethodName;
+	}
+
+	public override int GetHashCode()
+	{
+		return (mCachedCallback != null) ? mCachedCallback.GetHashCode() : (mMethodName ?? "").GetHashCode();
+	}
+
+	public static void Execute(List<EventDelegate> list)
+	{
+		if (list == null)
+		{
+			return;
+		}
+		for (int i = 0; i < list.Count; )
+		{
+			EventDelegate del = list[i];
+			if (del == null)
+			{
+				i++;
+				continue;
+			}
+			del.Execute();
+			if (i >= list.Count || list[i] != del)
+			{
+				continue;
+			}
+			if (del.oneShot)
+			{
+				list.RemoveAt(i);
+				continue;
+			}
+			i++;
+		}
+	}
+
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+	{
+		return Add(list, callback, false);
+	}
+
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+	{
+		if (list == null)
+		{
+			return null;
+		}
+		EventDelegate ed = new EventDelegate(callback);
+		int i = list.IndexOf(ed);
+		if (i >= 0)
+		{
+			return list[i];
+		}
+		ed.oneShot = oneShot;
+		list.Add(ed);
+		return ed;
+	}
+}

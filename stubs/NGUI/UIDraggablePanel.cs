@@ -1,0 +1,4 @@
+// Replaces NGUI's UIDraggablePanel, the older name of the scroll view.
+public class UIDraggablePanel : UIScrollView
+{
+}

@@ -1,0 +1,6 @@
+// Replaces NGUI's UIPlaySound: the click sound of a button (silent here).
+using UnityEngine;
+
+public class UIPlaySound : MonoBehaviour
+{
+}

@@ -1,0 +1,4 @@
+// Replaces NGUI's UISpriteData: one sprite's place in its atlas.
+public class UISpriteData
+{
+}

@@ -1,0 +1,19 @@
+// Replaces NGUI's UITexture: a widget showing a texture.
+using UnityEngine;
+
+public class UITexture : UIBasicSprite
+{
+	Texture mTexture;
+
+	public override Texture mainTexture
+	{
+		get
+		{
+			return mTexture;
+		}
+		set
+		{
+			mTexture = value;
+		}
+	}
+}
