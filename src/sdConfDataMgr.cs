@@ -14,6 +14,10 @@ public class sdConfDataMgr
 	sdCSVFile m_DefaultSetting = null;
 	Hashtable m_Table = new Hashtable();
 
+	public UIAtlas commonAtlas = null;
+	public UIAtlas jobAtlas = null;
+	public Dictionary<int, helpCategoryData> m_DicHelpData = new Dictionary<int, helpCategoryData>();
+
 	public static sdConfDataMgr Instance()
 	{
 		if (m_Instance == null)
@@ -36,6 +40,47 @@ public class sdConfDataMgr
 		Debug.Log("sdConfDataMgr: settings" + settings);
 
 		_LoadCSV("$Conf/ShowStr.txt");
+		_LoadCSV("$Conf/npcinformation.txt");
+		sdCSVFile.Load("$Conf/Help.txt", OnLoadHelp, false);
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
+	}
+
+	void OnLoadAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		if (param._name == "UI/$Common/common.prefab")
+			commonAtlas = obj as UIAtlas;
+		else
+			jobAtlas = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// Groups the help rows by their category, numbered from 1.
+	/// </summary>
+	void OnLoadHelp(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		m_DicHelpData.Clear();
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			int category = int.Parse(row["category"] as string);
+			helpCategoryData data;
+			if (!m_DicHelpData.TryGetValue(category, out data))
+			{
+				data = new helpCategoryData();
+				data.categoryNo = category;
+				data.categoryDesc = row["categoryDesc"] as string;
+				m_DicHelpData[category] = data;
+			}
+			HelpData help = new HelpData();
+			help.index = row.id;
+			help.titleDesc = row["titleDesc"] as string;
+			help.maindDesc = row["maindDesc"] as string;
+			help.categoryDesc = data.categoryDesc;
+			data.Data.Add(help);
+		}
 	}
 
 	/// <summary>
@@ -107,6 +152,44 @@ public class sdConfDataMgr
 		if (row == null)
 			return key;
 		return row.ValueByIndex(1) as string;
+	}
+
+	/// <summary>
+	/// The row of the npcinformation table whose Preferb is the NPC's object name.
+	/// </summary>
+	public sdHashtable GetNpcInformationValueByPreferb(string name)
+	{
+		sdHashtable table = GetTable("npcinformation");
+		for (int i = 0; table != null && i < table.Count; ++i)
+		{
+			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+			if (row["Preferb"] as string == name)
+				return row;
+		}
+		return null;
+	}
+
+	public void LoadJobAtlas(int job, UISprite sprite)
+	{
+		sprite.atlas = jobAtlas;
+		sprite.spriteName = "job" + job;
+	}
+
+	/// <summary>
+	/// The head of a role by gender, hair style and colour, from the job atlas.
+	/// </summary>
+	public void SetHeadPic(int gender, int hairStyle, int color, UISprite sprite)
+	{
+		sprite.atlas = jobAtlas;
+		sprite.spriteName = "head" + gender + "_" + hairStyle + "_" + color;
+	}
+
+	/// <summary>
+	/// The frame of a role's portrait, one of the five quality frames by its military level.
+	/// </summary>
+	public string GetRoleQuilityBorder(int militaryLevel)
+	{
+		return "IconFrame" + Mathf.Clamp(militaryLevel, 1, 5);
 	}
 
 	public static DateTime GetOpenTime()

@@ -1,0 +1,7 @@
+public enum ConfigTab
+{
+	Normal,
+	Account,
+	Channel,
+	Notify,
+}
