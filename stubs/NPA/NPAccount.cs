@@ -1,6 +1,7 @@
-// Stands in for the publisher SDK's account service (NPA): signs in a guest account and answers settlement unpaid; push, banners and web views do nothing.
+// Stands in for the publisher SDK's account service (NPA): signs in a guest account (kept in PlayerPrefs) and answers settlement unpaid; push, banners and web views do nothing.
 using System;
 using SimpleJSON;
+using UnityEngine;
 
 namespace NPA
 {
@@ -10,9 +11,9 @@ namespace NPA
 
 		static NPAccount s_instance;
 
-		NPLoginType m_loginType = NPLoginType.NONE;
-		string m_npsn;
-		string m_npToken;
+		NPLoginType m_loginType = (NPLoginType)PlayerPrefs.GetInt("NPA_loginType", 0);
+		string m_npsn = PlayerPrefs.GetString("NPA_npsn", null);
+		string m_npToken = PlayerPrefs.GetString("NPA_npToken", null);
 
 		public static NPAccount Instance
 		{
@@ -40,10 +41,13 @@ namespace NPA
 		{
 			if (m_npsn == null)
 			{
-				m_npsn = Random.Shared.NextInt64(1000000000L, 10000000000L).ToString();
+				m_npsn = System.Random.Shared.NextInt64(1000000000L, 10000000000L).ToString();
 				m_npToken = Guid.NewGuid().ToString("N");
+				PlayerPrefs.SetString("NPA_npsn", m_npsn);
+				PlayerPrefs.SetString("NPA_npToken", m_npToken);
 			}
 			m_loginType = NPLoginType.GUEST;
+			PlayerPrefs.SetInt("NPA_loginType", (int)m_loginType);
 			Report(listener, NPRequestTypeTag.REQ_L_GUEST, Session());
 		}
 
@@ -65,6 +69,7 @@ namespace NPA
 		public void Logout(INPListener listener)
 		{
 			m_loginType = NPLoginType.NONE;
+			PlayerPrefs.SetInt("NPA_loginType", (int)m_loginType);
 			Report(listener, NPRequestTypeTag.REQ_LOGOUT, new JSONObject());
 		}
 
