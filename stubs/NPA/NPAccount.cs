@@ -163,13 +163,8 @@ namespace NPA
 			{
 				error = NPErrorCode.AUTH_CRASH_ERROR;
 			}
-			JSONNode json = new JSONObject();
-			json["errorCode"] = (int)error;
-			if (result != null)
-			{
-				json["result"] = result;
-			}
-			listener.OnResult(new NPResult(tag, json));
+			string text = "{\"errorCode\":" + (int)error + (result == null ? string.Empty : ",\"result\":" + result.ToString()) + "}";
+			listener.OnResult(new NPResult(tag, JSON.Parse(text)));
 		}
 	}
 }

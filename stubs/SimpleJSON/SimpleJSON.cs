@@ -63,11 +63,6 @@ namespace SimpleJSON
 			return s == null ? (JSONNode)new JSONNull() : new JSONData(s, true);
 		}
 
-		public static implicit operator JSONNode(int n)
-		{
-			return new JSONData(n.ToString(CultureInfo.InvariantCulture), false);
-		}
-
 		public override string ToString()
 		{
 			StringBuilder sb = new StringBuilder();
