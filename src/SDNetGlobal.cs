@@ -13,6 +13,12 @@ public class SDNetGlobal
 	private const int WAIT_RECV_TIMEOUT = 5000;
 	private static Dictionary<int, CMessage> m_CachePacket = new Dictionary<int, CMessage>();
 
+	static SDNetGlobal()
+	{
+		HeaderProto.AddEncode_Decode();
+		CliProto.AddEncode_Decode();
+	}
+
 	public static bool Connect(string strIP, int iPort)
 	{
 		Disconnect();
