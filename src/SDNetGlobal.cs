@@ -5,6 +5,7 @@ using System.Text;
 
 public class SDNetGlobal
 {
+	public static int lastSelectRole = 0;
 	public static string serverNotice = string.Empty;
 	public static bool LogNetMessage = false;
 
