@@ -2,8 +2,7 @@ using UnityEngine;
 using AssemblyCSharp;
 using LitJson;
 
-using HeaderProto;
-using SocialPlatforms;
+using static HeaderProto;
 
 /// <summary>
 /// Snapshot of another player as shown in the interaction popup; level is kept as text and parsed
