@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Text;
+using UnityEngine;
 
 public class SDNetGlobal
 {
+	public static sdPlayerInfo[] playerList = new sdPlayerInfo[0];
 	public static int lastSelectRole = 0;
 	public static string serverNotice = string.Empty;
 	public static bool LogNetMessage = false;
@@ -18,6 +20,22 @@ public class SDNetGlobal
 	{
 		HeaderProto.AddEncode_Decode();
 		CliProto.AddEncode_Decode();
+	}
+
+	public static HeaderProto.ENetworkState NetworkStatus
+	{
+		get
+		{
+			switch (Application.internetReachability)
+			{
+				case NetworkReachability.ReachableViaLocalAreaNetwork:
+					return HeaderProto.ENetworkState.NETWORK_STATE_WIFI;
+				case NetworkReachability.ReachableViaCarrierDataNetwork:
+					return HeaderProto.ENetworkState.NETWORK_STATE_GPRS;
+				default:
+					return HeaderProto.ENetworkState.NETWORK_STATE_OTHER;
+			}
+		}
 	}
 
 	public static bool Connect(string strIP, int iPort)
