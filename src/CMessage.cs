@@ -1,3 +1,6 @@
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential)]
 public class CMessage
 {
 	public ushort id;

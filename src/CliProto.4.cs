@@ -1134,10 +1134,7 @@ public partial class CliProto
     {
 	CliProto.SC_SELF_LOADSCENE inner_msg = (CliProto.SC_SELF_LOADSCENE)(msg);	
 
-        // The scene id goes on the wire as a 16-bit value, not an int. The decoder reads it
-        // through m_SceneId's own type, so that field must stay 16-bit or the following
-        // m_SceneType shifts by two bytes.
-        if ((poNetData.Add((UInt16)(inner_msg.m_SceneId))) == -1)
+        if ((poNetData.Add(inner_msg.m_SceneId)) == -1)
         {
             return -1;
         }
@@ -1173,9 +1170,7 @@ public partial class CliProto
         {
             return -1;
         }
-        // The 16-bit scene id is followed by an inline SPosInfo and then a single byte. Any width
-        // change here misaligns everything after it.
-        if ((poNetData.Add((UInt16)(inner_msg.m_SceneId))) == -1)
+        if ((poNetData.Add(inner_msg.m_SceneId)) == -1)
         {
             return -1;
         }

@@ -51,6 +51,10 @@ public class ProtocolTests
 		Assert.Equal(10203u, back.m_LevelID);
 		Assert.Equal(0x0102030405060708UL, back.m_AbyssDBID);
 		Assert.Equal((byte)1, back.m_QuickEnd);
+		CliProto.SC_SELF_LOADSCENE load = new CliProto.SC_SELF_LOADSCENE();
+		load.m_SceneId = 70001;
+		load.m_SceneType = 2;
+		Assert.Equal(2u, ((CliProto.SC_SELF_LOADSCENE)RoundTrip(load)).m_SceneType);
 	}
 
 	[Fact]
@@ -126,10 +130,9 @@ public class ProtocolTests
 	public void CountAboveMaximumDecodesToNull()
 	{
 		CNetData data = new CNetData();
-		data.Add((byte)5);
-		data.Add((byte)0);
+		data.Add((ushort)51);
 		CNetData read = new CNetData(data.m_Buffer, 0, data.m_iPos);
-		Assert.Null(CliProto.DecodeGC_ROLELIST(ref read));
+		Assert.Null(CliProto.DecodeSC_OTHER_APPEAR(ref read));
 	}
 
 	[Fact]
