@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Text;
+using UnityEngine;
 
 public class SDNetGlobal
 {
+	public static sdPlayerInfo[] playerList = new sdPlayerInfo[0];
+	public static int lastSelectRole = 0;
 	public static string serverNotice = string.Empty;
 	public static bool LogNetMessage = false;
 
@@ -12,6 +15,28 @@ public class SDNetGlobal
 	private static NetSendThread m_SendThread;
 	private const int WAIT_RECV_TIMEOUT = 5000;
 	private static Dictionary<int, CMessage> m_CachePacket = new Dictionary<int, CMessage>();
+
+	static SDNetGlobal()
+	{
+		HeaderProto.AddEncode_Decode();
+		CliProto.AddEncode_Decode();
+	}
+
+	public static HeaderProto.ENetworkState NetworkStatus
+	{
+		get
+		{
+			switch (Application.internetReachability)
+			{
+				case NetworkReachability.ReachableViaLocalAreaNetwork:
+					return HeaderProto.ENetworkState.NETWORK_STATE_WIFI;
+				case NetworkReachability.ReachableViaCarrierDataNetwork:
+					return HeaderProto.ENetworkState.NETWORK_STATE_GPRS;
+				default:
+					return HeaderProto.ENetworkState.NETWORK_STATE_OTHER;
+			}
+		}
+	}
 
 	public static bool Connect(string strIP, int iPort)
 	{
