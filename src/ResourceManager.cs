@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// LAUNCHING_EVENT is 0 here but 17 in eWWWShowPeriodType, so the same name does not mean the same
