@@ -74,11 +74,6 @@ public class SDNetGlobal
 		m_SendThread = null;
 	}
 
-	public static bool IsConnected()
-	{
-		return m_Socket != null && m_Socket.Connected;
-	}
-
 	public static bool SendMessage(CMessage msg)
 	{
 		if (m_SendThread == null)
