@@ -13,6 +13,8 @@ public class sdConfDataMgr
 
 	sdCSVFile m_DefaultSetting = null;
 	Hashtable m_Table = new Hashtable();
+	Hashtable m_RoleSetting = null;
+	ulong m_RoleSettingDBID = 0;
 
 	public UIAtlas commonAtlas = null;
 	public UIAtlas jobAtlas = null;
@@ -96,6 +98,62 @@ public class sdConfDataMgr
 	{
 		PlayerPrefs.SetString(key, value);
 		PlayerPrefs.Save();
+	}
+
+	/// <summary>
+	/// The settings of the role in play, kept in PlayerPrefs under its DBID as "key=value" lines.
+	/// </summary>
+	Hashtable RoleSetting()
+	{
+		ulong dbid = SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID;
+		if (m_RoleSetting == null || m_RoleSettingDBID != dbid)
+		{
+			m_RoleSetting = new Hashtable();
+			m_RoleSettingDBID = dbid;
+			foreach (string line in PlayerPrefs.GetString("RoleSetting" + dbid).Split('\n'))
+			{
+				int eq = line.IndexOf('=');
+				if (eq > 0)
+					m_RoleSetting[line.Substring(0, eq)] = line.Substring(eq + 1);
+			}
+		}
+		return m_RoleSetting;
+	}
+
+	public string GetRoleSetting(string key)
+	{
+		string value = RoleSetting()[key] as string;
+		return value == null ? string.Empty : value;
+	}
+
+	/// <summary>
+	/// Changes the role's setting until SendClientConfigUpdate keeps it.
+	/// </summary>
+	public void SetRoleSettingCach(string key, string value)
+	{
+		RoleSetting()[key] = value;
+	}
+
+	public void SetRoleSetting(string key, string value)
+	{
+		SetRoleSettingCach(key, value);
+		SendClientConfigUpdate();
+	}
+
+	/// <summary>
+	/// Keeps the role's settings and sends them to the server in the client config block.
+	/// </summary>
+	public void SendClientConfigUpdate()
+	{
+		string text = string.Empty;
+		foreach (DictionaryEntry entry in RoleSetting())
+			text += entry.Key + "=" + entry.Value + "\n";
+		PlayerPrefs.SetString("RoleSetting" + m_RoleSettingDBID, text);
+		PlayerPrefs.Save();
+		CliProto.CS_CLIENT_CONFIG_UPDATE msg = new CliProto.CS_CLIENT_CONFIG_UPDATE();
+		byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+		Array.Copy(bytes, msg.m_ConfigInfo, Math.Min(bytes.Length, msg.m_ConfigInfo.Length));
+		SDNetGlobal.SendMessage(msg);
 	}
 
 	public sdHashtable GetTable(string name)
