@@ -19,6 +19,8 @@ public class sdConfDataMgr
 	public UIAtlas commonAtlas = null;
 	public UIAtlas jobAtlas = null;
 	public Dictionary<int, helpCategoryData> m_DicHelpData = new Dictionary<int, helpCategoryData>();
+	public List<string> m_bannedWordList = new List<string>();
+	public List<string> m_bannedChatList = new List<string>();
 
 	public static sdConfDataMgr Instance()
 	{
@@ -44,6 +46,8 @@ public class sdConfDataMgr
 		_LoadCSV("$Conf/ShowStr.txt");
 		_LoadCSV("$Conf/npcinformation.txt");
 		sdCSVFile.Load("$Conf/Help.txt", OnLoadHelp, false);
+		sdCSVFile.Load("$Conf/BannedWord.txt", OnLoadBannedWord, false);
+		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
@@ -54,6 +58,19 @@ public class sdConfDataMgr
 			commonAtlas = obj as UIAtlas;
 		else
 			jobAtlas = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// The words of the first column: those names may not hold, or those chat hides.
+	/// </summary>
+	void OnLoadBannedWord(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		List<string> list = file == "$Conf/BannedWord.txt" ? m_bannedWordList : m_bannedChatList;
+		list.Clear();
+		for (int i = 0; i < csv.Count; ++i)
+			list.Add(csv.KeyByIndex(i));
 	}
 
 	/// <summary>
