@@ -1,5 +1,4 @@
 using UnityEngine;
-using LANVOZO;
 
 public class SystemLockClick : MonoBehaviour 
 {

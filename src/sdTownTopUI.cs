@@ -1,7 +1,6 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 using AssemblyCSharp;
-using eventHandler;
 
 /// <summary>
 /// Town top bar singleton holding back/home, the title, the coin menu and the quick-move list;

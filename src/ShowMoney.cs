@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ShowMoney : MonoBehaviour
+{
+	public Transform m_epbg;
+}
