@@ -1,0 +1,72 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class UiTests
+{
+	static GameObject UIRoot()
+	{
+		GameObject root = new GameObject("NGUIRoot");
+		new GameObject("UICamera").transform.parent = root.transform;
+		return root;
+	}
+
+	[Fact]
+	public void MessageBoxShowsTextAndButtonsReachTheirDelegates()
+	{
+		GameObject root = UIRoot();
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+		int ok = 0;
+		int cancel = 0;
+
+		hub.ShowOkCancelMsg("Leave the party?", () => ok++, () => cancel++);
+		sdMsgBox box = hub.GetMsgBox();
+		Assert.Same(root.transform.Find("UICamera"), box.transform.parent);
+		Assert.Equal("Leave the party?", box.m_lbText.text);
+		Assert.True(UICamera.Click(box.m_btnCancel));
+		Assert.Equal(0, ok);
+		Assert.Equal(1, cancel);
+		Assert.False(box.gameObject.activeSelf);
+
+		hub.ShowOkMsg("Saved.", () => ok++);
+		Assert.False(box.m_btnCancel.activeSelf);
+		Assert.True(UICamera.Click(box.m_btnOk));
+		Assert.Equal(1, ok);
+		Assert.Equal(1, cancel);
+
+		hub.ShowOkCancelMsg("Duel?", () => ok++, () => cancel++, 1, -710f);
+		for (int i = 0; i < 30; i++)
+		{
+			PlayerLoop.Frame(0.05f);
+		}
+		Assert.Equal(1, ok);
+		Assert.Equal(2, cancel);
+		Assert.False(box.gameObject.activeSelf);
+		Object.DestroyImmediate(root);
+	}
+
+	[Fact]
+	public void RadioButtonActivatesItselfAndReleasesItsSiblings()
+	{
+		GameObject tabs = new GameObject("tabs");
+		sdRadioButton[] radios = new sdRadioButton[2];
+		for (int i = 0; i < radios.Length; i++)
+		{
+			GameObject go = new GameObject("tab" + i);
+			go.transform.parent = tabs.transform;
+			radios[i] = go.AddComponent<sdRadioButton>();
+		}
+		int clicked = 0;
+		int released = 0;
+		radios[1].onClick.Add(new EventDelegate(() => clicked++));
+		radios[0].onUnActive.Add(new EventDelegate(() => released++));
+		radios[0].Active(true);
+
+		radios[1].OnClick();
+		Assert.False(radios[0].isActive);
+		Assert.True(radios[1].isActive);
+		Assert.Equal(1, clicked);
+		Assert.Equal(1, released);
+		Object.DestroyImmediate(tabs);
+	}
+}
