@@ -28,7 +28,43 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public bool fightFail;
 
+	internal FailChooseType failType;
+
+	public int fightmode;
+
+	public float fightTime;
+
+	public int fightScore;
+
+	public int selectTreasure;
+
+	public bool bCampaignLastLevel;
+
+	public int panelIndexPartyDungeon;
+
+	public int sweepId;
+
+	public int sweepTime;
+
+	public int sweepEp;
+
+	public bool isShowRole;
+
+	public bool isEnhanceUp;
+
+	public Hashtable lvupChange = new Hashtable();
+
+	internal List<stDialogueCharacter> DialogueCharacterList = new List<stDialogueCharacter>();
+
 	public GameObject selectRoleWnd;
+
+	public GameObject townInteraction;
+
+	public GameObject powerUpWnd;
+
+	public GameObject equipPanel;
+
+	public GameObject avatar;
 
 	private GameObject m_townUI;
 
