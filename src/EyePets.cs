@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Holds a list of town pets and hands out copies of them.
