@@ -21,6 +21,7 @@ public class sdConfDataMgr
 	public Dictionary<int, helpCategoryData> m_DicHelpData = new Dictionary<int, helpCategoryData>();
 	public List<string> m_bannedWordList = new List<string>();
 	public List<string> m_bannedChatList = new List<string>();
+	public Hashtable m_Movie = new Hashtable();
 
 	public static sdConfDataMgr Instance()
 	{
@@ -48,6 +49,7 @@ public class sdConfDataMgr
 		sdCSVFile.Load("$Conf/Help.txt", OnLoadHelp, false);
 		sdCSVFile.Load("$Conf/BannedWord.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
+		sdCSVFile.Load("$Conf/movie.txt", OnLoadMovie, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
@@ -71,6 +73,39 @@ public class sdConfDataMgr
 		list.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 			list.Add(csv.KeyByIndex(i));
+	}
+
+	/// <summary>
+	/// The story lines of each stage, in file order, under the stage's id.
+	/// </summary>
+	void OnLoadMovie(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		m_Movie.Clear();
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			stMovie movie = new stMovie();
+			movie.stageID = int.Parse(row["stageID"] as string);
+			movie.npcName = row["npcName"] as string;
+			movie.npcModel = row["npcModel"] as string;
+			movie.nType = int.Parse(row["nType"] as string);
+			movie.dialogueIndex = int.Parse(row["dialogueIndex"] as string);
+			movie.EndFlag = int.Parse(row["EndFlag"] as string);
+			movie.content = row["content"] as string;
+			movie.portrait = row["portrait"] as string;
+			movie.npcShow = int.Parse(row["npcShow"] as string);
+			movie.npcNoShow = int.Parse(row["npcNoShow"] as string);
+			movie.DialogueDub = row["DialogueDub"] as string;
+			stStageMovie stage = new stStageMovie();
+			if (m_Movie.ContainsKey(movie.stageID))
+				stage = (stStageMovie)m_Movie[movie.stageID];
+			else
+				stage.movieList = new List<stMovie>();
+			stage.movieList.Add(movie);
+			m_Movie[movie.stageID] = stage;
+		}
 	}
 
 	/// <summary>
