@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EGamePackNet;
 
 /// <summary>
 /// Static store for the collection book. It holds the avatar and pet rows loaded from tables, a

@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// One row in the party list. The values kept here are the ones read back when the row is clicked
