@@ -1,4 +1,5 @@
-// The start: the table of scenes, each a list of root objects with the names of their components.
+// The start: the table of scenes, each a list of root objects with the names of their components,
+// or the path of a view in Resources/ for a root whose scene binds its fields.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,7 +10,7 @@ public static class Scenes
 
 	static readonly Dictionary<string, string[][]> s_scenes = new Dictionary<string, string[][]>
 	{
-		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "EyeHUD", "EyeHUD" }, new string[] { "EyeLogo", "EyeLogo" } } },
+		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "EyeHUD", "EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
 	};
 
 	public static int Load(string name)
@@ -22,6 +23,12 @@ public static class Scenes
 		}
 		foreach (string[] root in roots)
 		{
+			if (root[0].Contains("/"))
+			{
+				GameObject view = (GameObject)Resources.Load(root[0]);
+				UnityEngine.Object.Instantiate(view).name = view.name;
+				continue;
+			}
 			GameObject go = new GameObject(root[0]);
 			for (int i = 1; i < root.Length; i++)
 			{

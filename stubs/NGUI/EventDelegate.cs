@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
@@ -12,7 +13,9 @@ public class EventDelegate
 		public object value;
 	}
 
+	[SerializeField]
 	MonoBehaviour mTarget;
+	[SerializeField]
 	string mMethodName;
 	Callback mCachedCallback;
 	public Parameter[] parameters;

@@ -18,6 +18,7 @@ public abstract class UIBasicSprite : UIWidget
 		Both,
 	}
 
+	[UnityEngine.SerializeField]
 	float mFillAmount = 1f;
 	public Type type = Type.Simple;
 	public Flip flip = Flip.Nothing;

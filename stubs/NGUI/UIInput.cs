@@ -11,6 +11,7 @@ public class UIInput : MonoBehaviour
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public int selectionStart;
 	public int selectionEnd;
+	[SerializeField]
 	string mValue = "";
 
 	public string value

@@ -11,6 +11,7 @@ public class UILabel : UIWidget
 		ResizeHeight,
 	}
 
+	[SerializeField]
 	string mText = "";
 	public int fontSize = 16;
 	public int maxLineCount = 0;

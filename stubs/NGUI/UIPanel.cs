@@ -3,6 +3,7 @@ using UnityEngine;
 
 public class UIPanel : UIRect
 {
+	[SerializeField]
 	float mAlpha = 1f;
 	public int depth = 0;
 	public Vector4 baseClipRegion = Vector4.zero;

@@ -5,6 +5,7 @@ public class UIPopupList : UIWidgetContainer
 {
 	public List<string> items = new List<string>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
+	[UnityEngine.SerializeField]
 	string mSelectedItem;
 
 	public string value

@@ -3,6 +3,7 @@ using UnityEngine;
 
 public class UITexture : UIBasicSprite
 {
+	[SerializeField]
 	Texture mTexture;
 
 	public override Texture mainTexture
