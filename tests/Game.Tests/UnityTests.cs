@@ -51,6 +51,7 @@ public class UnityTests
 		Assert.Equal(new[] { drops.GetChild(0).gameObject, drops.GetChild(1).gameObject }, effect.particleList);
 		Assert.Equal(2, effect.startDelayTime);
 		Assert.Equal(new Vector3(1f, 2f, 3f), effect.particleList[0].GetComponent<BoxCollider>().size);
+		Assert.Equal("two words", effect.particleList[1].GetComponent<UILabel>().text);
 		Assert.False(view.transform.Find("drops/drop1").gameObject.activeSelf);
 		Assert.True(view.transform.Find("drops/drop0").gameObject.activeSelf);
 		Assert.False(effect.particleList[0].activeSelf);
