@@ -46,6 +46,7 @@ public class sdConfDataMgr
 
 		_LoadCSV("$Conf/ShowStr.txt");
 		_LoadCSV("$Conf/npcinformation.txt");
+		_LoadCSV("$Conf_" + GetSetting("dsb_Language") + "/levelLoadingTips.txt");
 		sdCSVFile.Load("$Conf/Help.txt", OnLoadHelp, false);
 		sdCSVFile.Load("$Conf/BannedWord.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
