@@ -70,6 +70,7 @@ public class sdConfDataMgr
 	{
 		if (csv == null)
 			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
 		List<string> list = file == "$Conf/BannedWord.txt" ? m_bannedWordList : m_bannedChatList;
 		list.Clear();
 		for (int i = 0; i < csv.Count; ++i)
@@ -83,6 +84,7 @@ public class sdConfDataMgr
 	{
 		if (csv == null)
 			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
 		m_Movie.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 		{
@@ -116,6 +118,7 @@ public class sdConfDataMgr
 	{
 		if (csv == null)
 			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
 		m_DicHelpData.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 		{
