@@ -72,6 +72,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private GameObject m_msgLine;
 
+	private GameObject m_selectServerWnd;
+
 	private GameObject m_townTopUI;
 
 	private GameObject m_guildPartyIntroduce;
@@ -196,6 +198,11 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void SetLoginMsg(sdLoginMsg loginMsg)
 	{
 		m_loginMsg = loginMsg;
+	}
+
+	public void ShowSelectServerWnd(bool bShow)
+	{
+		ShowWnd(ref m_selectServerWnd, "UI/UIPrefab/$Login/SelectServerWnd.prefab", bShow);
 	}
 
 	public void ShowTownTopUI()
