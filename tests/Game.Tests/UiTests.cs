@@ -69,4 +69,31 @@ public class UiTests
 		Assert.Equal(1, released);
 		Object.DestroyImmediate(tabs);
 	}
+
+	[Fact]
+	public void AnimatedHideClosesTheWindowWhenItsTweenEnds()
+	{
+		GameObject wnd = new GameObject("wnd");
+		GameObject bg = new GameObject("bg_grey");
+		bg.transform.parent = wnd.transform;
+
+		WndAni.HideWndAni(wnd, true, "bg_grey", 0.2f);
+		Assert.False(bg.activeSelf);
+		Assert.True(wnd.activeSelf);
+		for (int i = 0; i < 6; i++)
+		{
+			PlayerLoop.Frame(0.05f);
+		}
+		Assert.False(wnd.activeSelf);
+
+		WndAni.ShowWndAni(wnd, true, "bg_grey", 0.1f);
+		Assert.True(wnd.activeSelf);
+		Assert.True(bg.activeSelf);
+		for (int i = 0; i < 4; i++)
+		{
+			PlayerLoop.Frame(0.05f);
+		}
+		Assert.True(wnd.activeSelf);
+		Object.DestroyImmediate(wnd);
+	}
 }
