@@ -11,6 +11,14 @@ public class UiTests
 		return root;
 	}
 
+	static void Frames(int count)
+	{
+		while (count-- > 0)
+		{
+			PlayerLoop.Frame(0.05f);
+		}
+	}
+
 	[Fact]
 	public void MessageBoxShowsTextAndButtonsReachTheirDelegates()
 	{
@@ -35,10 +43,7 @@ public class UiTests
 		Assert.Equal(1, cancel);
 
 		hub.ShowOkCancelMsg("Duel?", () => ok++, () => cancel++, 1, -710f);
-		for (int i = 0; i < 30; i++)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
+		Frames(30);
 		Assert.Equal(1, ok);
 		Assert.Equal(2, cancel);
 		Assert.False(box.gameObject.activeSelf);
@@ -80,19 +85,13 @@ public class UiTests
 		WndAni.HideWndAni(wnd, true, "bg_grey", 0.2f);
 		Assert.False(bg.activeSelf);
 		Assert.True(wnd.activeSelf);
-		for (int i = 0; i < 6; i++)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
+		Frames(6);
 		Assert.False(wnd.activeSelf);
 
 		WndAni.ShowWndAni(wnd, true, "bg_grey", 0.1f);
 		Assert.True(wnd.activeSelf);
 		Assert.True(bg.activeSelf);
-		for (int i = 0; i < 4; i++)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
+		Frames(4);
 		Assert.True(wnd.activeSelf);
 		Object.DestroyImmediate(wnd);
 	}
