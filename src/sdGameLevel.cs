@@ -1,0 +1,179 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The level of the loaded scene, on its @GameLevel object and reached through instance. It finds
+/// the level root and the birth point, pumps the received network messages every frame and tells
+/// notifyLevelStart when the level has started.
+/// </summary>
+public class sdGameLevel : MonoBehaviour
+{
+	public enum LevelType
+	{
+		None,
+		Login,
+		MainCity,
+		WorldMap,
+		PVE,
+		Fight,
+		PVP,
+		PVP_Sync,
+		WorldHero,
+		DeadOrAlive,
+		FmTower,
+		Guild,
+		GuildBoss,
+		WorldBoss,
+		GUIDE,
+		PET_TRAIN,
+		Async_PVE,
+		FD_Level,
+		MD_Level,
+		Kill,
+	}
+
+	public static sdGameLevel instance = null;
+
+	public static LevelType NextLevelType = LevelType.None;
+
+	public static Action notifyLevelStart;
+
+	public LevelType levelType = LevelType.None;
+
+	public bool testMode = false;
+
+	public bool testAuto = false;
+
+	public bool AutoMode = false;
+
+	public bool FullAutoMode = false;
+
+	public bool isChangeUIShaderDir = false;
+
+	public int m_iLevelDifficulty = -1;
+
+	public GameObject levelRoot;
+
+	public GameObject birthObject;
+
+	public Vector3 birthPosition;
+
+	public Quaternion birthDirection;
+
+	public GameObject effectNode;
+
+	public Camera m_UICamera;
+
+	public Camera headCamera;
+
+	public GameObject worldmapCamera;
+
+	public GameObject chatBubble_root;
+
+	protected virtual void Awake()
+	{
+		instance = this;
+		if (NextLevelType != LevelType.None)
+		{
+			levelType = NextLevelType;
+			NextLevelType = LevelType.None;
+		}
+	}
+
+	protected virtual void Start()
+	{
+		InitLevelRoot();
+		InitBirthPos();
+		FadeBgm(Fade.In);
+		if (notifyLevelStart != null)
+		{
+			notifyLevelStart();
+		}
+	}
+
+	protected virtual void Update()
+	{
+		SGDP.GetInstance().Process();
+	}
+
+	public virtual void OnDestroy()
+	{
+		if (instance == this)
+		{
+			instance = null;
+		}
+	}
+
+	public void InitLevelRoot()
+	{
+		levelRoot = GameObject.Find("@GameLevel");
+		if (levelRoot == null)
+		{
+			Debug.LogError("Must have a @GameLevel top level gameobject!");
+			return;
+		}
+		effectNode = new GameObject("@GameEffect");
+		effectNode.transform.parent = levelRoot.transform;
+		effectNode.transform.localPosition = Vector3.zero;
+		effectNode.transform.localRotation = Quaternion.identity;
+		effectNode.transform.localScale = Vector3.one;
+	}
+
+	public void InitBirthPos()
+	{
+		birthObject = GameObject.Find("@BirthPoint");
+		if (birthObject == null)
+		{
+			Debug.LogError("Must have a @BirthPoint gameobject!");
+			return;
+		}
+		birthPosition = birthObject.transform.position;
+		birthDirection = birthObject.transform.rotation;
+	}
+
+	/// <summary>
+	/// Plays or stops the level's music on @GameLevel/@BGM.
+	/// </summary>
+	public void FadeBgm(Fade fade)
+	{
+		if (levelRoot == null)
+		{
+			return;
+		}
+		Transform bgm = levelRoot.transform.FindChild("@BGM");
+		if (bgm == null)
+		{
+			return;
+		}
+		AudioSource source = bgm.GetComponent<AudioSource>();
+		if (source == null)
+		{
+			return;
+		}
+		if (fade == Fade.In)
+		{
+			source.Play();
+		}
+		else
+		{
+			source.Stop();
+		}
+	}
+
+	/// <summary>
+	/// Shows or hides the city's own scene objects under @GameLevel/@Scene, as the town switches
+	/// between the city and the world map.
+	/// </summary>
+	public void ShowCityOBJ(bool bShow)
+	{
+		if (levelRoot == null)
+		{
+			return;
+		}
+		Transform scene = levelRoot.transform.FindChild("@Scene");
+		if (scene != null)
+		{
+			scene.gameObject.SetActive(bShow);
+		}
+	}
+}
