@@ -1211,15 +1211,15 @@ public partial class CliProto
     {
 	CliProto.SC_SELF_ENTERSCENE inner_msg = (CliProto.SC_SELF_ENTERSCENE)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_Error))) == -1)
+        if ((poNetData.Add(inner_msg.m_Error)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_ServerTime))) == -1)
+        if ((poNetData.Add(inner_msg.m_ServerTime)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_ServermTimeZone))) == -1)
+        if ((poNetData.Add(inner_msg.m_ServermTimeZone)) == -1)
         {
             return -1;
         }
