@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using CliProto;
+using static CliProto;
 using UnityEngine;
 
 public class EyeHUD : MonoBehaviour

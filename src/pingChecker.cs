@@ -5,7 +5,7 @@ using Debug = UnityEngine.Debug;
 
 
 public class pingChecker : MonoBehaviour {
-	private const string m_pingAddress = @"http://www.google.com" ;
+	public string m_pingAddress = @"http://www.google.com" ;
     private const float  m_cutting_miliSec = 10000;
     private __CallBack_YesNo m_CallBack ;
 
