@@ -13,10 +13,15 @@ public class sdConfDataMgr
 
 	sdCSVFile m_DefaultSetting = null;
 	Hashtable m_Table = new Hashtable();
+	Hashtable m_RoleSetting = null;
+	ulong m_RoleSettingDBID = 0;
 
 	public UIAtlas commonAtlas = null;
 	public UIAtlas jobAtlas = null;
 	public Dictionary<int, helpCategoryData> m_DicHelpData = new Dictionary<int, helpCategoryData>();
+	public List<string> m_bannedWordList = new List<string>();
+	public List<string> m_bannedChatList = new List<string>();
+	public Hashtable m_Movie = new Hashtable();
 
 	public static sdConfDataMgr Instance()
 	{
@@ -42,6 +47,9 @@ public class sdConfDataMgr
 		_LoadCSV("$Conf/ShowStr.txt");
 		_LoadCSV("$Conf/npcinformation.txt");
 		sdCSVFile.Load("$Conf/Help.txt", OnLoadHelp, false);
+		sdCSVFile.Load("$Conf/BannedWord.txt", OnLoadBannedWord, false);
+		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
+		sdCSVFile.Load("$Conf/movie.txt", OnLoadMovie, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
@@ -52,6 +60,52 @@ public class sdConfDataMgr
 			commonAtlas = obj as UIAtlas;
 		else
 			jobAtlas = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// The words of the first column: those names may not hold, or those chat hides.
+	/// </summary>
+	void OnLoadBannedWord(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		List<string> list = file == "$Conf/BannedWord.txt" ? m_bannedWordList : m_bannedChatList;
+		list.Clear();
+		for (int i = 0; i < csv.Count; ++i)
+			list.Add(csv.KeyByIndex(i));
+	}
+
+	/// <summary>
+	/// The story lines of each stage, in file order, under the stage's id.
+	/// </summary>
+	void OnLoadMovie(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		m_Movie.Clear();
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			stMovie movie = new stMovie();
+			movie.stageID = int.Parse(row["stageID"] as string);
+			movie.npcName = row["npcName"] as string;
+			movie.npcModel = row["npcModel"] as string;
+			movie.nType = int.Parse(row["nType"] as string);
+			movie.dialogueIndex = int.Parse(row["dialogueIndex"] as string);
+			movie.EndFlag = int.Parse(row["EndFlag"] as string);
+			movie.content = row["content"] as string;
+			movie.portrait = row["portrait"] as string;
+			movie.npcShow = int.Parse(row["npcShow"] as string);
+			movie.npcNoShow = int.Parse(row["npcNoShow"] as string);
+			movie.DialogueDub = row["DialogueDub"] as string;
+			stStageMovie stage = new stStageMovie();
+			if (m_Movie.ContainsKey(movie.stageID))
+				stage = (stStageMovie)m_Movie[movie.stageID];
+			else
+				stage.movieList = new List<stMovie>();
+			stage.movieList.Add(movie);
+			m_Movie[movie.stageID] = stage;
+		}
 	}
 
 	/// <summary>
@@ -96,6 +150,62 @@ public class sdConfDataMgr
 	{
 		PlayerPrefs.SetString(key, value);
 		PlayerPrefs.Save();
+	}
+
+	/// <summary>
+	/// The settings of the role in play, kept in PlayerPrefs under its DBID as "key=value" lines.
+	/// </summary>
+	Hashtable RoleSetting()
+	{
+		ulong dbid = SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID;
+		if (m_RoleSetting == null || m_RoleSettingDBID != dbid)
+		{
+			m_RoleSetting = new Hashtable();
+			m_RoleSettingDBID = dbid;
+			foreach (string line in PlayerPrefs.GetString("RoleSetting" + dbid).Split('\n'))
+			{
+				int eq = line.IndexOf('=');
+				if (eq > 0)
+					m_RoleSetting[line.Substring(0, eq)] = line.Substring(eq + 1);
+			}
+		}
+		return m_RoleSetting;
+	}
+
+	public string GetRoleSetting(string key)
+	{
+		string value = RoleSetting()[key] as string;
+		return value == null ? string.Empty : value;
+	}
+
+	/// <summary>
+	/// Changes the role's setting until SendClientConfigUpdate keeps it.
+	/// </summary>
+	public void SetRoleSettingCach(string key, string value)
+	{
+		RoleSetting()[key] = value;
+	}
+
+	public void SetRoleSetting(string key, string value)
+	{
+		SetRoleSettingCach(key, value);
+		SendClientConfigUpdate();
+	}
+
+	/// <summary>
+	/// Keeps the role's settings and sends them to the server in the client config block.
+	/// </summary>
+	public void SendClientConfigUpdate()
+	{
+		string text = string.Empty;
+		foreach (DictionaryEntry entry in RoleSetting())
+			text += entry.Key + "=" + entry.Value + "\n";
+		PlayerPrefs.SetString("RoleSetting" + m_RoleSettingDBID, text);
+		PlayerPrefs.Save();
+		CliProto.CS_CLIENT_CONFIG_UPDATE msg = new CliProto.CS_CLIENT_CONFIG_UPDATE();
+		byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+		Array.Copy(bytes, msg.m_ConfigInfo, Math.Min(bytes.Length, msg.m_ConfigInfo.Length));
+		SDNetGlobal.SendMessage(msg);
 	}
 
 	public sdHashtable GetTable(string name)
