@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using RKUnity;
 using System;
 
 public class ActionSync///网络对战中角色动作的同步

@@ -1,5 +1,4 @@
-using HeaderProto;
-using ProtoBuf;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>

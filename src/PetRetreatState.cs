@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using HeaderProto;
-using ProtoBuf;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>

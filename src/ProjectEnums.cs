@@ -811,6 +811,27 @@ public enum NewInfoType
     Type_MAX // 이게 제일 크면 잘못된 거
 }
 
+#region CharacterStates
+
+public delegate void NotifyAddDebuffStateDelegate(sdActorInterface kActor, HeaderProto.ECreatureActionState eState);
+public delegate void NotifyAddHPDelegate(sdActorInterface kActor, int iHP);
+public delegate void NotifyBlockedDelegate(sdActorInterface kActor);
+public delegate void NotifyChangeTargetDelegate(sdActorInterface kActor, sdActorInterface kPreciousTarget, sdActorInterface kTarget);
+public delegate void NotifyDisappear();
+public delegate void NotifyEnterTriggerDelegate(sdBehaviourTrigger kBehaviourTrigger);
+public delegate void NotifyFree(System.Object obj);
+public delegate void NotifyHurtDelegate(sdActorInterface kActor, sdActorInterface kAttacker, int iHP);
+public delegate void NotifyKilledDelegate(sdActorInterface kActor);
+public delegate void NotifyLeaveTriggerDelegate(sdBehaviourTrigger kBehaviourTrigger);
+public delegate void NotifyNextState(sdBaseState last, sdBaseState next);
+public delegate void NotifyPathFindDelegate(AutoFight kAutoFight, EPathFindType result);
+public delegate void NotifyRemoveDebuffStateDelegate(sdActorInterface kActor, HeaderProto.ECreatureActionState eState);
+public delegate void NotifySkillCooldownEndDelegate(sdSkill kSkill);
+
+public delegate void NotifySkillCooldownStartDelegate(sdSkill kSkill);
+public delegate void NotifySummonedDelegate(sdActorInterface kActor);
+
+#endregion
 public enum NotifyType
 {
     HpChanged,
@@ -865,6 +886,8 @@ public enum PetBagType
     Pet_Bag_Yx,
     Pet_Bag_Ms
 }
+
+public delegate void PetChangedNotify(sdGameMonster pet, bool bActive);
 
 public enum PetGachaStage
 {
@@ -1172,6 +1195,17 @@ public enum buffIconType
 {
     buffIcon_Common = 0,
     buffIcon_Fmt
+}
+
+/// <summary>
+/// This struct holds a List reference, so copies share one list. A default value has actors null
+/// until a list is assigned.
+/// </summary>
+public struct clickBeginInfo
+{
+    public System.Collections.Generic.List<sdGameActor> actors;
+    public float beginTime;
+    public bool Active;
 }
 
 /// <summary>
