@@ -266,7 +266,7 @@ public class PetMovePointState : MovePointState
         }
 
 		//吻合，那么停下。
-		if( mReachType == EReachType.RT_ByPointDistance ){
+		if( mReachType == EReachType.RT_ByDistance ){
 			if( Vector3.Distance( vCurPos, mDstPosition ) < mMinDistance ){
 				Active( false, kAutoFight );
 				return;
@@ -427,7 +427,7 @@ public class MoveTargetState : BehaviourState
 	
 	// 寻路开始前的通知
 	protected void	OnPathFind(AutoFight kAutoFight, EPathFindType result){
-		if( result == EPathFindType.EPT_NearByTarget ){
+		if( result == EPathFindType.OK ){
 			// 取消目标的死信息，要不然无术士施术。
 			if( target != null ){
 				((sdGameActor)target).UnInject( false );

@@ -39,6 +39,12 @@ public class MonsterAutoFight : AutoFight
 		get { return mBehaviourAdvancedState; }
 	}
 
+	public override void Update()
+	{
+		base.Update();
+		mBehaviourAdvancedState.Update();
+	}
+
 	public override void OnChangeTarget(sdActorInterface kPreviousTarget, sdActorInterface kTarget)
 	{
 		mBehaviourAdvancedState.OnChangeTarget(kPreviousTarget, kTarget);

@@ -51,6 +51,8 @@ public class sdGameActor : sdActorInterface
 
 	public List<GameObject> meshList = new List<GameObject>();
 
+	protected bool mInjected = false;
+
 	public sdGameActor()
 	{
 		logicTSM = new sdTSM(this);
@@ -146,6 +148,19 @@ public class sdGameActor : sdActorInterface
 	public bool IsActive()
 	{
 		return GetCurrentHP() > 0 && gameObject.activeInHierarchy;
+	}
+
+	/// <summary>
+	/// Marks the actor as standing in the way of path finding, as when it cannot be reached.
+	/// </summary>
+	public void Inject(bool bImmediately)
+	{
+		mInjected = true;
+	}
+
+	public void UnInject(bool bImmediately)
+	{
+		mInjected = false;
 	}
 
 	public void AddSP(int iSP)

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Auto-fight of a helper fighting beside the player: it follows its Master within FollowDistance,
+/// notices enemies within EyeDistance and comes back when it strays past BattleFollowDistance.
+/// </summary>
+public class AssistAutoFight : AutoFight
+{
+	protected float mEyeDistance = 8f;
+
+	protected float mFollowDistance = 3f;
+
+	protected float mBattleFollowDistance = 15f;
+
+	public float EyeDistance
+	{
+		get { return mEyeDistance; }
+		set { mEyeDistance = value; }
+	}
+
+	public float FollowDistance
+	{
+		get { return mFollowDistance; }
+		set { mFollowDistance = value; }
+	}
+
+	public float BattleFollowDistance
+	{
+		get { return mBattleFollowDistance; }
+		set { mBattleFollowDistance = value; }
+	}
+}

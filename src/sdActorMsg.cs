@@ -1,0 +1,101 @@
+using UnityEngine;
+using static CliProto;
+
+/// <summary>
+/// The actor's own requests to the server (avatar, gear list, duels, visibility) and lookups of
+/// actors in the scene.
+/// </summary>
+public class sdActorMsg
+{
+	/// <summary>
+	/// The flag last told to the server; entering role select resets it.
+	/// </summary>
+	public static byte DisappearFlag = 0;
+
+	/// <summary>
+	/// The server keeps a facing as whole degrees of yaw.
+	/// </summary>
+	public static int ClientDirection2Server(Vector3 dir)
+	{
+		dir.y = 0f;
+		if (dir == Vector3.zero)
+		{
+			return 0;
+		}
+		return Mathf.RoundToInt(Quaternion.LookRotation(dir).eulerAngles.y);
+	}
+
+	public static sdGameActor GetActorByDBID(ulong dbid)
+	{
+		foreach (sdGameActor actor in Object.FindObjectsOfType<sdGameActor>())
+		{
+			if (actor.DBID == dbid)
+			{
+				return actor;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Shows the actor under the new name.
+	/// </summary>
+	public static void ReName(ulong dbid, string name)
+	{
+		sdGameActor actor = GetActorByDBID(dbid);
+		if (actor != null && actor.Property != null)
+		{
+			actor.Property.Name = name;
+		}
+	}
+
+	public static void Send_CS_ROLE_EQUIP_LIST_REQ()
+	{
+		SDNetGlobal.SendMessage(new CS_ROLE_EQUIP_LIST_REQ());
+	}
+
+	public static void Send_CS_SET_AVATAR_REQ(bool bWithAvatar)
+	{
+		CS_SET_AVATAR_REQ msg = new CS_SET_AVATAR_REQ();
+		msg.m_WithAvatar = (byte)(bWithAvatar ? 1 : 0);
+		SDNetGlobal.SendMessage(msg);
+	}
+
+	public static void sendSOLO_APPLY_REQ(ulong dbid)
+	{
+		CS_SOLO_APPLY_REQ msg = new CS_SOLO_APPLY_REQ();
+		msg.m_RoleDBID = dbid;
+		SDNetGlobal.SendMessage(msg);
+	}
+
+	public static void send_SOLO_REPLY_REQ(bool bAccept, ulong dbid)
+	{
+		CS_SOLO_REPLY_REQ msg = new CS_SOLO_REPLY_REQ();
+		msg.m_Result = bAccept ? 1 : 0;
+		msg.m_RoleDBID = dbid;
+		SDNetGlobal.SendMessage(msg);
+	}
+
+	public static void sendTEAM_HIDE_NTF(bool bHide)
+	{
+		CS_TEAM_HIDE_NTF msg = new CS_TEAM_HIDE_NTF();
+		msg.m_IsHide = (byte)(bHide ? 1 : 0);
+		SDNetGlobal.SendMessage(msg);
+	}
+
+	/// <summary>
+	/// Tells the server only a change of the flag.
+	/// </summary>
+	public static void send_CS_DISAPPEAR_FLAG_NTF(bool bDisappear)
+	{
+		byte flag = (byte)(bDisappear ? 1 : 0);
+		if (flag == DisappearFlag)
+		{
+			return;
+		}
+		DisappearFlag = flag;
+		CS_DISAPPEAR_FLAG_NTF msg = new CS_DISAPPEAR_FLAG_NTF();
+		msg.m_Disappear = flag;
+		SDNetGlobal.SendMessage(msg);
+	}
+}
