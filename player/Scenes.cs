@@ -10,7 +10,7 @@ public static class Scenes
 
 	static readonly Dictionary<string, string[][]> s_scenes = new Dictionary<string, string[][]>
 	{
-		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "EyeHUD", "EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
+		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "Scenes/logo/EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
 	};
 
 	public static int Load(string name)
