@@ -1,5 +1,5 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Housing related message handling

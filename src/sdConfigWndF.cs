@@ -25,7 +25,7 @@ public class sdConfigWndF : MonoBehaviour
 
         if (trans1 != null && trans2 != null)
         {
-            if (sdGameLevel.instance.levelType == LevelType.LT_NORMAL)
+            if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVE)
             {
                 trans1.gameObject.SetActive(true);
                 trans2.transform.localPosition = new Vector3(0, 55, 0);
