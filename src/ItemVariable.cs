@@ -1,0 +1,7 @@
+public class ItemVariable
+{
+	public enum kItemPos
+	{
+		ePosFashionPack = 7,
+	}
+}

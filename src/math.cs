@@ -1,0 +1,7 @@
+public class math
+{
+	public class CONTAINER_TYPE
+	{
+		public const int ITEM_SALE = 5;
+	}
+}

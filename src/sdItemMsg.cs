@@ -1,0 +1,223 @@
+using System.Collections;
+using static CliProto;
+using static HeaderProto;
+
+public class sdItemMsg
+{
+	public static bool m_bBeginSaleSpell;
+	public static int m_iSaleSpellNum;
+	public static int m_iSaleSpellReceiveNum;
+
+	public static bool init()
+	{
+		SDGlobal.Log("sdItemMsg.init");
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_BAG_NTF, msg_SCID_ROLE_BAG_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_EQUIP_NTF, msg_SCID_ROLE_EQUIP_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_BAG_SINGLE_ENTER_NTF, msg_SCID_ROLE_BAG_SINGLE_ENTER_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_BAG_SINGLE_LEAVE_NTF, msg_SCID_ITEM_SINGLE_LEAVE_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_EQUIP_SINGLE_ENTER_NTF, msg_SCID_ROLE_EQUIP_SINGLE_ENTER_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_EQUIP_SINGLE_LEAVE_NTF, msg_SCID_ITEM_SINGLE_LEAVE_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_SUIT_NTF, msg_SCID_ROLE_SUIT_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_PROD_ACK, msg_SCID_ROLE_PROD_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_MOVE_ITEM_ACK, msg_SCID_MOVE_ITEM_ACK);
+		return true;
+	}
+
+	static void CreateItems(SXITEMS items, EItemPos pos)
+	{
+		sdGameItemMgr mgr = Singleton<sdGameItemMgr>.Instance;
+		foreach (ulong uid in new ArrayList(mgr.m_MyItemDB.Keys))
+		{
+			if (mgr.getItem(uid).bagIndex == (int)pos || mgr.getItem(uid).bagIndex == FashionPos(pos))
+			{
+				mgr.removeItem(uid);
+			}
+		}
+		for (int i = 0; i < items.m_ItemCount; ++i)
+		{
+			CreateItem(items.m_Items[i], pos);
+		}
+	}
+
+	static int FashionPos(EItemPos pos)
+	{
+		return pos == EItemPos.ItemPos_Bag ? (int)sdGameItemMgr.ItemState.eItemState_Dress : (int)sdGameItemMgr.ItemState.eItemState_Wear;
+	}
+
+	static sdGameItem CreateItem(SXITEM xItem, EItemPos pos)
+	{
+		sdGameItem item = Singleton<sdGameItemMgr>.Instance.createItem(xItem, (int)pos);
+		if (item.itemClass == (int)EItemClass.ItemClass_Avatar)
+		{
+			item.bagIndex = FashionPos(pos);
+		}
+		item.isEquip = pos == EItemPos.ItemPos_Equip;
+		return item;
+	}
+
+	public static void msg_SCID_ROLE_BAG_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_BAG_NTF ntf = (SC_ROLE_BAG_NTF)msg;
+		Singleton<sdGameItemMgr>.Instance.maxBagNum = ntf.m_MaxRoleBagCount;
+		CreateItems(ntf.m_Items, EItemPos.ItemPos_Bag);
+	}
+
+	public static void msg_SCID_ROLE_EQUIP_NTF(int iMsgID, ref CMessage msg)
+	{
+		CreateItems(((SC_ROLE_EQUIP_NTF)msg).m_Items, EItemPos.ItemPos_Equip);
+	}
+
+	public static void msg_SCID_ROLE_BAG_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_BAG_SINGLE_ENTER_NTF ntf = (SC_ROLE_BAG_SINGLE_ENTER_NTF)msg;
+		sdGameItem item = CreateItem(ntf.m_Item, EItemPos.ItemPos_Bag);
+		item.isNew = ntf.m_EnterType == (int)EItemEnterType.ITEM_ENTER_TYPE_DEFAULT;
+		if (item.isNew)
+		{
+			sdNewInfoMgr.Instance.CreateNewInfo(NewInfoType.Type_Item);
+		}
+	}
+
+	public static void msg_SCID_ROLE_EQUIP_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
+	{
+		CreateItem(((SC_ROLE_EQUIP_SINGLE_ENTER_NTF)msg).m_Item, EItemPos.ItemPos_Equip);
+	}
+
+	public static void msg_SCID_ITEM_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
+	{
+		ulong uid = msg is SC_ROLE_BAG_SINGLE_LEAVE_NTF ? ((SC_ROLE_BAG_SINGLE_LEAVE_NTF)msg).m_ItemUUID : ((SC_ROLE_EQUIP_SINGLE_LEAVE_NTF)msg).m_ItemUUID;
+		Singleton<sdGameItemMgr>.Instance.removeItem(uid);
+	}
+
+	public static void msg_SCID_ROLE_SUIT_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_SUIT_NTF ntf = (SC_ROLE_SUIT_NTF)msg;
+		Hashtable suitInfo = Singleton<sdGameItemMgr>.Instance.suitInfo;
+		suitInfo.Clear();
+		for (int i = 0; i < ntf.m_Count; ++i)
+		{
+			suitInfo[ntf.m_Suit[i].m_SuitID] = ntf.m_Suit[i].m_SuitCount;
+		}
+	}
+
+	public static void msg_SCID_ROLE_PROD_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_PROD_ACK ack = (SC_ROLE_PROD_ACK)msg;
+		if (ack.m_Items.m_ItemCount > 0)
+		{
+			Singleton<sdGameItemMgr>.Instance.createItemId = ack.m_Items.m_Items[0].m_UID;
+		}
+	}
+
+	public static void msg_SCID_MOVE_ITEM_ACK(int iMsgID, ref CMessage msg)
+	{
+		if (!m_bBeginSaleSpell)
+		{
+			return;
+		}
+		if (++m_iSaleSpellReceiveNum >= m_iSaleSpellNum)
+		{
+			m_bBeginSaleSpell = false;
+		}
+	}
+
+	public static void notifyEquipItem(ulong uid, int isEquip)
+	{
+		CS_ROLE_EQUIP_REQ req = new CS_ROLE_EQUIP_REQ();
+		req.m_ItemUUID = uid;
+		req.m_IsEquip = (byte)isEquip;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void notifyItemUp(string uid, Hashtable costs, int upType, bool isVip)
+	{
+		CS_ROLE_ITEMUP_RPT req = new CS_ROLE_ITEMUP_RPT();
+		req.m_UpType = (byte)upType;
+		req.m_ItemUUID = ulong.Parse(uid);
+		for (int i = 0; i < req.m_OtherItemUUID.Length; ++i)
+		{
+			req.m_OtherItemUUID[i] = new ITEMUP_COST();
+		}
+		if (costs != null)
+		{
+			foreach (DictionaryEntry entry in costs)
+			{
+				if (req.m_Count >= req.m_OtherItemUUID.Length)
+				{
+					break;
+				}
+				ITEMUP_COST cost = req.m_OtherItemUUID[req.m_Count++];
+				cost.m_ItemUUID = (ulong)entry.Key;
+				cost.m_Count = (int)entry.Value;
+			}
+		}
+		req.m_VIPItemUp = (byte)(isVip ? 1 : 0);
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void notifyGemOn(int holeIndex, ulong itemUid, ulong gemUid)
+	{
+		CS_ROLE_HOLE_ON_REQ req = new CS_ROLE_HOLE_ON_REQ();
+		req.m_Hole.m_HoleIndex = (byte)holeIndex;
+		req.m_Hole.m_ItemUUID = itemUid;
+		req.m_Hole.m_OtherUUID = gemUid;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void notifyGemOff(int holeIndex, ulong itemUid)
+	{
+		CS_ROLE_HOLE_OFF_REQ req = new CS_ROLE_HOLE_OFF_REQ();
+		req.m_Hole.m_HoleIndex = (byte)holeIndex;
+		req.m_Hole.m_ItemUUID = itemUid;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void notifyGemMerge(ulong gemUid, int count)
+	{
+		CS_ROLE_HOLE_MERGE2_REQ req = new CS_ROLE_HOLE_MERGE2_REQ();
+		req.m_Hole.m_ItemUUID = gemUid;
+		req.m_Hole.m_Count = count;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static bool notifyMakeUp()
+	{
+		sdGameItem upItem = Singleton<sdGameItemMgr>.Instance.upItem;
+		if (upItem == null)
+		{
+			return false;
+		}
+		CS_ROLE_PROD_REQ req = new CS_ROLE_PROD_REQ();
+		req.m_DBID = upItem.instanceID;
+		return SDNetGlobal.SendMessage(req);
+	}
+
+	public static void notifyProcessItem(ulong uid, int anotherUid)
+	{
+		sdGameItem item = Singleton<sdGameItemMgr>.Instance.getItem(uid);
+		CS_MOVE_ITEM_REQ req = new CS_MOVE_ITEM_REQ();
+		req.m_FromPos = (byte)(item != null ? item.bagIndex : (int)EItemPos.ItemPos_Bag);
+		req.m_ToPos = (byte)math.CONTAINER_TYPE.ITEM_SALE;
+		req.m_UUID = uid;
+		req.m_AnotherUUID = (ulong)anotherUid;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void notifyUseItem(ulong uid, int count, eUseType useType)
+	{
+		CS_ROLE_USEITEM_REQ req = new CS_ROLE_USEITEM_REQ();
+		req.m_UUID = uid;
+		req.m_Count = count;
+		req.m_UseType = (byte)useType;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void Send_CS_ROLE_AVATAR_MERGE_REQ(ulong uid1, ulong uid2, ulong boxUid)
+	{
+		CS_ROLE_AVATAR_MERGE_REQ req = new CS_ROLE_AVATAR_MERGE_REQ();
+		req.m_DBID1 = uid1;
+		req.m_DBID2 = uid2;
+		req.m_BoxID = boxUid;
+		SDNetGlobal.SendMessage(req);
+	}
+}
