@@ -1,0 +1,5 @@
+public enum ePetEquipReqOP
+{
+	UnEquip,
+	Equip,
+}

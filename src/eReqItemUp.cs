@@ -1,0 +1,4 @@
+public enum eReqItemUp
+{
+	LeveRuneUp = HeaderProto.EItemUpEvent.ITEM_UP_RUNE,
+}
