@@ -1,5 +1,4 @@
 using UnityEngine;
-using EyeUGUI;
 using System.Collections;
 using System.Collections.Generic;
 

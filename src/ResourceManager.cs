@@ -109,6 +109,7 @@ public enum eWWWPriceType
 {
     MONEY,
     GEM,
+    CASH,
 };
 
 

@@ -932,7 +932,7 @@ public class UIPopupWWWManager : UIPopupWWWSingleton<UIPopupWWWManager>
 
     public bool IsPopupNotice(WWWPopup _popup)
     {
-        if (_popup.showtype == (int)eWWWShowType.NOTICE)
+        if (_popup.showtype == (int)eWWWShowType.NOTICE_TYPE)
             return true;
         else
             return false;
@@ -940,7 +940,7 @@ public class UIPopupWWWManager : UIPopupWWWSingleton<UIPopupWWWManager>
 
     public bool IsPopupLink(WWWPopup _popup)
     {
-        if (_popup.showtype == (int)eWWWShowType.LINK)
+        if (_popup.showtype == (int)eWWWShowType.CONTENTS_LINK)
             return true;
         else
             return false;
@@ -951,7 +951,7 @@ public class UIPopupWWWManager : UIPopupWWWSingleton<UIPopupWWWManager>
     /// </summary>
     public bool IsPopupBuy(WWWPopup _popup)
     {
-        if (_popup.showtype != (int)eWWWShowType.NOTICE && _popup.showtype != (int)eWWWShowType.LINK)
+        if (_popup.showtype != (int)eWWWShowType.NOTICE_TYPE && _popup.showtype != (int)eWWWShowType.CONTENTS_LINK)
             return true;
         else
             return false;

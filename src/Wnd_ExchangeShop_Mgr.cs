@@ -2,9 +2,9 @@ using UnityEngine;
 
 using System.Collections.Generic;
 
-using CliProto;
+using static CliProto;
 
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Shows one shop's stock by filter: 0 means shop 5 with point 91, REINFORCE_MATERIAL means shop 4

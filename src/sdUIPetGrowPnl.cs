@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using IxneNo;
 
-using HeaderProto = com.oasis.proto.Header;
 
 public class sdUIPetGrowPnl : CBaseUI
 {

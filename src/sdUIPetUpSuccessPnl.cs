@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games.LogicObjs;
 
 /// <summary>
 /// Result panel shown after a pet upgrade. The static fields below must be set before

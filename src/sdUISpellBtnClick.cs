@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CliEntry;
 using LitJson;
 
 public class sdUISpellBtnClick : MonoBehaviour 

@@ -1,6 +1,5 @@
 using System;
 using LitJson;
-using Tapjoy;
 using UnityEngine;
 using NGUI = UnityEngine;
 

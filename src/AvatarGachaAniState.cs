@@ -1,0 +1,12 @@
+public enum AvatarGachaAniState
+{
+	Close,
+	Emotion_ThumbUp,
+	Holding = 3,
+	Open,
+	Pickup,
+	PickupCombo,
+	Searching,
+	Walking,
+	WalkingLeft,
+}

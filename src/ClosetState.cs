@@ -1,0 +1,6 @@
+public enum ClosetState
+{
+	Idle,
+	Open,
+	Close,
+}

@@ -1,0 +1,7 @@
+public enum CurtainState
+{
+	Stay,
+	Open,
+	OpenStay,
+	Close,
+}

@@ -1,0 +1,5 @@
+public enum eWWWTodayClose
+{
+	OPEN,
+	CLOSE,
+}
