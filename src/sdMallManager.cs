@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using static HeaderProto;
+
+public class sdMallManager : Singleton<sdMallManager>
+{
+	public delegate void OnBuyProductSuccess();
+
+	public class GHomeProduct
+	{
+		public string ProductCode = string.Empty;
+		public string ItemName = string.Empty;
+	}
+
+	public static int coincost;
+	public static int coin10cost;
+
+	public uint m_iCurrentVIPLevel;
+	public int m_diamondcost;
+	public int m_diamondcost10;
+	public int m_avatarCost;
+	public int m_avatar10Cost;
+	public byte m_canGetGift;
+	public List<SGatchaInfo> m_gachaSoldierList = new List<SGatchaInfo>();
+	public List<SGatchaInfo> m_gachaAvatarList = new List<SGatchaInfo>();
+	public Dictionary<string, GHomeProduct> m_gHomeProducts = new Dictionary<string, GHomeProduct>();
+	public GameObject m_magicTowerPanel;
+	public GameObject BuyPetExPanelOb;
+	public AfterPick goToNext;
+	public int WeeklyAvatarID;
+	public List<int> ListAddAvatarID = new List<int>();
+	public List<int> ListRewardItems = new List<int>();
+
+	public void SetGachaList(SGatchaInfo[] infos, int count)
+	{
+		m_gachaSoldierList.Clear();
+		m_gachaAvatarList.Clear();
+		for (int i = 0; i < count; ++i)
+		{
+			UpdateGacha(infos[i]);
+		}
+	}
+
+	public void UpdateGacha(SGatchaInfo info)
+	{
+		List<SGatchaInfo> list = info.m_CostType == (int)ECostType.ECostType_AvatarCoin ? m_gachaAvatarList : m_gachaSoldierList;
+		int index = list.FindIndex(g => g.m_ID == info.m_ID);
+		if (index < 0)
+		{
+			list.Add(info);
+		}
+		else
+		{
+			list[index] = info;
+		}
+		if (list == m_gachaAvatarList)
+		{
+			m_avatarCost = info.m_Price;
+			m_avatar10Cost = info.m_Price10;
+		}
+		else if (info.m_CostType == (int)ECostType.ECostType_Money)
+		{
+			coincost = info.m_Price;
+			coin10cost = info.m_Price10;
+		}
+		else if (info.m_CostType == (int)ECostType.ECostType_Cash)
+		{
+			m_diamondcost = info.m_Price;
+			m_diamondcost10 = info.m_Price10;
+		}
+	}
+
+	public SGatchaInfo GetGachaSoldier(int id)
+	{
+		return m_gachaSoldierList.Find(g => g.m_ID == id);
+	}
+
+	public SGatchaInfo GetGachaAvatar(int id)
+	{
+		return m_gachaAvatarList.Find(g => g.m_ID == id);
+	}
+
+	public int GetPrice(bool one)
+	{
+		return one ? m_avatarCost : m_avatar10Cost;
+	}
+
+	public bool IsPickNoLimitCount(int freeLimit)
+	{
+		return freeLimit <= 0;
+	}
+
+	public bool IsPickOverCount(int freeCount, int freeLimit)
+	{
+		return !IsPickNoLimitCount(freeLimit) && freeCount >= freeLimit;
+	}
+
+	public bool IsPickFree(int price, ulong freeTime, DateTime freeDateTime, int freeCount, int freeLimit)
+	{
+		if (price <= 0)
+		{
+			return true;
+		}
+		return freeTime != 0 && DateTime.Now >= freeDateTime && !IsPickOverCount(freeCount, freeLimit);
+	}
+}
