@@ -6,7 +6,7 @@ using static HeaderProto;
 /// Base of every actor: its kind and group, its stats, its HP, the action states it is held in and
 /// the buffs on it, and the damage and healing it has taken.
 /// </summary>
-public class sdActorInterface : MonoBehaviour
+public class sdActorInterface : sdBaseTrigger
 {
 	/// <summary>
 	/// The stat names by EProperty id; ids with no stat are empty.

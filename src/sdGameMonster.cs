@@ -28,7 +28,7 @@ public class sdGameMonster : sdGameActor
 		get { return mInitialized; }
 	}
 
-	protected virtual void Start()
+	protected override void Start()
 	{
 		if (!mInitialized)
 		{

@@ -37,4 +37,30 @@ public class ActorTests
 		Assert.Equal(600, monster.GetCurrentHP());
 		Object.Destroy(monster.gameObject);
 	}
+
+	[Fact]
+	public void SweptSphereHitsACharacterCapsuleItPassesThroughButNotOneBeside()
+	{
+		GameObject body = new GameObject("body");
+		body.transform.position = new Vector3(0f, 0f, 5f);
+		CharacterController controller = body.AddComponent<CharacterController>();
+		controller.center = Vector3.up;
+		sdCapsuleShape character = new sdCapsuleShape();
+		character.SetInfo(controller);
+
+		GameObject arrow = new GameObject("arrow");
+		SphereCollider tip = arrow.AddComponent<SphereCollider>();
+		tip.radius = 0.1f;
+		arrow.transform.position = new Vector3(0f, 1f, 10f);
+		sdCapsuleShape flight = new sdCapsuleShape();
+		flight.SetCCDInfo(tip, new Vector3(0f, 1f, 0f));
+		Assert.Equal(ShapeType.eCapsule, flight.type);
+		Assert.True(character.IsIntersect(flight));
+
+		arrow.transform.position = new Vector3(2f, 1f, 10f);
+		flight.SetCCDInfo(tip, new Vector3(2f, 1f, 0f));
+		Assert.False(character.IsIntersect(flight));
+		Object.Destroy(body);
+		Object.Destroy(arrow);
+	}
 }
