@@ -163,6 +163,13 @@ public class sdGameActor : sdActorInterface
 		mInjected = false;
 	}
 
+	/// <summary>
+	/// The job's clips come with the model, so there is nothing more to load.
+	/// </summary>
+	public void LoadAnimationFile(int iJob)
+	{
+	}
+
 	public void AddSP(int iSP)
 	{
 		if (Property == null)
@@ -239,6 +246,13 @@ public class sdGameActor : sdActorInterface
 	/// Tells the network game what this actor did; the base actor has no one to tell.
 	/// </summary>
 	public virtual void OnAction(ActionType type, params object[] userdata)
+	{
+	}
+
+	/// <summary>
+	/// Replays an action another client reported for this actor.
+	/// </summary>
+	public virtual void DoAction(ActionType type, object[] userdata)
 	{
 	}
 

@@ -171,10 +171,6 @@ public class sdGameMonster : sdGameActor
 		}
 	}
 
-	public virtual void DoAction(ActionType type, object[] userdata)
-	{
-	}
-
 	/// <summary>
 	/// A monster body keeps others off it; the base monster pushes no one.
 	/// </summary>

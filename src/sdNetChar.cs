@@ -633,7 +633,7 @@ public class sdNetChar : sdGameActor_Impl
 
 	public override void OnLoadSummonFinished(sdSkillSummon summon, ResLoadParams param)
 	{
-		sdGameActor.SummonInfo si = (sdGameActor.SummonInfo)param.userdata0;
+		SummonInfo si = (SummonInfo)param.userdata0;
 		// Summons are keyed by userdata2, which RemoveSummon looks up as a uint; the key's boxed
 		// type must match for lookups to succeed.
 		summonTable[param.userdata2] = summon.gameObject;

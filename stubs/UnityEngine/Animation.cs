@@ -55,6 +55,18 @@ namespace UnityEngine
 		{
 			return m_states.ToArray().GetEnumerator();
 		}
+
+		public bool playAutomatically = true;
+
+		public void Stop(string name)
+		{
+		}
+
+		public AnimationClip GetClip(string name)
+		{
+			AnimationState state = this[name];
+			return state == null ? null : state.clip;
+		}
 	}
 
 	public class TrackedReference
