@@ -31,14 +31,14 @@ public class ChatBubbleMgr : Singleton<ChatBubbleMgr>
 		Release ();
 
 		// Release runs first, so calling Initialize again drops all loaded data.
-		m_List					= new List<BubbleData>[ (int)BubbleData.eType.max ];
+		m_List					= new List<BubbleData>[ (int)BubbleData.eType.Max ];
 	}
 
 	public void					Release ()
 	{
 		if ( null == m_List ) return;
 
-		for ( int i=0; i<(int)BubbleData.eType.max; ++i )
+		for ( int i=0; i<(int)BubbleData.eType.Max; ++i )
 		{
 			if ( null == m_List[i] )	continue;
 			
@@ -56,7 +56,7 @@ public class ChatBubbleMgr : Singleton<ChatBubbleMgr>
 
 	public void					Add_data ( int _type, BubbleData _data )
 	{
-		// Types at or past eType.max are logged and dropped rather than stored.
+		// Types at or past eType.Max are logged and dropped rather than stored.
 		if ( _type >= m_List.Length )
 		{
 			Debug.LogError ( "BubbleData Error Type =  " + _type );

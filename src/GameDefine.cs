@@ -92,4 +92,24 @@ public enum enumActID
 	Act_ID_Open2,			//오픈이벤트(2017. 1. 11부터 다음번 이벤트 시작까지)
 	Act_ID_Special,			//스페셜이벤트(2017.8.18~)
 	Act_ID_SpecialParty,	//스페셜 파티던전(2017.8.18~2017.8.20)
+	Act_ID_EScape,
+	Act_ID_Gundan,
+	Act_ID_Arena,
+	Act_ID_Double_DropItem,
+	Act_ID_Snipe,
+	Act_ID_MonopolizeStarTower,
+
+	ACTID_BOSSNM = Act_ID_LapBoss,
+	ACTID_BOSSDW = Act_ID_WorldBoss,
+	ACTID_USERDEFAULT = Act_ID_PetTrain,
+	ACTID_ACTMODEL = Act_ID_MoneyDungeon,
+	ACTID_ACTDUALITY = Act_ID_EquipTrain,
+	ACTID_CHAOS = Act_ID_Chaos,
+	ACTID_TOWER = Act_ID_FMTower,
+	ACTID_PARTY = Act_ID_Team,
+	ACTID_WORLDHERO = Act_ID_SkyRank,
+	ACTID_BOSSBIGLEAGUE = Act_ID_PVP,
+	ACTID_ACTFOOT = Act_ID_Open,
+	ACTID_ACTFOOT2 = Act_ID_Open2,
+	ACTID_PARTY_DUNGEON = Act_ID_SpecialParty,
 }

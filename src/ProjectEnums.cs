@@ -177,7 +177,8 @@ public enum EBossJiesuanType
     EBJ_WB_BOSS_RUN,
     EBJ_WB_MAN_DEAD,
     EBJ_WB_BOSS_BEKILLED,
-    EBJ_WB_MAN_KILLBOSS
+    EBJ_WB_MAN_KILLBOSS,
+    EBJ_NONE,
 }
 
 public enum EBuffBehaviourActionTargetType
@@ -943,7 +944,9 @@ public enum ResultType
     Success,
     End,
     Fail,
-    Victory    
+    Victory,
+    RESULT_WIN = Success,
+    RESULT_FAIL = Fail,
 }
 
 /// <summary>

@@ -495,6 +495,7 @@ public enum sdLinkType
     Rune = 3,
     Pet = 4,
 	GuildParty = 5,
+    Null = Disabled,
 }
 
 #endregion

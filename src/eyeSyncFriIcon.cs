@@ -139,7 +139,7 @@ public class eyeSyncFriIcon : MonoBehaviour
             return 0;
         }
         
-        if( SELECT_TYPE.FRIEND == m_friInviteWnd.m_eType )
+        if( ENUM_PARTY_FRI_TYPE.Friend == m_friInviteWnd.m_eType )
         {
             m_timeList = eyeSyncPartyLobbyWnd.m_inviteTimeList;
         }
@@ -206,7 +206,7 @@ public class eyeSyncFriIcon : MonoBehaviour
         }
         
         // This must choose the same list that GetTime reads, or the countdown is never found.
-        if( SELECT_TYPE.FRIEND == friInviteWnd.m_eType )
+        if( ENUM_PARTY_FRI_TYPE.Friend == friInviteWnd.m_eType )
         {
             eyeSyncPartyLobbyWnd.m_inviteTimeList.Add(item);
         }

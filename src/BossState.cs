@@ -1,0 +1,4 @@
+public enum BossState
+{
+	emBossState_Open = eBoss.BS_On,
+}

@@ -1,0 +1,4 @@
+public enum ChatType
+{
+	ChatType_Level = HeaderProto.EChatType.CHAT_TYPE_BALLOON,
+}

@@ -1,0 +1,4 @@
+public enum EEmotiTableIndex
+{
+	ChatEmotiSpriteName = 1,
+}

@@ -1,0 +1,4 @@
+public enum EGuildTechType
+{
+	EGuildTechType_Level = HeaderProto.EGuildTechID.EGuildTechID_GuildLevelUp,
+}

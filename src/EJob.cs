@@ -1,0 +1,7 @@
+public enum EJob
+{
+	WARRIOR = 1,
+	ENCHANTER = 4,
+	ROGUE = 7,
+	CLERIC = 10,
+}

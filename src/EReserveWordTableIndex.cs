@@ -1,0 +1,4 @@
+public enum EReserveWordTableIndex
+{
+	ReservedWordText = 1,
+}

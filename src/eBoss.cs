@@ -1,0 +1,4 @@
+public enum eBoss
+{
+	BS_On = HeaderProto.WORLD_BOSS_STATUS_TYPE.WORLD_BOSS_STATUS_TYPE_BEGIN,
+}

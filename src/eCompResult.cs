@@ -1,0 +1,6 @@
+public enum eCompResult
+{
+	SmallerThan = -1,
+	EqualTo = 0,
+	LargerThan = 1,
+}

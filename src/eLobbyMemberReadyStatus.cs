@@ -1,0 +1,4 @@
+public enum eLobbyMemberReadyStatus
+{
+	READY = HeaderProto.ETeamReadyStatus.ETeamReadyStatus_Ready,
+}

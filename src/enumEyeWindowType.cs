@@ -1,0 +1,6 @@
+public enum enumEyeWindowType
+{
+	EYEWINDOW_TYPE_PVP = 1,
+	EYEWINDOW_TYPE_PVP_TOP = 2,
+	EYEWINDOW_TYPE_RUINS = 3,
+}

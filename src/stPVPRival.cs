@@ -1,0 +1,7 @@
+/// <summary>
+/// One rival offered by the PVP match list.
+/// </summary>
+public class stPVPRival
+{
+	public ulong roleID = 0;
+}
