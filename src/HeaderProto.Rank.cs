@@ -657,12 +657,18 @@ public partial class HeaderProto
 		{
 			return m_WBTmpId != 0;
 		}
+		public byte m_Status;
+		public int m_ReliveTime;
 	}
 
 	public static int EncodeSWorldBossInfo(CMessage msg, ref CNetData poNetData)
 	{
 		SWorldBossInfo stSWorldBossInfo = (SWorldBossInfo)msg;
 		if (poNetData.Add(stSWorldBossInfo.m_WBTmpId) == -1)
+			return -1;
+		if (poNetData.Add(stSWorldBossInfo.m_Status) == -1)
+			return -1;
+		if (poNetData.Add(stSWorldBossInfo.m_ReliveTime) == -1)
 			return -1;
 		return poNetData.GetDataLen();
 	}
@@ -671,6 +677,10 @@ public partial class HeaderProto
 	{
 		SWorldBossInfo stSWorldBossInfo = new SWorldBossInfo();
 		if (poNetData.Del(ref stSWorldBossInfo.m_WBTmpId) == -1)
+			return null;
+		if (poNetData.Del(ref stSWorldBossInfo.m_Status) == -1)
+			return null;
+		if (poNetData.Del(ref stSWorldBossInfo.m_ReliveTime) == -1)
 			return null;
 		return stSWorldBossInfo;
 	}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The party dungeon played with a friend's stored character instead of a live one: the friend
+/// the server sent, the dungeon level and the result of the run.
+/// </summary>
+public class eyeAsyncPveMgr : Singleton<eyeAsyncPveMgr>
+{
+	public enum RESULT
+	{
+		RESULT_WIN = 0,
+	}
+
+	public sdPlayerProperty BaseProperty_Accesor = null;
+	public HeaderProto.SSimplePetInfo[] PetSimpleInfo = null;
+	public CliProto.SC_ASSIST_RESULT_ACK Result = null;
+	public int Scene = 0;
+
+	public void Set_AssistInfo(HeaderProto.SAssistRsRoleInfo info)
+	{
+		BaseProperty_Accesor = new sdPlayerProperty();
+		BaseProperty_Accesor.Init(info.m_BaseInfo);
+	}
+}

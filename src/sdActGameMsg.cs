@@ -1,0 +1,119 @@
+/// <summary>
+/// Activity requests (daily dungeon info, activity times, world boss enter/relive/result) and the
+/// replies that fill sdPTManager and sdActGameMgr.
+/// </summary>
+public class sdActGameMsg : UnityEngine.Object
+{
+	public static int m_iWbAttackValue = 0;
+
+	public static bool init()
+	{
+		SDGlobal.Log("sdActGameMsg.init");
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_PT_BASEINFO_ACK, msg_SCID_GET_PT_BASEINFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_MD_BASEINFO_ACK, msg_SCID_GET_MD_BASEINFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_FD_BASEINFO_ACK, msg_SCID_GET_FD_BASEINFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_INFO_REFRESH_ACK, msg_SCID_WB_INFO_REFRESH_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_ENTER_ACK, msg_SCID_WB_ENTER_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_KILLED_NTF, msg_SCID_WB_KILLED_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_RUN_NTF, msg_SCID_WB_RUN_NTF);
+		return true;
+	}
+
+	public static void Send_CSID_GET_PT_BASEINFO_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_GET_PT_BASEINFO_REQ());
+	}
+
+	public static void Send_CSID_GET_MD_BASEINFO_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_GET_MD_BASEINFO_REQ());
+	}
+
+	public static void Send_CSID_GET_FD_BASEINFO_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_GET_FD_BASEINFO_REQ());
+	}
+
+	public static void Send_CS_ACTIVITY_TIMES_INFO_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_ACTIVITY_TIMES_INFO_REQ());
+	}
+
+	public static void Send_CS_WB_INFO_REFRESH_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_WB_INFO_REFRESH_REQ());
+	}
+
+	public static void Send_CS_WB_ENTER_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_WB_ENTER_REQ());
+	}
+
+	public static void Send_CS_WB_RELIVE_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.CS_WB_RELIVE_REQ());
+	}
+
+	/// <summary>
+	/// Reports the end of the world boss fight with the damage dealt in it.
+	/// </summary>
+	public static void Send_CS_WB_RESULT_REQ(int iResult)
+	{
+		CliProto.CS_WB_RESULT_REQ req = new CliProto.CS_WB_RESULT_REQ();
+		req.m_Result = iResult;
+		req.m_Damage = m_iWbAttackValue;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	private static void msg_SCID_GET_PT_BASEINFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdPTManager>.Instance.m_BuyTimes = ((CliProto.SC_GET_PT_BASEINFO_ACK)msg).m_Buys;
+	}
+
+	private static void msg_SCID_GET_MD_BASEINFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdPTManager>.Instance.m_MDBuyTimes = ((CliProto.SC_GET_MD_BASEINFO_ACK)msg).m_Buys;
+	}
+
+	private static void msg_SCID_GET_FD_BASEINFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdPTManager>.Instance.m_FDBuyTimes = ((CliProto.SC_GET_FD_BASEINFO_ACK)msg).m_Buys;
+	}
+
+	private static void msg_SCID_WB_INFO_REFRESH_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdActGameMgr>.Instance.SetBossInfo(((CliProto.SC_WB_INFO_REFRESH_ACK)msg).m_Info);
+	}
+
+	/// <summary>
+	/// A fight entered starts with no damage dealt and no ending yet.
+	/// </summary>
+	private static void msg_SCID_WB_ENTER_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_WB_ENTER_ACK ack = (CliProto.SC_WB_ENTER_ACK)msg;
+		if (ack.m_Result != 0)
+		{
+			return;
+		}
+		m_iWbAttackValue = 0;
+		sdActGameMgr mgr = Singleton<sdActGameMgr>.Instance;
+		mgr.m_bIsKilledBoss = false;
+		mgr.m_EBossJiesuanType = EBossJiesuanType.EBJ_NONE;
+		mgr.SetBossInfo(ack.m_Info);
+	}
+
+	private static void msg_SCID_WB_KILLED_NTF(int iMsgID, ref CMessage msg)
+	{
+		sdActGameMgr mgr = Singleton<sdActGameMgr>.Instance;
+		if (!mgr.m_bIsKilledBoss)
+		{
+			mgr.m_bIsKilledBoss = true;
+			mgr.m_EBossJiesuanType = EBossJiesuanType.EBJ_WB_BOSS_BEKILLED;
+		}
+	}
+
+	private static void msg_SCID_WB_RUN_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdActGameMgr>.Instance.m_EBossJiesuanType = EBossJiesuanType.EBJ_WB_BOSS_RUN;
+	}
+}
