@@ -10,7 +10,9 @@ public static class Scenes
 
 	static readonly Dictionary<string, string[][]> s_scenes = new Dictionary<string, string[][]>
 	{
-		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "EyeHUD", "EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
+		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "Scenes/logo/EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
+		{ "login", new string[][] { new string[] { "Scenes/login/NGUIRoot" }, new string[] { "Scenes/login/@GameLevel" }, new string[] { "Scenes/login/LoginUI" } } },
+		{ "$SelectRole", new string[][] { new string[] { "Scenes/$SelectRole/@GameLevel" }, new string[] { "Scenes/$SelectRole/SelectRole" } } },
 	};
 
 	public static int Load(string name)
