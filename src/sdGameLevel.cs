@@ -80,11 +80,29 @@ public class sdGameLevel : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The login levels have no birth point; the town levels bring up the town UI, loaded once
+	/// and shown again on every later town level.
+	/// </summary>
 	protected virtual void Start()
 	{
 		InitLevelRoot();
-		InitBirthPos();
+		if (levelType != LevelType.Login)
+		{
+			InitBirthPos();
+		}
 		FadeBgm(Fade.In);
+		if (levelType == LevelType.MainCity || levelType == LevelType.WorldMap)
+		{
+			if (Singleton<sdUICharacter>.Instance.GetTownUI() == null)
+			{
+				Singleton<sdUICharacter>.Instance.LoadTownUI();
+			}
+			else
+			{
+				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(true);
+			}
+		}
 		if (notifyLevelStart != null)
 		{
 			notifyLevelStart();
