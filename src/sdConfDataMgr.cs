@@ -46,6 +46,7 @@ public class sdConfDataMgr
 
 		_LoadCSV("$Conf/ShowStr.txt");
 		_LoadCSV("$Conf/npcinformation.txt");
+		_LoadCSV("$Conf_" + GetSetting("dsb_Language") + "/levelLoadingTips.txt");
 		sdCSVFile.Load("$Conf/Help.txt", OnLoadHelp, false);
 		sdCSVFile.Load("$Conf/BannedWord.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
@@ -69,6 +70,7 @@ public class sdConfDataMgr
 	{
 		if (csv == null)
 			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
 		List<string> list = file == "$Conf/BannedWord.txt" ? m_bannedWordList : m_bannedChatList;
 		list.Clear();
 		for (int i = 0; i < csv.Count; ++i)
@@ -82,6 +84,7 @@ public class sdConfDataMgr
 	{
 		if (csv == null)
 			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
 		m_Movie.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 		{
@@ -115,6 +118,7 @@ public class sdConfDataMgr
 	{
 		if (csv == null)
 			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
 		m_DicHelpData.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 		{
