@@ -13,7 +13,7 @@ public class sdChatControl : Singleton<sdChatControl> {
     public static GameObject m_ChatMiddlePanel = null;
     public static GameObject m_ChatBigPanel = null;
 
-    public void CreateChatSmallPanel(GameObject PreWnd)
+    public void CreateChatSmallPanel(GameObject PreWnd = null)
     {
     }
 
@@ -49,7 +49,7 @@ public class sdChatControl : Singleton<sdChatControl> {
     }
 
 
-    public void CreateChatMiddlePanel(GameObject PreWnd)
+    public void CreateChatMiddlePanel(GameObject PreWnd = null)
     {
  
     }

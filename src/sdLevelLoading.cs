@@ -289,7 +289,7 @@ public class sdLevelLoading : MonoBehaviour
 	/// PVP, WorldHero and PVP_Sync show the versus caption and tip 0. Other types show the level
 	/// name and a random tip.
 	/// </summary>
-	public static void ActiveLoadingUI(sdGameLevel.LevelType leveltype, string strLevelName, EventDelegate finishEvent, string roleName = "", string roleName2 = "")
+	public static void ActiveLoadingUI(sdGameLevel.LevelType leveltype, string strLevelName, EventDelegate finishEvent = null, string roleName = "", string roleName2 = "")
 	{
 		if (leveltype == sdGameLevel.LevelType.PVP ||
 			leveltype == sdGameLevel.LevelType.WorldHero ||

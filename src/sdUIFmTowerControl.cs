@@ -37,7 +37,7 @@ public class sdUIFmTowerControl : Singleton<sdUIFmTowerControl>
 	/// Stores the last tower id in the manager before showing the main tower UI, so that id has to
 	/// be set before the window reads it.
 	/// </summary>
-	public void ActiveFmTowerWnd(GameObject PreWnd, int iLastTowerID)
+	public void ActiveFmTowerWnd(GameObject PreWnd = null, int iLastTowerID = -1)
 	{
 		Singleton<sdFmTowerManager>.Instance.m_LastTowerID = iLastTowerID;
 		UIMgr.Show(eUI.PVP_DEMON, null);
