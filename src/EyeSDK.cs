@@ -6,8 +6,8 @@ using System.IO;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.Quests;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 using com.adjust.sdk;
 using NPA;
 
