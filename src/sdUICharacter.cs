@@ -68,6 +68,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private GameObject m_townUI;
 
+	private GameObject m_fightUi;
+
 	private sdMsgBox m_msgBox;
 
 	private GameObject m_msgLine;
@@ -93,8 +95,27 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void LoadTownUI()
 	{
-		m_townUI = LoadWnd("UI/UIPrefab/$TownUI/TownUI.prefab");
+		m_townUI = LoadWnd("UI/UIPrefab/$TownUI/$TownUi.prefab");
+		m_townUI.name = "$TownUi";
 		m_townUI.SetActive(true);
+	}
+
+	public GameObject GetFightUi()
+	{
+		return m_fightUi;
+	}
+
+	public void ShowFightUi()
+	{
+		if (ShowWnd(ref m_fightUi, "UI/UIPrefab/$FightUI/FightUi.prefab", true))
+		{
+			m_fightUi.name = "FightUi";
+		}
+	}
+
+	public void HideFightUi()
+	{
+		ShowWnd(ref m_fightUi, null, false);
 	}
 
 	public sdMsgBox GetMsgBox()
