@@ -70,6 +70,8 @@ public class sdGameLevel : MonoBehaviour
 
 	public GameObject chatBubble_root;
 
+	static bool s_bGlobalResource = false;
+
 	protected virtual void Awake()
 	{
 		instance = this;
@@ -78,6 +80,28 @@ public class sdGameLevel : MonoBehaviour
 			levelType = NextLevelType;
 			NextLevelType = LevelType.None;
 		}
+		initGlobalResource();
+	}
+
+	/// <summary>
+	/// What every level needs, done once a run by the first level: the handlers of the server's
+	/// messages are registered before any of them can arrive.
+	/// </summary>
+	public void initGlobalResource()
+	{
+		if (s_bGlobalResource)
+		{
+			return;
+		}
+		s_bGlobalResource = true;
+		sdItemMsg.init();
+		sdPetMsg.init();
+		sdMallMsg.init();
+		sdActGameMsg.init();
+		sdPVPMsg.init();
+		sdChatMsg.init();
+		sdFriendMsg.init();
+		HousingMsg.Init();
 	}
 
 	/// <summary>
