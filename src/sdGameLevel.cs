@@ -176,4 +176,47 @@ public class sdGameLevel : MonoBehaviour
 			scene.gameObject.SetActive(bShow);
 		}
 	}
+
+	public sdGameCamera mainCamera;
+
+	public Action guideDialogueEnd;
+
+	private sdMovieDialogue m_movieDialogue;
+
+	/// <summary>
+	/// The level's story dialogue window, created on first use under the UI camera; null when its
+	/// view cannot be loaded.
+	/// </summary>
+	public sdMovieDialogue AddMovieDialogue()
+	{
+		if (m_movieDialogue == null)
+		{
+			UnityEngine.Object obj = Singleton<sdResourceMgr>.Instance.Load("UI/$Guide/moviedialogue.prefab");
+			if (obj == null)
+			{
+				return null;
+			}
+			GameObject wnd = UnityEngine.Object.Instantiate(obj) as GameObject;
+			GameObject uiCamera = GameObject.Find("NGUIRoot/UICamera");
+			if (uiCamera != null)
+			{
+				wnd.transform.parent = uiCamera.transform;
+			}
+			m_movieDialogue = wnd.GetComponent<sdMovieDialogue>();
+		}
+		return m_movieDialogue;
+	}
+
+	public sdMovieDialogue GetMovieDialogue()
+	{
+		return m_movieDialogue;
+	}
+
+	public void GuideDialogueNotify()
+	{
+		if (guideDialogueEnd != null)
+		{
+			guideDialogueEnd();
+		}
+	}
 }
