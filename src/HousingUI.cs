@@ -1,5 +1,5 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Housing screen. s_this holds the live instance from Awake until OnDestroy.
