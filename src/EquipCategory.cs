@@ -1,0 +1,5 @@
+public enum EquipCategory
+{
+	EquipCategoryOther = HeaderProto.EItemPos.ItemPos_Bag,
+	EquipCategoryCard = HeaderProto.EItemPos.ItemPos_Equip,
+}

@@ -1,0 +1,4 @@
+public enum ItemClass
+{
+	EQUIP_PET = HeaderProto.EItemClass.ItemClass_Pet_Item,
+}

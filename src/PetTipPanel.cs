@@ -1,0 +1,7 @@
+public class PetTipPanel
+{
+	public class TipsSource
+	{
+		public const int OnlyShow = 0;
+	}
+}

@@ -1,0 +1,4 @@
+public enum VipFunctionControl
+{
+	ON = 1,
+}

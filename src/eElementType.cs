@@ -1,0 +1,4 @@
+public class eElementType
+{
+	public const int eLemBase = 1;
+}

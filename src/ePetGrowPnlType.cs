@@ -1,0 +1,4 @@
+public enum ePetGrowPnlType
+{
+	EPGP_ADD = 1,
+}

@@ -1,0 +1,4 @@
+public enum enSpellCharacter
+{
+	JX_20 = 20,
+}
