@@ -107,4 +107,6 @@ public class sdTown_pakege : MonoBehaviour
                 break;
         }
     }
+
+    public int m_iIdx;
 }
