@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using CliProto;
+using static CliProto;
 
 public class AvatarGachaPanel : CBaseUI
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using HeaderProto;
+using static HeaderProto;
 
 public class BannerCell : MonoBehaviour {
 	public	UITexture 	TEX_Banner;

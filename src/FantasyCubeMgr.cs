@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
-using CliProto;
+using static CliProto;
 
 
 /// <summary>

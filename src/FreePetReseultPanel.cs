@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 using sdProject;
 
 public class FreePetReseultPanel : MonoBehaviour

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 using UnityEngine;
 
 public class MagicTowerPanel : CBaseUI

@@ -1,4 +1,4 @@
-using CliProto;
+using static CliProto;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using System.Collections;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// One shared instance through inst(). m_ItemInfo maps a panel key to its SItemList.

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using HeaderProto;
+using static HeaderProto;
 
 public class sdRoleInfoDetailWnd : MonoBehaviour
 {
