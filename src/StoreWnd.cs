@@ -1,6 +1,4 @@
 using UnityEngine;
-using JalnoVel.UtilsHelper;
-using Soltemex;
 using System;
 
 /// <summary>
