@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using CliProto;
+using static CliProto;
 
 using UnityEngine;
 using UnityEngine.UI;

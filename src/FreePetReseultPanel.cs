@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using static HeaderProto;
-using sdProject;
 
 public class FreePetReseultPanel : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Globalization;
-using Tapjoy;
 
 /// <summary>
 /// One queued AddShowPopupByPeriodType request, replayed by Update when the previous one has

@@ -1,6 +1,4 @@
 using UnityEngine;
-using EGamePackNet;
-using SDGame;
 
 /// <summary>
 /// Outfit icon in the collection book. Owned state picks the tint and background, and the mark type

@@ -1,8 +1,5 @@
 using UnityEngine;
-using EGamePackNet;
-using SDGame;
 
-using GameLoadProg;
 
 /// <summary>
 /// Companion icon in the collection book. Owned state tints all four sprites, and the "new" badge
