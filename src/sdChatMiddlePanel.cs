@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ClientServerCommon;
 
 /// <summary>
 /// Compact chat strip that shows the newest two lines and opens the full chat window.

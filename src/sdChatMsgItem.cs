@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientServerCommon;
 
 /// <summary>
 /// One row in the full chat list: portrait, channel icon, VIP badge, name and either a text bubble

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ClientServerCommon;
 
 /// <summary>
 /// Full chat list for the current channel. Pooled rows are stacked upward from the bottom, newest

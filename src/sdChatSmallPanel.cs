@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ClientServerCommon;
 
 /// <summary>
 /// Compact chat strip showing only the newest line; it opens the full window the same way as
