@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
-using CliProto;
-using CliProto.Event;
+using static CliProto;
 using System.Collections.Generic;
 
 public class RankInfo

@@ -1,6 +1,5 @@
 using UnityEngine;
-using CliProto;
-using CliProto.Event;
+using static CliProto;
 using System.Collections.Generic;
 
 public class StageRankPanel : MonoBehaviour 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Evt;
 // 世界boss弹幕数据
 public class WorldBossBarrage
 {

@@ -553,15 +553,15 @@ public class sdPVPTimeBuyWnd : MonoBehaviour
                     // The loading UI is activated before the request is sent. The battle type is
                     // left at its default when m_eATType matches none of the cases.
                     sdLevelLoading.ActiveLoadingUI(sdGameLevel.LevelType.PET_TRAIN, sdConfDataMgr.Instance().GetShowStr("ptloading"), null);
-                    req.m_LevelBattleType = (uint)eBattleType.BT_PETLEVELHARD;
+                    req.m_LevelBattleType = (byte)eBattleType.BT_PETLEVELHARD;
                     break;
                 case eActivityType.eAT_MD:
                     sdLevelLoading.ActiveLoadingUI(sdGameLevel.LevelType.MD_Level, sdConfDataMgr.Instance().GetShowStr("mdloading"), null);
-                    req.m_LevelBattleType = (uint)eBattleType.BT_MAGICALLEVELHARD;
+                    req.m_LevelBattleType = (byte)eBattleType.BT_MAGICALLEVELHARD;
                     break;
                 case eActivityType.eAT_FD:
                     sdLevelLoading.ActiveLoadingUI(sdGameLevel.LevelType.FD_Level, sdConfDataMgr.Instance().GetShowStr("fdloading"), null);
-                    req.m_LevelBattleType = (uint)eBattleType.BT_FDLEVELHARD;
+                    req.m_LevelBattleType = (byte)eBattleType.BT_FDLEVELHARD;
                     break;
             }
             // LevelID must be a boxed int, for the same unboxing reason as above.

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 /// 排行
 /// </summary>
 
-using NetProto;
-using LANVOZO;
-using P31;
 
 public class sdRankListMgr : Singleton<sdRankListMgr>
 {
