@@ -1,0 +1,60 @@
+/// <summary>
+/// Rank list requests: a page of one ranking, and the clear-time ranking of a stage.
+/// </summary>
+public class sdRankLisrMsg : UnityEngine.Object
+{
+	public static bool init()
+	{
+		SDGlobal.Log("sdRankLisrMsg.init");
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_ROLE_RANK_ACK, msg_SCID_ROLE_RANK_ACK);
+		return true;
+	}
+
+	public static void Send_CS_ROLE_RANK_REQ(ulong roleDBID, int iRankType, int iPage)
+	{
+		CliProto.CS_ROLE_RANK_REQ req = new CliProto.CS_ROLE_RANK_REQ();
+		req.m_Req.m_RoleDBID = roleDBID;
+		req.m_Req.m_RankType = iRankType;
+		req.m_Req.m_Page = iPage;
+		Singleton<sdRankListMgr>.Instance.rankType = (HeaderProto.ERankType)iRankType;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void Send_CS_STAGE_RANK_LIST_REQ(int iStageID)
+	{
+		CliProto.CS_STAGE_RANK_LIST_REQ req = new CliProto.CS_STAGE_RANK_LIST_REQ();
+		req.m_RoleDBID = SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID;
+		req.m_StageID = iStageID;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	/// <summary>
+	/// The page received becomes the rank list, one sdFriend a row in rank order.
+	/// </summary>
+	private static void msg_SCID_ROLE_RANK_ACK(int iMsgID, ref CMessage msg)
+	{
+		HeaderProto.SRankRoleAck ack = ((CliProto.SC_ROLE_RANK_ACK)msg).m_Ack;
+		sdRankListMgr mgr = Singleton<sdRankListMgr>.Instance;
+		mgr.m_Avatar.Clear();
+		for (int i = 0; i < ack.m_RankCount && i < mgr.m_Max; ++i)
+		{
+			HeaderProto.SRoleBaseInfo info = ack.m_Rank[i].m_RoleInfo.m_BaseInfo;
+			sdFriend fri = new sdFriend();
+			fri.id = info.m_DBID.ToString();
+			fri.name = System.Text.Encoding.UTF8.GetString(info.m_Name).Trim('\0');
+			fri.level = info.m_Level.ToString();
+			fri.power = info.m_Attack.ToString();
+			fri.job = info.m_Job;
+			fri.gender = info.m_Sex;
+			fri.hairStyle = info.m_HairStyle;
+			fri.color = info.m_SkinColor;
+			fri.faceType = info.m_FaceType;
+			fri.militaryLevel = info.m_MilitaryLevel;
+			fri.vipLevel = info.m_VIPLevel;
+			fri.isOnline = info.m_IsOnline != 0;
+			mgr.m_Avatar.Add(fri);
+		}
+		mgr.m_Count = mgr.m_Avatar.Count;
+		mgr.Refresh();
+	}
+}
