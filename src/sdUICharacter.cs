@@ -66,6 +66,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public GameObject avatar;
 
+	public GameObject TreasureResultWnd;
+
 	private GameObject m_townUI;
 
 	private GameObject m_fightUi;
@@ -116,6 +118,16 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void HideFightUi()
 	{
 		ShowWnd(ref m_fightUi, null, false);
+	}
+
+	public GameObject GetTreasureResultWnd()
+	{
+		return TreasureResultWnd;
+	}
+
+	public void ShowTreasureResultWnd(bool bShow)
+	{
+		ShowWnd(ref TreasureResultWnd, "UI/UIPrefab/$Home/TreasureResultWnd.prefab", bShow);
 	}
 
 	public sdMsgBox GetMsgBox()
