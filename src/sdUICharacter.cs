@@ -248,6 +248,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_guildPartyIntroduce, "UI/UIPrefab/$Guild/GuildPartyIntroduce.prefab", bShow);
 	}
 
+	public bool CheckBagFull(int iCount)
+	{
+		sdGameItemMgr itemMgr = Singleton<sdGameItemMgr>.Instance;
+		return itemMgr.GetBagItemCount() + iCount > itemMgr.maxBagNum;
+	}
+
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;

@@ -95,4 +95,19 @@ public class UiTests
 		Assert.True(wnd.activeSelf);
 		Object.DestroyImmediate(wnd);
 	}
+
+	[Fact]
+	public void BagCheckRefusesWhenTheItemsWouldNotFit()
+	{
+		sdGameItemMgr itemMgr = Singleton<sdGameItemMgr>.Instance;
+		itemMgr.m_MyItemDB.Clear();
+		itemMgr.maxBagNum = 2;
+		sdGameItem item = new sdGameItem();
+		item.bagIndex = (int)HeaderProto.EItemPos.ItemPos_Bag;
+		itemMgr.m_MyItemDB[1UL] = item;
+
+		Assert.False(Singleton<sdUICharacter>.Instance.CheckBagFull(1));
+		Assert.True(Singleton<sdUICharacter>.Instance.CheckBagFull(2));
+		itemMgr.m_MyItemDB.Clear();
+	}
 }
