@@ -51,6 +51,8 @@ public class sdGameActor : sdActorInterface
 
 	public List<GameObject> meshList = new List<GameObject>();
 
+	protected bool mInjected = false;
+
 	public sdGameActor()
 	{
 		logicTSM = new sdTSM(this);
@@ -148,6 +150,26 @@ public class sdGameActor : sdActorInterface
 		return GetCurrentHP() > 0 && gameObject.activeInHierarchy;
 	}
 
+	/// <summary>
+	/// Marks the actor as standing in the way of path finding, as when it cannot be reached.
+	/// </summary>
+	public void Inject(bool bImmediately)
+	{
+		mInjected = true;
+	}
+
+	public void UnInject(bool bImmediately)
+	{
+		mInjected = false;
+	}
+
+	/// <summary>
+	/// The job's clips come with the model, so there is nothing more to load.
+	/// </summary>
+	public void LoadAnimationFile(int iJob)
+	{
+	}
+
 	public void AddSP(int iSP)
 	{
 		if (Property == null)
@@ -224,6 +246,13 @@ public class sdGameActor : sdActorInterface
 	/// Tells the network game what this actor did; the base actor has no one to tell.
 	/// </summary>
 	public virtual void OnAction(ActionType type, params object[] userdata)
+	{
+	}
+
+	/// <summary>
+	/// Replays an action another client reported for this actor.
+	/// </summary>
+	public virtual void DoAction(ActionType type, object[] userdata)
 	{
 	}
 

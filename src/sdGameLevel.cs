@@ -70,6 +70,8 @@ public class sdGameLevel : MonoBehaviour
 
 	public GameObject chatBubble_root;
 
+	static bool s_bGlobalResource = false;
+
 	protected virtual void Awake()
 	{
 		instance = this;
@@ -78,6 +80,28 @@ public class sdGameLevel : MonoBehaviour
 			levelType = NextLevelType;
 			NextLevelType = LevelType.None;
 		}
+		initGlobalResource();
+	}
+
+	/// <summary>
+	/// What every level needs, done once a run by the first level: the handlers of the server's
+	/// messages are registered before any of them can arrive.
+	/// </summary>
+	public void initGlobalResource()
+	{
+		if (s_bGlobalResource)
+		{
+			return;
+		}
+		s_bGlobalResource = true;
+		sdItemMsg.init();
+		sdPetMsg.init();
+		sdMallMsg.init();
+		sdActGameMsg.init();
+		sdPVPMsg.init();
+		sdChatMsg.init();
+		sdFriendMsg.init();
+		HousingMsg.Init();
 	}
 
 	/// <summary>
@@ -192,6 +216,49 @@ public class sdGameLevel : MonoBehaviour
 		if (scene != null)
 		{
 			scene.gameObject.SetActive(bShow);
+		}
+	}
+
+	public sdGameCamera mainCamera;
+
+	public Action guideDialogueEnd;
+
+	private sdMovieDialogue m_movieDialogue;
+
+	/// <summary>
+	/// The level's story dialogue window, created on first use under the UI camera; null when its
+	/// view cannot be loaded.
+	/// </summary>
+	public sdMovieDialogue AddMovieDialogue()
+	{
+		if (m_movieDialogue == null)
+		{
+			UnityEngine.Object obj = Singleton<sdResourceMgr>.Instance.Load("UI/$Guide/moviedialogue.prefab");
+			if (obj == null)
+			{
+				return null;
+			}
+			GameObject wnd = UnityEngine.Object.Instantiate(obj) as GameObject;
+			GameObject uiCamera = GameObject.Find("NGUIRoot/UICamera");
+			if (uiCamera != null)
+			{
+				wnd.transform.parent = uiCamera.transform;
+			}
+			m_movieDialogue = wnd.GetComponent<sdMovieDialogue>();
+		}
+		return m_movieDialogue;
+	}
+
+	public sdMovieDialogue GetMovieDialogue()
+	{
+		return m_movieDialogue;
+	}
+
+	public void GuideDialogueNotify()
+	{
+		if (guideDialogueEnd != null)
+		{
+			guideDialogueEnd();
 		}
 	}
 }
