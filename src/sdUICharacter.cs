@@ -86,6 +86,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private Hashtable m_property = new Hashtable();
 
+	private List<sdUICharacterChild> m_lstChild = new List<sdUICharacterChild>();
+
 	private List<GameObject> m_lstCollectedGo = new List<GameObject>();
 
 	private List<AudioSource> m_lstAudio = new List<AudioSource>();
@@ -248,6 +250,37 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_guildPartyIntroduce, "UI/UIPrefab/$Guild/GuildPartyIntroduce.prefab", bShow);
 	}
 
+	public bool CheckMoney(HeaderProto.EMoneyType type, uint num)
+	{
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		long have = 0;
+		switch (type)
+		{
+		case HeaderProto.EMoneyType.MONEYTYPE_MONEY:
+			have = prop.NonMoney;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_CASH:
+			have = prop.AllCash;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN1:
+			have = prop.NewCoin1;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN2:
+			have = prop.NewCoin2;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN3:
+			have = prop.NewCoin3;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN4:
+			have = prop.NewCoin4;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN5:
+			have = prop.NewCoin5;
+			break;
+		}
+		return have >= num;
+	}
+
 	public bool CheckBagFull(int iCount)
 	{
 		sdGameItemMgr itemMgr = Singleton<sdGameItemMgr>.Instance;
@@ -257,11 +290,29 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;
+		string strValue = param["value"] as string;
+		for (int i = 0; i < m_lstChild.Count; i++)
+		{
+			if (m_lstChild[i].strKey == strKey)
+			{
+				m_lstChild[i].Notify(strValue);
+			}
+		}
 	}
 
 	public Hashtable GetProperty(string strKey)
 	{
 		return m_property[strKey] as Hashtable;
+	}
+
+	public void RegisterChild(sdUICharacterChild child)
+	{
+		m_lstChild.Add(child);
+	}
+
+	public void RemoveChild(sdUICharacterChild child)
+	{
+		m_lstChild.Remove(child);
 	}
 
 	public void ActiceRadioBtn(sdRadioButton btn)

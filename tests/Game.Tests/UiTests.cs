@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using Xunit;
 
@@ -109,5 +110,43 @@ public class UiTests
 		Assert.False(Singleton<sdUICharacter>.Instance.CheckBagFull(1));
 		Assert.True(Singleton<sdUICharacter>.Instance.CheckBagFull(2));
 		itemMgr.m_MyItemDB.Clear();
+	}
+
+	[Fact]
+	public void MoneyCheckRefusesWhenShort()
+	{
+		sdPlayerProperty prop = new sdPlayerProperty();
+		prop.NonMoney = 100;
+		prop.Cash = 5;
+		prop.NonCash = 5;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+
+		Assert.True(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_MONEY, 100));
+		Assert.False(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_MONEY, 101));
+		Assert.True(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_CASH, 10));
+		Assert.False(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_CASH, 11));
+		Assert.False(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN1, 1));
+	}
+
+	[Fact]
+	public void PropertyReachesOnlyTheLabelsBoundToItsKey()
+	{
+		GameObject go = new GameObject("score");
+		UILabel label = go.AddComponent<UILabel>();
+		sdUICharacterChild child = go.AddComponent<sdUICharacterChild>();
+		child.strKey = "Score";
+		child.strFormat = "Power {0}";
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+		Hashtable score = new Hashtable();
+		score["value"] = "1200";
+		Hashtable level = new Hashtable();
+		level["value"] = "7";
+
+		hub.SetProperty("Score", score);
+		hub.SetProperty("Level", level);
+		Assert.Equal("Power 1200", label.text);
+		Assert.Same(level, hub.GetProperty("Level"));
+		Object.DestroyImmediate(go);
 	}
 }
