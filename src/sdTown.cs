@@ -522,8 +522,8 @@ internal class sdTown : MonoBehaviour
 		sdHashtable mainCharSkillInfo = Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo;
 		for (int j = 0; j < mainCharSkillInfo.Count; j++)
 		{
-			sdSkillProperty sdSkillProperty = mainCharSkillInfo.ValueByIndex(j) as sdSkillProperty;
-			if (sdSkillProperty.byIsPassive != 1 && sdSkillProperty.CanLevelUp(Singleton<sdGlobalDatabase>.Instance.mainChar))
+			sdSkillProperty skillProperty = mainCharSkillInfo.ValueByIndex(j) as sdSkillProperty;
+			if (skillProperty.byIsPassive != 1 && skillProperty.CanLevelUp(Singleton<sdGlobalDatabase>.Instance.mainChar))
 			{
 				powerUp.SetActive(true);
 				return;
