@@ -12,6 +12,24 @@ public class AssistAutoFight : AutoFight
 
 	protected float mBattleFollowDistance = 15f;
 
+	public AssistAutoFight()
+	{
+		mAutoState = new AssistAutoState();
+	}
+
+	/// <summary>
+	/// Setting the actor hands its skills to the auto state.
+	/// </summary>
+	public override sdGameActor Actor
+	{
+		get { return mActor; }
+		set
+		{
+			mActor = value;
+			((AssistAutoState)mAutoState).SetSkill(value);
+		}
+	}
+
 	public float EyeDistance
 	{
 		get { return mEyeDistance; }

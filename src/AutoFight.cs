@@ -13,7 +13,9 @@ public class AutoFight
 
 	protected bool mAutoCastSkill = true;
 
-	public sdGameActor Actor
+	protected AutoState mAutoState;
+
+	public virtual sdGameActor Actor
 	{
 		get { return mActor; }
 		set { mActor = value; }
@@ -31,8 +33,37 @@ public class AutoFight
 		set { mAutoCastSkill = value; }
 	}
 
+	/// <summary>
+	/// Runs the auto state while enabled and the actor lives.
+	/// </summary>
 	public virtual void Update()
 	{
+		if (!mEnable || mActor == null || mAutoState == null || mActor.GetCurrentHP() <= 0)
+		{
+			return;
+		}
+		if (!mAutoState.Active())
+		{
+			mAutoState.Active(true, this);
+		}
+		mAutoState.Update(this);
+	}
+
+	public void OnHurt(sdActorInterface kAttacker)
+	{
+		if (mAutoState != null)
+		{
+			mAutoState.OnHurt(kAttacker, this);
+		}
+	}
+
+	public sdActorInterface GetAttackTarget()
+	{
+		if (mAutoState == null)
+		{
+			return null;
+		}
+		return mAutoState.GetAttackTarget();
 	}
 
 	public virtual void OnChangeTarget(sdActorInterface kPreviousTarget, sdActorInterface kTarget)

@@ -14,6 +14,7 @@ public class MonsterAutoFight : AutoFight
 
 	public MonsterAutoFight()
 	{
+		mAutoState = new MonsterAutoState();
 		mBehaviourAdvancedState = new sdBehaviourAdvancedState(this);
 	}
 

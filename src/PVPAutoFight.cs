@@ -1,15 +1,44 @@
 using UnityEngine;
 
 /// <summary>
-/// Auto-fight of a PVP rival: its one target is the player it fights.
+/// Auto-fight of a PVP rival: it keeps to Target, rolling out of the way on a cooldown.
 /// </summary>
 public class PVPAutoFight : AutoFight
 {
 	protected sdActorInterface mTarget;
 
+	public PVPAutoFight()
+	{
+		mAutoState = new PVPAutoState();
+	}
+
+	/// <summary>
+	/// Setting the actor hands its skills to the auto state.
+	/// </summary>
+	public override sdGameActor Actor
+	{
+		get { return mActor; }
+		set
+		{
+			mActor = value;
+			((PVPAutoState)mAutoState).SetSkill(value);
+		}
+	}
+
 	public sdActorInterface Target
 	{
 		get { return mTarget; }
 		set { mTarget = value; }
+	}
+
+	/// <summary>
+	/// Takes Target up again, as after a roll.
+	/// </summary>
+	public void ResearchTarget()
+	{
+		if (mTarget != null && mTarget.GetCurrentHP() > 0)
+		{
+			((PVPAutoState)mAutoState).SetTarget(mTarget, this);
+		}
 	}
 }

@@ -7,6 +7,11 @@ public class PetAutoFight : AutoFight
 {
 	protected float mRetreatElapseTime = 0.6f;
 
+	public PetAutoFight()
+	{
+		mAutoState = new AutoState();
+	}
+
 	public float RetreatElapseTime
 	{
 		get { return mRetreatElapseTime; }

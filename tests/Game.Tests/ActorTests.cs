@@ -15,6 +15,53 @@ public class ActorTests
 		return monster;
 	}
 
+	static sdGameActor Hero(string name, Vector3 position)
+	{
+		sdGameActor hero = new GameObject(name).AddComponent<sdGameActor>();
+		hero.transform.position = position;
+		hero.groupid = GroupIDType.GIT_PlayerA;
+		hero.Property = new sdPlayerProperty();
+		hero.Property.MaxHP = 100;
+		hero.Property.HP = 100;
+		return hero;
+	}
+
+	static void Run(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			PlayerLoop.Frame(0.05f);
+		}
+	}
+
+	[Fact]
+	public void MonsterChasesTheHeroItSawAndKeepsItUntilItDies()
+	{
+		sdGameMonster monster = Monster("wolf", 100);
+		monster.Property.MoveSpeed = 4000;
+		sdSkill bite = new sdSkill(1001, 1000);
+		sdBaseState action = new sdBaseState();
+		action.stateData = new sdSkillAction();
+		action.stateData.CastDistance = 1000;
+		bite.actionStateList.Add(action);
+		monster.skillTree.Add(bite);
+		sdGameActor first = Hero("first", new Vector3(6f, 0f, 0f));
+		Run(12);
+		Assert.Same(first, monster.AutoFightSystem.GetAttackTarget());
+
+		sdGameActor second = Hero("second", new Vector3(0f, 0f, 3f));
+		Run(20);
+		Assert.Same(first, monster.AutoFightSystem.GetAttackTarget());
+		Assert.True(Vector3.Distance(monster.transform.position, first.transform.position) < 2.1f);
+
+		first.AddHP(-100);
+		Run(12);
+		Assert.Same(second, monster.AutoFightSystem.GetAttackTarget());
+		Object.Destroy(monster.gameObject);
+		Object.Destroy(first.gameObject);
+		Object.Destroy(second.gameObject);
+	}
+
 	[Fact]
 	public void HurtHPTriggerEntersItsStatesOnlyWhenOneHitTakesItsShareOfMaxHP()
 	{

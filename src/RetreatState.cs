@@ -1,0 +1,6 @@
+/// <summary>
+/// A helper's retreat from danger.
+/// </summary>
+public class RetreatState : BehaviourState
+{
+}
