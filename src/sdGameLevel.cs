@@ -218,4 +218,6 @@ public class sdGameLevel : MonoBehaviour
 			scene.gameObject.SetActive(bShow);
 		}
 	}
+
+	public sdActorManager actorMgr = new sdActorManager();
 }
