@@ -318,4 +318,18 @@ public class sdConfDataMgr
 	{
 		return GetOpenTime().AddMilliseconds(dbMilliseconds).ToLocalTime();
 	}
+
+	/// <summary>
+	/// The colour as the six hex digits NGUI reads in a [RRGGBB] text tag.
+	/// </summary>
+	public string GetColorHex(Color color)
+	{
+		return string.Format("{0:x2}{1:x2}{2:x2}", Mathf.RoundToInt(Mathf.Clamp01(color.r) * 255f), Mathf.RoundToInt(Mathf.Clamp01(color.g) * 255f), Mathf.RoundToInt(Mathf.Clamp01(color.b) * 255f));
+	}
+
+	public Hashtable m_BaseSummon = new Hashtable();
+
+	public Hashtable m_BaseSkillEffect = new Hashtable();
+
+	public Hashtable m_MonsterSkillAction = new Hashtable();
 }
