@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using HeaderProto;
-using sdProject;
+using static HeaderProto;
 
 public class FreePetReseultPanel : MonoBehaviour
 {
