@@ -104,6 +104,35 @@ public class sdActorInterface : sdBaseTrigger
 		}
 	}
 
+	/// <summary>
+	/// Takes a hit (a negative damage heals). A dodged hit or one while unbeatable takes nothing.
+	/// The attacker counts what it dealt, and what went past the HP left as excess.
+	/// </summary>
+	public virtual int OnHurt(DamageResult dr)
+	{
+		if (dr.bDodge || (dr.damage > 0 && CheckDebuffState(ECreatureActionState.CREATURE_ACTION_STATE_UNBEAT)))
+		{
+			return 0;
+		}
+		int iHP = GetCurrentHP();
+		AddHP(-dr.damage);
+		sdGameActor kAttacker = dr.attracker as sdGameActor;
+		if (kAttacker != null)
+		{
+			if (dr.damage > 0)
+			{
+				kAttacker.castDamage += dr.damage;
+				kAttacker.castDamageExcess += System.Math.Max(dr.damage - iHP, 0);
+			}
+			else
+			{
+				kAttacker.castHealth -= dr.damage;
+				kAttacker.castHealthExcess += System.Math.Max(iHP - dr.damage - GetMaxHP(), 0);
+			}
+		}
+		return dr.damage;
+	}
+
 	protected virtual void OnDead()
 	{
 		if (NotifyKilled != null)

@@ -250,6 +250,19 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
+	/// Its auto-fight hears who hit it.
+	/// </summary>
+	public override int OnHurt(DamageResult dr)
+	{
+		int iDamage = base.OnHurt(dr);
+		if (mAutoFight != null && dr.attracker != null && dr.damage > 0)
+		{
+			mAutoFight.OnHurt(dr.attracker);
+		}
+		return iDamage;
+	}
+
+	/// <summary>
 	/// Replays an action another client reported for this actor.
 	/// </summary>
 	public virtual void DoAction(ActionType type, object[] userdata)

@@ -263,4 +263,6 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	public sdActorManager actorMgr = new sdActorManager();
+
+	public sdBattleSystem battleSystem = new sdBattleSystem();
 }

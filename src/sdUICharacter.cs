@@ -368,4 +368,14 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		wnd.transform.localScale = Vector3.one;
 		return wnd;
 	}
+
+	private GameObject m_jiesuanWnd;
+
+	/// <summary>
+	/// The battle result window, once it has been shown.
+	/// </summary>
+	public GameObject GetJiesuanWnd()
+	{
+		return m_jiesuanWnd;
+	}
 }

@@ -63,6 +63,42 @@ public class ActorTests
 	}
 
 	[Fact]
+	public void SkillHitTakesAttackLessDefenceFromEnemiesInReachOnly()
+	{
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		sdGameMonster monster = Monster("wolf", 100);
+		monster.Property.AtkDmgMin = 30;
+		monster.Property.AtkDmgMax = 30;
+		monster.useAI = false;
+		sdSkill bite = new sdSkill(1001, 1000);
+		sdBaseState action = new sdBaseState();
+		sdSkillAction row = new sdSkillAction();
+		row.byTargetType = (int)HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY;
+		row.CastDistance = 1000;
+		action.stateData = row;
+		bite.actionStateList.Add(action);
+		monster.skillTree.Add(bite);
+		sdGameActor near = Hero("near", new Vector3(1.5f, 0f, 0f));
+		near.Property.Def = 10;
+		sdGameActor far = Hero("far", new Vector3(5f, 0f, 0f));
+		sdGameMonster friend = Monster("cub", 100);
+		friend.transform.position = new Vector3(0f, 0f, 1f);
+
+		Assert.True(monster.CastSkill(1001));
+		Assert.False(monster.CastSkill(1001));
+		Run(2);
+		Assert.Equal(80, near.GetCurrentHP());
+		Assert.Equal(100, far.GetCurrentHP());
+		Assert.Equal(100, friend.GetCurrentHP());
+		Assert.Equal(20, monster.castDamage);
+		Object.Destroy(level.gameObject);
+		Object.Destroy(monster.gameObject);
+		Object.Destroy(near.gameObject);
+		Object.Destroy(far.gameObject);
+		Object.Destroy(friend.gameObject);
+	}
+
+	[Fact]
 	public void HurtHPTriggerEntersItsStatesOnlyWhenOneHitTakesItsShareOfMaxHP()
 	{
 		sdGameMonster monster = Monster("boss", 1000);
