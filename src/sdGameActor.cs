@@ -84,6 +84,15 @@ public class sdGameActor : sdActorInterface
 		get { return Property == null ? 0 : Property.Level; }
 	}
 
+	public int MilitaryLevel
+	{
+		get
+		{
+			sdPlayerProperty kProperty = Property as sdPlayerProperty;
+			return kProperty == null ? 0 : kProperty.MilitaryLevel;
+		}
+	}
+
 	public Animation AnimController
 	{
 		get { return mAnimController; }

@@ -6,6 +6,31 @@ using UnityEngine;
 /// </summary>
 public class sdMainChar : sdGameActor
 {
+	public byte Gender
+	{
+		get { return Property == null ? (byte)0 : (byte)Property.Sex; }
+	}
+
+	public byte HairStyle
+	{
+		get { return PlayerProperty == null ? (byte)0 : PlayerProperty.HairStyle; }
+	}
+
+	public byte SkinColor
+	{
+		get { return PlayerProperty == null ? (byte)0 : PlayerProperty.SkinColor; }
+	}
+
+	public bool WithAvatar
+	{
+		get { return PlayerProperty != null && PlayerProperty.WithAvatar == 1; }
+	}
+
+	sdPlayerProperty PlayerProperty
+	{
+		get { return Property as sdPlayerProperty; }
+	}
+
 	protected virtual void Start()
 	{
 		actorType = ActorType.AT_Player;
