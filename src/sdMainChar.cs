@@ -31,7 +31,7 @@ public class sdMainChar : sdGameActor
 		get { return Property as sdPlayerProperty; }
 	}
 
-	protected virtual void Start()
+	protected override void Start()
 	{
 		actorType = ActorType.AT_Player;
 		groupid = GroupIDType.GIT_PlayerA;

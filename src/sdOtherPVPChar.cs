@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The rival of a duel. It fights on the enemy side through a PVP auto-fight taken from the pool:
+/// at the main character alone while OnlyAttackMainChar is set, else at the nearest enemy.
+/// </summary>
+public class sdOtherPVPChar : sdGameActor_Impl
+{
+	public bool OnlyAttackMainChar = true;
+
+	protected PVPAutoFight mPVPAutoFight;
+
+	protected override void Start()
+	{
+		groupid = GroupIDType.GIT_MonsterA;
+		mPVPAutoFight = Singleton<sdGlobalDatabase>.Instance.NewPvpAuto();
+		mPVPAutoFight.Actor = this;
+		mAutoFight = mPVPAutoFight;
+	}
+
+	protected override void Update()
+	{
+		if (mPVPAutoFight != null)
+		{
+			sdMainChar kMainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+			mPVPAutoFight.Target = OnlyAttackMainChar ? kMainChar : mPVPAutoFight.FindNearestEnemy(float.MaxValue, true);
+		}
+		base.Update();
+	}
+
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+		Singleton<sdGlobalDatabase>.Instance.DeletePvpAuto(mPVPAutoFight);
+		mPVPAutoFight = null;
+	}
+}
