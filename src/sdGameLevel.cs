@@ -221,6 +221,13 @@ public class sdGameLevel : MonoBehaviour
 
 	public sdGameCamera mainCamera;
 
+	/// <summary>
+	/// Where the main camera sits from the character it follows, before its zoom.
+	/// </summary>
+	public Vector3 cameraRelativeDistance;
+
+	public sdMainChar mainChar;
+
 	public Action guideDialogueEnd;
 
 	private sdMovieDialogue m_movieDialogue;

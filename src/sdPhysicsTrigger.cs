@@ -48,10 +48,10 @@ public class sdPhysicsTrigger : sdBaseTrigger
 
 	protected bool CheckCondition(sdGameActor actor)
 	{
-		if (mainChar)
+		if (actor is sdMainChar)
 		{
-			return actor is sdMainChar;
+			return true;
 		}
-		return actor.GetActorType() == ActorType.AT_Player;
+		return !mainChar && actor.GetActorType() == ActorType.AT_Player;
 	}
 }

@@ -32,4 +32,34 @@ public class LevelTests
 		Object.Destroy(open.gameObject);
 		Object.Destroy(door);
 	}
+
+	[Fact]
+	public void TriggerEnteredByTheHeroMovesItButNotByAMonster()
+	{
+		GameObject hero = new GameObject("hero");
+		hero.AddComponent<sdMainChar>();
+		Collider heroBody = hero.AddComponent<CapsuleCollider>();
+		GameObject wolf = new GameObject("wolf");
+		wolf.AddComponent<sdGameMonster>();
+		Collider wolfBody = wolf.AddComponent<CapsuleCollider>();
+		GameObject spot = new GameObject("spot");
+		spot.transform.position = new Vector3(5f, 0f, 5f);
+		eyeForcePositionTrigger move = new GameObject("move").AddComponent<eyeForcePositionTrigger>();
+		move.m_strName = "hero";
+		move.m_Position = spot.transform;
+		GameObject gateObject = new GameObject("gate");
+		gateObject.AddComponent<BoxCollider>();
+		eyeForcePositionTrigger gate = gateObject.AddComponent<eyeForcePositionTrigger>();
+		gate.enterReceivers = new sdTriggerReceiver[] { move };
+		gate.iEnterParams = new TriggerParam[] { new TriggerParam() };
+		gate.OnTriggerEnter(wolfBody);
+		Assert.Equal(Vector3.zero, hero.transform.position);
+		gate.OnTriggerEnter(heroBody);
+		Assert.Equal(spot.transform.position, hero.transform.position);
+		Assert.True(gateObject.GetComponent<BoxCollider>().isTrigger);
+		foreach (GameObject go in new[] { hero, wolf, spot, move.gameObject, gateObject })
+		{
+			Object.Destroy(go);
+		}
+	}
 }
