@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Shared;
 
 /// <summary>
 /// Frame that hosts one event popup: it sets the background, picks the layout prefab from the
