@@ -1198,10 +1198,10 @@ class sdRoleWnd : CBaseUI
         //====================================================================
         //装备后 -  记录之后信息
         //to
-        if (toItem.SuitID != 0)
+        if (toItem.suitId != 0)
         {
             string val = string.Empty;
-            sdHashtable suit = sdConfDataMgr.Instance().GetSuit(toItem.SuitID);             // 套装表
+            sdHashtable suit = sdConfDataMgr.Instance().GetSuit(toItem.suitId);             // 套装表
             if (suit != null)
             {
                 // A suit has up to five SapID slots, each with up to six skills. Missing keys or
