@@ -1,7 +1,7 @@
 using System.Text;
 
 /// <summary>
-/// Sends chat lines and files the ones the server relays.
+/// Sends chat lines and files the ones the server relays, banned chat words masked.
 /// </summary>
 public class sdChatMsg : UnityEngine.Object
 {
@@ -48,6 +48,7 @@ public class sdChatMsg : UnityEngine.Object
 		info.from = Get(chat.m_Who);
 		info.to = Get(chat.m_ToWho);
 		info.txt = Get(chat.m_Content);
+		sdMaskWordMgr.is_BannedWord_Chat(ref info.txt);
 		info.m_WhoRoleDBID = chat.m_WhoRoleDBID;
 		info.m_GmLevel = chat.m_GmLevel;
 		info.m_SpeakerVIPLevel = chat.m_SpeakerVIPLevel;

@@ -101,6 +101,7 @@ public class sdGameLevel : MonoBehaviour
 		sdPVPMsg.init();
 		sdChatMsg.init();
 		sdFriendMsg.init();
+		sdRankLisrMsg.init();
 		HousingMsg.Init();
 	}
 

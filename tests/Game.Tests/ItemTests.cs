@@ -10,7 +10,7 @@ public class ItemTests
 		sdItemMsg.init();
 	}
 
-	static void Receive(CMessage msg)
+	internal static void Receive(CMessage msg)
 	{
 		CNetData data = new CNetData();
 		int iLen = SGDP.GetInstance().Encode(msg, ref data);
