@@ -15,6 +15,7 @@ public class eyeAsyncPveMgr : Singleton<eyeAsyncPveMgr>
 	public HeaderProto.SSimplePetInfo[] PetSimpleInfo = null;
 	public CliProto.SC_ASSIST_RESULT_ACK Result = null;
 	public int Scene = 0;
+	public sdGameActor m_Assistant = null;
 
 	public void Set_AssistInfo(HeaderProto.SAssistRsRoleInfo info)
 	{

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Activity requests (daily dungeon info, activity times, world boss enter/relive/result) and the
 /// replies that fill sdPTManager and sdActGameMgr.
@@ -63,6 +65,26 @@ public class sdActGameMsg : UnityEngine.Object
 		req.m_Result = iResult;
 		req.m_Damage = m_iWbAttackValue;
 		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void KillAllMonster()
+	{
+		foreach (sdGameMonster monster in Object.FindObjectsOfType<sdGameMonster>())
+		{
+			monster.AddHP(-monster.GetCurrentHP());
+		}
+	}
+
+	/// <summary>
+	/// The monsters left stand still and cast nothing, as while a result is shown.
+	/// </summary>
+	public static void MonsterStopAttack()
+	{
+		foreach (sdGameMonster monster in Object.FindObjectsOfType<sdGameMonster>())
+		{
+			monster.AddDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_STAY);
+			monster.AddDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL);
+		}
 	}
 
 	private static void msg_SCID_GET_PT_BASEINFO_ACK(int iMsgID, ref CMessage msg)

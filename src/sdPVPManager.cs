@@ -41,6 +41,12 @@ public class sdPVPManager : Singleton<sdPVPManager>
 		m_fCountDown = ms_pkTime;
 	}
 
+	public void KillPVPRival(sdActorInterface actor)
+	{
+		m_eCountDownType = eCountDownType.eCDT_None;
+		sdPVPMsg.Send_CSID_PVP_RETULT_REQ(0, 0);
+	}
+
 	void Update()
 	{
 		if (m_eCountDownType == eCountDownType.eCDT_None)
