@@ -1,4 +1,3 @@
-using Evt;
 // 公会Boss奖励
 public class GuildBossAwardItem
 {

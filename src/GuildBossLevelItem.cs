@@ -1,4 +1,3 @@
-using Evt;
 // 公会Boss关卡
 public class GuildBossLevelItem
 {
