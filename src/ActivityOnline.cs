@@ -1,9 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
-using GEN;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 using UnityEngine;
 
 public class ActivityOnline : Singleton<ActivityOnline>

@@ -2,8 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using HeaderProto;
-using HeaderSystemProto;
+using static HeaderProto;
 
 public class FirstMeetEventInfo
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
-using HeaderProto;
-using ClientServerCommon;
+using static HeaderProto;
 
 /// <summary>
 /// One row of the guild log: type, time and text of one stGuildLog.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// One roster row for a guild member; Info must be set before Refresh.

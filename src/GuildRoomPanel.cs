@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 
 
 /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 using System;
 
 /// <summary>

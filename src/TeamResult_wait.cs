@@ -1,6 +1,4 @@
 using UnityEngine;
-using JalnoVel.UtilsHelper;
-using Soltemex;
 
 /// <summary>
 /// Party dungeon wait screen that counts down and hides itself when the time runs out.

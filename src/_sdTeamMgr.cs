@@ -2,11 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using CliProto;
-using HeaderProto;
-using CliServerErr;
-using sdNetMisc;
-using FriendExpand;
+using static CliProto;
+using static HeaderProto;
 
 public class sdTeamInvitePanel : MonoBehaviour
 {

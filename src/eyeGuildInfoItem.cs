@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// One guild row in the guild browser; joining goes through JoinGuildEvent, selection through

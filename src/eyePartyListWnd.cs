@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Party search window. It lists open parties filtered by dungeon and level range, and lets the

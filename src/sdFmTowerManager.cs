@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using PVPDemon;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 using System.Collections.Generic;
 
 /// <summary>

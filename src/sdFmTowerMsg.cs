@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using CliProto;
+using static CliProto;
 
 public class sdFmTowerMsg : UnityEngine.Object
 {

@@ -1,11 +1,5 @@
 using System;
 using UnityEngine;
-using Game;
-using Network;
-using Protocol;
-using Games.GlobalDefine;
-using Games.Item;
-using Games.LogicObj;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SyveNexAnimation;
 
 /// <summary>
 /// Friend preview character. It reports m_Index when loading ends, then shows itself on the NGUI

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// One reward row of a guild boss, showing the damage threshold, up to two item rewards and the

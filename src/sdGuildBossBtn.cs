@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// A single click handler shared by several guild boss buttons, which dispatches on the

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Boss card in the guild boss list. ReflashCardUI sets iCanClick, which decides what clicking the

@@ -1,13 +1,10 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 
-using HeaderProto;
-using ParameterInterface;
+using static HeaderProto;
 
-using libNet;
-using P31;
 public class sdGuildBossMgr : Singleton<sdGuildBossMgr> {
 
 	public List<SGuildBoss> m_GuildBossList = new List<SGuildBoss>();

@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 public class sdGuildBossMsg : Object
 {

@@ -2,9 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using eyePartyUI;
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 public class sdTeamCopyWnd : CBaseUI {
 	

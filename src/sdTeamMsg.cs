@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text;
 using System.Collections.Generic;
 using LitJson;
-using CliProto;
+using static CliProto;
 
 public class sdTeamMsg : UnityEngine.Object
 {

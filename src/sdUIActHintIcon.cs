@@ -1,9 +1,6 @@
-using Protocol;
-using HeaderProto;
+using static HeaderProto;
 using UnityEngine;
-using eye;
 
-using sdEventListener = eye.sdEventListener;
 
 public class sdUIActHintIcon : MonoBehaviour
 {

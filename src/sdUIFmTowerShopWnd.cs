@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Tower coin shop window; the manager's RefreshGoodlist event calls Refresh.

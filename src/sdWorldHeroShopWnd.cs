@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using CliProto;
+using static CliProto;
 /// <summary>
 /// This window shows the exchange shop whose id is 2 in the shop config and managers.
 /// </summary>
