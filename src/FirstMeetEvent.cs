@@ -147,7 +147,7 @@ public class sdFirstMeetEvent : MonoBehaviour {
 		clearRewardItemList();
 		for (int i = 0; i < m_EventInfo.rewardList.Count; i++)
 		{
-			AddRewardItemObject(i, m_EventInfo.rewardList[i].m_TemplateId, m_EventInfo.rewardList[i].m_Num);
+			AddRewardItemObject(i, (uint)m_EventInfo.rewardList[i].m_TemplateId, m_EventInfo.rewardList[i].m_Num);
 		}
 		
 		UIGrid g =m_EventRewardObject.transform.FindChild("panel_items/Grid").GetComponent<UIGrid>();
