@@ -2,17 +2,77 @@ public partial class HeaderProto
 {
 	public class SFriendInfo : CMessage
 	{
+		public ulong m_RoleDBID;
+		public byte[] m_Name = new byte[ROLE_NAME_LEN];
+		public byte m_Sex;
+		public byte m_HairStyle;
+		public byte m_SkinColor;
+		public byte m_FaceType;
+		public byte m_Job;
+		public int m_Level;
+		public int m_MilitaryLevel;
+		public int m_VIPLevel;
+		public uint m_Attack;
+		public byte m_IsOnline;
 	}
 
 	public static int EncodeSFriendInfo(CMessage msg, ref CNetData poNetData)
 	{
 		SFriendInfo stSFriendInfo = (SFriendInfo)msg;
+		if (poNetData.Add(stSFriendInfo.m_RoleDBID) == -1)
+			return -1;
+		if (poNetData.AddString(stSFriendInfo.m_Name) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_Sex) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_HairStyle) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_SkinColor) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_FaceType) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_Job) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_Level) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_MilitaryLevel) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_VIPLevel) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_Attack) == -1)
+			return -1;
+		if (poNetData.Add(stSFriendInfo.m_IsOnline) == -1)
+			return -1;
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodeSFriendInfo(ref CNetData poNetData)
 	{
 		SFriendInfo stSFriendInfo = new SFriendInfo();
+		if (poNetData.Del(ref stSFriendInfo.m_RoleDBID) == -1)
+			return null;
+		if (poNetData.DelString(ref stSFriendInfo.m_Name) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_Sex) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_HairStyle) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_SkinColor) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_FaceType) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_Job) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_Level) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_MilitaryLevel) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_VIPLevel) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_Attack) == -1)
+			return null;
+		if (poNetData.Del(ref stSFriendInfo.m_IsOnline) == -1)
+			return null;
 		return stSFriendInfo;
 	}
 
@@ -34,17 +94,38 @@ public partial class HeaderProto
 
 	public class FRIENDS_LIST_NTF : CMessage
 	{
+		public short m_Count;
+		public SFriendInfo[] m_Lists = new SFriendInfo[MAX_FRIENDS_COUNT];
 	}
 
 	public static int EncodeFRIENDS_LIST_NTF(CMessage msg, ref CNetData poNetData)
 	{
 		FRIENDS_LIST_NTF stFRIENDS_LIST_NTF = (FRIENDS_LIST_NTF)msg;
+		if (poNetData.Add(stFRIENDS_LIST_NTF.m_Count) == -1)
+			return -1;
+		if (stFRIENDS_LIST_NTF.m_Count > MAX_FRIENDS_COUNT || stFRIENDS_LIST_NTF.m_Count < 0)
+			return -1;
+		for (int i = 0; i < stFRIENDS_LIST_NTF.m_Count; i++)
+		{
+			if (EncodeSFriendInfo(stFRIENDS_LIST_NTF.m_Lists[i], ref poNetData) == -1)
+				return -1;
+		}
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodeFRIENDS_LIST_NTF(ref CNetData poNetData)
 	{
 		FRIENDS_LIST_NTF stFRIENDS_LIST_NTF = new FRIENDS_LIST_NTF();
+		if (poNetData.Del(ref stFRIENDS_LIST_NTF.m_Count) == -1)
+			return null;
+		if (stFRIENDS_LIST_NTF.m_Count > MAX_FRIENDS_COUNT || stFRIENDS_LIST_NTF.m_Count < 0)
+			return null;
+		for (int i = 0; i < stFRIENDS_LIST_NTF.m_Count; i++)
+		{
+			stFRIENDS_LIST_NTF.m_Lists[i] = (SFriendInfo)DecodeSFriendInfo(ref poNetData);
+			if (stFRIENDS_LIST_NTF.m_Lists[i] == null)
+				return null;
+		}
 		return stFRIENDS_LIST_NTF;
 	}
 

@@ -62,4 +62,31 @@ public class SocialTests
 		Assert.Equal("29", mgr.m_Avatar[1].level);
 		Assert.Equal("8999", mgr.m_Avatar[1].power);
 	}
+
+	[Fact]
+	public void FriendListNoticeReplacesTheListAndOnlyOnlineFriendsAreOffered()
+	{
+		sdFriendMsg.init();
+		sdFriendMgr mgr = Singleton<sdFriendMgr>.Instance;
+		mgr.GetFriends()["1"] = new sdFriend();
+		CliProto.SC_FRIENDS_LIST_NTF ntf = new CliProto.SC_FRIENDS_LIST_NTF();
+		ntf.m_Info.m_Count = 2;
+		for (int i = 0; i < 2; i++)
+		{
+			ntf.m_Info.m_Lists[i] = new HeaderProto.SFriendInfo();
+			ntf.m_Info.m_Lists[i].m_RoleDBID = (ulong)(7 + i);
+			ntf.m_Info.m_Lists[i].m_Name = Encoding.UTF8.GetBytes(i == 0 ? "Mira" : "Oskar");
+			ntf.m_Info.m_Lists[i].m_Level = 12;
+			ntf.m_Info.m_Lists[i].m_IsOnline = (byte)i;
+		}
+		ItemTests.Receive(ntf);
+
+		Assert.Equal(2, mgr.GetFriendNum());
+		Assert.True(mgr.IsFriend("Mira"));
+		System.Collections.Hashtable online = mgr.GetOnlineFriends();
+		Assert.Single(online);
+		Assert.Equal("Oskar", ((sdFriend)online["8"]).name);
+		online.Remove("8");
+		Assert.Equal("12", mgr.GetFriend("8").level);
+	}
 }
