@@ -2,8 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using HeaderProto;
-using HeaderSystemProto;
+using static HeaderProto;
 
 public class FirstMeetEventInfo
 {
@@ -148,7 +147,7 @@ public class sdFirstMeetEvent : MonoBehaviour {
 		clearRewardItemList();
 		for (int i = 0; i < m_EventInfo.rewardList.Count; i++)
 		{
-			AddRewardItemObject(i, m_EventInfo.rewardList[i].m_TemplateId, m_EventInfo.rewardList[i].m_Num);
+			AddRewardItemObject(i, (uint)m_EventInfo.rewardList[i].m_TemplateId, m_EventInfo.rewardList[i].m_Num);
 		}
 		
 		UIGrid g =m_EventRewardObject.transform.FindChild("panel_items/Grid").GetComponent<UIGrid>();
