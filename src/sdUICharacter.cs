@@ -132,6 +132,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref TreasureResultWnd, "UI/UIPrefab/$Home/TreasureResultWnd.prefab", bShow);
 	}
 
+	public void HideGuidRoll()
+	{
+		sdGuideExtra guide = (sdGuideExtra)Object.FindObjectOfType(typeof(sdGuideExtra));
+		guide.parentPanel.SetActive(false);
+	}
+
 	public sdMsgBox GetMsgBox()
 	{
 		if (m_msgBox == null)
