@@ -84,6 +84,15 @@ public class sdGameActor : sdActorInterface
 		get { return Property == null ? 0 : Property.Level; }
 	}
 
+	public int MilitaryLevel
+	{
+		get
+		{
+			sdPlayerProperty kProperty = Property as sdPlayerProperty;
+			return kProperty == null ? 0 : kProperty.MilitaryLevel;
+		}
+	}
+
 	public Animation AnimController
 	{
 		get { return mAnimController; }
@@ -247,6 +256,19 @@ public class sdGameActor : sdActorInterface
 	/// </summary>
 	public virtual void OnAction(ActionType type, params object[] userdata)
 	{
+	}
+
+	/// <summary>
+	/// Its auto-fight hears who hit it.
+	/// </summary>
+	public override int OnHurt(DamageResult dr)
+	{
+		int iDamage = base.OnHurt(dr);
+		if (mAutoFight != null && dr.attracker != null && dr.damage > 0)
+		{
+			mAutoFight.OnHurt(dr.attracker);
+		}
+		return iDamage;
 	}
 
 	/// <summary>

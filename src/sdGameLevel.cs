@@ -261,4 +261,8 @@ public class sdGameLevel : MonoBehaviour
 			guideDialogueEnd();
 		}
 	}
+
+	public sdActorManager actorMgr = new sdActorManager();
+
+	public sdBattleSystem battleSystem = new sdBattleSystem();
 }
