@@ -72,6 +72,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private GameObject m_fightUi;
 
+	private int m_iCombo;
+
+	private CliProto.SC_TREASURE_CHEST_NTF m_jiesuanMsg;
+
 	private sdMsgBox m_msgBox;
 
 	private GameObject m_msgLine;
@@ -120,6 +124,23 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void HideFightUi()
 	{
 		ShowWnd(ref m_fightUi, null, false);
+	}
+
+	public void ShowComboWnd(bool bShow, int iHit)
+	{
+		m_iCombo = (iHit == 0) ? 0 : m_iCombo + iHit;
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		Transform combo = m_fightUi.transform.FindChild("Combo");
+		combo.gameObject.SetActive(bShow);
+		combo.FindChild("LB_num").GetComponent<UILabel>().text = m_iCombo.ToString();
+	}
+
+	public void SetJiesuanMsg(CliProto.SC_TREASURE_CHEST_NTF msg)
+	{
+		m_jiesuanMsg = msg;
 	}
 
 	public GameObject GetTreasureResultWnd()
