@@ -2,7 +2,7 @@ using UnityEngine;
 using AssemblyCSharp;
 using LitJson;
 
-using HeaderProto;
+using static HeaderProto;
 
 
 /// <summary>
