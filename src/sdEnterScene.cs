@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Enter-scene messages: the scene the server puts the role in, the server clock once the role
+/// has entered, and the lines of the current scene.
+/// </summary>
+public class sdEnterScene
+{
+	public static bool init()
+	{
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_LOADSCENE.static_id, OnMessage_SC_SELF_LOADSCENE);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, OnMessage_SC_SELF_ENTERSCENE);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
+		return true;
+	}
+
+	static void OnMessage_SC_SELF_LOADSCENE(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SELF_LOADSCENE load = (CliProto.SC_SELF_LOADSCENE)msg;
+		Singleton<sdGlobalDatabase>.Instance.SceneId = load.m_SceneId;
+		Singleton<sdGlobalDatabase>.Instance.SceneType = load.m_SceneType;
+		Singleton<eyeLevelMgr>.Instance.LoadScene();
+	}
+
+	static void OnMessage_SC_SELF_ENTERSCENE(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SELF_ENTERSCENE enter = (CliProto.SC_SELF_ENTERSCENE)msg;
+		Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = enter.m_ServerTime;
+	}
+
+	static void OnMessage_SC_GET_SERVER_TIME_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_GET_SERVER_TIME_ACK ack = (CliProto.SC_GET_SERVER_TIME_ACK)msg;
+		Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = ack.m_ServerTime;
+	}
+
+	public static void Send_SC_GET_SERVER_TIME_REQ()
+	{
+		SDNetGlobal.SendMessage(new CliProto.SC_GET_SERVER_TIME_REQ());
+	}
+
+	public static void notifeLineInfo()
+	{
+		CliProto.CG_GET_LINE_INFO_REQ msg = new CliProto.CG_GET_LINE_INFO_REQ();
+		msg.m_SceneTemplateID = Singleton<sdGlobalDatabase>.Instance.SceneType;
+		SDNetGlobal.SendMessage(msg);
+	}
+}
