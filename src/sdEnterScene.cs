@@ -1,17 +1,25 @@
 using UnityEngine;
 
 /// <summary>
-/// Enter-scene messages: the scene the server puts the role in, the server clock once the role
-/// has entered, and the lines of the current scene.
+/// Enter-scene messages: the selected role's properties, the scene the server puts the role in,
+/// the server clock once the role has entered, and the lines of the current scene.
 /// </summary>
 public class sdEnterScene
 {
 	public static bool init()
 	{
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_BASE_PRO.static_id, OnMessage_SC_SELF_BASE_PRO);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_LOADSCENE.static_id, OnMessage_SC_SELF_LOADSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, OnMessage_SC_SELF_ENTERSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
 		return true;
+	}
+
+	static void OnMessage_SC_SELF_BASE_PRO(int iMsgID, ref CMessage msg)
+	{
+		sdPlayerProperty prop = new sdPlayerProperty();
+		prop.Init((CliProto.SC_SELF_BASE_PRO)msg);
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
 	}
 
 	static void OnMessage_SC_SELF_LOADSCENE(int iMsgID, ref CMessage msg)

@@ -115,6 +115,7 @@ public class sdGameLevel : MonoBehaviour
 		if (levelType != LevelType.Login)
 		{
 			InitBirthPos();
+			InitPlayer();
 		}
 		FadeBgm(Fade.In);
 		if (levelType == LevelType.MainCity || levelType == LevelType.WorldMap)
@@ -172,6 +173,25 @@ public class sdGameLevel : MonoBehaviour
 		}
 		birthPosition = birthObject.transform.position;
 		birthDirection = birthObject.transform.rotation;
+	}
+
+	/// <summary>
+	/// The player's own character, made at the birth point from the properties the server sent
+	/// for the selected role.
+	/// </summary>
+	public void InitPlayer()
+	{
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		if (prop == null)
+		{
+			return;
+		}
+		GameObject go = new GameObject("@MainCharacter");
+		go.transform.position = birthPosition;
+		go.transform.rotation = birthDirection;
+		mainChar = go.AddComponent<sdMainChar>();
+		mainChar.Property = prop;
+		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
 	}
 
 	/// <summary>
