@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -61,5 +62,23 @@ public class LevelTests
 		{
 			Object.Destroy(go);
 		}
+	}
+
+	[Fact]
+	public void PathGoesAroundABuildingAndNotThroughAClosedWall()
+	{
+		HousingTileInfo[,] tiles = new HousingTileInfo[5, 5];
+		for (int y = 0; y < 4; y++)
+		{
+			tiles[2, y].ObjUID = 7;
+		}
+		PathFind.Grid grid = new PathFind.Grid(5, 5, tiles);
+		List<PathFind.Point> path = PathFind.Pathfinding.FindPath(grid, new PathFind.Point(0, 0), new PathFind.Point(4, 0));
+		List<string> steps = path.ConvertAll(p => p.x + "," + p.y);
+		Assert.Equal(8, steps.Count);
+		Assert.Equal("2,4", steps[3]);
+		Assert.Equal("4,0", steps[7]);
+		tiles[2, 4].ObjUID = 7;
+		Assert.Empty(PathFind.Pathfinding.FindPath(new PathFind.Grid(5, 5, tiles), new PathFind.Point(0, 0), new PathFind.Point(4, 0)));
 	}
 }
