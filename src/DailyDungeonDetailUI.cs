@@ -1,4 +1,4 @@
-using HeaderProto;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using System.Collections;
-using HeaderProto;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using UnityEngine;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Stage-select window. It keeps the chosen stage in curStageInfo, shows that stage's drops,

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 using System;
 
 /// <summary>

@@ -1,7 +1,4 @@
 using UnityEngine;
-using NetProto;
-using LANVOZO;
-using ProtoBuf;
 
 public class sdOpenTreasureWnd : MonoBehaviour {
 

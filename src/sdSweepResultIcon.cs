@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using NetProto;
 
 /// <summary>
 /// Reward icon for an item, currency or pet. SetInfo draws from the bag or item template, and

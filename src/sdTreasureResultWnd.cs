@@ -1,8 +1,5 @@
 using UnityEngine;
-using NetProto;
-using LANVOZO;
 using System.Collections.Generic;
-using ProtoBuf;
 /// <summary>
 /// The three scale tweens of one result slot. Only item and effect are reset and played here.
 /// </summary>
