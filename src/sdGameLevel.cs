@@ -101,6 +101,7 @@ public class sdGameLevel : MonoBehaviour
 		sdPVPMsg.init();
 		sdChatMsg.init();
 		sdFriendMsg.init();
+		sdRankLisrMsg.init();
 		HousingMsg.Init();
 	}
 
@@ -268,4 +269,8 @@ public class sdGameLevel : MonoBehaviour
 			guideDialogueEnd();
 		}
 	}
+
+	public sdActorManager actorMgr = new sdActorManager();
+
+	public sdBattleSystem battleSystem = new sdBattleSystem();
 }

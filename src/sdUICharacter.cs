@@ -66,6 +66,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public GameObject avatar;
 
+	public GameObject TreasureResultWnd;
+
 	private GameObject m_townUI;
 
 	private GameObject m_fightUi;
@@ -83,6 +85,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	private sdLoginMsg m_loginMsg;
 
 	private Hashtable m_property = new Hashtable();
+
+	private List<sdUICharacterChild> m_lstChild = new List<sdUICharacterChild>();
 
 	private List<GameObject> m_lstCollectedGo = new List<GameObject>();
 
@@ -116,6 +120,16 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void HideFightUi()
 	{
 		ShowWnd(ref m_fightUi, null, false);
+	}
+
+	public GameObject GetTreasureResultWnd()
+	{
+		return TreasureResultWnd;
+	}
+
+	public void ShowTreasureResultWnd(bool bShow)
+	{
+		ShowWnd(ref TreasureResultWnd, "UI/UIPrefab/$Home/TreasureResultWnd.prefab", bShow);
 	}
 
 	public sdMsgBox GetMsgBox()
@@ -236,14 +250,69 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_guildPartyIntroduce, "UI/UIPrefab/$Guild/GuildPartyIntroduce.prefab", bShow);
 	}
 
+	public bool CheckMoney(HeaderProto.EMoneyType type, uint num)
+	{
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		long have = 0;
+		switch (type)
+		{
+		case HeaderProto.EMoneyType.MONEYTYPE_MONEY:
+			have = prop.NonMoney;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_CASH:
+			have = prop.AllCash;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN1:
+			have = prop.NewCoin1;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN2:
+			have = prop.NewCoin2;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN3:
+			have = prop.NewCoin3;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN4:
+			have = prop.NewCoin4;
+			break;
+		case HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN5:
+			have = prop.NewCoin5;
+			break;
+		}
+		return have >= num;
+	}
+
+	public bool CheckBagFull(int iCount)
+	{
+		sdGameItemMgr itemMgr = Singleton<sdGameItemMgr>.Instance;
+		return itemMgr.GetBagItemCount() + iCount > itemMgr.maxBagNum;
+	}
+
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;
+		string strValue = param["value"] as string;
+		for (int i = 0; i < m_lstChild.Count; i++)
+		{
+			if (m_lstChild[i].strKey == strKey)
+			{
+				m_lstChild[i].Notify(strValue);
+			}
+		}
 	}
 
 	public Hashtable GetProperty(string strKey)
 	{
 		return m_property[strKey] as Hashtable;
+	}
+
+	public void RegisterChild(sdUICharacterChild child)
+	{
+		m_lstChild.Add(child);
+	}
+
+	public void RemoveChild(sdUICharacterChild child)
+	{
+		m_lstChild.Remove(child);
 	}
 
 	public void ActiceRadioBtn(sdRadioButton btn)
@@ -367,5 +436,15 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		wnd.transform.localPosition = Vector3.zero;
 		wnd.transform.localScale = Vector3.one;
 		return wnd;
+	}
+
+	private GameObject m_jiesuanWnd;
+
+	/// <summary>
+	/// The battle result window, once it has been shown.
+	/// </summary>
+	public GameObject GetJiesuanWnd()
+	{
+		return m_jiesuanWnd;
 	}
 }
