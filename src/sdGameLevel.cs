@@ -229,6 +229,8 @@ public class sdGameLevel : MonoBehaviour
 
 	public sdMainChar mainChar;
 
+	public sdTuiTuLogic tuiTuLogic;
+
 	public Action guideDialogueEnd;
 
 	private sdMovieDialogue m_movieDialogue;
