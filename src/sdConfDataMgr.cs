@@ -332,4 +332,21 @@ public class sdConfDataMgr
 	public Hashtable m_BaseSkillEffect = new Hashtable();
 
 	public Hashtable m_MonsterSkillAction = new Hashtable();
+
+	/// <summary>
+	/// The passive skills of the table whose parent is the skill with the template id.
+	/// </summary>
+	public static sdHashtable GetPassiveSkill(int templateID, sdHashtable allSkill)
+	{
+		sdHashtable passive = new sdHashtable();
+		for (int i = 0; allSkill != null && i < allSkill.Count; ++i)
+		{
+			sdSkillProperty skill = allSkill.ValueByIndex(i) as sdSkillProperty;
+			if (skill != null && skill.byIsPassive != 0 && skill.parentid / 100 == templateID)
+			{
+				passive[allSkill.KeyByIndex(i)] = skill;
+			}
+		}
+		return passive;
+	}
 }
