@@ -344,7 +344,7 @@ public class sdConfDataMgr
 			sdSkillProperty skill = allSkill.ValueByIndex(i) as sdSkillProperty;
 			if (skill != null && skill.byIsPassive != 0 && skill.parentid / 100 == templateID)
 			{
-				passive[allSkill.KeyByIndex(i)] = skill;
+				passive[skill.dwTemplateID] = skill;
 			}
 		}
 		return passive;

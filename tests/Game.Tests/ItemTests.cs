@@ -71,4 +71,27 @@ public class ItemTests
 		Assert.Equal(5, mgr.GetItemCount(500));
 		Assert.Equal(ulong.MaxValue, mgr.getItemUIDByTID(77));
 	}
+
+	[Fact]
+	public void PassiveSkillCanBeLearnedFromItsLevel()
+	{
+		sdSkillProperty active = new sdSkillProperty();
+		active.dwTemplateID = 102;
+		sdSkillProperty passive = new sdSkillProperty();
+		passive.dwTemplateID = 201;
+		passive.dwClassID = 201;
+		passive.byIsPassive = 1;
+		passive.parentid = 10200;
+		passive.nLearnLevel = 5;
+		sdHashtable allSkill = new sdHashtable();
+		allSkill[102] = active;
+		allSkill[201] = passive;
+		sdActorProperty prop = new sdActorProperty();
+
+		prop.Level = 4;
+		Assert.False(active.CanPassiveUp(prop, allSkill));
+		prop.Level = 5;
+		Assert.True(active.CanPassiveUp(prop, allSkill));
+		Assert.False(passive.CanPassiveUp(prop, allSkill));
+	}
 }
