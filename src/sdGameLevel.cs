@@ -222,6 +222,13 @@ public class sdGameLevel : MonoBehaviour
 
 	public sdGameCamera mainCamera;
 
+	/// <summary>
+	/// Where the main camera sits from the character it follows, before its zoom.
+	/// </summary>
+	public Vector3 cameraRelativeDistance;
+
+	public sdMainChar mainChar;
+
 	public Action guideDialogueEnd;
 
 	private sdMovieDialogue m_movieDialogue;
@@ -262,4 +269,8 @@ public class sdGameLevel : MonoBehaviour
 			guideDialogueEnd();
 		}
 	}
+
+	public sdActorManager actorMgr = new sdActorManager();
+
+	public sdBattleSystem battleSystem = new sdBattleSystem();
 }
