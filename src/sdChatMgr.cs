@@ -30,6 +30,34 @@ public class sdChatMgr : Singleton<sdChatMgr>
 	List<string> m_SentList = new List<string>();
 	List<sdChatLinkTempData> m_SentLinkList = new List<sdChatLinkTempData>();
 
+	/// <summary>
+	/// Sends a line as the player's own, as the big chat panel does; a line to one player is
+	/// shown when the server relays it back, any other at once.
+	/// </summary>
+	public void MainCharSendChat(HeaderProto.EChatType type, string txt, HeaderProto.EChatDataType dataType, string userData = "", string toName = "")
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		sdChatInfo info = new sdChatInfo();
+		info.channelType = (byte)type;
+		info.from = mainChar.Name;
+		info.to = toName;
+		info.txt = txt;
+		info.m_WhoRoleDBID = mainChar.DBID;
+		info.m_GmLevel = (byte)Singleton<sdUICharacter>.Instance.gmLevel;
+		info.m_WhoSex = mainChar.Gender;
+		info.m_WhoSkinColor = mainChar.SkinColor;
+		info.m_WhoHairStyle = mainChar.HairStyle;
+		info.m_WhoMilitaryLevel = mainChar.MilitaryLevel;
+		info.m_WhoLevel = mainChar.Level;
+		info.m_ChatDataType = (byte)dataType;
+		info.m_ChatUserData = userData;
+		sdChatMsg.SendChat(info);
+		if (type != HeaderProto.EChatType.CHAT_TYPE_PRIVATE)
+		{
+			AddChatInfo(info);
+		}
+	}
+
 	public void AddChatInfo(sdChatInfo info)
 	{
 		List<sdChatInfo> list = null;
