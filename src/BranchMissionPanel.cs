@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UIPanelStructDef;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Singleton panel for the side task: holds the tracked task, checks its one condition every second

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 /// <summary>
 /// 任务界面.
 /// </summary>

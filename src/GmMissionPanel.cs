@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 
 public class GmMissionPanel : Singleton<GmMissionPanel> {
 	public GameObject m_goWndRoot;

@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 public class MissionPanel : Singleton<MissionPanel>
 {
