@@ -5,6 +5,15 @@ using System.Text;
 /// </summary>
 public class sdAwardCenterMsg : UnityEngine.Object
 {
+	public static bool init()
+	{
+		SDGlobal.Log("sdAwardCenterMsg.init");
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GIFT_SIGN_NTF, msg_SCID_GIFT_SIGN_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GIFT_SIGN_ACK, msg_SCID_GIFT_SIGN_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GIFT_LEVEL_NTF, msg_SCID_GIFT_LEVEL_NTF);
+		return true;
+	}
+
 	public static void Send_CS_GIFT_COUPON_REQ(string strCoupon)
 	{
 		CliProto.CS_GIFT_COUPON_REQ req = new CliProto.CS_GIFT_COUPON_REQ();
@@ -24,5 +33,30 @@ public class sdAwardCenterMsg : UnityEngine.Object
 		CliProto.CS_MAIN_TASK_SNS_NTF req = new CliProto.CS_MAIN_TASK_SNS_NTF();
 		req.m_Param0 = iParam;
 		SDNetGlobal.SendMessage(req);
+	}
+
+	private static void msg_SCID_GIFT_SIGN_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<EverydayAwardWnd>.Instance.m_dirt = ((CliProto.SC_GIFT_SIGN_NTF)msg).m_CanSign != 0;
+	}
+
+	private static void msg_SCID_GIFT_SIGN_ACK(int iMsgID, ref CMessage msg)
+	{
+		if (((CliProto.SC_GIFT_SIGN_ACK)msg).m_OK != 0)
+		{
+			Singleton<EverydayAwardWnd>.Instance.m_dirt = false;
+		}
+	}
+
+	private static void msg_SCID_GIFT_LEVEL_NTF(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_GIFT_LEVEL_NTF ntf = (CliProto.SC_GIFT_LEVEL_NTF)msg;
+		LevelAwardWnd wnd = Singleton<LevelAwardWnd>.Instance;
+		wnd.m_listLevel.Clear();
+		for (int i = 0; i < ntf.m_Count; ++i)
+		{
+			wnd.m_listLevel.Add(ntf.m_Level[i]);
+		}
+		wnd.m_dirt = wnd.m_listLevel.Count > 0;
 	}
 }

@@ -102,6 +102,7 @@ public class sdGameLevel : MonoBehaviour
 		sdChatMsg.init();
 		sdFriendMsg.init();
 		sdRankLisrMsg.init();
+		sdAwardCenterMsg.init();
 		HousingMsg.Init();
 	}
 
