@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using EyeUI;
 
 /// <summary>
 /// Full-screen loading view kept in statics. m_levelprogressFlag holds one bit per pending loading

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The player's own character. It is driven by the touch input's FingerControl, which walks it
 /// where it is sent and, in auto mode, fights for it.
 /// </summary>
-public class sdMainChar : sdGameActor
+public class sdMainChar : sdGameActor_Impl
 {
 	public byte Gender
 	{
