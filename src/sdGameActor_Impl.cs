@@ -215,7 +215,8 @@ public class sdGameActor_Impl : sdGameActor
 	}
 
 	/// <summary>
-	/// A summon's model has come in: it is placed, given its summon behaviour and handed on.
+	/// A summon's model has come in: it is placed, given its summon behaviour and its row (by the
+	/// template id in userdata3) and handed on.
 	/// </summary>
 	protected void OnLoadSummon(ResLoadParams param, Object obj)
 	{
@@ -236,6 +237,10 @@ public class sdGameActor_Impl : sdGameActor
 			kSummon = kObject.AddComponent<sdSkillSummon>();
 		}
 		kSummon.castActor = this;
+		if (m_summonInfo != null && param.userdata3 is int)
+		{
+			kSummon.info = m_summonInfo[(int)param.userdata3] as sdSummonAction;
+		}
 		OnLoadSummonFinished(kSummon, param);
 	}
 

@@ -378,4 +378,18 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		return m_jiesuanWnd;
 	}
+
+	/// <summary>
+	/// The combo count of the fight only shows.
+	/// </summary>
+	public void ShowComboWnd(bool bShow, int iCombo)
+	{
+	}
+
+	/// <summary>
+	/// A boss's skill warning only shows.
+	/// </summary>
+	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
+	{
+	}
 }

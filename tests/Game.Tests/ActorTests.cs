@@ -122,28 +122,37 @@ public class ActorTests
 	}
 
 	[Fact]
-	public void SweptSphereHitsACharacterCapsuleItPassesThroughButNotOneBeside()
+	public void ArrowHitsTheFirstEnemyBodyItFliesThroughAndEnds()
 	{
-		GameObject body = new GameObject("body");
-		body.transform.position = new Vector3(0f, 0f, 5f);
-		CharacterController controller = body.AddComponent<CharacterController>();
-		controller.center = Vector3.up;
-		sdCapsuleShape character = new sdCapsuleShape();
-		character.SetInfo(controller);
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		sdGameMonster archer = Monster("archer", 100);
+		archer.Property.AtkDmgMin = 25;
+		archer.Property.AtkDmgMax = 25;
+		archer.useAI = false;
+		sdGameActor aside = Hero("aside", new Vector3(3f, 0f, 5f));
+		aside.gameObject.AddComponent<CharacterController>().center = Vector3.up;
+		sdGameActor hero = Hero("hero", new Vector3(0f, 0f, 5f));
+		hero.gameObject.AddComponent<CharacterController>().center = Vector3.up;
 
 		GameObject arrow = new GameObject("arrow");
-		SphereCollider tip = arrow.AddComponent<SphereCollider>();
-		tip.radius = 0.1f;
-		arrow.transform.position = new Vector3(0f, 1f, 10f);
-		sdCapsuleShape flight = new sdCapsuleShape();
-		flight.SetCCDInfo(tip, new Vector3(0f, 1f, 0f));
-		Assert.Equal(ShapeType.eCapsule, flight.type);
-		Assert.True(character.IsIntersect(flight));
-
-		arrow.transform.position = new Vector3(2f, 1f, 10f);
-		flight.SetCCDInfo(tip, new Vector3(2f, 1f, 0f));
-		Assert.False(character.IsIntersect(flight));
-		Object.Destroy(body);
-		Object.Destroy(arrow);
+		arrow.transform.position = new Vector3(0f, 1f, 0f);
+		arrow.AddComponent<SphereCollider>().radius = 0.1f;
+		sdSkillSummon summon = arrow.AddComponent<sdSkillSummon>();
+		summon.castActor = archer;
+		summon.info = new sdSummonAction();
+		summon.info.MoveSpeed = 20000;
+		summon.info.LifeTime = 2000;
+		summon.info.CalcDamage = 1;
+		summon.info.byTargetType = (int)HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY;
+		Run(4);
+		Assert.Equal(100, hero.GetCurrentHP());
+		Run(4);
+		Assert.Equal(75, hero.GetCurrentHP());
+		Assert.Equal(100, aside.GetCurrentHP());
+		Assert.True(arrow == null);
+		Object.Destroy(level.gameObject);
+		Object.Destroy(archer.gameObject);
+		Object.Destroy(aside.gameObject);
+		Object.Destroy(hero.gameObject);
 	}
 }
