@@ -99,24 +99,31 @@ public class ActorTests
 	}
 
 	[Fact]
-	public void HurtHPTriggerEntersItsStatesOnlyWhenOneHitTakesItsShareOfMaxHP()
+	public void MonsterCastsItsRageSkillOnlyAfterOneHitTakesItsShareOfMaxHP()
 	{
 		sdGameMonster monster = Monster("boss", 1000);
+		monster.useAI = false;
+		sdSkill rage = new sdSkill(2001, 10000);
+		rage.actionStateList.Add(new sdBaseState());
+		monster.skillTree.Add(rage);
 		sdHurtHPBehaviourTrigger trigger = new sdHurtHPBehaviourTrigger();
 		trigger.ConditionPercent = 0.3f;
 		trigger.BTUType = EBehaviourTriggerUsageType.enBTUT_Enter;
-		sdBehaviourState rage = new sdBehaviourState();
+		sdSkillBehaviourState cast = new sdSkillBehaviourState();
+		cast.AddSkill(2001, 1f);
+		cast.Count = 1;
 		sdBehaviourEventRootNode node = new sdBehaviourEventRootNode();
 		node.AddBehaviourTrigger(trigger);
-		node.AddBehaviourState(rage);
+		node.AddBehaviourState(cast);
 		((MonsterAutoFight)monster.AutoFightSystem).BehaviourAdvancedState.AddBehaviourEventNode(node);
 
 		monster.AddHP(-200);
-		Assert.False(rage.IsInState);
 		monster.AddHP(100);
-		Assert.False(rage.IsInState);
+		Run(2);
+		Assert.Equal((int)sdSkill.SkillState.Prepare, rage.skillState);
 		monster.AddHP(-300);
-		Assert.True(rage.IsInState);
+		Run(2);
+		Assert.Equal((int)sdSkill.SkillState.Cooldown, rage.skillState);
 		Assert.Equal(600, monster.GetCurrentHP());
 		Object.Destroy(monster.gameObject);
 	}
