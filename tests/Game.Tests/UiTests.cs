@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using Xunit;
 
@@ -94,5 +95,58 @@ public class UiTests
 		Frames(4);
 		Assert.True(wnd.activeSelf);
 		Object.DestroyImmediate(wnd);
+	}
+
+	[Fact]
+	public void BagCheckRefusesWhenTheItemsWouldNotFit()
+	{
+		sdGameItemMgr itemMgr = Singleton<sdGameItemMgr>.Instance;
+		itemMgr.m_MyItemDB.Clear();
+		itemMgr.maxBagNum = 2;
+		sdGameItem item = new sdGameItem();
+		item.bagIndex = (int)HeaderProto.EItemPos.ItemPos_Bag;
+		itemMgr.m_MyItemDB[1UL] = item;
+
+		Assert.False(Singleton<sdUICharacter>.Instance.CheckBagFull(1));
+		Assert.True(Singleton<sdUICharacter>.Instance.CheckBagFull(2));
+		itemMgr.m_MyItemDB.Clear();
+	}
+
+	[Fact]
+	public void MoneyCheckRefusesWhenShort()
+	{
+		sdPlayerProperty prop = new sdPlayerProperty();
+		prop.NonMoney = 100;
+		prop.Cash = 5;
+		prop.NonCash = 5;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+
+		Assert.True(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_MONEY, 100));
+		Assert.False(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_MONEY, 101));
+		Assert.True(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_CASH, 10));
+		Assert.False(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_CASH, 11));
+		Assert.False(hub.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_NEWCOIN1, 1));
+	}
+
+	[Fact]
+	public void PropertyReachesOnlyTheLabelsBoundToItsKey()
+	{
+		GameObject go = new GameObject("score");
+		UILabel label = go.AddComponent<UILabel>();
+		sdUICharacterChild child = go.AddComponent<sdUICharacterChild>();
+		child.strKey = "Score";
+		child.strFormat = "Power {0}";
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+		Hashtable score = new Hashtable();
+		score["value"] = "1200";
+		Hashtable level = new Hashtable();
+		level["value"] = "7";
+
+		hub.SetProperty("Score", score);
+		hub.SetProperty("Level", level);
+		Assert.Equal("Power 1200", label.text);
+		Assert.Same(level, hub.GetProperty("Level"));
+		Object.DestroyImmediate(go);
 	}
 }
