@@ -177,6 +177,30 @@ public class sdActorInterface : sdBaseTrigger
 	}
 
 	/// <summary>
+	/// Takes off every buff, or with bAll false only those with a life.
+	/// </summary>
+	public void ClearBuff(bool bAll = true)
+	{
+		if (bAll)
+		{
+			mBuff.Clear();
+			return;
+		}
+		List<int> timed = new List<int>();
+		foreach (KeyValuePair<int, float> kv in mBuff)
+		{
+			if (kv.Value > 0f)
+			{
+				timed.Add(kv.Key);
+			}
+		}
+		for (int i = 0; i < timed.Count; i++)
+		{
+			RemoveBuff(timed[i]);
+		}
+	}
+
+	/// <summary>
 	/// With no check type anything passes; otherwise the actor must hold the buff.
 	/// </summary>
 	public bool CheckBuff(int checkType, int buffId)

@@ -115,6 +115,11 @@ public class sdGameActor : sdActorInterface
 		set { mTargetFaceDirection = value; }
 	}
 
+	public sdActorProperty GetProperty()
+	{
+		return Property;
+	}
+
 	public ERoleJob GetJob()
 	{
 		return (ERoleJob)Job;
@@ -157,6 +162,39 @@ public class sdGameActor : sdActorInterface
 	public bool IsActive()
 	{
 		return GetCurrentHP() > 0 && gameObject.activeInHierarchy;
+	}
+
+	/// <summary>
+	/// A party dungeon starts with no free revival used.
+	/// </summary>
+	public void Initialize_resurrection()
+	{
+		m_resurrection_cnt = 0;
+		Show_resurrection_collider(false);
+		Show_resurrection_gauge(false);
+	}
+
+	/// <summary>
+	/// The revival mark, its gauge and the bar over the head only show.
+	/// </summary>
+	public void Show_resurrection_collider(bool bShow)
+	{
+	}
+
+	public void Set_resurrection_collider_state(bool bEnable)
+	{
+	}
+
+	public void Show_resurrection_gauge(bool bShow)
+	{
+	}
+
+	public void Set_resurrection_gauge(byte value)
+	{
+	}
+
+	public void ShowHPBar(bool bShow)
+	{
 	}
 
 	/// <summary>

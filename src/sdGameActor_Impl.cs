@@ -19,6 +19,10 @@ public class sdGameActor_Impl : sdGameActor
 
 	protected int mJob = 0;
 
+	protected ulong mGuildID = 0;
+
+	protected int mVipLevel = 0;
+
 	protected bool mRequestEnd = false;
 
 	protected bool mVisible = true;
@@ -48,6 +52,8 @@ public class sdGameActor_Impl : sdGameActor
 	{
 		mDBID = kInfo.mDBID;
 		mJob = kInfo.mJob;
+		mGuildID = kInfo.mGuildID;
+		mVipLevel = kInfo.vipLevel;
 		actorType = ActorType.AT_Player;
 		groupid = GroupIDType.GIT_PlayerB;
 		Transform kRenderNode = transform.FindChild("@RenderNode");

@@ -103,11 +103,6 @@ public class sdGameMonster : sdGameActor
 		return kProperty.BeatPriority == 2 ? EBeatPriority.BP_Middle : EBeatPriority.BP_Low;
 	}
 
-	public sdActorProperty GetProperty()
-	{
-		return Property;
-	}
-
 	/// <summary>
 	/// Casts the XP skill; iError is left as it was when there is none to cast.
 	/// </summary>
@@ -138,11 +133,6 @@ public class sdGameMonster : sdGameActor
 				transform.position = Master.transform.position;
 			}
 		}
-	}
-
-	public void ClearBuff(bool bAll)
-	{
-		mBuff.Clear();
 	}
 
 	public void PlayAnim(string anim, int layer)

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +7,20 @@ using UnityEngine;
 /// </summary>
 public class sdMainChar : sdGameActor_Impl
 {
+	public Hashtable fashionInfo = new Hashtable();
+
+	public bool Invulnerability = false;
+
+	public ulong GuildID
+	{
+		get { return mGuildID; }
+	}
+
+	public int VipLevel
+	{
+		get { return mVipLevel; }
+	}
+
 	public byte Gender
 	{
 		get { return Property == null ? (byte)0 : (byte)Property.Sex; }
@@ -38,5 +53,67 @@ public class sdMainChar : sdGameActor_Impl
 		FingerControl kFingerControl = Singleton<sdGlobalDatabase>.Instance.GetFingerControl();
 		mAutoFight = kFingerControl != null ? kFingerControl : new FingerControl();
 		mAutoFight.Actor = this;
+	}
+
+	/// <summary>
+	/// While invulnerable, hits take nothing.
+	/// </summary>
+	public override int OnHurt(DamageResult dr)
+	{
+		if (Invulnerability && dr.damage > 0)
+		{
+			return 0;
+		}
+		return base.OnHurt(dr);
+	}
+
+	public sdGameActor GetRetainer(ulong dbid)
+	{
+		for (int i = 0; i < Retainer.Count; i++)
+		{
+			if (Retainer[i] != null && Retainer[i].DBID == dbid)
+			{
+				return Retainer[i];
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Takes the stats anew from the base property (after a level or gear change), keeping the HP
+	/// and SP it had.
+	/// </summary>
+	public void RefreshProp()
+	{
+		sdPlayerProperty kBase = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		if (kBase == null)
+		{
+			return;
+		}
+		sdActorProperty kOld = Property;
+		Property = kBase.Clone();
+		if (kOld != null)
+		{
+			Property.HP = System.Math.Min(kOld.HP, Property.MaxHP);
+			Property.SP = System.Math.Min(kOld.SP, Property.MaxSP);
+		}
+	}
+
+	/// <summary>
+	/// Wears or takes off the fashion; the look itself only shows.
+	/// </summary>
+	public void TakeFashionOn(bool bWith)
+	{
+		if (PlayerProperty != null)
+		{
+			PlayerProperty.WithAvatar = (byte)(bWith ? 1 : 0);
+		}
+	}
+
+	/// <summary>
+	/// Sounds are not played.
+	/// </summary>
+	public void PlayAudio(string strName, int iChannel)
+	{
 	}
 }
