@@ -99,6 +99,31 @@ public class ActorTests
 	}
 
 	[Fact]
+	public void NetMonsterWalksTheSyncedDirectionUntilTheEndSnapsItInPlace()
+	{
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		level.levelType = sdGameLevel.LevelType.PVE;
+		GameObject body = new GameObject("netwolf");
+		body.AddComponent<CharacterController>();
+		GameObject model = new GameObject("@RenderNode");
+		model.transform.parent = body.transform;
+		model.AddComponent<Animation>();
+		sdNetMonster monster = body.AddComponent<sdNetMonster>();
+		monster.Property = new sdMonsterProperty();
+		monster.Property.MoveSpeed = 2000;
+		Run(1);
+
+		monster.DoAction(ActionType.Position, new object[] { Vector3.zero, Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_BEGIN, 0UL });
+		Run(10);
+		Assert.InRange(monster.transform.position.z, 0.9f, 1.1f);
+		monster.DoAction(ActionType.Position, new object[] { new Vector3(0f, 0f, 3f), Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END, 0UL });
+		Run(10);
+		Assert.Equal(new Vector3(0f, 0f, 3f), monster.transform.position);
+		Object.Destroy(level.gameObject);
+		Object.Destroy(body);
+	}
+
+	[Fact]
 	public void MonsterCastsItsRageSkillOnlyAfterOneHitTakesItsShareOfMaxHP()
 	{
 		sdGameMonster monster = Monster("boss", 1000);
