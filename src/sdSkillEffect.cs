@@ -1,8 +1,5 @@
 using UnityEngine;
-using SPGame;
-using BehaviorLibrary;                  //ActionObject
 using System;
-using BehaviorLibrary.Events;
 
 
 
