@@ -19,6 +19,10 @@ public class sdGameActor_Impl : sdGameActor
 
 	protected int mJob = 0;
 
+	protected ulong mGuildID = 0;
+
+	protected int mVipLevel = 0;
+
 	protected bool mRequestEnd = false;
 
 	protected bool mVisible = true;
@@ -48,6 +52,8 @@ public class sdGameActor_Impl : sdGameActor
 	{
 		mDBID = kInfo.mDBID;
 		mJob = kInfo.mJob;
+		mGuildID = kInfo.mGuildID;
+		mVipLevel = kInfo.vipLevel;
 		actorType = ActorType.AT_Player;
 		groupid = GroupIDType.GIT_PlayerB;
 		Transform kRenderNode = transform.FindChild("@RenderNode");
@@ -215,7 +221,8 @@ public class sdGameActor_Impl : sdGameActor
 	}
 
 	/// <summary>
-	/// A summon's model has come in: it is placed, given its summon behaviour and handed on.
+	/// A summon's model has come in: it is placed, given its summon behaviour and its row (by the
+	/// template id in userdata3) and handed on.
 	/// </summary>
 	protected void OnLoadSummon(ResLoadParams param, Object obj)
 	{
@@ -236,6 +243,10 @@ public class sdGameActor_Impl : sdGameActor
 			kSummon = kObject.AddComponent<sdSkillSummon>();
 		}
 		kSummon.castActor = this;
+		if (m_summonInfo != null && param.userdata3 is int)
+		{
+			kSummon.info = m_summonInfo[(int)param.userdata3] as sdSummonAction;
+		}
 		OnLoadSummonFinished(kSummon, param);
 	}
 

@@ -99,51 +99,92 @@ public class ActorTests
 	}
 
 	[Fact]
-	public void HurtHPTriggerEntersItsStatesOnlyWhenOneHitTakesItsShareOfMaxHP()
+	public void NetMonsterWalksTheSyncedDirectionUntilTheEndSnapsItInPlace()
+	{
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		level.levelType = sdGameLevel.LevelType.PVE;
+		GameObject body = new GameObject("netwolf");
+		body.AddComponent<CharacterController>();
+		GameObject model = new GameObject("@RenderNode");
+		model.transform.parent = body.transform;
+		model.AddComponent<Animation>();
+		sdNetMonster monster = body.AddComponent<sdNetMonster>();
+		monster.Property = new sdMonsterProperty();
+		monster.Property.MoveSpeed = 2000;
+		Run(1);
+
+		monster.DoAction(ActionType.Position, new object[] { Vector3.zero, Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_BEGIN, 0UL });
+		Run(10);
+		Assert.InRange(monster.transform.position.z, 0.9f, 1.1f);
+		monster.DoAction(ActionType.Position, new object[] { new Vector3(0f, 0f, 3f), Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END, 0UL });
+		Run(10);
+		Assert.Equal(new Vector3(0f, 0f, 3f), monster.transform.position);
+		Object.Destroy(level.gameObject);
+		Object.Destroy(body);
+	}
+
+	[Fact]
+	public void MonsterCastsItsRageSkillOnlyAfterOneHitTakesItsShareOfMaxHP()
 	{
 		sdGameMonster monster = Monster("boss", 1000);
+		monster.useAI = false;
+		sdSkill rage = new sdSkill(2001, 10000);
+		rage.actionStateList.Add(new sdBaseState());
+		monster.skillTree.Add(rage);
 		sdHurtHPBehaviourTrigger trigger = new sdHurtHPBehaviourTrigger();
 		trigger.ConditionPercent = 0.3f;
 		trigger.BTUType = EBehaviourTriggerUsageType.enBTUT_Enter;
-		sdBehaviourState rage = new sdBehaviourState();
+		sdSkillBehaviourState cast = new sdSkillBehaviourState();
+		cast.AddSkill(2001, 1f);
+		cast.Count = 1;
 		sdBehaviourEventRootNode node = new sdBehaviourEventRootNode();
 		node.AddBehaviourTrigger(trigger);
-		node.AddBehaviourState(rage);
+		node.AddBehaviourState(cast);
 		((MonsterAutoFight)monster.AutoFightSystem).BehaviourAdvancedState.AddBehaviourEventNode(node);
 
 		monster.AddHP(-200);
-		Assert.False(rage.IsInState);
 		monster.AddHP(100);
-		Assert.False(rage.IsInState);
+		Run(2);
+		Assert.Equal((int)sdSkill.SkillState.Prepare, rage.skillState);
 		monster.AddHP(-300);
-		Assert.True(rage.IsInState);
+		Run(2);
+		Assert.Equal((int)sdSkill.SkillState.Cooldown, rage.skillState);
 		Assert.Equal(600, monster.GetCurrentHP());
 		Object.Destroy(monster.gameObject);
 	}
 
 	[Fact]
-	public void SweptSphereHitsACharacterCapsuleItPassesThroughButNotOneBeside()
+	public void ArrowHitsTheFirstEnemyBodyItFliesThroughAndEnds()
 	{
-		GameObject body = new GameObject("body");
-		body.transform.position = new Vector3(0f, 0f, 5f);
-		CharacterController controller = body.AddComponent<CharacterController>();
-		controller.center = Vector3.up;
-		sdCapsuleShape character = new sdCapsuleShape();
-		character.SetInfo(controller);
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		sdGameMonster archer = Monster("archer", 100);
+		archer.Property.AtkDmgMin = 25;
+		archer.Property.AtkDmgMax = 25;
+		archer.useAI = false;
+		sdGameActor aside = Hero("aside", new Vector3(3f, 0f, 5f));
+		aside.gameObject.AddComponent<CharacterController>().center = Vector3.up;
+		sdGameActor hero = Hero("hero", new Vector3(0f, 0f, 5f));
+		hero.gameObject.AddComponent<CharacterController>().center = Vector3.up;
 
 		GameObject arrow = new GameObject("arrow");
-		SphereCollider tip = arrow.AddComponent<SphereCollider>();
-		tip.radius = 0.1f;
-		arrow.transform.position = new Vector3(0f, 1f, 10f);
-		sdCapsuleShape flight = new sdCapsuleShape();
-		flight.SetCCDInfo(tip, new Vector3(0f, 1f, 0f));
-		Assert.Equal(ShapeType.eCapsule, flight.type);
-		Assert.True(character.IsIntersect(flight));
-
-		arrow.transform.position = new Vector3(2f, 1f, 10f);
-		flight.SetCCDInfo(tip, new Vector3(2f, 1f, 0f));
-		Assert.False(character.IsIntersect(flight));
-		Object.Destroy(body);
-		Object.Destroy(arrow);
+		arrow.transform.position = new Vector3(0f, 1f, 0f);
+		arrow.AddComponent<SphereCollider>().radius = 0.1f;
+		sdSkillSummon summon = arrow.AddComponent<sdSkillSummon>();
+		summon.castActor = archer;
+		summon.info = new sdSummonAction();
+		summon.info.MoveSpeed = 20000;
+		summon.info.LifeTime = 2000;
+		summon.info.CalcDamage = 1;
+		summon.info.byTargetType = (int)HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY;
+		Run(4);
+		Assert.Equal(100, hero.GetCurrentHP());
+		Run(4);
+		Assert.Equal(75, hero.GetCurrentHP());
+		Assert.Equal(100, aside.GetCurrentHP());
+		Assert.True(arrow == null);
+		Object.Destroy(level.gameObject);
+		Object.Destroy(archer.gameObject);
+		Object.Destroy(aside.gameObject);
+		Object.Destroy(hero.gameObject);
 	}
 }
