@@ -476,13 +476,6 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	}
 
 	/// <summary>
-	/// The combo count of the fight only shows.
-	/// </summary>
-	public void ShowComboWnd(bool bShow, int iCombo)
-	{
-	}
-
-	/// <summary>
 	/// A boss's skill warning only shows.
 	/// </summary>
 	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
