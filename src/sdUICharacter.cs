@@ -476,16 +476,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	}
 
 	/// <summary>
-	/// The combo count of the fight only shows.
-	/// </summary>
-	public void ShowComboWnd(bool bShow, int iCombo)
-	{
-	}
-
-	/// <summary>
 	/// A boss's skill warning only shows.
 	/// </summary>
 	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
 	{
+		ShowMsgLine(sdConfDataMgr.Instance().GetShowStr(strAlertMsg), Color.red);
 	}
 }
