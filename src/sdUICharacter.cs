@@ -480,5 +480,6 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	/// </summary>
 	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
 	{
+		ShowMsgLine(sdConfDataMgr.Instance().GetShowStr(strAlertMsg), Color.red);
 	}
 }
