@@ -14,4 +14,5 @@ public class ResLoadParams
 	public object userdata2;
 	public object userdata3;
 	public object userdata4;
+	public sdMainChar mainChar;
 }

@@ -332,4 +332,6 @@ public class sdConfDataMgr
 	public Hashtable m_BaseSkillEffect = new Hashtable();
 
 	public Hashtable m_MonsterSkillAction = new Hashtable();
+
+	public sdHashtable m_Buff = new sdHashtable();
 }
