@@ -58,6 +58,23 @@ public class sdGameActor : sdActorInterface
 		logicTSM = new sdTSM(this);
 	}
 
+	/// <summary>
+	/// The model node an item of this equipment slot (its Character) hangs on: the weapon in the
+	/// right hand, the second weapon in the left; other slots are parts of the model itself.
+	/// </summary>
+	public static string WeaponDummy(int iCharacter)
+	{
+		switch ((ERoleItemEquipSlot)iCharacter)
+		{
+		case ERoleItemEquipSlot.RoleItemEquipSlot_Weapon:
+			return "dummy_right_weapon";
+		case ERoleItemEquipSlot.RoleItemEquipSlot_SecondWeapon:
+			return "dummy_left_weapon";
+		default:
+			return string.Empty;
+		}
+	}
+
 	public ulong DBID
 	{
 		get { return mDBID; }
