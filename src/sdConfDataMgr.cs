@@ -334,4 +334,21 @@ public class sdConfDataMgr
 	public Hashtable m_MonsterSkillAction = new Hashtable();
 
 	public sdHashtable m_Buff = new sdHashtable();
+
+	/// <summary>
+	/// The passive skills of the table whose parent is the skill with the template id.
+	/// </summary>
+	public static sdHashtable GetPassiveSkill(int templateID, sdHashtable allSkill)
+	{
+		sdHashtable passive = new sdHashtable();
+		for (int i = 0; allSkill != null && i < allSkill.Count; ++i)
+		{
+			sdSkillProperty skill = allSkill.ValueByIndex(i) as sdSkillProperty;
+			if (skill != null && skill.byIsPassive != 0 && skill.parentid / 100 == templateID)
+			{
+				passive[skill.dwTemplateID] = skill;
+			}
+		}
+		return passive;
+	}
 }

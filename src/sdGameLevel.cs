@@ -102,6 +102,7 @@ public class sdGameLevel : MonoBehaviour
 		sdChatMsg.init();
 		sdFriendMsg.init();
 		sdRankLisrMsg.init();
+		sdAwardCenterMsg.init();
 		HousingMsg.Init();
 	}
 
@@ -115,6 +116,7 @@ public class sdGameLevel : MonoBehaviour
 		if (levelType != LevelType.Login)
 		{
 			InitBirthPos();
+			InitPlayer();
 		}
 		FadeBgm(Fade.In);
 		if (levelType == LevelType.MainCity || levelType == LevelType.WorldMap)
@@ -175,6 +177,25 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The player's own character, made at the birth point from the properties the server sent
+	/// for the selected role.
+	/// </summary>
+	public void InitPlayer()
+	{
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		if (prop == null)
+		{
+			return;
+		}
+		GameObject go = new GameObject("@MainCharacter");
+		go.transform.position = birthPosition;
+		go.transform.rotation = birthDirection;
+		mainChar = go.AddComponent<sdMainChar>();
+		mainChar.Property = prop;
+		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
+	}
+
+	/// <summary>
 	/// Plays or stops the level's music on @GameLevel/@BGM.
 	/// </summary>
 	public void FadeBgm(Fade fade)
@@ -228,6 +249,8 @@ public class sdGameLevel : MonoBehaviour
 	public Vector3 cameraRelativeDistance;
 
 	public sdMainChar mainChar;
+
+	public sdTuiTuLogic tuiTuLogic;
 
 	public Action guideDialogueEnd;
 
