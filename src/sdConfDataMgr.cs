@@ -333,6 +333,8 @@ public class sdConfDataMgr
 
 	public Hashtable m_MonsterSkillAction = new Hashtable();
 
+	public sdHashtable m_Buff = new sdHashtable();
+
 	/// <summary>
 	/// The passive skills of the table whose parent is the skill with the template id.
 	/// </summary>
