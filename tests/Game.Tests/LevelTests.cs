@@ -81,4 +81,25 @@ public class LevelTests
 		tiles[2, 4].ObjUID = 7;
 		Assert.Empty(PathFind.Pathfinding.FindPath(new PathFind.Grid(5, 5, tiles), new PathFind.Point(0, 0), new PathFind.Point(4, 0)));
 	}
+
+	[Fact]
+	public void HousingAckFromTheServerReachesItsSubscriber()
+	{
+		GameObject root = new GameObject("NGUIRoot");
+		new GameObject("UICamera").transform.parent = root.transform;
+		CliProto.AddEncode_Decode();
+		HousingMsg.Init();
+		CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK ack = new CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK();
+		ack.m_AP = 40;
+		CNetData data = new CNetData();
+		int iLen = SGDP.GetInstance().Encode(ack, ref data);
+		SGDP.GetInstance().Push(SGDP.GetInstance().Decode(data.m_Buffer, 0, iLen));
+		int iAP = -1;
+		System.Action<CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK> onAck = msg => iAP = msg.m_AP;
+		HousingMsg.HOUSING_BUY_ACTIONPOINT_ACK += onAck;
+		SGDP.GetInstance().Process();
+		HousingMsg.HOUSING_BUY_ACTIONPOINT_ACK -= onAck;
+		Assert.Equal(40, iAP);
+		Object.Destroy(root);
+	}
 }
