@@ -331,7 +331,7 @@ public static class EyeLocale{
     /// </summary>
     public static void RefreshUI()
     {
-        if (EyeGlobal.eLanguageChangeType == EyeGlobal.LanguageChangeType.eInGameChangeLanguage)
+        if (EyeGlobal.eLanguageChangeType == LanguageChangeActionType.RealTime)
         {
             GameObject NGUIRoot = GameObject.Find("NGUIRoot");
             if (NGUIRoot != null)

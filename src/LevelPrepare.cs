@@ -152,10 +152,10 @@ public class LevelPrepare : MonoBehaviour {
                         int job = Singleton<sdGlobalDatabase>.Instance.mainChar.BaseJob;
                         switch (job)
                         {
-                            case (int)sdConfigDataManager.Job.MAGIC_WARRIOR: leftBound = 0; rightCount = 4; break;
-                            case (int)sdConfigDataManager.Job.MAGIC_AVENGER: leftBound = 4; rightCount = 8; break;
-                            case (int)sdConfigDataManager.Job.MAGIC_ARCHER: leftBound = 8; rightCount = 12; break;
-                            case (int)sdConfigDataManager.Job.MAGIC_MAGIC: leftBound = 12; rightCount = 16; break;
+                            case (int)sdConfDataMgr.Job.MAGIC_WARRIOR: leftBound = 0; rightCount = 4; break;
+                            case (int)sdConfDataMgr.Job.MAGIC_AVENGER: leftBound = 4; rightCount = 8; break;
+                            case (int)sdConfDataMgr.Job.MAGIC_ARCHER: leftBound = 8; rightCount = 12; break;
+                            case (int)sdConfDataMgr.Job.MAGIC_MAGIC: leftBound = 12; rightCount = 16; break;
                         }
                         if (rightCount > drop.Length)
                         {

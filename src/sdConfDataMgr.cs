@@ -51,6 +51,7 @@ public class sdConfDataMgr
 		sdCSVFile.Load("$Conf/BannedWord.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/movie.txt", OnLoadMovie, false);
+		sdCSVFile.Load("$Conf/battle.txt", OnLoadBattle, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
@@ -109,6 +110,28 @@ public class sdConfDataMgr
 			stage.movieList.Add(movie);
 			m_Movie[movie.stageID] = stage;
 		}
+	}
+
+	sdCSVFile m_BattleTable = null;
+
+	/// <summary>
+	/// The campaigns of the world map; their chests come from the battle box table.
+	/// </summary>
+	void OnLoadBattle(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		m_BattleTable = csv;
+		sdCSVFile.Load("$Conf/battlebox.txt", OnLoadBattleBox, false);
+	}
+
+	void OnLoadBattleBox(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		sdLevelInfo.SetBattleTable(m_BattleTable, csv);
 	}
 
 	/// <summary>
@@ -285,6 +308,8 @@ public class sdConfDataMgr
 
 	public void LoadJobAtlas(int job, UISprite sprite)
 	{
+		if (sprite == null)
+			return;
 		sprite.atlas = jobAtlas;
 		sprite.spriteName = "job" + job;
 	}
@@ -325,6 +350,130 @@ public class sdConfDataMgr
 	public string GetColorHex(Color color)
 	{
 		return string.Format("{0:x2}{1:x2}{2:x2}", Mathf.RoundToInt(Mathf.Clamp01(color.r) * 255f), Mathf.RoundToInt(Mathf.Clamp01(color.g) * 255f), Mathf.RoundToInt(Mathf.Clamp01(color.b) * 255f));
+	}
+
+	public enum eROLE_JOB
+	{
+		WARRIOR = 1,
+		MAGE = 4,
+		RANGER = 7,
+		CLERIC = 10,
+	}
+
+	public enum Job
+	{
+		MAGIC_WARRIOR = 1,
+		MAGIC_MAGIC = 4,
+		MAGIC_ARCHER = 7,
+		MAGIC_AVENGER = 10,
+	}
+
+	public enum ElementSpriteType
+	{
+		STAGE,
+		DAILY,
+		PARTY,
+	}
+
+	public enum FashionItemsType
+	{
+		fmg_itemA,
+		fmg_itemB,
+		fmg_merger,
+	}
+
+	public enum FashionTabType
+	{
+		tab_hat,
+		tab_clothes,
+		tab_pants,
+		tab_cloak,
+		tab_accessory,
+		tab_wing,
+	}
+
+	static Color[] s_QuilityColor = new Color[] { Color.white, Color.white, new Color(0.2f, 0.9f, 0.2f), new Color(0.2f, 0.6f, 1f), new Color(0.8f, 0.3f, 1f), new Color(1f, 0.6f, 0.1f), new Color(1f, 0.2f, 0.2f) };
+	static Color[] s_MilitaryColor = new Color[] { Color.white, new Color(0.2f, 0.9f, 0.2f), new Color(0.2f, 0.6f, 1f), new Color(0.8f, 0.3f, 1f), new Color(1f, 0.6f, 0.1f), new Color(1f, 0.2f, 0.2f) };
+
+	/// <summary>
+	/// The colour of an item's name by its quality, from 1 (common) to 6.
+	/// </summary>
+	public Color GetItemQuilityColor(int quility)
+	{
+		return s_QuilityColor[Mathf.Clamp(quility, 0, s_QuilityColor.Length - 1)];
+	}
+
+	/// <summary>
+	/// The NGUI colour tag that starts the name of an item of that quality.
+	/// </summary>
+	public string GetColorTxtByAbility(int ability)
+	{
+		return "[" + GetColorHex(GetItemQuilityColor(ability)) + "]";
+	}
+
+	public string GetChatLinkColorTxtByAbility(int ability)
+	{
+		return GetColorTxtByAbility(ability);
+	}
+
+	/// <summary>
+	/// The colour of a role's name by its military rank.
+	/// </summary>
+	public Color GetMilitaryColor(int militaryLevel)
+	{
+		return s_MilitaryColor[Mathf.Clamp(militaryLevel, 0, s_MilitaryColor.Length - 1)];
+	}
+
+	public string GetItemQuilityBorder(int quility)
+	{
+		return "IconFrame" + Mathf.Clamp(quility, 1, 6);
+	}
+
+	public string GetNewItemQuilityBorder(int quility)
+	{
+		return "NewIconFrame" + Mathf.Clamp(quility, 0, 6);
+	}
+
+	public string GetItemQuilityEffect(int quility)
+	{
+		return "IconEffect" + Mathf.Clamp(quility, 1, 6);
+	}
+
+	public string Get_pet_grade_sprite_id(int grade)
+	{
+		return "PetGrade" + grade;
+	}
+
+	public string Get_pet_border_sprite_id(int grade)
+	{
+		return "PetBorder" + grade;
+	}
+
+	public string GetJobIcon(int job, bool bSmall = false)
+	{
+		return bSmall ? "job" + job + "_s" : "job" + job;
+	}
+
+	public string GetCategoryIconPath(int categoryID)
+	{
+		return "housing_category" + categoryID;
+	}
+
+	/// <summary>
+	/// The sprite of a stage's element as the world map, the daily dungeons or the party window
+	/// show it.
+	/// </summary>
+	public string GetElementResourcePath(string element, ElementSpriteType type)
+	{
+		return type.ToString().ToLower() + "_" + element;
+	}
+
+	/// <summary>
+	/// Every job's icon is in the job atlas.
+	/// </summary>
+	public UIAtlas GetAtlas(string jobName)
+	{
+		return jobAtlas;
 	}
 
 	public Hashtable m_BaseSummon = new Hashtable();

@@ -104,6 +104,7 @@ public class sdGameLevel : MonoBehaviour
 		sdRankLisrMsg.init();
 		sdAwardCenterMsg.init();
 		HousingMsg.Init();
+		sdLevelInfo.init();
 	}
 
 	/// <summary>

@@ -1,11 +1,25 @@
+using System.Collections;
+
 /// <summary>
-/// The stage in play: its id is set on entering it and 0 in the town.
+/// The stage in play (its id is set on entering it and 0 in the town), the stages of the level
+/// table with the player's progress on them, and the campaigns (battles) of the battle table with
+/// their stars and chests.
 /// </summary>
 public class sdLevelInfo
 {
 	public static bool NeedReflash = false;
 
 	static int m_CurLevelId = 0;
+
+	public static sdLevelProperty[] levelInfos = new sdLevelProperty[0];
+
+	/// <summary>
+	/// Indexed by BattleInfoID; slot 0 stands for no campaign and stays null.
+	/// </summary>
+	public static BattleItem[] battleInfos = new BattleItem[1];
+
+	static Hashtable m_BattleIndex = new Hashtable();
+	static Hashtable m_Boxes = new Hashtable();
 
 	public static void SetCurLevelId(int id)
 	{
@@ -20,5 +34,146 @@ public class sdLevelInfo
 	public static bool IsOnTheStageMap()
 	{
 		return m_CurLevelId != 0;
+	}
+
+	public static void init()
+	{
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_INFO, msg_SCID_LEVEL_INFO);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_BATTLE_BOX_ACK, msg_SCID_GET_BATTLE_BOX_ACK);
+	}
+
+	/// <summary>
+	/// The stages of the level table (id → sdLevelProperty), in id order.
+	/// </summary>
+	public static void SetLevelTable(Hashtable table)
+	{
+		levelInfos = new sdLevelProperty[table.Count];
+		table.Values.CopyTo(levelInfos, 0);
+		System.Array.Sort(levelInfos, (a, b) => a.ID.CompareTo(b.ID));
+	}
+
+	/// <summary>
+	/// The campaigns of the battle table (BattleID, LevelLimit1-3) and the chests of the battle box
+	/// table (BoxID, BattleID, Difficulty, Index, Job, NeedStar, money, cash and item).
+	/// </summary>
+	public static void SetBattleTable(sdHashtable battles, sdHashtable boxes)
+	{
+		battleInfos = new BattleItem[battles.Count + 1];
+		m_BattleIndex.Clear();
+		for (int i = 0; i < battles.Count; ++i)
+		{
+			sdHashtable row = battles.ValueByIndex(i) as sdHashtable;
+			BattleItem battle = new BattleItem();
+			battle.difficulty = 1;
+			battle.levelLimit = int.Parse(row["LevelLimit1"] as string);
+			battle.levelLimit2 = int.Parse(row["LevelLimit2"] as string);
+			battle.levelLimit3 = int.Parse(row["LevelLimit3"] as string);
+			battleInfos[i + 1] = battle;
+			m_BattleIndex[row.id] = i + 1;
+		}
+		m_Boxes.Clear();
+		for (int i = 0; i < boxes.Count; ++i)
+		{
+			sdHashtable row = boxes.ValueByIndex(i) as sdHashtable;
+			BattleItem battle = battleInfos[BattleInfoID(int.Parse(row["BattleID"] as string))];
+			if (battle == null)
+				continue;
+			BattleBoxItem box = new BattleBoxItem();
+			box.BoxID = uint.Parse(row["BoxID"] as string);
+			box.Job = uint.Parse(row["Job"] as string);
+			box.NeedStar = uint.Parse(row["NeedStar"] as string);
+			box.NonMoney = uint.Parse(row["NonMoney"] as string);
+			box.NonCash = uint.Parse(row["NonCash"] as string);
+			box.Item1ID = uint.Parse(row["Item1ID"] as string);
+			box.Item1Count = uint.Parse(row["Item1Count"] as string);
+			battle.rewardBox[int.Parse(row["Difficulty"] as string) - 1, int.Parse(row["Index"] as string), box.Job] = box;
+			m_Boxes[box.BoxID] = box;
+		}
+	}
+
+	/// <summary>
+	/// The slot of a campaign in battleInfos, 0 for one the battle table has not.
+	/// </summary>
+	public static int BattleInfoID(int battleID)
+	{
+		object index = m_BattleIndex[battleID];
+		return index == null ? 0 : (int)index;
+	}
+
+	static sdLevelProperty GetLevel(int levelID)
+	{
+		for (int i = 0; i < levelInfos.Length; ++i)
+		{
+			if (levelInfos[i].ID == levelID)
+				return levelInfos[i];
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// True for a stage the server has opened to the player.
+	/// </summary>
+	public static bool GetLevelValid(int levelID)
+	{
+		sdLevelProperty level = GetLevel(levelID);
+		return level != null && level.valid;
+	}
+
+	/// <summary>
+	/// The stages the player may enter with their stars (crystal) and today's tries; a campaign's
+	/// stars at a difficulty are those of its stages (ID = campaign * 1000 + stage * 10 +
+	/// difficulty); the chests already opened are listed by id.
+	/// </summary>
+	public static void msg_SCID_LEVEL_INFO(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_LEVEL_INFO info = (CliProto.SC_LEVEL_INFO)msg;
+		for (int i = 0; i < levelInfos.Length; ++i)
+		{
+			levelInfos[i].valid = false;
+			levelInfos[i].crystal = 0;
+			levelInfos[i].usedTimes = 0;
+			levelInfos[i].resetTimes = 0;
+		}
+		for (int i = 0; i < info.m_Count; ++i)
+		{
+			sdLevelProperty level = GetLevel((int)info.m_Info[i].m_LevelID);
+			if (level == null)
+				continue;
+			level.valid = true;
+			level.crystal = info.m_Info[i].m_Crystal;
+			level.usedTimes = info.m_Info[i].m_UsedTimes;
+			level.resetTimes = info.m_Info[i].m_ResetTimes;
+		}
+		for (int i = 1; i < battleInfos.Length; ++i)
+		{
+			battleInfos[i].starCount = new int[3];
+			foreach (BattleBoxItem box in battleInfos[i].rewardBox)
+			{
+				if (box != null)
+					box.IsTake = false;
+			}
+		}
+		for (int i = 0; i < levelInfos.Length; ++i)
+		{
+			BattleItem battle = battleInfos[BattleInfoID(levelInfos[i].ID / 1000)];
+			int difficulty = levelInfos[i].ID % 10;
+			if (battle != null && difficulty >= 1 && difficulty <= 3)
+				battle.starCount[difficulty - 1] += levelInfos[i].crystal;
+		}
+		for (int i = 0; i < info.m_BoxCount; ++i)
+		{
+			BattleBoxItem box = m_Boxes[info.m_GotBattleBox[i]] as BattleBoxItem;
+			if (box != null)
+				box.IsTake = true;
+		}
+		NeedReflash = true;
+	}
+
+	public static void msg_SCID_GET_BATTLE_BOX_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_GET_BATTLE_BOX_ACK ack = (CliProto.SC_GET_BATTLE_BOX_ACK)msg;
+		BattleBoxItem box = m_Boxes[ack.m_BattleboxID] as BattleBoxItem;
+		if (ack.m_Result == 0 && box != null)
+			box.IsTake = true;
 	}
 }

@@ -48,4 +48,46 @@ public class DataTests
 		Assert.Equal("1", sdConfDataMgr.Instance().GetSetting("tg_PetTalk"));
 		Assert.Equal(string.Empty, sdConfDataMgr.Instance().GetSetting("dsb_NoSuchSetting"));
 	}
+
+	[Fact]
+	public void LevelInfoOpensStagesAndCountsCampaignStarsAndTakenChests()
+	{
+		System.Collections.Hashtable levels = new System.Collections.Hashtable();
+		foreach (int id in new int[] { 11021, 11011, 11012, 12011 })
+		{
+			sdLevelProperty level = new sdLevelProperty();
+			level.ID = id;
+			levels[id] = level;
+		}
+		sdLevelInfo.SetLevelTable(levels);
+		sdCSVFile battles = new sdCSVFile();
+		battles.Load("BattleID,LevelLimit1,LevelLimit2,LevelLimit3\n11,1,20,40");
+		sdCSVFile boxes = new sdCSVFile();
+		boxes.Load("BoxID,BattleID,Difficulty,Index,Job,NeedStar,NonMoney,NonCash,Item1ID,Item1Count\n1101,11,1,0,0,3,0,0,0,0\n1102,11,1,1,0,6,0,0,0,0");
+		sdLevelInfo.SetBattleTable(battles, boxes);
+		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
+		uint[] ids = { 11011, 11021, 11012 };
+		byte[] stars = { 3, 2, 1 };
+		for (int i = 0; i < 3; i++)
+		{
+			info.m_Info[i] = new HeaderProto.SLevelInfo();
+			info.m_Info[i].m_LevelID = ids[i];
+			info.m_Info[i].m_Crystal = stars[i];
+		}
+		info.m_Count = 3;
+		info.m_GotBattleBox[0] = 1101;
+		info.m_BoxCount = 1;
+		CMessage msg = info;
+		sdLevelInfo.msg_SCID_LEVEL_INFO(info.id, ref msg);
+		Assert.True(sdWorldMapPath.IsLevelValid(11021));
+		Assert.False(sdWorldMapPath.IsLevelValid(12011));
+		BattleItem campaign = sdLevelInfo.battleInfos[sdLevelInfo.BattleInfoID(11)];
+		Assert.Equal(new int[] { 5, 1, 0 }, campaign.starCount);
+		Assert.True(campaign.rewardBox[0, 0, 0].IsTake);
+		Assert.False(campaign.rewardBox[0, 1, 0].IsTake);
+		Assert.Equal(0, sdLevelInfo.BattleInfoID(12));
+		sdWorldMapPath.UpdateLevelProgress();
+		Assert.Equal(11021, sdWorldMapPath.GetLevelProgress(0));
+		Assert.Equal(2, sdWorldMapPath.GetLevelStar(11021));
+	}
 }
