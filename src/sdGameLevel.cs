@@ -84,11 +84,12 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// What every level needs, done once a run by the first level: the handlers of the server's
-	/// messages are registered before any of them can arrive.
+	/// What every level needs: the UI root kept across levels, and, once a run, the handlers of the
+	/// server's messages registered before any of them can arrive.
 	/// </summary>
 	public void initGlobalResource()
 	{
+		Singleton<sdGlobalDatabase>.Instance.InitNGUIRoot();
 		if (s_bGlobalResource)
 		{
 			return;
