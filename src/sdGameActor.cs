@@ -53,6 +53,8 @@ public class sdGameActor : sdActorInterface
 
 	protected bool mInjected = false;
 
+	public ActionCallback acb;
+
 	public sdGameActor()
 	{
 		logicTSM = new sdTSM(this);
@@ -307,10 +309,14 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
-	/// Tells the network game what this actor did; the base actor has no one to tell.
+	/// Tells acb, the network game's listener when there is one, what this actor did.
 	/// </summary>
 	public virtual void OnAction(ActionType type, params object[] userdata)
 	{
+		if (acb != null)
+		{
+			acb(this, type, userdata);
+		}
 	}
 
 	/// <summary>
