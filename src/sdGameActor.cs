@@ -149,7 +149,7 @@ public class sdGameActor : sdActorInterface
 		return mFaceDirection;
 	}
 
-	public sdHashtable GetSkillProperty()
+	public virtual sdHashtable GetSkillProperty()
 	{
 		return mSkillProperty;
 	}

@@ -67,6 +67,14 @@ public class sdMainChar : sdGameActor_Impl
 		return base.OnHurt(dr);
 	}
 
+	/// <summary>
+	/// The skills the server gave the player's role.
+	/// </summary>
+	public override sdHashtable GetSkillProperty()
+	{
+		return Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo;
+	}
+
 	public sdGameActor GetRetainer(ulong dbid)
 	{
 		for (int i = 0; i < Retainer.Count; i++)
