@@ -57,9 +57,9 @@ public class ActorTests
 		first.AddHP(-100);
 		Run(12);
 		Assert.Same(second, monster.AutoFightSystem.GetAttackTarget());
-		Object.Destroy(monster.gameObject);
-		Object.Destroy(first.gameObject);
-		Object.Destroy(second.gameObject);
+		Object.DestroyImmediate(monster.gameObject);
+		Object.DestroyImmediate(first.gameObject);
+		Object.DestroyImmediate(second.gameObject);
 	}
 
 	[Fact]
@@ -91,11 +91,11 @@ public class ActorTests
 		Assert.Equal(100, far.GetCurrentHP());
 		Assert.Equal(100, friend.GetCurrentHP());
 		Assert.Equal(20, monster.castDamage);
-		Object.Destroy(level.gameObject);
-		Object.Destroy(monster.gameObject);
-		Object.Destroy(near.gameObject);
-		Object.Destroy(far.gameObject);
-		Object.Destroy(friend.gameObject);
+		Object.DestroyImmediate(level.gameObject);
+		Object.DestroyImmediate(monster.gameObject);
+		Object.DestroyImmediate(near.gameObject);
+		Object.DestroyImmediate(far.gameObject);
+		Object.DestroyImmediate(friend.gameObject);
 	}
 
 	[Fact]
@@ -119,8 +119,8 @@ public class ActorTests
 		monster.DoAction(ActionType.Position, new object[] { new Vector3(0f, 0f, 3f), Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END, 0UL });
 		Run(10);
 		Assert.Equal(new Vector3(0f, 0f, 3f), monster.transform.position);
-		Object.Destroy(level.gameObject);
-		Object.Destroy(body);
+		Object.DestroyImmediate(level.gameObject);
+		Object.DestroyImmediate(body);
 	}
 
 	[Fact]
@@ -150,7 +150,7 @@ public class ActorTests
 		Run(2);
 		Assert.Equal((int)sdSkill.SkillState.Cooldown, rage.skillState);
 		Assert.Equal(600, monster.GetCurrentHP());
-		Object.Destroy(monster.gameObject);
+		Object.DestroyImmediate(monster.gameObject);
 	}
 
 	[Fact]
@@ -182,9 +182,9 @@ public class ActorTests
 		Assert.Equal(75, hero.GetCurrentHP());
 		Assert.Equal(100, aside.GetCurrentHP());
 		Assert.True(arrow == null);
-		Object.Destroy(level.gameObject);
-		Object.Destroy(archer.gameObject);
-		Object.Destroy(aside.gameObject);
-		Object.Destroy(hero.gameObject);
+		Object.DestroyImmediate(level.gameObject);
+		Object.DestroyImmediate(archer.gameObject);
+		Object.DestroyImmediate(aside.gameObject);
+		Object.DestroyImmediate(hero.gameObject);
 	}
 }
