@@ -53,6 +53,8 @@ public class sdGameActor : sdActorInterface
 
 	protected bool mInjected = false;
 
+	public ActionCallback acb;
+
 	public sdGameActor()
 	{
 		logicTSM = new sdTSM(this);
@@ -147,7 +149,7 @@ public class sdGameActor : sdActorInterface
 		return mFaceDirection;
 	}
 
-	public sdHashtable GetSkillProperty()
+	public virtual sdHashtable GetSkillProperty()
 	{
 		return mSkillProperty;
 	}
@@ -307,10 +309,14 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
-	/// Tells the network game what this actor did; the base actor has no one to tell.
+	/// Tells acb, the network game's listener when there is one, what this actor did.
 	/// </summary>
 	public virtual void OnAction(ActionType type, params object[] userdata)
 	{
+		if (acb != null)
+		{
+			acb(this, type, userdata);
+		}
 	}
 
 	/// <summary>
