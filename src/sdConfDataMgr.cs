@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// The client's configuration: settings kept through PlayerPrefs over the defaults shipped in
 /// Resources/Setting, and the tables, each held under its name.
 /// </summary>
-public class sdConfDataMgr
+public partial class sdConfDataMgr
 {
 	static sdConfDataMgr m_Instance = null;
 
@@ -52,6 +52,10 @@ public class sdConfDataMgr
 		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/movie.txt", OnLoadMovie, false);
 		sdCSVFile.Load("$Conf/battle.txt", OnLoadBattle, false);
+		_LoadCSV("$Conf/fmtower.txt");
+		_LoadCSV("$Conf/fmtowerbox.txt");
+		foreach (string table in new string[] { "fever", "review", "score", "actcenter", "guildact", "guildbosslevel", "guildbossaward" })
+			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadRecords, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
@@ -474,6 +478,173 @@ public class sdConfDataMgr
 	public UIAtlas GetAtlas(string jobName)
 	{
 		return jobAtlas;
+	}
+
+	public UIAtlas commonAtlas3 = null;
+	public Dictionary<int, stFeverInfo> m_DicFeverInfo = new Dictionary<int, stFeverInfo>();
+	public reviewConditionData m_reviewConditionData;
+	public List<ActCenterItem> m_actCenterDB = new List<ActCenterItem>();
+	public List<ActCenterItem> m_guildActDB = new List<ActCenterItem>();
+	public List<GuildBossLevelItem> m_guildBossLevelDB = new List<GuildBossLevelItem>();
+	List<GuildBossAwardItem> m_guildBossAwardDB = new List<GuildBossAwardItem>();
+
+	/// <summary>
+	/// The weights (in ten-thousandths) of each property in a power score.
+	/// </summary>
+	public sdActorProperty m_Score = new sdActorProperty();
+
+	/// <summary>
+	/// Sets each int or string field of the record from the row's column of that name.
+	/// </summary>
+	static void FillFields(object record, sdHashtable row)
+	{
+		foreach (System.Reflection.FieldInfo field in record.GetType().GetFields())
+		{
+			string value = row[field.Name] as string;
+			if (value == null)
+				continue;
+			if (field.FieldType == typeof(int))
+				field.SetValue(record, int.Parse(value));
+			else if (field.FieldType == typeof(string))
+				field.SetValue(record, value);
+		}
+	}
+
+	void OnLoadRecords(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+		{
+			Debug.LogError("sdConfDataMgr: no table " + file);
+			return;
+		}
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			switch (System.IO.Path.GetFileNameWithoutExtension(file))
+			{
+				case "actcenter":
+				case "guildact":
+					ActCenterItem act = new ActCenterItem();
+					FillFields(act, row);
+					(file.EndsWith("actcenter.txt") ? m_actCenterDB : m_guildActDB).Add(act);
+					break;
+				case "guildbosslevel":
+					GuildBossLevelItem boss = new GuildBossLevelItem();
+					FillFields(boss, row);
+					m_guildBossLevelDB.Add(boss);
+					break;
+				case "guildbossaward":
+					GuildBossAwardItem award = new GuildBossAwardItem();
+					FillFields(award, row);
+					m_guildBossAwardDB.Add(award);
+					break;
+				case "score":
+					FillFields(m_Score, row);
+					break;
+				case "review":
+					m_reviewConditionData.level = int.Parse(row["level"] as string);
+					m_reviewConditionData.url_android = row["url_android"] as string;
+					m_reviewConditionData.url_ios = row["url_ios"] as string;
+					break;
+				case "fever":
+					stFeverInfo fever = new stFeverInfo();
+					fever.Index = int.Parse(row["Index"] as string);
+					fever.Job = int.Parse(row["Job"] as string);
+					fever.Fever1_StartPoint = int.Parse(row["Fever1_StartPoint"] as string);
+					fever.Fever1_BuffID = ParseIntList(row["Fever1_BuffID"] as string);
+					fever.Fever2_StartPoint = int.Parse(row["Fever2_StartPoint"] as string);
+					fever.Fever2_BuffID = ParseIntList(row["Fever2_BuffID"] as string);
+					fever.Fever3_StartPoint = int.Parse(row["Fever3_StartPoint"] as string);
+					fever.Fever3_BuffID = ParseIntList(row["Fever3_BuffID"] as string);
+					fever.FeverDurationTime = float.Parse(row["FeverDurationTime"] as string);
+					m_DicFeverInfo[fever.Job] = fever;
+					break;
+			}
+		}
+	}
+
+	static List<int> ParseIntList(string text)
+	{
+		List<int> list = new List<int>();
+		foreach (string id in text.Split(';'))
+		{
+			if (id.Length > 0)
+				list.Add(int.Parse(id));
+		}
+		return list;
+	}
+
+	public GuildBossLevelItem GetGuildBossLevelItem(int tid)
+	{
+		return m_guildBossLevelDB.Find(item => item.iTID == tid);
+	}
+
+	public GuildBossAwardItem GetGuildBossAwardItem(int uid)
+	{
+		return m_guildBossAwardDB.Find(item => item.iUID == uid);
+	}
+
+	/// <summary>
+	/// A cell of the demon tower table, "0" for a tower it has not.
+	/// </summary>
+	public string GetFmTowerValueByStringKey(int towerID, string key)
+	{
+		sdHashtable table = GetTable("fmtower");
+		sdHashtable row = table == null ? null : table[towerID] as sdHashtable;
+		if (row == null || row[key] == null)
+			return "0";
+		return row[key] as string;
+	}
+
+	/// <summary>
+	/// A cell of the demon tower box table by the box's step, 0 for a step it has not.
+	/// </summary>
+	public int GetFmTowerBoxValueByStringKey(int step, string key)
+	{
+		sdHashtable table = GetTable("fmtowerbox");
+		sdHashtable row = table == null ? null : table[step] as sdHashtable;
+		if (row == null || row[key] == null)
+			return 0;
+		return int.Parse(row[key] as string);
+	}
+
+	/// <summary>
+	/// The power score of a property: the sum of its values by their weights.
+	/// </summary>
+	public int GetScore(sdActorProperty property)
+	{
+		long score = 0;
+		foreach (System.Reflection.FieldInfo field in typeof(sdActorProperty).GetFields())
+		{
+			if (field.FieldType == typeof(int))
+				score += (long)(int)field.GetValue(property) * (int)field.GetValue(m_Score);
+		}
+		return (int)(score / 10000);
+	}
+
+	public int PlayerScore()
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		return mainChar == null || mainChar.Property == null ? 0 : GetScore(mainChar.Property);
+	}
+
+	public void LoadCommon3Atlas()
+	{
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common3.prefab", OnLoadCommon3Atlas, null, typeof(UIAtlas));
+	}
+
+	void OnLoadCommon3Atlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		commonAtlas3 = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// Item icons are in atlases of their icon id.
+	/// </summary>
+	public void LoadItemAtlas(int iconID, ResLoadDelegate cb)
+	{
+		Singleton<sdResourceMgr>.Instance.LoadResource("UI/Icon/$icon_item/item" + iconID + ".prefab", cb, null, typeof(UIAtlas));
 	}
 
 	public Hashtable m_BaseSummon = new Hashtable();
