@@ -58,6 +58,23 @@ public class sdGameActor : sdActorInterface
 		logicTSM = new sdTSM(this);
 	}
 
+	/// <summary>
+	/// The model node an item of this equipment slot (its Character) hangs on: the weapon in the
+	/// right hand, the second weapon in the left; other slots are parts of the model itself.
+	/// </summary>
+	public static string WeaponDummy(int iCharacter)
+	{
+		switch ((ERoleItemEquipSlot)iCharacter)
+		{
+		case ERoleItemEquipSlot.RoleItemEquipSlot_Weapon:
+			return "dummy_right_weapon";
+		case ERoleItemEquipSlot.RoleItemEquipSlot_SecondWeapon:
+			return "dummy_left_weapon";
+		default:
+			return string.Empty;
+		}
+	}
+
 	public ulong DBID
 	{
 		get { return mDBID; }
@@ -115,6 +132,11 @@ public class sdGameActor : sdActorInterface
 		set { mTargetFaceDirection = value; }
 	}
 
+	public sdActorProperty GetProperty()
+	{
+		return Property;
+	}
+
 	public ERoleJob GetJob()
 	{
 		return (ERoleJob)Job;
@@ -157,6 +179,39 @@ public class sdGameActor : sdActorInterface
 	public bool IsActive()
 	{
 		return GetCurrentHP() > 0 && gameObject.activeInHierarchy;
+	}
+
+	/// <summary>
+	/// A party dungeon starts with no free revival used.
+	/// </summary>
+	public void Initialize_resurrection()
+	{
+		m_resurrection_cnt = 0;
+		Show_resurrection_collider(false);
+		Show_resurrection_gauge(false);
+	}
+
+	/// <summary>
+	/// The revival mark, its gauge and the bar over the head only show.
+	/// </summary>
+	public void Show_resurrection_collider(bool bShow)
+	{
+	}
+
+	public void Set_resurrection_collider_state(bool bEnable)
+	{
+	}
+
+	public void Show_resurrection_gauge(bool bShow)
+	{
+	}
+
+	public void Set_resurrection_gauge(byte value)
+	{
+	}
+
+	public void ShowHPBar(bool bShow)
+	{
 	}
 
 	/// <summary>

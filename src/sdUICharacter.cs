@@ -474,4 +474,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		return m_jiesuanWnd;
 	}
+
+	/// <summary>
+	/// A boss's skill warning only shows.
+	/// </summary>
+	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
+	{
+		ShowMsgLine(sdConfDataMgr.Instance().GetShowStr(strAlertMsg), Color.red);
+	}
 }
