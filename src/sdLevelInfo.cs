@@ -39,7 +39,6 @@ public class sdLevelInfo
 	public static void init()
 	{
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_INFO, msg_SCID_LEVEL_INFO);
-		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_BATTLE_BOX_ACK, msg_SCID_GET_BATTLE_BOX_ACK);
 	}
 
 	/// <summary>
@@ -167,13 +166,5 @@ public class sdLevelInfo
 				box.IsTake = true;
 		}
 		NeedReflash = true;
-	}
-
-	public static void msg_SCID_GET_BATTLE_BOX_ACK(int iMsgID, ref CMessage msg)
-	{
-		CliProto.SC_GET_BATTLE_BOX_ACK ack = (CliProto.SC_GET_BATTLE_BOX_ACK)msg;
-		BattleBoxItem box = m_Boxes[ack.m_BattleboxID] as BattleBoxItem;
-		if (ack.m_Result == 0 && box != null)
-			box.IsTake = true;
 	}
 }
