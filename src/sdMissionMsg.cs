@@ -1,6 +1,6 @@
 using UnityEngine;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 
 //02.50 174 HDR.Plan 任务系统
 /*
