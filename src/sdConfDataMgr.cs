@@ -58,12 +58,15 @@ public partial class sdConfDataMgr
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadRecords, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_skill/skillpicon.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
 
 	void OnLoadAtlas(ResLoadParams param, UnityEngine.Object obj)
 	{
 		if (param._name == "UI/$Common/common.prefab")
 			commonAtlas = obj as UIAtlas;
+		else if (param._name == "UI/Icon/$icon_skill/skillpicon.prefab")
+			skillpiconAtlas = obj as UIAtlas;
 		else
 			jobAtlas = obj as UIAtlas;
 	}
@@ -478,6 +481,155 @@ public partial class sdConfDataMgr
 	public UIAtlas GetAtlas(string jobName)
 	{
 		return jobAtlas;
+	}
+
+	public UIAtlas PetAtlas = null;
+	public UIAtlas skillpiconAtlas = null;
+	public UIAtlas tipimgAtlas = null;
+	Hashtable m_PetSkillAtlas = new Hashtable();
+
+	/// <summary>
+	/// The pet atlas, loaded on a later frame; the delegate runs once it is there.
+	/// </summary>
+	public void LoadPetAtlas(EventDelegate cb)
+	{
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = cb;
+		Singleton<sdResourceMgr>.Instance.LoadResource("UI/Icon/$icon_pet/pet.prefab", OnLoadPetAtlas, param, typeof(UIAtlas));
+	}
+
+	void OnLoadPetAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		PetAtlas = obj as UIAtlas;
+		EventDelegate cb = param.userdata0 as EventDelegate;
+		if (cb != null)
+			cb.Execute();
+	}
+
+	public UIAtlas GetPetSkillAtlas(int index)
+	{
+		if (!m_PetSkillAtlas.ContainsKey(index))
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_petskill/petskill" + index + ".prefab", OnLoadPetSkillAtlas, null, typeof(UIAtlas));
+		return m_PetSkillAtlas[index] as UIAtlas;
+	}
+
+	void OnLoadPetSkillAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		string name = System.IO.Path.GetFileNameWithoutExtension(param._name);
+		m_PetSkillAtlas[int.Parse(name.Substring("petskill".Length))] = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// Loads the tip image atlas, and gives it to the sprite, if it is not there yet.
+	/// </summary>
+	public void LoadTipimgAtlas(UISprite sprite)
+	{
+		if (tipimgAtlas == null)
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_tip/tipimg.prefab", OnLoadTipimgAtlas, null, typeof(UIAtlas));
+		if (sprite != null)
+			sprite.atlas = tipimgAtlas;
+	}
+
+	void OnLoadTipimgAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		tipimgAtlas = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// The card backs of the result window are sprites of its own atlas.
+	/// </summary>
+	public void Set_result_wnd_atlas(UISprite sprite, string spriteName)
+	{
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/UIPrefab/$Result/result.prefab", OnLoadResultAtlas, null, typeof(UIAtlas));
+		sprite.atlas = m_ResultAtlas;
+		sprite.spriteName = spriteName;
+	}
+
+	UIAtlas m_ResultAtlas = null;
+
+	void OnLoadResultAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		m_ResultAtlas = obj as UIAtlas;
+	}
+
+	public string GetJobBack(int job)
+	{
+		return "jobback" + job;
+	}
+
+	public string GetJobNameByIndex(string job)
+	{
+		return GetShowStr("Job" + job);
+	}
+
+	public string GetItemClassName(string itemClass, string subClass)
+	{
+		return GetShowStr("ItemClass" + itemClass + "_" + subClass);
+	}
+
+	public string GetItemQuilityName(int quility)
+	{
+		return GetShowStr("Quility" + quility);
+	}
+
+	public string GetGemBg(int color)
+	{
+		return "gembg" + color;
+	}
+
+	public string GetGemColorStr(int color)
+	{
+		return GetShowStr("GemColor" + color);
+	}
+
+	public string ConvertServerTimeToStrClientTime(ulong dbMilliseconds)
+	{
+		return ConvertServerTimeToClientTime(dbMilliseconds).ToString("yyyy-MM-dd HH:mm");
+	}
+
+	public string ConvertServerTimeToStrClientDate(float dbMilliseconds)
+	{
+		return ConvertServerTimeToClientTime(dbMilliseconds).ToString("yyyy-MM-dd");
+	}
+
+	/// <summary>
+	/// Plays the animation of a model shown in a window, looping or once.
+	/// </summary>
+	public void OnModelPlayAnm(GameObject model, string animation, bool bLoop = true)
+	{
+		Animation anim = model == null ? null : model.GetComponentInChildren<Animation>();
+		if (anim == null || anim[animation] == null)
+			return;
+		anim[animation].wrapMode = bLoop ? WrapMode.Loop : WrapMode.Once;
+		anim.Play(animation);
+	}
+
+	public void OnModelPlayIdleAnm(GameObject model)
+	{
+		OnModelPlayAnm(model, "idle01", true);
+	}
+
+	/// <summary>
+	/// A touched model plays one of its animations, picked at random, once.
+	/// </summary>
+	public void OnModelClickRandomPlayAnm(GameObject model)
+	{
+		Animation anim = model == null ? null : model.GetComponentInChildren<Animation>();
+		if (anim == null)
+			return;
+		List<string> names = new List<string>();
+		foreach (AnimationState state in anim)
+			names.Add(state.name);
+		if (names.Count > 0)
+			OnModelPlayAnm(model, names[UnityEngine.Random.Range(0, names.Count)], false);
+	}
+
+	/// <summary>
+	/// Models shown in windows are sized to the window's units.
+	/// </summary>
+	public void SetModelScale(GameObject model)
+	{
+		model.transform.localScale = Vector3.one * 150f;
 	}
 
 	public UIAtlas commonAtlas3 = null;
