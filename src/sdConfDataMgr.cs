@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// The client's configuration: settings kept through PlayerPrefs over the defaults shipped in
 /// Resources/Setting, and the tables, each held under its name.
 /// </summary>
-public class sdConfDataMgr
+public partial class sdConfDataMgr
 {
 	static sdConfDataMgr m_Instance = null;
 
@@ -52,14 +52,21 @@ public class sdConfDataMgr
 		sdCSVFile.Load("$Conf/BannedChat.txt", OnLoadBannedWord, false);
 		sdCSVFile.Load("$Conf/movie.txt", OnLoadMovie, false);
 		sdCSVFile.Load("$Conf/battle.txt", OnLoadBattle, false);
+		_LoadCSV("$Conf/fmtower.txt");
+		_LoadCSV("$Conf/fmtowerbox.txt");
+		foreach (string table in new string[] { "fever", "review", "score", "actcenter", "guildact", "guildbosslevel", "guildbossaward" })
+			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadRecords, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_skill/skillpicon.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 	}
 
 	void OnLoadAtlas(ResLoadParams param, UnityEngine.Object obj)
 	{
 		if (param._name == "UI/$Common/common.prefab")
 			commonAtlas = obj as UIAtlas;
+		else if (param._name == "UI/Icon/$icon_skill/skillpicon.prefab")
+			skillpiconAtlas = obj as UIAtlas;
 		else
 			jobAtlas = obj as UIAtlas;
 	}
@@ -474,6 +481,322 @@ public class sdConfDataMgr
 	public UIAtlas GetAtlas(string jobName)
 	{
 		return jobAtlas;
+	}
+
+	public UIAtlas PetAtlas = null;
+	public UIAtlas skillpiconAtlas = null;
+	public UIAtlas tipimgAtlas = null;
+	Hashtable m_PetSkillAtlas = new Hashtable();
+
+	/// <summary>
+	/// The pet atlas, loaded on a later frame; the delegate runs once it is there.
+	/// </summary>
+	public void LoadPetAtlas(EventDelegate cb)
+	{
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = cb;
+		Singleton<sdResourceMgr>.Instance.LoadResource("UI/Icon/$icon_pet/pet.prefab", OnLoadPetAtlas, param, typeof(UIAtlas));
+	}
+
+	void OnLoadPetAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		PetAtlas = obj as UIAtlas;
+		EventDelegate cb = param.userdata0 as EventDelegate;
+		if (cb != null)
+			cb.Execute();
+	}
+
+	public UIAtlas GetPetSkillAtlas(int index)
+	{
+		if (!m_PetSkillAtlas.ContainsKey(index))
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_petskill/petskill" + index + ".prefab", OnLoadPetSkillAtlas, null, typeof(UIAtlas));
+		return m_PetSkillAtlas[index] as UIAtlas;
+	}
+
+	void OnLoadPetSkillAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		string name = System.IO.Path.GetFileNameWithoutExtension(param._name);
+		m_PetSkillAtlas[int.Parse(name.Substring("petskill".Length))] = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// Loads the tip image atlas, and gives it to the sprite, if it is not there yet.
+	/// </summary>
+	public void LoadTipimgAtlas(UISprite sprite)
+	{
+		if (tipimgAtlas == null)
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_tip/tipimg.prefab", OnLoadTipimgAtlas, null, typeof(UIAtlas));
+		if (sprite != null)
+			sprite.atlas = tipimgAtlas;
+	}
+
+	void OnLoadTipimgAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		tipimgAtlas = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// The card backs of the result window are sprites of its own atlas.
+	/// </summary>
+	public void Set_result_wnd_atlas(UISprite sprite, string spriteName)
+	{
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/UIPrefab/$Result/result.prefab", OnLoadResultAtlas, null, typeof(UIAtlas));
+		sprite.atlas = m_ResultAtlas;
+		sprite.spriteName = spriteName;
+	}
+
+	UIAtlas m_ResultAtlas = null;
+
+	void OnLoadResultAtlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		m_ResultAtlas = obj as UIAtlas;
+	}
+
+	public string GetJobBack(int job)
+	{
+		return "jobback" + job;
+	}
+
+	public string GetJobNameByIndex(string job)
+	{
+		return GetShowStr("Job" + job);
+	}
+
+	public string GetItemClassName(string itemClass, string subClass)
+	{
+		return GetShowStr("ItemClass" + itemClass + "_" + subClass);
+	}
+
+	public string GetItemQuilityName(int quility)
+	{
+		return GetShowStr("Quility" + quility);
+	}
+
+	public string GetGemBg(int color)
+	{
+		return "gembg" + color;
+	}
+
+	public string GetGemColorStr(int color)
+	{
+		return GetShowStr("GemColor" + color);
+	}
+
+	public string ConvertServerTimeToStrClientTime(ulong dbMilliseconds)
+	{
+		return ConvertServerTimeToClientTime(dbMilliseconds).ToString("yyyy-MM-dd HH:mm");
+	}
+
+	public string ConvertServerTimeToStrClientDate(float dbMilliseconds)
+	{
+		return ConvertServerTimeToClientTime(dbMilliseconds).ToString("yyyy-MM-dd");
+	}
+
+	/// <summary>
+	/// Plays the animation of a model shown in a window, looping or once.
+	/// </summary>
+	public void OnModelPlayAnm(GameObject model, string animation, bool bLoop = true)
+	{
+		Animation anim = model == null ? null : model.GetComponentInChildren<Animation>();
+		if (anim == null || anim[animation] == null)
+			return;
+		anim[animation].wrapMode = bLoop ? WrapMode.Loop : WrapMode.Once;
+		anim.Play(animation);
+	}
+
+	public void OnModelPlayIdleAnm(GameObject model)
+	{
+		OnModelPlayAnm(model, "idle01", true);
+	}
+
+	/// <summary>
+	/// A touched model plays one of its animations, picked at random, once.
+	/// </summary>
+	public void OnModelClickRandomPlayAnm(GameObject model)
+	{
+		Animation anim = model == null ? null : model.GetComponentInChildren<Animation>();
+		if (anim == null)
+			return;
+		List<string> names = new List<string>();
+		foreach (AnimationState state in anim)
+			names.Add(state.name);
+		if (names.Count > 0)
+			OnModelPlayAnm(model, names[UnityEngine.Random.Range(0, names.Count)], false);
+	}
+
+	/// <summary>
+	/// Models shown in windows are sized to the window's units.
+	/// </summary>
+	public void SetModelScale(GameObject model)
+	{
+		model.transform.localScale = Vector3.one * 150f;
+	}
+
+	public UIAtlas commonAtlas3 = null;
+	public Dictionary<int, stFeverInfo> m_DicFeverInfo = new Dictionary<int, stFeverInfo>();
+	public reviewConditionData m_reviewConditionData;
+	public List<ActCenterItem> m_actCenterDB = new List<ActCenterItem>();
+	public List<ActCenterItem> m_guildActDB = new List<ActCenterItem>();
+	public List<GuildBossLevelItem> m_guildBossLevelDB = new List<GuildBossLevelItem>();
+	List<GuildBossAwardItem> m_guildBossAwardDB = new List<GuildBossAwardItem>();
+
+	/// <summary>
+	/// The weights (in ten-thousandths) of each property in a power score.
+	/// </summary>
+	public sdActorProperty m_Score = new sdActorProperty();
+
+	/// <summary>
+	/// Sets each int or string field of the record from the row's column of that name.
+	/// </summary>
+	static void FillFields(object record, sdHashtable row)
+	{
+		foreach (System.Reflection.FieldInfo field in record.GetType().GetFields())
+		{
+			string value = row[field.Name] as string;
+			if (value == null)
+				continue;
+			if (field.FieldType == typeof(int))
+				field.SetValue(record, int.Parse(value));
+			else if (field.FieldType == typeof(string))
+				field.SetValue(record, value);
+		}
+	}
+
+	void OnLoadRecords(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+		{
+			Debug.LogError("sdConfDataMgr: no table " + file);
+			return;
+		}
+		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			switch (System.IO.Path.GetFileNameWithoutExtension(file))
+			{
+				case "actcenter":
+				case "guildact":
+					ActCenterItem act = new ActCenterItem();
+					FillFields(act, row);
+					(file.EndsWith("actcenter.txt") ? m_actCenterDB : m_guildActDB).Add(act);
+					break;
+				case "guildbosslevel":
+					GuildBossLevelItem boss = new GuildBossLevelItem();
+					FillFields(boss, row);
+					m_guildBossLevelDB.Add(boss);
+					break;
+				case "guildbossaward":
+					GuildBossAwardItem award = new GuildBossAwardItem();
+					FillFields(award, row);
+					m_guildBossAwardDB.Add(award);
+					break;
+				case "score":
+					FillFields(m_Score, row);
+					break;
+				case "review":
+					m_reviewConditionData.level = int.Parse(row["level"] as string);
+					m_reviewConditionData.url_android = row["url_android"] as string;
+					m_reviewConditionData.url_ios = row["url_ios"] as string;
+					break;
+				case "fever":
+					stFeverInfo fever = new stFeverInfo();
+					fever.Index = int.Parse(row["Index"] as string);
+					fever.Job = int.Parse(row["Job"] as string);
+					fever.Fever1_StartPoint = int.Parse(row["Fever1_StartPoint"] as string);
+					fever.Fever1_BuffID = ParseIntList(row["Fever1_BuffID"] as string);
+					fever.Fever2_StartPoint = int.Parse(row["Fever2_StartPoint"] as string);
+					fever.Fever2_BuffID = ParseIntList(row["Fever2_BuffID"] as string);
+					fever.Fever3_StartPoint = int.Parse(row["Fever3_StartPoint"] as string);
+					fever.Fever3_BuffID = ParseIntList(row["Fever3_BuffID"] as string);
+					fever.FeverDurationTime = float.Parse(row["FeverDurationTime"] as string);
+					m_DicFeverInfo[fever.Job] = fever;
+					break;
+			}
+		}
+	}
+
+	static List<int> ParseIntList(string text)
+	{
+		List<int> list = new List<int>();
+		foreach (string id in text.Split(';'))
+		{
+			if (id.Length > 0)
+				list.Add(int.Parse(id));
+		}
+		return list;
+	}
+
+	public GuildBossLevelItem GetGuildBossLevelItem(int tid)
+	{
+		return m_guildBossLevelDB.Find(item => item.iTID == tid);
+	}
+
+	public GuildBossAwardItem GetGuildBossAwardItem(int uid)
+	{
+		return m_guildBossAwardDB.Find(item => item.iUID == uid);
+	}
+
+	/// <summary>
+	/// A cell of the demon tower table, "0" for a tower it has not.
+	/// </summary>
+	public string GetFmTowerValueByStringKey(int towerID, string key)
+	{
+		sdHashtable table = GetTable("fmtower");
+		sdHashtable row = table == null ? null : table[towerID] as sdHashtable;
+		if (row == null || row[key] == null)
+			return "0";
+		return row[key] as string;
+	}
+
+	/// <summary>
+	/// A cell of the demon tower box table by the box's step, 0 for a step it has not.
+	/// </summary>
+	public int GetFmTowerBoxValueByStringKey(int step, string key)
+	{
+		sdHashtable table = GetTable("fmtowerbox");
+		sdHashtable row = table == null ? null : table[step] as sdHashtable;
+		if (row == null || row[key] == null)
+			return 0;
+		return int.Parse(row[key] as string);
+	}
+
+	/// <summary>
+	/// The power score of a property: the sum of its values by their weights.
+	/// </summary>
+	public int GetScore(sdActorProperty property)
+	{
+		long score = 0;
+		foreach (System.Reflection.FieldInfo field in typeof(sdActorProperty).GetFields())
+		{
+			if (field.FieldType == typeof(int))
+				score += (long)(int)field.GetValue(property) * (int)field.GetValue(m_Score);
+		}
+		return (int)(score / 10000);
+	}
+
+	public int PlayerScore()
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		return mainChar == null || mainChar.Property == null ? 0 : GetScore(mainChar.Property);
+	}
+
+	public void LoadCommon3Atlas()
+	{
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common3.prefab", OnLoadCommon3Atlas, null, typeof(UIAtlas));
+	}
+
+	void OnLoadCommon3Atlas(ResLoadParams param, UnityEngine.Object obj)
+	{
+		commonAtlas3 = obj as UIAtlas;
+	}
+
+	/// <summary>
+	/// Item icons are in atlases of their icon id.
+	/// </summary>
+	public void LoadItemAtlas(int iconID, ResLoadDelegate cb)
+	{
+		Singleton<sdResourceMgr>.Instance.LoadResource("UI/Icon/$icon_item/item" + iconID + ".prefab", cb, null, typeof(UIAtlas));
 	}
 
 	public Hashtable m_BaseSummon = new Hashtable();
