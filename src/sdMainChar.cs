@@ -24,6 +24,13 @@ public class sdMainChar : sdGameActor_Impl
 	public byte Gender
 	{
 		get { return Property == null ? (byte)0 : (byte)Property.Sex; }
+		set
+		{
+			if (Property != null)
+			{
+				Property.Sex = value;
+			}
+		}
 	}
 
 	public byte HairStyle
@@ -116,6 +123,13 @@ public class sdMainChar : sdGameActor_Impl
 		{
 			PlayerProperty.WithAvatar = (byte)(bWith ? 1 : 0);
 		}
+	}
+
+	/// <summary>
+	/// The look (gear and fashion on the model) only shows.
+	/// </summary>
+	public void RefreshAvatar()
+	{
 	}
 
 	/// <summary>
