@@ -11,6 +11,8 @@ public class sdMainChar : sdGameActor_Impl
 
 	public bool Invulnerability = false;
 
+	protected sdActorProperty mPreTutorialProperty;
+
 	public ulong GuildID
 	{
 		get { return mGuildID; }
@@ -122,6 +124,29 @@ public class sdMainChar : sdGameActor_Impl
 		if (PlayerProperty != null)
 		{
 			PlayerProperty.WithAvatar = (byte)(bWith ? 1 : 0);
+		}
+	}
+
+	/// <summary>
+	/// The tutorial fight begins: the stats the hero has are kept aside until it is cleared.
+	/// </summary>
+	public void SetTutorialData()
+	{
+		if (Property != null)
+		{
+			mPreTutorialProperty = Property.Clone();
+		}
+	}
+
+	/// <summary>
+	/// The tutorial is over: the hero has its stats from before it back.
+	/// </summary>
+	public void SetClearTutorialData()
+	{
+		if (mPreTutorialProperty != null)
+		{
+			Property = mPreTutorialProperty;
+			mPreTutorialProperty = null;
 		}
 	}
 
