@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -12,6 +13,10 @@ public class sdMainChar : sdGameActor_Impl
 	public bool Invulnerability = false;
 
 	protected sdActorProperty mPreTutorialProperty;
+
+	public GameObject m_avatar;
+
+	public List<string> m_itemMeshList = new List<string>();
 
 	public ulong GuildID
 	{
@@ -154,6 +159,26 @@ public class sdMainChar : sdGameActor_Impl
 	/// The look (gear and fashion on the model) only shows.
 	/// </summary>
 	public void RefreshAvatar()
+	{
+	}
+
+	/// <summary>
+	/// Puts an item's part on the model: the part's mesh counts as worn; the model itself only
+	/// shows.
+	/// </summary>
+	public void changeAvatar(string strPath, string strPartName, string strAnchorName, int iTemplateID)
+	{
+		m_avatar = renderNode;
+		if (!string.IsNullOrEmpty(strPartName) && !m_itemMeshList.Contains(strPartName))
+		{
+			m_itemMeshList.Add(strPartName);
+		}
+	}
+
+	/// <summary>
+	/// A copy shown as a manikin only shows.
+	/// </summary>
+	public void ShowManekin()
 	{
 	}
 
