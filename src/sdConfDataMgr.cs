@@ -823,4 +823,6 @@ public partial class sdConfDataMgr
 		}
 		return passive;
 	}
+
+	public Hashtable MonsterProperty = new Hashtable();
 }

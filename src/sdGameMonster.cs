@@ -38,10 +38,18 @@ public class sdGameMonster : sdGameActor
 
 	/// <summary>
 	/// Finds the model under "@RenderNode" and its Animation, takes the pet or monster kind by
-	/// whether there is a Master, and gives it the matching auto-fight.
+	/// whether there is a Master, and gives it the matching auto-fight. A monster with no stats
+	/// yet takes those of its template, at full HP and SP.
 	/// </summary>
 	public void Init()
 	{
+		sdMonsterProperty kTemplate = sdConfDataMgr.Instance().MonsterProperty[templateId] as sdMonsterProperty;
+		if (Property == null && kTemplate != null)
+		{
+			Property = kTemplate.Clone();
+			Property.HP = Property.MaxHP;
+			Property.SP = Property.MaxSP;
+		}
 		Transform kRenderNode = transform.FindChild("@RenderNode");
 		renderNode = kRenderNode != null ? kRenderNode.gameObject : gameObject;
 		mAnimController = renderNode.GetComponent<Animation>();
