@@ -19,6 +19,26 @@ public class sdGameCamera : MonoBehaviour
 
 	public sdGameActor followActor;
 
+	/// <summary>
+	/// The stage is won: the camera stops following and turns to the last monster killed, if any.
+	/// </summary>
+	public void InitVictory(sdGameMonster monster)
+	{
+		MainCharFollow = false;
+		if (monster != null)
+		{
+			transform.LookAt(monster.transform.position);
+		}
+	}
+
+	/// <summary>
+	/// Back from the fever zoom to the normal distance.
+	/// </summary>
+	public void EndFeverMode()
+	{
+		CurrentZoomIn = 1f;
+	}
+
 	void LateUpdate()
 	{
 		sdGameActor target = followActor != null ? followActor : Singleton<sdGlobalDatabase>.Instance.mainChar;
