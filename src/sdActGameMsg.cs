@@ -14,6 +14,7 @@ public class sdActGameMsg : UnityEngine.Object
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_PT_BASEINFO_ACK, msg_SCID_GET_PT_BASEINFO_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_MD_BASEINFO_ACK, msg_SCID_GET_MD_BASEINFO_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_FD_BASEINFO_ACK, msg_SCID_GET_FD_BASEINFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_ACTIVITY_TIMES_INFO_ACK, msg_SCID_ACTIVITY_TIMES_INFO_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_INFO_REFRESH_ACK, msg_SCID_WB_INFO_REFRESH_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_ENTER_ACK, msg_SCID_WB_ENTER_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_KILLED_NTF, msg_SCID_WB_KILLED_NTF);
@@ -100,6 +101,35 @@ public class sdActGameMsg : UnityEngine.Object
 	private static void msg_SCID_GET_FD_BASEINFO_ACK(int iMsgID, ref CMessage msg)
 	{
 		Singleton<sdPTManager>.Instance.m_FDBuyTimes = ((CliProto.SC_GET_FD_BASEINFO_ACK)msg).m_Buys;
+	}
+
+	/// <summary>
+	/// The tries left and bought today go to the activity centre's cards of each activity.
+	/// </summary>
+	private static void msg_SCID_ACTIVITY_TIMES_INFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_ACTIVITY_TIMES_INFO_ACK ack = (CliProto.SC_ACTIVITY_TIMES_INFO_ACK)msg;
+		SetActTimes(enumActID.Act_ID_WorldBoss, ack.m_WorldBoss);
+		SetActTimes(enumActID.Act_ID_PetTrain, ack.m_PetTrain);
+		SetActTimes(enumActID.Act_ID_MoneyDungeon, ack.m_MoneyDungeon);
+		SetActTimes(enumActID.Act_ID_EquipTrain, ack.m_EquipTrain);
+		SetActTimes(enumActID.Act_ID_FMTower, ack.m_FMTower);
+		SetActTimes(enumActID.Act_ID_Team, ack.m_Team);
+		SetActTimes(enumActID.Act_ID_PVP, ack.m_PVP);
+		SetActTimes(enumActID.Act_ID_SkyRank, ack.m_SkyRank);
+		SetActTimes(enumActID.Act_ID_Chaos, ack.m_Chaos);
+	}
+
+	static void SetActTimes(enumActID eActID, CliProto.SActivityTimesInfo info)
+	{
+		foreach (ActCenterItem item in sdConfDataMgr.Instance().m_actCenterDB)
+		{
+			if (item.iActID == (int)eActID)
+			{
+				item.iCurTimes = info.m_AvailableTimes;
+				item.iBuyTimes = info.m_Buys;
+			}
+		}
 	}
 
 	private static void msg_SCID_WB_INFO_REFRESH_ACK(int iMsgID, ref CMessage msg)

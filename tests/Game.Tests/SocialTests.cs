@@ -89,4 +89,22 @@ public class SocialTests
 		online.Remove("8");
 		Assert.Equal("12", mgr.GetFriend("8").level);
 	}
+
+	[Fact]
+	public void ActivityTimesReachTheActivityCentreCardOfEachActivity()
+	{
+		sdActGameMsg.init();
+		ActCenterItem boss = new ActCenterItem();
+		boss.iActID = (int)enumActID.ACTID_BOSSDW;
+		sdConfDataMgr.Instance().m_actCenterDB.Add(boss);
+		CliProto.SC_ACTIVITY_TIMES_INFO_ACK ack = new CliProto.SC_ACTIVITY_TIMES_INFO_ACK();
+		ack.m_WorldBoss.m_AvailableTimes = 2;
+		ack.m_WorldBoss.m_Buys = 1;
+		ack.m_Chaos.m_AvailableTimes = 5;
+		ItemTests.Receive(ack);
+		sdConfDataMgr.Instance().m_actCenterDB.Remove(boss);
+
+		Assert.Equal(2, boss.iCurTimes);
+		Assert.Equal(1, boss.iBuyTimes);
+	}
 }
