@@ -2,11 +2,8 @@ using UnityEngine;
 using AssemblyCSharp;
 using System.Collections.Generic;
 using System.Linq;
-using CliProto;
-using HeaderProto;
-using GameStruct;
-using WorldHero;
-using GuildWar;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Popup for acting on nearby players: it lists up to three of them and, once one is picked, shows

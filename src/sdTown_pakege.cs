@@ -1,7 +1,5 @@
 using UnityEngine;
-using CliProto;
-using GameStruct;
-using ProtoType;
+using static CliProto;
 using AssemblyCSharp;
 
 /// <summary>
