@@ -132,7 +132,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 // refreshes the town benefit window.
                 if (mission.ActType == 8)
                 {
-                    Singleton<BoosterMgr>.Instance.SetDailyBoostEvent(false);
+                    Singleton<BoosterMgr>.Instance.SetDailyBoostEvent(false, 0, DateTime.MinValue);
                     Singleton<sdUICharacter>.Instance.Refresh_TownUi_BenefitWnd();
                 }
             }

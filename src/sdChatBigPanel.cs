@@ -338,7 +338,7 @@ public class sdChatBigPanel : MonoBehaviour {
 		chatInfo.m_GmLevel				= (byte)Singleton<sdUICharacter>.Instance.gmLevel;
 		chatInfo.m_SpeakerVIPLevel		= (byte)(Singleton<sdMallManager>.Instance.m_iCurrentVIPLevel);	// V3.0添加(发起方)
 		chatInfo.m_WhoSex				= Singleton<sdGlobalDatabase>.Instance.mainChar.Gender;
-		chatInfo.m_WhoBaseJob			= Singleton<sdGlobalDatabase>.Instance.mainChar.BaseJob;
+		chatInfo.m_WhoBaseJob			= (byte)Singleton<sdGlobalDatabase>.Instance.mainChar.BaseJob;
 		chatInfo.m_WhoSkinColor			= Singleton<sdGlobalDatabase>.Instance.mainChar.SkinColor;
 		chatInfo.m_WhoHairStyle			= Singleton<sdGlobalDatabase>.Instance.mainChar.HairStyle;
 		chatInfo.m_WhoMilitaryLevel		= Singleton<sdGlobalDatabase>.Instance.mainChar.MilitaryLevel;

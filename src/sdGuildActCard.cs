@@ -267,7 +267,7 @@ public class sdGuildActCard : MonoBehaviour
 		{
 			// BOSS战功能
 			if (iActItemID == 1002)
-			{ Singleton<sdGuildBossControl>.Instance.ActiveGuildBossListWnd(); }
+			{ Singleton<sdGuildBossControl>.Instance.ActiveGuildBossListWnd(null); }
 			else
 			{
 				Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("InDevelop"), MSGCOLOR.Yellow);

@@ -93,7 +93,7 @@ public class sdGuildBossListWnd : MonoBehaviour {
 			if (enumerator.MoveNext())
 			{
 				sdGuildBossCard card = enumerator.Value as sdGuildBossCard;
-				card.name = "GuildBossCard" + data.iTID.ToString();
+				card.gameObject.name = "GuildBossCard" + data.iTID.ToString();
 				// Only the first three cards get animation paths, matching the three slots in
 				// btns.
 				if (iNum <= 2)
@@ -109,7 +109,7 @@ public class sdGuildBossListWnd : MonoBehaviour {
 		while (enumerator.MoveNext())
 		{
 			sdGuildBossCard card = enumerator.Value as sdGuildBossCard;
-			card.name = "GuildBossCardClosed";
+			card.gameObject.name = "GuildBossCardClosed";
 			card.ReflashCardUI(0);
 		}
 	}

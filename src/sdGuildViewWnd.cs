@@ -433,7 +433,7 @@ public class sdGuildViewWnd : CBaseUI
             return;
         }
         // The small loading indicator shown here is turned off again at the start of Refresh.
-        sdUILoading.ActiveSmallLoadingUI();
+        sdUILoading.ActiveSmallLoadingUI(true);
 
         // Once a search result is showing, paging repeats the same search text for the new page
         // instead of asking for the plain guild list.

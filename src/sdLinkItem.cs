@@ -77,7 +77,7 @@ public class sdLinkItem : MonoBehaviour {
                 {
                     if (petProp != null)
                     {
-                        Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null, petProp.TemplateID);
+                        Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null, petProp.TemplateID, petProp.Up, petProp.Level, petProp.Tupo);
                     }
                     break;
                 }

@@ -31,7 +31,7 @@ public class sdMailGetItem : MonoBehaviour
             m_Icons[i].SetActive(true);
             sdItemIcon itemIcon = m_Icons[i].GetComponent<sdItemIcon>();
             itemIcon.panelType = PanelType.Panel_FEquip;
-            itemIcon.SetInfo(info.m_Items[i].m_TID, info.m_Items[i].m_CT);
+            itemIcon.SetInfo((ulong)info.m_Items[i].m_TID, info.m_Items[i].m_CT);
             itemIcon.icon.enabled=true;
             itemIcon.count.text = info.m_Items[i].m_CT.ToString();
         }

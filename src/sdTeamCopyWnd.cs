@@ -1596,8 +1596,8 @@ public class sdTeamCopyWnd : CBaseUI {
 			return 1;
 		}
 		
-		int itemPow = item.attack;
-		int CompPow = compare.attack;
+		int itemPow = (int)item.attack;
+		int CompPow = (int)compare.attack;
 		if (itemPow > CompPow)
 		{
 			return -1;

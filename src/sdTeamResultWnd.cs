@@ -517,7 +517,7 @@ public class sdTeamResultWnd : MonoBehaviour
             }
 			for(int i = 0; i < sdTeamMgr.Instance.firstMeetRewardInfo.Count; ++i)
 			{
-                ShowFirstMeetReward(i, sdTeamMgr.Instance.firstMeetRewardInfo[i].m_ItemID,
+                ShowFirstMeetReward(i, (UInt64)sdTeamMgr.Instance.firstMeetRewardInfo[i].m_ItemID,
                                             sdTeamMgr.Instance.firstMeetRewardInfo[i].m_ItemCount,
                                             sdTeamMgr.Instance.firstMeetRewardInfo[i].m_CurCount,
                                             sdTeamMgr.Instance.firstMeetRewardInfo[i].m_MaxCount);

@@ -151,7 +151,7 @@ public class sdUIFmTowerShopWnd : MonoBehaviour
 	public void ReflashMoneyUI()
 	{
 		//塔币
-		ulong money = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NewCoin3;
+		ulong money = (ulong)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NewCoin3;
 		if (label_fmmoney)		{ label_fmmoney.GetComponent<UILabel>().text = money.ToString(); }
 		//非绑定钻石
 		money = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney;

@@ -613,7 +613,7 @@ public class sdUIFmTowerWnd : CBaseUI
 					Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("6338"),Color.yellow,0,false);
 				}
 				
-				Singleton<GetItemTips>.Instance.Init(EyeLocale.GetLocalText("5422"),list,m_AwardList.Count,0.3f);
+				Singleton<GetItemTips>.Instance.Init(EyeLocale.GetLocalText("5422"),list,m_AwardList.Count,0.3f,null);
 				Singleton<GetItemTips>.Instance.OpenPanel();
 
 				// The award list is cleared once it has been shown, so the next chest starts
@@ -698,7 +698,7 @@ public class sdUIFmTowerWnd : CBaseUI
 		}
 
 		//金币--服务器数据
-		ulong money = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NewCoin3;
+		ulong money = (ulong)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NewCoin3;
 		if(label_money)
 		{
 			label_money.GetComponent<UILabel>().text = money.ToString();
