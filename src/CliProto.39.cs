@@ -741,4 +741,9 @@ public partial class CliProto
 		SCID_SKY_RANK_BUY_ACK = CSID_SKY_RANK_BUY_ACK,
 
 	};
+	public const int CM_GUILD_BOSSES_NTF = (int)EN_CliProto_MessageID.SCID_GUILD_BOSSES_NTF;
+	public const int CM_GUILD_BOSS_NTF = (int)EN_CliProto_MessageID.SCID_GUILD_BOSS_NTF;
+	public const int CM_GUILD_BOSS_OPEN_ACK = (int)EN_CliProto_MessageID.SCID_GUILD_BOSS_OPEN_ACK;
+	public const int CM_GUILD_BOSS_ENTER_ACK = (int)EN_CliProto_MessageID.SCID_GUILD_BOSS_ENTER_ACK;
+	public const int CM_GUILD_BOSS_RESULT_ACK = (int)EN_CliProto_MessageID.SCID_GUILD_BOSS_RESULT_ACK;
 }

@@ -224,7 +224,7 @@ public class sdFriendIcon : MonoBehaviour
         it.time = time;
         it.name = name.text;
 
-        if (sdTeamCopyWnd.helpTap == sdTeamCopyWnd.HELPTAPTYPE.CALL_FRIEND)
+        if (sdTeamCopyWnd.helpTap == PartyDungenHelpTap.Friend)
         {
             sdTeamCopyWnd.inviteTimeList.Add(it);
         }
@@ -260,7 +260,7 @@ public class sdFriendIcon : MonoBehaviour
     float getTime()
     {
         System.Collections.Generic.List<inviteSendedTime> timeList = null;
-        if (sdTeamCopyWnd.helpTap == sdTeamCopyWnd.HELPTAPTYPE.CALL_FRIEND)
+        if (sdTeamCopyWnd.helpTap == PartyDungenHelpTap.Friend)
         {
             timeList = sdTeamCopyWnd.inviteTimeList;
         }

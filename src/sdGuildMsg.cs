@@ -1699,4 +1699,9 @@ public class sdGuildMsg : UnityEngine.Object
     {
         Singleton<eyeLevelMgr>.Instance.SendLevelRequest(SEVER_LEVEL.Guild, -1);
     }
+
+    public enum ROLEINFO_TYPE
+    {
+        PET_DETAIL = ERankType.RANKTYPE_GET_PETINFO,
+    }
 }
