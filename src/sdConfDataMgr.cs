@@ -54,7 +54,7 @@ public partial class sdConfDataMgr
 		sdCSVFile.Load("$Conf/battle.txt", OnLoadBattle, false);
 		_LoadCSV("$Conf/fmtower.txt");
 		_LoadCSV("$Conf/fmtowerbox.txt");
-		foreach (string table in new string[] { "fever", "review", "score", "actcenter", "guildact", "guildbosslevel", "guildbossaward" })
+		foreach (string table in new string[] { "fever", "review", "score", "actcenter", "guildact", "guildbosslevel", "guildbossaward", "fantasycube", "sapdrop", "worldbossbarrage" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadRecords, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
@@ -483,6 +483,31 @@ public partial class sdConfDataMgr
 		return jobAtlas;
 	}
 
+	public List<Vector3> m_FantasyCubePosition = new List<Vector3>();
+	List<SapDropItem> m_SapDropDB = new List<SapDropItem>();
+	List<WorldBossBarrage> m_WorldBossBarrageDB = new List<WorldBossBarrage>();
+
+	/// <summary>
+	/// The places of the fantasy cubes, by their index in the table.
+	/// </summary>
+	public Vector3 GetFantasyCubePosition(int index)
+	{
+		return m_FantasyCubePosition[index];
+	}
+
+	public SapDropItem GetSapDropItem(int sapID)
+	{
+		return m_SapDropDB.Find(item => item.iSapID == sapID);
+	}
+
+	/// <summary>
+	/// The bullet-comment row of a lane (BulletType).
+	/// </summary>
+	public WorldBossBarrage GetWorldBossBarrageByType(int type)
+	{
+		return m_WorldBossBarrageDB.Find(item => item.iFontLine == type);
+	}
+
 	public UIAtlas PetAtlas = null;
 	public UIAtlas skillpiconAtlas = null;
 	public UIAtlas tipimgAtlas = null;
@@ -693,6 +718,24 @@ public partial class sdConfDataMgr
 					break;
 				case "score":
 					FillFields(m_Score, row);
+					break;
+				case "fantasycube":
+					m_FantasyCubePosition.Add(new Vector3(float.Parse(row["x"] as string), float.Parse(row["y"] as string), float.Parse(row["z"] as string)));
+					break;
+				case "sapdrop":
+					SapDropItem drop = new SapDropItem();
+					drop.iSapID = int.Parse(row["iSapID"] as string);
+					List<int> boxes = ParseIntList(row["iBoxSID"] as string);
+					List<int> pers = ParseIntList(row["iBoxPer"] as string);
+					boxes.CopyTo(drop.iBoxSID);
+					pers.CopyTo(drop.iBoxPer);
+					m_SapDropDB.Add(drop);
+					break;
+				case "worldbossbarrage":
+					WorldBossBarrage barrage = new WorldBossBarrage();
+					FillFields(barrage, row);
+					barrage.listTxt.AddRange((row["listTxt"] as string).Split(';'));
+					m_WorldBossBarrageDB.Add(barrage);
 					break;
 				case "review":
 					m_reviewConditionData.level = int.Parse(row["level"] as string);
