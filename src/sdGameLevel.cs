@@ -298,4 +298,45 @@ public class sdGameLevel : MonoBehaviour
 	public sdActorManager actorMgr = new sdActorManager();
 
 	public sdBattleSystem battleSystem = new sdBattleSystem();
+
+	/// <summary>
+	/// Another player's character in the level, by its DBID.
+	/// </summary>
+	public sdGameActor FindNetCharByDBID(ulong dbid)
+	{
+		foreach (sdGameActor_Impl kActor in UnityEngine.Object.FindObjectsOfType<sdGameActor_Impl>())
+		{
+			if (kActor.DBID == dbid && !(kActor is sdMainChar))
+			{
+				return kActor;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Takes the other players' characters out of the level.
+	/// </summary>
+	public void DestroyAllOtherChar()
+	{
+		foreach (sdGameActor_Impl kActor in UnityEngine.Object.FindObjectsOfType<sdGameActor_Impl>())
+		{
+			if (kActor.actorType == ActorType.AT_Player && !(kActor is sdMainChar))
+			{
+				UnityEngine.Object.Destroy(kActor.gameObject);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Shows or hides the touch input (joystick and finger control) of the level.
+	/// </summary>
+	public void SetFingerObjectActive(bool bActive)
+	{
+		GameObject kFinger = Singleton<sdGlobalDatabase>.Instance.mFingerObject;
+		if (kFinger != null)
+		{
+			kFinger.SetActive(bActive);
+		}
+	}
 }
