@@ -55,6 +55,8 @@ public class sdGameActor : sdActorInterface
 
 	public ActionCallback acb;
 
+	public sdTargetEffect TargetEffectTarget;
+
 	public sdGameActor()
 	{
 		logicTSM = new sdTSM(this);
