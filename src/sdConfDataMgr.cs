@@ -54,6 +54,7 @@ public partial class sdConfDataMgr
 		sdCSVFile.Load("$Conf/battle.txt", OnLoadBattle, false);
 		_LoadCSV("$Conf/fmtower.txt");
 		_LoadCSV("$Conf/fmtowerbox.txt");
+		_LoadCSV("$Conf/levelscore.txt");
 		foreach (string table in new string[] { "fever", "review", "score", "actcenter", "guildact", "guildbosslevel", "guildbossaward", "fantasycube", "sapdrop", "worldbossbarrage" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadRecords, false);
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
@@ -481,6 +482,17 @@ public partial class sdConfDataMgr
 	public UIAtlas GetAtlas(string jobName)
 	{
 		return jobAtlas;
+	}
+
+	/// <summary>
+	/// The text of a stage's star goal (0 to 2), empty for a goal the stage has not.
+	/// </summary>
+	public string GetScoreResult(int levelID, int index)
+	{
+		sdHashtable table = GetTable("levelscore");
+		sdHashtable row = table == null ? null : table[levelID] as sdHashtable;
+		string text = row == null ? null : row["Result" + (index + 1)] as string;
+		return text == null ? string.Empty : text;
 	}
 
 	public List<Vector3> m_FantasyCubePosition = new List<Vector3>();
