@@ -38,7 +38,8 @@ public class sdGameMonster : sdGameActor
 
 	/// <summary>
 	/// Finds the model under "@RenderNode" and its Animation, takes the pet or monster kind by
-	/// whether there is a Master, and gives it the matching auto-fight. A monster with no stats
+	/// whether there is a Master (a pet fights on its master's side), and gives it the matching
+	/// auto-fight. A monster with no stats
 	/// yet takes those of its template, at full HP and SP.
 	/// </summary>
 	public void Init()
@@ -57,6 +58,7 @@ public class sdGameMonster : sdGameActor
 		if (Master != null)
 		{
 			actorType = ActorType.AT_Pet;
+			groupid = Master.GetGroupID();
 			mAutoFight = new PetAutoFight();
 		}
 		else
