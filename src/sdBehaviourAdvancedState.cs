@@ -45,18 +45,6 @@ public class sdBehaviourAdvancedState
 		SyncUpdate(EBehaviourStateEventType.enBSET_HP);
 	}
 
-	public void OnSummoned()
-	{
-		mBehaviourStateBlock.SummonedCount++;
-		SyncUpdate(EBehaviourStateEventType.enBSET_Summoned);
-	}
-
-	public void OnKilled()
-	{
-		mBehaviourStateBlock.KilledCount++;
-		SyncUpdate(EBehaviourStateEventType.enBSET_Killed);
-	}
-
 	public void Update()
 	{
 		for (int i = 0; i < mBehaviourEventNodeList.Count; i++)
