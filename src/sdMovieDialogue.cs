@@ -56,7 +56,8 @@ public class sdMovieDialogue : MonoBehaviour
 		if (!movieTable.ContainsKey(iMovieID))
 		{
 			Debug.LogError("Movie dialogue not found : " + iMovieID);
-			EndDialogue();
+			gameObject.SetActive(true);
+			StartCoroutine(EndNextFrame());
 			return;
 		}
 		m_movieList = ((stStageMovie)movieTable[iMovieID]).movieList;
@@ -122,6 +123,16 @@ public class sdMovieDialogue : MonoBehaviour
 		}
 		++m_iLine;
 		ShowLine();
+	}
+
+	/// <summary>
+	/// Callers listen for the end only after SetMovieInfo returns, so a movie that is missing ends
+	/// a frame later.
+	/// </summary>
+	IEnumerator EndNextFrame()
+	{
+		yield return null;
+		EndDialogue();
 	}
 
 	private void EndDialogue()
