@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 
 public class MissionRewardWnd : CBaseUI
 {

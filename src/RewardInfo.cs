@@ -1,6 +1,5 @@
 using UnityEngine;
-using CliProto;
-using CliProto.Event;
+using static CliProto;
 
 /// <summary>
 /// Holds the icon and labels for one reward entry.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using sdProtocol;
 
 /// <summary>
 /// Opens or collapses the quest panel by acting as if its Show or Hide button were clicked.

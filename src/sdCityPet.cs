@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Shows a pet in town with two name labels, looping a random idle animation and then a random

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using CliProto;
+using static CliProto;
 
 public class sdCityPetLoader : MonoBehaviour
 {

@@ -1,0 +1,1 @@
+public delegate void CompressCSV2LoadCallBack(string file, object data);

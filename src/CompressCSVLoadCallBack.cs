@@ -1,0 +1,1 @@
+public delegate void CompressCSVLoadCallBack(string file, sdCompressCSV csv);
