@@ -113,7 +113,7 @@ public class EnterGameButton : MonoBehaviour
 		{
 			Debug.Log(string.Format(">>     EyeGlobal.m_isLive={0}", EyeGlobal.m_ServiceState));
 
-			if (EyeGlobal.m_ServiceState == (int)LoginProto.eSERVICE_STATE.SERVICE_OPEN)
+			if (EyeGlobal.m_ServiceState == (int)EyeGlobal.eServiceState.Live)
 			{
 				bool b = EyeSDK.IsLogined();
 				Debug.Log(string.Format(">> [EnterGameButton] Click_touch_the_screen_button() true n sdk login = {0}", b));
@@ -165,7 +165,7 @@ public class EnterGameButton : MonoBehaviour
 
         // The ID check and the saved login ID apply only in the editor or when the service is not
         // open.
-        if (Application.isEditor == true || EyeGlobal.m_ServiceState != (int)LoginProto.eSERVICE_STATE.SERVICE_OPEN)
+        if (Application.isEditor == true || EyeGlobal.m_ServiceState != (int)EyeGlobal.eServiceState.Live)
 		{
 			Debug.Log(string.Format(">>     Application.isEditor==true || EyeGlobal.m_isLive==0"));
 
