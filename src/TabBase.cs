@@ -2,13 +2,13 @@ using UnityEngine;
 
 public abstract class TabBase
 {
-	protected GameObject _goTabRoot;
+	protected GameObject m_goTabRoot;
 
 	protected bool _isActive;
 
 	public TabBase(GameObject goTabRoot)
 	{
-		_goTabRoot = goTabRoot;
+		m_goTabRoot = goTabRoot;
 	}
 
 	public abstract void Init();
@@ -18,18 +18,18 @@ public abstract class TabBase
 	public virtual void OnActive()
 	{
 		_isActive = true;
-		if (_goTabRoot != null)
+		if (m_goTabRoot != null)
 		{
-			_goTabRoot.SetActive(true);
+			m_goTabRoot.SetActive(true);
 		}
 	}
 
 	public virtual void OnDeactive()
 	{
 		_isActive = false;
-		if (_goTabRoot != null)
+		if (m_goTabRoot != null)
 		{
-			_goTabRoot.SetActive(false);
+			m_goTabRoot.SetActive(false);
 		}
 	}
 }
