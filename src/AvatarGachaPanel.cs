@@ -733,7 +733,7 @@ public class AvatarGachaPanel : CBaseUI
 
     public void ShowReward()
     {
-        sdMallMsg.Send_CS_SHOP_GATCHA_DETAIL_REQ();
+        sdMallMsg.Send_CS_SHOP_GATCHA_DETAIL_REQ(AvatarGachaPanel.SelectedServerIndex);
     }
 
     public void InitUIRewardList()

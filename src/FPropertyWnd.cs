@@ -162,7 +162,7 @@ public class FPropertyWnd : MonoBehaviour
             y -= (nProps + 1) / 2 * 40 + 50;
         }
         //套装属性
-        Hashtable allSuit = sdConfDataMgr.Instance().GetTable("dmdssuitconfig.suits");
+        sdHashtable allSuit = sdConfDataMgr.Instance().GetTable("dmdssuitconfig.suits");
         Hashtable addSuitsP = new Hashtable();
 		foreach (DictionaryEntry pair in suitNum)
 		{

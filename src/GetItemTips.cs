@@ -77,7 +77,7 @@ public class GetItemTips : Singleton<GetItemTips>
 	/// itemCount must not exceed the array length; items with id 0 are skipped and the previous
 	/// queue is discarded.
 	/// </summary>
-	public void Init(string msg, ItemInfo[] itemInfos, int itemCount, float delayTime,OnFinish onFinish,int nType=0)
+	public void Init(string msg, ItemInfo[] itemInfos, int itemCount, float delayTime,OnFinish onFinish = null,int nType=0)
 	{
 		_itemInfos.Clear();
 

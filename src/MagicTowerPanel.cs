@@ -377,7 +377,7 @@ public class MagicTowerPanel : CBaseUI
         for (int i = 0; i < totalCount; i++)
         {
             stItem item = new stItem();
-            item.templateID = refMsg2.m_Items[i].m_ItemInfo.m_TemplateId;
+            item.templateID = (uint)refMsg2.m_Items[i].m_ItemInfo.m_TemplateId;
             item.count = (uint)refMsg2.m_Items[i].m_ItemInfo.m_Num;
 
             // bTestAllRetry overrides the server's m_IsRetry and marks every result as retryable.

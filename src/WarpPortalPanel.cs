@@ -499,8 +499,8 @@ public class WarpPortalPanel : Singleton<WarpPortalPanel>
 			if(i<info.m_ItemCount && info.m_Items[i].m_TemplateId!=0)
 			{//has item
 				rewardIcon[i].gameObject.SetActive(true);
-				rewardIcon[i].SetInfo(info.m_Items[i].m_TemplateId,info.m_Items[i].m_Num);
-				rewardName[i].text = GetItemNameByTemplateID(info.m_Items[i].m_TemplateId);
+				rewardIcon[i].SetInfo((ulong)info.m_Items[i].m_TemplateId,info.m_Items[i].m_Num);
+				rewardName[i].text = GetItemNameByTemplateID((uint)info.m_Items[i].m_TemplateId);
 				rewardCount[i].text = info.m_Items[i].m_Num.ToString();
 				
 			}

@@ -452,7 +452,7 @@ public class Wnd_MyItemlist_Mgr : MonoBehaviour
 
             if (m_exchange_item_filter != ExchangeItemFilter.FASHION_STONE) {
                 items[idx] = new HeaderProto.SBaseItemInfo();
-                items[idx].m_TemplateId = template_id;
+                items[idx].m_TemplateId = (int)template_id;
                 items[idx].m_Num = (int)exchangeitemtable[_id];
             }
             ++idx;

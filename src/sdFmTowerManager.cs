@@ -94,7 +94,7 @@ public class sdFmTowerManager : Singleton<sdFmTowerManager> {
         m_CurTime = kInfo.m_Time;
         m_CurPassed = kInfo.m_Passed;
 
-        sdUIFmTowerWnd.m_showStep = fmtWndShowStep.fmtWnd_ShowStep_RcvMsg;
+        sdUIFmTowerWnd.m_showStep = sdUIFmTowerWnd.fmtWndShowStep.fmtWnd_ShowStep_Begin;
     }
 
     public int m_CurCount;

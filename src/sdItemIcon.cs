@@ -650,7 +650,7 @@ public class sdItemIcon : MonoBehaviour{
             }
 			// Opens the pet tip from the item's Expend value, which SetInfo also uses as the pet
 			// template id.
-			Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null ,(uint)petInfo.Expend );
+			Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null ,(uint)petInfo.Expend, 0, 1, 0);
         }
 		else if (item != null)
         {
@@ -1008,7 +1008,7 @@ public class sdItemIcon : MonoBehaviour{
 
     }
 
-    public void SetCountNum(int num, int _extraMoney)
+    public void SetCountNum(int num, int _extraMoney = 0)
     {
         count.text = EyeGlobal.GetToTenThousand(num);
         // 加速卡或者会员重新计算收益后比以前高出多少
@@ -1482,9 +1482,7 @@ public class sdItemIcon : MonoBehaviour{
 
             if (element != null)
             {
-				// The sprite name is the element value plus one, as text: element 0 uses sprite
-				// "1".
-				element.spriteName = (int)(petInfo.Element + 1)+"";
+				element.spriteName = petInfo.get_element_sprite_name(1);
             }
         }
     }

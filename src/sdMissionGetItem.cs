@@ -22,7 +22,7 @@ public class sdMissionGetItem : MonoBehaviour
 			m_Icons[0].SetActive(true);
 			sdItemIcon itemIcon = m_Icons[0].GetComponent<sdItemIcon>();
 			itemIcon.panelType = PanelType.Panel_FEquip;
-			itemIcon.SetInfo(_missionInfo.r0_ItemID, _missionInfo.r0_Count);
+			itemIcon.SetInfo((ulong)_missionInfo.r0_ItemID, _missionInfo.r0_Count);
 			itemIcon.icon.enabled=true;
 			itemIcon.count.text = _missionInfo.r0_Count.ToString();
 		}
@@ -31,7 +31,7 @@ public class sdMissionGetItem : MonoBehaviour
 			m_Icons[1].SetActive(true);
 			sdItemIcon itemIcon = m_Icons[1].GetComponent<sdItemIcon>();
 			itemIcon.panelType = PanelType.Panel_FEquip;
-			itemIcon.SetInfo(_missionInfo.r1_ItemID, _missionInfo.r1_Count);
+			itemIcon.SetInfo((ulong)_missionInfo.r1_ItemID, _missionInfo.r1_Count);
 			itemIcon.icon.enabled=true;
 			itemIcon.count.text = _missionInfo.r1_Count.ToString();
 		}
@@ -40,7 +40,7 @@ public class sdMissionGetItem : MonoBehaviour
 			m_Icons[2].SetActive(true);
 			sdItemIcon itemIcon = m_Icons[2].GetComponent<sdItemIcon>();
 			itemIcon.panelType = PanelType.Panel_FEquip;
-			itemIcon.SetInfo(_missionInfo.r2_ItemID, _missionInfo.r2_Count);
+			itemIcon.SetInfo((ulong)_missionInfo.r2_ItemID, _missionInfo.r2_Count);
 			itemIcon.icon.enabled=true;
 			itemIcon.count.text = _missionInfo.r2_Count.ToString();
 		}

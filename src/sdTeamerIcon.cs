@@ -269,7 +269,7 @@ public class sdTeamerIcon : MonoBehaviour {
         avatar.init(actorInfo);
         if (avatar.CommonHPBar == null)
         {
-            avatar.ActiveCommonHPBar(true, Color.green);
+            avatar.ActiveCommonHPBar(true, Color.green, true, true, true);
         }
         else
         {

@@ -70,7 +70,7 @@ public class sdUILabelNumRoll : MonoBehaviour {
 		
 	}
 
-	public void AnmInit( int iNum, string str )
+	public void AnmInit( int iNum, string str = "" )
 	{
 		iOldNum = iNum;
 		iNewNum = iNum;

@@ -434,7 +434,7 @@ public class sdUIPetGrowPnl : CBaseUI
 
             sdTownTopUI.ThisComponent().SetInfo(false, string.Empty);
             sdGameLevel.instance.isChangeUIShaderDir = false;
-            WndAni.HideWndAni(gameObject, true);
+            WndAni.HideWndAni(gameObject, true, "bg_grey");
         }
         #region PropPnl
 
@@ -466,13 +466,13 @@ public class sdUIPetGrowPnl : CBaseUI
             }
             if (uuid != ulong.MaxValue)
             {
-                m_spellIcon.SetInfo(uuid);
+                m_spellIcon.SetInfo(uuid, 1);
                 m_plus.SetActive(false);
                 m_emptyRuneLB.SetActive(false);
             }
             else //空槽
             {
-                m_spellIcon.SetInfo(ulong.MaxValue);
+                m_spellIcon.SetInfo(ulong.MaxValue, 1);
                 m_plus.SetActive(true);
                 m_emptyRuneLB.SetActive(true);
             }

@@ -47,7 +47,7 @@ public class sdUIPetHead : MonoBehaviour
 	}
 	
 	//! 根据武将的DBID来设置该武将头像
-	public void SetPetHead(ulong uuDBID, bool bShowName)
+	public void SetPetHead(ulong uuDBID, bool bShowName = false)
 	{
 		// A DBID of 0 or ulong.MaxValue hides the whole head and clears the stored id and name
 		// flag.

@@ -47,12 +47,12 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 	{
 	}
 
-	public void ActiveSpellWnd(GameObject PreWnd)
+	public void ActiveSpellWnd(GameObject PreWnd = null)
 	{
 		UIMgr.Show (eUI.RUNE, null);
 	}
 
-	public void RefreshSpellWnd(bool bEquip, bool bProperty)
+	public void RefreshSpellWnd(bool bEquip, bool bProperty = false)
 	{
 		var wnd = UIMgr.Get<sdUISpellWnd>(eUI.RUNE);
 		if (wnd) {
