@@ -101,6 +101,697 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		return m_townUI;
 	}
 
+	public GameObject FMergeSelectWnd;
+
+	public GameObject FMergeSelectItemWnd;
+
+	public int iMonsterHpType;
+
+	public int iMonsterMaxHp;
+
+	public int iMonsterLevel;
+
+	public string strMonsterName = string.Empty;
+
+	private GameObject m_tipWnd;
+
+	private GameObject m_levelPrepareWnd;
+
+	private GameObject m_pveLoadProgressWnd;
+
+	private GameObject m_configWnd;
+
+	private GameObject m_agreementWnd;
+
+	private GameObject m_avatarGachaActionWnd;
+
+	private GameObject m_pvpBuyTimeWnd;
+
+	private GameObject m_levelUpWnd;
+
+	private GameObject m_fMergeOkWnd;
+
+	private GameObject m_fPropertyWnd;
+
+	private GameObject m_fashionBuyWnd;
+
+	private byte m_battleType;
+
+	private int m_iCurLine;
+
+	private int m_iReliveNum;
+
+	private float m_fCountDownTime;
+
+	private int m_iCountDownTime2;
+
+	private EventDelegate m_onCountDownEnd2;
+
+	private ResultType m_jiesuanType;
+
+	private string[] m_jiesuanBtnName = new string[4];
+
+	private EventDelegate[] m_jiesuanBtnEvent = new EventDelegate[4];
+
+	private bool m_bJiesuanStatistics;
+
+	private List<KeyValuePair<string, GameObject>> m_lstPushWnd = new List<KeyValuePair<string, GameObject>>();
+
+	private Dictionary<ulong, int> m_selectList = new Dictionary<ulong, int>();
+
+	private SelectType m_selectType;
+
+	private EventDelegate m_selectCallback;
+
+	public static void JumpToMainCity()
+	{
+		SwitchScene((byte)SCENE_TYPE.SCENE_TYPE_CITY, -1);
+	}
+
+	public static void JumpToWorldMap()
+	{
+		Singleton<eyeLevelMgr>.Instance.SendLevelRequest(SEVER_LEVEL.WorldMap);
+	}
+
+	public void JumpOver()
+	{
+		if (hasLvUp)
+		{
+			hasLvUp = false;
+			LevelUp(0, true);
+		}
+	}
+
+	public void LevelUp(int iLevel, bool bShow)
+	{
+		if (iLevel > 0)
+		{
+			lvupChange["Level"] = iLevel;
+		}
+		if (!bShow)
+		{
+			ShowWnd(ref m_levelUpWnd, null, false);
+			return;
+		}
+		if (m_levelUpWnd == null)
+		{
+			m_levelUpWnd = LoadWnd("UI/UIPrefab/$Home/LevelUpWnd.prefab");
+			if (m_levelUpWnd == null)
+			{
+				return;
+			}
+			m_levelUpWnd.SetActive(false);
+		}
+		m_levelUpWnd.GetComponent<sdLevelUpPanel>().ShowPanel();
+	}
+
+	public void PushWnd(string strName, GameObject wnd)
+	{
+		m_lstPushWnd.Add(new KeyValuePair<string, GameObject>(strName, wnd));
+	}
+
+	public void PopWnd()
+	{
+		if (m_lstPushWnd.Count == 0)
+		{
+			return;
+		}
+		KeyValuePair<string, GameObject> top = m_lstPushWnd[m_lstPushWnd.Count - 1];
+		m_lstPushWnd.RemoveAt(m_lstPushWnd.Count - 1);
+		if (top.Value != null)
+		{
+			top.Value.SetActive(true);
+		}
+		else if (top.Key == "Mission2")
+		{
+			UIMgr.Show(eUI.MISSION_REWARD);
+		}
+	}
+
+	public void HideAllWnd()
+	{
+		UIMgr.Hide_all();
+		HideTip(false);
+	}
+
+	public GameObject GetTipWnd()
+	{
+		return m_tipWnd;
+	}
+
+	public void HideTip(bool bAni)
+	{
+		if (m_tipWnd == null || !m_tipWnd.activeSelf)
+		{
+			return;
+		}
+		if (bAni)
+		{
+			WndAni.HideWndAni(m_tipWnd, true, "bg_grey");
+		}
+		else
+		{
+			m_tipWnd.SetActive(false);
+		}
+	}
+
+	public void HideMask()
+	{
+		if (maskPanel != null)
+		{
+			maskPanel.gameObject.SetActive(false);
+		}
+	}
+
+	public void HideArrow()
+	{
+		sdGuideExtra guide = (sdGuideExtra)Object.FindObjectOfType(typeof(sdGuideExtra));
+		if (guide != null && guide.arrow != null)
+		{
+			guide.arrow.SetActive(false);
+		}
+	}
+
+	public void HideLevelPrepare()
+	{
+		ShowWnd(ref m_levelPrepareWnd, null, false);
+	}
+
+	public void HidePveLoadProgressWnd()
+	{
+		ShowWnd(ref m_pveLoadProgressWnd, null, false);
+	}
+
+	public void ShowConfigWnd(bool bShow)
+	{
+		ShowWnd(ref m_configWnd, "UI/UIPrefab/$Home/ConfigWnd.prefab", bShow);
+	}
+
+	public void HideConfigWnd()
+	{
+		ShowWnd(ref m_configWnd, null, false);
+	}
+
+	public void SetCurLine(int iLine)
+	{
+		m_iCurLine = iLine;
+	}
+
+	public void ShowAgreementWnd(bool bShow, int nType)
+	{
+		if (ShowWnd(ref m_agreementWnd, "UI/UIPrefab/$Login/AgreementWnd.prefab", bShow))
+		{
+			m_agreementWnd.GetComponent<sdAgreementWnd>().Open(nType);
+		}
+	}
+
+	public bool IsbbsWndActive()
+	{
+		return m_agreementWnd != null && m_agreementWnd.activeSelf;
+	}
+
+	public GameObject GetRoleWnd()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.CHARACTER);
+		return (wnd != null) ? wnd.gameObject : null;
+	}
+
+	internal sdRoleWnd GetRoleWndComponent()
+	{
+		return UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+	}
+
+	public bool IsRoleWndEvolving()
+	{
+		sdRoleWnd wnd = GetRoleWndComponent();
+		return wnd != null && wnd.IsEvolvingItem;
+	}
+
+	public void RefreshBag()
+	{
+		sdRoleWnd wnd = GetRoleWndComponent();
+		if (wnd != null)
+		{
+			wnd.RefreshIcon();
+		}
+	}
+
+	public void RefreshRoleInfo()
+	{
+		uiData.RefreshRoleInfo();
+	}
+
+	public void SetAvatar(Texture tex)
+	{
+		if (avatar != null)
+		{
+			avatar.GetComponent<UITexture>().mainTexture = tex;
+		}
+	}
+
+	public void SetGemMergeMoney(string strMoney, string strAllMoney)
+	{
+		sdRoleWnd wnd = GetRoleWndComponent();
+		if (wnd != null)
+		{
+			wnd.gemMergeMoney1.text = strMoney;
+			wnd.gemMergeMoney2.text = strAllMoney;
+		}
+	}
+
+	public void Set_Guild_Property_to_initial()
+	{
+		sdHashtable table = sdConfDataMgr.Instance().GetTable("dmdsguildconfig.guildtechlevelconfig");
+		if (table == null || table.KeyTable == null)
+		{
+			return;
+		}
+		foreach (DictionaryEntry entry in table.KeyTable)
+		{
+			string type = (entry.Value as sdHashtable)["Type"].ToString();
+			if (type != "0")
+			{
+				Hashtable param = new Hashtable();
+				param["value"] = "0";
+				SetProperty("Guild" + type, param);
+			}
+		}
+	}
+
+	public void ShowFashionWnd(bool bShow, bool bAvatarShop = false)
+	{
+		if (ShowWnd(ref fashionWnd, "UI/UIPrefab/$RoleWnd/FashionWnd.prefab", bShow))
+		{
+			FashionWnd wnd = fashionWnd.GetComponent<FashionWnd>();
+			if (bAvatarShop)
+			{
+				wnd.ShowAvatarShop();
+			}
+			else
+			{
+				wnd.ShowFashion();
+			}
+		}
+	}
+
+	public void ShowFashionBuyWnd(bool bShow, Hashtable itemTable)
+	{
+		if (ShowWnd(ref m_fashionBuyWnd, "UI/UIPrefab/$RoleWnd/FashionBuyWnd_prefab.prefab", bShow))
+		{
+			m_fashionBuyWnd.GetComponent<FashionBuyWnd>().RefreshItem(itemTable);
+		}
+	}
+
+	public void ShowFPropertyWnd(bool bShow)
+	{
+		if (ShowWnd(ref m_fPropertyWnd, "UI/UIPrefab/$RoleWnd/FashionProWnd.prefab", bShow))
+		{
+			m_fPropertyWnd.GetComponent<FPropertyWnd>().RefreshFProperty();
+		}
+	}
+
+	public void ShowFMergeOkWnd(bool bShow, ulong itemId)
+	{
+		if (ShowWnd(ref m_fMergeOkWnd, "UI/UIPrefab/$RoleWnd/FashionMergeOKWnd.prefab", bShow))
+		{
+			m_fMergeOkWnd.GetComponent<FMergeOkWnd>().SetItem(itemId);
+		}
+	}
+
+	public void ShowFMergeSelectWnd(bool bShow, ulong overWriteItemId)
+	{
+		if (ShowWnd(ref FMergeSelectWnd, "UI/UIPrefab/$RoleWnd/FMergeSelectWnd.prefab", bShow))
+		{
+			FMergeSelectWnd.GetComponent<FMergeSelectWnd>().RefreshItems(overWriteItemId);
+		}
+	}
+
+	public void ShowFMergeSelectItemWnd(bool bShow, ulong overWriteItemId, ulong mergerItemId)
+	{
+		if (ShowWnd(ref FMergeSelectItemWnd, "UI/UIPrefab/$RoleWnd/FMergeSelectItemWnd.prefab", bShow))
+		{
+			FMergeSelectItemWnd.GetComponent<FMergeSelectItemWnd>().RefreshItems(overWriteItemId, mergerItemId);
+		}
+	}
+
+	public void AddSelectItem(ulong itemId)
+	{
+		if (m_selectType == SelectType.GemOn)
+		{
+			m_selectList.Clear();
+			m_selectList[itemId] = 1;
+		}
+		else if (m_selectList.ContainsKey(itemId))
+		{
+			m_selectList.Remove(itemId);
+		}
+		else
+		{
+			m_selectList[itemId] = 1;
+		}
+		if (m_selectCallback != null)
+		{
+			m_selectCallback.Execute();
+		}
+	}
+
+	public Dictionary<ulong, int> GetSelectList()
+	{
+		return m_selectList;
+	}
+
+	public void ShowAvatarGachaWnd()
+	{
+		UIMgr.Show(eUI.GACHA_AVATAR);
+	}
+
+	public GameObject GetAvatarGachaWnd()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.GACHA_AVATAR);
+		return (wnd != null) ? wnd.gameObject : null;
+	}
+
+	public void CloseAvatarGachaWnd()
+	{
+		UIMgr.Hide(eUI.GACHA_AVATAR);
+	}
+
+	public void CloseLotterySelectWnd()
+	{
+		UIMgr.Hide(eUI.SELECT_GACHA);
+	}
+
+	public void ShowAvatarGachaActionWnd()
+	{
+		if (ShowWnd(ref m_avatarGachaActionWnd, "UI/UIPrefab/Shop/$ShopPrefab/$AvatarGachaActionWnd.prefab", true))
+		{
+			m_avatarGachaActionWnd.name = "$AvatarGachaActionWnd";
+		}
+	}
+
+	public AvatarGachaActionUI GetAvatarGachaActionUI()
+	{
+		return (m_avatarGachaActionWnd != null) ? m_avatarGachaActionWnd.GetComponent<AvatarGachaActionUI>() : null;
+	}
+
+	public void RemoveProvideWnd()
+	{
+		ProvideWnd wnd = (ProvideWnd)Object.FindObjectOfType(typeof(ProvideWnd));
+		if (wnd != null)
+		{
+			Object.Destroy(wnd.gameObject);
+		}
+	}
+
+	public void PlayPetVoice(uint templateID, bool bForce = false)
+	{
+		if (!bForce && m_lstAudio.Count > 1 && m_lstAudio[1].isPlaying)
+		{
+			return;
+		}
+		PlayAudio(EyeLocale.ChangeNationPath("$voice_pet/" + templateID + ".ogg"), 1f, 1);
+	}
+
+	public sdTeamCopyWnd GetTeamCopyWnd()
+	{
+		return UIMgr.Get<sdTeamCopyWnd>(eUI.PARTY_DUNGEON);
+	}
+
+	public bool IsTeamCopyWndActive()
+	{
+		sdTeamCopyWnd wnd = GetTeamCopyWnd();
+		return wnd != null && wnd.gameObject.activeSelf;
+	}
+
+	public void SelectCopy(sdCopyIcon icon)
+	{
+		sdTeamCopyWnd wnd = GetTeamCopyWnd();
+		if (wnd != null)
+		{
+			wnd.Select(icon);
+		}
+	}
+
+	public bool GuildViewWndIsOpen()
+	{
+		return guildViewWnd != null && guildViewWnd.activeSelf;
+	}
+
+	public void ReCharge()
+	{
+		UIMgr.Show(eUI.CHARGE);
+	}
+
+	public void Refresh_TownUi_BenefitWnd()
+	{
+		if (m_townUI != null)
+		{
+			m_townUI.GetComponent<sdTown>().Refresh_BenefitWnd();
+		}
+	}
+
+	public void ShowDailyDungeonUI(bool bShow = true)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.DAILY_DUNGEON);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.DAILY_DUNGEON);
+		}
+	}
+
+	public void ShowChallengeBuyWnd(int iType)
+	{
+		if (ShowWnd(ref m_pvpBuyTimeWnd, "UI/UIPrefab/$PVPPrefab/pvpbuytime.prefab", true))
+		{
+			m_pvpBuyTimeWnd.GetComponent<sdPVPTimeBuyWnd>().Refresh((byte)iType);
+		}
+	}
+
+	public void ChangeChatToPrivate(string strName)
+	{
+		sdChatMgr chat = Singleton<sdChatMgr>.Instance;
+		chat.curChatType = HeaderProto.EChatType.CHAT_TYPE_PRIVATE;
+		chat.curPrivateToName = strName;
+		Singleton<sdChatControl>.Instance.CreateChatBigPanel();
+	}
+
+	public string GetSearchFriName()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.FRIEND);
+		UIInput input = (wnd != null) ? wnd.GetComponentInChildren<UIInput>() : null;
+		return (input != null) ? input.value : string.Empty;
+	}
+
+	public byte GetBattleType()
+	{
+		return m_battleType;
+	}
+
+	public void SetBattleType(int iType)
+	{
+		m_battleType = (byte)iType;
+	}
+
+	public int ReliveNum()
+	{
+		return m_iReliveNum;
+	}
+
+	public void Active_pet_slot_on_FightUI()
+	{
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		sdPetShortCutIcon[] icons = m_fightUi.GetComponentsInChildren<sdPetShortCutIcon>(true);
+		for (int i = 0; i < icons.Length; i++)
+		{
+			icons[i].gameObject.SetActive(true);
+		}
+	}
+
+	public void ResetShortCutCoolDown()
+	{
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		sdShortCutIcon[] icons = m_fightUi.GetComponentsInChildren<sdShortCutIcon>(true);
+		for (int i = 0; i < icons.Length; i++)
+		{
+			icons[i].cooldown = 0f;
+		}
+	}
+
+	public void SetMonsterMaxHp(int iType, int iMaxHp, int iLevel, string strName)
+	{
+		iMonsterHpType = iType;
+		iMonsterMaxHp = iMaxHp;
+		iMonsterLevel = iLevel;
+		strMonsterName = strName;
+	}
+
+	public void ShowCountDownTime(bool bShow, float fTime = 0f)
+	{
+		m_fCountDownTime = fTime;
+		CancelInvoke("CountDownTime");
+		ShowCountDownLabel("CountDownTime", bShow, (int)fTime);
+		if (bShow)
+		{
+			InvokeRepeating("CountDownTime", 1f, 1f);
+		}
+	}
+
+	public void ShowCountDownTime2(bool bShow, int iTime = 0, EventDelegate onEnd = null)
+	{
+		m_iCountDownTime2 = iTime;
+		m_onCountDownEnd2 = onEnd;
+		CancelInvoke("CountDownTime2");
+		ShowCountDownLabel("CountDownTime2", bShow, iTime);
+		if (bShow)
+		{
+			InvokeRepeating("CountDownTime2", 1f, 1f);
+		}
+	}
+
+	private void CountDownTime()
+	{
+		m_fCountDownTime = Mathf.Max(0f, m_fCountDownTime - 1f);
+		ShowCountDownLabel("CountDownTime", true, (int)m_fCountDownTime);
+		if (m_fCountDownTime <= 0f)
+		{
+			CancelInvoke("CountDownTime");
+		}
+	}
+
+	private void CountDownTime2()
+	{
+		m_iCountDownTime2 = (m_iCountDownTime2 > 0) ? m_iCountDownTime2 - 1 : 0;
+		ShowCountDownLabel("CountDownTime2", true, m_iCountDownTime2);
+		if (m_iCountDownTime2 <= 0)
+		{
+			CancelInvoke("CountDownTime2");
+			if (m_onCountDownEnd2 != null)
+			{
+				m_onCountDownEnd2.Execute();
+			}
+		}
+	}
+
+	private void ShowCountDownLabel(string strName, bool bShow, int iTime)
+	{
+		Transform node = (m_fightUi != null) ? m_fightUi.transform.FindChild(strName) : null;
+		if (node == null)
+		{
+			return;
+		}
+		node.gameObject.SetActive(bShow);
+		UILabel label = node.GetComponentInChildren<UILabel>();
+		if (label != null)
+		{
+			label.text = string.Format("{0:D2}:{1:D2}", iTime / 60, iTime % 60);
+		}
+	}
+
+	public void ClearNumWnd(GameObject wnd)
+	{
+		ImageFontWnd numWnd = (ImageFontWnd)Object.FindObjectOfType(typeof(ImageFontWnd));
+		if (numWnd != null)
+		{
+			numWnd.Clear();
+		}
+	}
+
+	public void SetJiesuanInfo(ResultType type, string strBtn1, EventDelegate onBtn1, string strBtn2, EventDelegate onBtn2, bool bStatistics, string strBtn3, EventDelegate onBtn3, string strBtn4, EventDelegate onBtn4)
+	{
+		m_jiesuanType = type;
+		m_jiesuanBtnName[0] = strBtn1;
+		m_jiesuanBtnEvent[0] = onBtn1;
+		m_jiesuanBtnName[1] = strBtn2;
+		m_jiesuanBtnEvent[1] = onBtn2;
+		m_bJiesuanStatistics = bStatistics;
+		m_jiesuanBtnName[2] = strBtn3;
+		m_jiesuanBtnEvent[2] = onBtn3;
+		m_jiesuanBtnName[3] = strBtn4;
+		m_jiesuanBtnEvent[3] = onBtn4;
+	}
+
+	public void SetGuildBossJiesuanInfo()
+	{
+		SetJiesuanInfo(Singleton<sdGuildBossMgr>.Instance.m_bWin ? ResultType.Success : ResultType.Fail, null, null, "zdtj", new EventDelegate(ShowDmgPanel), true, "fhzc", new EventDelegate(JumpToMainCity), null, null);
+	}
+
+	public void ShowDmgPanel()
+	{
+		if (m_jiesuanWnd == null)
+		{
+			return;
+		}
+		sdDmgCountPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdDmgCountPanel>(true);
+		if (panels.Length > 0 && panels[0].setDamageCountPanel())
+		{
+			panels[0].gameObject.SetActive(true);
+		}
+	}
+
+	public TreasureInfo GetTreasure()
+	{
+		if (m_jiesuanMsg == null)
+		{
+			return null;
+		}
+		int index = selectTreasure;
+		CliProto.SLevelSelectCardInfo card = null;
+		bool isTemp = index >= m_jiesuanMsg.m_GetCount;
+		if (!isTemp)
+		{
+			card = m_jiesuanMsg.m_CardInfos[index];
+		}
+		else if (index - m_jiesuanMsg.m_GetCount < m_jiesuanMsg.m_TempCount)
+		{
+			card = m_jiesuanMsg.m_TempCardInfos[index - m_jiesuanMsg.m_GetCount];
+		}
+		if (card == null)
+		{
+			return null;
+		}
+		TreasureInfo info = new TreasureInfo();
+		info.id = (int)card.m_ItemID;
+		info.count = (int)card.m_Count;
+		info.index = card.m_IndexID;
+		info.isTemp = isTemp;
+		return info;
+	}
+
+	public void Open_premium_card_all()
+	{
+		if (m_jiesuanWnd == null)
+		{
+			return;
+		}
+		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
+		if (panels.Length > 0)
+		{
+			panels[0].Open_premium_card_all();
+		}
+	}
+
+	public void JiesuanGetAllItem()
+	{
+		if (m_jiesuanWnd == null)
+		{
+			return;
+		}
+		jiesuanButton[] buttons = m_jiesuanWnd.GetComponentsInChildren<jiesuanButton>(true);
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			buttons[i].gameObject.SetActive(true);
+		}
+	}
+
 	public void LoadTownUI()
 	{
 		m_townUI = LoadWnd("UI/UIPrefab/$TownUI/$TownUi.prefab");
@@ -451,6 +1142,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		if (wnd == null)
 		{
 			wnd = LoadWnd(strPath);
+			if (wnd == null)
+			{
+				return false;
+			}
 		}
 		wnd.SetActive(true);
 		return true;
@@ -458,7 +1153,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private GameObject LoadWnd(string strPath)
 	{
-		GameObject wnd = Object.Instantiate(Singleton<sdResourceMgr>.Instance.Load(strPath)) as GameObject;
+		Object prefab = Singleton<sdResourceMgr>.Instance.Load(strPath);
+		if (prefab == null)
+		{
+			return null;
+		}
+		GameObject wnd = Object.Instantiate(prefab) as GameObject;
 		wnd.transform.parent = GameObject.Find("NGUIRoot/UICamera").transform;
 		wnd.transform.localPosition = Vector3.zero;
 		wnd.transform.localScale = Vector3.one;
