@@ -113,12 +113,6 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public string strMonsterName = string.Empty;
 
-	private GameObject m_tipWnd;
-
-	private GameObject m_levelPrepareWnd;
-
-	private GameObject m_pveLoadProgressWnd;
-
 	private GameObject m_configWnd;
 
 	private GameObject m_agreementWnd;
