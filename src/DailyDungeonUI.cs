@@ -128,10 +128,10 @@ public class DailyDungeonUI : CBaseUI
 		m_refresh_sec = 5.0f;
 		Hashtable data = new Hashtable();
 		data.Add("value", Singleton<sdGlobalDatabase>.Instance.mainChar.Property.EP);
-		Singleton<sdUICharacter>.Instance.ShowProperty("EP", data);
+		Singleton<sdUICharacter>.Instance.SetProperty("EP", data);
 
 		data["value"] = Singleton<sdGlobalDatabase>.Instance.mainChar.Property.MaxEP;
-		Singleton<sdUICharacter>.Instance.ShowProperty("MaxEP", data);
+		Singleton<sdUICharacter>.Instance.SetProperty("MaxEP", data);
     }
 
 	void Update()

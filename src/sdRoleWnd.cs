@@ -95,7 +95,7 @@ class sdRoleWnd : CBaseUI
         // 刷新角色详细信息
         //-----------------------------------------------------
 
-        sdUICharacter.Instance.uiData.RefreshRoleInfo();
+        sdUICharacter.Instance.RefreshRoleInfo();
 
         WndAni.ShowWndAni(gameObject, true, "w_black", 0.1f);
 

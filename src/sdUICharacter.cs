@@ -451,6 +451,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		if (wnd == null)
 		{
 			wnd = LoadWnd(strPath);
+			if (wnd == null)
+			{
+				return false;
+			}
 		}
 		wnd.SetActive(true);
 		return true;
@@ -458,7 +462,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private GameObject LoadWnd(string strPath)
 	{
-		GameObject wnd = Object.Instantiate(Singleton<sdResourceMgr>.Instance.Load(strPath)) as GameObject;
+		Object prefab = Singleton<sdResourceMgr>.Instance.Load(strPath);
+		if (prefab == null)
+		{
+			return null;
+		}
+		GameObject wnd = Object.Instantiate(prefab) as GameObject;
 		wnd.transform.parent = GameObject.Find("NGUIRoot/UICamera").transform;
 		wnd.transform.localPosition = Vector3.zero;
 		wnd.transform.localScale = Vector3.one;
@@ -481,5 +490,528 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
 	{
 		ShowMsgLine(sdConfDataMgr.Instance().GetShowStr(strAlertMsg), Color.red);
+	}
+
+	public GameObject fashionWnd;
+
+	public int lastFashionUid;
+
+	public int lastfashionPos;
+
+	public ulong lastTipId;
+
+	public GameObject guildCreate;
+
+	public GameObject guildPartyDetail;
+
+	public GameObject guildPartyHold;
+
+	public GameObject scrolTextWnd;
+
+	public List<string> m_lstScrollText = new List<string>();
+
+	public eyeSyncPartyLobbyWnd m_SyncPartyLobbyWnd;
+
+	public sdTeamInvitePanel teamInviteWnd;
+
+	public int m_nRoleTipPosZ;
+
+	public int playerScore;
+
+	private GameObject m_fullScreenUI;
+
+	private GameObject m_guildMainWnd;
+
+	private GameObject m_guildActWnd;
+
+	private GameObject m_guildActivityIntroduce;
+
+	private GameObject m_guildBossAwardMsgDlg;
+
+	private GameObject m_guildParty;
+
+	private GameObject m_levelPrepareWnd;
+
+	private GameObject m_mysteryShopOpen;
+
+	private GameObject m_openTreasureWnd;
+
+	private GameObject m_ptWnd;
+
+	private GameObject m_pveLoadProgressWnd;
+
+	private GameObject m_roleTipWnd;
+
+	private GameObject m_scorePanel;
+
+	private GameObject m_sourcePanel;
+
+	private GameObject m_sweepWnd;
+
+	private GameObject m_teamResultWnd;
+
+	private GameObject m_tipWnd;
+
+	private GameObject m_worldHeroRewards;
+
+	public GameObject guildViewWnd
+	{
+		get
+		{
+			CBaseUI wnd = UIMgr.Get(eUI.GUILD);
+			return (wnd != null) ? wnd.gameObject : null;
+		}
+	}
+
+	public static void SwitchScene(int iSceneTemplateID, int iSceneID)
+	{
+		CliProto.GSPKG_SWITCHSCENE_REQ msg = new CliProto.GSPKG_SWITCHSCENE_REQ();
+		msg.m_SceneTemplateID = (uint)iSceneTemplateID;
+		msg.m_SceneID = (uint)iSceneID;
+		SDNetGlobal.SendMessage(msg);
+	}
+
+	public static void SwitchSceneOnlyClient(string strBundlePath, string strLevelName)
+	{
+		Singleton<eyeLevelMgr>.Instance.SwitchSceneOnlyClient(strBundlePath, strLevelName);
+	}
+
+	public void TuiTu_To_WorldMap()
+	{
+		JumpToWorldMap();
+	}
+
+	public void VibrateWin(long lTime)
+	{
+		EyeSDK.Vibrate();
+	}
+
+	public void StartBossTime()
+	{
+		fightTime = 0f;
+	}
+
+	public void ShowFullScreenUI(bool bShow)
+	{
+		ShowWnd(ref m_fullScreenUI, "UI/UIPrefab/$Common/FullScreenUI.prefab", bShow);
+	}
+
+	public void ShowFashionWndForGacha()
+	{
+		ShowFashionWnd(true);
+		if (fashionWnd != null)
+		{
+			fashionWnd.GetComponent<FashionWnd>().ShowAvatarShop();
+		}
+	}
+
+	public void ShowFriPetAvatar(ulong tid)
+	{
+		Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null, (uint)tid, 0, 1, 0);
+	}
+
+	public void ShowRoleWnd(bool bShowRole = true)
+	{
+		isShowRole = bShowRole;
+		ShowRoleWnd(eRoleWndType.NONE);
+	}
+
+	public void ShowRoleWndGem()
+	{
+		ShowRoleWnd(eRoleWndType.GEM);
+	}
+
+	public void ShowRoleWndItemUp(bool bEnhanceUp = true)
+	{
+		isEnhanceUp = bEnhanceUp;
+		ShowRoleWnd(eRoleWndType.ENHANCE_ITEM);
+	}
+
+	private void ShowRoleWnd(eRoleWndType type)
+	{
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = type;
+		UIMgr.Show(eUI.CHARACTER, param);
+	}
+
+	public void ShowItemUpWnd(bool bShow, ItemUpPanel panel)
+	{
+		if (!bShow)
+		{
+			UIMgr.Hide(eUI.CHARACTER);
+			return;
+		}
+		if (panel == ItemUpPanel.GemSet || panel == ItemUpPanel.GemMerge)
+		{
+			ShowRoleWndGem();
+		}
+		else
+		{
+			ShowRoleWndItemUp(panel == ItemUpPanel.ItemUp);
+		}
+	}
+
+	public void ShowRoleProperty()
+	{
+		sdRoleWnd roleWnd = UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+		if (roleWnd != null && isShowRole)
+		{
+			roleWnd.ShowProperty();
+		}
+	}
+
+	public void ShowUpPanel(ulong id)
+	{
+		sdRoleWnd roleWnd = UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+		if (roleWnd != null)
+		{
+			roleWnd.ShowUpPanelById(id);
+		}
+	}
+
+	public void ShowScorePanel(int iOldScore, int iNewScore)
+	{
+		if (!ShowWnd(ref m_scorePanel, "UI/UIPrefab/$Common/ScorePanel.prefab", true))
+		{
+			return;
+		}
+		sdScoreShow score = m_scorePanel.GetComponentInChildren<sdScoreShow>();
+		if (score != null)
+		{
+			score.ShowScore(iNewScore, iNewScore - iOldScore);
+		}
+		CancelInvoke("HideScorePanel");
+		Invoke("HideScorePanel", 2f);
+	}
+
+	private void HideScorePanel()
+	{
+		ShowWnd(ref m_scorePanel, null, false);
+	}
+
+	public void ShowSkillWnd()
+	{
+		UIMgr.Show(eUI.SKILL);
+	}
+
+	public void ShowPetShop()
+	{
+		UIMgr.Show(eUI.GACHA_PET);
+	}
+
+	public void ShowPVPMain(bool bShow = true)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.PVP_MAIN);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.PVP_MAIN);
+		}
+	}
+
+	public void ShowWorldHero(bool bShow)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.PVP_HERO);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.PVP_HERO);
+		}
+	}
+
+	public void ShowWorldHeroRewards(bool bShow)
+	{
+		if (ShowWnd(ref m_worldHeroRewards, "UI/UIPrefab/$Home2/WorldHeroRewards.prefab", bShow))
+		{
+			m_worldHeroRewards.GetComponent<sdWorldHeroRewards>().Refresh();
+		}
+	}
+
+	public void ShowTeamCopyWnd(eUI_PARTYDUNGEON_PANELINDEX index)
+	{
+		panelIndexPartyDungeon = (int)index;
+		UIMgr.Show(eUI.PARTY_DUNGEON);
+	}
+
+	public void Show_SyncPartyLobby_Wnd()
+	{
+		GameObject wnd = (m_SyncPartyLobbyWnd != null) ? m_SyncPartyLobbyWnd.gameObject : null;
+		if (!ShowWnd(ref wnd, "UI/UIPrefab/$Home2/SyncPartyLobbyWnd.prefab", true))
+		{
+			return;
+		}
+		m_SyncPartyLobbyWnd = wnd.GetComponent<eyeSyncPartyLobbyWnd>();
+		m_SyncPartyLobbyWnd.Show();
+		m_SyncPartyLobbyWnd.Refresh();
+	}
+
+	public void ShowTeamInviteWnd()
+	{
+		GameObject wnd = (teamInviteWnd != null) ? teamInviteWnd.gameObject : null;
+		if (ShowWnd(ref wnd, "UI/UIPrefab/$Home2/TeamInviteWnd.prefab", true))
+		{
+			teamInviteWnd = wnd.GetComponent<sdTeamInvitePanel>();
+			teamInviteWnd.ShowWnd();
+		}
+	}
+
+	public void ShowTeamResult(TeamResultType type)
+	{
+		if (ShowWnd(ref m_teamResultWnd, "UI/UIPrefab/$Home2/TeamResultWnd.prefab", true))
+		{
+			m_teamResultWnd.GetComponent<sdTeamResultWnd>().ShowWnd(type);
+		}
+	}
+
+	public void Show_observer_panel_on_FightUI(bool bShow)
+	{
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		Transform observer = m_fightUi.transform.FindChild("Observer");
+		if (observer != null)
+		{
+			observer.gameObject.SetActive(bShow);
+		}
+	}
+
+	public void Show_relive_effect()
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (mainChar == null)
+		{
+			return;
+		}
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = mainChar;
+		Singleton<sdResourceMgr>.Instance.LoadResource("Effect/MainChar/$Buff/Fx_fuhuo_001.prefab", OnLoadReliveEffect, param);
+	}
+
+	private void OnLoadReliveEffect(ResLoadParams param, Object obj)
+	{
+		sdMainChar mainChar = param.userdata0 as sdMainChar;
+		if (obj == null || mainChar == null)
+		{
+			return;
+		}
+		GameObject effect = Object.Instantiate(obj) as GameObject;
+		effect.transform.parent = mainChar.transform;
+		effect.transform.localPosition = Vector3.zero;
+		Object.Destroy(effect, 2f);
+	}
+
+	public void ShowPveLoadProgressWnd(ulong[] ids)
+	{
+		ShowWnd(ref m_pveLoadProgressWnd, "UI/UIPrefab/$FightUI/PveLoadProgressWnd.prefab", true);
+	}
+
+	public void ShowJiesuanWnd(int iPanel)
+	{
+		if (!ShowWnd(ref m_jiesuanWnd, "UI/UIPrefab/$FightUI/JiesuanWnd.prefab", true))
+		{
+			return;
+		}
+		sdJiesuanWnd_secPanel panel = m_jiesuanWnd.GetComponentInChildren<sdJiesuanWnd_secPanel>();
+		if (iPanel == 1 && panel != null && m_jiesuanMsg != null)
+		{
+			panel.DoActivate();
+			panel.SetInfo(m_jiesuanMsg);
+		}
+	}
+
+	public void ShowLevelPrepare(int iLevelID)
+	{
+		if (ShowWnd(ref m_levelPrepareWnd, "UI/UIPrefab/$Home/$LevelPrepareWnd.prefab", true))
+		{
+			m_levelPrepareWnd.GetComponent<LevelPrepare>().ShowLevelInfo(iLevelID);
+		}
+	}
+
+	public void ShowSweepWnd()
+	{
+		ShowWnd(ref m_sweepWnd, "UI/UIPrefab/$Home/SweepWnd.prefab", true);
+	}
+
+	public void ShowPTWnd(bool bShow, eActivityType type = eActivityType.eAT_PT)
+	{
+		if (bShow)
+		{
+			Singleton<sdPTManager>.Instance.m_eATType = type;
+		}
+		ShowWnd(ref m_ptWnd, "UI/UIPrefab/ActGame/$ActPrefab/PTWnd.prefab", bShow);
+	}
+
+	public void ShowSourcePanel(int iItemID)
+	{
+		if (ShowWnd(ref m_sourcePanel, "UI/UIPrefab/$Home/SourcePanel.prefab", true))
+		{
+			m_sourcePanel.GetComponent<sdSourcePanel>().ShowItemSource(iItemID);
+		}
+	}
+
+	public void ShowOpenTreasureWnd(bool bShow, ulong treasureID)
+	{
+		if (ShowWnd(ref m_openTreasureWnd, "UI/UIPrefab/$Home/OpenTreasureWnd.prefab", bShow))
+		{
+			m_openTreasureWnd.GetComponent<sdOpenTreasureWnd>().Init(treasureID);
+		}
+	}
+
+	public void ShowItemSelectWnd(SelectType type, EventDelegate onSelect)
+	{
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = type;
+		param.userdata1 = onSelect;
+		UIMgr.Show(eUI.JEWEL_EQUIP_POPUP, param);
+	}
+
+	public void ShowMysteryShop(bool bShow)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.STORE);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.STORE);
+		}
+	}
+
+	public void ShowMysteryShopOpen(bool bShow)
+	{
+		if (ShowWnd(ref m_mysteryShopOpen, "UI/UIPrefab/$Home2/MysteryShopOpen.prefab", bShow))
+		{
+			m_mysteryShopOpen.GetComponent<sdMysteryShopOpen>().Begin();
+		}
+	}
+
+	public void ShowReChargeOkCanel()
+	{
+		ShowOkCancelMsg(sdConfDataMgr.Instance().GetShowStr("ReChargeConfirm"), ReCharge);
+	}
+
+	public void ShowTownInteraction(bool bShow, List<charInfo> lstChar, int iFrom = 0)
+	{
+		if (ShowWnd(ref townInteraction, "UI/UIPrefab/$TownUI/TownInteraction.prefab", bShow))
+		{
+			townInteraction.GetComponent<sdTownInteraction>().ShowCharacter(lstChar);
+		}
+	}
+
+	public void ShowRoleTipWnd(sdFriend friendTip, bool bShow, HeaderProto.ERankType type)
+	{
+		if (ShowWnd(ref m_roleTipWnd, "UI/UIPrefab/$Home3/RoleTipWnd.prefab", bShow))
+		{
+			Vector3 pos = m_roleTipWnd.transform.localPosition;
+			pos.z = m_nRoleTipPosZ;
+			m_roleTipWnd.transform.localPosition = pos;
+		}
+	}
+
+	public void ShowScrollTextWnd(bool bShow)
+	{
+		ShowWnd(ref scrolTextWnd, "UI/UIPrefab/$Common/ScrollTextWnd.prefab", bShow);
+	}
+
+	public void ShowPowerUpWnd()
+	{
+		if (ShowWnd(ref powerUpWnd, "UI/UIPrefab/$Home/PowerUpWnd.prefab", true))
+		{
+			powerUpWnd.GetComponent<sdFailGuidePanel>().Refresh();
+		}
+	}
+
+	public void ShowTip(TipType type, ulong id, int iTemplateID)
+	{
+		ShowTip(type, id, false, false, PanelType.Panel_None, iTemplateID);
+	}
+
+	public void ShowTip(TipType type, ulong id, bool bCompare = false, bool bShowBtn = false, PanelType panelType = PanelType.Panel_None, int iTemplateID = 0, bool bShowGetBtn = true)
+	{
+		lastTipId = id;
+		ShowWnd(ref m_tipWnd, "UI/UIPrefab/$Home/TipWnd.prefab", true);
+	}
+
+	public void ShowGuildMainWnd(bool bShow, bool bFadeIn = false)
+	{
+		if (ShowWnd(ref m_guildMainWnd, "UI/UIPrefab/$Guild/GuildMainWnd.prefab", bShow) && bFadeIn)
+		{
+			WndAni.ShowWndAni(m_guildMainWnd, false, "w_black");
+		}
+	}
+
+	public void ShowGuildCreateWnd(bool bShow = true)
+	{
+		ShowWnd(ref guildCreate, "UI/UIPrefab/$Guild/GuildCreate.prefab", bShow);
+	}
+
+	public void ShowGuildRoomWnd(bool bShow)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.GUILD_ROOM);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.GUILD_ROOM);
+		}
+	}
+
+	public void ShowGuildPrayWnd(bool bShow)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.GUILD_PRAY);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.GUILD_PRAY);
+		}
+	}
+
+	public void ShowGuildActWnd(bool bShow)
+	{
+		ShowWnd(ref m_guildActWnd, "UI/UIPrefab/$Guild/GuildAct.prefab", bShow);
+	}
+
+	public void ShowGuildActivityIntroduce(bool bShow, int nType)
+	{
+		if (ShowWnd(ref m_guildActivityIntroduce, "UI/UIPrefab/$Guild/GuildActivityIntroduce.prefab", bShow))
+		{
+			m_guildActivityIntroduce.GetComponent<sdGuildActivityIntroduce>().RefreshItem(nType);
+		}
+	}
+
+	public void ShowGuildParty(bool bShow)
+	{
+		ShowWnd(ref m_guildParty, "UI/UIPrefab/$Guild/GuildParty.prefab", bShow);
+	}
+
+	public void ShowGuildPartyHoldWnd(bool bShow)
+	{
+		ShowWnd(ref guildPartyHold, "UI/UIPrefab/$Guild/GuildPartyHoldWnd.prefab", bShow);
+	}
+
+	public void ShowGuildPartyDetail(bool bShow, int iPartyUid = 0, bool bFadeIn = false)
+	{
+		if (ShowWnd(ref guildPartyDetail, "UI/UIPrefab/$Guild/GuildPartyDetail.prefab", bShow))
+		{
+			sdGuildPartyDetail detail = guildPartyDetail.GetComponent<sdGuildPartyDetail>();
+			detail.OnOpen(bFadeIn);
+			detail.ShowAddSauce(iPartyUid);
+		}
+	}
+
+	public void ShowGuildBossAwardMsgDlg(bool bShow, string strMsg)
+	{
+		if (ShowWnd(ref m_guildBossAwardMsgDlg, "UI/UIPrefab/$FightUI/AwardMsgDlg.prefab", bShow))
+		{
+			m_guildBossAwardMsgDlg.GetComponentInChildren<sdAwardMsgDlg>().ActiveGuildBossMsgDlg(strMsg);
+		}
 	}
 }
