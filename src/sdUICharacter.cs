@@ -598,11 +598,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowFashionWndForGacha()
 	{
-		ShowFashionWnd(true);
-		if (fashionWnd != null)
-		{
-			fashionWnd.GetComponent<FashionWnd>().ShowAvatarShop();
-		}
+		ShowFashionWnd(true, true);
 	}
 
 	public void ShowFriPetAvatar(ulong tid)
@@ -689,6 +685,18 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_scorePanel, null, false);
 	}
 
+	private void ShowUI(eUI type, bool bShow)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(type);
+		}
+		else
+		{
+			UIMgr.Hide(type);
+		}
+	}
+
 	public void ShowSkillWnd()
 	{
 		UIMgr.Show(eUI.SKILL);
@@ -701,26 +709,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowPVPMain(bool bShow = true)
 	{
-		if (bShow)
-		{
-			UIMgr.Show(eUI.PVP_MAIN);
-		}
-		else
-		{
-			UIMgr.Hide(eUI.PVP_MAIN);
-		}
+		ShowUI(eUI.PVP_MAIN, bShow);
 	}
 
 	public void ShowWorldHero(bool bShow)
 	{
-		if (bShow)
-		{
-			UIMgr.Show(eUI.PVP_HERO);
-		}
-		else
-		{
-			UIMgr.Hide(eUI.PVP_HERO);
-		}
+		ShowUI(eUI.PVP_HERO, bShow);
 	}
 
 	public void ShowWorldHeroRewards(bool bShow)
@@ -864,22 +858,15 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowItemSelectWnd(SelectType type, EventDelegate onSelect)
 	{
-		ResLoadParams param = new ResLoadParams();
-		param.userdata0 = type;
-		param.userdata1 = onSelect;
-		UIMgr.Show(eUI.JEWEL_EQUIP_POPUP, param);
+		m_selectType = type;
+		m_selectCallback = onSelect;
+		m_selectList.Clear();
+		UIMgr.Show(eUI.JEWEL_EQUIP_POPUP);
 	}
 
 	public void ShowMysteryShop(bool bShow)
 	{
-		if (bShow)
-		{
-			UIMgr.Show(eUI.STORE);
-		}
-		else
-		{
-			UIMgr.Hide(eUI.STORE);
-		}
+		ShowUI(eUI.STORE, bShow);
 	}
 
 	public void ShowMysteryShopOpen(bool bShow)
@@ -952,26 +939,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowGuildRoomWnd(bool bShow)
 	{
-		if (bShow)
-		{
-			UIMgr.Show(eUI.GUILD_ROOM);
-		}
-		else
-		{
-			UIMgr.Hide(eUI.GUILD_ROOM);
-		}
+		ShowUI(eUI.GUILD_ROOM, bShow);
 	}
 
 	public void ShowGuildPrayWnd(bool bShow)
 	{
-		if (bShow)
-		{
-			UIMgr.Show(eUI.GUILD_PRAY);
-		}
-		else
-		{
-			UIMgr.Hide(eUI.GUILD_PRAY);
-		}
+		ShowUI(eUI.GUILD_PRAY, bShow);
 	}
 
 	public void ShowGuildActWnd(bool bShow)
