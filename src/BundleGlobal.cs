@@ -64,4 +64,21 @@ public class BundleGlobal : MonoBehaviour
 	{
 		m_LevelProgress = 0f;
 	}
+
+	public class BundleItemInfo
+	{
+		public bool isGlobal;
+	}
+
+	public class LoadedBundle
+	{
+		public AssetBundle bundle;
+		public BundleItemInfo itemInfo = new BundleItemInfo();
+		public bool dontUnload;
+	}
+
+	/// <summary>
+	/// The bundles loaded from the bundle folder; null, as every level comes with the client.
+	/// </summary>
+	public static LoadedBundle[] bundles = null;
 }

@@ -9,4 +9,22 @@ public class EverydayAwardWnd : Singleton<EverydayAwardWnd>
 	{
 		return m_dirt;
 	}
+
+	public void OpenEverydayAwardTown()
+	{
+		UIMgr.Show(eUI.AWARD_EVERYDAY);
+	}
+
+	public bool IsEverydayAwardTownShowing()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.AWARD_EVERYDAY);
+		return wnd != null && wnd.gameObject.activeSelf;
+	}
+
+	/// <summary>
+	/// The list of the month's sign-in awards only shows.
+	/// </summary>
+	public void RefreshDailyAwardList(bool bRefresh, UnityEngine.GameObject wnd, bool bTown)
+	{
+	}
 }

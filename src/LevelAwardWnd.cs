@@ -10,4 +10,11 @@ public class LevelAwardWnd : Singleton<LevelAwardWnd>
 
 	public bool m_dirt = false;
 	public List<uint> m_listLevel = new List<uint>();
+
+	/// <summary>
+	/// The list of the level-up awards only shows.
+	/// </summary>
+	public void RefreshUpgradeAwardList(bool bRefresh)
+	{
+	}
 }

@@ -148,4 +148,29 @@ public class SDNetGlobal
 		}
 		return sb.ToString();
 	}
+
+	static int m_LastReportHP = -1;
+	static int m_LastReportSP = -1;
+
+	/// <summary>
+	/// Reports the main character's current HP and SP to the server when they changed since the
+	/// last report.
+	/// </summary>
+	public static void UpdateCS_SELF_CUR_PRO_NTF()
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (mainChar == null || mainChar.Property == null)
+			return;
+		if (mainChar.Property.HP == m_LastReportHP && mainChar.Property.SP == m_LastReportSP)
+			return;
+		m_LastReportHP = mainChar.Property.HP;
+		m_LastReportSP = mainChar.Property.SP;
+		CliProto.CS_SELF_CUR_PRO_NTF ntf = new CliProto.CS_SELF_CUR_PRO_NTF();
+		ntf.m_ProCount = 2;
+		ntf.m_PropertyEnum[0] = (byte)HeaderProto.EProperty.PROPERTY_HP;
+		ntf.m_PropertyData[0] = m_LastReportHP;
+		ntf.m_PropertyEnum[1] = (byte)HeaderProto.EProperty.PROPERTY_SP;
+		ntf.m_PropertyData[1] = m_LastReportSP;
+		SendMessage(ntf);
+	}
 }

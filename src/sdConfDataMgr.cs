@@ -57,6 +57,7 @@ public partial class sdConfDataMgr
 		_LoadCSV("$Conf/levelscore.txt");
 		foreach (string table in new string[] { "fever", "review", "score", "actcenter", "guildact", "guildbosslevel", "guildbossaward", "fantasycube", "sapdrop", "worldbossbarrage" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadRecords, false);
+		LoadFeatureTables();
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/$Common/common.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_job/job.prefab", OnLoadAtlas, null, typeof(UIAtlas));
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_skill/skillpicon.prefab", OnLoadAtlas, null, typeof(UIAtlas));
@@ -880,4 +881,404 @@ public partial class sdConfDataMgr
 	}
 
 	public Hashtable MonsterProperty = new Hashtable();
+
+	public Hashtable m_missionDB = new Hashtable();
+	public Hashtable m_rmbChargeDB = new Hashtable();
+	public Hashtable m_vipUpgradeDB = new Hashtable();
+	public Hashtable m_vipConfigDB = new Hashtable();
+	public Hashtable m_dianJinDB = new Hashtable();
+	public Hashtable m_randomQuestCostDB = new Hashtable();
+	public Hashtable m_MonsterSkillInfo = new Hashtable();
+	public sdHashtable PetProperty = new sdHashtable();
+	public Dictionary<int, sdHashtable> m_vecJobSkillInfo = new Dictionary<int, sdHashtable>();
+	public Dictionary<int, eyeScenario.STRUCT_SCENARIO_BUNDLE> m_dicScenario = new Dictionary<int, eyeScenario.STRUCT_SCENARIO_BUNDLE>();
+	public Dictionary<int, Dictionary<string, eyePetScript.STR_SCIRPT_DATA>> m_dicPetScript = new Dictionary<int, Dictionary<string, eyePetScript.STR_SCIRPT_DATA>>();
+	Hashtable m_ItemDB = new Hashtable();
+	Hashtable m_SkillDB = new Hashtable();
+	Hashtable m_HousingCategoryDB = new Hashtable();
+	Hashtable m_HousingBuildingDB = new Hashtable();
+	Hashtable m_HousingLevelDB = new Hashtable();
+	Hashtable m_HousingActionPointDB = new Hashtable();
+
+	/// <summary>
+	/// Loads the tables that only the features past the town read: the packed record tables
+	/// (id → record), the packed row tables (kept under their name like the text tables) and the
+	/// text tables of records. A table that is not shipped stays empty.
+	/// </summary>
+	public void LoadFeatureTables()
+	{
+		foreach (string table in new string[] { "item", "mission", "rmbcharge", "vipupgrade", "vipconfig", "dianjin", "randomquestcost", "monsterskill", "skill", "pet", "level", "buff" })
+			sdCompressCSV2.Load("$Conf/" + table + ".bytes", OnLoadPackedRecords, false);
+		foreach (string table in new string[] { "copy", "teamscenes", "chaoscost", "chaosrank", "itemup", "itemupgroup", "formula", "gemlevel", "dmdssuitconfig.suits", "sap", "runeitemup", "itemsource", "levelexp", "monthcard", "rmbfirstcharge", "petbr", "petup", "petlearnskill", "petgroup", "petsap", "worldbossrank", "worldboss", "buffproperty", "guide", "scenario", "petscript", "worldmappath", "npcposition", "militarylevel", "passiveaction", "activityonline", "guildpartyintroduce", "guildactivityintroduce", "fashionintroduce", "dmdssystemconfig.commons", "dmdsshopconfig.commonshops", "dmdsshopconfig.commonshops_goodspool", "dmdsguildconfig.guildparty", "dmdsguildconfig.guildtechconfig", "dmdsguildconfig.guildtechlevelconfig", "dmdsguildconfig.guildtechbuff", "dmdscreatureconfig.skywars", "dmdscreatureconfig.skyworships", "dmdscreatureconfig.pvpbuytime", "dmdscreatureconfig.Chatemoti", "dmdscreatureconfig.Chattext", "dmdsskyrankconfig.skyranks", "dmdsxactivitytemplateconfig.pttemplates", "dmdsxactivitytemplateconfig.mdtemplates", "dmdsxactivitytemplateconfig.fdtemplates" })
+			sdCompressCSV.Load("$Conf/" + table + ".bytes", OnLoadPackedRows, false);
+		foreach (string table in new string[] { "housingcategory", "housingbuilding", "housinglevel", "housingactionpoint" })
+			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadFeatureRecords, false);
+	}
+
+	void OnLoadPackedRecords(string file, object data)
+	{
+		Hashtable records = data as Hashtable;
+		string name = System.IO.Path.GetFileNameWithoutExtension(file);
+		if (records == null)
+		{
+			Debug.Log("sdConfDataMgr: table " + name + " not shipped");
+			return;
+		}
+		Debug.Log("sdConfDataMgr: table " + name + " (" + records.Count + " rows)");
+		Hashtable db = null;
+		switch (name)
+		{
+			case "item": db = m_ItemDB; break;
+			case "mission": db = m_missionDB; break;
+			case "rmbcharge": db = m_rmbChargeDB; break;
+			case "vipupgrade": db = m_vipUpgradeDB; break;
+			case "vipconfig": db = m_vipConfigDB; break;
+			case "dianjin": db = m_dianJinDB; break;
+			case "randomquestcost": db = m_randomQuestCostDB; break;
+			case "monsterskill": db = m_MonsterSkillInfo; break;
+			case "skill": db = m_SkillDB; break;
+			case "level":
+				sdLevelInfo.SetLevelTable(records);
+				return;
+		}
+		foreach (DictionaryEntry entry in records)
+		{
+			if (db != null)
+				db[entry.Key] = entry.Value;
+			else if (name == "pet")
+				PetProperty[entry.Key] = entry.Value;
+			else
+				m_Buff[entry.Key] = entry.Value;
+			sdSkillProperty skill = entry.Value as sdSkillProperty;
+			if (db == m_SkillDB && skill != null)
+			{
+				if (!m_vecJobSkillInfo.ContainsKey(skill.byJob))
+					m_vecJobSkillInfo[skill.byJob] = new sdHashtable();
+				m_vecJobSkillInfo[skill.byJob][skill.dwTemplateID] = skill;
+			}
+		}
+	}
+
+	void OnLoadPackedRows(string file, sdCompressCSV csv)
+	{
+		string name = System.IO.Path.GetFileNameWithoutExtension(file);
+		if (csv == null)
+		{
+			Debug.Log("sdConfDataMgr: table " + name + " not shipped");
+			return;
+		}
+		m_Table[name] = csv;
+		Debug.Log("sdConfDataMgr: table " + name + " (" + csv.Count + " rows)");
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			if (name == "scenario")
+			{
+				int levelID = Convert.ToInt32(row["LevelID"]);
+				eyeScenario.ENUM_TIME time = (eyeScenario.ENUM_TIME)Convert.ToInt32(row["DialogueType"]);
+				eyeScenario.STRUCT_SCENARIO_BUNDLE bundle;
+				if (!m_dicScenario.TryGetValue(levelID, out bundle))
+					bundle.ScenarioArray = new eyeScenario.STRUCT_SCENARIO?[(int)eyeScenario.ENUM_TIME.Max];
+				bundle.ScenarioArray[(int)time] = new eyeScenario.STRUCT_SCENARIO(Convert.ToInt32(row["idx"]), levelID, Convert.ToInt32(row["MainTaskID"]), time, row["TypeParam"].ToString(), Convert.ToInt32(row["DialogueID"]));
+				m_dicScenario[levelID] = bundle;
+			}
+			else if (name == "petscript")
+			{
+				int petID = Convert.ToInt32(row["PetID"]);
+				if (!m_dicPetScript.ContainsKey(petID))
+					m_dicPetScript[petID] = new Dictionary<string, eyePetScript.STR_SCIRPT_DATA>();
+				string scriptCase = ((eyePetScript.ENUM_SCRIPT_CASE)Convert.ToInt32(row["Case"])).ToString();
+				eyePetScript.STR_SCIRPT_DATA script;
+				if (!m_dicPetScript[petID].TryGetValue(scriptCase, out script))
+					script.scriptRateArray = new eyePetScript.STR_SCRIPT_RATE[0];
+				script.fHeight = Convert.ToSingle(row["Height"]);
+				eyePetScript.STR_SCRIPT_RATE rate;
+				rate.fRate = Convert.ToSingle(row["Rate"]);
+				rate.strScript = row["Script"].ToString();
+				List<eyePetScript.STR_SCRIPT_RATE> rates = new List<eyePetScript.STR_SCRIPT_RATE>(script.scriptRateArray);
+				rates.Add(rate);
+				script.scriptRateArray = rates.ToArray();
+				m_dicPetScript[petID][scriptCase] = script;
+			}
+		}
+	}
+
+	void OnLoadFeatureRecords(string file, sdCSVFile csv)
+	{
+		string name = System.IO.Path.GetFileNameWithoutExtension(file);
+		if (csv == null)
+		{
+			Debug.Log("sdConfDataMgr: table " + name + " not shipped");
+			return;
+		}
+		Debug.Log("sdConfDataMgr: table " + name + " (" + csv.Count + " rows)");
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			object record = null;
+			switch (name)
+			{
+				case "housingcategory": record = new HousingBuildingCategory(); m_HousingCategoryDB[row.id] = record; break;
+				case "housingbuilding": record = new HousingBuildingData(); m_HousingBuildingDB[row.id] = record; break;
+				case "housinglevel": record = new HousingBuildingLevel(); m_HousingLevelDB[row.id] = record; break;
+				case "housingactionpoint": record = new HousingActionPoints(); m_HousingActionPointDB[row.id] = record; break;
+			}
+			FillFields(record, row);
+		}
+	}
+
+	public sdItemProperty GetItemById(int id)
+	{
+		return m_ItemDB[id] as sdItemProperty;
+	}
+
+	/// <summary>
+	/// The skill of the table a role's job may learn.
+	/// </summary>
+	public sdSkillProperty GetSelfSkill(int id)
+	{
+		return m_SkillDB[id] as sdSkillProperty;
+	}
+
+	/// <summary>
+	/// The row of a packed table by its key, null for a key or a table that is not there.
+	/// </summary>
+	sdHashtable GetRow(string table, int key)
+	{
+		sdHashtable rows = GetTable(table);
+		return rows == null ? null : rows[key] as sdHashtable;
+	}
+
+	public sdHashtable GetCopyInfo(int id) { return GetRow("copy", id); }
+	public sdHashtable GetTeamScenesList() { return GetTable("teamscenes"); }
+	public sdHashtable GetChaosCost(int times) { return GetRow("chaoscost", times); }
+	public sdHashtable GetChaosCostTable() { return GetTable("chaoscost"); }
+	public sdHashtable GetChaosRankConfig(int rank) { return GetRow("chaosrank", rank); }
+	public sdHashtable GetChaosRankData() { return GetTable("chaosrank"); }
+	public sdHashtable GetFormula(int templateID) { return GetRow("formula", templateID); }
+	public sdHashtable GetGemLevel(int level) { return GetRow("gemlevel", level); }
+	public sdHashtable GetSuit(int suitID) { return GetRow("dmdssuitconfig.suits", suitID); }
+	public sdHashtable GetSap(int sapID) { return GetRow("sap", sapID); }
+	public sdHashtable GetItemSourceValueByStringKey(int source) { return GetRow("itemsource", source); }
+	public sdHashtable GetMonthCardInfo() { return GetTable("monthcard"); }
+	public sdHashtable GetMonthCardInfoById(int id) { return GetRow("monthcard", id); }
+	public sdHashtable GetRmbFirstChargeTable() { return GetTable("rmbfirstcharge"); }
+	public sdHashtable GetPetBr(int id) { return GetRow("petbr", id); }
+	public sdHashtable GetPetUp(int id) { return GetRow("petup", id); }
+	public sdHashtable ParsedPetGroupsTable { get { return GetTable("petgroup"); } }
+	public sdHashtable ParsedPetSapsTable { get { return GetTable("petsap"); } }
+	public sdHashtable GetWorldBossRankItem(int index) { return GetRow("worldbossrank", index); }
+	public sdHashtable GetWorldBossTemplate(int id) { return GetRow("worldboss", id); }
+
+	/// <summary>
+	/// The enhance row of an item at a level: rows are keyed by template * 100 + level.
+	/// </summary>
+	public sdHashtable GetItemUp(int templateID, int level) { return GetRow("itemup", templateID * 100 + level); }
+
+	public sdHashtable GetRuneItemUp(int templateID, int level) { return GetRow("runeitemup", templateID * 100 + level); }
+
+	public int GetMaxItemUp(int templateID)
+	{
+		sdItemProperty item = GetItemById(templateID);
+		return item == null ? 0 : item.MaxUp;
+	}
+
+	/// <summary>
+	/// The extra properties an enhance group opens, by the level that opens them: level →
+	/// (property name → value).
+	/// </summary>
+	public SortedDictionary<int, Dictionary<string, int>> GetItemUpGroup(int group)
+	{
+		SortedDictionary<int, Dictionary<string, int>> levels = new SortedDictionary<int, Dictionary<string, int>>();
+		sdHashtable table = GetTable("itemupgroup");
+		for (int i = 0; table != null && i < table.Count; ++i)
+		{
+			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+			if (Convert.ToInt32(row["Group"]) != group)
+				continue;
+			int level = Convert.ToInt32(row["UpLevel"]);
+			if (!levels.ContainsKey(level))
+				levels[level] = new Dictionary<string, int>();
+			levels[level][row["Property"].ToString()] = Convert.ToInt32(row["Value"]);
+		}
+		return levels;
+	}
+
+	/// <summary>
+	/// The experience a job needs to pass the level, 0 past the last level.
+	/// </summary>
+	public int GetLevelExp(int job, int level)
+	{
+		sdHashtable row = GetRow("levelexp", level);
+		return row == null || row["Job" + job] == null ? 0 : Convert.ToInt32(row["Job" + job]);
+	}
+
+	/// <summary>
+	/// The non-zero properties of an item, under the names the ShowStr table gives them; the two
+	/// attack values show as one "Atk".
+	/// </summary>
+	public Hashtable GetProperty(int templateID)
+	{
+		Hashtable table = new Hashtable();
+		sdItemProperty item = GetItemById(templateID);
+		if (item == null)
+			return table;
+		for (int i = 0; i < sdActorInterface.BasePropertyName.Length; ++i)
+		{
+			string name = sdActorInterface.BasePropertyName[i];
+			int value = item.Get(i);
+			if (name.Length == 0 || value == 0)
+				continue;
+			if (name == "AtkDmgMin" || name == "AtkDmgMax")
+				table["Atk"] = value;
+			else
+				table[GetShowStr(name)] = value;
+		}
+		return table;
+	}
+
+	public Hashtable GetGemProperty(int gemID)
+	{
+		return GetProperty(gemID);
+	}
+
+	/// <summary>
+	/// The power score of an item at its enhance level: the weighted sum of its properties, raised
+	/// by the enhance coefficient (in ten-thousandths) of that level.
+	/// </summary>
+	int GetItemScore(int templateID, int upLevel)
+	{
+		sdItemProperty item = GetItemById(templateID);
+		if (item == null)
+			return 0;
+		long score = 0;
+		for (int i = 0; i < sdActorInterface.BasePropertyName.Length; ++i)
+			score += (long)item.Get(i) * m_Score.Get(i);
+		sdHashtable up = GetItemUp(templateID, upLevel);
+		int coe = up == null ? 0 : Convert.ToInt32(up["UpMainTypeCoe"]);
+		return (int)(score * (10000 + coe) / 10000 / 10000);
+	}
+
+	public int GetItemScore(sdGameItem item)
+	{
+		return item == null ? 0 : GetItemScore(item.templateID, item.upLevel);
+	}
+
+	public int GetItemScore(ulong instanceID)
+	{
+		return GetItemScore(Singleton<sdGameItemMgr>.Instance.getItem(instanceID));
+	}
+
+	public int GetNextItemScore(sdGameItem item)
+	{
+		return item == null ? 0 : GetItemScore(item.templateID, item.upLevel + 1);
+	}
+
+	/// <summary>
+	/// The properties a buff adds: up to eight property index, value and int-or-percent columns.
+	/// A new list each call, since callers change its items.
+	/// </summary>
+	public List<PropertyItem> GetBuffProperty(int buffID)
+	{
+		List<PropertyItem> list = new List<PropertyItem>();
+		sdHashtable row = GetRow("buffproperty", buffID);
+		for (int i = 1; row != null && i <= 8; ++i)
+		{
+			if (row["PropIndex" + i] == null || Convert.ToInt32(row["PropIndex" + i]) <= 0)
+				continue;
+			PropertyItem item = new PropertyItem();
+			item.propIndex = Convert.ToInt32(row["PropIndex" + i]);
+			item.iValue = Convert.ToInt32(row["Value" + i]);
+			item.iIntOrPercent = Convert.ToInt32(row["IntOrPercent" + i]);
+			list.Add(item);
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// The guide steps by their class (class id → steps in order), a fresh copy for the role
+	/// to work through; null when the guide table is not there.
+	/// </summary>
+	public Hashtable GetGuideList(string roleName)
+	{
+		sdHashtable table = GetTable("guide");
+		if (table == null)
+			return null;
+		Hashtable list = new Hashtable();
+		for (int i = 0; i < table.Count; ++i)
+		{
+			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+			sdGuide guide = new sdGuide();
+			guide.id = Convert.ToInt32(row["id"]);
+			guide.classId = Convert.ToInt32(row["classId"]);
+			guide.conType = (GuideConditionType)Convert.ToInt32(row["conType"]);
+			guide.conParam = row["conParam"].ToString();
+			guide.opType = (sdGuide.EOperationMode)Convert.ToInt32(row["opType"]);
+			guide.opParam = row["opParam"].ToString();
+			if (!list.ContainsKey(guide.classId))
+				list[guide.classId] = new List<sdGuide>();
+			(list[guide.classId] as List<sdGuide>).Add(guide);
+		}
+		foreach (List<sdGuide> steps in list.Values)
+			steps.Sort();
+		return list;
+	}
+
+	public HousingActionPoints GetHousingActionPointInfo(int level) { return m_HousingActionPointDB[level] as HousingActionPoints; }
+	public Hashtable GetHousingBuildingCategoryList() { return m_HousingCategoryDB; }
+	public HousingBuildingData GetHousingBuildingData(int bid) { return m_HousingBuildingDB[bid] as HousingBuildingData; }
+	public Hashtable GetHousingBuildingDataList() { return m_HousingBuildingDB; }
+	public HousingBuildingLevel GetHousingBuildingLavel(int id) { return m_HousingLevelDB[id] as HousingBuildingLevel; }
+	public Hashtable GetHousingBuildingLavelList() { return m_HousingLevelDB; }
+
+	public sdPetProperty GetPetTemplate(uint templateID)
+	{
+		return PetProperty[(int)templateID] as sdPetProperty;
+	}
+
+	/// <summary>
+	/// A cell of the pet skill table, "0" for a skill it has not.
+	/// </summary>
+	public string GetPetLearnSkillValueByStringKey(int skillID, string key)
+	{
+		sdHashtable row = GetRow("petlearnskill", skillID);
+		if (row == null || row[key] == null)
+			return "0";
+		return row[key].ToString();
+	}
+
+	/// <summary>
+	/// The material of a pet breakthrough slot (0 to 5) of the breakthrough row.
+	/// </summary>
+	public void Get_petbr_material_data(int brIndex, int slot, out int itemID, out int count)
+	{
+		sdHashtable row = GetPetBr(brIndex);
+		itemID = row == null ? 0 : Convert.ToInt32(row["Material" + (slot + 1) + ".ItemID"]);
+		count = row == null ? 0 : Convert.ToInt32(row["Material" + (slot + 1) + ".Count"]);
+	}
+
+	public string GetPetElementResourcePath(sdPetProperty pet)
+	{
+		return pet == null ? string.Empty : pet.get_element_sprite_name((int)GMDefine.pet_element_info.ELEMENT_INFO_2);
+	}
+
+	public int GetPetScore(ulong dbid)
+	{
+		sdPetProperty pet = Singleton<sdNewPetMgr>.Instance.GetPetInfo(dbid);
+		return pet == null ? 0 : GetScore(pet);
+	}
+
+	/// <summary>
+	/// The score of a pet of the template at the quality and level.
+	/// </summary>
+	public int GetPetScoreByTemplateID(long templateID, int up, int level)
+	{
+		sdPetProperty template = GetPetTemplate((uint)templateID);
+		if (template == null)
+			return 0;
+		sdPetProperty pet = (sdPetProperty)template.Clone();
+		pet.Up = up;
+		pet.Level = level;
+		return GetScore(pet);
+	}
 }

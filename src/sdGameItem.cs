@@ -40,4 +40,29 @@ public class sdGameItem
 	{
 		return (sdGameItem)MemberwiseClone();
 	}
+
+	/// <summary>
+	/// Wears the piece on the model to try it; it counts among the role's fashions under its uid.
+	/// </summary>
+	public void TryTakeOn(sdMainChar mainChar, sdGameItem[] items = null)
+	{
+		mainChar.changeAvatar(mainChar.Property.Sex == 0 ? mdlPath : femalemdlPath, mdlPartName, anchorNodeName, templateID);
+		mainChar.fashionInfo[instanceID.ToString()] = this;
+	}
+
+	/// <summary>
+	/// Takes the piece off the model; the caller drops it from the role's fashions.
+	/// </summary>
+	public void TryTakeOff(sdMainChar mainChar, bool bRefresh = false)
+	{
+		mainChar.m_itemMeshList.Remove(mdlPartName);
+		if (bRefresh)
+			mainChar.RefreshAvatar();
+	}
+
+	public void takeOn(sdMainChar mainChar)
+	{
+		TryTakeOn(mainChar);
+		mainChar.RefreshAvatar();
+	}
 }

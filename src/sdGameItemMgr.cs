@@ -292,4 +292,106 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 	{
 		m_ItemUpId.Clear();
 	}
+
+	/// <summary>
+	/// The role items at the place that serve as fashion merge material, of a sub class or all (-1).
+	/// </summary>
+	public Hashtable GetAllFashionMerger(int pos, int subClass)
+	{
+		Hashtable table = new Hashtable();
+		foreach (DictionaryEntry entry in GetAllFashionItem(pos, subClass))
+		{
+			if (((sdGameItem)entry.Value).itemClass == (int)EItemClass.ItemClass_Role_Item)
+			{
+				table[entry.Key] = entry.Value;
+			}
+		}
+		return table;
+	}
+
+	public int GetSpellBattleValue(ulong uid)
+	{
+		return sdConfDataMgr.Instance().GetItemScore(getItem(uid));
+	}
+
+	/// <summary>
+	/// The power of the runes the role wears.
+	/// </summary>
+	public int GetAllSpellBattleValue()
+	{
+		int value = 0;
+		foreach (sdGameItem item in GetAllSpellItem((int)EItemPos.ItemPos_Equip, -1).Values)
+		{
+			value += GetSpellBattleValue(item.instanceID);
+		}
+		return value;
+	}
+
+	/// <summary>
+	/// The runes the pets wear: a pet's rune is kept at place 10.
+	/// </summary>
+	public Hashtable GetSpellItemForPet()
+	{
+		return GetAllSpellItem(10, -1);
+	}
+
+	public Hashtable Get_all_spell_item_in_my_bag(int pos, bool onlyReal)
+	{
+		return GetSpellItem(pos, -1, onlyReal);
+	}
+
+	/// <summary>
+	/// A rune sells for its value and the cost of each stage it was raised by.
+	/// </summary>
+	public ulong GetSpellSaleExp(int templateID, int upLevel)
+	{
+		sdItemProperty item = sdConfDataMgr.Instance().GetItemById(templateID);
+		ulong price = item == null ? 0 : (ulong)item.Value;
+		for (int level = 1; level <= upLevel; ++level)
+		{
+			sdHashtable up = sdConfDataMgr.Instance().GetRuneItemUp(templateID, level);
+			if (up != null)
+			{
+				price += ulong.Parse(up["UpRuneCost"].ToString());
+			}
+		}
+		return price;
+	}
+
+	/// <summary>
+	/// The gems of the bag are seen once one was set in an item; the bag's mark goes when nothing
+	/// new is left.
+	/// </summary>
+	public void Refresh_new_icon_by_equippable_gem(sdGameItem item)
+	{
+		bool anyNew = false;
+		foreach (sdGameItem bagItem in GetAllItem((int)EItemPos.ItemPos_Bag).Values)
+		{
+			if (bagItem.isGem)
+			{
+				bagItem.isNew = false;
+			}
+			anyNew |= bagItem.isNew;
+		}
+		if (!anyNew)
+		{
+			sdNewInfoMgr.Instance.ClearNewInfo(NewInfoType.Type_Item);
+		}
+	}
+
+	/// <summary>
+	/// The rune mark shows while a new rune is in the bag.
+	/// </summary>
+	public void ShowOrClearSpellRedPoint()
+	{
+		foreach (sdGameItem item in GetAllSpellItem((int)EItemPos.ItemPos_Bag, -1).Values)
+		{
+			if (item.isNew)
+			{
+				sdNewInfoMgr.Instance.CreateNewInfo(NewInfoType.Type_Summon);
+				return;
+			}
+		}
+		sdNewInfoMgr.Instance.ClearNewInfo(NewInfoType.Type_Summon);
+	}
 }

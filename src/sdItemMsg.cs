@@ -220,4 +220,25 @@ public class sdItemMsg
 		req.m_BoxID = boxUid;
 		SDNetGlobal.SendMessage(req);
 	}
+
+	/// <summary>
+	/// The stigma properties of the rune a pet wears are added to the pet, as whole numbers or in
+	/// ten-thousandths of the pet's own value.
+	/// </summary>
+	public static void Refresh_SpellBuffForPet(ulong uid, sdPetProperty pet)
+	{
+		sdGameItem item = Singleton<sdGameItemMgr>.Instance.getItem(uid);
+		if (item == null)
+		{
+			return;
+		}
+		for (int i = 0; i < item.iRDNum2; ++i)
+		{
+			foreach (PropertyItem prop in sdConfDataMgr.Instance().GetBuffProperty(item.iRDList2[i]))
+			{
+				int value = pet.Get(prop.propIndex);
+				pet.Set(prop.propIndex, value + (prop.iIntOrPercent == 0 ? prop.iValue : value * prop.iValue / 10000));
+			}
+		}
+	}
 }

@@ -167,4 +167,15 @@ public class sdLevelInfo
 		}
 		NeedReflash = true;
 	}
+
+	public static sdLevelProperty get_info(int levelID)
+	{
+		return GetLevel(levelID);
+	}
+
+	public static int[] GetDrop(int levelID)
+	{
+		sdLevelProperty level = GetLevel(levelID);
+		return level == null ? null : level.Drop;
+	}
 }

@@ -104,4 +104,98 @@ public class sdMallManager : Singleton<sdMallManager>
 		}
 		return freeTime != 0 && DateTime.Now >= freeDateTime && !IsPickOverCount(freeCount, freeLimit);
 	}
+
+	public class gachaBanner
+	{
+		public bool done;
+		public Texture2D texture;
+	}
+
+	/// <summary>
+	/// The gacha banners are pictures of the shop's web pages; none is downloaded, so the cells keep
+	/// their own pictures.
+	/// </summary>
+	public static bool bAllDoneOfDownloadingTexture = false;
+	public Texture2D m_gachaSoldierURLImg;
+	public Texture2D m_gachaAvatarURLImg;
+	List<gachaBanner> m_gachaSoldierBanners = new List<gachaBanner>();
+	List<gachaBanner> m_gachaAvatarBanners = new List<gachaBanner>();
+
+	public gachaBanner GetGachaSoldierBanner(int index)
+	{
+		return index < m_gachaSoldierBanners.Count ? m_gachaSoldierBanners[index] : null;
+	}
+
+	public gachaBanner GetGachaAvatarBanner(int index)
+	{
+		return index < m_gachaAvatarBanners.Count ? m_gachaAvatarBanners[index] : null;
+	}
+
+	/// <summary>
+	/// The mall window (charge, items, VIP and month card tabs) opens on the tab.
+	/// </summary>
+	public void ActiveMainPanel(GameObject prevWnd, MallPanel.TabName tab)
+	{
+		EyeGlobal.m_tabState = tab;
+		UIMgr.Show(eUI.CHARGE);
+	}
+
+	/// <summary>
+	/// Items are bought in numbers on the mall's item tab.
+	/// </summary>
+	public void ActiveBatchPanel(bool bShow, int itemID, int type, OnBuyProductSuccess onSuccess)
+	{
+		if (bShow)
+		{
+			ActiveMainPanel(null, MallPanel.TabName.TAB_NAME_MALL);
+		}
+	}
+
+	public void ActiveMagicTowerPanel(GameObject prevWnd)
+	{
+		UIMgr.Show(eUI.GACHA_PET);
+	}
+
+	public void ClickSoldierPick_One_FirstView()
+	{
+		BannerCell.RequestGatchSoldier(1);
+	}
+
+	public void ClickSoldierPick_Ten_FirstView()
+	{
+		BannerCell.RequestGatchSoldier(10);
+	}
+
+	/// <summary>
+	/// The free pick line: the free picks left today, or the time until the next free pick.
+	/// </summary>
+	public void SetFreeTextToLabel(bool isFree, bool isNoLimitCount, bool isOverCount, int freeCount, int freeLimit, DateTime freeDateTime, UILabel label)
+	{
+		if (label == null)
+		{
+			return;
+		}
+		TimeSpan left = freeDateTime - DateTime.Now;
+		if (isOverCount || (isFree && isNoLimitCount))
+		{
+			label.text = string.Empty;
+		}
+		else if (isFree)
+		{
+			label.text = string.Format("{0}/{1}", freeLimit - freeCount, freeLimit);
+		}
+		else
+		{
+			label.text = left > TimeSpan.Zero ? string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds) : string.Empty;
+		}
+	}
+
+	/// <summary>
+	/// Asks whether to pay the price in cash; the confirm runs on yes.
+	/// </summary>
+	public void ShowBuyWithCash(int price, BuyWithCash.OnConfirm confirm, bool isDefaultMsg)
+	{
+		string text = string.Format(EyeLocale.GetLocalText(isDefaultMsg ? "6472" : "6717"), price);
+		Singleton<sdUICharacter>.Instance.ShowOkCancelMsg(text, new sdMsgBox.OnConfirm(confirm));
+	}
 }

@@ -63,4 +63,20 @@ public class sdMallMsg
 		req.m_GatchaId = id;
 		SDNetGlobal.SendMessage(req);
 	}
+
+	public static void Send_CS_SHOP_GATCHA_RETRY_ALL_REQ()
+	{
+		SDNetGlobal.SendMessage(new CS_SHOP_GATCHA_RETRY_ALL_REQ());
+	}
+
+	/// <summary>
+	/// The detail of the avatar gacha.
+	/// </summary>
+	public static void Send_CS_SHOP_GATCHA_DETAIL_REQ()
+	{
+		if (Singleton<sdMallManager>.Instance.m_gachaAvatarList.Count > 0)
+		{
+			Send_CS_SHOP_GATCHA_DETAIL_REQ(Singleton<sdMallManager>.Instance.m_gachaAvatarList[0].m_ID);
+		}
+	}
 }
