@@ -920,10 +920,7 @@ public partial class sdConfDataMgr
 		Hashtable records = data as Hashtable;
 		string name = System.IO.Path.GetFileNameWithoutExtension(file);
 		if (records == null)
-		{
-			Debug.Log("sdConfDataMgr: table " + name + " not shipped");
 			return;
-		}
 		Debug.Log("sdConfDataMgr: table " + name + " (" + records.Count + " rows)");
 		Hashtable db = null;
 		switch (name)
@@ -963,10 +960,7 @@ public partial class sdConfDataMgr
 	{
 		string name = System.IO.Path.GetFileNameWithoutExtension(file);
 		if (csv == null)
-		{
-			Debug.Log("sdConfDataMgr: table " + name + " not shipped");
 			return;
-		}
 		m_Table[name] = csv;
 		Debug.Log("sdConfDataMgr: table " + name + " (" + csv.Count + " rows)");
 		for (int i = 0; i < csv.Count; ++i)
@@ -1007,10 +1001,7 @@ public partial class sdConfDataMgr
 	{
 		string name = System.IO.Path.GetFileNameWithoutExtension(file);
 		if (csv == null)
-		{
-			Debug.Log("sdConfDataMgr: table " + name + " not shipped");
 			return;
-		}
 		Debug.Log("sdConfDataMgr: table " + name + " (" + csv.Count + " rows)");
 		for (int i = 0; i < csv.Count; ++i)
 		{

@@ -46,7 +46,7 @@ public class sdGameItem
 	/// </summary>
 	public void TryTakeOn(sdMainChar mainChar, sdGameItem[] items = null)
 	{
-		mainChar.changeAvatar(mainChar.Property.Sex == 0 ? mdlPath : femalemdlPath, mdlPartName, anchorNodeName, templateID);
+		mainChar.changeAvatar(mainChar.Gender == 0 ? mdlPath : femalemdlPath, mdlPartName, anchorNodeName, templateID);
 		mainChar.fashionInfo[instanceID.ToString()] = this;
 	}
 
