@@ -70,4 +70,19 @@ public class FingerGesturesInitializer : MonoBehaviour
 		}
 		enabled = bTouch;
 	}
+
+	private RollState m_rollState = new RollState();
+
+	/// <summary>
+	/// A swipe rolls the main character the way it went on the screen.
+	/// </summary>
+	public void DoRoll(Vector3 vDir)
+	{
+		if (m_charFingerControl.Actor == null)
+		{
+			return;
+		}
+		m_rollState.vDir = new Vector3(vDir.x, 0f, vDir.y).normalized;
+		m_rollState.Active(true, m_charFingerControl);
+	}
 }

@@ -507,6 +507,7 @@ public enum sdLinkType
 public enum emWndAnmType
 {
     wndAni_None = 0,
+	wndModal = wndAni_None,
 	wndAni_HideWndAni,
 	wndAni_HideWndAniP,
 	wndAni_HideWndAni2,

@@ -22,4 +22,13 @@ public class eyeAsyncPveMgr : Singleton<eyeAsyncPveMgr>
 		BaseProperty_Accesor = new sdPlayerProperty();
 		BaseProperty_Accesor.Init(info.m_BaseInfo);
 	}
+
+	/// <summary>
+	/// A new run starts: the last run's result and assistant are gone.
+	/// </summary>
+	public void GameStart()
+	{
+		Result = null;
+		m_Assistant = null;
+	}
 }

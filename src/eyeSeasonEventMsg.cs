@@ -59,7 +59,7 @@ public class eyeSeasonEventMsg
                 if (null != teamCopyWnd
                     && null != teamCopyWnd.createPanel
                     && teamCopyWnd.createPanel.activeSelf
-                    && teamCopyWnd.m_uiState == sdTeamCopyWnd.ESDTeamCopyUI.Main)
+                    && teamCopyWnd.m_uiState == eUI_PARTYDUNGEON_PANELINDEX.SYNCPARTY_SELECTDUNGEON)
                 {
                     Debug.Log("Update Party list");
                     teamCopyWnd.SyncTab_Menu();
@@ -92,7 +92,7 @@ public class eyeSeasonEventMsg
                 if (null != teamCopyWnd
                     && null != teamCopyWnd.createPanel
                     && teamCopyWnd.createPanel.activeSelf
-                    && teamCopyWnd.m_uiState == sdTeamCopyWnd.ESDTeamCopyUI.Main)
+                    && teamCopyWnd.m_uiState == eUI_PARTYDUNGEON_PANELINDEX.SYNCPARTY_SELECTDUNGEON)
                 {
                     Debug.Log("Update Party list");
                     teamCopyWnd.SyncTab_Menu();

@@ -40,4 +40,17 @@ public class sdActGameMgr : Singleton<sdActGameMgr>
 	public void OnLeaveTown()
 	{
 	}
+
+	/// <summary>
+	/// The stage of the boss the server last reported; 0 when its template has none.
+	/// </summary>
+	public int GetWorldBossLevelID()
+	{
+		sdHashtable kTemplate = sdConfDataMgr.Instance().GetWorldBossTemplate((int)BossInfo.m_WBTmpId);
+		if (kTemplate == null || kTemplate["StageID"] == null)
+		{
+			return 0;
+		}
+		return int.Parse(kTemplate["StageID"].ToString());
+	}
 }

@@ -50,4 +50,13 @@ public class sdGameCamera : MonoBehaviour
 		transform.position = sdGameLevel.instance.cameraRelativeDistance * camDistanceRate * CurrentZoomIn * OrginZommIn + vLookAt;
 		transform.LookAt(vLookAt);
 	}
+
+	/// <summary>
+	/// The party has won: the camera stops following and the party's result window opens.
+	/// </summary>
+	public void ShowPartyVictory()
+	{
+		MainCharFollow = false;
+		Singleton<sdUICharacter>.Instance.ShowTeamResult(TeamResultType.Win);
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -266,16 +267,10 @@ public class sdGameLevel : MonoBehaviour
 	{
 		if (m_movieDialogue == null)
 		{
-			UnityEngine.Object obj = Singleton<sdResourceMgr>.Instance.Load("UI/$Guide/moviedialogue.prefab");
-			if (obj == null)
+			GameObject wnd = createUIWnd("UI/$Guide/moviedialogue.prefab");
+			if (wnd == null)
 			{
 				return null;
-			}
-			GameObject wnd = UnityEngine.Object.Instantiate(obj) as GameObject;
-			GameObject uiCamera = GameObject.Find("NGUIRoot/UICamera");
-			if (uiCamera != null)
-			{
-				wnd.transform.parent = uiCamera.transform;
 			}
 			m_movieDialogue = wnd.GetComponent<sdMovieDialogue>();
 		}
@@ -338,5 +333,373 @@ public class sdGameLevel : MonoBehaviour
 		{
 			kFinger.SetActive(bActive);
 		}
+	}
+
+	/// <summary>
+	/// Where the camera sits from the birth point, as a unit vector.
+	/// </summary>
+	public Vector3 charToCameraDirection;
+
+	/// <summary>
+	/// The scene's @MainCamera with the camera script that follows the main character.
+	/// </summary>
+	protected sdGameCamera createMainCamera()
+	{
+		GameObject kCamera = GameObject.Find("@MainCamera");
+		if (kCamera == null)
+		{
+			Debug.LogError("Must have a @MainCamera gameobject!");
+			return null;
+		}
+		sdGameCamera kGameCamera = kCamera.GetComponent<sdGameCamera>();
+		if (kGameCamera == null)
+		{
+			kGameCamera = kCamera.AddComponent<sdGameCamera>();
+		}
+		return kGameCamera;
+	}
+
+	public void InitCamera()
+	{
+		mainCamera = createMainCamera();
+		if (mainCamera != null)
+		{
+			cameraRelativeDistance = mainCamera.transform.position - birthPosition;
+		}
+	}
+
+	public void InitDirection()
+	{
+		if (mainCamera != null)
+		{
+			charToCameraDirection = mainCamera.transform.position - birthPosition;
+			charToCameraDirection.Normalize();
+		}
+	}
+
+	/// <summary>
+	/// The touch input of the level, made once and kept across levels.
+	/// </summary>
+	public void createJoyStickCtrl()
+	{
+		if (Singleton<sdGlobalDatabase>.Instance.mFingerObject == null)
+		{
+			GameObject kFinger = new GameObject("@FingerObject");
+			kFinger.AddComponent<FingerGesturesInitializer>();
+			UnityEngine.Object.DontDestroyOnLoad(kFinger);
+			Singleton<sdGlobalDatabase>.Instance.mFingerObject = kFinger;
+		}
+		SetFingerObjectActive(true);
+	}
+
+	/// <summary>
+	/// Finds the level's own logic among the scripts under @GameLevel.
+	/// </summary>
+	public void InitScriptRoot()
+	{
+		if (levelRoot != null)
+		{
+			tuiTuLogic = levelRoot.GetComponentInChildren<sdTuiTuLogic>();
+		}
+	}
+
+	public void ShowFps()
+	{
+	}
+
+	public void UpdateInput_In_Editor()
+	{
+	}
+
+	public void HideCollider_In_Editor()
+	{
+	}
+
+	/// <summary>
+	/// The joystick's push on the main character, in the camera's frame; zero when nothing pushes.
+	/// </summary>
+	public void mainCharMoveControl(out float forward, out float right)
+	{
+		forward = 0f;
+		right = 0f;
+		sdMainChar kChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (kChar == null || kChar._moveVector == Vector3.zero)
+		{
+			return;
+		}
+		Transform kView = mainCamera != null ? mainCamera.transform : kChar.transform;
+		Vector3 vForward = kView.forward;
+		vForward.y = 0f;
+		vForward.Normalize();
+		Vector3 vRight = kView.right;
+		vRight.y = 0f;
+		vRight.Normalize();
+		forward = Vector3.Dot(kChar._moveVector, vForward);
+		right = Vector3.Dot(kChar._moveVector, vRight);
+	}
+
+	public bool bMuster = false;
+
+	public Color MajorLight = Color.white;
+
+	public float MajorLightIntensity = 1f;
+
+	/// <summary>
+	/// Where the UI shaders take their light from while a gacha stage is shown.
+	/// </summary>
+	public Vector3 UIShaderDirPos = new Vector3(0f, -10f, -100f);
+
+	public Camera avatarCamera;
+
+	public Camera petCamera;
+
+	public Camera petStrongCamera;
+
+	public RenderTexture avatarTexture
+	{
+		get { return avatarCamera != null ? avatarCamera.targetTexture : null; }
+	}
+
+	public RenderTexture petTexture
+	{
+		get { return petCamera != null ? petCamera.targetTexture : null; }
+	}
+
+	public RenderTexture petStrongTexture
+	{
+		get { return petStrongCamera != null ? petStrongCamera.targetTexture : null; }
+	}
+
+	public GameObject[] m_seqObj;
+
+	public GameObject[] GachaEffect;
+
+	public GameObject tempPetUI;
+
+	public Camera m_PetGacha_Cam;
+
+	public GameObject[] m_PetGacha_Tree;
+
+	public GameObject m_FallObject;
+
+	public Renderer[] m_gachaRenderers;
+
+	public Material[] m_gachaMaterials = new Material[2];
+
+	public TweenAlpha[] m_TweenAlpha_Gacha;
+
+	public TweenRotation m_tweenRotate_Gacha;
+
+	public Vignetting m_petGachaVignetting;
+
+	public bool isShowPetGachaSlide = false;
+
+	/// <summary>
+	/// The items of the last draw, in the order the server sent them.
+	/// </summary>
+	public List<sdItemProperty> m_resultItems = new List<sdItemProperty>();
+
+	/// <summary>
+	/// A draw (0 avatar, 1 pet) has come back with its items; the stage itself only shows them.
+	/// </summary>
+	public void PlayGachaAction(int iType, List<sdItemProperty> items, string strSound)
+	{
+		m_resultItems = items;
+	}
+
+	/// <summary>
+	/// Stops the level's own sound on @GameLevel/@BGM/LevelSound.
+	/// </summary>
+	public void StopLevelSound()
+	{
+		if (levelRoot == null)
+		{
+			return;
+		}
+		Transform kSound = levelRoot.transform.FindChild("@BGM/LevelSound");
+		if (kSound != null && kSound.GetComponent<AudioSource>() != null)
+		{
+			kSound.GetComponent<AudioSource>().Stop();
+		}
+	}
+
+	public GameObject guildbanner_root;
+
+	/// <summary>
+	/// The guild banners of the level, under @GuildBanner; null while no level root is there.
+	/// </summary>
+	public GuildBannerMgr getGuildBannerManager()
+	{
+		if (guildbanner_root == null)
+		{
+			if (levelRoot == null)
+			{
+				return null;
+			}
+			guildbanner_root = new GameObject("@GuildBanner");
+			guildbanner_root.transform.parent = levelRoot.transform;
+			guildbanner_root.AddComponent<GuildBannerMgr>();
+		}
+		return guildbanner_root.GetComponent<GuildBannerMgr>();
+	}
+
+	/// <summary>
+	/// A window of the level under the UI camera; null when its view cannot be loaded.
+	/// </summary>
+	private GameObject createUIWnd(string strPath)
+	{
+		UnityEngine.Object obj = Singleton<sdResourceMgr>.Instance.Load(strPath);
+		if (obj == null)
+		{
+			return null;
+		}
+		GameObject wnd = UnityEngine.Object.Instantiate(obj) as GameObject;
+		GameObject uiCamera = GameObject.Find("NGUIRoot/UICamera");
+		if (uiCamera != null)
+		{
+			wnd.transform.parent = uiCamera.transform;
+		}
+		return wnd;
+	}
+
+	private GuildInfoWnd m_guildInfoWnd;
+
+	/// <summary>
+	/// Shows the guild of a clicked banner.
+	/// </summary>
+	public void createGuildInfoWnd(HeaderProto.SGuildListInfo info)
+	{
+		if (m_guildInfoWnd == null)
+		{
+			GameObject wnd = createUIWnd("UI/UIPrefab/$Guild/GuildInfoWnd.prefab");
+			if (wnd == null)
+			{
+				return;
+			}
+			m_guildInfoWnd = wnd.GetComponent<GuildInfoWnd>();
+		}
+		m_guildInfoWnd.gameObject.SetActive(true);
+		m_guildInfoWnd.setGuildInfo(info);
+	}
+
+	public void createExchangeItemWnd()
+	{
+		if (ExchangeItemWnd.ThisComponent() == null)
+		{
+			createUIWnd("UI/UIPrefab/$Exchange/ExchangeItemWnd.prefab");
+		}
+		else
+		{
+			ExchangeItemWnd.ThisComponent().gameObject.SetActive(true);
+		}
+	}
+
+	/// <summary>
+	/// Every member of the party has loaded: the fight and its clock start.
+	/// </summary>
+	public void StartPveGame()
+	{
+		sdTimeCountDown2.isSceneLoadedOver = true;
+		Singleton<sdUICharacter>.Instance.fightTime = 0f;
+	}
+
+	private GameObject m_otherCharRoot;
+
+	private List<sdNetChar> m_lstNetChar = new List<sdNetChar>();
+
+	/// <summary>
+	/// The object the other players' characters of the level are made under.
+	/// </summary>
+	public GameObject GetOtherCharRoot()
+	{
+		if (m_otherCharRoot == null)
+		{
+			m_otherCharRoot = new GameObject("@OtherChar");
+			if (levelRoot != null)
+			{
+				m_otherCharRoot.transform.parent = levelRoot.transform;
+			}
+		}
+		return m_otherCharRoot;
+	}
+
+	public sdNetChar CreateNetChar(sdGameActorCreateInfo kInfo, Vector3 vPos, Quaternion qRot)
+	{
+		GameObject go = new GameObject(kInfo.mRoleName);
+		go.transform.parent = GetOtherCharRoot().transform;
+		go.transform.position = vPos;
+		go.transform.rotation = qRot;
+		sdNetChar kChar = go.AddComponent<sdNetChar>();
+		if (!kChar.init(kInfo))
+		{
+			UnityEngine.Object.Destroy(go);
+			return null;
+		}
+		m_lstNetChar.Add(kChar);
+		return kChar;
+	}
+
+	/// <summary>
+	/// The damage record of a party member's character that is no longer active in the level.
+	/// </summary>
+	public sdDmgInfo GetNetCharDmgInfoByBDID(ulong dbid)
+	{
+		foreach (sdNetChar kChar in m_lstNetChar)
+		{
+			if (kChar != null && kChar.DBID == dbid)
+			{
+				sdDmgInfo info = new sdDmgInfo();
+				info.dmg = kChar.castDamage;
+				info.def = kChar.receiveDamage;
+				info.cur = kChar.castHealth - kChar.castDamageExcess;
+				info.isPet = false;
+				info.id = kChar.DBID;
+				return info;
+			}
+		}
+		return null;
+	}
+
+	public sdNetPet FindNetPetByObjID(ulong objID)
+	{
+		foreach (sdNetPet kPet in UnityEngine.Object.FindObjectsOfType<sdNetPet>())
+		{
+			if (kPet.Property != null && kPet.Property.ObjID == objID)
+			{
+				return kPet;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// A pet's place beside the main character: index 0 on its right, -1 on its left, further out
+	/// for larger indices.
+	/// </summary>
+	public Vector3 GetArrangedPetPos(int index)
+	{
+		sdMainChar kChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (kChar == null)
+		{
+			return birthPosition;
+		}
+		Transform t = kChar.transform;
+		return t.position + t.right * (2 * index + 1) * 1.5f - t.forward;
+	}
+
+	public delegate void OnTime(ResLoadParams param);
+
+	/// <summary>
+	/// Calls back after fTime seconds of the level.
+	/// </summary>
+	public void AddTimeEvent(float fTime, ResLoadParams param, OnTime callback)
+	{
+		StartCoroutine(TimeEvent(fTime, param, callback));
+	}
+
+	private System.Collections.IEnumerator TimeEvent(float fTime, ResLoadParams param, OnTime callback)
+	{
+		yield return new WaitForSeconds(fTime);
+		callback(param);
 	}
 }

@@ -200,4 +200,16 @@ public class sdGameMonster : sdGameActor
 			kAutoFight.BehaviourAdvancedState.OnChangeHP(iHP, GetMaxHP());
 		}
 	}
+
+	public void ActiveCommonHPBar(bool bActive, Color color, bool bShowName, bool bShowHP, bool bShowGuild)
+	{
+		if (bActive)
+		{
+			ActiveHPUI();
+		}
+		else
+		{
+			DeactiveHPUI();
+		}
+	}
 }

@@ -188,4 +188,31 @@ public class sdMainChar : sdGameActor_Impl
 	public void PlayAudio(string strName, int iChannel)
 	{
 	}
+
+	/// <summary>
+	/// The glow of a worn avatar set's buff only shows.
+	/// </summary>
+	public void Refresh_avatar_set_buff_effect()
+	{
+	}
+
+	/// <summary>
+	/// Takes off the buffs that belong to one level only (IsSceneSave 0 in the buff table).
+	/// </summary>
+	public void ClearNoSceneSaveBuff()
+	{
+		List<int> lstRemove = new List<int>();
+		foreach (int id in mBuff.Keys)
+		{
+			SBuffProperty kBuff = sdConfDataMgr.Instance().m_Buff[id] as SBuffProperty;
+			if (kBuff == null || kBuff.IsSceneSave == 0)
+			{
+				lstRemove.Add(id);
+			}
+		}
+		for (int i = 0; i < lstRemove.Count; i++)
+		{
+			RemoveBuff(lstRemove[i]);
+		}
+	}
 }

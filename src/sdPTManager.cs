@@ -20,4 +20,14 @@ public class sdPTManager : Singleton<sdPTManager>
 	public string m_AttackInfo = string.Empty;
 	public float m_flevelTime = 0.0f;
 	public bool mbWin = false;
+
+	/// <summary>
+	/// The stage's time is up and the run is won: the clock stops at the time the fight took.
+	/// </summary>
+	public void PT_End()
+	{
+		mbWin = true;
+		m_flevelTime = Singleton<sdUICharacter>.Instance.fightTime;
+		sdTimeCountDown2.isSceneLoadedOver = false;
+	}
 }

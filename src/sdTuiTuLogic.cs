@@ -13,4 +13,83 @@ public class sdTuiTuLogic : MonoBehaviour
 		Quaternion q = Quaternion.AngleAxis(Random.Range(0f, 360f), Vector3.up);
 		bornPos = center + q * Vector3.forward * distance;
 	}
+
+	/// <summary>
+	/// The friend's pet that fights beside the player in this level, if any.
+	/// </summary>
+	public sdGameActor FriendPet;
+
+	/// <summary>
+	/// Brings one of the player's pets into the level beside the main character.
+	/// </summary>
+	public void ActivePet(ulong dbid)
+	{
+		sdMainChar kChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		sdPetProperty kProp = Singleton<sdNewPetMgr>.Instance.GetPetInfo(dbid);
+		if (kChar == null || kProp == null || kChar.GetRetainer(dbid) != null)
+		{
+			return;
+		}
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = kProp;
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(kProp.Res, OnLoadPet, param);
+	}
+
+	private void OnLoadPet(ResLoadParams param, Object obj)
+	{
+		sdMainChar kChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (obj == null || kChar == null)
+		{
+			return;
+		}
+		sdPetProperty kProp = (sdPetProperty)param.userdata0;
+		Vector3 pos = kChar.transform.position;
+		BornPosition(kChar.transform.position, kProp.FollowDistance / 1000f, ref pos);
+		GameObject go = Object.Instantiate(obj, pos, Quaternion.identity) as GameObject;
+		sdGameMonster kPet = go.GetComponent<sdGameMonster>();
+		if (kPet == null)
+		{
+			Object.Destroy(go);
+			return;
+		}
+		kPet.templateId = (int)kProp.TemplateID;
+		kPet.bornLive = true;
+		kPet.DBID = kProp.DBID;
+		kPet.Master = kChar;
+		kPet.Init();
+		kChar.Retainer.Add(kPet);
+	}
+
+	/// <summary>
+	/// Takes every pet of the main character out of the level.
+	/// </summary>
+	public void DeactiveAllPet()
+	{
+		sdMainChar kChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (kChar == null)
+		{
+			return;
+		}
+		for (int i = 0; i < kChar.Retainer.Count; i++)
+		{
+			if (kChar.Retainer[i] != null)
+			{
+				Object.Destroy(kChar.Retainer[i].gameObject);
+			}
+		}
+		kChar.Retainer.Clear();
+	}
+
+	/// <summary>
+	/// The stage is cleared: its result goes to the server, which answers with the result window's
+	/// rewards.
+	/// </summary>
+	public void ShowFightResult(GameObject obj)
+	{
+		CliProto.CS_LEVEL_RESULT_NTF ntf = new CliProto.CS_LEVEL_RESULT_NTF();
+		ntf.m_LevelBattleType = Singleton<sdUICharacter>.Instance.GetBattleType();
+		ntf.m_Result = 0;
+		ntf.m_CompleteSec = (int)Singleton<sdUICharacter>.Instance.fightTime;
+		SDNetGlobal.SendMessage(ntf);
+	}
 }

@@ -10,6 +10,7 @@ namespace UnityEngine
 		public bool orthographic;
 		public int cullingMask = -1;
 		public float depth;
+		public RenderTexture targetTexture;
 
 		public static Camera main
 		{
