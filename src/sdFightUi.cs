@@ -13,7 +13,7 @@ public class sdFightUi : MonoBehaviour
 	/// <summary>
 	/// Seconds of the fight spent in story movies.
 	/// </summary>
-	public long m_lComboTime = 0;
+	private long m_lComboTime = 0;
 
 	/// <summary>
 	/// The HUD comes up with the main character's level-only buffs taken off and the tip that came

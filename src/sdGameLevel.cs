@@ -403,10 +403,16 @@ public class sdGameLevel : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The frame rate only shows.
+	/// </summary>
 	public void ShowFps()
 	{
 	}
 
+	/// <summary>
+	/// The editor's keyboard and collider helpers; the game runs on the phone, where there are none.
+	/// </summary>
 	public void UpdateInput_In_Editor()
 	{
 	}
@@ -582,16 +588,19 @@ public class sdGameLevel : MonoBehaviour
 		m_guildInfoWnd.setGuildInfo(info);
 	}
 
+	private GameObject m_exchangeItemWnd;
+
 	public void createExchangeItemWnd()
 	{
-		if (ExchangeItemWnd.ThisComponent() == null)
+		if (m_exchangeItemWnd == null)
 		{
-			createUIWnd("UI/UIPrefab/$Exchange/ExchangeItemWnd.prefab");
+			m_exchangeItemWnd = createUIWnd("UI/UIPrefab/Shop/$ShopPrefab/ExchangeItemWnd.prefab");
+			if (m_exchangeItemWnd == null)
+			{
+				return;
+			}
 		}
-		else
-		{
-			ExchangeItemWnd.ThisComponent().gameObject.SetActive(true);
-		}
+		m_exchangeItemWnd.SetActive(true);
 	}
 
 	/// <summary>
