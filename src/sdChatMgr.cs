@@ -147,4 +147,14 @@ public class sdChatMgr : Singleton<sdChatMgr>
 	{
 		return m_SentLinkList[no];
 	}
+
+	public void OnPveChat()
+	{
+		m_EChatWndType = EChatWndType.CWT_PVE;
+	}
+
+	public void OnReturnTownChat()
+	{
+		m_EChatWndType = EChatWndType.CWT_Town;
+	}
 }

@@ -79,4 +79,11 @@ public class sdFriAvatar : sdLoginChar
 
         ChangeLayer(this.gameObject, "NGUI");
     }
+
+	/// <summary>
+	/// The look only shows on the model.
+	/// </summary>
+	public void RefreshAvatar()
+	{
+	}
 }

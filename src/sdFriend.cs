@@ -21,4 +21,6 @@ public class sdFriend
 	public bool bWithHat = false;
 	public bool bWithAvatar = false;
 	public List<stEquipID> equipList = new List<stEquipID>();
+	public sdPetProperty petInfo = null;
+	public List<sdPetProperty> petList = new List<sdPetProperty>();
 }

@@ -8,11 +8,40 @@ public class sdPetMsg
 	public static bool init()
 	{
 		SDGlobal.Log("sdPetMsg.init");
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_USER_PETS_NTF, msg_SCID_USER_PETS_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_INFO_NTF, msg_SCID_PET_INFO_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_SINGLE_ENTER_NTF, msg_SCID_PET_SINGLE_ENTER_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_SINGLE_LEAVE_NTF, msg_SCID_PET_SINGLE_LEAVE_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_TEAM_NTF, msg_SCID_PET_TEAM_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_INFO_NTF, msg_SCID_GATHER_INFO_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_SINGLE_ENTER_NTF, msg_SCID_GATHER_SINGLE_ENTER_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_SINGLE_LEAVE_NTF, msg_SCID_GATHER_SINGLE_LEAVE_NTF);
 		return true;
+	}
+
+	public static void msg_SCID_USER_PETS_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_USER_PETS_NTF ntf = (SC_USER_PETS_NTF)msg;
+		Singleton<sdNewPetMgr>.Instance.ClearPets();
+		for (int i = 0; i < ntf.m_PetCount; ++i)
+		{
+			Singleton<sdNewPetMgr>.Instance.AddPet(ntf.m_PetsInfo[i]);
+		}
+	}
+
+	public static void msg_SCID_PET_INFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_INFO_NTF)msg).m_PetInfo);
+	}
+
+	public static void msg_SCID_PET_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo);
+	}
+
+	public static void msg_SCID_PET_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdNewPetMgr>.Instance.RemovePet(((SC_PET_SINGLE_LEAVE_NTF)msg).m_DBID);
 	}
 
 	public static void msg_SCID_PET_TEAM_NTF(int iMsgID, ref CMessage msg)

@@ -318,7 +318,7 @@ public class sdPetShortCutIcon : MonoBehaviour
 
         // If no property is found for the DBID, including an empty slot, the element icon is
         // hidden instead of keeping an old sprite.
-        sdPetProperty _petInfo = Singleton<sdNewPetMgr>.Instance.GetPetPropertyFromDBID(_petDBID);
+        sdPetProperty _petInfo = Singleton<sdNewPetMgr>.Instance.GetPetInfo(_petDBID);
         if (_petInfo == null)
         {
             _sprite.gameObject.SetActive(false);

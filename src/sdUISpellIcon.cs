@@ -737,4 +737,9 @@ public class sdUISpellIcon : MonoBehaviour
 			star4.SetActive(false);
 		}
 	}
+
+	public class UI_TYPE
+	{
+		public const int UI_BUILDING = 1;
+	}
 }
