@@ -19,31 +19,6 @@ public class sdPetMsg
 		return true;
 	}
 
-	public static void msg_SCID_USER_PETS_NTF(int iMsgID, ref CMessage msg)
-	{
-		SC_USER_PETS_NTF ntf = (SC_USER_PETS_NTF)msg;
-		Singleton<sdNewPetMgr>.Instance.ClearPets();
-		for (int i = 0; i < ntf.m_PetCount; ++i)
-		{
-			Singleton<sdNewPetMgr>.Instance.AddPet(ntf.m_PetsInfo[i]);
-		}
-	}
-
-	public static void msg_SCID_PET_INFO_NTF(int iMsgID, ref CMessage msg)
-	{
-		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_INFO_NTF)msg).m_PetInfo);
-	}
-
-	public static void msg_SCID_PET_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
-	{
-		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo);
-	}
-
-	public static void msg_SCID_PET_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
-	{
-		Singleton<sdNewPetMgr>.Instance.RemovePet(((SC_PET_SINGLE_LEAVE_NTF)msg).m_DBID);
-	}
-
 	public static void msg_SCID_PET_TEAM_NTF(int iMsgID, ref CMessage msg)
 	{
 		SC_PET_TEAM_NTF ntf = (SC_PET_TEAM_NTF)msg;
@@ -147,5 +122,30 @@ public class sdPetMsg
 		CS_TEAM_CHANGE_PET_NTF req = new CS_TEAM_CHANGE_PET_NTF();
 		req.m_BPetDecks = book;
 		SDNetGlobal.SendMessage(req);
+	}
+
+	public static void msg_SCID_USER_PETS_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_USER_PETS_NTF ntf = (SC_USER_PETS_NTF)msg;
+		Singleton<sdNewPetMgr>.Instance.ClearPets();
+		for (int i = 0; i < ntf.m_PetCount; ++i)
+		{
+			Singleton<sdNewPetMgr>.Instance.AddPet(ntf.m_PetsInfo[i]);
+		}
+	}
+
+	public static void msg_SCID_PET_INFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_INFO_NTF)msg).m_PetInfo);
+	}
+
+	public static void msg_SCID_PET_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo);
+	}
+
+	public static void msg_SCID_PET_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdNewPetMgr>.Instance.RemovePet(((SC_PET_SINGLE_LEAVE_NTF)msg).m_DBID);
 	}
 }
