@@ -332,7 +332,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void RefreshRoleInfo()
 	{
-		uiData.RefreshRoleInfo();
+		Hashtable level = new Hashtable();
+		level["value"] = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level.ToString();
+		SetProperty("Level", level);
+		Hashtable score = new Hashtable();
+		score["value"] = "[b]" + sdConfDataMgr.Instance().PlayerScore();
+		SetProperty("Score", score);
 	}
 
 	public void SetAvatar(Texture tex)
@@ -1002,7 +1007,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;
-		string strValue = param["value"] as string;
+		string strValue = System.Convert.ToString(param["value"]);
 		for (int i = 0; i < m_lstChild.Count; i++)
 		{
 			if (m_lstChild[i].strKey == strKey)
@@ -1198,6 +1203,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public eyeSyncPartyLobbyWnd m_SyncPartyLobbyWnd;
 
 	public sdTeamInvitePanel teamInviteWnd;
+
+	public sdMaskPanel maskPanel;
 
 	public int m_nRoleTipPosZ;
 
@@ -1670,6 +1677,15 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		if (ShowWnd(ref m_guildBossAwardMsgDlg, "UI/UIPrefab/$FightUI/AwardMsgDlg.prefab", bShow))
 		{
 			m_guildBossAwardMsgDlg.GetComponentInChildren<sdAwardMsgDlg>().ActiveGuildBossMsgDlg(strMsg);
+		}
+	}
+
+	public void ShowMask(sdMaskPanel.SHOW_SHAPE shape, GameObject target)
+	{
+		GameObject wnd = (maskPanel != null) ? maskPanel.gameObject : null;
+		if (ShowWnd(ref wnd, "UI/UIPrefab/$Common/MaskPanel.prefab", true))
+		{
+			maskPanel = wnd.GetComponent<sdMaskPanel>();
 		}
 	}
 }
