@@ -149,4 +149,42 @@ public class UiTests
 		Assert.Same(level, hub.GetProperty("Level"));
 		Object.DestroyImmediate(go);
 	}
+
+	[Fact]
+	public void RoleInfoAndNumberValuesReachTheBoundLabels()
+	{
+		GameObject go = new GameObject("level");
+		UILabel label = go.AddComponent<UILabel>();
+		sdUICharacterChild child = go.AddComponent<sdUICharacterChild>();
+		child.strKey = "Level";
+		sdPlayerProperty prop = new sdPlayerProperty();
+		prop.Level = 12;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+
+		hub.RefreshRoleInfo();
+		Assert.Equal("12", label.text);
+		string score = hub.GetProperty("Score")["value"] as string;
+		Assert.Equal((uint)sdConfDataMgr.Instance().PlayerScore(), uint.Parse(score.Substring(3)));
+
+		Hashtable upLevel = new Hashtable();
+		upLevel["value"] = 3;
+		child.strKey = "ItemUp_UpLevel";
+		hub.SetProperty("ItemUp_UpLevel", upLevel);
+		Assert.Equal("3", label.text);
+		Object.DestroyImmediate(go);
+	}
+
+	[Fact]
+	public void WindowWithoutItsViewStaysClosedAndTheCallerGoesOn()
+	{
+		GameObject root = UIRoot();
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+
+		hub.ShowGuildPartyDetail(true, 7, true);
+		hub.ShowTeamInviteWnd();
+		Assert.Null(hub.guildPartyDetail);
+		Assert.Null(hub.teamInviteWnd);
+		Object.DestroyImmediate(root);
+	}
 }
