@@ -1459,10 +1459,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		{
 			return;
 		}
-		Transform observer = m_fightUi.transform.FindChild("Observer");
-		if (observer != null)
+		Observer_Icon[] icons = m_fightUi.GetComponentsInChildren<Observer_Icon>(true);
+		for (int i = 0; i < icons.Length; i++)
 		{
-			observer.gameObject.SetActive(bShow);
+			icons[i].gameObject.SetActive(bShow);
 		}
 	}
 
@@ -1502,11 +1502,11 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		{
 			return;
 		}
-		sdJiesuanWnd_secPanel panel = m_jiesuanWnd.GetComponentInChildren<sdJiesuanWnd_secPanel>();
-		if (iPanel == 1 && panel != null && m_jiesuanMsg != null)
+		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
+		if (iPanel == 1 && panels.Length > 0 && m_jiesuanMsg != null)
 		{
-			panel.DoActivate();
-			panel.SetInfo(m_jiesuanMsg);
+			panels[0].DoActivate();
+			panels[0].SetInfo(m_jiesuanMsg);
 		}
 	}
 
@@ -1676,7 +1676,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		if (ShowWnd(ref m_guildBossAwardMsgDlg, "UI/UIPrefab/$FightUI/AwardMsgDlg.prefab", bShow))
 		{
-			m_guildBossAwardMsgDlg.GetComponentInChildren<sdAwardMsgDlg>().ActiveGuildBossMsgDlg(strMsg);
+			sdAwardMsgDlg[] dlgs = m_guildBossAwardMsgDlg.GetComponentsInChildren<sdAwardMsgDlg>(true);
+			if (dlgs.Length > 0)
+			{
+				dlgs[0].gameObject.SetActive(true);
+				dlgs[0].ActiveGuildBossMsgDlg(strMsg);
+			}
 		}
 	}
 
