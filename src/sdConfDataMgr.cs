@@ -905,7 +905,7 @@ public partial class sdConfDataMgr
 	/// (id → record), the packed row tables (kept under their name like the text tables) and the
 	/// text tables of records. A table that is not shipped stays empty.
 	/// </summary>
-	public void LoadFeatureTables()
+	void LoadFeatureTables()
 	{
 		foreach (string table in new string[] { "item", "mission", "rmbcharge", "vipupgrade", "vipconfig", "dianjin", "randomquestcost", "monsterskill", "skill", "pet", "level", "buff" })
 			sdCompressCSV2.Load("$Conf/" + table + ".bytes", OnLoadPackedRecords, false);
