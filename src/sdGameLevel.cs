@@ -84,8 +84,8 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// What every level needs: the UI root kept across levels, and, once a run, the handlers of the
-	/// server's messages registered before any of them can arrive.
+	/// What every level needs: the UI root kept across levels, and, once a run, the UI strings of the
+	/// chosen language and the handlers of the server's messages registered before any can arrive.
 	/// </summary>
 	public void initGlobalResource()
 	{
@@ -95,6 +95,9 @@ public class sdGameLevel : MonoBehaviour
 			return;
 		}
 		s_bGlobalResource = true;
+		EyeLocale.LoadLanguage();
+		EyeLocale.LoadLocaleData();
+		sdEnterScene.init();
 		sdItemMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();
