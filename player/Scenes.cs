@@ -13,7 +13,7 @@ public static class Scenes
 		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "Scenes/logo/EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
 		{ "login", new string[][] { new string[] { "Scenes/login/NGUIRoot" }, new string[] { "Scenes/login/@GameLevel" }, new string[] { "Scenes/login/LoginUI" } } },
 		{ "$SelectRole", new string[][] { new string[] { "Scenes/$SelectRole/@GameLevel" }, new string[] { "Scenes/$SelectRole/SelectRole" } } },
-		{ "$worldmap_3", new string[][] { new string[] { "Scenes/$worldmap_3/@GameLevel" }, new string[] { "Scenes/$worldmap_3/@BirthPoint" } } },
+		{ "$worldmap_3", new string[][] { new string[] { "Scenes/$worldmap_3/@GameLevel" }, new string[] { "Scenes/$worldmap_3/@BirthPoint" }, new string[] { "Scenes/$worldmap_3/@MainCamera" } } },
 	};
 
 	public static int Load(string name)

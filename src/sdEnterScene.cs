@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Enter-scene messages: the selected role's properties, the scene the server puts the role in,
-/// the server clock once the role has entered, and the lines of the current scene.
+/// Enter-scene messages: the selected role's properties and boosts, the scene the server puts the
+/// role in, the server clock once the role has entered, and the lines of the current scene.
 /// </summary>
 public class sdEnterScene
 {
@@ -12,6 +12,7 @@ public class sdEnterScene
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_LOADSCENE.static_id, OnMessage_SC_SELF_LOADSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, OnMessage_SC_SELF_ENTERSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_ROLE_BOOST_INFO_NTF.static_id, OnMessage_SC_ROLE_BOOST_INFO_NTF);
 		return true;
 	}
 
@@ -40,6 +41,13 @@ public class sdEnterScene
 	{
 		CliProto.SC_GET_SERVER_TIME_ACK ack = (CliProto.SC_GET_SERVER_TIME_ACK)msg;
 		Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = ack.m_ServerTime;
+	}
+
+	static void OnMessage_SC_ROLE_BOOST_INFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_ROLE_BOOST_INFO_NTF ntf = (CliProto.SC_ROLE_BOOST_INFO_NTF)msg;
+		Singleton<BoosterMgr>.Instance.SetBooster(BoosterMgr.BoostType.Exp, ntf.m_BoostExpPer, ntf.m_BoostExpEndTime);
+		Singleton<BoosterMgr>.Instance.SetBooster(BoosterMgr.BoostType.Gold, ntf.m_BoostMoneyPer, ntf.m_BoostMoneyEndTime);
 	}
 
 	public static void Send_SC_GET_SERVER_TIME_REQ()

@@ -113,8 +113,8 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The login levels have no birth point; the town levels bring up the town UI, loaded once
-	/// and shown again on every later town level.
+	/// The login levels have no birth point, camera or touch input; the town levels bring up the
+	/// town UI, loaded once and shown again on every later town level.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -122,6 +122,10 @@ public class sdGameLevel : MonoBehaviour
 		if (levelType != LevelType.Login)
 		{
 			InitBirthPos();
+			InitCamera();
+			InitDirection();
+			createJoyStickCtrl();
+			InitScriptRoot();
 			InitPlayer();
 		}
 		FadeBgm(Fade.In);
