@@ -101,6 +101,696 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		return m_townUI;
 	}
 
+	public GameObject FMergeSelectWnd;
+
+	public GameObject FMergeSelectItemWnd;
+
+	public int iMonsterHpType;
+
+	public int iMonsterMaxHp;
+
+	public int iMonsterLevel;
+
+	public string strMonsterName = string.Empty;
+
+	private GameObject m_configWnd;
+
+	private GameObject m_agreementWnd;
+
+	private GameObject m_avatarGachaActionWnd;
+
+	private GameObject m_pvpBuyTimeWnd;
+
+	private GameObject m_levelUpWnd;
+
+	private GameObject m_fMergeOkWnd;
+
+	private GameObject m_fPropertyWnd;
+
+	private GameObject m_fashionBuyWnd;
+
+	private byte m_battleType;
+
+	private int m_iCurLine;
+
+	private int m_iReliveNum;
+
+	private float m_fCountDownTime;
+
+	private int m_iCountDownTime2;
+
+	private EventDelegate m_onCountDownEnd2;
+
+	private ResultType m_jiesuanType;
+
+	private string[] m_jiesuanBtnName = new string[4];
+
+	private EventDelegate[] m_jiesuanBtnEvent = new EventDelegate[4];
+
+	private bool m_bJiesuanStatistics;
+
+	private List<KeyValuePair<string, GameObject>> m_lstPushWnd = new List<KeyValuePair<string, GameObject>>();
+
+	private Dictionary<ulong, int> m_selectList = new Dictionary<ulong, int>();
+
+	private SelectType m_selectType;
+
+	private EventDelegate m_selectCallback;
+
+	public static void JumpToMainCity()
+	{
+		SwitchScene((byte)SCENE_TYPE.SCENE_TYPE_CITY, -1);
+	}
+
+	public static void JumpToWorldMap()
+	{
+		Singleton<eyeLevelMgr>.Instance.SendLevelRequest(SEVER_LEVEL.WorldMap);
+	}
+
+	public void JumpOver()
+	{
+		if (hasLvUp)
+		{
+			hasLvUp = false;
+			LevelUp(0, true);
+		}
+	}
+
+	public void LevelUp(int iLevel, bool bShow)
+	{
+		if (iLevel > 0)
+		{
+			lvupChange["Level"] = iLevel;
+		}
+		if (!bShow)
+		{
+			ShowWnd(ref m_levelUpWnd, null, false);
+			return;
+		}
+		if (m_levelUpWnd == null)
+		{
+			m_levelUpWnd = LoadWnd("UI/UIPrefab/$Home/LevelUpWnd.prefab");
+			if (m_levelUpWnd == null)
+			{
+				return;
+			}
+			m_levelUpWnd.SetActive(false);
+		}
+		m_levelUpWnd.GetComponent<sdLevelUpPanel>().ShowPanel();
+	}
+
+	public void PushWnd(string strName, GameObject wnd)
+	{
+		m_lstPushWnd.Add(new KeyValuePair<string, GameObject>(strName, wnd));
+	}
+
+	public void PopWnd()
+	{
+		if (m_lstPushWnd.Count == 0)
+		{
+			return;
+		}
+		KeyValuePair<string, GameObject> top = m_lstPushWnd[m_lstPushWnd.Count - 1];
+		m_lstPushWnd.RemoveAt(m_lstPushWnd.Count - 1);
+		if (top.Value != null)
+		{
+			top.Value.SetActive(true);
+		}
+		else if (top.Key == "Mission2")
+		{
+			UIMgr.Show(eUI.MISSION_REWARD);
+		}
+	}
+
+	public void HideAllWnd()
+	{
+		UIMgr.Hide_all();
+		HideTip(false);
+	}
+
+	public GameObject GetTipWnd()
+	{
+		return m_tipWnd;
+	}
+
+	public void HideTip(bool bAni)
+	{
+		if (m_tipWnd == null || !m_tipWnd.activeSelf)
+		{
+			return;
+		}
+		if (bAni)
+		{
+			WndAni.HideWndAni(m_tipWnd, true, "bg_grey");
+		}
+		else
+		{
+			m_tipWnd.SetActive(false);
+		}
+	}
+
+	public void HideMask()
+	{
+		if (maskPanel != null)
+		{
+			maskPanel.gameObject.SetActive(false);
+		}
+	}
+
+	public void HideArrow()
+	{
+		sdGuideExtra guide = (sdGuideExtra)Object.FindObjectOfType(typeof(sdGuideExtra));
+		if (guide != null && guide.arrow != null)
+		{
+			guide.arrow.SetActive(false);
+		}
+	}
+
+	public void HideLevelPrepare()
+	{
+		ShowWnd(ref m_levelPrepareWnd, null, false);
+	}
+
+	public void HidePveLoadProgressWnd()
+	{
+		ShowWnd(ref m_pveLoadProgressWnd, null, false);
+	}
+
+	public void ShowConfigWnd(bool bShow)
+	{
+		ShowWnd(ref m_configWnd, "UI/UIPrefab/$Home/ConfigWnd.prefab", bShow);
+	}
+
+	public void HideConfigWnd()
+	{
+		ShowWnd(ref m_configWnd, null, false);
+	}
+
+	public void SetCurLine(int iLine)
+	{
+		m_iCurLine = iLine;
+	}
+
+	public void ShowAgreementWnd(bool bShow, int nType)
+	{
+		if (ShowWnd(ref m_agreementWnd, "UI/UIPrefab/$Login/AgreementWnd.prefab", bShow))
+		{
+			m_agreementWnd.GetComponent<sdAgreementWnd>().Open(nType);
+		}
+	}
+
+	public bool IsbbsWndActive()
+	{
+		return m_agreementWnd != null && m_agreementWnd.activeSelf;
+	}
+
+	public GameObject GetRoleWnd()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.CHARACTER);
+		return (wnd != null) ? wnd.gameObject : null;
+	}
+
+	internal sdRoleWnd GetRoleWndComponent()
+	{
+		return UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+	}
+
+	public bool IsRoleWndEvolving()
+	{
+		sdRoleWnd wnd = GetRoleWndComponent();
+		return wnd != null && wnd.IsEvolvingItem;
+	}
+
+	public void RefreshBag()
+	{
+		sdRoleWnd wnd = GetRoleWndComponent();
+		if (wnd != null)
+		{
+			wnd.RefreshIcon();
+		}
+	}
+
+	public void RefreshRoleInfo()
+	{
+		Hashtable level = new Hashtable();
+		level["value"] = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level.ToString();
+		SetProperty("Level", level);
+		Hashtable score = new Hashtable();
+		score["value"] = "[b]" + sdConfDataMgr.Instance().PlayerScore();
+		SetProperty("Score", score);
+	}
+
+	public void SetAvatar(Texture tex)
+	{
+		if (avatar != null)
+		{
+			avatar.GetComponent<UITexture>().mainTexture = tex;
+		}
+	}
+
+	public void SetGemMergeMoney(string strMoney, string strAllMoney)
+	{
+		sdRoleWnd wnd = GetRoleWndComponent();
+		if (wnd != null)
+		{
+			wnd.gemMergeMoney1.text = strMoney;
+			wnd.gemMergeMoney2.text = strAllMoney;
+		}
+	}
+
+	public void Set_Guild_Property_to_initial()
+	{
+		sdHashtable table = sdConfDataMgr.Instance().GetTable("dmdsguildconfig.guildtechlevelconfig");
+		if (table == null || table.KeyTable == null)
+		{
+			return;
+		}
+		foreach (DictionaryEntry entry in table.KeyTable)
+		{
+			string type = (entry.Value as sdHashtable)["Type"].ToString();
+			if (type != "0")
+			{
+				Hashtable param = new Hashtable();
+				param["value"] = "0";
+				SetProperty("Guild" + type, param);
+			}
+		}
+	}
+
+	public void ShowFashionWnd(bool bShow, bool bAvatarShop = false)
+	{
+		if (ShowWnd(ref fashionWnd, "UI/UIPrefab/$RoleWnd/FashionWnd.prefab", bShow))
+		{
+			FashionWnd wnd = fashionWnd.GetComponent<FashionWnd>();
+			if (bAvatarShop)
+			{
+				wnd.ShowAvatarShop();
+			}
+			else
+			{
+				wnd.ShowFashion();
+			}
+		}
+	}
+
+	public void ShowFashionBuyWnd(bool bShow, Hashtable itemTable)
+	{
+		if (ShowWnd(ref m_fashionBuyWnd, "UI/UIPrefab/$RoleWnd/FashionBuyWnd_prefab.prefab", bShow))
+		{
+			m_fashionBuyWnd.GetComponent<FashionBuyWnd>().RefreshItem(itemTable);
+		}
+	}
+
+	public void ShowFPropertyWnd(bool bShow)
+	{
+		if (ShowWnd(ref m_fPropertyWnd, "UI/UIPrefab/$RoleWnd/FashionProWnd.prefab", bShow))
+		{
+			m_fPropertyWnd.GetComponent<FPropertyWnd>().RefreshFProperty();
+		}
+	}
+
+	public void ShowFMergeOkWnd(bool bShow, ulong itemId)
+	{
+		if (ShowWnd(ref m_fMergeOkWnd, "UI/UIPrefab/$RoleWnd/FashionMergeOKWnd.prefab", bShow))
+		{
+			m_fMergeOkWnd.GetComponent<FMergeOkWnd>().SetItem(itemId);
+		}
+	}
+
+	public void ShowFMergeSelectWnd(bool bShow, ulong overWriteItemId)
+	{
+		if (ShowWnd(ref FMergeSelectWnd, "UI/UIPrefab/$RoleWnd/FMergeSelectWnd.prefab", bShow))
+		{
+			FMergeSelectWnd.GetComponent<FMergeSelectWnd>().RefreshItems(overWriteItemId);
+		}
+	}
+
+	public void ShowFMergeSelectItemWnd(bool bShow, ulong overWriteItemId, ulong mergerItemId)
+	{
+		if (ShowWnd(ref FMergeSelectItemWnd, "UI/UIPrefab/$RoleWnd/FMergeSelectItemWnd.prefab", bShow))
+		{
+			FMergeSelectItemWnd.GetComponent<FMergeSelectItemWnd>().RefreshItems(overWriteItemId, mergerItemId);
+		}
+	}
+
+	public void AddSelectItem(ulong itemId)
+	{
+		if (m_selectType == SelectType.GemOn)
+		{
+			m_selectList.Clear();
+			m_selectList[itemId] = 1;
+		}
+		else if (m_selectList.ContainsKey(itemId))
+		{
+			m_selectList.Remove(itemId);
+		}
+		else
+		{
+			m_selectList[itemId] = 1;
+		}
+		if (m_selectCallback != null)
+		{
+			m_selectCallback.Execute();
+		}
+	}
+
+	public Dictionary<ulong, int> GetSelectList()
+	{
+		return m_selectList;
+	}
+
+	public void ShowAvatarGachaWnd()
+	{
+		UIMgr.Show(eUI.GACHA_AVATAR);
+	}
+
+	public GameObject GetAvatarGachaWnd()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.GACHA_AVATAR);
+		return (wnd != null) ? wnd.gameObject : null;
+	}
+
+	public void CloseAvatarGachaWnd()
+	{
+		UIMgr.Hide(eUI.GACHA_AVATAR);
+	}
+
+	public void CloseLotterySelectWnd()
+	{
+		UIMgr.Hide(eUI.SELECT_GACHA);
+	}
+
+	public void ShowAvatarGachaActionWnd()
+	{
+		if (ShowWnd(ref m_avatarGachaActionWnd, "UI/UIPrefab/Shop/$ShopPrefab/$AvatarGachaActionWnd.prefab", true))
+		{
+			m_avatarGachaActionWnd.name = "$AvatarGachaActionWnd";
+		}
+	}
+
+	public AvatarGachaActionUI GetAvatarGachaActionUI()
+	{
+		return (m_avatarGachaActionWnd != null) ? m_avatarGachaActionWnd.GetComponent<AvatarGachaActionUI>() : null;
+	}
+
+	public void RemoveProvideWnd()
+	{
+		ProvideWnd wnd = (ProvideWnd)Object.FindObjectOfType(typeof(ProvideWnd));
+		if (wnd != null)
+		{
+			Object.Destroy(wnd.gameObject);
+		}
+	}
+
+	public void PlayPetVoice(uint templateID, bool bForce = false)
+	{
+		if (!bForce && m_lstAudio.Count > 1 && m_lstAudio[1].isPlaying)
+		{
+			return;
+		}
+		PlayAudio(EyeLocale.ChangeNationPath("$voice_pet/" + templateID + ".ogg"), 1f, 1);
+	}
+
+	public sdTeamCopyWnd GetTeamCopyWnd()
+	{
+		return UIMgr.Get<sdTeamCopyWnd>(eUI.PARTY_DUNGEON);
+	}
+
+	public bool IsTeamCopyWndActive()
+	{
+		sdTeamCopyWnd wnd = GetTeamCopyWnd();
+		return wnd != null && wnd.gameObject.activeSelf;
+	}
+
+	public void SelectCopy(sdCopyIcon icon)
+	{
+		sdTeamCopyWnd wnd = GetTeamCopyWnd();
+		if (wnd != null)
+		{
+			wnd.Select(icon);
+		}
+	}
+
+	public bool GuildViewWndIsOpen()
+	{
+		return guildViewWnd != null && guildViewWnd.activeSelf;
+	}
+
+	public void ReCharge()
+	{
+		UIMgr.Show(eUI.CHARGE);
+	}
+
+	public void Refresh_TownUi_BenefitWnd()
+	{
+		if (m_townUI != null)
+		{
+			m_townUI.GetComponent<sdTown>().Refresh_BenefitWnd();
+		}
+	}
+
+	public void ShowDailyDungeonUI(bool bShow = true)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(eUI.DAILY_DUNGEON);
+		}
+		else
+		{
+			UIMgr.Hide(eUI.DAILY_DUNGEON);
+		}
+	}
+
+	public void ShowChallengeBuyWnd(int iType)
+	{
+		if (ShowWnd(ref m_pvpBuyTimeWnd, "UI/UIPrefab/$PVPPrefab/pvpbuytime.prefab", true))
+		{
+			m_pvpBuyTimeWnd.GetComponent<sdPVPTimeBuyWnd>().Refresh((byte)iType);
+		}
+	}
+
+	public void ChangeChatToPrivate(string strName)
+	{
+		sdChatMgr chat = Singleton<sdChatMgr>.Instance;
+		chat.curChatType = HeaderProto.EChatType.CHAT_TYPE_PRIVATE;
+		chat.curPrivateToName = strName;
+		Singleton<sdChatControl>.Instance.CreateChatBigPanel();
+	}
+
+	public string GetSearchFriName()
+	{
+		CBaseUI wnd = UIMgr.Get(eUI.FRIEND);
+		UIInput input = (wnd != null) ? wnd.GetComponentInChildren<UIInput>() : null;
+		return (input != null) ? input.value : string.Empty;
+	}
+
+	public byte GetBattleType()
+	{
+		return m_battleType;
+	}
+
+	public void SetBattleType(int iType)
+	{
+		m_battleType = (byte)iType;
+	}
+
+	public int ReliveNum()
+	{
+		return m_iReliveNum;
+	}
+
+	public void Active_pet_slot_on_FightUI()
+	{
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		sdPetShortCutIcon[] icons = m_fightUi.GetComponentsInChildren<sdPetShortCutIcon>(true);
+		for (int i = 0; i < icons.Length; i++)
+		{
+			icons[i].gameObject.SetActive(true);
+		}
+	}
+
+	public void ResetShortCutCoolDown()
+	{
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		sdShortCutIcon[] icons = m_fightUi.GetComponentsInChildren<sdShortCutIcon>(true);
+		for (int i = 0; i < icons.Length; i++)
+		{
+			icons[i].cooldown = 0f;
+		}
+	}
+
+	public void SetMonsterMaxHp(int iType, int iMaxHp, int iLevel, string strName)
+	{
+		iMonsterHpType = iType;
+		iMonsterMaxHp = iMaxHp;
+		iMonsterLevel = iLevel;
+		strMonsterName = strName;
+	}
+
+	public void ShowCountDownTime(bool bShow, float fTime = 0f)
+	{
+		m_fCountDownTime = fTime;
+		CancelInvoke("CountDownTime");
+		ShowCountDownLabel("CountDownTime", bShow, (int)fTime);
+		if (bShow)
+		{
+			InvokeRepeating("CountDownTime", 1f, 1f);
+		}
+	}
+
+	public void ShowCountDownTime2(bool bShow, int iTime = 0, EventDelegate onEnd = null)
+	{
+		m_iCountDownTime2 = iTime;
+		m_onCountDownEnd2 = onEnd;
+		CancelInvoke("CountDownTime2");
+		ShowCountDownLabel("CountDownTime2", bShow, iTime);
+		if (bShow)
+		{
+			InvokeRepeating("CountDownTime2", 1f, 1f);
+		}
+	}
+
+	private void CountDownTime()
+	{
+		m_fCountDownTime = Mathf.Max(0f, m_fCountDownTime - 1f);
+		ShowCountDownLabel("CountDownTime", true, (int)m_fCountDownTime);
+		if (m_fCountDownTime <= 0f)
+		{
+			CancelInvoke("CountDownTime");
+		}
+	}
+
+	private void CountDownTime2()
+	{
+		m_iCountDownTime2 = (m_iCountDownTime2 > 0) ? m_iCountDownTime2 - 1 : 0;
+		ShowCountDownLabel("CountDownTime2", true, m_iCountDownTime2);
+		if (m_iCountDownTime2 <= 0)
+		{
+			CancelInvoke("CountDownTime2");
+			if (m_onCountDownEnd2 != null)
+			{
+				m_onCountDownEnd2.Execute();
+			}
+		}
+	}
+
+	private void ShowCountDownLabel(string strName, bool bShow, int iTime)
+	{
+		Transform node = (m_fightUi != null) ? m_fightUi.transform.FindChild(strName) : null;
+		if (node == null)
+		{
+			return;
+		}
+		node.gameObject.SetActive(bShow);
+		UILabel label = node.GetComponentInChildren<UILabel>();
+		if (label != null)
+		{
+			label.text = string.Format("{0:D2}:{1:D2}", iTime / 60, iTime % 60);
+		}
+	}
+
+	public void ClearNumWnd(GameObject wnd)
+	{
+		ImageFontWnd numWnd = (ImageFontWnd)Object.FindObjectOfType(typeof(ImageFontWnd));
+		if (numWnd != null)
+		{
+			numWnd.Clear();
+		}
+	}
+
+	public void SetJiesuanInfo(ResultType type, string strBtn1, EventDelegate onBtn1, string strBtn2, EventDelegate onBtn2, bool bStatistics, string strBtn3, EventDelegate onBtn3, string strBtn4, EventDelegate onBtn4)
+	{
+		m_jiesuanType = type;
+		m_jiesuanBtnName[0] = strBtn1;
+		m_jiesuanBtnEvent[0] = onBtn1;
+		m_jiesuanBtnName[1] = strBtn2;
+		m_jiesuanBtnEvent[1] = onBtn2;
+		m_bJiesuanStatistics = bStatistics;
+		m_jiesuanBtnName[2] = strBtn3;
+		m_jiesuanBtnEvent[2] = onBtn3;
+		m_jiesuanBtnName[3] = strBtn4;
+		m_jiesuanBtnEvent[3] = onBtn4;
+	}
+
+	public void SetGuildBossJiesuanInfo()
+	{
+		SetJiesuanInfo(Singleton<sdGuildBossMgr>.Instance.m_bWin ? ResultType.Success : ResultType.Fail, null, null, "zdtj", new EventDelegate(ShowDmgPanel), true, "fhzc", new EventDelegate(JumpToMainCity), null, null);
+	}
+
+	public void ShowDmgPanel()
+	{
+		if (m_jiesuanWnd == null)
+		{
+			return;
+		}
+		sdDmgCountPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdDmgCountPanel>(true);
+		if (panels.Length > 0 && panels[0].setDamageCountPanel())
+		{
+			panels[0].gameObject.SetActive(true);
+		}
+	}
+
+	public TreasureInfo GetTreasure()
+	{
+		if (m_jiesuanMsg == null)
+		{
+			return null;
+		}
+		int index = selectTreasure;
+		CliProto.SLevelSelectCardInfo card = null;
+		bool isTemp = index >= m_jiesuanMsg.m_GetCount;
+		if (!isTemp)
+		{
+			card = m_jiesuanMsg.m_CardInfos[index];
+		}
+		else if (index - m_jiesuanMsg.m_GetCount < m_jiesuanMsg.m_TempCount)
+		{
+			card = m_jiesuanMsg.m_TempCardInfos[index - m_jiesuanMsg.m_GetCount];
+		}
+		if (card == null)
+		{
+			return null;
+		}
+		TreasureInfo info = new TreasureInfo();
+		info.id = (int)card.m_ItemID;
+		info.count = (int)card.m_Count;
+		info.index = card.m_IndexID;
+		info.isTemp = isTemp;
+		return info;
+	}
+
+	public void Open_premium_card_all()
+	{
+		if (m_jiesuanWnd == null)
+		{
+			return;
+		}
+		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
+		if (panels.Length > 0)
+		{
+			panels[0].Open_premium_card_all();
+		}
+	}
+
+	public void JiesuanGetAllItem()
+	{
+		if (m_jiesuanWnd == null)
+		{
+			return;
+		}
+		jiesuanButton[] buttons = m_jiesuanWnd.GetComponentsInChildren<jiesuanButton>(true);
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			buttons[i].gameObject.SetActive(true);
+		}
+	}
+
 	public void LoadTownUI()
 	{
 		m_townUI = LoadWnd("UI/UIPrefab/$TownUI/$TownUi.prefab");
@@ -317,7 +1007,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;
-		string strValue = param["value"] as string;
+		string strValue = System.Convert.ToString(param["value"]);
 		for (int i = 0; i < m_lstChild.Count; i++)
 		{
 			if (m_lstChild[i].strKey == strKey)
@@ -451,6 +1141,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		if (wnd == null)
 		{
 			wnd = LoadWnd(strPath);
+			if (wnd == null)
+			{
+				return false;
+			}
 		}
 		wnd.SetActive(true);
 		return true;
@@ -458,7 +1152,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private GameObject LoadWnd(string strPath)
 	{
-		GameObject wnd = Object.Instantiate(Singleton<sdResourceMgr>.Instance.Load(strPath)) as GameObject;
+		Object prefab = Singleton<sdResourceMgr>.Instance.Load(strPath);
+		if (prefab == null)
+		{
+			return null;
+		}
+		GameObject wnd = Object.Instantiate(prefab) as GameObject;
 		wnd.transform.parent = GameObject.Find("NGUIRoot/UICamera").transform;
 		wnd.transform.localPosition = Vector3.zero;
 		wnd.transform.localScale = Vector3.one;
@@ -481,5 +1180,517 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void ShowAlertMessage(string strMsgBox, string strAlertMsg)
 	{
 		ShowMsgLine(sdConfDataMgr.Instance().GetShowStr(strAlertMsg), Color.red);
+	}
+
+	public GameObject fashionWnd;
+
+	public int lastFashionUid;
+
+	public int lastfashionPos;
+
+	public ulong lastTipId;
+
+	public GameObject guildCreate;
+
+	public GameObject guildPartyDetail;
+
+	public GameObject guildPartyHold;
+
+	public GameObject scrolTextWnd;
+
+	public List<string> m_lstScrollText = new List<string>();
+
+	public eyeSyncPartyLobbyWnd m_SyncPartyLobbyWnd;
+
+	public sdTeamInvitePanel teamInviteWnd;
+
+	public sdMaskPanel maskPanel;
+
+	public int m_nRoleTipPosZ;
+
+	public int playerScore;
+
+	private GameObject m_fullScreenUI;
+
+	private GameObject m_guildMainWnd;
+
+	private GameObject m_guildActWnd;
+
+	private GameObject m_guildActivityIntroduce;
+
+	private GameObject m_guildBossAwardMsgDlg;
+
+	private GameObject m_guildParty;
+
+	private GameObject m_levelPrepareWnd;
+
+	private GameObject m_mysteryShopOpen;
+
+	private GameObject m_openTreasureWnd;
+
+	private GameObject m_ptWnd;
+
+	private GameObject m_pveLoadProgressWnd;
+
+	private GameObject m_roleTipWnd;
+
+	private GameObject m_scorePanel;
+
+	private GameObject m_sourcePanel;
+
+	private GameObject m_sweepWnd;
+
+	private GameObject m_teamResultWnd;
+
+	private GameObject m_tipWnd;
+
+	private GameObject m_worldHeroRewards;
+
+	public GameObject guildViewWnd
+	{
+		get
+		{
+			CBaseUI wnd = UIMgr.Get(eUI.GUILD);
+			return (wnd != null) ? wnd.gameObject : null;
+		}
+	}
+
+	public static void SwitchScene(int iSceneTemplateID, int iSceneID)
+	{
+		CliProto.GSPKG_SWITCHSCENE_REQ msg = new CliProto.GSPKG_SWITCHSCENE_REQ();
+		msg.m_SceneTemplateID = (uint)iSceneTemplateID;
+		msg.m_SceneID = (uint)iSceneID;
+		SDNetGlobal.SendMessage(msg);
+	}
+
+	public static void SwitchSceneOnlyClient(string strBundlePath, string strLevelName)
+	{
+		Singleton<eyeLevelMgr>.Instance.SwitchSceneOnlyClient(strBundlePath, strLevelName);
+	}
+
+	public void TuiTu_To_WorldMap()
+	{
+		JumpToWorldMap();
+	}
+
+	public void VibrateWin(long lTime)
+	{
+		EyeSDK.Vibrate();
+	}
+
+	public void StartBossTime()
+	{
+		fightTime = 0f;
+	}
+
+	public void ShowFullScreenUI(bool bShow)
+	{
+		ShowWnd(ref m_fullScreenUI, "UI/UIPrefab/$Common/FullScreenUI.prefab", bShow);
+	}
+
+	public void ShowFashionWndForGacha()
+	{
+		ShowFashionWnd(true, true);
+	}
+
+	public void ShowFriPetAvatar(ulong tid)
+	{
+		Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null, (uint)tid, 0, 1, 0);
+	}
+
+	public void ShowRoleWnd(bool bShowRole = true)
+	{
+		isShowRole = bShowRole;
+		ShowRoleWnd(eRoleWndType.NONE);
+	}
+
+	public void ShowRoleWndGem()
+	{
+		ShowRoleWnd(eRoleWndType.GEM);
+	}
+
+	public void ShowRoleWndItemUp(bool bEnhanceUp = true)
+	{
+		isEnhanceUp = bEnhanceUp;
+		ShowRoleWnd(eRoleWndType.ENHANCE_ITEM);
+	}
+
+	private void ShowRoleWnd(eRoleWndType type)
+	{
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = type;
+		UIMgr.Show(eUI.CHARACTER, param);
+	}
+
+	public void ShowItemUpWnd(bool bShow, ItemUpPanel panel)
+	{
+		if (!bShow)
+		{
+			UIMgr.Hide(eUI.CHARACTER);
+			return;
+		}
+		if (panel == ItemUpPanel.GemSet || panel == ItemUpPanel.GemMerge)
+		{
+			ShowRoleWndGem();
+		}
+		else
+		{
+			ShowRoleWndItemUp(panel == ItemUpPanel.ItemUp);
+		}
+	}
+
+	public void ShowRoleProperty()
+	{
+		sdRoleWnd roleWnd = UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+		if (roleWnd != null && isShowRole)
+		{
+			roleWnd.ShowProperty();
+		}
+	}
+
+	public void ShowUpPanel(ulong id)
+	{
+		sdRoleWnd roleWnd = UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+		if (roleWnd != null)
+		{
+			roleWnd.ShowUpPanelById(id);
+		}
+	}
+
+	public void ShowScorePanel(int iOldScore, int iNewScore)
+	{
+		if (!ShowWnd(ref m_scorePanel, "UI/UIPrefab/$Common/ScorePanel.prefab", true))
+		{
+			return;
+		}
+		sdScoreShow score = m_scorePanel.GetComponentInChildren<sdScoreShow>();
+		if (score != null)
+		{
+			score.ShowScore(iNewScore, iNewScore - iOldScore);
+		}
+		CancelInvoke("HideScorePanel");
+		Invoke("HideScorePanel", 2f);
+	}
+
+	private void HideScorePanel()
+	{
+		ShowWnd(ref m_scorePanel, null, false);
+	}
+
+	private void ShowUI(eUI type, bool bShow)
+	{
+		if (bShow)
+		{
+			UIMgr.Show(type);
+		}
+		else
+		{
+			UIMgr.Hide(type);
+		}
+	}
+
+	public void ShowSkillWnd()
+	{
+		UIMgr.Show(eUI.SKILL);
+	}
+
+	public void ShowPetShop()
+	{
+		UIMgr.Show(eUI.GACHA_PET);
+	}
+
+	public void ShowPVPMain(bool bShow = true)
+	{
+		ShowUI(eUI.PVP_MAIN, bShow);
+	}
+
+	public void ShowWorldHero(bool bShow)
+	{
+		ShowUI(eUI.PVP_HERO, bShow);
+	}
+
+	public void ShowWorldHeroRewards(bool bShow)
+	{
+		if (ShowWnd(ref m_worldHeroRewards, "UI/UIPrefab/$Home2/WorldHeroRewards.prefab", bShow))
+		{
+			m_worldHeroRewards.GetComponent<sdWorldHeroRewards>().Refresh();
+		}
+	}
+
+	public void ShowTeamCopyWnd(eUI_PARTYDUNGEON_PANELINDEX index)
+	{
+		panelIndexPartyDungeon = (int)index;
+		UIMgr.Show(eUI.PARTY_DUNGEON);
+	}
+
+	public void Show_SyncPartyLobby_Wnd()
+	{
+		GameObject wnd = (m_SyncPartyLobbyWnd != null) ? m_SyncPartyLobbyWnd.gameObject : null;
+		if (!ShowWnd(ref wnd, "UI/UIPrefab/$Home2/SyncPartyLobbyWnd.prefab", true))
+		{
+			return;
+		}
+		m_SyncPartyLobbyWnd = wnd.GetComponent<eyeSyncPartyLobbyWnd>();
+		m_SyncPartyLobbyWnd.Show();
+		m_SyncPartyLobbyWnd.Refresh();
+	}
+
+	public void ShowTeamInviteWnd()
+	{
+		GameObject wnd = (teamInviteWnd != null) ? teamInviteWnd.gameObject : null;
+		if (ShowWnd(ref wnd, "UI/UIPrefab/$Home2/TeamInviteWnd.prefab", true))
+		{
+			teamInviteWnd = wnd.GetComponent<sdTeamInvitePanel>();
+			teamInviteWnd.ShowWnd();
+		}
+	}
+
+	public void ShowTeamResult(TeamResultType type)
+	{
+		if (ShowWnd(ref m_teamResultWnd, "UI/UIPrefab/$Home2/TeamResultWnd.prefab", true))
+		{
+			m_teamResultWnd.GetComponent<sdTeamResultWnd>().ShowWnd(type);
+		}
+	}
+
+	public void Show_observer_panel_on_FightUI(bool bShow)
+	{
+		if (m_fightUi == null)
+		{
+			return;
+		}
+		Observer_Icon[] icons = m_fightUi.GetComponentsInChildren<Observer_Icon>(true);
+		for (int i = 0; i < icons.Length; i++)
+		{
+			icons[i].gameObject.SetActive(bShow);
+		}
+	}
+
+	public void Show_relive_effect()
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		if (mainChar == null)
+		{
+			return;
+		}
+		ResLoadParams param = new ResLoadParams();
+		param.userdata0 = mainChar;
+		Singleton<sdResourceMgr>.Instance.LoadResource("Effect/MainChar/$Buff/Fx_fuhuo_001.prefab", OnLoadReliveEffect, param);
+	}
+
+	private void OnLoadReliveEffect(ResLoadParams param, Object obj)
+	{
+		sdMainChar mainChar = param.userdata0 as sdMainChar;
+		if (obj == null || mainChar == null)
+		{
+			return;
+		}
+		GameObject effect = Object.Instantiate(obj) as GameObject;
+		effect.transform.parent = mainChar.transform;
+		effect.transform.localPosition = Vector3.zero;
+		Object.Destroy(effect, 2f);
+	}
+
+	public void ShowPveLoadProgressWnd(ulong[] ids)
+	{
+		ShowWnd(ref m_pveLoadProgressWnd, "UI/UIPrefab/$FightUI/PveLoadProgressWnd.prefab", true);
+	}
+
+	public void ShowJiesuanWnd(int iPanel)
+	{
+		if (!ShowWnd(ref m_jiesuanWnd, "UI/UIPrefab/$FightUI/JiesuanWnd.prefab", true))
+		{
+			return;
+		}
+		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
+		if (iPanel == 1 && panels.Length > 0 && m_jiesuanMsg != null)
+		{
+			panels[0].DoActivate();
+			panels[0].SetInfo(m_jiesuanMsg);
+		}
+	}
+
+	public void ShowLevelPrepare(int iLevelID)
+	{
+		if (ShowWnd(ref m_levelPrepareWnd, "UI/UIPrefab/$Home/$LevelPrepareWnd.prefab", true))
+		{
+			m_levelPrepareWnd.GetComponent<LevelPrepare>().ShowLevelInfo(iLevelID);
+		}
+	}
+
+	public void ShowSweepWnd()
+	{
+		ShowWnd(ref m_sweepWnd, "UI/UIPrefab/$Home/SweepWnd.prefab", true);
+	}
+
+	public void ShowPTWnd(bool bShow, eActivityType type = eActivityType.eAT_PT)
+	{
+		if (bShow)
+		{
+			Singleton<sdPTManager>.Instance.m_eATType = type;
+		}
+		ShowWnd(ref m_ptWnd, "UI/UIPrefab/ActGame/$ActPrefab/PTWnd.prefab", bShow);
+	}
+
+	public void ShowSourcePanel(int iItemID)
+	{
+		if (ShowWnd(ref m_sourcePanel, "UI/UIPrefab/$Home/SourcePanel.prefab", true))
+		{
+			m_sourcePanel.GetComponent<sdSourcePanel>().ShowItemSource(iItemID);
+		}
+	}
+
+	public void ShowOpenTreasureWnd(bool bShow, ulong treasureID)
+	{
+		if (ShowWnd(ref m_openTreasureWnd, "UI/UIPrefab/$Home/OpenTreasureWnd.prefab", bShow))
+		{
+			m_openTreasureWnd.GetComponent<sdOpenTreasureWnd>().Init(treasureID);
+		}
+	}
+
+	public void ShowItemSelectWnd(SelectType type, EventDelegate onSelect)
+	{
+		m_selectType = type;
+		m_selectCallback = onSelect;
+		m_selectList.Clear();
+		UIMgr.Show(eUI.JEWEL_EQUIP_POPUP);
+	}
+
+	public void ShowMysteryShop(bool bShow)
+	{
+		ShowUI(eUI.STORE, bShow);
+	}
+
+	public void ShowMysteryShopOpen(bool bShow)
+	{
+		if (ShowWnd(ref m_mysteryShopOpen, "UI/UIPrefab/$Home2/MysteryShopOpen.prefab", bShow))
+		{
+			m_mysteryShopOpen.GetComponent<sdMysteryShopOpen>().Begin();
+		}
+	}
+
+	public void ShowReChargeOkCanel()
+	{
+		ShowOkCancelMsg(sdConfDataMgr.Instance().GetShowStr("ReChargeConfirm"), ReCharge);
+	}
+
+	public void ShowTownInteraction(bool bShow, List<charInfo> lstChar, int iFrom = 0)
+	{
+		if (ShowWnd(ref townInteraction, "UI/UIPrefab/$TownUI/TownInteraction.prefab", bShow))
+		{
+			townInteraction.GetComponent<sdTownInteraction>().ShowCharacter(lstChar);
+		}
+	}
+
+	public void ShowRoleTipWnd(sdFriend friendTip, bool bShow, HeaderProto.ERankType type)
+	{
+		if (ShowWnd(ref m_roleTipWnd, "UI/UIPrefab/$Home3/RoleTipWnd.prefab", bShow))
+		{
+			Vector3 pos = m_roleTipWnd.transform.localPosition;
+			pos.z = m_nRoleTipPosZ;
+			m_roleTipWnd.transform.localPosition = pos;
+		}
+	}
+
+	public void ShowScrollTextWnd(bool bShow)
+	{
+		ShowWnd(ref scrolTextWnd, "UI/UIPrefab/$Common/ScrollTextWnd.prefab", bShow);
+	}
+
+	public void ShowPowerUpWnd()
+	{
+		if (ShowWnd(ref powerUpWnd, "UI/UIPrefab/$Home/PowerUpWnd.prefab", true))
+		{
+			powerUpWnd.GetComponent<sdFailGuidePanel>().Refresh();
+		}
+	}
+
+	public void ShowTip(TipType type, ulong id, int iTemplateID)
+	{
+		ShowTip(type, id, false, false, PanelType.Panel_None, iTemplateID);
+	}
+
+	public void ShowTip(TipType type, ulong id, bool bCompare = false, bool bShowBtn = false, PanelType panelType = PanelType.Panel_None, int iTemplateID = 0, bool bShowGetBtn = true)
+	{
+		lastTipId = id;
+		ShowWnd(ref m_tipWnd, "UI/UIPrefab/$Home/TipWnd.prefab", true);
+	}
+
+	public void ShowGuildMainWnd(bool bShow, bool bFadeIn = false)
+	{
+		if (ShowWnd(ref m_guildMainWnd, "UI/UIPrefab/$Guild/GuildMainWnd.prefab", bShow) && bFadeIn)
+		{
+			WndAni.ShowWndAni(m_guildMainWnd, false, "w_black");
+		}
+	}
+
+	public void ShowGuildCreateWnd(bool bShow = true)
+	{
+		ShowWnd(ref guildCreate, "UI/UIPrefab/$Guild/GuildCreate.prefab", bShow);
+	}
+
+	public void ShowGuildRoomWnd(bool bShow)
+	{
+		ShowUI(eUI.GUILD_ROOM, bShow);
+	}
+
+	public void ShowGuildPrayWnd(bool bShow)
+	{
+		ShowUI(eUI.GUILD_PRAY, bShow);
+	}
+
+	public void ShowGuildActWnd(bool bShow)
+	{
+		ShowWnd(ref m_guildActWnd, "UI/UIPrefab/$Guild/GuildAct.prefab", bShow);
+	}
+
+	public void ShowGuildActivityIntroduce(bool bShow, int nType)
+	{
+		if (ShowWnd(ref m_guildActivityIntroduce, "UI/UIPrefab/$Guild/GuildActivityIntroduce.prefab", bShow))
+		{
+			m_guildActivityIntroduce.GetComponent<sdGuildActivityIntroduce>().RefreshItem(nType);
+		}
+	}
+
+	public void ShowGuildParty(bool bShow)
+	{
+		ShowWnd(ref m_guildParty, "UI/UIPrefab/$Guild/GuildParty.prefab", bShow);
+	}
+
+	public void ShowGuildPartyHoldWnd(bool bShow)
+	{
+		ShowWnd(ref guildPartyHold, "UI/UIPrefab/$Guild/GuildPartyHoldWnd.prefab", bShow);
+	}
+
+	public void ShowGuildPartyDetail(bool bShow, int iPartyUid = 0, bool bFadeIn = false)
+	{
+		if (ShowWnd(ref guildPartyDetail, "UI/UIPrefab/$Guild/GuildPartyDetail.prefab", bShow))
+		{
+			sdGuildPartyDetail detail = guildPartyDetail.GetComponent<sdGuildPartyDetail>();
+			detail.OnOpen(bFadeIn);
+			detail.ShowAddSauce(iPartyUid);
+		}
+	}
+
+	public void ShowGuildBossAwardMsgDlg(bool bShow, string strMsg)
+	{
+		if (ShowWnd(ref m_guildBossAwardMsgDlg, "UI/UIPrefab/$FightUI/AwardMsgDlg.prefab", bShow))
+		{
+			sdAwardMsgDlg[] dlgs = m_guildBossAwardMsgDlg.GetComponentsInChildren<sdAwardMsgDlg>(true);
+			if (dlgs.Length > 0)
+			{
+				dlgs[0].gameObject.SetActive(true);
+				dlgs[0].ActiveGuildBossMsgDlg(strMsg);
+			}
+		}
+	}
+
+	public void ShowMask(sdMaskPanel.SHOW_SHAPE shape, GameObject target)
+	{
+		GameObject wnd = (maskPanel != null) ? maskPanel.gameObject : null;
+		if (ShowWnd(ref wnd, "UI/UIPrefab/$Common/MaskPanel.prefab", true))
+		{
+			maskPanel = wnd.GetComponent<sdMaskPanel>();
+		}
 	}
 }
