@@ -1342,6 +1342,7 @@ public class EyeSDK : MonoBehaviour
         s_toySdkListener = EyeToySDKListener.INIT();
 
         SetLogFlags();
+        Init();
     }
 
 

@@ -207,7 +207,7 @@ namespace UnityEngine
 
 		public T GetStatic<T>(string fieldName)
 		{
-			return default(T);
+			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(fieldName) : default(T);
 		}
 
 		public void Dispose()
