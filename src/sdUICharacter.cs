@@ -1594,7 +1594,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowScrollTextWnd(bool bShow)
 	{
-		ShowWnd(ref scrolTextWnd, "UI/UIPrefab/$Common/ScrollTextWnd.prefab", bShow);
+		if (ShowWnd(ref scrolTextWnd, "UI/UIPrefab/$Common/ScrollTextWnd.prefab", bShow))
+		{
+			scrolTextWnd.GetComponent<sdScrollTextWnd>().SetStop(false);
+		}
 	}
 
 	public void ShowPowerUpWnd()
