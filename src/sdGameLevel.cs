@@ -85,8 +85,8 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// What every level needs: the UI root kept across levels, and, once a run, the handlers of the
-	/// server's messages registered before any of them can arrive.
+	/// What every level needs: the UI root kept across levels, and, once a run, the UI strings of the
+	/// chosen language and the handlers of the server's messages registered before any can arrive.
 	/// </summary>
 	public void initGlobalResource()
 	{
@@ -96,6 +96,9 @@ public class sdGameLevel : MonoBehaviour
 			return;
 		}
 		s_bGlobalResource = true;
+		EyeLocale.LoadLanguage();
+		EyeLocale.LoadLocaleData();
+		sdEnterScene.init();
 		sdItemMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();
@@ -110,8 +113,8 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The login levels have no birth point; the town levels bring up the town UI, loaded once
-	/// and shown again on every later town level.
+	/// The login levels have no birth point, camera or touch input; the town levels bring up the
+	/// town UI, loaded once and shown again on every later town level.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -119,6 +122,10 @@ public class sdGameLevel : MonoBehaviour
 		if (levelType != LevelType.Login)
 		{
 			InitBirthPos();
+			InitCamera();
+			InitDirection();
+			createJoyStickCtrl();
+			InitScriptRoot();
 			InitPlayer();
 		}
 		FadeBgm(Fade.In);
