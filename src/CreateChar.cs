@@ -8,9 +8,6 @@ using UnityEngine;
 /// </summary>
 public class CreateChar : MonoBehaviour
 {
-	const int ERR_ROLE_NAME_EXIST = 11;
-	const int ERR_ROLE_FULL = 12;
-
 	static readonly byte[] s_Jobs = new byte[]
 	{
 		(byte)HeaderProto.ERoleJob.ROLE_JOB_Warrior,
@@ -168,13 +165,12 @@ public class CreateChar : MonoBehaviour
 		string name = m_NameInput.value.Trim();
 		if (name.Length == 0)
 		{
-			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("6803"), null, false);
 			return;
 		}
 		string masked = name;
 		if (!sdMaskWordMgr.IsAllowedWordString(name) || sdMaskWordMgr.Mask(ref masked) || Encoding.UTF8.GetByteCount(name) >= HeaderProto.ROLE_NAME_LEN)
 		{
-			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("6804"), null, false);
+			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5776"), null, false);
 			return;
 		}
 
@@ -198,8 +194,7 @@ public class CreateChar : MonoBehaviour
 		CliProto.GC_CREATEROLE ack = (CliProto.GC_CREATEROLE)msg;
 		if (ack.m_ErrCode != 0)
 		{
-			string key = ack.m_ErrCode == ERR_ROLE_NAME_EXIST ? "6805" : ack.m_ErrCode == ERR_ROLE_FULL ? "6806" : "6808";
-			Singleton<sdUICharacter>.Instance.ShowOkMsg(string.Format(EyeLocale.GetLocalText(key), ack.m_ErrCode), null, false);
+			Singleton<sdUICharacter>.Instance.ShowOkMsg(string.Format(EyeLocale.GetLocalText("6808"), ack.m_ErrCode), null, false);
 			return;
 		}
 		int index = System.Array.IndexOf(SDNetGlobal.playerList, null);

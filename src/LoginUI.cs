@@ -156,7 +156,7 @@ public class LoginUI : MonoBehaviour
 	void Update_WaitingMent()
 	{
 		m_iWaitingStep = (m_iWaitingStep + 1) % 4;
-		m_LB_Waiting.text = EyeLocale.GetLocalText("6801") + new string('.', m_iWaitingStep);
+		m_LB_Waiting.text = m_LB_Waiting.text.TrimEnd('.') + new string('.', m_iWaitingStep);
 	}
 
 	/// <summary>
@@ -227,10 +227,18 @@ public class LoginUI : MonoBehaviour
 		if (ack.m_ErrCode != 0)
 		{
 			SDNetGlobal.Disconnect();
-			Stop_WaitingMent();
-			ShowEnterGameButton(true);
-			Singleton<sdUICharacter>.Instance.ShowOkMsg(string.Format(EyeLocale.GetLocalText("6808"), ack.m_ErrCode), null, false);
+			On_login_refused(ack.m_ErrCode);
 		}
+	}
+
+	/// <summary>
+	/// The server turned the login down: the enter button comes back, with the server's code shown.
+	/// </summary>
+	public void On_login_refused(int _errorCode)
+	{
+		Stop_WaitingMent();
+		ShowEnterGameButton(true);
+		Singleton<sdUICharacter>.Instance.ShowOkMsg(string.Format(EyeLocale.GetLocalText("6808"), _errorCode), null, false);
 	}
 
 	/// <summary>

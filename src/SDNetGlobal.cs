@@ -123,6 +123,10 @@ public class SDNetGlobal
 		if (msg.m_AckType != 0)
 		{
 			SGDP.DebugPrint("login refused, error " + msg.m_Reply.m_Fail.m_ErrCode);
+			if (LoginUI.ThisComponent() != null)
+			{
+				LoginUI.ThisComponent().On_login_refused(msg.m_Reply.m_Fail.m_ErrCode);
+			}
 			return;
 		}
 		CliProto.LGDT_LOGIN_SUCCESS succ = msg.m_Reply.m_Succ;

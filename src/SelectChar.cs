@@ -153,8 +153,7 @@ public class SelectChar : MonoBehaviour
 		{
 			return;
 		}
-		string text = string.Format(EyeLocale.GetLocalText("6807"), SDNetGlobal.playerList[m_iSelect].mRoleName);
-		Singleton<sdUICharacter>.Instance.ShowOkCancelMsg(text, OnConfirm_Delete);
+		Singleton<sdUICharacter>.Instance.ShowOkCancelMsg(SDNetGlobal.playerList[m_iSelect].mRoleName, OnConfirm_Delete);
 	}
 
 	void OnConfirm_Delete()

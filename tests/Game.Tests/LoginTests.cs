@@ -1,0 +1,185 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[Collection("engine")]
+public class LoginTests
+{
+	static GameServer s_server;
+
+	static string Url
+	{
+		get { return "http://127.0.0.1:" + s_server.m_HttpPort + "/"; }
+	}
+
+	static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); i++)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	static GameObject View(string path)
+	{
+		GameObject view = (GameObject)Resources.Load(path);
+		GameObject go = Object.Instantiate(view);
+		go.name = view.name;
+		return go;
+	}
+
+	/// <summary>
+	/// The logo scene's lasting objects and the login scene, the game server on free ports with the
+	/// area list pointing at it, and no signed-in account or saved server from an earlier run.
+	/// </summary>
+	static LoginUI LoginScene()
+	{
+		if (s_server == null)
+		{
+			s_server = new GameServer(FreePort(), FreePort());
+			s_server.Start();
+			new GameObject("EyeSDK").AddComponent<EyeSDK>();
+			View("Scenes/logo/EyeHUD").GetComponentInChildren<pingChecker>().m_pingAddress = Url;
+		}
+		foreach (string key in new string[] { "agreement", "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
+		{
+			PlayerPrefs.DeleteKey(key);
+		}
+		if (GameObject.Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
+		}
+		PlayerLoop.LoadLevel("login");
+		View("Scenes/login/NGUIRoot");
+		View("Scenes/login/@GameLevel");
+		LoginUI login = View("Scenes/login/LoginUI").GetComponent<LoginUI>();
+		PlayerLoop.Frame(0.05f);
+		AreaInfo_ping area = new AreaInfo_ping();
+		area.Info.AreaID = "1";
+		area.Info.AreaName = "Local";
+		area.Info.ServerURL = Url;
+		EyeGlobal.areaInfoList[0] = area;
+		EyeSDK.LogOut();
+		return login;
+	}
+
+	static GameObject Find(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	[Fact]
+	public void LogoPlaysItsMovieAndLogosThenLoadsLogin()
+	{
+		string loaded = null;
+		Func<string, int> loader = PlayerLoop.sceneLoader;
+		PlayerLoop.sceneLoader = name => { loaded = name; return 0; };
+		View("Scenes/logo/EyeLogo");
+		Until(() => loaded != null);
+		PlayerLoop.sceneLoader = loader;
+		Assert.Equal("login", loaded);
+	}
+
+	[Fact]
+	public void StartButtonChecksTheNetworkThenOffersTheSdkSignIn()
+	{
+		LoginUI login = LoginScene();
+		Assert.True(UICamera.Click(login.m_GO_TouchTheScreen));
+		Until(() => login.m_GO_SdkLogin.activeSelf);
+		Assert.False(login.m_GO_TouchTheScreen.activeSelf);
+		Assert.False(login.m_GO_EnterGame.activeSelf);
+	}
+
+	[Fact]
+	public void TermsThenGuestSignInOpenTheAreaList()
+	{
+		LoginUI login = LoginScene();
+		Assert.True(UICamera.Click(Find("NGUIRoot/UICamera/AgreementWnd(Clone)/Btn_bbswnd_close")));
+		Assert.True(LoginUI.m_bAgreementOver);
+		Assert.Equal("1", sdConfDataMgr.Instance().GetSetting("agreement"));
+
+		login.Show_sdk_login_button(true);
+		Assert.True(UICamera.Click(login.m_GO_SdkLogin));
+		Assert.True(EyeSDK.IsLogined());
+		Assert.False(string.IsNullOrEmpty(EyeSDK.TOY_Npsn));
+		Assert.True(login.m_GO_EnterGame.activeSelf);
+		Assert.NotNull(Find("NGUIRoot/UICamera/SelectServerWnd(Clone)/Panel_area/Grid/1"));
+	}
+
+	[Fact]
+	public void AreaThenServerIsSavedAndAClosedServerIsNot()
+	{
+		LoginUI login = LoginScene();
+		EyeSDK.Login_with_guest();
+		string wnd = "NGUIRoot/UICamera/SelectServerWnd(Clone)";
+		Assert.True(UICamera.Click(Find(wnd + "/Panel_area/Grid/1")));
+		Until(() => Find(wnd + "/Panel_serverList/Grid/1_1_0_1") != null);
+
+		Assert.True(UICamera.Click(Find(wnd + "/Panel_serverList/Grid/1_1_1_2")));
+		Assert.Equal(string.Empty, sdConfDataMgr.Instance().GetSetting("dsb_ServerID"));
+		Assert.Equal("This server is not open yet.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+
+		Assert.True(UICamera.Click(Find(wnd + "/Panel_serverList/Grid/1_1_0_1")));
+		Assert.Equal("1", sdConfDataMgr.Instance().GetSetting("dsb_ServerID"));
+		Assert.Equal(Url, sdConfDataMgr.Instance().GetSetting("dsb_AreaURL"));
+		Assert.Equal(s_server.m_HttpPort.ToString(), sdConfDataMgr.Instance().GetSetting("dsb_Port"));
+		Assert.Equal("Local 1", login.m_LB_SelectServer.text);
+		Assert.Null(Find(wnd));
+	}
+
+	static void SelectServer(string id)
+	{
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = id;
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+	}
+
+	[Fact]
+	public void HttpLoginOpensTheSessionAndLoadsRoleSelect()
+	{
+		LoginUI login = LoginScene();
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		SelectServer("1");
+		string loaded = null;
+		Func<string, int> loader = PlayerLoop.sceneLoader;
+		PlayerLoop.sceneLoader = name => { loaded = name; return 0; };
+		Assert.True(UICamera.Click(login.m_GO_EnterGame));
+		Until(() => loaded != null);
+		PlayerLoop.sceneLoader = loader;
+		SDNetGlobal.Disconnect();
+		Assert.Equal("$SelectRole", loaded);
+		Assert.Equal(HeaderProto.ACTIVE_ROLE_NUM, SDNetGlobal.playerList.Length);
+		Assert.Null(SDNetGlobal.playerList[0]);
+	}
+
+	[Fact]
+	public void RefusedHttpLoginGivesTheEnterButtonBack()
+	{
+		LoginUI login = LoginScene();
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		SelectServer("2");
+		login.OnClick_EnterGameButton();
+		Assert.False(login.m_GO_EnterGame.activeSelf);
+		Until(() => login.m_GO_EnterGame.activeSelf);
+		Assert.False(login.m_LB_Waiting.gameObject.activeSelf);
+		Assert.Equal("The server refused the request. (3)", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+	}
+}
