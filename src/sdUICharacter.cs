@@ -332,7 +332,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void RefreshRoleInfo()
 	{
-		uiData.RefreshRoleInfo();
+		Hashtable level = new Hashtable();
+		level["value"] = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level.ToString();
+		SetProperty("Level", level);
+		Hashtable score = new Hashtable();
+		score["value"] = "[b]" + sdConfDataMgr.Instance().PlayerScore();
+		SetProperty("Score", score);
 	}
 
 	public void SetAvatar(Texture tex)
@@ -1002,7 +1007,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;
-		string strValue = param["value"] as string;
+		string strValue = System.Convert.ToString(param["value"]);
 		for (int i = 0; i < m_lstChild.Count; i++)
 		{
 			if (m_lstChild[i].strKey == strKey)
@@ -1198,6 +1203,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public eyeSyncPartyLobbyWnd m_SyncPartyLobbyWnd;
 
 	public sdTeamInvitePanel teamInviteWnd;
+
+	public sdMaskPanel maskPanel;
 
 	public int m_nRoleTipPosZ;
 
@@ -1452,10 +1459,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		{
 			return;
 		}
-		Transform observer = m_fightUi.transform.FindChild("Observer");
-		if (observer != null)
+		Observer_Icon[] icons = m_fightUi.GetComponentsInChildren<Observer_Icon>(true);
+		for (int i = 0; i < icons.Length; i++)
 		{
-			observer.gameObject.SetActive(bShow);
+			icons[i].gameObject.SetActive(bShow);
 		}
 	}
 
@@ -1495,11 +1502,11 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		{
 			return;
 		}
-		sdJiesuanWnd_secPanel panel = m_jiesuanWnd.GetComponentInChildren<sdJiesuanWnd_secPanel>();
-		if (iPanel == 1 && panel != null && m_jiesuanMsg != null)
+		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
+		if (iPanel == 1 && panels.Length > 0 && m_jiesuanMsg != null)
 		{
-			panel.DoActivate();
-			panel.SetInfo(m_jiesuanMsg);
+			panels[0].DoActivate();
+			panels[0].SetInfo(m_jiesuanMsg);
 		}
 	}
 
@@ -1669,7 +1676,21 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		if (ShowWnd(ref m_guildBossAwardMsgDlg, "UI/UIPrefab/$FightUI/AwardMsgDlg.prefab", bShow))
 		{
-			m_guildBossAwardMsgDlg.GetComponentInChildren<sdAwardMsgDlg>().ActiveGuildBossMsgDlg(strMsg);
+			sdAwardMsgDlg[] dlgs = m_guildBossAwardMsgDlg.GetComponentsInChildren<sdAwardMsgDlg>(true);
+			if (dlgs.Length > 0)
+			{
+				dlgs[0].gameObject.SetActive(true);
+				dlgs[0].ActiveGuildBossMsgDlg(strMsg);
+			}
+		}
+	}
+
+	public void ShowMask(sdMaskPanel.SHOW_SHAPE shape, GameObject target)
+	{
+		GameObject wnd = (maskPanel != null) ? maskPanel.gameObject : null;
+		if (ShowWnd(ref wnd, "UI/UIPrefab/$Common/MaskPanel.prefab", true))
+		{
+			maskPanel = wnd.GetComponent<sdMaskPanel>();
 		}
 	}
 }
