@@ -7,7 +7,7 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 [Collection("engine")]
-public class LoginTests
+public class LoginTests : IDisposable
 {
 	static GameServer s_server;
 
@@ -47,7 +47,7 @@ public class LoginTests
 	/// The logo scene's lasting objects and the login scene, the game server on free ports with the
 	/// area list pointing at it, and no signed-in account or saved server from an earlier run.
 	/// </summary>
-	static LoginUI LoginScene()
+	LoginUI LoginScene()
 	{
 		if (s_server == null)
 		{
@@ -56,10 +56,7 @@ public class LoginTests
 			new GameObject("EyeSDK").AddComponent<EyeSDK>();
 			View("Scenes/logo/EyeHUD").GetComponentInChildren<pingChecker>().m_pingAddress = Url;
 		}
-		foreach (string key in new string[] { "agreement", "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
-		{
-			PlayerPrefs.DeleteKey(key);
-		}
+		Dispose();
 		if (GameObject.Find("NGUIRoot") != null)
 		{
 			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
@@ -74,8 +71,20 @@ public class LoginTests
 		area.Info.AreaName = "Local";
 		area.Info.ServerURL = Url;
 		EyeGlobal.areaInfoList[0] = area;
-		EyeSDK.LogOut();
 		return login;
+	}
+
+	public void Dispose()
+	{
+		if (s_server == null)
+		{
+			return;
+		}
+		EyeSDK.LogOut();
+		foreach (string key in new string[] { "agreement", "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
+		{
+			PlayerPrefs.DeleteKey(key);
+		}
 	}
 
 	static GameObject Find(string path)
