@@ -57,7 +57,6 @@ public class LoginUI : MonoBehaviour
 		Show_sdk_login_button(false);
 		ShowEnterGameButton(false);
 		ShowTouchTheScreenButton(true);
-		Refresh_SelectServerButtonText();
 	}
 
 	void Load_area_list()
