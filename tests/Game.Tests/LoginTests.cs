@@ -191,4 +191,17 @@ public class LoginTests : IDisposable
 		Assert.False(login.m_LB_Waiting.gameObject.activeSelf);
 		Assert.Equal("The server refused the request. (3)", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
 	}
+
+	[Fact]
+	public void RoleNameWithABannedWordIsRefusedBeforeItIsSent()
+	{
+		LoginScene();
+		SDNetGlobal.playerList = new sdPlayerInfo[HeaderProto.ACTIVE_ROLE_NUM];
+		View("Scenes/$SelectRole/SelectRole");
+		Until(() => sdConfDataMgr.Instance().m_bannedWordList != null && sdConfDataMgr.Instance().m_bannedWordList.Count > 0);
+		CreateChar create = Find("SelectRole/CreateRoleWnd").GetComponent<CreateChar>();
+		create.m_NameInput.value = "AriaGM";
+		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));
+		Assert.Equal("This contains words that cannot be used.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+	}
 }
