@@ -170,8 +170,6 @@ public class eyeLevelMgr : Singleton<eyeLevelMgr>
             case 1:
             case 2:
                 sdUICharacter.Instance.iCurrentLevelID = 1000;
-                // Every call adds onLoadEnd again, and nothing shown here removes it, so repeated
-                // loads can send the enter-scene message more than once.
                 sdGameLevel.notifyLevelStart += onLoadEnd;
                 Singleton<BundleGlobal>.Instance.StartLoadBundleLevel("Level/guidemap/worldmap_3/$worldmap_3.unity.unity3d", "$worldmap_3");
                 break;

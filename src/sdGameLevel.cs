@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// The level of the loaded scene, on its @GameLevel object and reached through instance. It finds
 /// the level root and the birth point, pumps the received network messages every frame and tells
-/// notifyLevelStart when the level has started.
+/// notifyLevelStart, once, when the level has started: each load subscribes for its own level.
 /// </summary>
 public class sdGameLevel : MonoBehaviour
 {
@@ -142,7 +142,9 @@ public class sdGameLevel : MonoBehaviour
 		}
 		if (notifyLevelStart != null)
 		{
-			notifyLevelStart();
+			Action notify = notifyLevelStart;
+			notifyLevelStart = null;
+			notify();
 		}
 	}
 
