@@ -54,7 +54,11 @@ public class LoginTests : IDisposable
 			s_server = new GameServer(FreePort(), FreePort());
 			s_server.Start();
 			new GameObject("EyeSDK").AddComponent<EyeSDK>();
-			View("Scenes/logo/EyeHUD").GetComponentInChildren<pingChecker>().m_pingAddress = Url;
+			View("Scenes/logo/EyeHUD");
+		}
+		foreach (pingChecker checker in Object.FindObjectsOfType<pingChecker>())
+		{
+			checker.m_pingAddress = Url;
 		}
 		Dispose();
 		if (GameObject.Find("NGUIRoot") != null)
