@@ -1002,7 +1002,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void SetProperty(string strKey, Hashtable param)
 	{
 		m_property[strKey] = param;
-		string strValue = param["value"] as string;
+		string strValue = System.Convert.ToString(param["value"]);
 		for (int i = 0; i < m_lstChild.Count; i++)
 		{
 			if (m_lstChild[i].strKey == strKey)
