@@ -187,4 +187,32 @@ public class UiTests
 		Assert.Null(hub.teamInviteWnd);
 		Object.DestroyImmediate(root);
 	}
+
+	[Fact]
+	public void ResultCardsDealTheWonCardsBeforeTheTemporaryOnes()
+	{
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+		CliProto.SC_TREASURE_CHEST_NTF msg = new CliProto.SC_TREASURE_CHEST_NTF();
+		msg.m_GetCount = 1;
+		msg.m_CardInfos[0] = new CliProto.SLevelSelectCardInfo();
+		msg.m_CardInfos[0].m_IndexID = 2;
+		msg.m_CardInfos[0].m_ItemID = 500;
+		msg.m_CardInfos[0].m_Count = 3;
+		msg.m_TempCount = 1;
+		msg.m_TempCardInfos[0] = new CliProto.SLevelSelectCardInfo();
+		msg.m_TempCardInfos[0].m_ItemID = 106;
+		hub.SetJiesuanMsg(msg);
+
+		hub.selectTreasure = 0;
+		TreasureInfo won = hub.GetTreasure();
+		hub.selectTreasure = 1;
+		TreasureInfo temp = hub.GetTreasure();
+		hub.selectTreasure = 2;
+		Assert.Null(hub.GetTreasure());
+		Assert.Equal(new object[] { 500, 3, 2, false }, new object[] { won.id, won.count, won.index, won.isTemp });
+		Assert.Equal(106, temp.id);
+		Assert.True(temp.isTemp);
+		hub.selectTreasure = 0;
+		hub.SetJiesuanMsg(null);
+	}
 }
