@@ -159,7 +159,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public static void JumpToMainCity()
 	{
-		SwitchScene((byte)SCENE_TYPE.SCENE_TYPE_CITY, -1);
+		SwitchScene((int)SCENE_TYPE.SCENE_TYPE_CITY, -1);
 	}
 
 	public static void JumpToWorldMap()
