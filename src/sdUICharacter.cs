@@ -133,8 +133,6 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	private int m_iCurLine;
 
-	private int m_iReliveNum;
-
 	private float m_fCountDownTime;
 
 	private int m_iCountDownTime2;
@@ -596,7 +594,8 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public int ReliveNum()
 	{
-		return m_iReliveNum;
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		return (mainChar != null) ? mainChar.m_resurrection_cnt : 0;
 	}
 
 	public void Active_pet_slot_on_FightUI()
