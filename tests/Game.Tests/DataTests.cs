@@ -90,4 +90,20 @@ public class DataTests
 		Assert.Equal(11021, sdWorldMapPath.GetLevelProgress(0));
 		Assert.Equal(2, sdWorldMapPath.GetLevelStar(11021));
 	}
+
+	[Fact]
+	public void PackedTableFindsRowsByKeyWithIntCellsAndPooledStrings()
+	{
+		System.IO.MemoryStream stream = new System.IO.MemoryStream();
+		sdBinaryFormatter writer = new sdBinaryFormatter(new byte[0]);
+		foreach (object part in new object[] { new string[] { "UId", "Days", "Name" }, new int[] { 0, 1, 2 }, new object[] { 1, 2 }, new int[] { 0, 1 }, new object[] { "Monthly", "Weekly" }, new int[] { 1, 30, sdCompressCSV.COMPRESSSCV_TYPE }, new int[] { 2, 7, sdCompressCSV.COMPRESSSCV_TYPE + 1 } })
+			writer.Serialize(stream, part);
+		sdCompressCSV table = new sdCompressCSV();
+		table.Load(stream.ToArray());
+		sdHashtable week = table[2] as sdHashtable;
+		Assert.Equal(2, table.Count);
+		Assert.Equal(7, week["Days"]);
+		Assert.Equal("Weekly", week["Name"]);
+		Assert.Null(table[3]);
+	}
 }
