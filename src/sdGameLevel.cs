@@ -110,6 +110,18 @@ public class sdGameLevel : MonoBehaviour
 		sdAwardCenterMsg.init();
 		HousingMsg.Init();
 		sdLevelInfo.init();
+		sdPVEMsg.init();
+		sdTeamMsg.init();
+		sdMissionMsg.init();
+		sdFmTowerMsg.init();
+		sdWorldHeroMsg.init();
+		sdGuildMsg.init();
+		sdGuildBossMsg.init();
+		eyeSeasonEventMsg.init();
+		UIPopupWWWMsg.init();
+		FantasyCubeMgr.Init();
+		NPCEvent.Init();
+		WarpPortalPanel.Init();
 	}
 
 	/// <summary>

@@ -102,4 +102,39 @@ public class LevelTests
 		Assert.Equal(40, iAP);
 		Object.Destroy(root);
 	}
+
+	[Fact]
+	public void StoryTriggerHidesTheFightHudAndTheAutoButtonLetsTheHeroFightAlone()
+	{
+		GameObject root = new GameObject("NGUIRoot");
+		new GameObject("UICamera").transform.parent = root.transform;
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
+		hub.ShowFightUi();
+		GameObject set = hub.GetFightUi().transform.Find("Set").gameObject;
+		eyeUITrigger hide = new GameObject("hide").AddComponent<eyeUITrigger>();
+		hide.m_UiType = eyeUITrigger.UI_TYPE.DEACTVIE_FIGHT_UI;
+		eyeUITrigger show = new GameObject("show").AddComponent<eyeUITrigger>();
+		show.m_UiType = eyeUITrigger.UI_TYPE.ACTIVE_FIGHT_UI;
+		hide.OnTriggerHitted(null, new int[4]);
+		Assert.False(set.activeSelf);
+		show.OnTriggerHitted(null, new int[4]);
+		Assert.True(set.activeSelf);
+
+		GameObject button = new GameObject("atmt");
+		UISprite icon = new GameObject("Background").AddComponent<UISprite>();
+		icon.transform.parent = button.transform;
+		sdATMTBtn atmt = button.AddComponent<sdATMTBtn>();
+		hub.fightmode = 0;
+		atmt.OnClick();
+		Assert.True(level.AutoMode);
+		Assert.Equal("Gbtn_br001", icon.spriteName);
+		atmt.OnClick();
+		Assert.False(level.AutoMode);
+		Assert.Equal("Gbtn_br000", icon.spriteName);
+		foreach (GameObject go in new[] { root, level.gameObject, hide.gameObject, show.gameObject, button })
+		{
+			Object.Destroy(go);
+		}
+	}
 }
