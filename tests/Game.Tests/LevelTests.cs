@@ -13,6 +13,13 @@ public class LevelTests
 		}
 	}
 
+	static GameObject UIRoot()
+	{
+		GameObject root = new GameObject("NGUIRoot");
+		new GameObject("UICamera").transform.parent = root.transform;
+		return root;
+	}
+
 	[Fact]
 	public void CountdownFiresItsLeaveReceiverWhenTimeRunsOut()
 	{
@@ -85,8 +92,7 @@ public class LevelTests
 	[Fact]
 	public void HousingAckFromTheServerReachesItsSubscriber()
 	{
-		GameObject root = new GameObject("NGUIRoot");
-		new GameObject("UICamera").transform.parent = root.transform;
+		GameObject root = UIRoot();
 		CliProto.AddEncode_Decode();
 		HousingMsg.Init();
 		CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK ack = new CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK();
@@ -106,8 +112,7 @@ public class LevelTests
 	[Fact]
 	public void StoryTriggerHidesTheFightHudAndTheAutoButtonLetsTheHeroFightAlone()
 	{
-		GameObject root = new GameObject("NGUIRoot");
-		new GameObject("UICamera").transform.parent = root.transform;
+		GameObject root = UIRoot();
 		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
 		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
 		hub.ShowFightUi();
@@ -134,7 +139,43 @@ public class LevelTests
 		Assert.Equal("Gbtn_br000", icon.spriteName);
 		foreach (GameObject go in new[] { root, level.gameObject, hide.gameObject, show.gameObject, button })
 		{
-			Object.Destroy(go);
+			Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void PetDisappearNoticeFromTheServerKillsOnlyThatNetPet()
+	{
+		GameObject root = UIRoot();
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		level.levelType = sdGameLevel.LevelType.PVE;
+		level.tuiTuLogic = level.gameObject.AddComponent<sdTuiTuLogic>();
+		sdMainChar hero = new GameObject("leader").AddComponent<sdMainChar>();
+		sdMainChar before = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Singleton<sdGlobalDatabase>.Instance.mainChar = hero;
+		sdNetPet[] pets = new sdNetPet[2];
+		for (int i = 0; i < 2; i++)
+		{
+			pets[i] = new GameObject("pet" + i).AddComponent<sdNetPet>();
+			pets[i].Property = new sdPetProperty();
+			pets[i].Property.ObjID = 70UL + (ulong)i;
+			pets[i].Property.MaxHP = 100;
+			pets[i].Property.HP = 100;
+		}
+		CliProto.AddEncode_Decode();
+		CliProto.SC_PET_DISAPPEAR ntf = new CliProto.SC_PET_DISAPPEAR();
+		ntf.m_Count = 1;
+		ntf.m_ObjID[0] = 71UL;
+		CNetData data = new CNetData();
+		int iLen = SGDP.GetInstance().Encode(ntf, ref data);
+		SGDP.GetInstance().Push(SGDP.GetInstance().Decode(data.m_Buffer, 0, iLen));
+		SGDP.GetInstance().Process();
+		Assert.Equal(100, pets[0].GetCurrentHP());
+		Assert.Equal(0, pets[1].GetCurrentHP());
+		Singleton<sdGlobalDatabase>.Instance.mainChar = before;
+		foreach (GameObject go in new[] { root, level.gameObject, hero.gameObject, pets[0].gameObject, pets[1].gameObject })
+		{
+			Object.DestroyImmediate(go);
 		}
 	}
 }
