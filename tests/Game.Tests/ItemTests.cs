@@ -94,4 +94,42 @@ public class ItemTests
 		Assert.True(active.CanPassiveUp(prop, allSkill));
 		Assert.False(passive.CanPassiveUp(prop, allSkill));
 	}
+
+	static CliProto.SPetInfo Pet(ulong dbid, uint tid, int up)
+	{
+		CliProto.SPetInfo pet = new CliProto.SPetInfo();
+		pet.m_DBID = dbid;
+		pet.m_TemplateID = tid;
+		pet.m_Up = up;
+		pet.m_Level = 3;
+		return pet;
+	}
+
+	[Fact]
+	public void PetsFollowTheServersPetMessages()
+	{
+		sdPetMsg.init();
+		sdPetProperty template = new sdPetProperty();
+		template.Name = "wolf";
+		sdConfDataMgr.Instance().PetProperty[9001] = template;
+		sdNewPetMgr mgr = sdNewPetMgr.Instance;
+
+		CliProto.SC_USER_PETS_NTF pets = new CliProto.SC_USER_PETS_NTF();
+		pets.m_PetCount = 3;
+		pets.m_PetsInfo[0] = Pet(11, 9001, 3);
+		pets.m_PetsInfo[1] = Pet(12, 9001, 0);
+		pets.m_PetsInfo[2] = Pet(13, 9002, 0);
+		Receive(pets);
+		Assert.Equal(2, mgr.GetMyPetCount());
+		Assert.Equal(3, mgr.GetPetInfo(11).Ability);
+		Assert.Equal("wolf", mgr.GetPetInfo(12).Name);
+		Assert.Null(mgr.GetPetInfo(13));
+		Assert.True(mgr.hasPet(9001));
+
+		CliProto.SC_PET_SINGLE_LEAVE_NTF leave = new CliProto.SC_PET_SINGLE_LEAVE_NTF();
+		leave.m_DBID = 11;
+		Receive(leave);
+		Assert.Single(mgr.m_petBagList);
+		Assert.Equal(12uL, mgr.m_petBagList[0].uuPetDBID);
+	}
 }
