@@ -853,7 +853,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		if (m_msgBox == null)
 		{
-			m_msgBox = LoadWnd("UI/UIPrefab/$Common/MsgBox.prefab").GetComponent<sdMsgBox>();
+			m_msgBox = LoadWnd("UI/UIPrefab/$Common/msgBoxPrefab.prefab").GetComponent<sdMsgBox>();
 		}
 		return m_msgBox;
 	}

@@ -52,6 +52,45 @@ public class UiTests
 	}
 
 	[Fact]
+	public void WindowStackGoesBackToTheWindowBelowAndHomeClosesThemAll()
+	{
+		GameObject root = UIRoot();
+		root.transform.Find("UICamera").gameObject.AddComponent<Camera>();
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		level.enabled = false;
+		level.levelType = sdGameLevel.LevelType.Guild;
+		GameObject top = Object.Instantiate((GameObject)Resources.Load("UI/UIPrefab/$TownUI/TownTopUI"));
+		Singleton<sdGlobalDatabase>.Instance.mFingerObject = new GameObject("finger");
+
+		UIMgr.Show(eUI.CS_MENU);
+		Frames(2);
+		CBaseUI menu = UIMgr.Get(eUI.CS_MENU);
+		Assert.True(menu.Visible());
+		UIMgr.Show(eUI.AWARD_CENTER);
+		Frames(2);
+		CBaseUI award = UIMgr.Get(eUI.AWARD_CENTER);
+		Assert.True(award.Visible());
+		Assert.False(menu.Visible());
+		Assert.Equal(2, UIMgr.Get_ListUI_Count());
+
+		Assert.True(UICamera.Click(top.transform.Find("Btn_back").gameObject));
+		Assert.False(award.Visible());
+		Assert.True(menu.Visible());
+		Assert.Equal(eUI.CS_MENU, UIMgr.Get_LastUI_type());
+
+		UIMgr.Show(eUI.AWARD_CENTER);
+		UIMgr.GlobalHome();
+		Assert.Equal(0, UIMgr.Get_ListUI_Count());
+		Assert.False(menu.Visible());
+		Assert.False(award.Visible());
+		Assert.True(top.transform.Find("Btn_home").gameObject.activeSelf);
+		Object.DestroyImmediate(root);
+		Object.DestroyImmediate(level.gameObject);
+		Object.DestroyImmediate(top);
+		Object.DestroyImmediate(Singleton<sdGlobalDatabase>.Instance.mFingerObject);
+	}
+
+	[Fact]
 	public void RadioButtonActivatesItselfAndReleasesItsSiblings()
 	{
 		GameObject tabs = new GameObject("tabs");
