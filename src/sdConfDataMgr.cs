@@ -697,6 +697,8 @@ public partial class sdConfDataMgr
 				field.SetValue(record, int.Parse(value));
 			else if (field.FieldType == typeof(string))
 				field.SetValue(record, value);
+			else if (field.FieldType == typeof(ulong))
+				field.SetValue(record, ulong.Parse(value));
 		}
 	}
 
@@ -925,15 +927,33 @@ public partial class sdConfDataMgr
 		Hashtable db = null;
 		switch (name)
 		{
-			case "item": db = m_ItemDB; break;
-			case "mission": db = m_missionDB; break;
-			case "rmbcharge": db = m_rmbChargeDB; break;
-			case "vipupgrade": db = m_vipUpgradeDB; break;
-			case "vipconfig": db = m_vipConfigDB; break;
-			case "dianjin": db = m_dianJinDB; break;
-			case "randomquestcost": db = m_randomQuestCostDB; break;
-			case "monsterskill": db = m_MonsterSkillInfo; break;
-			case "skill": db = m_SkillDB; break;
+			case "item":
+				db = m_ItemDB;
+				break;
+			case "mission":
+				db = m_missionDB;
+				break;
+			case "rmbcharge":
+				db = m_rmbChargeDB;
+				break;
+			case "vipupgrade":
+				db = m_vipUpgradeDB;
+				break;
+			case "vipconfig":
+				db = m_vipConfigDB;
+				break;
+			case "dianjin":
+				db = m_dianJinDB;
+				break;
+			case "randomquestcost":
+				db = m_randomQuestCostDB;
+				break;
+			case "monsterskill":
+				db = m_MonsterSkillInfo;
+				break;
+			case "skill":
+				db = m_SkillDB;
+				break;
 			case "level":
 				sdLevelInfo.SetLevelTable(records);
 				return;
@@ -1009,10 +1029,22 @@ public partial class sdConfDataMgr
 			object record = null;
 			switch (name)
 			{
-				case "housingcategory": record = new HousingBuildingCategory(); m_HousingCategoryDB[row.id] = record; break;
-				case "housingbuilding": record = new HousingBuildingData(); m_HousingBuildingDB[row.id] = record; break;
-				case "housinglevel": record = new HousingBuildingLevel(); m_HousingLevelDB[row.id] = record; break;
-				case "housingactionpoint": record = new HousingActionPoints(); m_HousingActionPointDB[row.id] = record; break;
+				case "housingcategory":
+					record = new HousingBuildingCategory();
+					m_HousingCategoryDB[row.id] = record;
+					break;
+				case "housingbuilding":
+					record = new HousingBuildingData();
+					m_HousingBuildingDB[row.id] = record;
+					break;
+				case "housinglevel":
+					record = new HousingBuildingLevel();
+					m_HousingLevelDB[row.id] = record;
+					break;
+				case "housingactionpoint":
+					record = new HousingActionPoints();
+					m_HousingActionPointDB[row.id] = record;
+					break;
 			}
 			FillFields(record, row);
 		}
@@ -1040,33 +1072,124 @@ public partial class sdConfDataMgr
 		return rows == null ? null : rows[key] as sdHashtable;
 	}
 
-	public sdHashtable GetCopyInfo(int id) { return GetRow("copy", id); }
-	public sdHashtable GetTeamScenesList() { return GetTable("teamscenes"); }
-	public sdHashtable GetChaosCost(int times) { return GetRow("chaoscost", times); }
-	public sdHashtable GetChaosCostTable() { return GetTable("chaoscost"); }
-	public sdHashtable GetChaosRankConfig(int rank) { return GetRow("chaosrank", rank); }
-	public sdHashtable GetChaosRankData() { return GetTable("chaosrank"); }
-	public sdHashtable GetFormula(int templateID) { return GetRow("formula", templateID); }
-	public sdHashtable GetGemLevel(int level) { return GetRow("gemlevel", level); }
-	public sdHashtable GetSuit(int suitID) { return GetRow("dmdssuitconfig.suits", suitID); }
-	public sdHashtable GetSap(int sapID) { return GetRow("sap", sapID); }
-	public sdHashtable GetItemSourceValueByStringKey(int source) { return GetRow("itemsource", source); }
-	public sdHashtable GetMonthCardInfo() { return GetTable("monthcard"); }
-	public sdHashtable GetMonthCardInfoById(int id) { return GetRow("monthcard", id); }
-	public sdHashtable GetRmbFirstChargeTable() { return GetTable("rmbfirstcharge"); }
-	public sdHashtable GetPetBr(int id) { return GetRow("petbr", id); }
-	public sdHashtable GetPetUp(int id) { return GetRow("petup", id); }
-	public sdHashtable ParsedPetGroupsTable { get { return GetTable("petgroup"); } }
-	public sdHashtable ParsedPetSapsTable { get { return GetTable("petsap"); } }
-	public sdHashtable GetWorldBossRankItem(int index) { return GetRow("worldbossrank", index); }
-	public sdHashtable GetWorldBossTemplate(int id) { return GetRow("worldboss", id); }
+	public sdHashtable GetCopyInfo(int id)
+	{
+		return GetRow("copy", id);
+	}
+
+	public sdHashtable GetTeamScenesList()
+	{
+		return GetTable("teamscenes");
+	}
+
+	public sdHashtable GetChaosCost(int times)
+	{
+		return GetRow("chaoscost", times);
+	}
+
+	public sdHashtable GetChaosCostTable()
+	{
+		return GetTable("chaoscost");
+	}
+
+	public sdHashtable GetChaosRankConfig(int rank)
+	{
+		return GetRow("chaosrank", rank);
+	}
+
+	public sdHashtable GetChaosRankData()
+	{
+		return GetTable("chaosrank");
+	}
+
+	public sdHashtable GetFormula(int templateID)
+	{
+		return GetRow("formula", templateID);
+	}
+
+	public sdHashtable GetGemLevel(int level)
+	{
+		return GetRow("gemlevel", level);
+	}
+
+	public sdHashtable GetSuit(int suitID)
+	{
+		return GetRow("dmdssuitconfig.suits", suitID);
+	}
+
+	public sdHashtable GetSap(int sapID)
+	{
+		return GetRow("sap", sapID);
+	}
+
+	public sdHashtable GetItemSourceValueByStringKey(int source)
+	{
+		return GetRow("itemsource", source);
+	}
+
+	public sdHashtable GetMonthCardInfo()
+	{
+		return GetTable("monthcard");
+	}
+
+	public sdHashtable GetMonthCardInfoById(int id)
+	{
+		return GetRow("monthcard", id);
+	}
+
+	public sdHashtable GetRmbFirstChargeTable()
+	{
+		return GetTable("rmbfirstcharge");
+	}
+
+	public sdHashtable GetPetBr(int id)
+	{
+		return GetRow("petbr", id);
+	}
+
+	public sdHashtable GetPetUp(int id)
+	{
+		return GetRow("petup", id);
+	}
+
+	public sdHashtable ParsedPetGroupsTable
+	{
+		get
+		{
+			return GetTable("petgroup");
+		}
+	}
+
+	public sdHashtable ParsedPetSapsTable
+	{
+		get
+		{
+			return GetTable("petsap");
+		}
+	}
+
+	public sdHashtable GetWorldBossRankItem(int index)
+	{
+		return GetRow("worldbossrank", index);
+	}
+
+	public sdHashtable GetWorldBossTemplate(int id)
+	{
+		return GetRow("worldboss", id);
+	}
 
 	/// <summary>
 	/// The enhance row of an item at a level: rows are keyed by template * 100 + level.
 	/// </summary>
-	public sdHashtable GetItemUp(int templateID, int level) { return GetRow("itemup", templateID * 100 + level); }
+	public sdHashtable GetItemUp(int templateID, int level)
+	{
+		return GetRow("itemup", templateID * 100 + level);
+	}
 
-	public sdHashtable GetRuneItemUp(int templateID, int level) { return GetRow("runeitemup", templateID * 100 + level); }
+	public sdHashtable GetRuneItemUp(int templateID, int level)
+	{
+		return GetRow("runeitemup", templateID * 100 + level);
+	}
 
 	public int GetMaxItemUp(int templateID)
 	{
@@ -1215,12 +1338,35 @@ public partial class sdConfDataMgr
 		return list;
 	}
 
-	public HousingActionPoints GetHousingActionPointInfo(int level) { return m_HousingActionPointDB[level] as HousingActionPoints; }
-	public Hashtable GetHousingBuildingCategoryList() { return m_HousingCategoryDB; }
-	public HousingBuildingData GetHousingBuildingData(int bid) { return m_HousingBuildingDB[bid] as HousingBuildingData; }
-	public Hashtable GetHousingBuildingDataList() { return m_HousingBuildingDB; }
-	public HousingBuildingLevel GetHousingBuildingLavel(int id) { return m_HousingLevelDB[id] as HousingBuildingLevel; }
-	public Hashtable GetHousingBuildingLavelList() { return m_HousingLevelDB; }
+	public HousingActionPoints GetHousingActionPointInfo(int level)
+	{
+		return m_HousingActionPointDB[level] as HousingActionPoints;
+	}
+
+	public Hashtable GetHousingBuildingCategoryList()
+	{
+		return m_HousingCategoryDB;
+	}
+
+	public HousingBuildingData GetHousingBuildingData(int bid)
+	{
+		return m_HousingBuildingDB[bid] as HousingBuildingData;
+	}
+
+	public Hashtable GetHousingBuildingDataList()
+	{
+		return m_HousingBuildingDB;
+	}
+
+	public HousingBuildingLevel GetHousingBuildingLavel(int id)
+	{
+		return m_HousingLevelDB[id] as HousingBuildingLevel;
+	}
+
+	public Hashtable GetHousingBuildingLavelList()
+	{
+		return m_HousingLevelDB;
+	}
 
 	public sdPetProperty GetPetTemplate(uint templateID)
 	{
