@@ -19,6 +19,23 @@ public class DataTests
 		Assert.Null(config["nokey"]);
 	}
 
+	[Fact]
+	public void LocalTextFollowsTheChosenLanguageAndMarksMissingKeys()
+	{
+		EyeLocale.LoadLanguage();
+		EyeLocale.SetLanguage(1);
+		Assert.Equal("jp", sdConfDataMgr.Instance().GetSetting("dsb_Language"));
+		EyeLocale.LoadLocaleData();
+		PlayerLoop.Frame(0.05f);
+		Assert.Equal("エリア選択", EyeLocale.GetLocalText("230"));
+		EyeLocale.SetLanguage(2);
+		EyeLocale.LoadLocaleData();
+		PlayerLoop.Frame(0.05f);
+		Assert.Equal("Select Area", EyeLocale.GetLocalText("230"));
+		Assert.Equal("@( 999999 )", EyeLocale.GetLocalText("999999"));
+		PlayerPrefs.DeleteKey("dsb_Language");
+	}
+
 	static void Restart()
 	{
 		typeof(PlayerPrefs).GetField("s_values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

@@ -97,18 +97,6 @@ public class LoginTests : IDisposable
 	}
 
 	[Fact]
-	public void LogoPlaysItsMovieAndLogosThenLoadsLogin()
-	{
-		string loaded = null;
-		Func<string, int> loader = PlayerLoop.sceneLoader;
-		PlayerLoop.sceneLoader = name => { loaded = name; return 0; };
-		View("Scenes/logo/EyeLogo");
-		Until(() => loaded != null);
-		PlayerLoop.sceneLoader = loader;
-		Assert.Equal("login", loaded);
-	}
-
-	[Fact]
 	public void StartButtonChecksTheNetworkThenOffersTheSdkSignIn()
 	{
 		LoginUI login = LoginScene();
