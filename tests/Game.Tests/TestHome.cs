@@ -14,5 +14,6 @@ static class TestHome
 		string home = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 		Directory.CreateDirectory(home);
 		Environment.SetEnvironmentVariable("HOME", home);
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(home, true);
 	}
 }
