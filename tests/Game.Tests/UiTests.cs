@@ -91,6 +91,27 @@ public class UiTests
 	}
 
 	[Fact]
+	public void TownTopBarShowsTheRolesCashAndEp()
+	{
+		sdMainChar hero = new GameObject("hero").AddComponent<sdMainChar>();
+		sdPlayerProperty prop = new sdPlayerProperty();
+		prop.Cash = 30;
+		prop.NonCash = 1200;
+		prop.EP = 45;
+		hero.Property = prop;
+		sdMainChar before = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Singleton<sdGlobalDatabase>.Instance.mainChar = hero;
+		GameObject top = Object.Instantiate((GameObject)Resources.Load("UI/UIPrefab/$TownUI/TownTopUI"));
+
+		Frames(1);
+		Assert.Equal("1230", top.transform.Find("CoinMenu/Sprite_cashbg/LB_cash").GetComponent<UILabel>().text);
+		Assert.Equal("45", top.transform.Find("CoinMenu/Sprite_epbg/LB_ep").GetComponent<UILabel>().text);
+		Singleton<sdGlobalDatabase>.Instance.mainChar = before;
+		Object.DestroyImmediate(top);
+		Object.DestroyImmediate(hero.gameObject);
+	}
+
+	[Fact]
 	public void RadioButtonActivatesItselfAndReleasesItsSiblings()
 	{
 		GameObject tabs = new GameObject("tabs");
