@@ -91,7 +91,7 @@ public class UiTests
 	}
 
 	[Fact]
-	public void TownTopBarShowsTheRolesCashAndEp()
+	public void TownTopBarShowsTheRolesCashAndEpAndItsQuickListOpensOnClick()
 	{
 		sdMainChar hero = new GameObject("hero").AddComponent<sdMainChar>();
 		sdPlayerProperty prop = new sdPlayerProperty();
@@ -106,6 +106,11 @@ public class UiTests
 		Frames(1);
 		Assert.Equal("1230", top.transform.Find("CoinMenu/Sprite_cashbg/LB_cash").GetComponent<UILabel>().text);
 		Assert.Equal("45", top.transform.Find("CoinMenu/Sprite_epbg/LB_ep").GetComponent<UILabel>().text);
+		GameObject quick = top.transform.Find("Btn_quick").gameObject;
+		Assert.True(UICamera.Click(quick));
+		Assert.Equal("Gbtn_menu2close", quick.transform.Find("Background").GetComponent<UISprite>().spriteName);
+		Assert.True(UICamera.Click(quick));
+		Assert.Equal("Gbtn_menu1open", quick.transform.Find("Background").GetComponent<UISprite>().spriteName);
 		Singleton<sdGlobalDatabase>.Instance.mainChar = before;
 		Object.DestroyImmediate(top);
 		Object.DestroyImmediate(hero.gameObject);
