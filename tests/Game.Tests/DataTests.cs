@@ -123,4 +123,35 @@ public class DataTests
 		Assert.Equal("Weekly", week["Name"]);
 		Assert.Null(table[3]);
 	}
+
+	[Fact]
+	public void RecordsOfEveryKindComeBackFieldForFieldAndAnUnknownTagGivesNull()
+	{
+		object[] records = { new AwardBox(), new DailyQuest(), new UpgradeAward(), new DailyAward(), new RmbCharge(), new ActionPoint(), new DianJinTemplate(), new Mission(), new RandomName(), new RandomQuestCost(), new VipUpgrade(), new sdPetProperty(), new sdMonsterProperty(), new sdSkillAction(), new sdBuffAction(), new sdSummonAction(), new sdLevelProperty(), new SBuffEffect(), new SBuffProperty(), new sdItemProperty(), new sdSkillProperty(), new VipConfigTable(), new eyePetScriptData(), new eyeGuideData(), new HousingBuildingData(), new HousingActionPoints(), new HousingBUildingBuffs(), new HousingBuildingLevel(), new HousingBuildingCategory() };
+		int n = 0;
+		foreach (object record in records)
+		{
+			foreach (FieldInfo field in record.GetType().GetFields())
+			{
+				n++;
+				if (field.FieldType == typeof(string))
+					field.SetValue(record, "v" + n);
+				else if (field.FieldType == typeof(int[]))
+					field.SetValue(record, new int[] { n, -n });
+				else if (field.FieldType == typeof(string[]))
+					field.SetValue(record, new string[] { "w" + n });
+				else if (field.FieldType.IsPrimitive && field.FieldType != typeof(bool))
+					field.SetValue(record, System.Convert.ChangeType(n % 100 + 1, field.FieldType));
+			}
+		}
+		System.IO.MemoryStream written = new System.IO.MemoryStream();
+		new sdBinaryFormatter(new byte[0]).Serialize(written, records);
+		object[] back = (object[])new sdBinaryFormatter(written.ToArray()).Deserialize(new System.IO.MemoryStream(written.ToArray()));
+		Assert.Equal(System.Array.ConvertAll(records, r => r.GetType()), System.Array.ConvertAll(back, r => r.GetType()));
+		Assert.Equal(((Mission)records[7]).TaskName, ((Mission)back[7]).TaskName);
+		System.IO.MemoryStream again = new System.IO.MemoryStream();
+		new sdBinaryFormatter(new byte[0]).Serialize(again, back);
+		Assert.Equal(written.ToArray(), again.ToArray());
+		Assert.Null(new sdBinaryFormatter(new byte[] { 255 }).Deserialize(new System.IO.MemoryStream()));
+	}
 }
