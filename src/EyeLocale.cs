@@ -397,6 +397,7 @@ public static class EyeLocale{
         }
 
 
+		Debug.Log("EyeLocale: " + path + " (" + csv.Count + " strings)");
 		data_ui_string.Clear();
 		for(int i=0; i<csv.Count; ++i)
 		{		
