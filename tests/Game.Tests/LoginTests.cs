@@ -61,14 +61,9 @@ public class LoginTests : IDisposable
 			checker.m_pingAddress = Url;
 		}
 		Dispose();
-		if (GameObject.Find("NGUIRoot") != null)
-		{
-			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
-		}
+		PlayerLoop.sceneLoader = Scenes.Load;
 		PlayerLoop.LoadLevel("login");
-		View("Scenes/login/NGUIRoot");
-		View("Scenes/login/@GameLevel");
-		LoginUI login = View("Scenes/login/LoginUI").GetComponent<LoginUI>();
+		LoginUI login = Find("LoginUI").GetComponent<LoginUI>();
 		PlayerLoop.Frame(0.05f);
 		AreaInfo_ping area = new AreaInfo_ping();
 		area.Info.AreaID = "1";
@@ -84,6 +79,14 @@ public class LoginTests : IDisposable
 		{
 			return;
 		}
+		PlayerLoop.sceneLoader = null;
+		SDNetGlobal.Disconnect();
+		if (Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(Find("NGUIRoot"));
+		}
+		PlayerLoop.LoadLevel("login");
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
 		EyeSDK.LogOut();
 		foreach (string key in new string[] { "agreement", "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
 		{
@@ -151,23 +154,37 @@ public class LoginTests : IDisposable
 		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
 	}
 
+	static void CreateRole(string name)
+	{
+		Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = name;
+		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));
+	}
+
 	[Fact]
-	public void HttpLoginOpensTheSessionAndLoadsRoleSelect()
+	public void NewRoleEntersTheTownAndATakenNameIsRefused()
 	{
 		LoginUI login = LoginScene();
 		LoginUI.m_bAgreementOver = true;
 		EyeSDK.Login_with_guest();
 		SelectServer("1");
-		string loaded = null;
-		Func<string, int> loader = PlayerLoop.sceneLoader;
-		PlayerLoop.sceneLoader = name => { loaded = name; return 0; };
 		Assert.True(UICamera.Click(login.m_GO_EnterGame));
-		Until(() => loaded != null);
-		PlayerLoop.sceneLoader = loader;
-		SDNetGlobal.Disconnect();
-		Assert.Equal("$SelectRole", loaded);
+		Until(() => Find("SelectRole/CreateRoleWnd") != null);
 		Assert.Equal(HeaderProto.ACTIVE_ROLE_NUM, SDNetGlobal.playerList.Length);
-		Assert.Null(SDNetGlobal.playerList[0]);
+		CreateRole(" ");
+		CreateRole("Aria");
+		Until(() => Find("SelectRole/SelectRoleWnd") != null);
+		Assert.Equal("Aria", SDNetGlobal.playerList[0].mRoleName);
+		Assert.NotEqual("The server refused the request. (10)", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+
+		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/role1")));
+		CreateRole("Aria");
+		Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text == "The server refused the request. (11)");
+		Assert.Null(SDNetGlobal.playerList[1]);
+		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Back")));
+
+		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
+		Until(() => Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+		Assert.Equal("$worldmap_3", Application.loadedLevelName);
 	}
 
 	[Fact]
