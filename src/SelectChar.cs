@@ -12,7 +12,10 @@ public class SelectChar : MonoBehaviour
 	public GameObject m_Btn_Enter;
 	public GameObject m_Btn_Delete;
 
-	public bool IsLoadedCharacter = false;
+	public bool IsLoadedCharacter
+	{
+		get { return m_iSelect >= 0 && m_Char != null && !m_Char.bLoading; }
+	}
 
 	int m_iSelect = -1;
 
@@ -37,14 +40,6 @@ public class SelectChar : MonoBehaviour
 			select = 0;
 		}
 		Select(select);
-	}
-
-	void Update()
-	{
-		if (!IsLoadedCharacter && m_iSelect >= 0 && m_Char != null && !m_Char.bLoading)
-		{
-			IsLoadedCharacter = true;
-		}
 	}
 
 	int RoleCount()
@@ -99,7 +94,6 @@ public class SelectChar : MonoBehaviour
 		CreateChar.Highlight(m_RoleSlots, index);
 
 		sdPlayerInfo player = SDNetGlobal.playerList[index];
-		IsLoadedCharacter = false;
 		m_Char.Clear();
 		m_Char.init(new sdGameActorCreateInfo(player));
 		m_Char.updateAvatar(player.mEquipID, player.mEquipCount);
