@@ -44,12 +44,8 @@ public class sdWorldMapPath
 
 	public static int GetLevelStar(int levelID)
 	{
-		foreach (sdLevelProperty level in sdLevelInfo.levelInfos)
-		{
-			if (level.ID == levelID)
-				return level.crystal;
-		}
-		return 0;
+		sdLevelProperty level = sdLevelInfo.get_info(levelID);
+		return level == null ? 0 : level.crystal;
 	}
 
 	/// <summary>
