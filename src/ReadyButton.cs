@@ -20,12 +20,9 @@ public class ReadyButton : MonoBehaviour
 	public void ShowLevelInfo(int iLevelID, sdLevelProperty level)
 	{
 		m_iLevelID = iLevelID;
-		for (int i = 0; level == null && i < sdLevelInfo.levelInfos.Length; ++i)
+		if (level == null)
 		{
-			if (sdLevelInfo.levelInfos[i].ID == iLevelID)
-			{
-				level = sdLevelInfo.levelInfos[i];
-			}
+			level = sdLevelInfo.get_info(iLevelID);
 		}
 		if (level == null)
 		{
