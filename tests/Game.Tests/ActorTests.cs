@@ -26,14 +26,6 @@ public class ActorTests
 		return hero;
 	}
 
-	static void Run(int frames)
-	{
-		for (int i = 0; i < frames; i++)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
-	}
-
 	[Fact]
 	public void MonsterChasesTheHeroItSawAndKeepsItUntilItDies()
 	{
@@ -46,16 +38,16 @@ public class ActorTests
 		bite.actionStateList.Add(action);
 		monster.skillTree.Add(bite);
 		sdGameActor first = Hero("first", new Vector3(6f, 0f, 0f));
-		Run(12);
+		UnityTests.Run(0.6f);
 		Assert.Same(first, monster.AutoFightSystem.GetAttackTarget());
 
 		sdGameActor second = Hero("second", new Vector3(0f, 0f, 3f));
-		Run(20);
+		UnityTests.Run(1f);
 		Assert.Same(first, monster.AutoFightSystem.GetAttackTarget());
 		Assert.True(Vector3.Distance(monster.transform.position, first.transform.position) < 2.1f);
 
 		first.AddHP(-100);
-		Run(12);
+		UnityTests.Run(0.6f);
 		Assert.Same(second, monster.AutoFightSystem.GetAttackTarget());
 		Object.DestroyImmediate(monster.gameObject);
 		Object.DestroyImmediate(first.gameObject);
@@ -86,7 +78,7 @@ public class ActorTests
 
 		Assert.True(monster.CastSkill(1001));
 		Assert.False(monster.CastSkill(1001));
-		Run(2);
+		UnityTests.Run(0.1f);
 		Assert.Equal(80, near.GetCurrentHP());
 		Assert.Equal(100, far.GetCurrentHP());
 		Assert.Equal(100, friend.GetCurrentHP());
@@ -111,13 +103,13 @@ public class ActorTests
 		sdNetMonster monster = body.AddComponent<sdNetMonster>();
 		monster.Property = new sdMonsterProperty();
 		monster.Property.MoveSpeed = 2000;
-		Run(1);
+		UnityTests.Run(0.05f);
 
 		monster.DoAction(ActionType.Position, new object[] { Vector3.zero, Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_BEGIN, 0UL });
-		Run(10);
+		UnityTests.Run(0.5f);
 		Assert.InRange(monster.transform.position.z, 0.9f, 1.1f);
 		monster.DoAction(ActionType.Position, new object[] { new Vector3(0f, 0f, 3f), Vector3.forward, (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END, 0UL });
-		Run(10);
+		UnityTests.Run(0.5f);
 		Assert.Equal(new Vector3(0f, 0f, 3f), monster.transform.position);
 		Object.DestroyImmediate(level.gameObject);
 		Object.DestroyImmediate(body);
@@ -144,10 +136,10 @@ public class ActorTests
 
 		monster.AddHP(-200);
 		monster.AddHP(100);
-		Run(2);
+		UnityTests.Run(0.1f);
 		Assert.Equal((int)sdSkill.SkillState.Prepare, rage.skillState);
 		monster.AddHP(-300);
-		Run(2);
+		UnityTests.Run(0.1f);
 		Assert.Equal((int)sdSkill.SkillState.Cooldown, rage.skillState);
 		Assert.Equal(600, monster.GetCurrentHP());
 		Object.DestroyImmediate(monster.gameObject);
@@ -176,9 +168,9 @@ public class ActorTests
 		summon.info.LifeTime = 2000;
 		summon.info.CalcDamage = 1;
 		summon.info.byTargetType = (int)HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY;
-		Run(4);
+		UnityTests.Run(0.2f);
 		Assert.Equal(100, hero.GetCurrentHP());
-		Run(4);
+		UnityTests.Run(0.2f);
 		Assert.Equal(75, hero.GetCurrentHP());
 		Assert.Equal(100, aside.GetCurrentHP());
 		Assert.True(arrow == null);

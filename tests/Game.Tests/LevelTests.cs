@@ -5,14 +5,6 @@ using Xunit;
 [Collection("engine")]
 public class LevelTests
 {
-	static void Run(float seconds)
-	{
-		for (float t = 0f; t < seconds - 0.001f; t += 0.05f)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
-	}
-
 	static GameObject UIRoot()
 	{
 		GameObject root = new GameObject("NGUIRoot");
@@ -32,9 +24,9 @@ public class LevelTests
 		countdown.iLeaveParams = new TriggerParam[] { new TriggerParam() };
 		countdown.OnTriggerHitted(null, new int[] { 0, 0, 1000, 1 });
 		countdown.OnTriggerHitted(null, new int[] { 0, 0, 500, 2 });
-		Run(1.4f);
+		UnityTests.Run(1.4f);
 		Assert.False(door.activeSelf);
-		Run(0.2f);
+		UnityTests.Run(0.2f);
 		Assert.True(door.activeSelf);
 		Object.Destroy(countdown.gameObject);
 		Object.Destroy(open.gameObject);

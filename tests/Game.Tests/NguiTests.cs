@@ -4,14 +4,6 @@ using Xunit;
 [Collection("engine")]
 public class NguiTests
 {
-	static void Frames(int count)
-	{
-		while (count-- > 0)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
-	}
-
 	[Fact]
 	public void ClickRunsCloseButtonListenerAndButtonDelegatesUntilDisabled()
 	{
@@ -67,17 +59,17 @@ public class NguiTests
 		EventDelegate.Add(tw.onFinished, () => once++, true);
 
 		tw.PlayForward();
-		Frames(9);
+		UnityTests.Run(0.45f);
 		Assert.InRange(go.transform.localPosition.x, 30f, 70f);
 		Assert.Equal(0, finished);
-		Frames(7);
+		UnityTests.Run(0.35f);
 		Assert.Equal(100f, go.transform.localPosition.x);
 		Assert.Equal(1, finished);
 		Assert.Same(tw, seen);
 		Assert.False(tw.enabled);
 
 		tw.PlayReverse();
-		Frames(20);
+		UnityTests.Run(1f);
 		Assert.Equal(0f, go.transform.localPosition.x);
 		Assert.Equal(2, finished);
 		Assert.Equal(1, once);
@@ -100,7 +92,7 @@ public class NguiTests
 		cells[1].gameObject.SetActive(false);
 		NGUITools.Destroy(cells[3].gameObject);
 		grid.repositionNow = true;
-		Frames(2);
+		UnityTests.Run(0.1f);
 		Assert.Equal(new Vector3(0f, 0f, 0f), cells[0].localPosition);
 		Assert.Equal(new Vector3(100f, 0f, 0f), cells[2].localPosition);
 		Assert.Equal(new Vector3(0f, -50f, 0f), cells[4].localPosition);

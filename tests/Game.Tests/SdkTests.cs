@@ -12,14 +12,6 @@ using Xunit;
 [Collection("engine")]
 public class SdkTests
 {
-	static void Run(float seconds)
-	{
-		for (float t = 0f; t < seconds - 0.001f; t += 0.05f)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
-	}
-
 	static string Output(Action action)
 	{
 		TextWriter was = Console.Out;
@@ -60,11 +52,11 @@ public class SdkTests
 			GameObject view = (GameObject)Resources.Load("Scenes/logo/EyeLogo");
 			EyeLogo logo = UnityEngine.Object.Instantiate(view).GetComponent<EyeLogo>();
 			GameObject logo1 = logo.logo[1];
-			Run(0.1f);
+			UnityTests.Run(0.1f);
 			Assert.False(logo.logo[0].activeSelf);
 			Assert.True(logo1.activeSelf);
 			Assert.Empty(loaded);
-			Run(4f);
+			UnityTests.Run(4f);
 			Assert.Equal(new[] { "login" }, loaded);
 			Assert.Equal("login", Application.loadedLevelName);
 			Assert.True(logo1 == null);

@@ -12,14 +12,6 @@ public class UiTests
 		return root;
 	}
 
-	static void Frames(int count)
-	{
-		while (count-- > 0)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
-	}
-
 	[Fact]
 	public void MessageBoxShowsTextAndButtonsReachTheirDelegates()
 	{
@@ -44,7 +36,7 @@ public class UiTests
 		Assert.Equal(1, cancel);
 
 		hub.ShowOkCancelMsg("Duel?", () => ok++, () => cancel++, 1, -710f);
-		Frames(30);
+		UnityTests.Run(1.5f);
 		Assert.Equal(1, ok);
 		Assert.Equal(2, cancel);
 		Assert.False(box.gameObject.activeSelf);
@@ -63,11 +55,11 @@ public class UiTests
 		Singleton<sdGlobalDatabase>.Instance.mFingerObject = new GameObject("finger");
 
 		UIMgr.Show(eUI.CS_MENU);
-		Frames(2);
+		UnityTests.Run(0.1f);
 		CBaseUI menu = UIMgr.Get(eUI.CS_MENU);
 		Assert.True(menu.Visible());
 		UIMgr.Show(eUI.AWARD_CENTER);
-		Frames(2);
+		UnityTests.Run(0.1f);
 		CBaseUI award = UIMgr.Get(eUI.AWARD_CENTER);
 		Assert.True(award.Visible());
 		Assert.False(menu.Visible());
@@ -103,7 +95,7 @@ public class UiTests
 		Singleton<sdGlobalDatabase>.Instance.mainChar = hero;
 		GameObject top = Object.Instantiate((GameObject)Resources.Load("UI/UIPrefab/$TownUI/TownTopUI"));
 
-		Frames(1);
+		UnityTests.Run(0.05f);
 		Assert.Equal("1230", top.transform.Find("CoinMenu/Sprite_cashbg/LB_cash").GetComponent<UILabel>().text);
 		Assert.Equal("45", top.transform.Find("CoinMenu/Sprite_epbg/LB_ep").GetComponent<UILabel>().text);
 		GameObject quick = top.transform.Find("Btn_quick").gameObject;
@@ -151,13 +143,13 @@ public class UiTests
 		WndAni.HideWndAni(wnd, true, "bg_grey", 0.2f);
 		Assert.False(bg.activeSelf);
 		Assert.True(wnd.activeSelf);
-		Frames(6);
+		UnityTests.Run(0.3f);
 		Assert.False(wnd.activeSelf);
 
 		WndAni.ShowWndAni(wnd, true, "bg_grey", 0.1f);
 		Assert.True(wnd.activeSelf);
 		Assert.True(bg.activeSelf);
-		Frames(4);
+		UnityTests.Run(0.2f);
 		Assert.True(wnd.activeSelf);
 		Object.DestroyImmediate(wnd);
 	}

@@ -11,7 +11,7 @@ using Xunit;
 [Collection("engine")]
 public class UnityTests
 {
-	static void Run(float seconds)
+	internal static void Run(float seconds)
 	{
 		for (float t = 0f; t < seconds - 0.001f; t += 0.05f)
 		{
