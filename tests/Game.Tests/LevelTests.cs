@@ -5,13 +5,6 @@ using Xunit;
 [Collection("engine")]
 public class LevelTests
 {
-	static GameObject UIRoot()
-	{
-		GameObject root = new GameObject("NGUIRoot");
-		new GameObject("UICamera").transform.parent = root.transform;
-		return root;
-	}
-
 	[Fact]
 	public void CountdownFiresItsLeaveReceiverWhenTimeRunsOut()
 	{
@@ -84,7 +77,7 @@ public class LevelTests
 	[Fact]
 	public void HousingAckFromTheServerReachesItsSubscriber()
 	{
-		GameObject root = UIRoot();
+		GameObject root = UiTests.UIRoot();
 		CliProto.AddEncode_Decode();
 		HousingMsg.Init();
 		CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK ack = new CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK();
@@ -104,7 +97,7 @@ public class LevelTests
 	[Fact]
 	public void StoryTriggerHidesTheFightHudAndTheAutoButtonLetsTheHeroFightAlone()
 	{
-		GameObject root = UIRoot();
+		GameObject root = UiTests.UIRoot();
 		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
 		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
 		hub.ShowFightUi();
@@ -138,7 +131,7 @@ public class LevelTests
 	[Fact]
 	public void PetDisappearNoticeFromTheServerKillsOnlyThatNetPet()
 	{
-		GameObject root = UIRoot();
+		GameObject root = UiTests.UIRoot();
 		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
 		level.levelType = sdGameLevel.LevelType.PVE;
 		level.tuiTuLogic = level.gameObject.AddComponent<sdTuiTuLogic>();

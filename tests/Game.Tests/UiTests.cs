@@ -5,7 +5,7 @@ using Xunit;
 [Collection("engine")]
 public class UiTests
 {
-	static GameObject UIRoot()
+	internal static GameObject UIRoot()
 	{
 		GameObject root = new GameObject("NGUIRoot");
 		new GameObject("UICamera").transform.parent = root.transform;
