@@ -82,13 +82,10 @@ public class LevelTests
 		HousingMsg.Init();
 		CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK ack = new CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK();
 		ack.m_AP = 40;
-		CNetData data = new CNetData();
-		int iLen = SGDP.GetInstance().Encode(ack, ref data);
-		SGDP.GetInstance().Push(SGDP.GetInstance().Decode(data.m_Buffer, 0, iLen));
 		int iAP = -1;
 		System.Action<CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK> onAck = msg => iAP = msg.m_AP;
 		HousingMsg.HOUSING_BUY_ACTIONPOINT_ACK += onAck;
-		SGDP.GetInstance().Process();
+		ItemTests.Receive(ack);
 		HousingMsg.HOUSING_BUY_ACTIONPOINT_ACK -= onAck;
 		Assert.Equal(40, iAP);
 		Object.Destroy(root);
@@ -151,10 +148,7 @@ public class LevelTests
 		CliProto.SC_PET_DISAPPEAR ntf = new CliProto.SC_PET_DISAPPEAR();
 		ntf.m_Count = 1;
 		ntf.m_ObjID[0] = 71UL;
-		CNetData data = new CNetData();
-		int iLen = SGDP.GetInstance().Encode(ntf, ref data);
-		SGDP.GetInstance().Push(SGDP.GetInstance().Decode(data.m_Buffer, 0, iLen));
-		SGDP.GetInstance().Process();
+		ItemTests.Receive(ntf);
 		Assert.Equal(100, pets[0].GetCurrentHP());
 		Assert.Equal(0, pets[1].GetCurrentHP());
 		Singleton<sdGlobalDatabase>.Instance.mainChar = before;
