@@ -28,8 +28,7 @@ public static class Scenes
 		{
 			if (root[0].Contains("/"))
 			{
-				GameObject view = (GameObject)Resources.Load(root[0]);
-				UnityEngine.Object.Instantiate(view).name = view.name;
+				View(root[0]);
 				continue;
 			}
 			GameObject go = new GameObject(root[0]);
@@ -45,5 +44,13 @@ public static class Scenes
 			}
 		}
 		return new List<string>(s_scenes.Keys).IndexOf(name);
+	}
+
+	public static GameObject View(string path)
+	{
+		GameObject view = (GameObject)Resources.Load(path);
+		GameObject go = UnityEngine.Object.Instantiate(view);
+		go.name = view.name;
+		return go;
 	}
 }

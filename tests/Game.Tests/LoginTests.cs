@@ -35,14 +35,6 @@ public class LoginTests : IDisposable
 		Assert.True(done());
 	}
 
-	static GameObject View(string path)
-	{
-		GameObject view = (GameObject)Resources.Load(path);
-		GameObject go = Object.Instantiate(view);
-		go.name = view.name;
-		return go;
-	}
-
 	/// <summary>
 	/// The logo scene's lasting objects and the login scene, the game server on free ports with the
 	/// area list pointing at it, and no signed-in account or saved server from an earlier run.
@@ -53,8 +45,7 @@ public class LoginTests : IDisposable
 		{
 			s_server = new GameServer(FreePort(), FreePort());
 			s_server.Start();
-			new GameObject("EyeSDK").AddComponent<EyeSDK>();
-			View("Scenes/logo/EyeHUD");
+			SdkTests.LogoSdk();
 		}
 		foreach (pingChecker checker in Object.FindObjectsOfType<pingChecker>())
 		{
@@ -206,7 +197,7 @@ public class LoginTests : IDisposable
 	{
 		LoginScene();
 		SDNetGlobal.playerList = new sdPlayerInfo[HeaderProto.ACTIVE_ROLE_NUM];
-		View("Scenes/$SelectRole/SelectRole");
+		Scenes.View("Scenes/$SelectRole/SelectRole");
 		Until(() => sdConfDataMgr.Instance().m_bannedWordList != null && sdConfDataMgr.Instance().m_bannedWordList.Count > 0);
 		CreateChar create = Find("SelectRole/CreateRoleWnd").GetComponent<CreateChar>();
 		create.m_NameInput.value = "AriaGM";

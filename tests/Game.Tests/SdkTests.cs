@@ -29,12 +29,12 @@ public class SdkTests
 	}
 
 	// The logo scene's SDK object with the HUD it reads, as the player starts them; both stay for the run.
-	static EyeSDK LogoSdk()
+	internal static EyeSDK LogoSdk()
 	{
 		EyeSDK sdk = (EyeSDK)UnityEngine.Object.FindObjectOfType(typeof(EyeSDK));
 		if (sdk == null)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Scenes/logo/EyeHUD")).name = "EyeHUD";
+			Scenes.View("Scenes/logo/EyeHUD");
 			sdk = new GameObject("EyeSDK", typeof(EyeSDK)).GetComponent<EyeSDK>();
 			PlayerLoop.Frame(0.05f);
 		}
