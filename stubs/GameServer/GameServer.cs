@@ -58,7 +58,6 @@ public class GameServer
 
 	HttpListener m_Http;
 	TcpListener m_Tcp;
-	List<GameSession> m_Sessions = new List<GameSession>();
 
 	public GameServer(int httpPort, int tcpPort)
 	{
@@ -94,20 +93,6 @@ public class GameServer
 		m_Tcp.Start();
 		StartThread(HttpLoop);
 		StartThread(TcpLoop);
-	}
-
-	public void Stop()
-	{
-		m_Http.Close();
-		m_Tcp.Stop();
-		lock (m_Lock)
-		{
-			foreach (GameSession session in m_Sessions)
-			{
-				session.Close();
-			}
-			m_Sessions.Clear();
-		}
 	}
 
 	static void StartThread(ThreadStart loop)
@@ -263,20 +248,7 @@ public class GameServer
 			{
 				return;
 			}
-			GameSession session = new GameSession(this, client);
-			lock (m_Lock)
-			{
-				m_Sessions.Add(session);
-			}
-			StartThread(session.Run);
-		}
-	}
-
-	public void RemoveSession(GameSession session)
-	{
-		lock (m_Lock)
-		{
-			m_Sessions.Remove(session);
+			StartThread(new GameSession(this, client).Run);
 		}
 	}
 
