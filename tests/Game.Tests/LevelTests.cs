@@ -5,21 +5,6 @@ using Xunit;
 [Collection("engine")]
 public class LevelTests
 {
-	static void Run(float seconds)
-	{
-		for (float t = 0f; t < seconds - 0.001f; t += 0.05f)
-		{
-			PlayerLoop.Frame(0.05f);
-		}
-	}
-
-	static GameObject UIRoot()
-	{
-		GameObject root = new GameObject("NGUIRoot");
-		new GameObject("UICamera").transform.parent = root.transform;
-		return root;
-	}
-
 	[Fact]
 	public void CountdownFiresItsLeaveReceiverWhenTimeRunsOut()
 	{
@@ -32,9 +17,9 @@ public class LevelTests
 		countdown.iLeaveParams = new TriggerParam[] { new TriggerParam() };
 		countdown.OnTriggerHitted(null, new int[] { 0, 0, 1000, 1 });
 		countdown.OnTriggerHitted(null, new int[] { 0, 0, 500, 2 });
-		Run(1.4f);
+		UnityTests.Run(1.4f);
 		Assert.False(door.activeSelf);
-		Run(0.2f);
+		UnityTests.Run(0.2f);
 		Assert.True(door.activeSelf);
 		Object.Destroy(countdown.gameObject);
 		Object.Destroy(open.gameObject);
@@ -92,18 +77,15 @@ public class LevelTests
 	[Fact]
 	public void HousingAckFromTheServerReachesItsSubscriber()
 	{
-		GameObject root = UIRoot();
+		GameObject root = UiTests.UIRoot();
 		CliProto.AddEncode_Decode();
 		HousingMsg.Init();
 		CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK ack = new CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK();
 		ack.m_AP = 40;
-		CNetData data = new CNetData();
-		int iLen = SGDP.GetInstance().Encode(ack, ref data);
-		SGDP.GetInstance().Push(SGDP.GetInstance().Decode(data.m_Buffer, 0, iLen));
 		int iAP = -1;
 		System.Action<CliProto.SC_HOUSING_BUY_ACTIONPOINT_ACK> onAck = msg => iAP = msg.m_AP;
 		HousingMsg.HOUSING_BUY_ACTIONPOINT_ACK += onAck;
-		SGDP.GetInstance().Process();
+		ItemTests.Receive(ack);
 		HousingMsg.HOUSING_BUY_ACTIONPOINT_ACK -= onAck;
 		Assert.Equal(40, iAP);
 		Object.Destroy(root);
@@ -112,7 +94,7 @@ public class LevelTests
 	[Fact]
 	public void StoryTriggerHidesTheFightHudAndTheAutoButtonLetsTheHeroFightAlone()
 	{
-		GameObject root = UIRoot();
+		GameObject root = UiTests.UIRoot();
 		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
 		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
 		hub.ShowFightUi();
@@ -146,7 +128,7 @@ public class LevelTests
 	[Fact]
 	public void PetDisappearNoticeFromTheServerKillsOnlyThatNetPet()
 	{
-		GameObject root = UIRoot();
+		GameObject root = UiTests.UIRoot();
 		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
 		level.levelType = sdGameLevel.LevelType.PVE;
 		level.tuiTuLogic = level.gameObject.AddComponent<sdTuiTuLogic>();
@@ -166,10 +148,7 @@ public class LevelTests
 		CliProto.SC_PET_DISAPPEAR ntf = new CliProto.SC_PET_DISAPPEAR();
 		ntf.m_Count = 1;
 		ntf.m_ObjID[0] = 71UL;
-		CNetData data = new CNetData();
-		int iLen = SGDP.GetInstance().Encode(ntf, ref data);
-		SGDP.GetInstance().Push(SGDP.GetInstance().Decode(data.m_Buffer, 0, iLen));
-		SGDP.GetInstance().Process();
+		ItemTests.Receive(ntf);
 		Assert.Equal(100, pets[0].GetCurrentHP());
 		Assert.Equal(0, pets[1].GetCurrentHP());
 		Singleton<sdGlobalDatabase>.Instance.mainChar = before;
