@@ -251,50 +251,34 @@ public class sdGameActor_Impl : sdGameActor
 	}
 
 	/// <summary>
-	/// An effect has come in. Two layouts arrive here: the lifetime in userdata0 with the effect at
-	/// param.pos in the world, or the node in userdata0, the lifetime in userdata1 and whether it
-	/// turns with the node in userdata2.
+	/// An effect has come in. Two layouts arrive here: the node in userdata0 as the hit effects have it,
+	/// or the lifetime in userdata0 with the effect at param.pos in the world.
 	/// </summary>
 	protected void OnLoadEffect(ResLoadParams param, Object obj)
 	{
-		if (obj == null || this == null)
+		if (this == null)
 		{
 			return;
 		}
-		GameObject kEffect = Object.Instantiate(obj) as GameObject;
+		if (param.userdata0 is Transform)
+		{
+			OnLoadHitEffect(param, obj);
+			return;
+		}
+		GameObject kEffect = obj == null ? null : Object.Instantiate(obj) as GameObject;
 		if (kEffect == null)
 		{
 			return;
 		}
-		float fLife;
-		Transform kNode = param.userdata0 as Transform;
-		if (kNode != null)
-		{
-			fLife = (float)param.userdata1;
-			if ((bool)param.userdata2)
-			{
-				kEffect.transform.parent = kNode;
-				kEffect.transform.localPosition = param.pos;
-				kEffect.transform.localRotation = param.rot;
-			}
-			else
-			{
-				kEffect.transform.position = kNode.position + param.pos;
-			}
-		}
-		else
-		{
-			fLife = (float)param.userdata0;
-			kEffect.transform.position = param.pos;
-			kEffect.transform.rotation = param.rot;
-		}
+		kEffect.transform.position = param.pos;
+		kEffect.transform.rotation = param.rot;
 		kEffect.transform.localScale = param.scale;
 		sdAutoDestory kAutoDestory = kEffect.GetComponent<sdAutoDestory>();
 		if (kAutoDestory == null)
 		{
 			kAutoDestory = kEffect.AddComponent<sdAutoDestory>();
 		}
-		kAutoDestory.Life = fLife;
+		kAutoDestory.Life = (float)param.userdata0;
 	}
 
 	/// <summary>
