@@ -391,11 +391,7 @@ public class sdGameLevel : MonoBehaviour
 
 	public void InitDirection()
 	{
-		if (mainCamera != null)
-		{
-			charToCameraDirection = mainCamera.transform.position - birthPosition;
-			charToCameraDirection.Normalize();
-		}
+		charToCameraDirection = cameraRelativeDistance.normalized;
 	}
 
 	/// <summary>
