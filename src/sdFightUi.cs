@@ -11,11 +11,6 @@ public class sdFightUi : MonoBehaviour
 	private List<GameObject> m_lstHidden = new List<GameObject>();
 
 	/// <summary>
-	/// Seconds of the fight spent in story movies.
-	/// </summary>
-	private long m_lComboTime = 0;
-
-	/// <summary>
 	/// The HUD comes up with the main character's level-only buffs taken off and the tip that came
 	/// before it.
 	/// </summary>
@@ -58,9 +53,11 @@ public class sdFightUi : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The seconds of the fight spent in story movies only show.
+	/// </summary>
 	public void AddComboTime(long lTime)
 	{
-		m_lComboTime += lTime;
 	}
 
 	public void ShowMonsterHp()

@@ -51,8 +51,6 @@ public class sdGameActor : sdActorInterface
 
 	public List<GameObject> meshList = new List<GameObject>();
 
-	protected bool mInjected = false;
-
 	public ActionCallback acb;
 
 	public sdTargetEffect TargetEffectTarget;
@@ -219,16 +217,15 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
-	/// Marks the actor as standing in the way of path finding, as when it cannot be reached.
+	/// Marks the actor as standing in the way of path finding; the walk goes straight to its point,
+	/// so nothing reads the mark.
 	/// </summary>
 	public void Inject(bool bImmediately)
 	{
-		mInjected = true;
 	}
 
 	public void UnInject(bool bImmediately)
 	{
-		mInjected = false;
 	}
 
 	/// <summary>
