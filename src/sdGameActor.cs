@@ -379,7 +379,7 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
-	/// Turns the actor to face dir; without bImmediately the turn is also where it keeps facing.
+	/// Turns the actor to face dir; with bImmediately the turn is also where it keeps facing.
 	/// </summary>
 	public void spinToTargetDirection(Vector3 dir, bool bImmediately = false)
 	{
@@ -421,7 +421,7 @@ public class sdGameActor : sdActorInterface
 	{
 		if (mTargetFaceDirection != mFaceDirection)
 		{
-			spinToTargetDirection(mTargetFaceDirection);
+			spinToTargetDirection(mTargetFaceDirection, true);
 		}
 		if (_moveVector == Vector3.zero || GetCurrentHP() <= 0 || logicTSM.currentState != null)
 		{
