@@ -11,6 +11,8 @@ public class sdGameMonster : sdGameActor
 
 	public bool bornLive = false;
 
+	public bool useAI = true;
+
 	public bool mIsReleaseBigStroke = false;
 
 	public int mXPSkillID = 0;
@@ -19,34 +21,11 @@ public class sdGameMonster : sdGameActor
 
 	protected bool mMuster = false;
 
-	protected bool mUseAI = true;
-
 	public GameObject CommonHPBar;
 
 	public bool Initialized
 	{
 		get { return mInitialized; }
-	}
-
-	/// <summary>
-	/// The monster thinks only while useAI is on and it is not in muster.
-	/// </summary>
-	public bool useAI
-	{
-		get { return mUseAI; }
-		set
-		{
-			mUseAI = value;
-			UpdateAIEnable();
-		}
-	}
-
-	void UpdateAIEnable()
-	{
-		if (mAutoFight != null)
-		{
-			mAutoFight.Enable = mUseAI && !mMuster;
-		}
 	}
 
 	protected override void Start()
@@ -98,7 +77,6 @@ public class sdGameMonster : sdGameActor
 			mAutoFight = kAutoFight;
 		}
 		mAutoFight.Actor = this;
-		UpdateAIEnable();
 		mInitialized = true;
 	}
 
@@ -153,7 +131,10 @@ public class sdGameMonster : sdGameActor
 	public void setMusterData(bool bMuster)
 	{
 		mMuster = bMuster;
-		UpdateAIEnable();
+		if (mAutoFight != null)
+		{
+			mAutoFight.Enable = !bMuster;
+		}
 		if (bMuster)
 		{
 			OnActionStopMove();
@@ -197,8 +178,15 @@ public class sdGameMonster : sdGameActor
 	{
 	}
 
+	/// <summary>
+	/// The monster thinks only while useAI is on.
+	/// </summary>
 	protected override void Update()
 	{
+		if (mAutoFight != null)
+		{
+			mAutoFight.Enable = useAI && !mMuster;
+		}
 		base.Update();
 		PushMainChar();
 	}
