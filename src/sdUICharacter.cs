@@ -549,14 +549,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowDailyDungeonUI(bool bShow = true)
 	{
-		if (bShow)
-		{
-			UIMgr.Show(eUI.DAILY_DUNGEON);
-		}
-		else
-		{
-			UIMgr.Hide(eUI.DAILY_DUNGEON);
-		}
+		ShowUI(eUI.DAILY_DUNGEON, bShow);
 	}
 
 	public void ShowChallengeBuyWnd(int iType)
@@ -1340,7 +1333,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowRoleProperty()
 	{
-		sdRoleWnd roleWnd = UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+		sdRoleWnd roleWnd = GetRoleWndComponent();
 		if (roleWnd != null && isShowRole)
 		{
 			roleWnd.ShowProperty();
@@ -1349,7 +1342,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowUpPanel(ulong id)
 	{
-		sdRoleWnd roleWnd = UIMgr.Get<sdRoleWnd>(eUI.CHARACTER);
+		sdRoleWnd roleWnd = GetRoleWndComponent();
 		if (roleWnd != null)
 		{
 			roleWnd.ShowUpPanelById(id);
