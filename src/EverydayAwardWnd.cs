@@ -18,7 +18,7 @@ public class EverydayAwardWnd : Singleton<EverydayAwardWnd>
 	public bool IsEverydayAwardTownShowing()
 	{
 		CBaseUI wnd = UIMgr.Get(eUI.AWARD_EVERYDAY);
-		return wnd != null && wnd.gameObject.activeSelf;
+		return wnd != null && wnd.Is_visible();
 	}
 
 	/// <summary>

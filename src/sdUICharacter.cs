@@ -517,7 +517,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public bool IsTeamCopyWndActive()
 	{
 		sdTeamCopyWnd wnd = GetTeamCopyWnd();
-		return wnd != null && wnd.gameObject.activeSelf;
+		return wnd != null && wnd.Is_visible();
 	}
 
 	public void SelectCopy(sdCopyIcon icon)
