@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Diagnostics;
 using UnityEngine;
-using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Controller of the login scene: the touch-to-start, SDK login and enter buttons, the selected
