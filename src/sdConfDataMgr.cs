@@ -490,8 +490,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public string GetScoreResult(int levelID, int index)
 	{
-		sdHashtable table = GetTable("levelscore");
-		sdHashtable row = table == null ? null : table[levelID] as sdHashtable;
+		sdHashtable row = GetRow("levelscore", levelID);
 		string text = row == null ? null : row["Result" + (index + 1)] as string;
 		return text == null ? string.Empty : text;
 	}
@@ -800,8 +799,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public string GetFmTowerValueByStringKey(int towerID, string key)
 	{
-		sdHashtable table = GetTable("fmtower");
-		sdHashtable row = table == null ? null : table[towerID] as sdHashtable;
+		sdHashtable row = GetRow("fmtower", towerID);
 		if (row == null || row[key] == null)
 			return "0";
 		return row[key] as string;
@@ -812,8 +810,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public int GetFmTowerBoxValueByStringKey(int step, string key)
 	{
-		sdHashtable table = GetTable("fmtowerbox");
-		sdHashtable row = table == null ? null : table[step] as sdHashtable;
+		sdHashtable row = GetRow("fmtowerbox", step);
 		if (row == null || row[key] == null)
 			return 0;
 		return int.Parse(row[key] as string);
@@ -1064,7 +1061,7 @@ public partial class sdConfDataMgr
 	}
 
 	/// <summary>
-	/// The row of a packed table by its key, null for a key or a table that is not there.
+	/// The row of a table by its key, null for a key or a table that is not there.
 	/// </summary>
 	sdHashtable GetRow(string table, int key)
 	{
