@@ -709,16 +709,17 @@ public partial class sdConfDataMgr
 			return;
 		}
 		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		string name = System.IO.Path.GetFileNameWithoutExtension(file);
 		for (int i = 0; i < csv.Count; ++i)
 		{
 			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
-			switch (System.IO.Path.GetFileNameWithoutExtension(file))
+			switch (name)
 			{
 				case "actcenter":
 				case "guildact":
 					ActCenterItem act = new ActCenterItem();
 					FillFields(act, row);
-					(file.EndsWith("actcenter.txt") ? m_actCenterDB : m_guildActDB).Add(act);
+					(name == "actcenter" ? m_actCenterDB : m_guildActDB).Add(act);
 					break;
 				case "guildbosslevel":
 					GuildBossLevelItem boss = new GuildBossLevelItem();
