@@ -546,14 +546,17 @@ public partial class sdConfDataMgr
 	public UIAtlas GetPetSkillAtlas(int index)
 	{
 		if (!m_PetSkillAtlas.ContainsKey(index))
-			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_petskill/petskill" + index + ".prefab", OnLoadPetSkillAtlas, null, typeof(UIAtlas));
+		{
+			ResLoadParams param = new ResLoadParams();
+			param.userdata0 = index;
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_petskill/petskill" + index + ".prefab", OnLoadPetSkillAtlas, param, typeof(UIAtlas));
+		}
 		return m_PetSkillAtlas[index] as UIAtlas;
 	}
 
 	void OnLoadPetSkillAtlas(ResLoadParams param, UnityEngine.Object obj)
 	{
-		string name = System.IO.Path.GetFileNameWithoutExtension(param._name);
-		m_PetSkillAtlas[int.Parse(name.Substring("petskill".Length))] = obj as UIAtlas;
+		m_PetSkillAtlas[(int)param.userdata0] = obj as UIAtlas;
 	}
 
 	/// <summary>
