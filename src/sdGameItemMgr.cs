@@ -322,7 +322,7 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 		int value = 0;
 		foreach (sdGameItem item in GetAllSpellItem((int)EItemPos.ItemPos_Equip, -1).Values)
 		{
-			value += GetSpellBattleValue(item.instanceID);
+			value += sdConfDataMgr.Instance().GetItemScore(item);
 		}
 		return value;
 	}
