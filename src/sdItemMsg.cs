@@ -26,11 +26,11 @@ public class sdItemMsg
 	static void CreateItems(SXITEMS items, EItemPos pos)
 	{
 		sdGameItemMgr mgr = Singleton<sdGameItemMgr>.Instance;
-		foreach (ulong uid in new ArrayList(mgr.m_MyItemDB.Keys))
+		foreach (sdGameItem item in new ArrayList(mgr.m_MyItemDB.Values))
 		{
-			if (mgr.getItem(uid).bagIndex == (int)pos || mgr.getItem(uid).bagIndex == FashionPos(pos))
+			if (item.bagIndex == (int)pos || item.bagIndex == FashionPos(pos))
 			{
-				mgr.removeItem(uid);
+				mgr.removeItem(item.instanceID);
 			}
 		}
 		for (int i = 0; i < items.m_ItemCount; ++i)
