@@ -98,19 +98,9 @@ public partial class sdConfDataMgr
 		m_Movie.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 		{
-			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
-			stMovie movie = new stMovie();
-			movie.stageID = int.Parse(row["stageID"] as string);
-			movie.npcName = row["npcName"] as string;
-			movie.npcModel = row["npcModel"] as string;
-			movie.nType = int.Parse(row["nType"] as string);
-			movie.dialogueIndex = int.Parse(row["dialogueIndex"] as string);
-			movie.EndFlag = int.Parse(row["EndFlag"] as string);
-			movie.content = row["content"] as string;
-			movie.portrait = row["portrait"] as string;
-			movie.npcShow = int.Parse(row["npcShow"] as string);
-			movie.npcNoShow = int.Parse(row["npcNoShow"] as string);
-			movie.DialogueDub = row["DialogueDub"] as string;
+			object record = new stMovie();
+			FillFields(record, csv.ValueByIndex(i) as sdHashtable);
+			stMovie movie = (stMovie)record;
 			stStageMovie stage = new stStageMovie();
 			if (m_Movie.ContainsKey(movie.stageID))
 				stage = (stStageMovie)m_Movie[movie.stageID];
