@@ -816,11 +816,8 @@ public partial class sdConfDataMgr
 	public int GetScore(sdActorProperty property)
 	{
 		long score = 0;
-		foreach (System.Reflection.FieldInfo field in typeof(sdActorProperty).GetFields())
-		{
-			if (field.FieldType == typeof(int))
-				score += (long)(int)field.GetValue(property) * (int)field.GetValue(m_Score);
-		}
+		for (int i = 0; i < sdActorInterface.BasePropertyName.Length; ++i)
+			score += (long)property.Get(i) * m_Score.Get(i);
 		return (int)(score / 10000);
 	}
 
