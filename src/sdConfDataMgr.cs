@@ -392,7 +392,6 @@ public partial class sdConfDataMgr
 	}
 
 	static Color[] s_QuilityColor = new Color[] { Color.white, Color.white, new Color(0.2f, 0.9f, 0.2f), new Color(0.2f, 0.6f, 1f), new Color(0.8f, 0.3f, 1f), new Color(1f, 0.6f, 0.1f), new Color(1f, 0.2f, 0.2f) };
-	static Color[] s_MilitaryColor = new Color[] { Color.white, new Color(0.2f, 0.9f, 0.2f), new Color(0.2f, 0.6f, 1f), new Color(0.8f, 0.3f, 1f), new Color(1f, 0.6f, 0.1f), new Color(1f, 0.2f, 0.2f) };
 
 	/// <summary>
 	/// The colour of an item's name by its quality, from 1 (common) to 6.
@@ -416,11 +415,11 @@ public partial class sdConfDataMgr
 	}
 
 	/// <summary>
-	/// The colour of a role's name by its military rank.
+	/// The colour of a role's name by its military rank: the item colour of the quality one above it.
 	/// </summary>
 	public Color GetMilitaryColor(int militaryLevel)
 	{
-		return s_MilitaryColor[Mathf.Clamp(militaryLevel, 0, s_MilitaryColor.Length - 1)];
+		return GetItemQuilityColor(militaryLevel + 1);
 	}
 
 	public string GetItemQuilityBorder(int quility)
