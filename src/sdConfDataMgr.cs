@@ -310,7 +310,7 @@ public partial class sdConfDataMgr
 		if (sprite == null)
 			return;
 		sprite.atlas = jobAtlas;
-		sprite.spriteName = "job" + job;
+		sprite.spriteName = GetJobIcon(job);
 	}
 
 	/// <summary>
