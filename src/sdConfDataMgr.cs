@@ -98,19 +98,9 @@ public partial class sdConfDataMgr
 		m_Movie.Clear();
 		for (int i = 0; i < csv.Count; ++i)
 		{
-			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
-			stMovie movie = new stMovie();
-			movie.stageID = int.Parse(row["stageID"] as string);
-			movie.npcName = row["npcName"] as string;
-			movie.npcModel = row["npcModel"] as string;
-			movie.nType = int.Parse(row["nType"] as string);
-			movie.dialogueIndex = int.Parse(row["dialogueIndex"] as string);
-			movie.EndFlag = int.Parse(row["EndFlag"] as string);
-			movie.content = row["content"] as string;
-			movie.portrait = row["portrait"] as string;
-			movie.npcShow = int.Parse(row["npcShow"] as string);
-			movie.npcNoShow = int.Parse(row["npcNoShow"] as string);
-			movie.DialogueDub = row["DialogueDub"] as string;
+			object record = new stMovie();
+			FillFields(record, csv.ValueByIndex(i) as sdHashtable);
+			stMovie movie = (stMovie)record;
 			stStageMovie stage = new stStageMovie();
 			if (m_Movie.ContainsKey(movie.stageID))
 				stage = (stStageMovie)m_Movie[movie.stageID];
@@ -320,7 +310,7 @@ public partial class sdConfDataMgr
 		if (sprite == null)
 			return;
 		sprite.atlas = jobAtlas;
-		sprite.spriteName = "job" + job;
+		sprite.spriteName = GetJobIcon(job);
 	}
 
 	/// <summary>
@@ -402,7 +392,6 @@ public partial class sdConfDataMgr
 	}
 
 	static Color[] s_QuilityColor = new Color[] { Color.white, Color.white, new Color(0.2f, 0.9f, 0.2f), new Color(0.2f, 0.6f, 1f), new Color(0.8f, 0.3f, 1f), new Color(1f, 0.6f, 0.1f), new Color(1f, 0.2f, 0.2f) };
-	static Color[] s_MilitaryColor = new Color[] { Color.white, new Color(0.2f, 0.9f, 0.2f), new Color(0.2f, 0.6f, 1f), new Color(0.8f, 0.3f, 1f), new Color(1f, 0.6f, 0.1f), new Color(1f, 0.2f, 0.2f) };
 
 	/// <summary>
 	/// The colour of an item's name by its quality, from 1 (common) to 6.
@@ -426,11 +415,11 @@ public partial class sdConfDataMgr
 	}
 
 	/// <summary>
-	/// The colour of a role's name by its military rank.
+	/// The colour of a role's name by its military rank: the item colour of the quality one above it.
 	/// </summary>
 	public Color GetMilitaryColor(int militaryLevel)
 	{
-		return s_MilitaryColor[Mathf.Clamp(militaryLevel, 0, s_MilitaryColor.Length - 1)];
+		return GetItemQuilityColor(militaryLevel + 1);
 	}
 
 	public string GetItemQuilityBorder(int quility)
@@ -490,8 +479,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public string GetScoreResult(int levelID, int index)
 	{
-		sdHashtable table = GetTable("levelscore");
-		sdHashtable row = table == null ? null : table[levelID] as sdHashtable;
+		sdHashtable row = GetRow("levelscore", levelID);
 		string text = row == null ? null : row["Result" + (index + 1)] as string;
 		return text == null ? string.Empty : text;
 	}
@@ -547,14 +535,17 @@ public partial class sdConfDataMgr
 	public UIAtlas GetPetSkillAtlas(int index)
 	{
 		if (!m_PetSkillAtlas.ContainsKey(index))
-			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_petskill/petskill" + index + ".prefab", OnLoadPetSkillAtlas, null, typeof(UIAtlas));
+		{
+			ResLoadParams param = new ResLoadParams();
+			param.userdata0 = index;
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/Icon/$icon_petskill/petskill" + index + ".prefab", OnLoadPetSkillAtlas, param, typeof(UIAtlas));
+		}
 		return m_PetSkillAtlas[index] as UIAtlas;
 	}
 
 	void OnLoadPetSkillAtlas(ResLoadParams param, UnityEngine.Object obj)
 	{
-		string name = System.IO.Path.GetFileNameWithoutExtension(param._name);
-		m_PetSkillAtlas[int.Parse(name.Substring("petskill".Length))] = obj as UIAtlas;
+		m_PetSkillAtlas[(int)param.userdata0] = obj as UIAtlas;
 	}
 
 	/// <summary>
@@ -710,16 +701,17 @@ public partial class sdConfDataMgr
 			return;
 		}
 		Debug.Log("sdConfDataMgr: table " + file + " (" + csv.Count + " rows)");
+		string name = System.IO.Path.GetFileNameWithoutExtension(file);
 		for (int i = 0; i < csv.Count; ++i)
 		{
 			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
-			switch (System.IO.Path.GetFileNameWithoutExtension(file))
+			switch (name)
 			{
 				case "actcenter":
 				case "guildact":
 					ActCenterItem act = new ActCenterItem();
 					FillFields(act, row);
-					(file.EndsWith("actcenter.txt") ? m_actCenterDB : m_guildActDB).Add(act);
+					(name == "actcenter" ? m_actCenterDB : m_guildActDB).Add(act);
 					break;
 				case "guildbosslevel":
 					GuildBossLevelItem boss = new GuildBossLevelItem();
@@ -800,8 +792,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public string GetFmTowerValueByStringKey(int towerID, string key)
 	{
-		sdHashtable table = GetTable("fmtower");
-		sdHashtable row = table == null ? null : table[towerID] as sdHashtable;
+		sdHashtable row = GetRow("fmtower", towerID);
 		if (row == null || row[key] == null)
 			return "0";
 		return row[key] as string;
@@ -812,8 +803,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public int GetFmTowerBoxValueByStringKey(int step, string key)
 	{
-		sdHashtable table = GetTable("fmtowerbox");
-		sdHashtable row = table == null ? null : table[step] as sdHashtable;
+		sdHashtable row = GetRow("fmtowerbox", step);
 		if (row == null || row[key] == null)
 			return 0;
 		return int.Parse(row[key] as string);
@@ -825,11 +815,8 @@ public partial class sdConfDataMgr
 	public int GetScore(sdActorProperty property)
 	{
 		long score = 0;
-		foreach (System.Reflection.FieldInfo field in typeof(sdActorProperty).GetFields())
-		{
-			if (field.FieldType == typeof(int))
-				score += (long)(int)field.GetValue(property) * (int)field.GetValue(m_Score);
-		}
+		for (int i = 0; i < sdActorInterface.BasePropertyName.Length; ++i)
+			score += (long)property.Get(i) * m_Score.Get(i);
 		return (int)(score / 10000);
 	}
 
@@ -1064,7 +1051,7 @@ public partial class sdConfDataMgr
 	}
 
 	/// <summary>
-	/// The row of a packed table by its key, null for a key or a table that is not there.
+	/// The row of a table by its key, null for a key or a table that is not there.
 	/// </summary>
 	sdHashtable GetRow(string table, int key)
 	{
