@@ -684,12 +684,12 @@ public partial class sdConfDataMgr
 			string value = row[field.Name] as string;
 			if (value == null)
 				continue;
-			if (field.FieldType == typeof(int))
-				field.SetValue(record, int.Parse(value));
-			else if (field.FieldType == typeof(string))
+			if (field.FieldType == typeof(string))
 				field.SetValue(record, value);
-			else if (field.FieldType == typeof(ulong))
-				field.SetValue(record, ulong.Parse(value));
+			else if (field.FieldType == typeof(int[]))
+				field.SetValue(record, Array.ConvertAll(value.Split('|'), int.Parse));
+			else if (field.FieldType.IsPrimitive)
+				field.SetValue(record, Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 
@@ -890,18 +890,49 @@ public partial class sdConfDataMgr
 	Hashtable m_HousingActionPointDB = new Hashtable();
 
 	/// <summary>
-	/// Loads the tables that only the features past the town read: the packed record tables
-	/// (id → record), the packed row tables (kept under their name like the text tables) and the
-	/// text tables of records. A table that is not shipped stays empty.
+	/// Loads the tables that only the features past the town read, each a comma-separated text: the
+	/// record tables (id → record of the table's type), the row tables (kept under their name like
+	/// the text tables, with the integer cells as ints, as a packed table gives them) and the housing
+	/// records. A table that is not shipped stays empty.
 	/// </summary>
 	void LoadFeatureTables()
 	{
 		foreach (string table in new string[] { "item", "mission", "rmbcharge", "vipupgrade", "vipconfig", "dianjin", "randomquestcost", "monsterskill", "skill", "pet", "level", "buff" })
-			sdCompressCSV2.Load("$Conf/" + table + ".bytes", OnLoadPackedRecords, false);
+			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadTextRecords, false);
 		foreach (string table in new string[] { "copy", "teamscenes", "chaoscost", "chaosrank", "itemup", "itemupgroup", "formula", "gemlevel", "dmdssuitconfig.suits", "sap", "runeitemup", "itemsource", "levelexp", "monthcard", "rmbfirstcharge", "petbr", "petup", "petlearnskill", "petgroup", "petsap", "worldbossrank", "worldboss", "buffproperty", "guide", "scenario", "petscript", "worldmappath", "npcposition", "militarylevel", "passiveaction", "activityonline", "guildpartyintroduce", "guildactivityintroduce", "fashionintroduce", "dmdssystemconfig.commons", "dmdsshopconfig.commonshops", "dmdsshopconfig.commonshops_goodspool", "dmdsguildconfig.guildparty", "dmdsguildconfig.guildtechconfig", "dmdsguildconfig.guildtechlevelconfig", "dmdsguildconfig.guildtechbuff", "dmdscreatureconfig.skywars", "dmdscreatureconfig.skyworships", "dmdscreatureconfig.pvpbuytime", "dmdscreatureconfig.Chatemoti", "dmdscreatureconfig.Chattext", "dmdsskyrankconfig.skyranks", "dmdsxactivitytemplateconfig.pttemplates", "dmdsxactivitytemplateconfig.mdtemplates", "dmdsxactivitytemplateconfig.fdtemplates" })
-			sdCompressCSV.Load("$Conf/" + table + ".bytes", OnLoadPackedRows, false);
+			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadPackedRows, false);
 		foreach (string table in new string[] { "housingcategory", "housingbuilding", "housinglevel", "housingactionpoint" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadFeatureRecords, false);
+	}
+
+	void OnLoadTextRecords(string file, sdCSVFile csv)
+	{
+		if (csv == null)
+			return;
+		Type type;
+		switch (System.IO.Path.GetFileNameWithoutExtension(file))
+		{
+			case "item": type = typeof(sdItemProperty); break;
+			case "mission": type = typeof(Mission); break;
+			case "rmbcharge": type = typeof(RmbCharge); break;
+			case "vipupgrade": type = typeof(VipUpgrade); break;
+			case "vipconfig": type = typeof(VipConfigTable); break;
+			case "dianjin": type = typeof(DianJinTemplate); break;
+			case "randomquestcost": type = typeof(RandomQuestCost); break;
+			case "pet": type = typeof(sdPetProperty); break;
+			case "level": type = typeof(sdLevelProperty); break;
+			case "buff": type = typeof(SBuffProperty); break;
+			default: type = typeof(sdSkillProperty); break;
+		}
+		Hashtable records = new Hashtable();
+		for (int i = 0; i < csv.Count; ++i)
+		{
+			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			object record = Activator.CreateInstance(type);
+			FillFields(record, row);
+			records[row.id] = record;
+		}
+		OnLoadPackedRecords(file, records);
 	}
 
 	void OnLoadPackedRecords(string file, object data)
@@ -963,7 +994,7 @@ public partial class sdConfDataMgr
 		}
 	}
 
-	void OnLoadPackedRows(string file, sdCompressCSV csv)
+	void OnLoadPackedRows(string file, sdCSVFile csv)
 	{
 		string name = System.IO.Path.GetFileNameWithoutExtension(file);
 		if (csv == null)
@@ -973,6 +1004,12 @@ public partial class sdConfDataMgr
 		for (int i = 0; i < csv.Count; ++i)
 		{
 			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
+			foreach (string header in csv.HeaderString)
+			{
+				int cell;
+				if (int.TryParse(row[header] as string, out cell))
+					row[header] = cell;
+			}
 			if (name == "scenario")
 			{
 				int levelID = Convert.ToInt32(row["LevelID"]);
