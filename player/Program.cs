@@ -12,6 +12,7 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
+		EyeActivity.Arguments = args;
 		PlayerLoop.sceneLoader = Scenes.Load;
 		PlayerLoop.LoadLevel(Scenes.First);
 		string line;
@@ -36,6 +37,11 @@ public static class Program
 				break;
 			case "show":
 				Touch.Show(parts.Length > 1 ? line.Substring(parts[0].Length).Trim() : null);
+				break;
+			case "resume":
+				PlayerLoop.ApplicationPause(true);
+				PlayerLoop.ApplicationPause(false);
+				Console.WriteLine("resumed");
 				break;
 			case "quit":
 				return 0;

@@ -1,11 +1,13 @@
-// Stands in for the game's Android activity bridge: no launch arguments, the machine's locale country, an anti-cheat that detects nothing.
+// Stands in for the game's Android activity bridge: the launch arguments the program was started with, the machine's locale country, an anti-cheat that detects nothing.
 using System.Globalization;
 
 public static class EyeActivity
 {
+	public static string[] Arguments = new string[0];
+
 	public static string GetArgumentWhenStart()
 	{
-		return string.Empty;
+		return string.Join(" ", Arguments);
 	}
 
 	public static string GetCountryCodeLocale()

@@ -8,6 +8,7 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
+	[System.Serializable]
 	public class Parameter
 	{
 		public object value;
@@ -43,7 +44,7 @@ public class EventDelegate
 		{
 			return false;
 		}
-		MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 		if (method == null)
 		{
 			Debug.LogError(mTarget.GetType() + " has no method " + mMethodName);

@@ -1,4 +1,4 @@
-// Stands in for the publisher SDK's account service (NPA): signs in a guest account (kept in PlayerPrefs) and answers settlement unpaid; push, banners and web views do nothing.
+// Stands in for the publisher SDK's account service (NPA): signs in a guest account (kept in PlayerPrefs) and answers settlement unpaid; the ending banner shows nothing and exits at once; push, other banners and web views do nothing.
 using System;
 using SimpleJSON;
 using UnityEngine;
@@ -130,6 +130,7 @@ namespace NPA
 
 		public void ShowEndingBanner(INPEndingBannerListener listener)
 		{
+			listener.OnEndingBannerExit();
 		}
 
 		public void DismissEndingBanner()

@@ -26,6 +26,7 @@ namespace NPA
 
 	public interface INPEndingBannerListener
 	{
+		void OnEndingBannerExit();
 	}
 
 	public interface INPBannerListener

@@ -75,6 +75,7 @@ namespace UnityEngine
 			}
 			RunCoroutines(false);
 			Send("LateUpdate", null);
+			Send("OnGUI", null);
 			RunCoroutines(true);
 			foreach (KeyValuePair<Object, float> d in s_destroyQueue.ToArray())
 			{
@@ -97,6 +98,11 @@ namespace UnityEngine
 			}
 			s_behaviours.RemoveAll(mb => mb.m_destroyed);
 			s_coroutines.RemoveAll(c => c.m_done);
+		}
+
+		public static void ApplicationPause(bool paused)
+		{
+			Send("OnApplicationPause", paused);
 		}
 
 		static void Send(string message, object value)
