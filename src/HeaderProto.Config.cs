@@ -359,17 +359,52 @@ public partial class HeaderProto
 
 	public class SSyslockConfig : CMessage
 	{
+		public byte[] m_System = new byte[ITEM_NAME_LEN];
+		public int m_Type;
+		public byte[] m_Condition = new byte[ITEM_NAME_LEN];
+		public int m_OpenTime;
+		public byte[] m_OpenInfo = new byte[DESCRIPTION_LEN];
+		public byte[] m_OpenMsg = new byte[DESCRIPTION_LEN];
+		public byte[] m_LockInfo = new byte[DESCRIPTION_LEN];
 	}
 
 	public static int EncodeSSyslockConfig(CMessage msg, ref CNetData poNetData)
 	{
 		SSyslockConfig stSSyslockConfig = (SSyslockConfig)msg;
+		if (poNetData.AddString(stSSyslockConfig.m_System) == -1)
+			return -1;
+		if (poNetData.Add(stSSyslockConfig.m_Type) == -1)
+			return -1;
+		if (poNetData.AddString(stSSyslockConfig.m_Condition) == -1)
+			return -1;
+		if (poNetData.Add(stSSyslockConfig.m_OpenTime) == -1)
+			return -1;
+		if (poNetData.AddString(stSSyslockConfig.m_OpenInfo) == -1)
+			return -1;
+		if (poNetData.AddString(stSSyslockConfig.m_OpenMsg) == -1)
+			return -1;
+		if (poNetData.AddString(stSSyslockConfig.m_LockInfo) == -1)
+			return -1;
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodeSSyslockConfig(ref CNetData poNetData)
 	{
 		SSyslockConfig stSSyslockConfig = new SSyslockConfig();
+		if (poNetData.DelString(ref stSSyslockConfig.m_System) == -1)
+			return null;
+		if (poNetData.Del(ref stSSyslockConfig.m_Type) == -1)
+			return null;
+		if (poNetData.DelString(ref stSSyslockConfig.m_Condition) == -1)
+			return null;
+		if (poNetData.Del(ref stSSyslockConfig.m_OpenTime) == -1)
+			return null;
+		if (poNetData.DelString(ref stSSyslockConfig.m_OpenInfo) == -1)
+			return null;
+		if (poNetData.DelString(ref stSSyslockConfig.m_OpenMsg) == -1)
+			return null;
+		if (poNetData.DelString(ref stSSyslockConfig.m_LockInfo) == -1)
+			return null;
 		return stSSyslockConfig;
 	}
 

@@ -110,6 +110,7 @@ public class sdGameLevel : MonoBehaviour
 		sdAwardCenterMsg.init();
 		HousingMsg.Init();
 		sdLevelInfo.init();
+		sdSystemMgr.init();
 		sdPVEMsg.init();
 		sdTeamMsg.init();
 		sdMissionMsg.init();

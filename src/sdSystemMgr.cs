@@ -43,6 +43,34 @@ public class sdSystemMgr : Singleton<sdSystemMgr>
 		m_Dic_LockDatas.Add( str, _data );
 	}
 
+	public static void init()
+	{
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SYSLOCKINFO_NTF.static_id, OnMessage_SC_SYSLOCKINFO_NTF);
+	}
+
+	/// <summary>
+	/// The server's lock rows take the place of those held, one a system.
+	/// </summary>
+	static void OnMessage_SC_SYSLOCKINFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SYSLOCKINFO_NTF ntf = (CliProto.SC_SYSLOCKINFO_NTF)msg;
+		sdSystemMgr mgr = Singleton<sdSystemMgr>.Instance;
+		mgr.Initialize();
+		for (int i = 0; i < ntf.m_Count; i++)
+		{
+			HeaderProto.SSyslockConfig config = ntf.m_List[i];
+			SystemLockData data = new SystemLockData();
+			data.system = EyeGlobal.Get_string_from_byte(config.m_System);
+			data.type = config.m_Type;
+			data.condition = EyeGlobal.Get_string_from_byte(config.m_Condition);
+			data.OpenTime = config.m_OpenTime;
+			data.OpenInfo = EyeGlobal.Get_string_from_byte(config.m_OpenInfo);
+			data.OpenMsg = EyeGlobal.Get_string_from_byte(config.m_OpenMsg);
+			data.lockinfo = EyeGlobal.Get_string_from_byte(config.m_LockInfo);
+			mgr.Add_LockData(data.system, data);
+		}
+	}
+
 	public void _____setOpenTime_All(int _sec)
 	{}
 	public void _____setOpenTime(int idx, int _sec)

@@ -12,6 +12,7 @@ public class GameAccount
 	public string m_Name;
 	public Dictionary<string, List<HeaderProto.SRoleInfo>> m_Roles = new Dictionary<string, List<HeaderProto.SRoleInfo>>();
 	public Dictionary<string, byte> m_LastSelect = new Dictionary<string, byte>();
+	public List<string> m_Coupons = new List<string>();
 
 	public List<HeaderProto.SRoleInfo> GetRoles(string serverID)
 	{
@@ -45,6 +46,7 @@ public class GameServer
 	public const int ERR_ROLE_FULL = 12;
 	public const int ERR_ROLE_JOB = 13;
 	public const int ERR_ROLE_NOT_FOUND = 14;
+	public const int ERR_COUPON_USED = 20;
 
 	public readonly int m_HttpPort;
 	public readonly int m_TcpPort;
