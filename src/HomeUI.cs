@@ -101,6 +101,7 @@ public class HomeUI : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         frameTime++;
+        DeleteObject();
     }
 
     public static HomeUI Instance {

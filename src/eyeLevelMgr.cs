@@ -75,7 +75,10 @@ public class eyeLevelMgr : Singleton<eyeLevelMgr>
             // The flag notification is sent only when the world-map check passes; other non-select
             // scenes leave the flag as it is.
             if ( EyeGlobal.IsWorldMap("now") )
+            {
                 sdActorMsg.send_CS_DISAPPEAR_FLAG_NTF(true);
+                Singleton<UIControlManager>.Instance.ReleaseUI();
+            }
         }
 
         Singleton<BundleGlobal>.Instance.StartLoadBundleLevel(bundlePath, levelName);

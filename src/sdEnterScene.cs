@@ -13,6 +13,7 @@ public class sdEnterScene
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, OnMessage_SC_SELF_ENTERSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_ROLE_BOOST_INFO_NTF.static_id, OnMessage_SC_ROLE_BOOST_INFO_NTF);
+		SDNetGlobal.setCallBackFunc(CliProto.GC_GET_LINE_INFO_ACK.static_id, OnMessage_GC_GET_LINE_INFO_ACK);
 		return true;
 	}
 
@@ -48,6 +49,11 @@ public class sdEnterScene
 		CliProto.SC_ROLE_BOOST_INFO_NTF ntf = (CliProto.SC_ROLE_BOOST_INFO_NTF)msg;
 		Singleton<BoosterMgr>.Instance.SetBooster(BoosterMgr.BoostType.Exp, ntf.m_BoostExpPer, ntf.m_BoostExpEndTime);
 		Singleton<BoosterMgr>.Instance.SetBooster(BoosterMgr.BoostType.Gold, ntf.m_BoostMoneyPer, ntf.m_BoostMoneyEndTime);
+	}
+
+	static void OnMessage_GC_GET_LINE_INFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdConfigWnd.ThisComponent().ShowLineInfo((CliProto.GC_GET_LINE_INFO_ACK)msg);
 	}
 
 	public static void Send_SC_GET_SERVER_TIME_REQ()

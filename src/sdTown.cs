@@ -375,6 +375,7 @@ internal class sdTown : MonoBehaviour
 		{
 			MissionNewCheck();
 			_lastTime = Time.time;
+			UpdatePowerUpIcon();
 			bool m_dirt = Singleton<EverydayFoodsWnd>.Instance.m_dirt;
 			// The award center dot is on if any reward source is dirty or has a passable mission.
 			// It is off only when all of them are clear.
