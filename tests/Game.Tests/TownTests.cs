@@ -1,0 +1,449 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[Collection("engine")]
+public class TownTests
+{
+	const string UI = "NGUIRoot/UICamera/";
+	const string Town = UI + "$TownUi/";
+
+	static GameServer s_server;
+
+	static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); i++)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	static GameObject Find(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	static void Click(string path)
+	{
+		Assert.True(UICamera.Click(Find(path)), path);
+	}
+
+	/// <summary>
+	/// A guest's role entered into the town afresh through the login and role screens, on a game
+	/// server of these tests.
+	/// </summary>
+	static GameObject EnterTown()
+	{
+		if (s_server == null)
+		{
+			s_server = new GameServer(FreePort(), FreePort());
+			s_server.Start();
+			SdkTests.LogoSdk();
+		}
+		if (Find(UI + "TownTopUI(Clone)") != null)
+		{
+			UIMgr.Hide_all();
+		}
+		SDNetGlobal.Disconnect();
+		if (Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(Find("NGUIRoot"));
+		}
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel("login");
+		PlayerLoop.Frame(0.05f);
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+		Assert.True(UICamera.Click(LoginUI.ThisComponent().m_GO_EnterGame));
+		Until(() => Find("SelectRole/CreateRoleWnd") != null || Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+		if (Find("SelectRole/CreateRoleWnd") != null)
+		{
+			Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Ria";
+			Click("SelectRole/CreateRoleWnd/bt_Create");
+			Until(() => Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+		}
+		Click("SelectRole/SelectRoleWnd/bt_Enter");
+		Until(() => Find(Town + "MainCity/head") != null && Find(UI + "TownTopUI(Clone)") != null);
+		UnityTests.Run(0.5f);
+		return Find(Town.TrimEnd('/'));
+	}
+
+	static GameObject Child(GameObject town, string path)
+	{
+		return town.transform.Find(path).gameObject;
+	}
+
+	static void SetTownField(GameObject town, string name, object value)
+	{
+		Component component = town.GetComponent("sdTown");
+		component.GetType().GetField(name).SetValue(component, value);
+	}
+
+	static string Output(Action action)
+	{
+		TextWriter was = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(was);
+		}
+		return output.ToString();
+	}
+
+	/// <summary>
+	/// The role's level as a level-up leaves it, in its base properties and on its hero.
+	/// </summary>
+	static void SetLevel(int level)
+	{
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level = level;
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level = level;
+	}
+
+	static string Label(string path)
+	{
+		return Find(path).GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void TownSwitchesToTheWorldMapHudAndHomeBringsTheCityBack()
+	{
+		GameObject town = EnterTown();
+		GameObject city = Child(town, "MainCity");
+		GameObject world = Child(town, "WorldMap");
+		Assert.True(city.activeSelf);
+		Assert.False(world.activeSelf);
+
+		town.SendMessage("ShowWorldMapUI");
+		SetTownField(town, "bWorldmapMode", true);
+		Assert.False(city.activeSelf);
+		Assert.True(world.activeSelf);
+		Assert.False(Child(town, "MainCity/right/Btn_secretshop").activeSelf);
+
+		UIMgr.GlobalHome();
+		Assert.True(city.activeSelf);
+		Assert.False(world.activeSelf);
+		Assert.True(Child(town, "MainCity/right/Btn_secretshop").activeSelf);
+	}
+
+	[Fact]
+	public void RedDotAndPowerUpIconFollowTheRoleState()
+	{
+		GameObject town = EnterTown();
+		GameObject dot = Child(town, "MainCity/topbtns/Btn_awardcenter/Sprite_redpoint");
+		GameObject powerUp = Child(town, "MainCity/right/Btn_powerup");
+		UnityTests.Run(1.1f);
+		Assert.False(dot.activeSelf);
+		Assert.False(powerUp.activeSelf);
+
+		Singleton<LevelAwardWnd>.Instance.m_dirt = true;
+		UnityTests.Run(1.1f);
+		Assert.True(dot.activeSelf);
+		Singleton<LevelAwardWnd>.Instance.m_dirt = false;
+
+		powerUp.SetActive(true);
+		Click(Town + "MainCity/right/Btn_powerup");
+		GameObject wnd = Find(UI + "PowerUpWnd(Clone)");
+		Assert.NotNull(wnd);
+		Assert.False(wnd.GetComponent<sdFailGuidePanel>().itemUp.activeSelf);
+		UnityTests.Run(1.1f);
+		Assert.False(powerUp.activeSelf);
+	}
+
+	[Fact]
+	public void ReviewAsksOnceWhenTheGuideIsDoneAndTheLevelReached()
+	{
+		GameObject town = EnterTown();
+		sdConfDataMgr.Instance().SetSetting("dsg_review", string.Empty);
+		sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", "Clear");
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		SetLevel(9);
+		town.SendMessage("ShowMaincity");
+		Assert.NotEqual("Enjoying the game? Please leave us a review.", box.m_lbText.text);
+
+		SetLevel(10);
+		town.SendMessage("ShowMaincity");
+		Assert.True(box.gameObject.activeSelf);
+		Assert.Equal("Enjoying the game? Please leave us a review.", box.m_lbText.text);
+		Assert.True(UICamera.Click(box.m_btnCancel));
+		Assert.Equal("1", sdConfDataMgr.Instance().GetSetting("dsg_review"));
+		town.SendMessage("ShowMaincity");
+		Assert.False(box.gameObject.activeSelf);
+		sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", string.Empty);
+	}
+
+	[Fact]
+	public void HomeUiDestroysClosedWindowsBeyondTheLimit()
+	{
+		EnterTown();
+		Transform camera = Find(UI.TrimEnd('/')).transform;
+		GameObject closed = new GameObject("FriendWnd(Clone)");
+		closed.transform.parent = camera;
+		closed.SetActive(false);
+		GameObject open = new GameObject("MailWnd(Clone)");
+		open.transform.parent = camera;
+		PlayerLoop.Frame(0.05f);
+		Assert.True(closed != null);
+		for (int i = camera.childCount; i < 31; i++)
+		{
+			new GameObject("Filler").transform.parent = camera;
+		}
+		PlayerLoop.Frame(0.05f);
+		Assert.True(closed == null);
+		Assert.True(open != null);
+	}
+
+	[Fact]
+	public void SlideMenusTweenOutAndBackAndReleaseCollapsesThem()
+	{
+		EnterTown();
+		GameObject slide = Find(Town + "MainCity/topbtns/SlideBtns");
+		SlideBtnController top = slide.GetComponent<SlideBtnController>();
+		Click(Town + "MainCity/topbtns/Btn_SlideHide");
+		UnityTests.Run(0.3f);
+		Assert.Equal(top.m_posTo, slide.transform.localPosition);
+		Assert.NotNull(Find(Town + "MainCity/topbtns/Btn_SlideShow"));
+		Assert.Null(Find(Town + "MainCity/topbtns/Btn_SlideHide"));
+		Thread.Sleep(500);
+		Click(Town + "MainCity/topbtns/Btn_SlideShow");
+		UnityTests.Run(0.3f);
+		Assert.Equal(top.m_posFrom, slide.transform.localPosition);
+		Assert.NotNull(Find(Town + "MainCity/topbtns/Btn_SlideHide"));
+
+		GameObject quest = Find(Town + "MainCity/left/Slide_Quest");
+		Click(Town + "MainCity/left/Q_Slide_Hide");
+		UnityTests.Run(0.3f);
+		Assert.True(quest.transform.localPosition.x < -480f);
+		Assert.NotNull(Find(Town + "MainCity/left/btn_chat_switch"));
+		Thread.Sleep(500);
+		Click(Town + "MainCity/left/Q_Slide_Show");
+		Assert.Null(Find(Town + "MainCity/left/btn_chat_switch"));
+		UnityTests.Run(0.3f);
+		Assert.Equal(Vector3.zero, quest.transform.localPosition);
+
+		Thread.Sleep(500);
+		Singleton<UIControlManager>.Instance.ReleaseUI();
+		UnityTests.Run(0.3f);
+		Assert.Equal(top.m_posTo, slide.transform.localPosition);
+		Assert.True(quest.transform.localPosition.x < -480f);
+		Assert.NotNull(Find(Town + "MainCity/left/btn_chat_switch"));
+	}
+
+	[Fact]
+	public void SubMenusOpenOneAtATimeAndTheirButtonsReachTheirWindows()
+	{
+		EnterTown();
+		Click(Town + "MainMenu/Btn_Community");
+		Assert.NotNull(Find(Town + "MainMenu/SubMenu_Community"));
+		Assert.NotNull(Find(Town + "MainMenu/BlockScreen"));
+		Click(Town + "MainMenu/Btn_Shop");
+		Assert.Null(Find(Town + "MainMenu/SubMenu_Community"));
+		Assert.NotNull(Find(Town + "MainMenu/SubMenu_Shop"));
+		Assert.Contains("no resource UI/UIPrefab/$Home2/StoreWnd.prefab", Output(() => Click(Town + "MainMenu/SubMenu_Shop/sercetshop")));
+		Click(Town + "MainMenu/BlockScreen");
+		Assert.Null(Find(Town + "MainMenu/SubMenu_Shop"));
+		Assert.Null(Find(Town + "MainMenu/BlockScreen"));
+
+		Assert.Contains("no resource UI/UIPrefab/ActGame/$ActPrefab/DailyDungeonWnd.prefab", Output(() => Click(Town + "MainCity/right/Btn_action0")));
+		Assert.Contains("no resource UI/UIPrefab/$WorldMapUI.prefab", Output(() => Click(UI + "TownTopUI(Clone)/List_quick/Btn_adventure")));
+	}
+
+	[Fact]
+	public void ServerLocksOpenAtTheirLevelAndNotBefore()
+	{
+		EnterTown();
+		sdSystemMgr locks = Singleton<sdSystemMgr>.Instance;
+		string guild = Town + "MainMenu/SubMenu_Community/Btn_Guild";
+		Click(Town + "MainMenu/Btn_Community");
+		Assert.NotNull(Find(guild + "/systemLock/sp_lock"));
+		Click(guild);
+		Assert.Equal("Reach level 10 to join a guild.", Label(UI + "MsgLine(Clone)/Label"));
+
+		SetLevel(9);
+		UnityTests.Run(1.1f);
+		Assert.True(Find(guild).GetComponent<sdRoleWndButton>().mSystemLock);
+		SetLevel(10);
+		UnityTests.Run(1.1f);
+		Assert.False(Find(guild).GetComponent<sdRoleWndButton>().mSystemLock);
+		Assert.Null(Find(guild + "/systemLock/sp_lock"));
+		Assert.Contains("no resource UI/UIPrefab/$Guild/GuildMainWnd.prefab", Output(() => Click(guild)));
+
+		Assert.True(locks.IsLockContentsAndMsg("Btn_Pvp"));
+		Assert.Equal("Finish the first quest to fight other players.", Label(UI + "MsgLine(Clone)/Label"));
+		Assert.True(locks.IsLockContentsAndMsg("Btn_Act"));
+		Assert.Equal("Events open ten minutes after you enter the game.", Label(UI + "MsgLine(Clone)/Label"));
+		Click(Town + "MainMenu/Btn_Award");
+		Assert.Equal("Soon", Label(Town + "MainMenu/SubMenu_Award/Btn_Act/systemLock/lb_lock"));
+		Assert.False(locks.IsLockContentsAndMsg("Btn_Unknown"));
+	}
+
+	[Fact]
+	public void CsMenuOpensSettingsLinesAndHelpFromTheTownMenu()
+	{
+		EnterTown();
+		Click(Town + "MainMenu/Btn_CSMenu");
+		UnityTests.Run(0.1f);
+		string menu = UI + "CSMenuWnd(Clone)/";
+		Assert.Equal("Menu", Label(UI + "TownTopUI(Clone)/LB_title"));
+		Assert.NotNull(Find(menu + "Bottom0/Btn_convert"));
+		Assert.Null(Find(menu + "Bottom0/Btn_logout"));
+
+		Click(menu + "Menu/Btn_setting");
+		PlayerLoop.Frame(0.05f);
+		string config = UI + "ConfigWnd(Clone)/";
+		Click(config + "Tabs/Btn_Channel");
+		Until(() => Find(config + "ChannelTab/Drag/Line(Clone)") != null);
+		sdLineBtn[] lines = Find(config + "ChannelTab/Drag").GetComponentsInChildren<sdLineBtn>();
+		Assert.Equal(2, lines.Length);
+		Assert.Equal("btn_3", lines[0].back.spriteName);
+		Assert.Equal("2 Line", lines[1].text.text);
+		Click(config + "Tabs/Btn_Account");
+		Assert.Equal(EyeSDK.TOY_Npsn, Label(config + "AccountTab/LB_account"));
+		Click(config + "Close");
+		UnityTests.Run(0.3f);
+		Assert.Null(Find(config));
+
+		Click(menu + "Menu/Btn_help");
+		UnityTests.Run(0.1f);
+		string help = UI + "HelpWndPanel(Clone)/";
+		Assert.Equal("Pets", Label(help + "Category/Grid/Item(Clone)/Label"));
+		Click(help + "Category/Grid/Item");
+		Assert.Equal("Basics", Label(help + "Title/LB_category"));
+		Assert.Equal("Drag the left side of the screen to move.", Label(help + "Title/Table/Grid/Item_0/Tween/Contents/Label(Clone)"));
+		UIMgr.OnClick_Back();
+		Assert.NotNull(Find(help + "Category"));
+		UIMgr.OnClick_Back();
+		Assert.Null(Find(help.TrimEnd('/')));
+		Assert.Equal("Menu", Label(UI + "TownTopUI(Clone)/LB_title"));
+	}
+
+	[Fact]
+	public void LanguageSwitchChangesTheMenuTitle()
+	{
+		EnterTown();
+		EyeGlobal.m_isChangeLanguageOn = true;
+		try
+		{
+			Click(Town + "MainMenu/Btn_CSMenu");
+			UnityTests.Run(0.1f);
+			Click(UI + "CSMenuWnd(Clone)/Menu/Btn_setting");
+			PlayerLoop.Frame(0.05f);
+			string jp = UI + "ConfigWnd(Clone)/NormalTab/Nation/Grid/1";
+			Assert.Equal("Japanese", Label(jp + "/Label"));
+			Click(jp);
+			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+			Assert.True(UICamera.Click(box.m_btnOk));
+			UnityTests.Run(0.1f);
+			Assert.Equal("jp", EyeLocale.m_Language);
+			UIMgr.OnClick_Back();
+			Click(Town + "MainMenu/Btn_CSMenu");
+			UnityTests.Run(0.1f);
+			Assert.Equal("メニュー", Label(UI + "TownTopUI(Clone)/LB_title"));
+		}
+		finally
+		{
+			EyeGlobal.m_isChangeLanguageOn = false;
+			ConfigWndBtn.selected_language_idx = 2;
+			ConfigWndBtn.OnChangeLanguage();
+			UnityTests.Run(0.1f);
+		}
+	}
+
+	[Fact]
+	public void LogoutFromTheMenuReturnsToLoginWithTheGuestKept()
+	{
+		EnterTown();
+		string npsn = EyeSDK.TOY_Npsn;
+		Click(Town + "MainMenu/Btn_CSMenu");
+		UnityTests.Run(0.1f);
+		UIMgr.Get<eyeCSMenuWnd>(eUI.CS_MENU).ShowLogout();
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		Assert.Equal("Do you want to log out?", box.m_lbText.text);
+		Assert.True(UICamera.Click(box.m_btnOk));
+		PlayerLoop.Frame(0.05f);
+		Assert.Equal("login", Application.loadedLevelName);
+		Assert.False(EyeSDK.IsLogined());
+		Assert.Equal(npsn, EyeSDK.TOY_Npsn);
+	}
+
+	[Fact]
+	public void LaunchCouponIsSentOnceAndNotAgainOnResume()
+	{
+		EnterTown();
+		string coupon = "GIFT" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		EyeActivity.Arguments = new string[] { "2|" + coupon };
+		try
+		{
+			EyeHUD hud = EyeHUD.Get_instance();
+			string output = Output(() =>
+			{
+				hud.OnApplicationPause(false);
+				UnityTests.Run(0.5f);
+				hud.OnApplicationPause(false);
+				UnityTests.Run(0.5f);
+			});
+			Assert.Single(output.Split('\n'), line => line.StartsWith("coupon " + coupon + " "));
+			Assert.Contains("coupon " + coupon + " of " + EyeSDK.TOY_Npsn + ": taken", output);
+		}
+		finally
+		{
+			EyeActivity.Arguments = new string[0];
+		}
+	}
+
+	[Fact]
+	public void HudFlagsReachTheGameAndTheActionButtonsCloseUp()
+	{
+		GameObject town = EnterTown();
+		EyeHUD hud = EyeHUD.Get_instance();
+		hud.m_Show4LoginCharacter = true;
+		hud.m_HurtShakeMinPower = 0.5f;
+		try
+		{
+			PlayerLoop.Frame(0.05f);
+			Assert.True(EyeGlobal.m_Show4LoginCharacter);
+			Assert.Equal(0.5f, EyeGlobal.m_HurtShakeMinPower);
+			Click(Town + "MainMenu/Btn_CSMenu");
+			UnityTests.Run(0.1f);
+			Assert.NotNull(Find(UI + "CSMenuWnd(Clone)/Bottom1/Btn_character"));
+			UIMgr.OnClick_Back();
+		}
+		finally
+		{
+			hud.m_Show4LoginCharacter = false;
+			hud.m_HurtShakeMinPower = 0.3f;
+			PlayerLoop.Frame(0.05f);
+		}
+
+		GameObject first = Child(town, "MainCity/right/Btn_action0");
+		GameObject second = Child(town, "MainCity/right/Btn_action1");
+		Vector3 top = first.transform.localPosition;
+		first.SetActive(false);
+		PlayerLoop.Frame(0.05f);
+		Assert.Equal(top, second.transform.localPosition);
+	}
+}
