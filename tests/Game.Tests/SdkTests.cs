@@ -12,7 +12,7 @@ using Xunit;
 [Collection("engine")]
 public class SdkTests
 {
-	static string Output(Action action)
+	internal static string Output(Action action)
 	{
 		TextWriter was = Console.Out;
 		StringWriter output = new StringWriter();

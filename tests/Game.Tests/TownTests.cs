@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -14,25 +11,6 @@ public class TownTests
 	const string Town = UI + "$TownUi/";
 
 	static GameServer s_server;
-
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
-
-	static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); i++)
-		{
-			PlayerLoop.Frame(0.05f);
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
 
 	static GameObject Find(string path)
 	{
@@ -52,7 +30,7 @@ public class TownTests
 	{
 		if (s_server == null)
 		{
-			s_server = new GameServer(FreePort(), FreePort());
+			s_server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 			s_server.Start();
 			SdkTests.LogoSdk();
 		}
@@ -75,15 +53,15 @@ public class TownTests
 		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
 		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
 		Assert.True(UICamera.Click(LoginUI.ThisComponent().m_GO_EnterGame));
-		Until(() => Find("SelectRole/CreateRoleWnd") != null || Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+		LoginTests.Until(() => Find("SelectRole/CreateRoleWnd") != null || Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
 		if (Find("SelectRole/CreateRoleWnd") != null)
 		{
 			Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Ria";
 			Click("SelectRole/CreateRoleWnd/bt_Create");
-			Until(() => Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+			LoginTests.Until(() => Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
 		}
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
-		Until(() => Find(Town + "MainCity/head") != null && Find(UI + "TownTopUI(Clone)") != null);
+		LoginTests.Until(() => Find(Town + "MainCity/head") != null && Find(UI + "TownTopUI(Clone)") != null);
 		UnityTests.Run(0.5f);
 		return Find(Town.TrimEnd('/'));
 	}
@@ -99,20 +77,18 @@ public class TownTests
 		component.GetType().GetField(name).SetValue(component, value);
 	}
 
-	static string Output(Action action)
+	/// <summary>
+	/// The button asks for the window's view: the window opens, or, while its part does not ship
+	/// it yet, the view is missing.
+	/// </summary>
+	static void Opens(string view, string button)
 	{
-		TextWriter was = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try
+		string output = SdkTests.Output(() =>
 		{
-			action();
-		}
-		finally
-		{
-			Console.SetOut(was);
-		}
-		return output.ToString();
+			Click(button);
+			UnityTests.Run(0.1f);
+		});
+		Assert.True(output.Contains("no resource " + view) || Find(UI + System.IO.Path.GetFileNameWithoutExtension(view) + "(Clone)") != null, view);
 	}
 
 	/// <summary>
@@ -180,20 +156,26 @@ public class TownTests
 		GameObject town = EnterTown();
 		sdConfDataMgr.Instance().SetSetting("dsg_review", string.Empty);
 		sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", "Clear");
-		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
-		SetLevel(9);
-		town.SendMessage("ShowMaincity");
-		Assert.NotEqual("Enjoying the game? Please leave us a review.", box.m_lbText.text);
+		try
+		{
+			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+			SetLevel(9);
+			town.SendMessage("ShowMaincity");
+			Assert.NotEqual("Enjoying the game? Please leave us a review.", box.m_lbText.text);
 
-		SetLevel(10);
-		town.SendMessage("ShowMaincity");
-		Assert.True(box.gameObject.activeSelf);
-		Assert.Equal("Enjoying the game? Please leave us a review.", box.m_lbText.text);
-		Assert.True(UICamera.Click(box.m_btnCancel));
-		Assert.Equal("1", sdConfDataMgr.Instance().GetSetting("dsg_review"));
-		town.SendMessage("ShowMaincity");
-		Assert.False(box.gameObject.activeSelf);
-		sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", string.Empty);
+			SetLevel(10);
+			town.SendMessage("ShowMaincity");
+			Assert.True(box.gameObject.activeSelf);
+			Assert.Equal("Enjoying the game? Please leave us a review.", box.m_lbText.text);
+			Assert.True(UICamera.Click(box.m_btnCancel));
+			Assert.Equal("1", sdConfDataMgr.Instance().GetSetting("dsg_review"));
+			town.SendMessage("ShowMaincity");
+			Assert.False(box.gameObject.activeSelf);
+		}
+		finally
+		{
+			sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", string.Empty);
+		}
 	}
 
 	[Fact]
@@ -263,13 +245,13 @@ public class TownTests
 		Click(Town + "MainMenu/Btn_Shop");
 		Assert.Null(Find(Town + "MainMenu/SubMenu_Community"));
 		Assert.NotNull(Find(Town + "MainMenu/SubMenu_Shop"));
-		Assert.Contains("no resource UI/UIPrefab/$Home2/StoreWnd.prefab", Output(() => Click(Town + "MainMenu/SubMenu_Shop/sercetshop")));
+		Opens("UI/UIPrefab/$Home2/StoreWnd.prefab", Town + "MainMenu/SubMenu_Shop/sercetshop");
 		Click(Town + "MainMenu/BlockScreen");
 		Assert.Null(Find(Town + "MainMenu/SubMenu_Shop"));
 		Assert.Null(Find(Town + "MainMenu/BlockScreen"));
 
-		Assert.Contains("no resource UI/UIPrefab/ActGame/$ActPrefab/DailyDungeonWnd.prefab", Output(() => Click(Town + "MainCity/right/Btn_action0")));
-		Assert.Contains("no resource UI/UIPrefab/$WorldMapUI.prefab", Output(() => Click(UI + "TownTopUI(Clone)/List_quick/Btn_adventure")));
+		Opens("UI/UIPrefab/ActGame/$ActPrefab/DailyDungeonWnd.prefab", Town + "MainCity/right/Btn_action0");
+		Opens("UI/UIPrefab/$WorldMapUI.prefab", UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
 	}
 
 	[Fact]
@@ -290,7 +272,7 @@ public class TownTests
 		UnityTests.Run(1.1f);
 		Assert.False(Find(guild).GetComponent<sdRoleWndButton>().mSystemLock);
 		Assert.Null(Find(guild + "/systemLock/sp_lock"));
-		Assert.Contains("no resource UI/UIPrefab/$Guild/GuildMainWnd.prefab", Output(() => Click(guild)));
+		Opens("UI/UIPrefab/$Guild/GuildMainWnd.prefab", guild);
 
 		Assert.True(locks.IsLockContentsAndMsg("Btn_Pvp"));
 		Assert.Equal("Finish the first quest to fight other players.", Label(UI + "MsgLine(Clone)/Label"));
@@ -316,7 +298,7 @@ public class TownTests
 		PlayerLoop.Frame(0.05f);
 		string config = UI + "ConfigWnd(Clone)/";
 		Click(config + "Tabs/Btn_Channel");
-		Until(() => Find(config + "ChannelTab/Drag/Line(Clone)") != null);
+		LoginTests.Until(() => Find(config + "ChannelTab/Drag/Line(Clone)") != null);
 		sdLineBtn[] lines = Find(config + "ChannelTab/Drag").GetComponentsInChildren<sdLineBtn>();
 		Assert.Equal(2, lines.Length);
 		Assert.Equal("btn_3", lines[0].back.spriteName);
@@ -399,7 +381,7 @@ public class TownTests
 		try
 		{
 			EyeHUD hud = EyeHUD.Get_instance();
-			string output = Output(() =>
+			string output = SdkTests.Output(() =>
 			{
 				hud.OnApplicationPause(false);
 				UnityTests.Run(0.5f);
