@@ -356,7 +356,7 @@ public class TownTests
 	}
 
 	[Fact]
-	public void LogoutFromTheMenuReturnsToLoginWithTheGuestKept()
+	public void LogoutFromTheMenuReturnsToLoginAndKeepsTheGuestAccount()
 	{
 		EnterTown();
 		string npsn = EyeSDK.TOY_Npsn;
