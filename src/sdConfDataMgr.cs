@@ -1353,6 +1353,8 @@ public partial class sdConfDataMgr
 			guide.conParam = row["conParam"].ToString();
 			guide.opType = (sdGuide.EOperationMode)Convert.ToInt32(row["opType"]);
 			guide.opParam = row["opParam"].ToString();
+			guide.eventType = (GuidePlayerEvetnType)Convert.ToInt32(row["eventType"]);
+			guide.eventParam = row["eventParam"].ToString();
 			if (!list.ContainsKey(guide.classId))
 				list[guide.classId] = new List<sdGuide>();
 			(list[guide.classId] as List<sdGuide>).Add(guide);

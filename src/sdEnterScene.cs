@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Enter-scene messages: the selected role's properties and boosts, the scene the server puts the
-/// role in, the server clock once the role has entered, and the lines of the current scene.
+/// role in (where the role's guide starts), the server clock once the role has entered, and the
+/// lines of the current scene.
 /// </summary>
 public class sdEnterScene
 {
@@ -28,6 +29,7 @@ public class sdEnterScene
 		CliProto.SC_SELF_LOADSCENE load = (CliProto.SC_SELF_LOADSCENE)msg;
 		Singleton<sdGlobalDatabase>.Instance.SceneId = load.m_SceneId;
 		Singleton<sdGlobalDatabase>.Instance.SceneType = load.m_SceneType;
+		Singleton<sdGuideMgr>.Instance.Init(SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mRoleName);
 		Singleton<eyeLevelMgr>.Instance.LoadScene();
 	}
 

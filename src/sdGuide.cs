@@ -22,6 +22,8 @@ public class sdGuide : IComparable<sdGuide>
 	public string conParam = string.Empty;
 	public EOperationMode opType;
 	public string opParam = string.Empty;
+	public GuidePlayerEvetnType eventType;
+	public string eventParam = string.Empty;
 	public bool isSkip;
 
 	public int CompareTo(sdGuide other)
@@ -48,11 +50,18 @@ public class sdGuide : IComparable<sdGuide>
 	}
 
 	/// <summary>
-	/// Returns true when the step is done and leaves the queue. ShowWord plays the story dialogue
-	/// whose id is opParam; the guide waits (its manager's isOperation stays set) until it ends.
+	/// Returns true when the step is started and leaves the queue; the role keeps it as the step to
+	/// run again. ShowWord plays the story dialogue whose id is opParam and Clear marks the guide as
+	/// cleared and plays its finish dialogue: the guide waits (its manager's isOperation stays set)
+	/// until it ends. A Click step lays the mask over the object at eventParam and waits the same
+	/// way until that object is clicked.
 	/// </summary>
 	public bool Run()
 	{
+		EyeGlobal.m_current_guide_classid = classId;
+		EyeGlobal.m_current_guide_id = id;
+		sdConfDataMgr.Instance().SetRoleSettingCach("GuideClass", classId.ToString());
+		sdConfDataMgr.Instance().SetRoleSetting("GuideID", id.ToString());
 		switch (opType)
 		{
 			case EOperationMode.ShowWord:
@@ -65,7 +74,11 @@ public class sdGuide : IComparable<sdGuide>
 					dlg.m_eType = sdMovieDialogue.ENUM_DIALOGUE_TYPE.Tutorial;
 					dlg.SetMovieInfo(int.Parse(opParam), true, true, Vector3.one, Vector3.zero);
 				}
-				break;
+				return true;
+			case EOperationMode.Clear:
+				sdConfDataMgr.Instance().SetRoleSetting("Guide", "Clear");
+				Singleton<sdGuideMgr>.Instance.ShowGuideFinishDialogue();
+				return true;
 			case EOperationMode.HideObj:
 			case EOperationMode.ShowObj:
 				{
@@ -77,7 +90,30 @@ public class sdGuide : IComparable<sdGuide>
 				}
 				break;
 		}
+		GameObject target = (eventType == GuidePlayerEvetnType.Click) ? GameObject.Find(eventParam) : null;
+		if (target != null)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMask(sdMaskPanel.SHOW_SHAPE.None, target);
+			EventDelegate.Add(target.GetComponent<UIButton>().onClick, OnTargetClick, true);
+		}
+		else
+		{
+			Singleton<sdGuideMgr>.Instance.isOperation = false;
+		}
 		return true;
+	}
+
+	/// <summary>
+	/// Only the class still in play goes on: after a skip the button no longer leads the guide.
+	/// </summary>
+	void OnTargetClick()
+	{
+		if (Singleton<sdGuideMgr>.Instance.CurrentClass != classId)
+		{
+			return;
+		}
+		Singleton<sdUICharacter>.Instance.HideMask();
+		Singleton<sdGuideMgr>.Instance.isOperation = false;
 	}
 
 	public void CloseMask()

@@ -1686,6 +1686,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		if (ShowWnd(ref wnd, "UI/UIPrefab/$Common/MaskPanel.prefab", true))
 		{
 			maskPanel = wnd.GetComponent<sdMaskPanel>();
+			maskPanel.Show(shape, target);
 		}
 	}
 }
