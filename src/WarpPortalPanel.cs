@@ -462,6 +462,7 @@ public class WarpPortalPanel : Singleton<WarpPortalPanel>
 	public void WarpPortal_MoveEndCB(int cbid)
 	{
 		EyeSDK.Log("arrived near warp portal: "+cbid);
+		portalServerIndex = cbid;
 		
 		ShowWarpPortalPanel();
 	}

@@ -216,6 +216,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.rotation = birthDirection;
 		mainChar = go.AddComponent<sdMainChar>();
 		mainChar.Property = prop;
+		mainChar.DBID = prop.DBID;
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
 	}
 

@@ -7,6 +7,7 @@ public class sdRankLisrMsg : UnityEngine.Object
 	{
 		SDGlobal.Log("sdRankLisrMsg.init");
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_ROLE_RANK_ACK, msg_SCID_ROLE_RANK_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_STAGE_RANK_LIST_ACK, msg_SCID_STAGE_RANK_LIST_ACK);
 		return true;
 	}
 
@@ -56,5 +57,14 @@ public class sdRankLisrMsg : UnityEngine.Object
 		}
 		mgr.m_Count = mgr.m_Avatar.Count;
 		mgr.Refresh();
+	}
+
+	/// <summary>
+	/// The stage's clear times become its rank list, shown in the open stage window.
+	/// </summary>
+	private static void msg_SCID_STAGE_RANK_LIST_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<StageRankMgr>.Instance.SetStageRankList((CliProto.SC_STAGE_RANK_LIST_ACK)msg);
+		Singleton<StageRankMgr>.Instance.SetRankList();
 	}
 }

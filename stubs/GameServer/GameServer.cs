@@ -56,6 +56,16 @@ public class GameServer
 	ulong m_NextDBID = 10001;
 	object m_Lock = new object();
 
+	/// <summary>
+	/// Each stage's best clear time (seconds) of each role that cleared it, by stage id.
+	/// </summary>
+	public Dictionary<int, Dictionary<ulong, int>> m_StageClearTimes = new Dictionary<int, Dictionary<ulong, int>>();
+
+	/// <summary>
+	/// The warp portals open in the town, with the players that went through each.
+	/// </summary>
+	public List<CliProto.SPortalAppearInfo> m_Portals = GameSession.TownPortals();
+
 	HttpListener m_Http;
 	TcpListener m_Tcp;
 
@@ -331,6 +341,27 @@ public class GameServer
 			}
 			login.m_Account.m_LastSelect[login.m_ServerID] = (byte)index;
 			return roles[index];
+		}
+	}
+
+	/// <summary>
+	/// Keeps a role's clear time of a stage when it beats the one kept.
+	/// </summary>
+	public void RecordStageClear(int stageID, ulong dbID, int seconds)
+	{
+		lock (m_StageClearTimes)
+		{
+			Dictionary<ulong, int> times;
+			if (!m_StageClearTimes.TryGetValue(stageID, out times))
+			{
+				times = new Dictionary<ulong, int>();
+				m_StageClearTimes[stageID] = times;
+			}
+			int best;
+			if (!times.TryGetValue(dbID, out best) || seconds < best)
+			{
+				times[dbID] = seconds;
+			}
 		}
 	}
 

@@ -184,4 +184,84 @@ public class GuideTests : IDisposable
 		Assert.Equal("You are playing as a guest. Open the menu to link your account?", box.m_lbText.text);
 		Assert.True(box.gameObject.activeInHierarchy);
 	}
+
+	static ulong MyDBID()
+	{
+		return SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID;
+	}
+
+	static string[] OpenDungeons(DailyDungeonUI ui)
+	{
+		UnityTests.Run(5.1f);
+		System.Collections.Generic.List<string> open = new System.Collections.Generic.List<string>();
+		foreach (DailyDungeonDetailUI detail in ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>())
+		{
+			open.Add(detail.m_lb_title.text);
+		}
+		open.Sort();
+		return open.ToArray();
+	}
+
+	[Fact]
+	public void DailyDungeonsOpenByTheServersWeekdaysAndEnteringOneAsksForItsLevel()
+	{
+		Town();
+		UIMgr.Show(eUI.DAILY_DUNGEON);
+		Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
+		DailyDungeonUI ui = (DailyDungeonUI)UIMgr.Get(eUI.DAILY_DUNGEON);
+		Assert.Contains("Gold Vault", OpenDungeons(ui));
+
+		ulong serverTime = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime;
+		DateTime tuesday = DateTime.Today.AddDays(((int)DayOfWeek.Tuesday - (int)DateTime.Today.DayOfWeek + 7) % 7).AddHours(12);
+		foreach (DateTime day in new DateTime[] { tuesday, tuesday.AddDays(1) })
+		{
+			Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = (ulong)new DateTimeOffset(day).ToUnixTimeMilliseconds();
+			Singleton<eyeSeasonEventMgr>.Instance.SeasonEvents = GameSession.SeasonEvents(day).m_SeasonEventConfig;
+			Singleton<eyeSeasonEventMgr>.Instance.RefreshSeasonEventOpen();
+			Assert.Equal(day == tuesday ? new string[] { "Gold Vault", "Partner Grounds" } : new string[] { "Armory Ruins", "Gold Vault" }, OpenDungeons(ui));
+		}
+		Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = serverTime;
+
+		DailyDungeonDetailUI armory = Array.Find(ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>(), d => d.m_lb_title.text == "Armory Ruins");
+		Assert.Equal("15 EP", armory.transform.Find("level_2/lb_enter").GetComponent<UILabel>().text);
+		Assert.True(UICamera.Click(armory.transform.Find("level_2").gameObject));
+		Assert.Equal(1, Singleton<sdGlobalDatabase>.Instance.LevelDifficulty);
+		Assert.Equal(2, Singleton<sdPTManager>.Instance.m_FDChoiceLevel);
+	}
+
+	[Fact]
+	public void StageRanksComeFromTheClearTimesTheServerKeeps()
+	{
+		Town();
+		s_server.RecordStageClear(12011, MyDBID(), 95);
+		s_server.RecordStageClear(12011, MyDBID(), 120);
+		s_server.RecordStageClear(12011, 99, 60);
+		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12011);
+		Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList().Count == 1 && Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == 1);
+		Assert.Equal(95, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
+
+		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12012);
+		Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == -1);
+		Assert.Equal(-1, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
+	}
+
+	[Fact]
+	public void TappingAPortalWalksToItsPanelAndJoiningCountsThePlayer()
+	{
+		Town();
+		Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text") != null);
+		UILabel title = GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>();
+		Assert.Equal("Sunken Gate(0/3)", title.text);
+
+		Assert.True(UICamera.Click(GameObject.Find("@GameLevel/WarpPortalEffect")));
+		for (int i = 0; i < 200 && GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel") == null; i++)
+		{
+			PlayerLoop.Frame(0.5f);
+		}
+		Assert.Equal("Dungeon: Drowned Halls", GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel/Group_left/Lbl_Title").GetComponent<UILabel>().text);
+		Assert.Equal("12", GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Cost/cost_ep_num").GetComponent<UILabel>().text);
+		Click("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Btn_Join");
+		Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>().text == "Sunken Gate(1/3)");
+		Assert.True(Singleton<WarpPortalPanel>.Instance.bThrough);
+	}
 }
