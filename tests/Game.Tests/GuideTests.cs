@@ -1,8 +1,6 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
+using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -14,26 +12,7 @@ public class GuideTests : IDisposable
 
 	const string TownBtns = "NGUIRoot/UICamera/$TownUi/MainCity/topbtns/";
 
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
-
-	internal static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); i++)
-		{
-			PlayerLoop.Frame(0.05f);
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
-	internal static void Click(string path)
+	static void Click(string path)
 	{
 		Assert.True(UICamera.Click(GameObject.Find(path)), path);
 	}
@@ -46,7 +25,7 @@ public class GuideTests : IDisposable
 	{
 		if (s_server == null)
 		{
-			s_server = new GameServer(FreePort(), FreePort());
+			s_server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 			typeof(GameServer).GetField("m_NextDBID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(s_server, 15001UL);
 			s_server.Start();
 			SdkTests.LogoSdk();
@@ -78,20 +57,20 @@ public class GuideTests : IDisposable
 	/// The guest's role in the town (the README's walk), created on the first call; its settings
 	/// are wiped after each test, so to the guide it is a new role until the test's restart.
 	/// </summary>
-	internal static void Town()
+	static void Town()
 	{
 		LoginUI login = Login();
 		EyeSDK.Login_with_guest();
 		Assert.True(UICamera.Click(login.m_GO_EnterGame));
-		Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null || GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		LoginTests.Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null || GameObject.Find("SelectRole/SelectRoleWnd") != null);
 		if (GameObject.Find("SelectRole/CreateRoleWnd") != null)
 		{
 			GameObject.Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Guide";
 			Click("SelectRole/CreateRoleWnd/bt_Create");
 		}
-		Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		LoginTests.Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
-		Until(() => GameObject.Find(TownBtns + "Btn_awardcenter") != null);
+		LoginTests.Until(() => GameObject.Find(TownBtns + "Btn_awardcenter") != null);
 	}
 
 	static void Leave()
@@ -133,7 +112,7 @@ public class GuideTests : IDisposable
 	public void NewRoleIsLedButtonByButtonAndTheFinishIsSaved()
 	{
 		Town();
-		Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
+		LoginTests.Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
 		Assert.Equal("1001", Setting("GuideID"));
 
 		Click(TownBtns + "Btn_mail");
@@ -144,12 +123,12 @@ public class GuideTests : IDisposable
 		string[] steps = { TownBtns + "Btn_awardcenter", "AwardCenterWnd(Clone)/PanelFrame/btn_LevelAward", "TownTopUI(Clone)/Btn_back", "TownTopUI(Clone)/Btn_back" };
 		for (int i = 0; i < steps.Length; i++)
 		{
-			Until(() => MaskTarget() != null && Setting("GuideID") == (1001 + i).ToString());
+			LoginTests.Until(() => MaskTarget() != null && Setting("GuideID") == (1001 + i).ToString());
 			Assert.Same(GameObject.Find(steps[i]), MaskTarget());
 			Click(steps[i]);
 			UnityTests.Run(0.5f);
 		}
-		Until(() => GameObject.Find("NGUIRoot/UICamera/moviedialogue(Clone)") != null);
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/moviedialogue(Clone)") != null);
 		Assert.Null(MaskTarget());
 		Assert.Equal("Clear", Setting("Guide"));
 		Assert.NotEqual("Clear", Setting("GuideFinishDialogue"));
@@ -162,14 +141,14 @@ public class GuideTests : IDisposable
 	public void SkipEndsTheGuideAndAfterARestartItIsNotShownAgainButTheGuestWarningIs()
 	{
 		Town();
-		Until(() => MaskTarget() != null);
+		LoginTests.Until(() => MaskTarget() != null);
 		Click("NGUIRoot/UICamera/MaskPanel(Clone)/mask/btn_skip");
 		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
 		Assert.Equal("Skip the guide? You can find every feature in the town on your own.", box.m_lbText.text);
 		Assert.True(UICamera.Click(box.m_btnOk));
 		Assert.Equal("Clear", Setting("Tutorial"));
 		Assert.Equal("2", Setting("GuideClass"));
-		Until(() => GameObject.Find("NGUIRoot/UICamera/moviedialogue(Clone)") != null);
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/moviedialogue(Clone)") != null);
 		Click("NGUIRoot/UICamera/moviedialogue(Clone)");
 		Assert.Equal("Clear", Setting("GuideFinishDialogue"));
 		Click(TownBtns + "Btn_awardcenter");
@@ -193,7 +172,7 @@ public class GuideTests : IDisposable
 	static string[] OpenDungeons(DailyDungeonUI ui)
 	{
 		UnityTests.Run(5.1f);
-		System.Collections.Generic.List<string> open = new System.Collections.Generic.List<string>();
+		List<string> open = new List<string>();
 		foreach (DailyDungeonDetailUI detail in ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>())
 		{
 			open.Add(detail.m_lb_title.text);
@@ -207,7 +186,7 @@ public class GuideTests : IDisposable
 	{
 		Town();
 		UIMgr.Show(eUI.DAILY_DUNGEON);
-		Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
+		LoginTests.Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
 		DailyDungeonUI ui = (DailyDungeonUI)UIMgr.Get(eUI.DAILY_DUNGEON);
 		Assert.Contains("Gold Vault", OpenDungeons(ui));
 
@@ -237,11 +216,11 @@ public class GuideTests : IDisposable
 		s_server.RecordStageClear(12011, MyDBID(), 120);
 		s_server.RecordStageClear(12011, 99, 60);
 		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12011);
-		Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList().Count == 1 && Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == 1);
+		LoginTests.Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList().Count == 1 && Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == 1);
 		Assert.Equal(95, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
 
 		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12012);
-		Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == -1);
+		LoginTests.Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == -1);
 		Assert.Equal(-1, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
 	}
 
@@ -249,7 +228,7 @@ public class GuideTests : IDisposable
 	public void TappingAPortalWalksToItsPanelAndJoiningCountsThePlayer()
 	{
 		Town();
-		Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text") != null);
+		LoginTests.Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text") != null);
 		UILabel title = GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>();
 		Assert.Equal("Sunken Gate(0/3)", title.text);
 
@@ -261,7 +240,8 @@ public class GuideTests : IDisposable
 		Assert.Equal("Dungeon: Drowned Halls", GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel/Group_left/Lbl_Title").GetComponent<UILabel>().text);
 		Assert.Equal("12", GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Cost/cost_ep_num").GetComponent<UILabel>().text);
 		Click("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Btn_Join");
-		Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>().text == "Sunken Gate(1/3)");
+		LoginTests.Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>().text == "Sunken Gate(1/3)");
 		Assert.True(Singleton<WarpPortalPanel>.Instance.bThrough);
+		Singleton<WarpPortalPanel>.Instance.bThrough = false;
 	}
 }
