@@ -115,7 +115,7 @@ public class GuideTests : IDisposable
 		LoginTests.Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
 		Assert.Equal("1001", Setting("GuideID"));
 
-		Click(TownBtns + "Btn_mail");
+		Click("NGUIRoot/UICamera/MaskPanel(Clone)/mask");
 		UnityTests.Run(0.5f);
 		Assert.Same(GameObject.Find(TownBtns + "Btn_awardcenter"), MaskTarget());
 		Assert.Equal("1001", Setting("GuideID"));
