@@ -18,6 +18,14 @@ public class WarpPortalEffect : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// A tap on the portal walks the hero to it; the portal's panel opens on arrival.
+	/// </summary>
+	void OnClick(){
+		FingerControl finger = Singleton<sdGlobalDatabase>.Instance.GetFingerControl();
+		finger.mPlayerAutoState.SetPoint(transform.position, finger, Singleton<WarpPortalPanel>.Instance.WarpPortal_MoveEndCB, ServerIndex);
+	}
+
+	/// <summary>
 	/// Text reads "title(cur/max)", e.g. "Gate(12/50)". The portal entry for serverIndex is
 	/// dereferenced without a null check.
 	/// </summary>

@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[Collection("engine")]
+public class GuideTests : IDisposable
+{
+	static GameServer s_server;
+
+	const string TownBtns = "NGUIRoot/UICamera/$TownUi/MainCity/topbtns/";
+
+	static void Click(string path)
+	{
+		Assert.True(UICamera.Click(GameObject.Find(path)), path);
+	}
+
+	/// <summary>
+	/// The player as a fresh start finds it, signed in as the guest: the login scene with the area
+	/// list pointing at the in-process server and the server chosen, the guide not yet started.
+	/// </summary>
+	static LoginUI Login()
+	{
+		if (s_server == null)
+		{
+			s_server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
+			typeof(GameServer).GetField("m_NextDBID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(s_server, 15001UL);
+			s_server.Start();
+			SdkTests.LogoSdk();
+		}
+		Leave();
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel("login");
+		LoginUI login = GameObject.Find("LoginUI").GetComponent<LoginUI>();
+		PlayerLoop.Frame(0.05f);
+		AreaInfo_ping area = new AreaInfo_ping();
+		area.Info.AreaID = "1";
+		area.Info.ServerURL = "http://127.0.0.1:" + s_server.m_HttpPort + "/";
+		EyeGlobal.areaInfoList[0] = area;
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+		GameObject agreement = GameObject.Find("NGUIRoot/UICamera/AgreementWnd(Clone)/Btn_bbswnd_close");
+		if (agreement != null)
+		{
+			UICamera.Click(agreement);
+		}
+		Singleton<sdGuideMgr>.Instance.ClearData();
+		EyeGlobal.m_is_popup_guest_warning = false;
+		return login;
+	}
+
+	/// <summary>
+	/// The guest's role in the town (the README's walk), created on the first call; its settings
+	/// are wiped after each test, so to the guide it is a new role until the test's restart.
+	/// </summary>
+	static void Town()
+	{
+		LoginUI login = Login();
+		EyeSDK.Login_with_guest();
+		Assert.True(UICamera.Click(login.m_GO_EnterGame));
+		LoginTests.Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null || GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		if (GameObject.Find("SelectRole/CreateRoleWnd") != null)
+		{
+			GameObject.Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Guide";
+			Click("SelectRole/CreateRoleWnd/bt_Create");
+		}
+		LoginTests.Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		Click("SelectRole/SelectRoleWnd/bt_Enter");
+		LoginTests.Until(() => GameObject.Find(TownBtns + "Btn_awardcenter") != null);
+	}
+
+	static void Leave()
+	{
+		PlayerLoop.sceneLoader = null;
+		SDNetGlobal.Disconnect();
+		if (GameObject.Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
+		}
+		PlayerLoop.LoadLevel("login");
+	}
+
+	public void Dispose()
+	{
+		if (SDNetGlobal.playerList != null && SDNetGlobal.playerList[SDNetGlobal.lastSelectRole] != null)
+		{
+			PlayerPrefs.DeleteKey("RoleSetting" + SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID);
+			typeof(sdConfDataMgr).GetField("m_RoleSetting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sdConfDataMgr.Instance(), null);
+		}
+		UIMgr.GlobalHome();
+		Leave();
+		Singleton<sdGuideMgr>.Instance.ClearData();
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
+	}
+
+	static GameObject MaskTarget()
+	{
+		sdMaskPanel mask = Singleton<sdUICharacter>.Instance.maskPanel;
+		return (mask != null && mask.gameObject.activeInHierarchy && mask.mask.activeSelf) ? mask.target : null;
+	}
+
+	static string Setting(string key)
+	{
+		return sdConfDataMgr.Instance().GetRoleSetting(key);
+	}
+
+	[Fact]
+	public void NewRoleIsLedButtonByButtonAndTheFinishIsSaved()
+	{
+		Town();
+		LoginTests.Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
+		Assert.Equal("1001", Setting("GuideID"));
+
+		Click("NGUIRoot/UICamera/MaskPanel(Clone)/mask");
+		UnityTests.Run(0.5f);
+		Assert.Same(GameObject.Find(TownBtns + "Btn_awardcenter"), MaskTarget());
+		Assert.Equal("1001", Setting("GuideID"));
+
+		string[] steps = { TownBtns + "Btn_awardcenter", "AwardCenterWnd(Clone)/PanelFrame/btn_LevelAward", "TownTopUI(Clone)/Btn_back", "TownTopUI(Clone)/Btn_back" };
+		for (int i = 0; i < steps.Length; i++)
+		{
+			LoginTests.Until(() => MaskTarget() != null && Setting("GuideID") == (1001 + i).ToString());
+			Assert.Same(GameObject.Find(steps[i]), MaskTarget());
+			Click(steps[i]);
+			UnityTests.Run(0.5f);
+		}
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/moviedialogue(Clone)") != null);
+		Assert.Null(MaskTarget());
+		Assert.Equal("Clear", Setting("Guide"));
+		Assert.NotEqual("Clear", Setting("GuideFinishDialogue"));
+		Click("NGUIRoot/UICamera/moviedialogue(Clone)");
+		Assert.Equal("Clear", Setting("GuideFinishDialogue"));
+		Assert.Contains("GuideFinishDialogue=Clear", PlayerPrefs.GetString("RoleSetting" + SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID));
+	}
+
+	[Fact]
+	public void SkipEndsTheGuideAndAfterARestartItIsNotShownAgainButTheGuestWarningIs()
+	{
+		Town();
+		LoginTests.Until(() => MaskTarget() != null);
+		Click("NGUIRoot/UICamera/MaskPanel(Clone)/mask/btn_skip");
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		Assert.Equal("Skip the guide? You can find every feature in the town on your own.", box.m_lbText.text);
+		Assert.True(UICamera.Click(box.m_btnOk));
+		Assert.Equal("Clear", Setting("Tutorial"));
+		Assert.Equal("2", Setting("GuideClass"));
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/moviedialogue(Clone)") != null);
+		Click("NGUIRoot/UICamera/moviedialogue(Clone)");
+		Assert.Equal("Clear", Setting("GuideFinishDialogue"));
+		Click(TownBtns + "Btn_awardcenter");
+		UnityTests.Run(0.5f);
+		Assert.Null(MaskTarget());
+
+		Town();
+		UnityTests.Run(1f);
+		Assert.Null(MaskTarget());
+		Assert.True(Singleton<sdGuideMgr>.Instance.GuideFinish);
+		box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		Assert.Equal("You are playing as a guest. Open the menu to link your account?", box.m_lbText.text);
+		Assert.True(box.gameObject.activeInHierarchy);
+	}
+
+	static ulong MyDBID()
+	{
+		return SDNetGlobal.playerList[SDNetGlobal.lastSelectRole].mDBID;
+	}
+
+	static string[] OpenDungeons(DailyDungeonUI ui)
+	{
+		UnityTests.Run(5.1f);
+		List<string> open = new List<string>();
+		foreach (DailyDungeonDetailUI detail in ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>())
+		{
+			open.Add(detail.m_lb_title.text);
+		}
+		open.Sort();
+		return open.ToArray();
+	}
+
+	[Fact]
+	public void DailyDungeonsOpenByTheServersWeekdaysAndEnteringOneAsksForItsLevel()
+	{
+		Town();
+		UIMgr.Show(eUI.DAILY_DUNGEON);
+		LoginTests.Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
+		DailyDungeonUI ui = (DailyDungeonUI)UIMgr.Get(eUI.DAILY_DUNGEON);
+		Assert.Contains("Gold Vault", OpenDungeons(ui));
+
+		ulong serverTime = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime;
+		DateTime tuesday = DateTime.Today.AddDays(((int)DayOfWeek.Tuesday - (int)DateTime.Today.DayOfWeek + 7) % 7).AddHours(12);
+		foreach (DateTime day in new DateTime[] { tuesday, tuesday.AddDays(1) })
+		{
+			Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = (ulong)new DateTimeOffset(day).ToUnixTimeMilliseconds();
+			Singleton<eyeSeasonEventMgr>.Instance.SeasonEvents = GameSession.SeasonEvents(day).m_SeasonEventConfig;
+			Singleton<eyeSeasonEventMgr>.Instance.RefreshSeasonEventOpen();
+			Assert.Equal(day == tuesday ? new string[] { "Gold Vault", "Partner Grounds" } : new string[] { "Armory Ruins", "Gold Vault" }, OpenDungeons(ui));
+		}
+		Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = serverTime;
+
+		DailyDungeonDetailUI armory = Array.Find(ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>(), d => d.m_lb_title.text == "Armory Ruins");
+		Assert.Equal("15 EP", armory.transform.Find("level_2/lb_enter").GetComponent<UILabel>().text);
+		Assert.True(UICamera.Click(armory.transform.Find("level_2").gameObject));
+		Assert.Equal(1, Singleton<sdGlobalDatabase>.Instance.LevelDifficulty);
+		Assert.Equal(2, Singleton<sdPTManager>.Instance.m_FDChoiceLevel);
+	}
+
+	[Fact]
+	public void StageRanksComeFromTheClearTimesTheServerKeeps()
+	{
+		Town();
+		s_server.RecordStageClear(12011, MyDBID(), 95);
+		s_server.RecordStageClear(12011, MyDBID(), 120);
+		s_server.RecordStageClear(12011, 99, 60);
+		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12011);
+		LoginTests.Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList().Count == 1 && Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == 1);
+		Assert.Equal(95, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
+
+		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12012);
+		LoginTests.Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == -1);
+		Assert.Equal(-1, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
+	}
+
+	[Fact]
+	public void TappingAPortalWalksToItsPanelAndJoiningCountsThePlayer()
+	{
+		Town();
+		LoginTests.Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text") != null);
+		UILabel title = GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>();
+		Assert.Equal("Sunken Gate(0/3)", title.text);
+
+		Assert.True(UICamera.Click(GameObject.Find("@GameLevel/WarpPortalEffect")));
+		for (int i = 0; i < 200 && GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel") == null; i++)
+		{
+			PlayerLoop.Frame(0.5f);
+		}
+		Assert.Equal("Dungeon: Drowned Halls", GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel/Group_left/Lbl_Title").GetComponent<UILabel>().text);
+		Assert.Equal("12", GameObject.Find("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Cost/cost_ep_num").GetComponent<UILabel>().text);
+		Click("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Btn_Join");
+		LoginTests.Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>().text == "Sunken Gate(1/3)");
+		Assert.True(Singleton<WarpPortalPanel>.Instance.bThrough);
+		Singleton<WarpPortalPanel>.Instance.bThrough = false;
+	}
+}
