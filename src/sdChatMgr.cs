@@ -95,6 +95,10 @@ public class sdChatMgr : Singleton<sdChatMgr>
 		{
 			++iNewMsgNumber;
 		}
+		else if (sdChatControl.m_ChatBigPanel != null)
+		{
+			sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel>().RefreshChat();
+		}
 	}
 
 	static void Append(List<sdChatInfo> list, sdChatInfo info)

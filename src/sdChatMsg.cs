@@ -9,6 +9,7 @@ public class sdChatMsg : UnityEngine.Object
 	{
 		SDGlobal.Log("sdChatMsg.init");
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAT, msg_SCID_CHAT);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAT_ACK, msg_SCID_CHAT_ACK);
 		return true;
 	}
 
@@ -62,5 +63,16 @@ public class sdChatMsg : UnityEngine.Object
 		info.m_ChatDataType = chat.m_ChatDataType;
 		info.m_ChatUserData = Get(chat.m_ChatUserData);
 		Singleton<sdChatMgr>.Instance.AddChatInfo(info);
+	}
+
+	/// <summary>
+	/// The server refused a line: the one it was for is not on line.
+	/// </summary>
+	private static void msg_SCID_CHAT_ACK(int iMsgID, ref CMessage msg)
+	{
+		if (((CliProto.SC_CHAT_ACK)msg).m_Error != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("ChatOffline"), MSGCOLOR.Yellow);
+		}
 	}
 }

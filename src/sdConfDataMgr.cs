@@ -901,6 +901,7 @@ public partial class sdConfDataMgr
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadTextRecords, false);
 		foreach (string table in new string[] { "copy", "teamscenes", "chaoscost", "chaosrank", "itemup", "itemupgroup", "formula", "gemlevel", "dmdssuitconfig.suits", "sap", "runeitemup", "itemsource", "levelexp", "monthcard", "rmbfirstcharge", "petbr", "petup", "petlearnskill", "petgroup", "petsap", "worldbossrank", "worldboss", "buffproperty", "guide", "scenario", "petscript", "worldmappath", "npcposition", "militarylevel", "passiveaction", "activityonline", "guildpartyintroduce", "guildactivityintroduce", "fashionintroduce", "dmdssystemconfig.commons", "dmdsshopconfig.commonshops", "dmdsshopconfig.commonshops_goodspool", "dmdsguildconfig.guildparty", "dmdsguildconfig.guildtechconfig", "dmdsguildconfig.guildtechlevelconfig", "dmdsguildconfig.guildtechbuff", "dmdscreatureconfig.skywars", "dmdscreatureconfig.skyworships", "dmdscreatureconfig.pvpbuytime", "dmdscreatureconfig.Chatemoti", "dmdscreatureconfig.Chattext", "dmdsskyrankconfig.skyranks", "dmdsxactivitytemplateconfig.pttemplates", "dmdsxactivitytemplateconfig.mdtemplates", "dmdsxactivitytemplateconfig.fdtemplates" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadPackedRows, false);
+		sdCSVFile.Load("$Conf/dmdscreatureconfig.emoticons.txt", OnLoadPackedRows, false);
 		foreach (string table in new string[] { "housingcategory", "housingbuilding", "housinglevel", "housingactionpoint" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadFeatureRecords, false);
 	}

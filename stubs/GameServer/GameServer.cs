@@ -50,6 +50,7 @@ public class GameServer
 	public readonly int m_TcpPort;
 
 	public ServerInfo[] m_Servers;
+	public GameSocial m_Social = new GameSocial();
 
 	Dictionary<string, GameAccount> m_Accounts = new Dictionary<string, GameAccount>();
 	Dictionary<string, GameLogin> m_Logins = new Dictionary<string, GameLogin>();

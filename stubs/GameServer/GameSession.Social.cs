@@ -1,0 +1,251 @@
+// Stand-in for the game's server: a session's social requests (other players in the scene, chat, friends), answered from GameSocial.
+using System.Collections.Generic;
+
+public partial class GameSession
+{
+	public const int CHAT_ERR_OFFLINE = 1;
+	public const int FRIEND_ERR_NOT_FOUND = 1;
+	public const int FRIEND_ERR_EXIST = 2;
+	public const int FRIEND_ERR_SELF = 3;
+	public const int FRIEND_ERR_FULL = 4;
+
+	uint m_SceneType = 1;
+	bool m_InScene;
+	HeaderProto.SPosInfo m_Pos = new HeaderProto.SPosInfo();
+
+	public HeaderProto.SRoleInfo Role
+	{
+		get { return m_Role; }
+	}
+
+	GameSocial Social
+	{
+		get { return m_Server.m_Social; }
+	}
+
+	public void Tell(CMessage msg)
+	{
+		try
+		{
+			Send(msg);
+		}
+		catch (System.Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The role enters its scene: it is told of the others there and they of it, and it gets its
+	/// friend list; the roles who count it as a friend see it online.
+	/// </summary>
+	void OnEnterSceneSocial(CliProto.CS_ENTERSCENE msg)
+	{
+		List<GameSession> others;
+		lock (Social.m_Lock)
+		{
+			LeaveScene();
+			m_Pos = msg.m_EnterPos;
+			m_InScene = true;
+			Social.m_Roles[m_Role.m_DBRoleId] = m_Role;
+			Social.m_Online.Add(this);
+			others = SceneMates();
+		}
+		CliProto.SC_OTHER_APPEAR them = new CliProto.SC_OTHER_APPEAR();
+		foreach (GameSession other in others)
+		{
+			if (them.m_Count < them.m_RoleInfo.Length)
+			{
+				them.m_RoleInfo[them.m_Count++] = other.Appearance();
+			}
+			CliProto.SC_OTHER_APPEAR me = new CliProto.SC_OTHER_APPEAR();
+			me.m_RoleInfo[me.m_Count++] = Appearance();
+			other.Tell(me);
+		}
+		if (them.m_Count > 0)
+		{
+			Send(them);
+		}
+		Send(FriendList());
+		TellFriendsOf();
+	}
+
+	/// <summary>
+	/// Takes the role out of its scene (and off line when the session ends): the others there see
+	/// it go.
+	/// </summary>
+	void LeaveScene()
+	{
+		if (!m_InScene)
+		{
+			return;
+		}
+		m_InScene = false;
+		Social.m_Online.Remove(this);
+		CliProto.SC_OTHER_DISAPPEAR gone = new CliProto.SC_OTHER_DISAPPEAR();
+		gone.m_ObjID[gone.m_Count++] = m_Role.m_DBRoleId;
+		foreach (GameSession other in SceneMates())
+		{
+			other.Tell(gone);
+		}
+	}
+
+	void OnLeaveSocial()
+	{
+		lock (Social.m_Lock)
+		{
+			LeaveScene();
+		}
+		if (m_Role != null)
+		{
+			TellFriendsOf();
+		}
+	}
+
+	List<GameSession> SceneMates()
+	{
+		return Social.m_Online.FindAll(s => s != this && s.m_SceneType == m_SceneType);
+	}
+
+	CliProto.SOtherInfoWithPos Appearance()
+	{
+		CliProto.SOtherInfoWithPos info = new CliProto.SOtherInfoWithPos();
+		info.m_RoleInfo.m_ObjID = m_Role.m_DBRoleId;
+		info.m_RoleInfo.m_RoleInfo.m_RoleInfo = m_Role;
+		info.m_Pos = m_Pos;
+		return info;
+	}
+
+	/// <summary>
+	/// A line goes to the roles its channel reaches, not back to its speaker, who shows it at
+	/// once; a line to one role goes to both, and is refused while that role is off line.
+	/// </summary>
+	void OnChat(CliProto.CS_CHAT msg)
+	{
+		HeaderProto.SCHAT chat = msg.m_Chat;
+		GameServer.Copy(chat.m_Who, GameServer.Text(m_Role.m_RoleName));
+		chat.m_WhoRoleDBID = m_Role.m_DBRoleId;
+		List<GameSession> to;
+		lock (Social.m_Lock)
+		{
+			switch ((HeaderProto.EChatType)chat.m_ChatType)
+			{
+			case HeaderProto.EChatType.CHAT_TYPE_PRIVATE:
+				GameSession target = Social.FindOnline(GameServer.Text(chat.m_ToWho));
+				to = target == null ? null : new List<GameSession> { target, this };
+				break;
+			case HeaderProto.EChatType.CHAT_TYPE_SCENE:
+			case HeaderProto.EChatType.CHAT_TYPE_EMOTICON:
+				to = SceneMates();
+				break;
+			case HeaderProto.EChatType.CHAT_TYPE_GROUP:
+				to = new List<GameSession>();
+				break;
+			default:
+				to = Social.m_Online.FindAll(s => s != this);
+				break;
+			}
+		}
+		if (to == null)
+		{
+			CliProto.SC_CHAT_ACK ack = new CliProto.SC_CHAT_ACK();
+			ack.m_Error = CHAT_ERR_OFFLINE;
+			Send(ack);
+			return;
+		}
+		CliProto.SC_CHAT relay = new CliProto.SC_CHAT();
+		relay.m_Chat = chat;
+		foreach (GameSession s in to)
+		{
+			s.Tell(relay);
+		}
+	}
+
+	HeaderProto.SFriendInfo FriendInfo(HeaderProto.SRoleInfo role)
+	{
+		HeaderProto.SFriendInfo info = new HeaderProto.SFriendInfo();
+		info.m_RoleDBID = role.m_DBRoleId;
+		System.Array.Copy(role.m_RoleName, info.m_Name, System.Math.Min(role.m_RoleName.Length, info.m_Name.Length));
+		info.m_Sex = role.m_Gender;
+		info.m_HairStyle = role.m_HairStyle;
+		info.m_SkinColor = role.m_SkinColor;
+		info.m_FaceType = role.m_FaceType;
+		info.m_Job = role.m_Job;
+		info.m_Level = role.m_Level;
+		info.m_Attack = (uint)BaseProperty(role).m_TotalAttack;
+		info.m_IsOnline = (byte)(Social.FindOnline(role.m_DBRoleId) != null ? 1 : 0);
+		return info;
+	}
+
+	CliProto.SC_FRIENDS_LIST_NTF FriendList()
+	{
+		CliProto.SC_FRIENDS_LIST_NTF ntf = new CliProto.SC_FRIENDS_LIST_NTF();
+		lock (Social.m_Lock)
+		{
+			foreach (ulong id in Social.Friends(m_Role.m_DBRoleId))
+			{
+				ntf.m_Info.m_Lists[ntf.m_Info.m_Count++] = FriendInfo(Social.m_Roles[id]);
+			}
+		}
+		return ntf;
+	}
+
+	/// <summary>
+	/// The roles on line who count this one as a friend get their list again.
+	/// </summary>
+	void TellFriendsOf()
+	{
+		List<GameSession> fans;
+		lock (Social.m_Lock)
+		{
+			fans = Social.m_Online.FindAll(s => s != this && Social.Friends(s.m_Role.m_DBRoleId).Contains(m_Role.m_DBRoleId));
+		}
+		foreach (GameSession s in fans)
+		{
+			s.Tell(s.FriendList());
+		}
+	}
+
+	void OnAddFriend(CliProto.CS_ADD_FRIEND_REQ msg)
+	{
+		CliProto.SC_ADD_FRIEND_ACK ack = new CliProto.SC_ADD_FRIEND_ACK();
+		lock (Social.m_Lock)
+		{
+			HeaderProto.SRoleInfo role = Social.FindRole(GameServer.Text(msg.m_Info.m_Name));
+			List<ulong> friends = Social.Friends(m_Role.m_DBRoleId);
+			if (role == null)
+			{
+				ack.m_Info.m_Result = FRIEND_ERR_NOT_FOUND;
+			}
+			else if (role.m_DBRoleId == m_Role.m_DBRoleId)
+			{
+				ack.m_Info.m_Result = FRIEND_ERR_SELF;
+			}
+			else if (friends.Contains(role.m_DBRoleId))
+			{
+				ack.m_Info.m_Result = FRIEND_ERR_EXIST;
+			}
+			else if (friends.Count >= HeaderProto.MAX_FRIENDS_COUNT)
+			{
+				ack.m_Info.m_Result = FRIEND_ERR_FULL;
+			}
+			else
+			{
+				friends.Add(role.m_DBRoleId);
+				ack.m_Info.m_Count = 1;
+				ack.m_Info.m_Friends[0] = FriendInfo(role);
+			}
+		}
+		Send(ack);
+	}
+
+	void OnRemoveFriend(CliProto.CS_REMOVE_FRIEND_REQ msg)
+	{
+		CliProto.SC_REMOVE_FRIEND_ACK ack = new CliProto.SC_REMOVE_FRIEND_ACK();
+		lock (Social.m_Lock)
+		{
+			ack.m_Info.m_Result = Social.Friends(m_Role.m_DBRoleId).Remove(msg.m_Info.m_RoleDBID) ? 0 : FRIEND_ERR_NOT_FOUND;
+		}
+		ack.m_Info.m_RoleDBID = msg.m_Info.m_RoleDBID;
+		Send(ack);
+	}
+}
