@@ -2,8 +2,8 @@ using UnityEngine;
 using static CliProto;
 
 /// <summary>
-/// The actor's own requests to the server (avatar, gear list, duels, visibility) and lookups of
-/// actors in the scene.
+/// The actor's own requests to the server (avatar, gear list, duels, visibility), the other
+/// players coming into and leaving the scene, and lookups of actors in the scene.
 /// </summary>
 public class sdActorMsg
 {
@@ -11,6 +11,39 @@ public class sdActorMsg
 	/// The flag last told to the server; entering role select resets it.
 	/// </summary>
 	public static byte DisappearFlag = 0;
+
+	public static bool init()
+	{
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_OTHER_APPEAR, msg_SCID_OTHER_APPEAR);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_OTHER_DISAPPEAR, msg_SCID_OTHER_DISAPPEAR);
+		return true;
+	}
+
+	/// <summary>
+	/// Other players who came into the scene; the loader makes them one packet at a time.
+	/// </summary>
+	static void msg_SCID_OTHER_APPEAR(int iMsgID, ref CMessage msg)
+	{
+		Singleton<eyeCharacterLoader>.Instance.InsertCharacter((SC_OTHER_APPEAR)msg);
+	}
+
+	/// <summary>
+	/// Other players who left the scene: those still waiting are not made, those made are taken
+	/// out.
+	/// </summary>
+	static void msg_SCID_OTHER_DISAPPEAR(int iMsgID, ref CMessage msg)
+	{
+		SC_OTHER_DISAPPEAR ntf = (SC_OTHER_DISAPPEAR)msg;
+		for (int i = 0; i < ntf.m_Count; ++i)
+		{
+			Singleton<eyeCharacterLoader>.Instance.RemoveCharacter(ntf.m_ObjID[i]);
+			sdGameActor actor = sdGameLevel.instance == null ? null : sdGameLevel.instance.FindNetCharByDBID(ntf.m_ObjID[i]);
+			if (actor != null)
+			{
+				Object.Destroy(actor.gameObject);
+			}
+		}
+	}
 
 	/// <summary>
 	/// The server keeps a facing as whole degrees of yaw.

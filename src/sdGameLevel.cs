@@ -99,6 +99,7 @@ public class sdGameLevel : MonoBehaviour
 		EyeLocale.LoadLanguage();
 		EyeLocale.LoadLocaleData();
 		sdEnterScene.init();
+		sdActorMsg.init();
 		sdItemMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();

@@ -248,4 +248,37 @@ public partial class GameSession
 		ack.m_Info.m_RoleDBID = msg.m_Info.m_RoleDBID;
 		Send(ack);
 	}
+
+	/// <summary>
+	/// Another role as its tip shows it: looks, level and power.
+	/// </summary>
+	void OnRoleInfo(CliProto.CS_ROLE_INF_REQ msg)
+	{
+		CliProto.SC_ROLE_INF_ACK ack = new CliProto.SC_ROLE_INF_ACK();
+		ack.m_Ack.m_ReqType = msg.m_Req.m_ReqType;
+		HeaderProto.SRoleInfo role;
+		lock (Social.m_Lock)
+		{
+			Social.m_Roles.TryGetValue(msg.m_Req.m_RoleId, out role);
+		}
+		if (role == null)
+		{
+			ack.m_Ack.m_Result = FRIEND_ERR_NOT_FOUND;
+			Send(ack);
+			return;
+		}
+		HeaderProto.SRoleBaseInfo info = ack.m_Ack.m_Info.m_BaseInfo;
+		info.m_DBID = role.m_DBRoleId;
+		info.m_Name = (byte[])role.m_RoleName.Clone();
+		info.m_Sex = role.m_Gender;
+		info.m_SkinColor = role.m_SkinColor;
+		info.m_HairStyle = role.m_HairStyle;
+		info.m_FaceType = role.m_FaceType;
+		info.m_Level = role.m_Level;
+		info.m_BaseJob = role.m_BaseJob;
+		info.m_Job = role.m_Job;
+		info.m_Attack = (uint)BaseProperty(role).m_TotalAttack;
+		info.m_IsOnline = (byte)(Social.FindOnline(role.m_DBRoleId) != null ? 1 : 0);
+		Send(ack);
+	}
 }
