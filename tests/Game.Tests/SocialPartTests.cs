@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// The game server on free ports and the game signed in to it, in the town as a role of its own,
+/// for the tests of the social part; afterwards the game is taken back to the login scene.
+/// </summary>
+public class SocialTown : IDisposable
+{
+	public GameServer m_Server;
+	public string m_Name;
+
+	public SocialTown()
+	{
+		CliProto.AddEncode_Decode();
+		m_Server = new GameServer(FreePort(), FreePort());
+		m_Server.Start();
+		SdkTests.LogoSdk();
+		m_Name = "Tess";
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel("login");
+		Until(() => GameObject.Find("LoginUI") != null);
+		LoginUI login = GameObject.Find("LoginUI").GetComponent<LoginUI>();
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = m_Server.m_HttpPort.ToString();
+		login.OnClick_EnterGameButton();
+		Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null);
+		GameObject.Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = m_Name;
+		UICamera.Click(GameObject.Find("SelectRole/CreateRoleWnd/bt_Create"));
+		Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		UICamera.Click(GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter"));
+		Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null && Online(m_Name) != null);
+	}
+
+	public void Dispose()
+	{
+		PlayerLoop.sceneLoader = null;
+		SDNetGlobal.Disconnect();
+		Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
+		PlayerLoop.LoadLevel("login");
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
+		EyeSDK.LogOut();
+	}
+
+	public static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	/// <summary>
+	/// Runs the game's frames until done holds.
+	/// </summary>
+	public static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); i++)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	/// <summary>
+	/// Lets the game's clock pass, as the area channel takes one line in three seconds.
+	/// </summary>
+	public static void Pass(float seconds)
+	{
+		for (float t = 0f; t < seconds; t += 0.05f)
+		{
+			PlayerLoop.Frame(0.05f);
+		}
+	}
+
+	public GameSession Online(string name)
+	{
+		lock (m_Server.m_Social.m_Lock)
+		{
+			return m_Server.m_Social.FindOnline(name);
+		}
+	}
+
+	public static GameObject Find(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	public static void Click(string path)
+	{
+		Assert.True(UICamera.Click(Find(path)), path);
+	}
+}
+
+/// <summary>
+/// Another player: a role of its own on the same server, signed in over the game's protocol, that
+/// keeps what the server tells it.
+/// </summary>
+public class SocialPeer : IDisposable
+{
+	TcpClient m_Client;
+	List<CMessage> m_Received = new List<CMessage>();
+	public HeaderProto.SRoleInfo m_Role;
+
+	public SocialPeer(GameServer server, string name)
+	{
+		string token = Guid.NewGuid().ToString("N") + ";peer";
+		string json = new HttpClient().GetStringAsync("http://127.0.0.1:" + server.m_HttpPort + "/login?server_group=1&token=" + token + "&token_len=" + token.Length).Result;
+		CliProto.LGPKG_LOGIN_ACK login = EyeJson.Parse<CliProto.LGPKG_LOGIN_ACK>(json);
+		m_Client = new TcpClient("127.0.0.1", server.m_TcpPort);
+		Thread reader = new Thread(Read);
+		reader.IsBackground = true;
+		reader.Start();
+		CliProto.CG_LOGIN req = new CliProto.CG_LOGIN();
+		req.m_LoginData = login.m_Reply.m_Succ.m_SessionID;
+		Send(req);
+		CliProto.CG_CREATEROLE create = new CliProto.CG_CREATEROLE();
+		create.m_RoleInfo.m_RoleName = Encoding.UTF8.GetBytes(name);
+		create.m_RoleInfo.m_Job = 1;
+		Send(create);
+		m_Role = Wait<CliProto.GC_CREATEROLE>(m => true).m_RoleInfo;
+		CliProto.CG_SELECTROLE select = new CliProto.CG_SELECTROLE();
+		select.m_RoleDBID = m_Role.m_DBRoleId;
+		Send(select);
+		Send(new CliProto.CS_ENTERSCENE());
+		Wait<CliProto.SC_SELF_APPEAR>(m => true);
+	}
+
+	void Read()
+	{
+		byte[] buffer = new byte[SGDP.BUFFER_MAX_SIZE];
+		NetworkStream stream = m_Client.GetStream();
+		try
+		{
+			while (true)
+			{
+				int got = 0;
+				while (got < SGDP.HEAD_SIZE)
+				{
+					got += stream.Read(buffer, got, SGDP.HEAD_SIZE - got);
+				}
+				int len = SGDP.GetPacketLen(buffer, 0, buffer.Length);
+				while (got < len)
+				{
+					got += stream.Read(buffer, got, len - got);
+				}
+				CMessage msg = SGDP.GetInstance().Decode(buffer, 0, len);
+				lock (m_Received)
+				{
+					m_Received.Add(msg);
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	public void Send(CMessage msg)
+	{
+		CNetData data = new CNetData();
+		int len = SGDP.GetInstance().Encode(msg, ref data);
+		m_Client.GetStream().Write(data.m_Buffer, 0, len);
+	}
+
+	/// <summary>
+	/// The first message of that type the server sent that fits, taken from those kept; the game
+	/// runs its frames meanwhile.
+	/// </summary>
+	public T Wait<T>(Func<T, bool> fits) where T : CMessage
+	{
+		T found = null;
+		SocialTown.Until(() =>
+		{
+			lock (m_Received)
+			{
+				found = found ?? (T)m_Received.Find(m => m is T && fits((T)m));
+				m_Received.Remove(found);
+			}
+			return found != null;
+		});
+		return found;
+	}
+
+	public bool Got<T>() where T : CMessage
+	{
+		lock (m_Received)
+		{
+			return m_Received.Exists(m => m is T);
+		}
+	}
+
+	public void Dispose()
+	{
+		m_Client.Close();
+	}
+}
+
+[Collection("engine")]
+public class SocialPartTests : IClassFixture<SocialTown>
+{
+	const string Chat = "NGUIRoot/UICamera/$TownUi/chatBigPanel2RE(Clone)";
+
+	SocialTown m_Town;
+
+	public SocialPartTests(SocialTown town)
+	{
+		m_Town = town;
+	}
+
+	static string Text(byte[] bytes)
+	{
+		return GameServer.Text(bytes);
+	}
+
+	static void OpenChat(string channel)
+	{
+		SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/left/btn_chat_switch");
+		SocialTown.Until(() => SocialTown.Find(Chat + "/BgPanel/ChatMsgPanel") != null);
+		SocialTown.Click(Chat + "/TopMoving/btn_combo");
+		SocialTown.Click(Chat + "/TopMoving/list_combo/channel_" + channel);
+	}
+
+	static void Say(string input, string text)
+	{
+		SocialTown.Find(Chat + "/" + input).GetComponent<UIInput>().value = text;
+		SocialTown.Click(Chat + "/btn_Send");
+	}
+
+	[Fact]
+	public void AreaLineReachesThePlayerBesideAndTheirLineComesBackWithBannedWordsMasked()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Ulla"))
+		{
+			OpenChat("cur");
+			SocialTown.Pass(3.1f);
+			Say("chatInput", "hello over there");
+			CliProto.SC_CHAT heard = peer.Wait<CliProto.SC_CHAT>(m => true);
+			Assert.Equal((byte)HeaderProto.EChatType.CHAT_TYPE_SCENE, heard.m_Chat.m_ChatType);
+			Assert.Equal(m_Town.m_Name, Text(heard.m_Chat.m_Who));
+			Assert.Equal("hello over there", Text(heard.m_Chat.m_Content));
+
+			CliProto.CS_CHAT answer = new CliProto.CS_CHAT();
+			answer.m_Chat.m_ChatType = (byte)HeaderProto.EChatType.CHAT_TYPE_SCENE;
+			answer.m_Chat.m_Content = Encoding.UTF8.GetBytes("ask the admin");
+			peer.Send(answer);
+			SocialTown.Until(() => Singleton<sdChatMgr>.Instance.chatListScene.Exists(c => c.from == "Ulla"));
+			Assert.Equal("ask the *****", Singleton<sdChatMgr>.Instance.chatListScene.Find(c => c.from == "Ulla").txt);
+			SocialTown.Until(() => Array.Exists(SocialTown.Find(Chat + "/BgPanel/ChatMsgPanel").GetComponentsInChildren<UILabel>(), l => l.text == "[000000]ask the *****"));
+		}
+	}
+
+	[Fact]
+	public void WhisperReachesOnlyItsRoleAndIsRefusedWhileThatRoleIsOffLine()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Vera"))
+		using (SocialPeer other = new SocialPeer(m_Town.m_Server, "Wim"))
+		{
+			Singleton<sdUICharacter>.Instance.ChangeChatToPrivate("Vera");
+			OpenChat("private");
+			Say("chatInput2", "just for you");
+			Assert.Equal("just for you", Text(peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat.m_Content));
+			SocialTown.Until(() => Singleton<sdChatMgr>.Instance.chatListPrivate.Exists(c => c.txt == "just for you"));
+			Assert.False(other.Got<CliProto.SC_CHAT>());
+
+			SocialTown.Find(Chat + "/privateName").GetComponent<UIInput>().value = "Nobody";
+			Say("chatInput2", "anyone?");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label") != null && SocialTown.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label").GetComponent<UILabel>().text == "That player is not online.");
+			Assert.False(Singleton<sdChatMgr>.Instance.chatListPrivate.Exists(c => c.txt == "anyone?"));
+		}
+	}
+
+	[Fact]
+	public void PlayerBesideIsSeenInTheTownAndTheirChatHeadOffersFriendAndTip()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Xeno"))
+		{
+			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(peer.m_Role.m_DBRoleId) != null);
+			CliProto.CS_CHAT line = new CliProto.CS_CHAT();
+			line.m_Chat.m_ChatType = (byte)HeaderProto.EChatType.CHAT_TYPE_SCENE;
+			line.m_Chat.m_Content = Encoding.UTF8.GetBytes("wave");
+			peer.Send(line);
+			OpenChat("cur");
+			SocialTown.Until(() => Singleton<sdChatMgr>.Instance.chatListScene.Exists(c => c.from == "Xeno"));
+			sdChatHeadClick head = Array.Find(SocialTown.Find(Chat + "/BgPanel/ChatMsgPanel").GetComponentsInChildren<sdChatHeadClick>(), h => h.charinfo.name == "Xeno");
+			Assert.True(UICamera.Click(head.gameObject));
+			string wnd = "NGUIRoot/UICamera/TownInteraction(Clone)";
+			Assert.Equal("Xeno", SocialTown.Find(wnd + "/characterOne/lb_name").GetComponent<UILabel>().text);
+
+			SocialTown.Click(wnd + "/btn_addfriend");
+			SocialTown.Until(() => Singleton<sdFriendMgr>.Instance.IsFriend("Xeno"));
+			SocialTown.Click(wnd + "/btn_equip");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/RoleTipWnd(Clone)") != null);
+
+			peer.Dispose();
+			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(peer.m_Role.m_DBRoleId) == null);
+			Assert.False(((sdFriend)Singleton<sdFriendMgr>.Instance.GetFriends()[peer.m_Role.m_DBRoleId.ToString()]).isOnline);
+		}
+	}
+}
