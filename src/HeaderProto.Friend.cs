@@ -367,33 +367,66 @@ public partial class HeaderProto
 
 	public class MAIL_ID_LIST : CMessage
 	{
+		public int m_Count;
+		public ulong[] m_MailIDs = new ulong[MAX_MAIL_COUNT];
 	}
 
 	public static int EncodeMAIL_ID_LIST(CMessage msg, ref CNetData poNetData)
 	{
 		MAIL_ID_LIST stMAIL_ID_LIST = (MAIL_ID_LIST)msg;
+		if (poNetData.Add(stMAIL_ID_LIST.m_Count) == -1 || stMAIL_ID_LIST.m_Count > MAX_MAIL_COUNT || stMAIL_ID_LIST.m_Count < 0)
+			return -1;
+		for (int i = 0; i < stMAIL_ID_LIST.m_Count; i++)
+		{
+			if (poNetData.Add(stMAIL_ID_LIST.m_MailIDs[i]) == -1)
+				return -1;
+		}
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodeMAIL_ID_LIST(ref CNetData poNetData)
 	{
 		MAIL_ID_LIST stMAIL_ID_LIST = new MAIL_ID_LIST();
+		if (poNetData.Del(ref stMAIL_ID_LIST.m_Count) == -1 || stMAIL_ID_LIST.m_Count > MAX_MAIL_COUNT || stMAIL_ID_LIST.m_Count < 0)
+			return null;
+		for (int i = 0; i < stMAIL_ID_LIST.m_Count; i++)
+		{
+			if (poNetData.Del(ref stMAIL_ID_LIST.m_MailIDs[i]) == -1)
+				return null;
+		}
 		return stMAIL_ID_LIST;
 	}
 
 	public class MAIL_LIST : CMessage
 	{
+		public int m_Count;
+		public SMailDetail[] m_Mails = new SMailDetail[MAX_MAIL_COUNT];
 	}
 
 	public static int EncodeMAIL_LIST(CMessage msg, ref CNetData poNetData)
 	{
 		MAIL_LIST stMAIL_LIST = (MAIL_LIST)msg;
+		if (poNetData.Add(stMAIL_LIST.m_Count) == -1 || stMAIL_LIST.m_Count > MAX_MAIL_COUNT || stMAIL_LIST.m_Count < 0)
+			return -1;
+		for (int i = 0; i < stMAIL_LIST.m_Count; i++)
+		{
+			if (EncodeSMailDetail(stMAIL_LIST.m_Mails[i], ref poNetData) == -1)
+				return -1;
+		}
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodeMAIL_LIST(ref CNetData poNetData)
 	{
 		MAIL_LIST stMAIL_LIST = new MAIL_LIST();
+		if (poNetData.Del(ref stMAIL_LIST.m_Count) == -1 || stMAIL_LIST.m_Count > MAX_MAIL_COUNT || stMAIL_LIST.m_Count < 0)
+			return null;
+		for (int i = 0; i < stMAIL_LIST.m_Count; i++)
+		{
+			stMAIL_LIST.m_Mails[i] = (SMailDetail)DecodeSMailDetail(ref poNetData);
+			if (stMAIL_LIST.m_Mails[i] == null)
+				return null;
+		}
 		return stMAIL_LIST;
 	}
 
@@ -415,8 +448,44 @@ public partial class HeaderProto
 
 	public class SMailDetail : CMessage
 	{
+		public ulong m_MailID;
 		public byte[] m_Title = new byte[MAX_MAIL_TITLE_LEN];
+		public uint m_ReadTime;
 		public int m_ItemCount;
 		public SXITEM[] m_Items = new SXITEM[MAX_MAIL_ITEM_COUNT];
+	}
+
+	/// <summary>
+	/// A mail: its id, its title, when it was read (0 while unread) and its attachments.
+	/// </summary>
+	public static int EncodeSMailDetail(CMessage msg, ref CNetData poNetData)
+	{
+		SMailDetail stSMailDetail = (SMailDetail)msg;
+		if (poNetData.Add(stSMailDetail.m_MailID) == -1 || poNetData.AddString(stSMailDetail.m_Title) == -1 || poNetData.Add(stSMailDetail.m_ReadTime) == -1 || poNetData.Add(stSMailDetail.m_ItemCount) == -1)
+			return -1;
+		if (stSMailDetail.m_ItemCount > MAX_MAIL_ITEM_COUNT || stSMailDetail.m_ItemCount < 0)
+			return -1;
+		for (int i = 0; i < stSMailDetail.m_ItemCount; i++)
+		{
+			if (EncodeSXITEM(stSMailDetail.m_Items[i], ref poNetData) == -1)
+				return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSMailDetail(ref CNetData poNetData)
+	{
+		SMailDetail stSMailDetail = new SMailDetail();
+		if (poNetData.Del(ref stSMailDetail.m_MailID) == -1 || poNetData.DelString(ref stSMailDetail.m_Title) == -1 || poNetData.Del(ref stSMailDetail.m_ReadTime) == -1 || poNetData.Del(ref stSMailDetail.m_ItemCount) == -1)
+			return null;
+		if (stSMailDetail.m_ItemCount > MAX_MAIL_ITEM_COUNT || stSMailDetail.m_ItemCount < 0)
+			return null;
+		for (int i = 0; i < stSMailDetail.m_ItemCount; i++)
+		{
+			stSMailDetail.m_Items[i] = (SXITEM)DecodeSXITEM(ref poNetData);
+			if (stSMailDetail.m_Items[i] == null)
+				return null;
+		}
+		return stSMailDetail;
 	}
 }

@@ -107,6 +107,7 @@ public class sdGameLevel : MonoBehaviour
 		sdPVPMsg.init();
 		sdChatMsg.init();
 		sdFriendMsg.init();
+		sdMailMgr.init();
 		sdRankLisrMsg.init();
 		sdAwardCenterMsg.init();
 		HousingMsg.Init();
@@ -217,6 +218,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.rotation = birthDirection;
 		mainChar = go.AddComponent<sdMainChar>();
 		mainChar.Property = prop;
+		mainChar.DBID = prop.DBID;
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
 	}
 

@@ -29,6 +29,9 @@ public class sdRoleWndButton : MonoBehaviour
 		case "Btn_Act":
 			Singleton<sdUICharacter>.Instance.ShowPTWnd(true);
 			break;
+		case "Btn_mail":
+			UIMgr.Show(eUI.MAIL, null);
+			break;
 		case "Btn_Guild":
 			Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true, false);
 			break;

@@ -8,6 +8,9 @@ public partial class GameSession
 	public const int FRIEND_ERR_EXIST = 2;
 	public const int FRIEND_ERR_SELF = 3;
 	public const int FRIEND_ERR_FULL = 4;
+	public const byte MAIL_ERR_BAG_FULL = 1;
+	public const byte MAIL_ERR_NOT_FOUND = 2;
+	public const int WelcomeItemTID = 1101;
 
 	uint m_SceneType = 1;
 	bool m_InScene;
@@ -46,6 +49,10 @@ public partial class GameSession
 			LeaveScene();
 			m_Pos = msg.m_EnterPos;
 			m_InScene = true;
+			if (!Social.m_Roles.ContainsKey(m_Role.m_DBRoleId))
+			{
+				Social.Post(m_Role.m_DBRoleId, "Welcome to the town, " + GameServer.Text(m_Role.m_RoleName) + "!", Social.NewItem(WelcomeItemTID, 5));
+			}
 			Social.m_Roles[m_Role.m_DBRoleId] = m_Role;
 			Social.m_Online.Add(this);
 			others = SceneMates();
@@ -67,6 +74,15 @@ public partial class GameSession
 		}
 		Send(FriendList());
 		TellFriendsOf();
+		CliProto.SC_MAIL_LIST_NTF mails = new CliProto.SC_MAIL_LIST_NTF();
+		lock (Social.m_Lock)
+		{
+			foreach (HeaderProto.SMailDetail mail in GameSocial.Of(Social.m_Mails, m_Role.m_DBRoleId))
+			{
+				mails.m_List.m_Mails[mails.m_List.m_Count++] = mail;
+			}
+		}
+		Send(mails);
 	}
 
 	/// <summary>
@@ -279,6 +295,107 @@ public partial class GameSession
 		info.m_Job = role.m_Job;
 		info.m_Attack = (uint)BaseProperty(role).m_TotalAttack;
 		info.m_IsOnline = (byte)(Social.FindOnline(role.m_DBRoleId) != null ? 1 : 0);
+		Send(ack);
+	}
+
+	HeaderProto.SMailDetail FindMail(ulong mailID)
+	{
+		return GameSocial.Of(Social.m_Mails, m_Role.m_DBRoleId).Find(m => m.m_MailID == mailID);
+	}
+
+	void OnReadMail(CliProto.CS_READ_MAIL_REQ msg)
+	{
+		CliProto.SC_READ_MAIL_ACK ack = new CliProto.SC_READ_MAIL_ACK();
+		ack.m_BoxType = msg.m_BoxType;
+		ack.m_MailID = msg.m_MailID;
+		lock (Social.m_Lock)
+		{
+			HeaderProto.SMailDetail mail = FindMail(msg.m_MailID);
+			if (mail != null && mail.m_ReadTime == 0)
+			{
+				mail.m_ReadTime = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			}
+			ack.m_ReadTime = mail == null ? 0 : mail.m_ReadTime;
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// Moves a mail's attachments into the bag, all or none, while the bag has room for them.
+	/// </summary>
+	byte TakeMailItems(HeaderProto.SMailDetail mail, CliProto.SC_UPDATE_MAIL_NTF update)
+	{
+		if (mail == null)
+		{
+			return MAIL_ERR_NOT_FOUND;
+		}
+		List<HeaderProto.SXITEM> bag = GameSocial.Of(Social.m_Bags, m_Role.m_DBRoleId);
+		if (bag.Count + mail.m_ItemCount > BagSize)
+		{
+			return MAIL_ERR_BAG_FULL;
+		}
+		for (int i = 0; i < mail.m_ItemCount; i++)
+		{
+			bag.Add(mail.m_Items[i]);
+			CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
+			enter.m_Item = mail.m_Items[i];
+			Send(enter);
+			mail.m_Items[i] = null;
+		}
+		mail.m_ItemCount = 0;
+		update.m_List.m_Mails[update.m_List.m_Count++] = mail;
+		return 0;
+	}
+
+	void OnTakeMailItems(CliProto.CS_GET_ITEM_FROM_MAIL_REQ msg)
+	{
+		CliProto.SC_GET_ITEM_FROM_MAIL_ACK ack = new CliProto.SC_GET_ITEM_FROM_MAIL_ACK();
+		CliProto.SC_UPDATE_MAIL_NTF update = new CliProto.SC_UPDATE_MAIL_NTF();
+		lock (Social.m_Lock)
+		{
+			ack.m_Result = TakeMailItems(FindMail(msg.m_MailID), update);
+		}
+		Send(update);
+		Send(ack);
+	}
+
+	void OnTakeAllMailItems(CliProto.CS_GET_ALL_MAIL_ITEM_REQ msg)
+	{
+		CliProto.SC_GET_ALL_MAIL_ITEM_ACK ack = new CliProto.SC_GET_ALL_MAIL_ITEM_ACK();
+		CliProto.SC_UPDATE_MAIL_NTF update = new CliProto.SC_UPDATE_MAIL_NTF();
+		ack.m_BoxType = msg.m_BoxType;
+		lock (Social.m_Lock)
+		{
+			foreach (HeaderProto.SMailDetail mail in GameSocial.Of(Social.m_Mails, m_Role.m_DBRoleId))
+			{
+				if (mail.m_ItemCount > 0 && ack.m_Result == 0)
+				{
+					ack.m_Result = TakeMailItems(mail, update);
+					if (ack.m_Result == 0)
+					{
+						ack.m_Mails.m_MailIDs[ack.m_Mails.m_Count++] = mail.m_MailID;
+					}
+				}
+			}
+		}
+		Send(update);
+		Send(ack);
+	}
+
+	void OnDeleteMail(CliProto.CS_DELETE_MAIL_REQ msg)
+	{
+		CliProto.SC_DELETE_MAIL_ACK ack = new CliProto.SC_DELETE_MAIL_ACK();
+		ack.m_BoxType = msg.m_BoxType;
+		lock (Social.m_Lock)
+		{
+			for (int i = 0; i < msg.m_Mails.m_Count; i++)
+			{
+				if (GameSocial.Of(Social.m_Mails, m_Role.m_DBRoleId).Remove(FindMail(msg.m_Mails.m_MailIDs[i])))
+				{
+					ack.m_Mails.m_MailIDs[ack.m_Mails.m_Count++] = msg.m_Mails.m_MailIDs[i];
+				}
+			}
+		}
 		Send(ack);
 	}
 }

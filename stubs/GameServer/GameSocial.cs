@@ -7,6 +7,10 @@ public class GameSocial
 	public List<GameSession> m_Online = new List<GameSession>();
 	public Dictionary<ulong, HeaderProto.SRoleInfo> m_Roles = new Dictionary<ulong, HeaderProto.SRoleInfo>();
 	public Dictionary<ulong, List<ulong>> m_Friends = new Dictionary<ulong, List<ulong>>();
+	public Dictionary<ulong, List<HeaderProto.SMailDetail>> m_Mails = new Dictionary<ulong, List<HeaderProto.SMailDetail>>();
+	public Dictionary<ulong, List<HeaderProto.SXITEM>> m_Bags = new Dictionary<ulong, List<HeaderProto.SXITEM>>();
+	public ulong m_NextMailID = 1;
+	public ulong m_NextItemUID = 7000000001;
 
 	public GameSession FindOnline(string name)
 	{
@@ -32,12 +36,62 @@ public class GameSocial
 
 	public List<ulong> Friends(ulong dbID)
 	{
-		List<ulong> friends;
-		if (!m_Friends.TryGetValue(dbID, out friends))
+		return Of(m_Friends, dbID);
+	}
+
+	public static List<T> Of<T>(Dictionary<ulong, List<T>> lists, ulong dbID)
+	{
+		List<T> list;
+		if (!lists.TryGetValue(dbID, out list))
 		{
-			friends = new List<ulong>();
-			m_Friends[dbID] = friends;
+			list = new List<T>();
+			lists[dbID] = list;
 		}
-		return friends;
+		return list;
+	}
+
+	public HeaderProto.SXITEM NewItem(int tid, int count)
+	{
+		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
+		item.m_UID = m_NextItemUID++;
+		item.m_TID = tid;
+		item.m_CT = count;
+		for (int i = 0; i < item.m_GEM.Length; ++i)
+		{
+			item.m_GEM[i] = new HeaderProto.SXGEM();
+		}
+		for (int i = 0; i < item.m_RD.Length; ++i)
+		{
+			item.m_RD[i] = new HeaderProto.SXSAP();
+			item.m_RD2[i] = new HeaderProto.SXSAP();
+		}
+		return item;
+	}
+
+	/// <summary>
+	/// Puts a mail in the role's box, tells the role if it is on line, and returns it; the oldest
+	/// goes when the box is full.
+	/// </summary>
+	public HeaderProto.SMailDetail Post(ulong dbID, string title, params HeaderProto.SXITEM[] items)
+	{
+		HeaderProto.SMailDetail mail = new HeaderProto.SMailDetail();
+		mail.m_MailID = m_NextMailID++;
+		GameServer.Copy(mail.m_Title, title);
+		mail.m_ItemCount = items.Length;
+		items.CopyTo(mail.m_Items, 0);
+		List<HeaderProto.SMailDetail> box = Of(m_Mails, dbID);
+		if (box.Count >= HeaderProto.MAX_MAIL_COUNT)
+		{
+			box.RemoveAt(0);
+		}
+		box.Add(mail);
+		GameSession online = FindOnline(dbID);
+		if (online != null)
+		{
+			CliProto.SC_UPDATE_MAIL_NTF update = new CliProto.SC_UPDATE_MAIL_NTF();
+			update.m_List.m_Mails[update.m_List.m_Count++] = mail;
+			online.Tell(update);
+		}
+		return mail;
 	}
 }

@@ -311,4 +311,59 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			Assert.False(((sdFriend)Singleton<sdFriendMgr>.Instance.GetFriends()[peer.m_Role.m_DBRoleId.ToString()]).isOnline);
 		}
 	}
+
+	const string Mail = "NGUIRoot/UICamera/MailWnd(Clone)";
+
+	ulong MyID
+	{
+		get { return Singleton<sdGlobalDatabase>.Instance.mainChar.DBID; }
+	}
+
+	/// <summary>
+	/// The mail button opens the box with the server's mail; a mail clicked is read, and its
+	/// attachments come into the bag and are shown.
+	/// </summary>
+	[Fact]
+	public void MailButtonOpensTheBoxAndTheMailsAttachmentsComeIntoTheBag()
+	{
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			m_Town.m_Server.m_Social.Post(MyID, "Parcel", m_Town.m_Server.m_Social.NewItem(GameSession.WelcomeItemTID, 3));
+		}
+		int iHad = Singleton<sdGameItemMgr>.Instance.GetItemCount(GameSession.WelcomeItemTID);
+		SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_mail");
+		SocialTown.Until(() => SocialTown.Find(Mail) != null && Array.Exists(SocialTown.Find(Mail + "/Grid").GetComponentsInChildren<UILabel>(), l => l.text == "Parcel"));
+		Transform row = Array.Find(SocialTown.Find(Mail + "/Grid").GetComponentsInChildren<UILabel>(), l => l.text == "Parcel").transform.parent;
+		Assert.True(row.FindChild("sp_new").gameObject.activeSelf);
+
+		Assert.True(UICamera.Click(row.gameObject));
+		SocialTown.Until(() => !row.FindChild("sp_new").gameObject.activeSelf);
+		SocialTown.Click(Mail + "/btn_get");
+		SocialTown.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(GameSession.WelcomeItemTID) == iHad + 3 && !row.FindChild("sp_item").gameObject.activeSelf);
+		Assert.Equal("3", SocialTown.Find(Mail + "/GetItem/Icon0/count").GetComponent<UILabel>().text);
+		Assert.Null(SocialTown.Find(Mail + "/GetItem/Icon1"));
+	}
+
+	[Fact]
+	public void AttachmentIsRefusedWhileTheBagIsFullAndStaysInTheMail()
+	{
+		HeaderProto.SMailDetail mail;
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			List<HeaderProto.SXITEM> bag = GameSocial.Of(m_Town.m_Server.m_Social.m_Bags, MyID);
+			while (bag.Count < 50)
+			{
+				bag.Add(m_Town.m_Server.m_Social.NewItem(GameSession.WelcomeItemTID, 1));
+			}
+			mail = m_Town.m_Server.m_Social.Post(MyID, "Too much", m_Town.m_Server.m_Social.NewItem(GameSession.WelcomeItemTID, 1));
+		}
+		SocialTown.Until(() => Singleton<sdMailMgr>.Instance.GetMail(mail.m_MailID) != null);
+		Singleton<sdMailMgr>.Instance.Send_CS_GET_ITEM_FROM_MAIL_REQ(mail.m_MailID);
+		SocialTown.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text == "Your bag is full.");
+		Assert.Equal(1, Singleton<sdMailMgr>.Instance.GetMail(mail.m_MailID).m_ItemCount);
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			GameSocial.Of(m_Town.m_Server.m_Social.m_Bags, MyID).RemoveRange(0, 50);
+		}
+	}
 }
