@@ -14,6 +14,7 @@ public static class Scenes
 		{ "login", new string[][] { new string[] { "Scenes/login/NGUIRoot" }, new string[] { "Scenes/login/@GameLevel" }, new string[] { "Scenes/login/LoginUI" } } },
 		{ "$SelectRole", new string[][] { new string[] { "Scenes/$SelectRole/@GameLevel" }, new string[] { "Scenes/$SelectRole/SelectRole" } } },
 		{ "$worldmap_3", new string[][] { new string[] { "Scenes/$worldmap_3/@GameLevel" }, new string[] { "Scenes/$worldmap_3/@BirthPoint" }, new string[] { "Scenes/$worldmap_3/@MainCamera" } } },
+		{ "$GuildScene", new string[][] { new string[] { "Scenes/$GuildScene/@GameLevel" }, new string[] { "Scenes/$GuildScene/@BirthPoint" }, new string[] { "Scenes/$GuildScene/@MainCamera" } } },
 	};
 
 	public static int Load(string name)

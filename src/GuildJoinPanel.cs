@@ -76,6 +76,7 @@ public class GuildJoinPanel : MonoBehaviour {
 		{
 			GuildJoinItem item = ItemList[i].GetComponent<GuildJoinItem>();
 			item.INFO = members[i];
+			item.AcceptEvent = OnAcceptGuildJoinReq;
 			item.Refresh();
 			// Naming rows by index lets the grid order them; rows sort as strings, so "10" comes
 			// before "2".

@@ -7,7 +7,7 @@ using static HeaderProto;
 /// Guild home panel: guild info, member roster, sort buttons, edit and notice panels and daily
 /// activity rewards.
 /// </summary>
-public class GuildRoomPanel : MonoBehaviour {
+public class GuildRoomPanel : CBaseUI {
 
 	// 基本信息
 	[SerializeField]
@@ -71,8 +71,13 @@ public class GuildRoomPanel : MonoBehaviour {
 	{
 		ItemList.Add(Item);
 	}
+
+	public override eUI Get_ui_type()
+	{
+		return eUI.GUILD_ROOM;
+	}
 	
-	public void Show()
+	public override void Show()
 	{
 		this.gameObject.SetActive(true);
 		EditPanel.Hide();
@@ -82,7 +87,7 @@ public class GuildRoomPanel : MonoBehaviour {
 		Refresh();
 	}
 
-	public void Hide()
+	public override void Hide()
 	{
 		this.gameObject.SetActive(false);
 		EditPanel.Hide();

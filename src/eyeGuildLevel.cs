@@ -67,6 +67,8 @@ public class eyeGuildLevel : sdGameLevel
 		FadeBgm(Fade.In);
 
 		InitPlayer();
+
+		NotifyLevelStart();
 		
 		HideCollider_In_Editor();
 		

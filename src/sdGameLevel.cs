@@ -154,6 +154,14 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(true);
 			}
 		}
+		NotifyLevelStart();
+	}
+
+	/// <summary>
+	/// Tells those waiting for the level to start, once.
+	/// </summary>
+	protected static void NotifyLevelStart()
+	{
 		if (notifyLevelStart != null)
 		{
 			Action notify = notifyLevelStart;

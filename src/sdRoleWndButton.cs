@@ -33,7 +33,7 @@ public class sdRoleWndButton : MonoBehaviour
 			UIMgr.Show(eUI.MAIL, null);
 			break;
 		case "Btn_Guild":
-			Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true, false);
+			sdGuildMsg.Send_CSID_GUILD_INFO_REQ();
 			break;
 		case "Btn_DoItemup":
 			Singleton<sdUICharacter>.Instance.ShowRoleWnd(false);

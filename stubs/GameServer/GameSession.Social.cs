@@ -11,6 +11,13 @@ public partial class GameSession
 	public const byte MAIL_ERR_BAG_FULL = 1;
 	public const byte MAIL_ERR_NOT_FOUND = 2;
 	public const int WelcomeItemTID = 1101;
+	public const int KICK_ERR_NOT_LEADER = 1;
+	public const int KICK_ERR_SELF_NOT_MEMBER = 2;
+	public const int KICK_ERR_NOT_MEMBER = 3;
+	const int President = (int)HeaderProto.EGuildPosition.EGuildPosition_President;
+	const int Common = (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
+
+	const int SceneGuild = 90;
 
 	uint m_SceneType = 1;
 	bool m_InScene;
@@ -111,6 +118,7 @@ public partial class GameSession
 		{
 			LeaveScene();
 		}
+		m_SceneType = 1;
 		if (m_Role != null)
 		{
 			TellFriendsOf();
@@ -119,7 +127,7 @@ public partial class GameSession
 
 	List<GameSession> SceneMates()
 	{
-		return Social.m_Online.FindAll(s => s != this && s.m_SceneType == m_SceneType);
+		return Social.m_Online.FindAll(s => s != this && s.m_SceneType == m_SceneType && (m_SceneType != SceneGuild || Social.GuildOf(s.m_Role.m_DBRoleId) == Social.GuildOf(m_Role.m_DBRoleId)));
 	}
 
 	CliProto.SOtherInfoWithPos Appearance()
@@ -397,5 +405,518 @@ public partial class GameSession
 			}
 		}
 		Send(ack);
+	}
+
+	string Name
+	{
+		get { return GameServer.Text(m_Role.m_RoleName); }
+	}
+
+	/// <summary>
+	/// The guilds of one page as a role sees them (0 to ask to join, 1 while it has asked), those
+	/// whose name holds the key only when there is one, and what a new guild costs.
+	/// </summary>
+	CliProto.SC_GUILD_LIST_ACK GuildList(int page, string key)
+	{
+		CliProto.SC_GUILD_LIST_ACK ack = new CliProto.SC_GUILD_LIST_ACK();
+		ack.m_GoldPrice = GameSocial.GuildGoldPrice;
+		ack.m_CashPrice = GameSocial.GuildCashPrice;
+		ack.m_Ack.m_Page = page;
+		lock (Social.m_Lock)
+		{
+			List<GameGuild> guilds = Social.m_Guilds.FindAll(g => key == null || g.m_Name.Contains(key));
+			ack.m_Ack.m_EnterRequestCount = guilds.Count;
+			for (int i = page * HeaderProto.MAX_GUILD_LIST_PER_PAGE; i < guilds.Count && ack.m_Ack.m_Count < HeaderProto.MAX_GUILD_LIST_PER_PAGE; i++)
+			{
+				GameGuild guild = guilds[i];
+				HeaderProto.SGuildListInfo info = new HeaderProto.SGuildListInfo();
+				info.m_GuildDBId = guild.m_DBID;
+				info.m_GuildId = guild.m_ID;
+				info.m_Status = (byte)(guild.m_Applicants.Contains(m_Role.m_DBRoleId) ? 1 : 0);
+				GameServer.Copy(info.m_GuildName, guild.m_Name);
+				info.m_GuildLv = guild.m_Level;
+				foreach (KeyValuePair<ulong, int> member in guild.m_Members)
+				{
+					if (member.Value == President)
+					{
+						info.m_PresidentName = (byte[])Social.m_Roles[member.Key].m_RoleName.Clone();
+					}
+				}
+				info.m_MemberCount = guild.m_Members.Count;
+				info.m_MemberMax = GameSocial.GuildMemberMax;
+				GameServer.Copy(info.m_GuildAim, guild.m_Aim);
+				ack.m_Ack.m_Info[ack.m_Ack.m_Count++] = info;
+			}
+		}
+		return ack;
+	}
+
+	CliProto.SC_GUILD_BASEINFO_ACK GuildBaseInfo(GameGuild guild, ulong dbID, byte opType)
+	{
+		CliProto.SC_GUILD_BASEINFO_ACK ack = new CliProto.SC_GUILD_BASEINFO_ACK();
+		HeaderProto.SGuildBaseInfo info = ack.m_Ack;
+		info.m_OpType = opType;
+		info.m_GuildDBId = guild.m_DBID;
+		info.m_GuildId = guild.m_ID;
+		GameServer.Copy(info.m_GuildName, guild.m_Name);
+		GameServer.Copy(info.m_GuildAim, guild.m_Aim);
+		GameServer.Copy(info.m_GuildNotice, guild.m_Notice);
+		info.m_MemberCount = guild.m_Members.Count;
+		info.m_MemberMax = GameSocial.GuildMemberMax;
+		info.m_Position = guild.m_Members[dbID];
+		return ack;
+	}
+
+	CliProto.SC_GUILD_DETAIL_ACK GuildDetail(GameGuild guild, ulong dbID)
+	{
+		CliProto.SC_GUILD_DETAIL_ACK ack = new CliProto.SC_GUILD_DETAIL_ACK();
+		HeaderProto.SGuildDetailAck info = ack.m_Ack;
+		info.m_GuildDBId = guild.m_DBID;
+		info.m_GuildId = guild.m_ID;
+		GameServer.Copy(info.m_GuildName, guild.m_Name);
+		info.m_GuildLevel = guild.m_Level;
+		GameServer.Copy(info.m_GuildAim, guild.m_Aim);
+		info.m_MemberCount = guild.m_Members.Count;
+		info.m_MemberMax = GameSocial.GuildMemberMax;
+		info.m_Position = guild.m_Members[dbID];
+		foreach (KeyValuePair<ulong, int> member in guild.m_Members)
+		{
+			HeaderProto.SRoleInfo role = Social.m_Roles[member.Key];
+			HeaderProto.SGuildMemberListInfo m = new HeaderProto.SGuildMemberListInfo();
+			m.m_RoleId = role.m_DBRoleId;
+			m.m_Name = (byte[])role.m_RoleName.Clone();
+			m.m_Level = role.m_Level;
+			m.m_Job = role.m_Job;
+			m.m_Sex = role.m_Gender;
+			m.m_HairStyle = role.m_HairStyle;
+			m.m_HairColor = role.m_SkinColor;
+			m.m_Attack = BaseProperty(role).m_TotalAttack;
+			m.m_Position = member.Value;
+			m.m_IsOnline = (byte)(Social.FindOnline(role.m_DBRoleId) != null ? 1 : 0);
+			info.m_MemberList[info.m_Count++] = m;
+			info.m_GuildAttack += m.m_Attack;
+		}
+		return ack;
+	}
+
+	CliProto.SC_GUILD_ENTERLIST_ACK GuildEnterList(GameGuild guild)
+	{
+		CliProto.SC_GUILD_ENTERLIST_ACK ack = new CliProto.SC_GUILD_ENTERLIST_ACK();
+		foreach (ulong id in guild.m_Applicants)
+		{
+			HeaderProto.SRoleInfo role = Social.m_Roles[id];
+			HeaderProto.SGuildEnterInfo info = new HeaderProto.SGuildEnterInfo();
+			info.m_RoleId = id;
+			info.m_Name = (byte[])role.m_RoleName.Clone();
+			info.m_Level = role.m_Level;
+			info.m_BaseJob = role.m_BaseJob;
+			info.m_Job = role.m_Job;
+			info.m_Attack = BaseProperty(role).m_TotalAttack;
+			ack.m_Ack.m_EnterList[ack.m_Ack.m_Count++] = info;
+		}
+		return ack;
+	}
+
+	CliProto.SC_GUILD_LOG_ACK GuildLog(GameGuild guild)
+	{
+		CliProto.SC_GUILD_LOG_ACK ack = new CliProto.SC_GUILD_LOG_ACK();
+		foreach (HeaderProto.SGuildLog log in guild.m_Logs)
+		{
+			ack.m_Ack.m_LogInfo[ack.m_Ack.m_Count++] = log;
+		}
+		return ack;
+	}
+
+	/// <summary>
+	/// Every member on line gets the guild's members again; the leaders also its requests to join,
+	/// and a red point when there are some.
+	/// </summary>
+	void TellGuild(GameGuild guild)
+	{
+		foreach (ulong id in new List<ulong>(guild.m_Members.Keys))
+		{
+			GameSession s = Social.FindOnline(id);
+			if (s == null)
+			{
+				continue;
+			}
+			s.Tell(GuildDetail(guild, id));
+			s.Tell(GuildLog(guild));
+			if (guild.IsLeader(id))
+			{
+				s.Tell(GuildEnterList(guild));
+				if (guild.m_Applicants.Count > 0)
+				{
+					s.Tell(RedPoint(HeaderProto.ERedPointType.ERedPointType_Guild_EnterReq));
+				}
+			}
+		}
+	}
+
+	static CliProto.SC_REDPOINT_NTF RedPoint(HeaderProto.ERedPointType type)
+	{
+		CliProto.SC_REDPOINT_NTF ntf = new CliProto.SC_REDPOINT_NTF();
+		ntf.m_Ntf.m_Type = (byte)type;
+		return ntf;
+	}
+
+	/// <summary>
+	/// A member's guild and its scene; a role with none sees the first page of guilds.
+	/// </summary>
+	void OnGuildInfo()
+	{
+		CMessage answer;
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			answer = guild == null ? null : GuildBaseInfo(guild, m_Role.m_DBRoleId, 1);
+		}
+		Send(answer ?? GuildList(0, null));
+	}
+
+	/// <summary>
+	/// A guild costs its price in gold or cash; its name must be free and neither too short nor too
+	/// long; the role that makes it leads it and goes to its scene.
+	/// </summary>
+	void OnGuildCreate(CliProto.CS_GUILD_CREATE_REQ msg)
+	{
+		string name = GameServer.Text(msg.m_Req.m_GuildName).Trim();
+		string aim = GameServer.Text(msg.m_Req.m_GuildAim).Trim();
+		CliProto.SC_GUILD_CREATE_ACK ack = new CliProto.SC_GUILD_CREATE_ACK();
+		CliProto.SC_GUILD_BASEINFO_ACK info = null;
+		lock (Social.m_Lock)
+		{
+			uint gold;
+			if (!Social.m_Gold.TryGetValue(m_Role.m_DBRoleId, out gold))
+			{
+				gold = BaseProperty(m_Role).m_NonMoney;
+			}
+			HeaderProto.EGuildCreateResult result = HeaderProto.EGuildCreateResult.EGuildCreateResult_OK;
+			if (Social.GuildOf(m_Role.m_DBRoleId) != null)
+			{
+				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_InGuild;
+			}
+			else if (name.Length < 2)
+			{
+				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_NameShort;
+			}
+			else if (System.Text.Encoding.UTF8.GetByteCount(name) >= HeaderProto.MAX_GUILD_NAME_LEN)
+			{
+				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_NameLong;
+			}
+			else if (Social.m_Guilds.Exists(g => g.m_Name == name))
+			{
+				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_NameExist;
+			}
+			else if (msg.m_Req.m_CostType != 0)
+			{
+				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_Cash;
+			}
+			else if (gold < GameSocial.GuildGoldPrice)
+			{
+				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_Money;
+			}
+			ack.m_Ack.m_Result = (int)result;
+			if (result == HeaderProto.EGuildCreateResult.EGuildCreateResult_OK)
+			{
+				Social.m_Gold[m_Role.m_DBRoleId] = gold - GameSocial.GuildGoldPrice;
+				GameGuild guild = new GameGuild();
+				guild.m_DBID = Social.m_NextGuildDBID++;
+				guild.m_ID = Social.m_Guilds.Count + 1;
+				guild.m_Name = name;
+				guild.m_Aim = aim;
+				guild.m_Members[m_Role.m_DBRoleId] = President;
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberEnter, Name);
+				Social.m_Guilds.Add(guild);
+				foreach (GameGuild other in Social.m_Guilds)
+				{
+					other.m_Applicants.Remove(m_Role.m_DBRoleId);
+				}
+				info = GuildBaseInfo(guild, m_Role.m_DBRoleId, 1);
+			}
+		}
+		Send(ack);
+		if (info != null)
+		{
+			Send(info);
+		}
+	}
+
+	void OnGuildListPage(int page, string key)
+	{
+		Send(GuildList(page, key));
+	}
+
+	/// <summary>
+	/// A role without a guild asks to join one; its leaders on line see the request.
+	/// </summary>
+	void OnGuildEnter(CliProto.CS_GUILD_ENTER_REQ msg)
+	{
+		CliProto.SC_GUILD_ENTER_ACK ack = new CliProto.SC_GUILD_ENTER_ACK();
+		ack.m_Ack.m_GuildDBId = msg.m_Req.m_GuildDBId;
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.m_Guilds.Find(g => g.m_DBID == msg.m_Req.m_GuildDBId);
+			if (Social.GuildOf(m_Role.m_DBRoleId) != null)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildEnterResult.EGuildEnterResult_InGuild;
+			}
+			else if (guild == null || guild.m_Members.Count >= GameSocial.GuildMemberMax)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildEnterResult.EGuildEnterResult_MemberMax;
+			}
+			else if (guild.m_Applicants.Count >= HeaderProto.MAX_GUILD_ENTER_COUNT)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildEnterResult.EGuildEnterResult_ApplyMax;
+			}
+			else
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildEnterResult.EGuildEnterResult_OK;
+				if (!guild.m_Applicants.Contains(m_Role.m_DBRoleId))
+				{
+					guild.m_Applicants.Add(m_Role.m_DBRoleId);
+				}
+				TellGuild(guild);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A leader takes a request to join into the guild or turns it down; the role taken in hears of
+	/// its guild at once, or by mail.
+	/// </summary>
+	void OnGuildEnterAccept(CliProto.CS_GUILD_ENTER_ACCEPT_REQ msg)
+	{
+		CliProto.SC_GUILD_ENTER_ACCEPT_ACK ack = new CliProto.SC_GUILD_ENTER_ACCEPT_ACK();
+		ulong id = msg.m_Req.m_RoleId;
+		ack.m_Ack.m_RoleId = id;
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			HeaderProto.EGuildEnterAcceptResult result = HeaderProto.EGuildEnterAcceptResult.EGuildEnterAcceptResult_OK;
+			if (guild == null || !guild.IsLeader(m_Role.m_DBRoleId))
+			{
+				result = HeaderProto.EGuildEnterAcceptResult.EGuildEnterAcceptResult_SysError;
+			}
+			else if (!guild.m_Applicants.Remove(id))
+			{
+				result = HeaderProto.EGuildEnterAcceptResult.EGuildEnterAcceptResult_NotInList;
+			}
+			else if (msg.m_Req.m_Accept != 1)
+			{
+				result = HeaderProto.EGuildEnterAcceptResult.EGuildEnterAcceptResult_OK;
+			}
+			else if (Social.GuildOf(id) != null)
+			{
+				result = HeaderProto.EGuildEnterAcceptResult.EGuildEnterAcceptResult_InGuild;
+			}
+			else if (guild.m_Members.Count >= GameSocial.GuildMemberMax)
+			{
+				result = HeaderProto.EGuildEnterAcceptResult.EGuildEnterAcceptResult_MemberFull;
+			}
+			else
+			{
+				guild.m_Members[id] = Common;
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberEnter, GameServer.Text(Social.m_Roles[id].m_RoleName));
+				foreach (GameGuild other in Social.m_Guilds)
+				{
+					other.m_Applicants.Remove(id);
+				}
+				Social.Post(id, "You are now a member of " + guild.m_Name + ".");
+				GameSession joined = Social.FindOnline(id);
+				if (joined != null)
+				{
+					joined.Tell(GuildBaseInfo(guild, id, 0));
+					joined.Tell(RedPoint(HeaderProto.ERedPointType.ERedPointType_Guild_Accepted));
+				}
+			}
+			ack.m_Ack.m_Result = (int)result;
+			if (guild != null)
+			{
+				TellGuild(guild);
+			}
+		}
+		Send(ack);
+	}
+
+	void OnGuildDetail()
+	{
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			if (guild != null)
+			{
+				TellGuild(guild);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Only a leader kicks, and not the guild's president; the one kicked hears of it by mail.
+	/// </summary>
+	void OnGuildKickout(CliProto.CS_GUILD_KICKOUT_REQ msg)
+	{
+		CliProto.SC_GUILD_KICKOUT_ACK ack = new CliProto.SC_GUILD_KICKOUT_ACK();
+		ulong id = msg.m_Req.m_RoleId;
+		ack.m_Ack.m_RoleId = id;
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			int position;
+			if (guild == null)
+			{
+				ack.m_Ack.m_Result = KICK_ERR_SELF_NOT_MEMBER;
+			}
+			else if (!guild.m_Members.TryGetValue(id, out position))
+			{
+				ack.m_Ack.m_Result = KICK_ERR_NOT_MEMBER;
+			}
+			else if (!guild.IsLeader(m_Role.m_DBRoleId) || position == President || id == m_Role.m_DBRoleId)
+			{
+				ack.m_Ack.m_Result = KICK_ERR_NOT_LEADER;
+			}
+			else
+			{
+				guild.m_Members.Remove(id);
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberKick, GameServer.Text(Social.m_Roles[id].m_RoleName), Name);
+				Social.Post(id, "You were removed from " + guild.m_Name + ".");
+				GameSession kicked = Social.FindOnline(id);
+				if (kicked != null)
+				{
+					CliProto.SC_GUILD_LEAVE_ACK gone = new CliProto.SC_GUILD_LEAVE_ACK();
+					gone.m_Ack.m_Result = (int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_OK;
+					kicked.Tell(gone);
+				}
+				TellGuild(guild);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A member leaves; the president only when no one else is left, and the guild goes with them.
+	/// </summary>
+	void OnGuildLeave()
+	{
+		CliProto.SC_GUILD_LEAVE_ACK ack = new CliProto.SC_GUILD_LEAVE_ACK();
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			if (guild == null)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_SysError;
+			}
+			else if (guild.m_Members[m_Role.m_DBRoleId] == President && guild.m_Members.Count > 1)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_President;
+			}
+			else
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_OK;
+				guild.m_Members.Remove(m_Role.m_DBRoleId);
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_Leave, Name);
+				if (guild.m_Members.Count == 0)
+				{
+					Social.m_Guilds.Remove(guild);
+				}
+				TellGuild(guild);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The president names a member vice president or common member.
+	/// </summary>
+	void OnGuildSetPosition(CliProto.CS_GUILD_SET_POSITION_REQ msg)
+	{
+		CliProto.SC_GUILD_SET_POSITION_ACK ack = new CliProto.SC_GUILD_SET_POSITION_ACK();
+		ulong id = msg.m_Req.m_RoleId;
+		ack.m_Ack.m_RoleId = id;
+		ack.m_Ack.m_Position = msg.m_Req.m_Position;
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			if (guild == null || guild.m_Members[m_Role.m_DBRoleId] != President)
+			{
+				ack.m_Ack.m_Result = 2;
+			}
+			else if (!guild.m_Members.ContainsKey(id) || id == m_Role.m_DBRoleId || msg.m_Req.m_Position == President)
+			{
+				ack.m_Ack.m_Result = 1;
+			}
+			else
+			{
+				guild.m_Members[id] = msg.m_Req.m_Position;
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_PotitionChange, Name, GameServer.Text(Social.m_Roles[id].m_RoleName), msg.m_Req.m_Position);
+				TellGuild(guild);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A leader changes the guild's notice (or its aim); the guild's log keeps who did.
+	/// </summary>
+	void OnGuildChangeText(bool bNotice, byte[] text)
+	{
+		int result;
+		string value = GameServer.Text(text);
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			result = (int)(guild == null || !guild.IsLeader(m_Role.m_DBRoleId) ? HeaderProto.EGuildChangeNoticeResult.EGuildChangeNoticeResult_NotMember : HeaderProto.EGuildChangeNoticeResult.EGuildChangeNoticeResult_OK);
+			if (result == (int)HeaderProto.EGuildChangeNoticeResult.EGuildChangeNoticeResult_OK)
+			{
+				if (bNotice)
+				{
+					guild.m_Notice = value;
+				}
+				else
+				{
+					guild.m_Aim = value;
+				}
+				guild.Log(bNotice ? HeaderProto.EGuildLogType.EGuildLogType_NoticeChange : HeaderProto.EGuildLogType.EGuildLogType_AimChange, Name);
+				TellGuild(guild);
+			}
+		}
+		if (bNotice)
+		{
+			CliProto.SC_GUILD_CHANGE_NOTICE_ACK ack = new CliProto.SC_GUILD_CHANGE_NOTICE_ACK();
+			ack.m_Ack.m_Result = result;
+			GameServer.Copy(ack.m_Ack.m_NewNotice, value);
+			Send(ack);
+		}
+		else
+		{
+			CliProto.SC_GUILD_CHANGE_AIM_ACK ack = new CliProto.SC_GUILD_CHANGE_AIM_ACK();
+			ack.m_Ack.m_Result = result;
+			GameServer.Copy(ack.m_Ack.m_NewAim, value);
+			Send(ack);
+		}
+	}
+
+	/// <summary>
+	/// A member goes to the guild's scene, or any role back to the town: the scene of the template it
+	/// asks for.
+	/// </summary>
+	void OnSwitchScene(CliProto.GSPKG_SWITCHSCENE_REQ msg)
+	{
+		if (msg.m_SceneTemplateID == (uint)SceneGuild)
+		{
+			lock (Social.m_Lock)
+			{
+				if (Social.GuildOf(m_Role.m_DBRoleId) == null)
+				{
+					return;
+				}
+			}
+		}
+		m_SceneType = msg.m_SceneTemplateID;
+		CliProto.SC_SELF_LOADSCENE load = new CliProto.SC_SELF_LOADSCENE();
+		load.m_SceneId = (uint)m_Role.m_SceneId;
+		load.m_SceneType = m_SceneType;
+		Send(load);
 	}
 }

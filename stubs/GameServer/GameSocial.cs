@@ -1,8 +1,49 @@
 // Stand-in for the game's server: the friends, mails, guilds and chat of all the roles it has seen, and the sessions in a scene.
 using System.Collections.Generic;
 
+/// <summary>
+/// A guild: its members by role with their positions, those asking to join, and its log.
+/// </summary>
+public class GameGuild
+{
+	public ulong m_DBID;
+	public int m_ID;
+	public string m_Name;
+	public string m_Aim;
+	public string m_Notice = string.Empty;
+	public int m_Level = 1;
+	public Dictionary<ulong, int> m_Members = new Dictionary<ulong, int>();
+	public List<ulong> m_Applicants = new List<ulong>();
+	public List<HeaderProto.SGuildLog> m_Logs = new List<HeaderProto.SGuildLog>();
+
+	public bool IsLeader(ulong dbID)
+	{
+		int position;
+		return m_Members.TryGetValue(dbID, out position) && position != (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
+	}
+
+	public void Log(HeaderProto.EGuildLogType type, string name1, string name2 = "", int data1 = 0)
+	{
+		HeaderProto.SGuildLog log = new HeaderProto.SGuildLog();
+		log.m_Type = (int)type;
+		log.m_Time = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		GameServer.Copy(log.m_Name1, name1);
+		GameServer.Copy(log.m_Name2, name2);
+		log.m_Data1 = data1;
+		if (m_Logs.Count >= HeaderProto.MAX_GUILD_LOG_COUNT)
+		{
+			m_Logs.RemoveAt(0);
+		}
+		m_Logs.Add(log);
+	}
+}
+
 public class GameSocial
 {
+	public const int GuildGoldPrice = 500;
+	public const int GuildCashPrice = 50;
+	public const int GuildMemberMax = 30;
+
 	public object m_Lock = new object();
 	public List<GameSession> m_Online = new List<GameSession>();
 	public Dictionary<ulong, HeaderProto.SRoleInfo> m_Roles = new Dictionary<ulong, HeaderProto.SRoleInfo>();
@@ -10,6 +51,9 @@ public class GameSocial
 	public Dictionary<ulong, List<HeaderProto.SMailDetail>> m_Mails = new Dictionary<ulong, List<HeaderProto.SMailDetail>>();
 	public Dictionary<ulong, List<HeaderProto.SXITEM>> m_Bags = new Dictionary<ulong, List<HeaderProto.SXITEM>>();
 	public ulong m_NextMailID = 1;
+	public List<GameGuild> m_Guilds = new List<GameGuild>();
+	public Dictionary<ulong, uint> m_Gold = new Dictionary<ulong, uint>();
+	public ulong m_NextGuildDBID = 50001;
 	public ulong m_NextItemUID = 7000000001;
 
 	public GameSession FindOnline(string name)
@@ -32,6 +76,11 @@ public class GameSocial
 			}
 		}
 		return null;
+	}
+
+	public GameGuild GuildOf(ulong dbID)
+	{
+		return m_Guilds.Find(g => g.m_Members.ContainsKey(dbID));
 	}
 
 	public List<ulong> Friends(ulong dbID)
