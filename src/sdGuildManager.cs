@@ -675,10 +675,8 @@ public bool Kickout(ulong DBID)
         // Narrowing cast to ushort; the counts here are far below 65535.
         Singleton<sdGuildManager>.Instance.m_members = (ushort)m_memberList.Count;
 
-        // These invoke the events directly, so they need a subscriber; Refresh_BaseInfo and
-        // Refresh_Member check for null first.
-        RefreshBaseInfo();
-        RefreshMember();
+        Refresh_BaseInfo();
+        Refresh_Member();
     }
 
     return bKicked;
@@ -713,7 +711,7 @@ public void AdjustPos(ulong DBID, int pos)
     }
 
     if (bAdjusted)
-        RefreshMember();
+        Refresh_Member();
 
 }
 
@@ -741,7 +739,7 @@ public void Impeach(ulong DBID)
     }
 
     if (bAdjusted)
-        RefreshMember();
+        Refresh_Member();
 }
 
 /// <summary>

@@ -17,6 +17,7 @@ public partial class GameSession
 	const int President = (int)HeaderProto.EGuildPosition.EGuildPosition_President;
 	const int Common = (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
 
+	const int SceneWorldMap = 2;
 	const int SceneGuild = 90;
 
 	uint m_SceneType = 1;
@@ -788,7 +789,9 @@ public partial class GameSession
 					gone.m_Ack.m_Result = (int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_OK;
 					kicked.Tell(gone);
 				}
+				Send(ack);
 				TellGuild(guild);
+				return;
 			}
 		}
 		Send(ack);
@@ -899,7 +902,7 @@ public partial class GameSession
 
 	/// <summary>
 	/// A member goes to the guild's scene, or any role back to the town: the scene of the template it
-	/// asks for.
+	/// asks for, the world map being the town the role entered the game in.
 	/// </summary>
 	void OnSwitchScene(CliProto.GSPKG_SWITCHSCENE_REQ msg)
 	{
@@ -913,10 +916,10 @@ public partial class GameSession
 				}
 			}
 		}
-		m_SceneType = msg.m_SceneTemplateID;
+		m_SceneType = msg.m_SceneTemplateID == SceneWorldMap ? 1 : msg.m_SceneTemplateID;
 		CliProto.SC_SELF_LOADSCENE load = new CliProto.SC_SELF_LOADSCENE();
 		load.m_SceneId = (uint)m_Role.m_SceneId;
-		load.m_SceneType = m_SceneType;
+		load.m_SceneType = msg.m_SceneTemplateID;
 		Send(load);
 	}
 }

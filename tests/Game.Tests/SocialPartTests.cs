@@ -289,6 +289,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 	{
 		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Xeno"))
 		{
+			SocialTown.Pass(2f);
 			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(peer.m_Role.m_DBRoleId) != null);
 			CliProto.CS_CHAT line = new CliProto.CS_CHAT();
 			line.m_Chat.m_ChatType = (byte)HeaderProto.EChatType.CHAT_TYPE_SCENE;
@@ -365,5 +366,72 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		{
 			GameSocial.Of(m_Town.m_Server.m_Social.m_Bags, MyID).RemoveRange(0, 50);
 		}
+	}
+
+	static void CreateGuild(string name)
+	{
+		SocialTown.Find("NGUIRoot/UICamera/GuildCreate(Clone)/input_name").GetComponent<UIInput>().value = name;
+		SocialTown.Click("NGUIRoot/UICamera/GuildCreate(Clone)/btn_create");
+	}
+
+	static void Refused(string text)
+	{
+		SocialTown.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text == text);
+		Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text = string.Empty;
+	}
+
+	/// <summary>
+	/// The guild button opens the list; a name too short or taken is refused, a free one makes the
+	/// guild and takes its leader to the guild scene, whose room takes in a player who asked to join
+	/// and lets only a leader kick.
+	/// </summary>
+	[Fact]
+	public void GuildIsMadeFromTheTownAndItsLeaderTakesInAndKicksAMember()
+	{
+		using (SocialPeer owner = new SocialPeer(m_Town.m_Server, "Yuri"))
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Zed"))
+		{
+			CliProto.CS_GUILD_CREATE_REQ taken = new CliProto.CS_GUILD_CREATE_REQ();
+			taken.m_Req.m_GuildName = Encoding.UTF8.GetBytes("Owls");
+			taken.m_Req.m_GuildAim = Encoding.UTF8.GetBytes("Night");
+			owner.Send(taken);
+			Assert.Equal((int)HeaderProto.EGuildCreateResult.EGuildCreateResult_OK, owner.Wait<CliProto.SC_GUILD_CREATE_ACK>(m => true).m_Ack.m_Result);
+
+			SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Guild");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildViewWnd(Clone)/ScrollView/Grid/0/LB_name") != null);
+			Assert.Equal("Owls", SocialTown.Find("NGUIRoot/UICamera/GuildViewWnd(Clone)/ScrollView/Grid/0/LB_name").GetComponent<UILabel>().text);
+			SocialTown.Click("NGUIRoot/UICamera/GuildViewWnd(Clone)/btn_create");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildCreate(Clone)") != null);
+			CreateGuild("A");
+			Refused("The guild name is too short.");
+			CreateGuild("Owls");
+			Refused("That guild name is taken.");
+			CreateGuild("Lions");
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && Singleton<sdGuildManager>.Instance.m_name == "Lions");
+			SocialTown.Click("@GameLevel/GuildUI/btn_room");
+			string room = "NGUIRoot/UICamera/GuildRoomWnd(Clone)";
+			SocialTown.Until(() => SocialTown.Find(room + "/Members/Grid/0/LB_position") != null);
+			Assert.Equal("President", SocialTown.Find(room + "/Members/Grid/0/LB_position").GetComponent<UILabel>().text);
+
+			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+			ask.m_Req.m_GuildDBId = Singleton<sdGuildManager>.Instance.m_DBID;
+			member.Send(ask);
+			SocialTown.Click(room + "/btn_apply");
+			SocialTown.Until(() => SocialTown.Find(room + "/JoinPanel/ScrollView/Grid/0/LB_name") != null);
+			SocialTown.Click(room + "/JoinPanel/ScrollView/Grid/0/btn_accept");
+			Assert.Equal("Lions", Text(member.Wait<CliProto.SC_GUILD_BASEINFO_ACK>(m => true).m_Ack.m_GuildName));
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 2);
+
+			CliProto.CS_GUILD_KICKOUT_REQ kick = new CliProto.CS_GUILD_KICKOUT_REQ();
+			kick.m_Req.m_RoleId = MyID;
+			member.Send(kick);
+			Assert.Equal(GameSession.KICK_ERR_NOT_LEADER, member.Wait<CliProto.SC_GUILD_KICKOUT_ACK>(m => true).m_Ack.m_Result);
+			sdGuildMsg.Send_CS_GUILD_KICKOUT_REQ(member.m_Role.m_DBRoleId);
+			Refused("Zed was removed from the guild.");
+			Assert.Equal((int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_OK, member.Wait<CliProto.SC_GUILD_LEAVE_ACK>(m => true).m_Ack.m_Result);
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+		}
+		sdUICharacter.JumpToWorldMap();
+		SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
 	}
 }
