@@ -289,7 +289,6 @@ public class SocialPartTests : IClassFixture<SocialTown>
 	{
 		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Xeno"))
 		{
-			SocialTown.Pass(2f);
 			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(peer.m_Role.m_DBRoleId) != null);
 			CliProto.CS_CHAT line = new CliProto.CS_CHAT();
 			line.m_Chat.m_ChatType = (byte)HeaderProto.EChatType.CHAT_TYPE_SCENE;
