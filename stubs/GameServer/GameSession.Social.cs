@@ -922,4 +922,60 @@ public partial class GameSession
 		load.m_SceneType = msg.m_SceneTemplateID;
 		Send(load);
 	}
+
+	/// <summary>
+	/// A leader invites a role near it into the guild: the role is asked if it is on line and has no
+	/// guild.
+	/// </summary>
+	void OnGuildInvite(CliProto.CS_GUILD_QUICKADD_REQ msg)
+	{
+		CliProto.SC_GUILD_QUICKADD_ACK ack = new CliProto.SC_GUILD_QUICKADD_ACK();
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			GameSession target = Social.FindOnline(msg.m_Req.m_RoleId);
+			if (guild == null || !guild.IsLeader(m_Role.m_DBRoleId))
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildOpResult.EGuildOpResult_NotInGuild;
+			}
+			else if (target == null)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildOpResult.EGuildOpResult_NotOnline;
+			}
+			else if (Social.GuildOf(target.m_Role.m_DBRoleId) != null)
+			{
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildOpResult.EGuildOpResult_Already;
+			}
+			else
+			{
+				CliProto.SC_GUILD_QUICKADD_REQ ask = new CliProto.SC_GUILD_QUICKADD_REQ();
+				ask.m_Req.m_Type = msg.m_Req.m_Type;
+				ask.m_Req.m_RoleId = m_Role.m_DBRoleId;
+				ask.m_Req.m_Name = (byte[])m_Role.m_RoleName.Clone();
+				ask.m_Req.m_GuildDBId = guild.m_DBID;
+				ask.m_Req.m_GuildName = System.Text.Encoding.UTF8.GetBytes(guild.m_Name);
+				target.Tell(ask);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The invited role says yes (2) and joins the guild, or no.
+	/// </summary>
+	void OnGuildInviteAnswer(CliProto.CS_GUILD_QUICKADD_ACK msg)
+	{
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.m_Guilds.Find(g => g.m_DBID == msg.m_Ack.m_GuildDBId);
+			if (msg.m_Ack.m_Type != 2 || guild == null || Social.GuildOf(m_Role.m_DBRoleId) != null || guild.m_Members.Count >= GameSocial.GuildMemberMax)
+			{
+				return;
+			}
+			guild.m_Members[m_Role.m_DBRoleId] = Common;
+			guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberEnter, Name);
+			Send(GuildBaseInfo(guild, m_Role.m_DBRoleId, 0));
+			TellGuild(guild);
+		}
+	}
 }
