@@ -99,6 +99,7 @@ public class sdGameLevel : MonoBehaviour
 		EyeLocale.LoadLanguage();
 		EyeLocale.LoadLocaleData();
 		sdEnterScene.init();
+		sdActorMsg.init();
 		sdItemMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();
@@ -106,6 +107,7 @@ public class sdGameLevel : MonoBehaviour
 		sdPVPMsg.init();
 		sdChatMsg.init();
 		sdFriendMsg.init();
+		sdMailMgr.init();
 		sdRankLisrMsg.init();
 		sdAwardCenterMsg.init();
 		HousingMsg.Init();
@@ -153,6 +155,14 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(true);
 			}
 		}
+		NotifyLevelStart();
+	}
+
+	/// <summary>
+	/// Tells those waiting for the level to start, once.
+	/// </summary>
+	protected static void NotifyLevelStart()
+	{
 		if (notifyLevelStart != null)
 		{
 			Action notify = notifyLevelStart;

@@ -29,8 +29,11 @@ public class sdRoleWndButton : MonoBehaviour
 		case "Btn_Act":
 			Singleton<sdUICharacter>.Instance.ShowPTWnd(true);
 			break;
+		case "Btn_mail":
+			UIMgr.Show(eUI.MAIL, null);
+			break;
 		case "Btn_Guild":
-			Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true, false);
+			sdGuildMsg.Send_CSID_GUILD_INFO_REQ();
 			break;
 		case "Btn_DoItemup":
 			Singleton<sdUICharacter>.Instance.ShowRoleWnd(false);

@@ -259,20 +259,19 @@ public class TownTests
 	{
 		EnterTown();
 		sdSystemMgr locks = Singleton<sdSystemMgr>.Instance;
-		string guild = Town + "MainMenu/SubMenu_Community/Btn_Guild";
-		Click(Town + "MainMenu/Btn_Community");
-		Assert.NotNull(Find(guild + "/systemLock/sp_lock"));
-		Click(guild);
-		Assert.Equal("Reach level 10 to join a guild.", Label(UI + "MsgLine(Clone)/Label"));
+		string itemUp = Town + "MainMenu/SubMenu_Character/Btn_DoItemup";
+		Click(Town + "MainMenu/Btn_Character");
+		Assert.NotNull(Find(itemUp + "/systemLock/sp_lock"));
+		Click(itemUp);
+		Assert.Equal("Reach level 2 to enhance your items.", Label(UI + "MsgLine(Clone)/Label"));
 
-		SetLevel(9);
 		UnityTests.Run(1.1f);
-		Assert.True(Find(guild).GetComponent<sdRoleWndButton>().mSystemLock);
-		SetLevel(10);
+		Assert.True(Find(itemUp).GetComponent<sdRoleWndButton>().mSystemLock);
+		SetLevel(2);
 		UnityTests.Run(1.1f);
-		Assert.False(Find(guild).GetComponent<sdRoleWndButton>().mSystemLock);
-		Assert.Null(Find(guild + "/systemLock/sp_lock"));
-		Opens("UI/UIPrefab/$Guild/GuildMainWnd.prefab", guild);
+		Assert.False(Find(itemUp).GetComponent<sdRoleWndButton>().mSystemLock);
+		Assert.Null(Find(itemUp + "/systemLock/sp_lock"));
+		Opens("UI/UIPrefab/$RoleWnd/RoleWnd.prefab", itemUp);
 
 		Assert.True(locks.IsLockContentsAndMsg("Btn_Pvp"));
 		Assert.Equal("Finish the first quest to fight other players.", Label(UI + "MsgLine(Clone)/Label"));
