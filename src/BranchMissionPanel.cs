@@ -1875,11 +1875,11 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
     }
 
     void OnMiniTaskBarGetBtn(GameObject go) {
-        OpenPanel();
+        MissionPanelWnd.Open(QUEST_TYPE.QUEST_SUB);
     }
 
     void OnMiniTaskBarGotoBtn(GameObject go) {
-        OpenPanel(); 
+        MissionPanelWnd.Open(QUEST_TYPE.QUEST_SUB);
     }
 
 	/// <summary>

@@ -2108,12 +2108,12 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
 
     private void OnMiniTaskBarGetBtn(GameObject go)
     {
-        OpenPanel();
+        MissionPanelWnd.Open(QUEST_TYPE.QUEST_RANDOM);
     }
 
     private void OnMiniTaskBarGotoBtn(GameObject go)
     {
-        OpenPanel();
+        MissionPanelWnd.Open(QUEST_TYPE.QUEST_RANDOM);
     }
 
     /// <summary>

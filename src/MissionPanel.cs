@@ -2019,12 +2019,12 @@ public class MissionPanel : Singleton<MissionPanel>
 
     void OnMiniTaskBarGetBtn(GameObject go)
     {
-        OpenPanel();
+        MissionPanelWnd.Open(QUEST_TYPE.QUEST_MAIN);
     }
 
     void OnMiniTaskBarGotoBtn(GameObject go)
     {
-        OpenPanel();
+        MissionPanelWnd.Open(QUEST_TYPE.QUEST_MAIN);
     }
     
     /// <summary>

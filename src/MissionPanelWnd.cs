@@ -85,6 +85,16 @@ public class MissionPanelWnd : CBaseUI
     }
 
     /// <summary>
+    /// Shows the window on the given tab, as the town's quest bars do.
+    /// </summary>
+    public static void Open(QUEST_TYPE _questType)
+    {
+        ResLoadParams param = new ResLoadParams();
+        param.userdata0 = _questType;
+        UIMgr.Show(eUI.QUEST_MENU, param);
+    }
+
+    /// <summary>
     /// A type other than main, side or random is ignored and leaves the current tab in place.
     /// </summary>
     public void ShowQuestWnd(QUEST_TYPE _questTYpe)

@@ -28,6 +28,7 @@ public class sdMissionMsg : UnityEngine.Object
         // The play-time and all-task handlers are bound under this same init call.
         SDNetGlobal.setCallBackFunc((int)EMNetMsg.SC_ROLE_DAY_PLAYTIME_NTF_MSG, msg_SC_ROLE_DAY_PLAYTIME_NTF);
         SDNetGlobal.setCallBackFunc((int)EMNetMsg.SC_ALL_TASK_LIST_NTF_MSG, msg_SC_ALL_TASK_LIST_NTF);
+        SDNetGlobal.setCallBackFunc(SC_ACTIVITY_UPDATE_NTF.static_id, EyeSDK.OnMessage_SC_ACTIVITY_UPDATE_NTF);
         return true;
     }
 

@@ -206,6 +206,15 @@ public class sdNpcHud : MonoBehaviour
     /// </summary>
     public void OnClick()
     {
+        // An NPC with an open event walks the hero up to it; the event's window opens on arrival.
+        HeaderProto.SEventNPCTaskConfig eventData = Singleton<NPCEvent>.Instance.GetEventByNPC(npcID);
+        if (eventData != null)
+        {
+            Singleton<NPCEvent>.Instance.serverIndex = eventData.m_Index;
+            FingerControl finger = (FingerControl)Singleton<sdGlobalDatabase>.Instance.mainChar.AutoFightSystem;
+            finger.mPlayerAutoState.SetPoint(sdRoleWndButton.GoNearby(transform.position, 2f, 2f), finger, Singleton<NPCEvent>.Instance.NPCEvent_MoveEndCB, eventData.m_Index);
+            return;
+        }
         switch (m_eNpcType)
         {
 		case eNpcType.eNT_PVP:
