@@ -45,8 +45,8 @@ public partial class GameSession
 	/// </summary>
 	static HeaderProto.SEventNPCTaskConfig[] s_Events = new HeaderProto.SEventNPCTaskConfig[]
 	{
-		NpcEvent(1, 1, 0, 0, "Lena's errand", "Lena has news from the gate. Hear her out.", "Listen", 4001, 1),
-		NpcEvent(2, 2, (int)HeaderProto.ENpcEventTypeFlag.NPCEVENT_TYPE_NPCKILL, 10, "Rocco's hunt", "Rocco pays for every ten monsters beaten in the field.", "Accept", 4002, 2),
+		NpcEvent(1, 1, 0, 0, "Lena's errand", "Lena has news from the gate. Hear her out.", "Listen", 51001, 1),
+		NpcEvent(2, 2, (int)HeaderProto.ENpcEventTypeFlag.NPCEVENT_TYPE_NPCKILL, 10, "Rocco's hunt", "Rocco pays for every ten monsters beaten in the field.", "Accept", 51002, 2),
 	};
 
 	static HeaderProto.SEventNPCTaskConfig NpcEvent(int index, int npcID, int type, int typeParam, string title, string content, string button, int itemID, int count)
@@ -399,7 +399,7 @@ public partial class GameSession
 				}
 				quests.m_Gold -= Cell(cost, "Cost");
 			}
-			GiveTask(quests, pool[new Random().Next(pool.Count)]);
+			GiveTask(quests, pool[new Random((int)m_Role.m_DBRoleId + quests.m_RandomDone).Next(pool.Count)]);
 		}
 	}
 
