@@ -297,11 +297,11 @@ public partial class CliProto
     {
 	CliProto.SSkillCount inner_msg = (CliProto.SSkillCount)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_SkillID))) == -1)
+        if ((poNetData.Add(inner_msg.m_SkillID)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Count))) == -1)
+        if ((poNetData.Add(inner_msg.m_Count)) == -1)
         {
             return -1;
         }
@@ -329,11 +329,11 @@ public partial class CliProto
     {
 	CliProto.SKillInfo inner_msg = (CliProto.SKillInfo)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_Index))) == -1)
+        if ((poNetData.Add(inner_msg.m_Index)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Count))) == -1)
+        if ((poNetData.Add(inner_msg.m_Count)) == -1)
         {
             return -1;
         }
@@ -367,19 +367,19 @@ public partial class CliProto
     {
 	CliProto.CS_LEVEL_RESULT_NTF inner_msg = (CliProto.CS_LEVEL_RESULT_NTF)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_LevelBattleType))) == -1)
+        if ((poNetData.Add(inner_msg.m_LevelBattleType)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Result))) == -1)
+        if ((poNetData.Add(inner_msg.m_Result)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Money))) == -1)
+        if ((poNetData.Add(inner_msg.m_Money)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_ItemCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_ItemCount)) == -1)
         {
             return -1;
         }
@@ -399,11 +399,11 @@ public partial class CliProto
 
             CliProto.EncodeSDropInfo(inner_msg.m_Item[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_ReliveCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_ReliveCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_KillCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_KillCount)) == -1)
         {
             return -1;
         }
@@ -421,15 +421,15 @@ public partial class CliProto
 
             CliProto.EncodeSKillInfo(inner_msg.m_Kills[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_MaxCombo))) == -1)
+        if ((poNetData.Add(inner_msg.m_MaxCombo)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Critical))) == -1)
+        if ((poNetData.Add(inner_msg.m_Critical)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_SkillCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_SkillCount)) == -1)
         {
             return -1;
         }
@@ -449,35 +449,35 @@ public partial class CliProto
 
             CliProto.EncodeSSkillCount(inner_msg.m_Skills[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_CompleteResult))) == -1)
+        if ((poNetData.Add(inner_msg.m_CompleteResult)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_ActivityAbyssTotalDamage))) == -1)
+        if ((poNetData.Add(inner_msg.m_ActivityAbyssTotalDamage)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_CompleteSec))) == -1)
+        if ((poNetData.Add(inner_msg.m_CompleteSec)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_PetChangeTimes))) == -1)
+        if ((poNetData.Add(inner_msg.m_PetChangeTimes)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_UsedAutoAttack))) == -1)
+        if ((poNetData.Add(inner_msg.m_UsedAutoAttack)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_VIPReliveCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_VIPReliveCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_HPPotionCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_HPPotionCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_SPPotionCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_SPPotionCount)) == -1)
         {
             return -1;
         }

@@ -440,7 +440,12 @@ public partial class GameSession
 		CliProto.CS_LEVEL_RESULT_NTF result = msg as CliProto.CS_LEVEL_RESULT_NTF;
 		if (result != null && result.m_Result == 0)
 		{
-			LevelWon(Quests(), (int)result.m_KillCount);
+			int kills = 0;
+			for (int i = 0; i < result.m_KillCount; i++)
+			{
+				kills += result.m_Kills[i].m_Count;
+			}
+			LevelWon(Quests(), kills);
 		}
 	}
 
@@ -460,11 +465,13 @@ public partial class GameSession
 			foreach (int index in new List<int>(quests.m_EventProgress.Keys))
 			{
 				quests.m_EventProgress[index] += kills;
+				HeaderProto.SEventNPCTaskConfig info = FindEvent(index);
+				if (info != null && quests.m_EventProgress[index] >= info.m_TypeParam)
+				{
+					CompleteEvent(quests, info);
+				}
 			}
-			if (quests.m_EventProgress.Count > 0)
-			{
-				SendEventProgress(quests);
-			}
+			SendEventProgress(quests);
 		}
 	}
 
@@ -510,7 +517,8 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// A talk event is done at once; a hunt is accepted first and done once its kills are in.
+	/// A talk event is done at once; a hunt is accepted first and is done on its own once its kills
+	/// are in.
 	/// </summary>
 	void OnNpcEventComplete(int index)
 	{
@@ -519,8 +527,6 @@ public partial class GameSession
 		HeaderProto.SEventNPCTaskConfig info = FindEvent(index);
 		lock (quests)
 		{
-			int progress = 0;
-			bool hunt = info != null && info.m_Type == (int)HeaderProto.ENpcEventTypeFlag.NPCEVENT_TYPE_NPCKILL;
 			if (info == null)
 			{
 				ack.m_ResultCode = EVENT_ERR_CLOSED;
@@ -529,34 +535,38 @@ public partial class GameSession
 			{
 				ack.m_ResultCode = EVENT_ERR_DONE;
 			}
-			else if (hunt && !quests.m_EventProgress.TryGetValue(index, out progress))
+			else if (info.m_Type != (int)HeaderProto.ENpcEventTypeFlag.NPCEVENT_TYPE_NPCKILL)
 			{
-				quests.m_EventProgress[index] = 0;
-				SendEventProgress(quests);
-				ack.m_ResultCode = EVENT_ACCEPTED;
+				CompleteEvent(quests, info);
+				return;
 			}
-			else if (hunt && progress < info.m_TypeParam)
+			else if (quests.m_EventProgress.ContainsKey(index))
 			{
 				ack.m_ResultCode = EVENT_ERR_NOT_DONE;
 			}
 			else
 			{
-				quests.m_EventsDone.Add(index);
-				quests.m_EventProgress.Remove(index);
-				foreach (HeaderProto.SEventNPCReward reward in info.m_RewardInfo)
-				{
-					GiveItem(quests, reward.m_ID, reward.m_Count);
-				}
-			}
-			Send(ack);
-			if (ack.m_ResultCode == 0)
-			{
-				CliProto.SC_EVENT_NPCTASK_CLOSE_NTF close = new CliProto.SC_EVENT_NPCTASK_CLOSE_NTF();
-				close.m_Index = index;
-				Send(close);
+				quests.m_EventProgress[index] = 0;
 				SendEventProgress(quests);
+				ack.m_ResultCode = EVENT_ACCEPTED;
 			}
 		}
+		Send(ack);
+	}
+
+	void CompleteEvent(GameQuests quests, HeaderProto.SEventNPCTaskConfig info)
+	{
+		quests.m_EventsDone.Add(info.m_Index);
+		quests.m_EventProgress.Remove(info.m_Index);
+		foreach (HeaderProto.SEventNPCReward reward in info.m_RewardInfo)
+		{
+			GiveItem(quests, reward.m_ID, reward.m_Count);
+		}
+		Send(new CliProto.SC_EVENT_NPCTASK_COMPLETE_ACK());
+		CliProto.SC_EVENT_NPCTASK_CLOSE_NTF close = new CliProto.SC_EVENT_NPCTASK_CLOSE_NTF();
+		close.m_Index = info.m_Index;
+		Send(close);
+		SendEventProgress(quests);
 	}
 
 	/// <summary>

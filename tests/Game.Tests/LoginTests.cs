@@ -16,7 +16,7 @@ public class LoginTests : IDisposable
 		get { return "http://127.0.0.1:" + s_server.m_HttpPort + "/"; }
 	}
 
-	static int FreePort()
+	internal static int FreePort()
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
@@ -25,7 +25,7 @@ public class LoginTests : IDisposable
 		return port;
 	}
 
-	static void Until(Func<bool> done)
+	internal static void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 400 && !done(); i++)
 		{
@@ -39,7 +39,7 @@ public class LoginTests : IDisposable
 	/// The logo scene's lasting objects and the login scene, the game server on free ports with the
 	/// area list pointing at it, and no signed-in account or saved server from an earlier run.
 	/// </summary>
-	LoginUI LoginScene()
+	internal LoginUI LoginScene()
 	{
 		if (s_server == null)
 		{
@@ -137,7 +137,7 @@ public class LoginTests : IDisposable
 		Assert.Null(Find(wnd));
 	}
 
-	static void SelectServer(string id)
+	internal static void SelectServer(string id)
 	{
 		EyeGlobal.selectedServerInfo = new ServerInfo();
 		EyeGlobal.selectedServerInfo.ServerID = id;
@@ -145,7 +145,7 @@ public class LoginTests : IDisposable
 		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
 	}
 
-	static void CreateRole(string name)
+	internal static void CreateRole(string name)
 	{
 		Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = name;
 		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));

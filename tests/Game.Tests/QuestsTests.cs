@@ -1,0 +1,251 @@
+using System;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[Collection("engine")]
+public class QuestsTests : IDisposable
+{
+	const string UI = "NGUIRoot/UICamera/";
+	const string Bars = UI + "$TownUi/MainCity/left/Slide_Quest/";
+	const string Quest = UI + "MissionPanelNew(Clone)/";
+	const string Buttons = Quest + "Mission/Content/Center/Reward/Iconframe/BtnRoot/";
+	static LoginTests s_login = new LoginTests();
+	static int s_roles;
+
+	static GameObject Find(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	static void Click(string path)
+	{
+		LoginTests.Until(() => Find(path) != null);
+		PlayerLoop.Frame(0.05f);
+		PlayerLoop.Frame(0.05f);
+		Assert.True(UICamera.Click(Find(path)));
+	}
+
+	static string Text(string path)
+	{
+		return Find(path).GetComponent<UILabel>().text;
+	}
+
+	static void Shows(string path, string text)
+	{
+		LoginTests.Until(() => Find(path) != null && Text(path) == text);
+	}
+
+	static int Held(int itemID)
+	{
+		return Singleton<sdGameItemMgr>.Instance.GetItemCount(itemID);
+	}
+
+	/// <summary>
+	/// A new role in the town, on a server of its own, with the tasks the server gave it on entering.
+	/// </summary>
+	static void EnterTown()
+	{
+		LoginUI login = s_login.LoginScene();
+		GameServer server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
+		server.Start();
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		LoginTests.SelectServer("1");
+		EyeGlobal.selectedServerInfo.Port = server.m_HttpPort.ToString();
+		login.OnClick_EnterGameButton();
+		LoginTests.Until(() => Find("SelectRole/CreateRoleWnd") != null);
+		LoginTests.CreateRole("Quester" + ++s_roles);
+		Click("SelectRole/SelectRoleWnd/bt_Enter");
+		LoginTests.Until(() => Find(Bars + "btn_gmquest/MiniTaskBar") != null && Singleton<sdGlobalDatabase>.Instance.mainChar.AutoFightSystem != null);
+	}
+
+	public void Dispose()
+	{
+		UIMgr.Hide_all();
+		s_login.Dispose();
+	}
+
+	/// <summary>
+	/// What the stage flow tells the server: the stage asked for, then its result with the monsters
+	/// beaten.
+	/// </summary>
+	static void SendLevel(uint levelID, uint result, ushort kills)
+	{
+		CliProto.CS_LEVEL_REQ req = new CliProto.CS_LEVEL_REQ();
+		req.m_LevelID = levelID;
+		Assert.True(SDNetGlobal.SendMessage(req));
+		CliProto.CS_LEVEL_RESULT_NTF ntf = new CliProto.CS_LEVEL_RESULT_NTF();
+		ntf.m_Result = result;
+		ntf.m_KillCount = 1;
+		ntf.m_Kills[0] = new CliProto.SKillInfo();
+		ntf.m_Kills[0].m_Count = kills;
+		Assert.True(SDNetGlobal.SendMessage(ntf));
+	}
+
+	[Fact]
+	public void MainQuestIsTakenTalkedThroughAndPaidOnce()
+	{
+		EnterTown();
+		Shows(Bars + "btn_mainquest/MiniTaskBar/Title", "Main: A word with Lena！");
+		Click(Bars + "btn_mainquest/MiniTaskBar/MiniTaskGetBtn");
+		Shows(Quest + "Mission/Content/Title/Text", "Quest: A word with Lena！");
+		Click(Buttons + "GetBtn");
+		Click(UI + "moviedialogue(Clone)");
+		Shows(UI + "moviedialogue(Clone)/content", "Take this badge and show it to Rocco at the market.");
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Held(51001) == 1);
+		Shows(UI + "GetItemTips(Clone)/items/Item_0/ItemName", "Gate Badge");
+
+		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(10101);
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Shows(Bars + "btn_mainquest/MiniTaskBar/Title", "Main: Show the badge！");
+		Shows(Bars + "btn_mainquest/MiniTaskBar/State", "(1/1)");
+		Assert.Equal(1, Held(51001));
+	}
+
+	[Fact]
+	public void EachTaskTypeReachesItsOwnPanel()
+	{
+		EnterTown();
+		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's request！");
+		Shows(Bars + "btn_gmquest/MiniTaskBar/Title", "Main: Welcome gift！");
+		Shows(Bars + "btn_breakoutquest/MiniTaskBar/lb_opportunity", "(0/3)");
+		Assert.Equal(1, EyeGlobal.m_SubTaskStartLevel);
+		Singleton<ActivityOnline>.Instance.Open();
+		LoginTests.Until(() => Find(UI + "ActivityOnline(Clone)/Sprite_right_task/Scroll View/item1") != null);
+		Shows(UI + "ActivityOnline(Clone)/Sprite_middle_bg/title_bg/Label_title", "Newcomer event");
+		UIMgr.Show(eUI.MISSION_REWARD);
+		LoginTests.Until(() => Find(UI + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_0") != null);
+		Shows(UI + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_0/Title", "First steps");
+		Click(UI + "MissionPanel2(Clone)/btn_Everyday");
+		Shows(UI + "MissionPanel2(Clone)/EverydayMission/MissionView/PanelGrid/Item_1/Title", "Daily patrol");
+	}
+
+	[Fact]
+	public void AchievementAndDailyAreClaimedFromTheAwardCentreOnlyWhenMet()
+	{
+		EnterTown();
+		Click(UI + "$TownUi/MainCity/topbtns/Btn_awardcenter");
+		Click(UI + "AwardCenterWnd(Clone)/PanelFrame/btn_Mission");
+		string normal = UI + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_0/";
+		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(20102);
+		Click(normal + "ButtonGet20101");
+		LoginTests.Until(() => Find(normal + "ButtonGoto20102") != null);
+		Shows(normal + "Desc2", "Reach level 10[FFFFFF]  (1/10)");
+		Assert.Equal(1, Held(51002));
+
+		Click(UI + "MissionPanel2(Clone)/btn_Everyday");
+		Click(UI + "MissionPanel2(Clone)/btnGetAll");
+		LoginTests.Until(() => Find(UI + "MissionPanel2(Clone)/AllGetItem/dragpanel/Grid/Item_30101") != null);
+		Assert.Null(Find(UI + "MissionPanel2(Clone)/AllGetItem/dragpanel/Grid/Item_30102"));
+		Assert.Equal(2, Held(51002));
+		LoginTests.Until(() => Find(UI + "MissionPanel2(Clone)/EverydayMission/MissionView/PanelGrid/Item_1/Sprite_completed") != null);
+	}
+
+	[Fact]
+	public void StageWonCountsForTheTasksAndAStageLostOrAnotherStageDoesNot()
+	{
+		EnterTown();
+		UIMgr.Show(eUI.MISSION_REWARD);
+		Click(UI + "MissionPanel2(Clone)/btn_Everyday");
+		string daily = UI + "MissionPanel2(Clone)/EverydayMission/MissionView/PanelGrid/";
+		SendLevel(12011, 1, 5);
+		SendLevel(12010, 0, 5);
+		Click(daily + "Item_0/ButtonGet30101");
+		LoginTests.Until(() => Held(51002) == 1);
+		Assert.NotNull(Find(daily + "Item_0/ButtonGoto30102"));
+
+		SendLevel(12011, 0, 5);
+		Click(daily + "Item_0/ButtonGet30102");
+		LoginTests.Until(() => Held(51001) == 1);
+	}
+
+	[Fact]
+	public void SideAndSpecialQuestsArePaidFromTheirOwnBars()
+	{
+		EnterTown();
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Shows(Quest + "Mission/Content/Title/Text", "Side quest: Rocco's request！");
+		Click(Buttons + "GetBtn50101");
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Held(51002) == 1);
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's second job！");
+
+		Click(Bars + "btn_gmquest/MiniTaskBar/MiniGmTaskGetBtn");
+		Click(UI + "GmMissionPanel(Clone)/Iconframe/BtnRoot/GetBtn60101");
+		LoginTests.Until(() => Held(51001) == 1);
+		LoginTests.Until(() => Find(Bars + "btn_gmquest") == null);
+	}
+
+	[Fact]
+	public void RandomQuestsAreDrawnPaidAndRefusedWhenShortOfTheCostOrAtTheMaximum()
+	{
+		EnterTown();
+		for (int draw = 1; draw <= 2; draw++)
+		{
+			Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
+			Click(Quest + "RandomMission/Button/YesBtn");
+			string task = null;
+			LoginTests.Until(() => (task = Array.Find(new string[] { "GetBtn70102", "GetBtn70103", "GotoBtn70101" }, b => Find(Buttons + b) != null)) != null);
+			if (task == "GotoBtn70101")
+			{
+				UIMgr.Hide(eUI.QUEST_MENU);
+				SendLevel(12011, 0, 0);
+				Shows(Bars + "btn_breakoutquest/MiniTaskBar/State", "(1/1)");
+				Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
+				task = "GetBtn70101";
+			}
+			Click(Buttons + task);
+			Shows(Bars + "btn_breakoutquest/MiniTaskBar/lb_opportunity", "(" + draw + "/3)");
+			UIMgr.Hide(eUI.QUEST_MENU);
+		}
+		Singleton<BreakoutMissionPanel>.Instance.Send_CS_GET_RANDOM_TASK_REQ();
+		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(60101);
+		LoginTests.Until(() => Held(51001) >= 1);
+		Shows(Bars + "btn_breakoutquest/MiniTaskBar/Title", "Requests");
+
+		EyeGlobal.m_CompleteRandomTaskCount = EyeGlobal.m_RandomTaskMaxCount;
+		LoginTests.Until(() => Find(Bars + "btn_breakoutquest") == null);
+	}
+
+	[Fact]
+	public void ActivityRewardIsClaimedWhileOpenAndAClosedActivityIsHiddenAndRefused()
+	{
+		EnterTown();
+		Click(UI + "$TownUi/MainCity/topbtns/Btn_awardcenter");
+		Click(UI + "AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+		string list = UI + "ActivityOnline(Clone)/Sprite_left_bg/Scroll View/";
+		Shows(list + "item0/Sprite_item/LB_name", "Newcomer event");
+		LoginTests.Until(() => Find(list + "item1") == null);
+		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(40201);
+		Click(UI + "ActivityOnline(Clone)/Sprite_right_task/Scroll View/item0/btn_get");
+		LoginTests.Until(() => Held(51001) == 1);
+		Assert.Equal(0, Held(51002));
+		LoginTests.Until(() => Find(UI + "ActivityOnline(Clone)/Sprite_right_task/Scroll View/item0/Sprite_bought") != null);
+	}
+
+	[Fact]
+	public void NpcEventsAreDoneByTalkingOrByTheHuntsKills()
+	{
+		EnterTown();
+		Click("@GameLevel/@Npc/npc_guide");
+		LoginTests.Until(() => Find(UI + "npcEventPanel") != null);
+		Shows(UI + "npcEventPanel/Group_Title/Lbl_Title", "Lena's errand");
+		Click(UI + "npcEventPanel/Btn_Type1");
+		LoginTests.Until(() => Held(51001) == 1);
+		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetEventByNPC(1) == null);
+		Assert.Null(Find(UI + "npcEventPanel"));
+
+		Click("@GameLevel/@Npc/npc_shop");
+		Click(UI + "npcEventPanel/Btn_Type1");
+		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetProgress(2) != null);
+		SendLevel(12011, 0, 6);
+		Shows(UI + "npcEventPanel/Group_Top/Info_EntryCnt/Lbl_Entry", "Progress 6/10");
+		Assert.Equal(0, Held(51002));
+		SendLevel(12011, 0, 4);
+		LoginTests.Until(() => Held(51002) == 2);
+		Assert.Null(Find(UI + "npcEventPanel"));
+	}
+}
