@@ -97,11 +97,13 @@ public class QuestsTests : IDisposable
 		LoginTests.Until(() => Held(51001) == 1);
 		Shows(UI + "GetItemTips(Clone)/items/Item_0/ItemName", "Gate Badge");
 
-		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(10101);
 		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
 		Shows(Bars + "btn_mainquest/MiniTaskBar/Title", "Main: Show the badge！");
 		Shows(Bars + "btn_mainquest/MiniTaskBar/State", "(1/1)");
-		Assert.Equal(1, Held(51001));
+		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(10101);
+		sdMissionMsg.Send_CS_GET_MAIN_TASK_REWARD_REQ(60101);
+		LoginTests.Until(() => Find(Bars + "btn_gmquest") == null);
+		Assert.Equal(2, Held(51001));
 	}
 
 	[Fact]
@@ -230,6 +232,7 @@ public class QuestsTests : IDisposable
 	public void NpcEventsAreDoneByTalkingOrByTheHuntsKills()
 	{
 		EnterTown();
+		Assert.Equal("Lena", Find("@GameLevel/@Npc/npc_guide/NpcHUD/Name").GetComponent<TextMesh>().text);
 		Click("@GameLevel/@Npc/npc_guide");
 		LoginTests.Until(() => Find(UI + "npcEventPanel") != null);
 		Shows(UI + "npcEventPanel/Group_Title/Lbl_Title", "Lena's errand");
