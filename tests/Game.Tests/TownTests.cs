@@ -133,13 +133,9 @@ public class TownTests
 		GameObject dot = Child(town, "MainCity/topbtns/Btn_awardcenter/Sprite_redpoint");
 		GameObject powerUp = Child(town, "MainCity/right/Btn_powerup");
 		UnityTests.Run(1.1f);
-		Assert.False(dot.activeSelf);
-		Assert.False(powerUp.activeSelf);
-
-		Singleton<LevelAwardWnd>.Instance.m_dirt = true;
-		UnityTests.Run(1.1f);
+		Assert.True(Singleton<MissionPanel2>.Instance._everydayMissionPass);
 		Assert.True(dot.activeSelf);
-		Singleton<LevelAwardWnd>.Instance.m_dirt = false;
+		Assert.False(powerUp.activeSelf);
 
 		powerUp.SetActive(true);
 		Click(Town + "MainCity/right/Btn_powerup");
