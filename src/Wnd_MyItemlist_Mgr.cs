@@ -629,7 +629,7 @@ public class Wnd_MyItemlist_Mgr : MonoBehaviour
         }
 
         // Icons are filled in the hashtable's enumeration order, one icon for each trade item.
-        IDictionaryEnumerator idic = iconlist.GetEnumerator();
+        IDictionaryEnumerator idic = new SortedList(iconlist).GetEnumerator();
 
         if (m_exchange_item_filter == ExchangeItemFilter.PET_STONE)
         {

@@ -102,6 +102,7 @@ public class sdGameLevel : MonoBehaviour
 		sdItemMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();
+		sdMysteryShopMsg.init();
 		sdActGameMsg.init();
 		sdPVPMsg.init();
 		sdChatMsg.init();

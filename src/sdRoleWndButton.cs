@@ -24,6 +24,8 @@ public class sdRoleWndButton : MonoBehaviour
 			Singleton<sdUICharacter>.Instance.ShowPVPMain(true);
 			break;
 		case "sercetshop":
+		case "Btn_secretshop":
+		case "Btn_normalshop":
 			UIMgr.Show(eUI.STORE, null);
 			break;
 		case "Btn_Act":

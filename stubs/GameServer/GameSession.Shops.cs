@@ -1,0 +1,534 @@
+// Stand-in for the game's server: the role's money, bag and shops, priced and stocked by the tables the client ships.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// What the server keeps for a role besides its SRoleInfo: money, bag, gathered pieces and the
+/// state of each shop.
+/// </summary>
+public class GameShopRole
+{
+	public uint m_NonMoney = 1000;
+	public uint m_NonCash = 300;
+	public uint m_Cash;
+	public List<HeaderProto.SXITEM> m_Bag = new List<HeaderProto.SXITEM>();
+	public Dictionary<int, int> m_Gathers = new Dictionary<int, int>();
+	public ulong m_NextUID = 1;
+	public Dictionary<int, GameShop> m_Shops = new Dictionary<int, GameShop>();
+	public DateTime m_MysteryEnd;
+}
+
+public class GameShop
+{
+	public List<CliProto.SCommonItemInfo> m_Goods = new List<CliProto.SCommonItemInfo>();
+	public int m_RefreshedCount;
+	public DateTime m_Day;
+	public DateTime m_NextRefresh;
+}
+
+public partial class GameSession
+{
+	const byte SHOP_OK = 0;
+	const byte SHOP_FAIL = 1;
+	const byte SHOP_BAGFULL = 2;
+	const byte SHOP_NOCASH = 4;
+	const byte SHOP_COST = 7;
+	const byte SHOP_NOMONEY = 8;
+
+	static ConditionalWeakTable<HeaderProto.SRoleInfo, GameShopRole> s_ShopRoles = new ConditionalWeakTable<HeaderProto.SRoleInfo, GameShopRole>();
+	static Random s_Random = new Random();
+
+	GameShopRole ShopRole
+	{
+		get { return s_ShopRoles.GetValue(m_Role, r => new GameShopRole()); }
+	}
+
+	/// <summary>
+	/// A table of the client's Resources/$Conf, its rows by the first cell.
+	/// </summary>
+	public static Dictionary<int, Dictionary<string, string>> Table(string name)
+	{
+		Dictionary<int, Dictionary<string, string>> rows = new Dictionary<int, Dictionary<string, string>>();
+		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", name + ".txt");
+		if (!File.Exists(file))
+		{
+			return rows;
+		}
+		string[] lines = File.ReadAllLines(file);
+		string[] header = lines[0].Split(',');
+		for (int i = 1; i < lines.Length; i++)
+		{
+			string[] cells = lines[i].Split(',');
+			int key;
+			if (cells.Length < header.Length || !int.TryParse(cells[0], out key))
+			{
+				continue;
+			}
+			Dictionary<string, string> row = new Dictionary<string, string>();
+			for (int c = 0; c < header.Length; c++)
+			{
+				row[header[c]] = cells[c];
+			}
+			rows[key] = row;
+		}
+		return rows;
+	}
+
+	static int Int(Dictionary<string, string> row, string column)
+	{
+		int value;
+		string cell;
+		return row.TryGetValue(column, out cell) && int.TryParse(cell, out value) ? value : 0;
+	}
+
+	static T[] Filled<T>(T[] array) where T : new()
+	{
+		for (int i = 0; i < array.Length; i++)
+		{
+			if (array[i] == null)
+			{
+				array[i] = new T();
+			}
+		}
+		return array;
+	}
+
+	void FillMoney(CliProto.SC_SELF_BASE_PRO pro)
+	{
+		GameShopRole shop = ShopRole;
+		pro.m_NonMoney = shop.m_NonMoney;
+		pro.m_NonCash = shop.m_NonCash;
+		pro.m_Cash = shop.m_Cash;
+	}
+
+	/// <summary>
+	/// Tells the client the role's money after a change.
+	/// </summary>
+	void SendMoney()
+	{
+		CliProto.SC_SELF_BASE_PRO pro = BaseProperty(m_Role);
+		CliProto.SC_SELF_VOLATILE_PRO ntf = new CliProto.SC_SELF_VOLATILE_PRO();
+		ntf.m_Level = pro.m_Level;
+		ntf.m_NonMoney = pro.m_NonMoney;
+		ntf.m_NonCash = pro.m_NonCash;
+		ntf.m_Cash = pro.m_Cash;
+		ntf.m_EP = pro.m_EP;
+		ntf.m_Experience = pro.m_Experience;
+		ntf.m_AP = pro.m_AP;
+		ntf.m_NewCoin1 = pro.m_NewCoin1;
+		ntf.m_NewCoin2 = pro.m_NewCoin2;
+		ntf.m_NewCoin3 = pro.m_NewCoin3;
+		ntf.m_NewCoin4 = pro.m_NewCoin4;
+		ntf.m_NewCoin5 = pro.m_NewCoin5;
+		ntf.m_MilitaryLevel = pro.m_MilitaryLevel;
+		Send(ntf);
+	}
+
+	/// <summary>
+	/// The result code of paying: cash takes the free cash first, then the paid; a gathered item
+	/// (cost type -2) pays with its pieces.
+	/// </summary>
+	byte CanPay(int costType, int cost, int costItem)
+	{
+		GameShopRole shop = ShopRole;
+		int pieces;
+		shop.m_Gathers.TryGetValue(costItem, out pieces);
+		if (costType == (int)HeaderProto.ECostType.ECostType_Cash && shop.m_NonCash + shop.m_Cash < cost)
+		{
+			return SHOP_NOCASH;
+		}
+		if (costType == (int)HeaderProto.ECostType.ECostType_Money && shop.m_NonMoney < cost)
+		{
+			return SHOP_NOMONEY;
+		}
+		if (costType == (int)HeaderProto.ECostType.ECostType_GatherItem && pieces < cost)
+		{
+			return SHOP_COST;
+		}
+		return SHOP_OK;
+	}
+
+	void Pay(int costType, int cost, int costItem)
+	{
+		GameShopRole shop = ShopRole;
+		if (costType == (int)HeaderProto.ECostType.ECostType_GatherItem)
+		{
+			Give(costItem, -cost);
+			return;
+		}
+		if (costType == (int)HeaderProto.ECostType.ECostType_Cash)
+		{
+			uint free = Math.Min(shop.m_NonCash, (uint)cost);
+			shop.m_NonCash -= free;
+			shop.m_Cash -= (uint)cost - free;
+		}
+		else if (costType == (int)HeaderProto.ECostType.ECostType_Money)
+		{
+			shop.m_NonMoney -= (uint)cost;
+		}
+		SendMoney();
+	}
+
+	/// <summary>
+	/// The bag places the items would take: pieces (class 101) are gathered, not bagged.
+	/// </summary>
+	bool BagHasRoom(int count)
+	{
+		return ShopRole.m_Bag.Count + count <= BagSize;
+	}
+
+	static bool IsPiece(int templateID)
+	{
+		Dictionary<string, string> row;
+		return Items().TryGetValue(templateID, out row) && Int(row, "Class") == 101;
+	}
+
+	static Dictionary<int, Dictionary<string, string>> s_Items;
+
+	static Dictionary<int, Dictionary<string, string>> Items()
+	{
+		if (s_Items == null)
+		{
+			s_Items = Table("item");
+		}
+		return s_Items;
+	}
+
+	void Give(int templateID, int count)
+	{
+		GameShopRole shop = ShopRole;
+		if (IsPiece(templateID))
+		{
+			int have;
+			shop.m_Gathers.TryGetValue(templateID, out have);
+			shop.m_Gathers[templateID] = have + count;
+			if (have + count <= 0)
+			{
+				shop.m_Gathers.Remove(templateID);
+				CliProto.SC_GATHER_SINGLE_LEAVE_NTF leave = new CliProto.SC_GATHER_SINGLE_LEAVE_NTF();
+				leave.m_ID = templateID;
+				Send(leave);
+				return;
+			}
+			CliProto.SC_GATHER_SINGLE_ENTER_NTF gather = new CliProto.SC_GATHER_SINGLE_ENTER_NTF();
+			gather.m_ID = templateID;
+			gather.m_CT = have + count;
+			Send(gather);
+			return;
+		}
+		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
+		item.m_UID = m_Role.m_DBRoleId * 100000 + shop.m_NextUID++;
+		item.m_TID = templateID;
+		item.m_CT = count;
+		Filled(item.m_GEM);
+		Filled(item.m_RD);
+		Filled(item.m_RD2);
+		shop.m_Bag.Add(item);
+		CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
+		enter.m_Item = item;
+		Send(enter);
+	}
+
+	/// <summary>
+	/// The shops' own state, told when the role enters: the mystery shop opens for the minutes its
+	/// row gives.
+	/// </summary>
+	void SendShops()
+	{
+		GameShopRole shop = ShopRole;
+		Dictionary<string, string> mystery;
+		if (shop.m_MysteryEnd == DateTime.MinValue && Table("dmdsshopconfig.commonshops").TryGetValue(0, out mystery))
+		{
+			shop.m_MysteryEnd = DateTime.Now.AddMinutes(Int(mystery, "OpenTime"));
+		}
+		if (shop.m_MysteryEnd > DateTime.Now)
+		{
+			CliProto.SC_COMMON_SHOP_NTF ntf = new CliProto.SC_COMMON_SHOP_NTF();
+			ntf.m_ShopType = 0;
+			ntf.m_RemainTimeMS = (ulong)(shop.m_MysteryEnd - DateTime.Now).TotalMilliseconds;
+			ntf.m_NotifyState = (byte)HeaderProto.ENotifyState.ENotifyState_Online;
+			Send(ntf);
+		}
+	}
+
+	/// <summary>
+	/// The shop's goods: GoodsNum of its pool's rows, drawn by their Weight, again at each hour of
+	/// its RefreshTime and at each refresh the role pays for.
+	/// </summary>
+	GameShop Shop(int shopType, bool restock)
+	{
+		GameShopRole role = ShopRole;
+		Dictionary<string, string> config;
+		if (!Table("dmdsshopconfig.commonshops").TryGetValue(shopType, out config))
+		{
+			return null;
+		}
+		GameShop shop;
+		if (!role.m_Shops.TryGetValue(shopType, out shop))
+		{
+			shop = new GameShop();
+			role.m_Shops[shopType] = shop;
+			restock = true;
+		}
+		if (shop.m_Day != DateTime.Today)
+		{
+			shop.m_Day = DateTime.Today;
+			shop.m_RefreshedCount = 0;
+		}
+		if (restock || DateTime.Now >= shop.m_NextRefresh)
+		{
+			List<Dictionary<string, string>> pool = new List<Dictionary<string, string>>();
+			foreach (KeyValuePair<int, Dictionary<string, string>> row in Table("dmdsshopconfig.commonshops_goodspool"))
+			{
+				if (Int(row.Value, "ShopType") == shopType)
+				{
+					pool.Add(row.Value);
+				}
+			}
+			shop.m_Goods.Clear();
+			while (shop.m_Goods.Count < Int(config, "GoodsNum") && pool.Count > 0)
+			{
+				Dictionary<string, string> goods = Draw(pool, "Weight");
+				pool.Remove(goods);
+				CliProto.SCommonItemInfo info = new CliProto.SCommonItemInfo();
+				info.m_UID = Int(goods, "UID");
+				shop.m_Goods.Add(info);
+			}
+			shop.m_Goods.Sort((a, b) => a.m_UID.CompareTo(b.m_UID));
+			for (int pos = 0; pos < shop.m_Goods.Count; pos++)
+			{
+				shop.m_Goods[pos].m_Pos = (byte)pos;
+			}
+			shop.m_NextRefresh = NextRefresh(config["RefreshTime"]);
+		}
+		return shop;
+	}
+
+	static DateTime NextRefresh(string hours)
+	{
+		DateTime next = DateTime.Today.AddDays(1);
+		foreach (string time in hours.Split('|'))
+		{
+			int hour;
+			if (int.TryParse(time.Split(':')[0], out hour) && DateTime.Today.AddHours(hour) > DateTime.Now)
+			{
+				next = DateTime.Today.AddHours(hour);
+				break;
+			}
+		}
+		return next;
+	}
+
+	/// <summary>
+	/// One of the rows, drawn at random with the chances their column gives.
+	/// </summary>
+	static Dictionary<string, string> Draw(List<Dictionary<string, string>> rows, string weight)
+	{
+		int total = 0;
+		foreach (Dictionary<string, string> row in rows)
+		{
+			total += Int(row, weight);
+		}
+		int roll = s_Random.Next(total);
+		foreach (Dictionary<string, string> row in rows)
+		{
+			roll -= Int(row, weight);
+			if (roll < 0)
+			{
+				return row;
+			}
+		}
+		return rows[rows.Count - 1];
+	}
+
+	void SendGoods(int shopType, GameShop shop, HeaderProto.ENotifyState state)
+	{
+		CliProto.SC_COMMON_SHOP_GOODS_ACK ack = new CliProto.SC_COMMON_SHOP_GOODS_ACK();
+		ack.m_ShopType = shopType;
+		ack.m_NotifyState = (byte)state;
+		ack.m_RefreshRemainTimeMS = (ulong)(shop.m_NextRefresh - DateTime.Now).TotalMilliseconds;
+		ack.m_RefreshedCount = shop.m_RefreshedCount;
+		ack.m_ItemCount = shop.m_Goods.Count;
+		Filled(ack.m_SecretItems);
+		shop.m_Goods.CopyTo(ack.m_SecretItems);
+		Send(ack);
+	}
+
+	void OnShopGoods(CliProto.CS_COMMON_SHOP_GOODS_REQ req)
+	{
+		GameShop shop = Shop(req.m_ShopType, false);
+		if (shop != null)
+		{
+			SendGoods(req.m_ShopType, shop, HeaderProto.ENotifyState.ENotifyState_ClientRequest);
+		}
+	}
+
+	/// <summary>
+	/// A refresh costs what RefreshCost gives for the day's next refresh, and is refused past
+	/// DayRefreshNum.
+	/// </summary>
+	void OnShopRefresh(CliProto.CS_COMMON_SHOP_REFRESH_REQ req)
+	{
+		GameShop shop = Shop(req.m_ShopType, false);
+		if (shop == null)
+		{
+			return;
+		}
+		Dictionary<string, string> config = Table("dmdsshopconfig.commonshops")[req.m_ShopType];
+		int limit = Int(config, "DayRefreshNum");
+		int costType = Int(config, "RefreshCostType");
+		int cost = RefreshCost(config["RefreshCost"], shop.m_RefreshedCount + 1);
+		if ((limit != 0 && shop.m_RefreshedCount >= limit) || CanPay(costType, cost, 0) != SHOP_OK)
+		{
+			return;
+		}
+		Pay(costType, cost, 0);
+		shop.m_RefreshedCount++;
+		int refreshed = shop.m_RefreshedCount;
+		shop = Shop(req.m_ShopType, true);
+		shop.m_RefreshedCount = refreshed;
+		SendGoods(req.m_ShopType, shop, HeaderProto.ENotifyState.ENotifyState_ClientOperation);
+	}
+
+	/// <summary>
+	/// "times:cost|times:cost": the cost of the highest times not above the refresh's number.
+	/// </summary>
+	static int RefreshCost(string costs, int time)
+	{
+		int found = 0;
+		foreach (string step in costs.Split('|'))
+		{
+			string[] pair = step.Split(':');
+			int times;
+			if (pair.Length == 2 && int.TryParse(pair[0], out times) && time >= times)
+			{
+				found = int.Parse(pair[1]);
+			}
+		}
+		return found;
+	}
+
+	void OnShopBuy(CliProto.CS_COMMON_SHOP_BUY_REQ req)
+	{
+		CliProto.SC_COMMON_SHOP_BUY_ACK ack = new CliProto.SC_COMMON_SHOP_BUY_ACK();
+		ack.m_ShopType = req.m_ShopType;
+		ack.m_UID = req.m_UID;
+		ack.m_Pos = req.m_Pos;
+		ack.m_ExtraData = req.m_ExtraData;
+		Filled(ack.m_Items);
+		ack.m_Result = ShopBuy(req, ack);
+		Send(ack);
+	}
+
+	byte ShopBuy(CliProto.CS_COMMON_SHOP_BUY_REQ req, CliProto.SC_COMMON_SHOP_BUY_ACK ack)
+	{
+		GameShop shop = Shop(req.m_ShopType, false);
+		CliProto.SCommonItemInfo goods = shop == null ? null : shop.m_Goods.Find(g => g.m_UID == req.m_UID && g.m_Pos == req.m_Pos);
+		Dictionary<string, string> row;
+		if (goods == null || !Table("dmdsshopconfig.commonshops_goodspool").TryGetValue(goods.m_UID, out row))
+		{
+			return SHOP_FAIL;
+		}
+		int limit = Int(row, "RefreshBuyLimit");
+		if (limit != 0 && goods.m_Bought >= limit)
+		{
+			return SHOP_FAIL;
+		}
+		int costType = Int(row, "CostType");
+		int cost = Int(row, "CostNum") * Int(row, "Discount") / 10000;
+		int costItem = Int(row, "CostItemId");
+		byte result = CanPay(costType, cost, costItem);
+		if (result != SHOP_OK)
+		{
+			return result;
+		}
+		int itemID = Int(row, "ItemId");
+		if (!IsPiece(itemID) && !BagHasRoom(1))
+		{
+			return SHOP_BAGFULL;
+		}
+		Pay(costType, cost, costItem);
+		Give(itemID, Int(row, "ItemNum"));
+		goods.m_Bought++;
+		ack.m_ItemCount = 1;
+		ack.m_Items[0].m_GoodsId = (uint)itemID;
+		ack.m_Items[0].m_Num = (uint)Int(row, "ItemNum");
+		return SHOP_OK;
+	}
+
+	/// <summary>
+	/// How many of the item the role holds, bagged or gathered.
+	/// </summary>
+	int Held(int templateID)
+	{
+		GameShopRole shop = ShopRole;
+		int count;
+		if (shop.m_Gathers.TryGetValue(templateID, out count))
+		{
+			return count;
+		}
+		foreach (HeaderProto.SXITEM item in shop.m_Bag)
+		{
+			count += item.m_TID == templateID ? item.m_CT : 0;
+		}
+		return count;
+	}
+
+	void Take(int templateID, int count)
+	{
+		if (IsPiece(templateID))
+		{
+			Give(templateID, -count);
+			return;
+		}
+		foreach (HeaderProto.SXITEM item in ShopRole.m_Bag.FindAll(i => i.m_TID == templateID))
+		{
+			int taken = Math.Min(count, item.m_CT);
+			item.m_CT -= taken;
+			count -= taken;
+			if (item.m_CT > 0)
+			{
+				CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
+				enter.m_Item = item;
+				Send(enter);
+				continue;
+			}
+			ShopRole.m_Bag.Remove(item);
+			CliProto.SC_ROLE_BAG_SINGLE_LEAVE_NTF leave = new CliProto.SC_ROLE_BAG_SINGLE_LEAVE_NTF();
+			leave.m_ItemUUID = item.m_UID;
+			Send(leave);
+		}
+	}
+
+	/// <summary>
+	/// Recycling turns each picked item into GenItemCount points of its GenItemID.
+	/// </summary>
+	void OnRecycle(CliProto.CS_RECYCLE_ITEM_REQ req)
+	{
+		CliProto.SC_RECYCLE_ITEM_ACK ack = new CliProto.SC_RECYCLE_ITEM_ACK();
+		Filled(ack.m_Items);
+		for (int i = 0; i < req.m_Count; i++)
+		{
+			Dictionary<string, string> row;
+			HeaderProto.SBaseItemInfo picked = req.m_Items[i];
+			if (picked.m_Num <= 0 || Held(picked.m_TemplateId) < picked.m_Num || !Items().TryGetValue(picked.m_TemplateId, out row) || Int(row, "GenItemCount") <= 0)
+			{
+				ack.m_Result = SHOP_FAIL;
+				Send(ack);
+				return;
+			}
+		}
+		for (int i = 0; i < req.m_Count; i++)
+		{
+			Dictionary<string, string> row = Items()[req.m_Items[i].m_TemplateId];
+			Take(req.m_Items[i].m_TemplateId, req.m_Items[i].m_Num);
+			Give(Int(row, "GenItemID"), Int(row, "GenItemCount") * req.m_Items[i].m_Num);
+			ack.m_Items[ack.m_Count].m_TemplateId = Int(row, "GenItemID");
+			ack.m_Items[ack.m_Count].m_Num = Int(row, "GenItemCount") * req.m_Items[i].m_Num;
+			ack.m_Count++;
+		}
+		Send(ack);
+	}
+}
