@@ -34,6 +34,9 @@ public static class Program
 			case "type":
 				Touch.Type(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
 				break;
+			case "swipe":
+				Touch.Swipe(parts.Length > 1 ? parts[1] : "", Step);
+				break;
 			case "show":
 				Touch.Show(parts.Length > 1 ? line.Substring(parts[0].Length).Trim() : null);
 				break;

@@ -22,6 +22,22 @@ public static class Touch
 		}
 	}
 
+	/// <summary>
+	/// Draws a finger 300 pixels across the middle of the screen, left, right, up or down.
+	/// </summary>
+	public static void Swipe(string direction, float step)
+	{
+		Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+		Vector3 way = direction == "left" ? -Vector3.right : direction == "right" ? Vector3.right : direction == "up" ? Vector3.up : direction == "down" ? -Vector3.up : Vector3.zero;
+		if (way == Vector3.zero)
+		{
+			Console.WriteLine("swipe left, right, up or down");
+			return;
+		}
+		PlayerLoop.Swipe(centre, centre + way * 300f, step);
+		Console.WriteLine("swiped " + direction);
+	}
+
 	public static void Type(string path, string text)
 	{
 		GameObject go = GameObject.Find(path);

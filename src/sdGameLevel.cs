@@ -524,11 +524,18 @@ public class sdGameLevel : MonoBehaviour
 	public List<sdItemProperty> m_resultItems = new List<sdItemProperty>();
 
 	/// <summary>
-	/// A draw (0 avatar, 1 pet) has come back with its items; the stage itself only shows them.
+	/// A draw (0 avatar, 1 pet) has come back with its items. A pet draw hides the pet gacha
+	/// window behind the summon, which brings it back with the results.
 	/// </summary>
 	public void PlayGachaAction(int iType, List<sdItemProperty> items, string strSound)
 	{
 		m_resultItems = items;
+		if (iType == 1)
+		{
+			tempPetUI = UIMgr.Get(eUI.GACHA_PET).gameObject;
+			tempPetUI.SetActive(false);
+			Singleton<sdUICharacter>.Instance.ShowPetGachaActionWnd();
+		}
 	}
 
 	/// <summary>

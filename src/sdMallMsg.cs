@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using static CliProto;
 using static HeaderProto;
 
@@ -9,7 +10,92 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_LIST_NTF, msg_SCID_SHOP_GATCHA_LIST_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_UPDATE_NTF, msg_SCID_SHOP_GATCHA_UPDATE_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_VIP_INFO_NTF, msg_SCID_VIP_INFO_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_BUY_ACK, msg_SCID_SHOP_GATCHA_BUY_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_RETRY_ACK, msg_SCID_SHOP_GATCHA_RETRY_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_DETAIL_ACK, msg_SCID_SHOP_GATCHA_DETAIL_ACK);
 		return true;
+	}
+
+	/// <summary>
+	/// The drawn items go to the avatar window when the draw is an avatar draw, else to the pet
+	/// window; a refused draw says why.
+	/// </summary>
+	public static void msg_SCID_SHOP_GATCHA_BUY_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_SHOP_GATCHA_BUY_ACK ack = (SC_SHOP_GATCHA_BUY_ACK)msg;
+		if (ack.m_Result == 4)
+		{
+			Singleton<sdUICharacter>.Instance.ShowReChargeOkCanel();
+			return;
+		}
+		if (ack.m_Result != 0)
+		{
+			string text = ack.m_Result == 2 ? sdConfDataMgr.Instance().GetShowStr("bagfull") : EyeLocale.GetLocalText(ack.m_Result == 8 ? "5105" : "5143");
+			Singleton<sdUICharacter>.Instance.ShowOkMsg(text, null, false);
+			return;
+		}
+		if (Singleton<sdMallManager>.Instance.GetGachaAvatar(ack.m_ID) != null)
+		{
+			AvatarGachaPanel avatar = UIMgr.Get<AvatarGachaPanel>(eUI.GACHA_AVATAR);
+			if (avatar != null)
+			{
+				avatar.BuyPetAck(ack);
+			}
+			return;
+		}
+		MagicTowerPanel pet = UIMgr.Get<MagicTowerPanel>(eUI.GACHA_PET);
+		if (pet != null)
+		{
+			pet.CheckEffectsLoaded(ack);
+		}
+	}
+
+	public static void msg_SCID_SHOP_GATCHA_RETRY_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_SHOP_GATCHA_RETRY_ACK ack = (SC_SHOP_GATCHA_RETRY_ACK)msg;
+		MagicTowerPanel pet = UIMgr.Get<MagicTowerPanel>(eUI.GACHA_PET);
+		if (ack.m_ResultCode == 0 && pet != null)
+		{
+			pet.RefreshPickOneCardInfo((uint)ack.m_ItemInfo.m_TemplateId, ack.m_ItemInfo.m_Num);
+		}
+	}
+
+	/// <summary>
+	/// The rate list: each grade's chance, and the names of the draw's goods of that grade.
+	/// </summary>
+	public static void msg_SCID_SHOP_GATCHA_DETAIL_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_SHOP_GATCHA_DETAIL_ACK ack = (SC_SHOP_GATCHA_DETAIL_ACK)msg;
+		stProvide data = new stProvide();
+		data.InfoItem = new List<stProvideInfoItem>();
+		data.isShowRarelity = true;
+		data.provide_Title = EyeLocale.GetLocalText("6541");
+		string[] names = new string[ack.m_RateCount];
+		for (int i = 0; i < ack.m_RateCount; i++)
+		{
+			stProvideInfoItem item = new stProvideInfoItem();
+			item.grade = EyeLocale.GetLocalText((6497 + i).ToString());
+			item.ratio = string.Format("{0:0.##}%", ack.m_ProvideRate[i] / 100f);
+			data.InfoItem.Add(item);
+			names[i] = string.Empty;
+		}
+		for (int i = 0; i < ack.m_DropCount; i++)
+		{
+			sdItemProperty prop = sdConfDataMgr.Instance().GetItemById(ack.m_DropItems[i]);
+			int grade = 5 - prop.Quility;
+			names[grade] += (names[grade].Length > 0 ? ", " : string.Empty) + prop.ShowName;
+		}
+		data.grade_info_sss = names[0];
+		data.grade_info_ss = names[1];
+		data.grade_info_s = names[2];
+		data.grade_info_a = names[3];
+		data.grade_info_b = names[4];
+		MagicTowerPanel pet = UIMgr.Get<MagicTowerPanel>(eUI.GACHA_PET);
+		if (pet != null)
+		{
+			pet.m_Ratiodata = data;
+		}
+		Singleton<sdUICharacter>.Instance.ShowProvideWnd(data);
 	}
 
 	public static void msg_SCID_SHOP_GATCHA_LIST_NTF(int iMsgID, ref CMessage msg)

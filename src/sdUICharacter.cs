@@ -486,9 +486,32 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		}
 	}
 
+	/// <summary>
+	/// The pet summon: a new action window each draw, which hands the results back to the pet
+	/// gacha window when it ends.
+	/// </summary>
+	public void ShowPetGachaActionWnd()
+	{
+		GameObject wnd = LoadWnd("UI/UIPrefab/Shop/$ShopPrefab/$PetGachaActionWnd.prefab");
+		if (wnd != null)
+		{
+			wnd.name = "$PetGachaActionWnd";
+		}
+	}
+
 	public AvatarGachaActionUI GetAvatarGachaActionUI()
 	{
 		return (m_avatarGachaActionWnd != null) ? m_avatarGachaActionWnd.GetComponent<AvatarGachaActionUI>() : null;
+	}
+
+	public void ShowProvideWnd(stProvide data)
+	{
+		RemoveProvideWnd();
+		GameObject wnd = LoadWnd("UI/UIPrefab/Shop/$ShopPrefab/ProvideWnd.prefab");
+		if (wnd != null)
+		{
+			wnd.GetComponent<ProvideWnd>().Init(data);
+		}
 	}
 
 	public void RemoveProvideWnd()
@@ -1386,9 +1409,15 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		UIMgr.Show(eUI.SKILL);
 	}
 
+	/// <summary>
+	/// The pet gacha window opens on the first pet draw of the list.
+	/// </summary>
 	public void ShowPetShop()
 	{
-		UIMgr.Show(eUI.GACHA_PET);
+		ResLoadParams param = new ResLoadParams();
+		List<HeaderProto.SGatchaInfo> list = Singleton<sdMallManager>.Instance.m_gachaSoldierList;
+		param.userdata2 = list.Count > 0 ? list[0].m_ID : 0;
+		UIMgr.Show(eUI.GACHA_PET, param);
 	}
 
 	public void ShowPVPMain(bool bShow = true)

@@ -18,6 +18,19 @@ public class GameShopRole
 	public ulong m_NextUID = 1;
 	public Dictionary<int, GameShop> m_Shops = new Dictionary<int, GameShop>();
 	public DateTime m_MysteryEnd;
+	public Dictionary<int, GameGacha> m_Gachas = new Dictionary<int, GameGacha>();
+	public int m_DrawnGacha;
+	public List<CliProto.SGatchaItemInfo> m_Drawn = new List<CliProto.SGatchaItemInfo>();
+}
+
+/// <summary>
+/// A draw's free state: the unix second of the next free draw and the free draws taken today.
+/// </summary>
+public class GameGacha
+{
+	public ulong m_FreeTime;
+	public int m_DayFreeCount;
+	public DateTime m_Day;
 }
 
 public class GameShop
@@ -528,6 +541,228 @@ public partial class GameSession
 			ack.m_Items[ack.m_Count].m_TemplateId = Int(row, "GenItemID");
 			ack.m_Items[ack.m_Count].m_Num = Int(row, "GenItemCount") * req.m_Items[i].m_Num;
 			ack.m_Count++;
+		}
+		Send(ack);
+	}
+
+	GameGacha Gacha(int id, Dictionary<string, string> row)
+	{
+		GameGacha gacha;
+		if (!ShopRole.m_Gachas.TryGetValue(id, out gacha))
+		{
+			gacha = new GameGacha();
+			gacha.m_FreeTime = Int(row, "FreeHours") > 0 ? (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds() : 0;
+			ShopRole.m_Gachas[id] = gacha;
+		}
+		if (gacha.m_Day != DateTime.Today)
+		{
+			gacha.m_Day = DateTime.Today;
+			gacha.m_DayFreeCount = 0;
+		}
+		return gacha;
+	}
+
+	HeaderProto.SGatchaInfo GachaInfo(int id, Dictionary<string, string> row)
+	{
+		GameGacha gacha = Gacha(id, row);
+		HeaderProto.SGatchaInfo info = new HeaderProto.SGatchaInfo();
+		info.m_ID = id;
+		info.m_SubType = (byte)Int(row, "SubType");
+		info.m_CostType = (byte)Int(row, "CostType");
+		info.m_Price = Int(row, "Price");
+		info.m_Price10 = Int(row, "Price10");
+		info.m_FreeTime = gacha.m_FreeTime;
+		info.m_DayFreeCount = gacha.m_DayFreeCount;
+		info.m_DayFreeLimit = Int(row, "DayFreeLimit");
+		foreach (string sample in row["Samples"].Split('|'))
+		{
+			int pet;
+			if (int.TryParse(sample, out pet) && info.m_SampleNum < info.m_SampleID.Length)
+			{
+				info.m_SampleID[info.m_SampleNum++] = pet;
+			}
+		}
+		GameServer.Copy(info.m_Badge1, row["Badge"]);
+		GameServer.Copy(info.m_BadgeText1, row["BadgeText"]);
+		return info;
+	}
+
+	void OnGachaList(CliProto.CS_SHOP_GATCHA_LIST_REQ req)
+	{
+		CliProto.SC_SHOP_GATCHA_LIST_NTF ntf = new CliProto.SC_SHOP_GATCHA_LIST_NTF();
+		Filled(ntf.m_Datas);
+		foreach (KeyValuePair<int, Dictionary<string, string>> row in Table("gacha"))
+		{
+			ntf.m_Datas[ntf.m_Count++] = GachaInfo(row.Key, row.Value);
+		}
+		Send(ntf);
+	}
+
+	List<Dictionary<string, string>> GachaDrops(int id)
+	{
+		List<Dictionary<string, string>> drops = new List<Dictionary<string, string>>();
+		foreach (Dictionary<string, string> row in Table("gachadrop").Values)
+		{
+			if (Int(row, "GachaID") == id)
+			{
+				drops.Add(row);
+			}
+		}
+		return drops;
+	}
+
+	CliProto.SGatchaItemInfo DrawGacha(List<Dictionary<string, string>> drops)
+	{
+		Dictionary<string, string> drop = Draw(drops, "Weight");
+		CliProto.SGatchaItemInfo item = new CliProto.SGatchaItemInfo();
+		item.m_ItemInfo.m_TemplateId = Int(drop, "ItemId");
+		item.m_ItemInfo.m_Num = Int(drop, "Num");
+		item.m_IsRetry = (byte)Int(drop, "Retry");
+		return item;
+	}
+
+	/// <summary>
+	/// A draw is free while its free time has come and today's free draws are not used up;
+	/// otherwise it costs Price, or Price10 for ten. The items wait in the role until the client
+	/// asks them provided.
+	/// </summary>
+	void OnGachaBuy(CliProto.CS_SHOP_GATCHA_BUY_REQ req)
+	{
+		CliProto.SC_SHOP_GATCHA_BUY_ACK ack = new CliProto.SC_SHOP_GATCHA_BUY_ACK();
+		ack.m_ID = req.m_ID;
+		Filled(ack.m_Items);
+		Dictionary<string, string> row;
+		if (!Table("gacha").TryGetValue(req.m_ID, out row) || (req.m_Count != 1 && req.m_Count != 10))
+		{
+			ack.m_Result = SHOP_FAIL;
+			Send(ack);
+			return;
+		}
+		ProvideGacha();
+		GameGacha gacha = Gacha(req.m_ID, row);
+		ulong now = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		int limit = Int(row, "DayFreeLimit");
+		bool free = Int(row, "SubType") == (int)HeaderProto.EGatchaSubType.EGatchaSubType_First || (req.m_Count == 1 && gacha.m_FreeTime != 0 && now >= gacha.m_FreeTime && (limit <= 0 || gacha.m_DayFreeCount < limit));
+		int cost = free ? 0 : Int(row, req.m_Count == 1 ? "Price" : "Price10");
+		ack.m_Result = CanPay(Int(row, "CostType"), cost, 0);
+		if (ack.m_Result == SHOP_OK && !BagHasRoom(req.m_Count))
+		{
+			ack.m_Result = SHOP_BAGFULL;
+		}
+		if (ack.m_Result != SHOP_OK)
+		{
+			Send(ack);
+			return;
+		}
+		Pay(Int(row, "CostType"), cost, 0);
+		if (free && gacha.m_FreeTime != 0)
+		{
+			gacha.m_FreeTime = now + (ulong)Int(row, "FreeHours") * 3600;
+			gacha.m_DayFreeCount++;
+		}
+		List<Dictionary<string, string>> drops = GachaDrops(req.m_ID);
+		ShopRole.m_DrawnGacha = req.m_ID;
+		for (int i = 0; i < req.m_Count; i++)
+		{
+			ShopRole.m_Drawn.Add(DrawGacha(drops));
+		}
+		SendDrawn(ack);
+		CliProto.SC_SHOP_GATCHA_UPDATE_NTF update = new CliProto.SC_SHOP_GATCHA_UPDATE_NTF();
+		update.m_Data = GachaInfo(req.m_ID, row);
+		Send(update);
+	}
+
+	void SendDrawn(CliProto.SC_SHOP_GATCHA_BUY_ACK ack)
+	{
+		ack.m_ID = ShopRole.m_DrawnGacha;
+		ack.m_Count = (byte)ShopRole.m_Drawn.Count;
+		ShopRole.m_Drawn.CopyTo(ack.m_Items);
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A result the draw marked for retry is drawn once more, and may not be retried again.
+	/// </summary>
+	void OnGachaRetry(CliProto.CS_SHOP_GATCHA_RETRY_REQ req)
+	{
+		CliProto.SC_SHOP_GATCHA_RETRY_ACK ack = new CliProto.SC_SHOP_GATCHA_RETRY_ACK();
+		ack.m_Index = req.m_Index;
+		List<CliProto.SGatchaItemInfo> drawn = ShopRole.m_Drawn;
+		if (req.m_Index < 0 || req.m_Index >= drawn.Count || drawn[req.m_Index].m_IsRetry == 0)
+		{
+			ack.m_ResultCode = SHOP_FAIL;
+			Send(ack);
+			return;
+		}
+		drawn[req.m_Index] = DrawGacha(GachaDrops(ShopRole.m_DrawnGacha));
+		drawn[req.m_Index].m_IsRetry = 0;
+		ack.m_ItemInfo = drawn[req.m_Index].m_ItemInfo;
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The starter draw may be drawn again whole until its items are provided.
+	/// </summary>
+	void OnGachaRetryAll(CliProto.CS_SHOP_GATCHA_RETRY_ALL_REQ req)
+	{
+		Dictionary<string, string> row;
+		if (ShopRole.m_Drawn.Count == 0 || !Table("gacha").TryGetValue(ShopRole.m_DrawnGacha, out row) || Int(row, "SubType") != (int)HeaderProto.EGatchaSubType.EGatchaSubType_First)
+		{
+			return;
+		}
+		List<Dictionary<string, string>> drops = GachaDrops(ShopRole.m_DrawnGacha);
+		for (int i = 0; i < ShopRole.m_Drawn.Count; i++)
+		{
+			ShopRole.m_Drawn[i] = DrawGacha(drops);
+		}
+		CliProto.SC_SHOP_GATCHA_BUY_ACK ack = new CliProto.SC_SHOP_GATCHA_BUY_ACK();
+		Filled(ack.m_Items);
+		SendDrawn(ack);
+	}
+
+	void ProvideGacha()
+	{
+		foreach (CliProto.SGatchaItemInfo item in ShopRole.m_Drawn)
+		{
+			Give(item.m_ItemInfo.m_TemplateId, item.m_ItemInfo.m_Num);
+		}
+		ShopRole.m_Drawn.Clear();
+	}
+
+	void OnGachaProvide(CliProto.CS_SHOP_GATCHA_PROVIDE_REQ req)
+	{
+		CliProto.SC_SHOP_GATCHA_PROVIDE_ACK ack = new CliProto.SC_SHOP_GATCHA_PROVIDE_ACK();
+		ack.m_ResultCode = ShopRole.m_Drawn.Count > 0 && req.m_GatchaId == ShopRole.m_DrawnGacha ? SHOP_OK : SHOP_FAIL;
+		if (ack.m_ResultCode == SHOP_OK)
+		{
+			ProvideGacha();
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The draw's goods, and the chance of each quality from 5 down to 1 in hundredths of a percent.
+	/// </summary>
+	void OnGachaDetail(CliProto.CS_SHOP_GATCHA_DETAIL_REQ req)
+	{
+		CliProto.SC_SHOP_GATCHA_DETAIL_ACK ack = new CliProto.SC_SHOP_GATCHA_DETAIL_ACK();
+		ack.m_ID = req.m_ID;
+		List<Dictionary<string, string>> drops = GachaDrops(req.m_ID);
+		int total = 0;
+		foreach (Dictionary<string, string> drop in drops)
+		{
+			total += Int(drop, "Weight");
+		}
+		ack.m_RateCount = (byte)ack.m_ProvideRate.Length;
+		foreach (Dictionary<string, string> drop in drops)
+		{
+			int itemID = Int(drop, "ItemId");
+			if (Array.IndexOf(ack.m_DropItems, itemID, 0, ack.m_DropCount) < 0)
+			{
+				ack.m_DropItems[ack.m_DropCount++] = itemID;
+			}
+			int grade = 5 - Int(Items()[itemID], "Quility");
+			ack.m_ProvideRate[grade] += (ushort)(Int(drop, "Weight") * 10000 / total);
 		}
 		Send(ack);
 	}

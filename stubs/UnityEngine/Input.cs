@@ -1,9 +1,13 @@
-// Stands in for the Unity engine: input devices (no key, button or touch is ever pressed).
+// Stands in for the Unity engine: input devices (no key or touch is ever pressed; the mouse button only as the start swipes).
 namespace UnityEngine
 {
 	public class Input
 	{
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		static Vector3 s_mousePosition;
+		static int s_downFrame = -1;
+		static int s_upFrame = -1;
+
+		public static Vector3 mousePosition { get { return s_mousePosition; } }
 		public static int touchCount { get { return 0; } }
 		public static bool anyKeyDown { get { return false; } }
 
@@ -24,17 +28,33 @@ namespace UnityEngine
 
 		public static bool GetMouseButton(int button)
 		{
-			return false;
+			return button == 0 && s_downFrame > s_upFrame;
 		}
 
 		public static bool GetMouseButtonDown(int button)
 		{
-			return false;
+			return button == 0 && s_downFrame == Time.frameCount;
 		}
 
 		public static bool GetMouseButtonUp(int button)
 		{
-			return false;
+			return button == 0 && s_upFrame == Time.frameCount;
+		}
+
+		/// <summary>
+		/// Presses or lifts the left button at the position from the next frame on.
+		/// </summary>
+		internal static void Press(Vector3 position, bool down)
+		{
+			s_mousePosition = position;
+			if (down)
+			{
+				s_downFrame = Time.frameCount + 1;
+			}
+			else
+			{
+				s_upFrame = Time.frameCount + 1;
+			}
 		}
 
 		public static Touch GetTouch(int index)

@@ -37,6 +37,17 @@ namespace UnityEngine
 		static float s_fixedTime;
 		static AsyncOperation s_pendingLoad;
 
+		/// <summary>
+		/// A finger drawn across the screen: pressed at from for a frame, lifted at to the next.
+		/// </summary>
+		public static void Swipe(Vector3 from, Vector3 to, float deltaTime)
+		{
+			Input.Press(from, true);
+			Frame(deltaTime);
+			Input.Press(to, false);
+			Frame(deltaTime);
+		}
+
 		public static void Frame(float deltaTime)
 		{
 			Time.Advance(deltaTime);

@@ -149,6 +149,10 @@ namespace UnityEngine
 		public int renderQueue = 2000;
 		System.Collections.Generic.Dictionary<string, object> m_values = new System.Collections.Generic.Dictionary<string, object>();
 
+		Material()
+		{
+		}
+
 		public Material(Shader shader)
 		{
 			this.shader = shader;
