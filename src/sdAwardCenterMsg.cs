@@ -1,7 +1,8 @@
 using System.Text;
 
 /// <summary>
-/// Award centre requests: a gift coupon, the daily sign-in, and the note that a story was shared.
+/// Award centre requests: a gift coupon, the daily sign-in, a level's award, and the note that a
+/// story was shared.
 /// </summary>
 public class sdAwardCenterMsg : UnityEngine.Object
 {
@@ -28,6 +29,13 @@ public class sdAwardCenterMsg : UnityEngine.Object
 		SDNetGlobal.SendMessage(req);
 	}
 
+	public static void Send_CS_GIFT_LEVEL(int iLevel)
+	{
+		CliProto.CS_GIFT_LEVEL req = new CliProto.CS_GIFT_LEVEL();
+		req.m_Level = iLevel;
+		SDNetGlobal.SendMessage(req);
+	}
+
 	public static void Send_CS_MAIN_TASK_SNS_NTF(int iParam)
 	{
 		CliProto.CS_MAIN_TASK_SNS_NTF req = new CliProto.CS_MAIN_TASK_SNS_NTF();
@@ -38,6 +46,7 @@ public class sdAwardCenterMsg : UnityEngine.Object
 	private static void msg_SCID_GIFT_SIGN_NTF(int iMsgID, ref CMessage msg)
 	{
 		Singleton<EverydayAwardWnd>.Instance.m_dirt = ((CliProto.SC_GIFT_SIGN_NTF)msg).m_CanSign != 0;
+		Singleton<EverydayAwardWnd>.Instance.m_signCount = ((CliProto.SC_GIFT_SIGN_NTF)msg).m_SignCount;
 	}
 
 	private static void msg_SCID_GIFT_SIGN_ACK(int iMsgID, ref CMessage msg)
@@ -45,6 +54,12 @@ public class sdAwardCenterMsg : UnityEngine.Object
 		if (((CliProto.SC_GIFT_SIGN_ACK)msg).m_OK != 0)
 		{
 			Singleton<EverydayAwardWnd>.Instance.m_dirt = false;
+			Singleton<EverydayAwardWnd>.Instance.m_signCount = ((CliProto.SC_GIFT_SIGN_ACK)msg).m_Day;
+			CBaseUI wnd = UIMgr.Get(eUI.AWARD_EVERYDAY);
+			if (wnd != null && wnd.Is_visible())
+			{
+				Singleton<EverydayAwardWnd>.Instance.RefreshDailyAwardList(true, wnd.gameObject, false);
+			}
 		}
 	}
 
@@ -58,5 +73,6 @@ public class sdAwardCenterMsg : UnityEngine.Object
 			wnd.m_listLevel.Add(ntf.m_Level[i]);
 		}
 		wnd.m_dirt = wnd.m_listLevel.Count > 0;
+		wnd.RefreshUpgradeAwardList(true);
 	}
 }

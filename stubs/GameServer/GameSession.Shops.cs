@@ -13,6 +13,7 @@ public class GameShopRole
 	public uint m_NonMoney = 1000;
 	public uint m_NonCash = 300;
 	public uint m_Cash;
+	public int m_EP = 100;
 	public List<HeaderProto.SXITEM> m_Bag = new List<HeaderProto.SXITEM>();
 	public Dictionary<int, int> m_Gathers = new Dictionary<int, int>();
 	public ulong m_NextUID = 1;
@@ -21,6 +22,10 @@ public class GameShopRole
 	public Dictionary<int, GameGacha> m_Gachas = new Dictionary<int, GameGacha>();
 	public int m_DrawnGacha;
 	public List<CliProto.SGatchaItemInfo> m_Drawn = new List<CliProto.SGatchaItemInfo>();
+	public Dictionary<int, DateTime> m_Meals = new Dictionary<int, DateTime>();
+	public DateTime m_SignDay;
+	public int m_SignCount;
+	public List<int> m_LevelAwards = new List<int>();
 }
 
 /// <summary>
@@ -114,6 +119,7 @@ public partial class GameSession
 		pro.m_NonMoney = shop.m_NonMoney;
 		pro.m_NonCash = shop.m_NonCash;
 		pro.m_Cash = shop.m_Cash;
+		pro.m_EP = shop.m_EP;
 	}
 
 	/// <summary>
@@ -765,5 +771,129 @@ public partial class GameSession
 			ack.m_ProvideRate[grade] += (ushort)(Int(drop, "Weight") * 10000 / total);
 		}
 		Send(ack);
+	}
+
+	/// <summary>
+	/// What the role may claim when it enters: today's sign-in and the level awards it has reached.
+	/// </summary>
+	void SendAwards()
+	{
+		CliProto.SC_GIFT_SIGN_NTF sign = new CliProto.SC_GIFT_SIGN_NTF();
+		sign.m_CanSign = (byte)(ShopRole.m_SignDay == DateTime.Today ? 0 : 1);
+		sign.m_SignCount = (byte)ShopRole.m_SignCount;
+		Send(sign);
+		SendLevelAwards();
+	}
+
+	/// <summary>
+	/// The meals of dayfood served now and not eaten today.
+	/// </summary>
+	List<int> Meals()
+	{
+		List<int> meals = new List<int>();
+		foreach (KeyValuePair<int, Dictionary<string, string>> meal in Table("dayfood"))
+		{
+			DateTime eaten;
+			bool served = DateTime.Now.Hour >= Int(meal.Value, "StartHour") && DateTime.Now.Hour < Int(meal.Value, "EndHour");
+			if (served && !(ShopRole.m_Meals.TryGetValue(meal.Key, out eaten) && eaten == DateTime.Today))
+			{
+				meals.Add(meal.Key);
+			}
+		}
+		return meals;
+	}
+
+	void OnMealInfo()
+	{
+		CliProto.SC_GIFT_EP_INFO_ACK ack = new CliProto.SC_GIFT_EP_INFO_ACK();
+		Filled(ack.m_ConfigData);
+		foreach (int meal in Meals())
+		{
+			ack.m_DayFoodID[ack.m_Count++] = meal;
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A meal gives its EP once a day, only while it is served.
+	/// </summary>
+	void OnMeal(CliProto.CS_GIFT_RECEIVE_EP_REQ req)
+	{
+		CliProto.SC_GIFT_RECEIVE_EP_ACK ack = new CliProto.SC_GIFT_RECEIVE_EP_ACK();
+		ack.m_DayFoodID = req.m_DayFoodID;
+		Dictionary<string, string> meal;
+		DateTime eaten;
+		if (ShopRole.m_Meals.TryGetValue(req.m_DayFoodID, out eaten) && eaten == DateTime.Today)
+		{
+			ack.m_Result = (byte)HeaderProto.EReceiveEPResult.EReceiveEPResult_AlreadyGet;
+		}
+		else if (!Meals().Contains(req.m_DayFoodID) || !Table("dayfood").TryGetValue(req.m_DayFoodID, out meal))
+		{
+			ack.m_Result = (byte)HeaderProto.EReceiveEPResult.EReceiveEPResult_NotInTime;
+		}
+		else
+		{
+			ShopRole.m_Meals[req.m_DayFoodID] = DateTime.Today;
+			ShopRole.m_EP += Int(meal, "EP");
+			ack.m_Result = (byte)HeaderProto.EReceiveEPResult.EReceiveEPResult_Success;
+			SendMoney();
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// One sign-in a day; the n-th gives the month's dailyaward row of LoginDays n.
+	/// </summary>
+	void OnSign(CliProto.CS_GIFT_SIGN_REQ req)
+	{
+		CliProto.SC_GIFT_SIGN_ACK ack = new CliProto.SC_GIFT_SIGN_ACK();
+		if (ShopRole.m_SignDay != DateTime.Today)
+		{
+			ShopRole.m_SignDay = DateTime.Today;
+			ShopRole.m_SignCount++;
+			foreach (Dictionary<string, string> row in Table("dailyaward").Values)
+			{
+				if (Int(row, "Month") == DateTime.Today.Month && Int(row, "LoginDays") == ShopRole.m_SignCount)
+				{
+					Give(Int(row, "ItemID"), Int(row, "ItemNum"));
+				}
+			}
+			ack.m_OK = 1;
+		}
+		ack.m_Day = (byte)ShopRole.m_SignCount;
+		Send(ack);
+	}
+
+	void SendLevelAwards()
+	{
+		CliProto.SC_GIFT_LEVEL_NTF ntf = new CliProto.SC_GIFT_LEVEL_NTF();
+		foreach (int level in Table("upgradeaward").Keys)
+		{
+			if (level <= m_Role.m_Level && !ShopRole.m_LevelAwards.Contains(level))
+			{
+				ntf.m_Level[ntf.m_Count++] = (uint)level;
+			}
+		}
+		Send(ntf);
+	}
+
+	/// <summary>
+	/// A level's award is given once, once the role has reached the level.
+	/// </summary>
+	void OnLevelAward(CliProto.CS_GIFT_LEVEL req)
+	{
+		Dictionary<string, string> row;
+		if (req.m_Level <= m_Role.m_Level && !ShopRole.m_LevelAwards.Contains(req.m_Level) && Table("upgradeaward").TryGetValue(req.m_Level, out row))
+		{
+			ShopRole.m_LevelAwards.Add(req.m_Level);
+			for (int i = 1; i <= 4; i++)
+			{
+				if (Int(row, "ItemId" + i) != 0)
+				{
+					Give(Int(row, "ItemId" + i), Int(row, "ItemNum" + i));
+				}
+			}
+		}
+		SendLevelAwards();
 	}
 }
