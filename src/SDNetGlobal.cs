@@ -130,6 +130,7 @@ public class SDNetGlobal
 			return;
 		}
 		CliProto.LGDT_LOGIN_SUCCESS succ = msg.m_Reply.m_Succ;
+		UIPopupWWWSingleton<UIPopupWWWManager>.Instance.Start_Get_UIPopupList();
 		string strIP = Encoding.UTF8.GetString(succ.m_GateInfo.m_ListenIP).TrimEnd('\0');
 		if (!Connect(strIP, succ.m_GateInfo.m_ListenPort))
 		{

@@ -930,7 +930,7 @@ public partial class sdConfDataMgr
 			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
 			object record = Activator.CreateInstance(type);
 			FillFields(record, row);
-			records[row.id] = record;
+			records[record is RmbCharge ? (object)((RmbCharge)record).UId : row.id] = record;
 		}
 		OnLoadPackedRecords(file, records);
 	}

@@ -13,7 +13,19 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_BUY_ACK, msg_SCID_SHOP_GATCHA_BUY_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_RETRY_ACK, msg_SCID_SHOP_GATCHA_RETRY_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_DETAIL_ACK, msg_SCID_SHOP_GATCHA_DETAIL_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_ACK, msg_SCID_DIANJIN_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_INFO_ACK, msg_SCID_DIANJIN_INFO_ACK);
 		return true;
+	}
+
+	public static void msg_SCID_DIANJIN_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<GoldFingerPanel>.Instance.OnDianJinAck((SC_DIANJIN_ACK)msg);
+	}
+
+	public static void msg_SCID_DIANJIN_INFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<GoldFingerPanel>.Instance.OnDianJinInfoAck((SC_DIANJIN_INFO_ACK)msg);
 	}
 
 	/// <summary>

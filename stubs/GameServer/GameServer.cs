@@ -126,7 +126,11 @@ public class GameServer
 				text = OnLogin(context.Request.QueryString);
 				break;
 			case "/packageinfo":
-				text = "{\"showminlevel\":0,\"list\":[]}";
+				text = GameSession.PackageList(this, context.Request.QueryString);
+				break;
+			case "/packagepicture":
+				status = GameSession.PackagePicture(context.Request.QueryString["name"] ?? string.Empty) ? 200 : 404;
+				text = string.Empty;
 				break;
 			case "/":
 				text = "ok";

@@ -1,7 +1,9 @@
 // Stand-in for the game's server: the role's money, bag and shops, priced and stocked by the tables the client ships.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
+using LitJson;
 using System.Runtime.CompilerServices;
 
 /// <summary>
@@ -26,6 +28,9 @@ public class GameShopRole
 	public DateTime m_SignDay;
 	public int m_SignCount;
 	public List<int> m_LevelAwards = new List<int>();
+	public int m_DianJinUsed;
+	public DateTime m_DianJinDay;
+	public Dictionary<int, int> m_Packages = new Dictionary<int, int>();
 }
 
 /// <summary>
@@ -895,5 +900,171 @@ public partial class GameSession
 			}
 		}
 		SendLevelAwards();
+	}
+
+	/// <summary>
+	/// Today's gold finger trades: one a row of dianjin, the used ones counted from the first.
+	/// </summary>
+	int DianJinUsed()
+	{
+		if (ShopRole.m_DianJinDay != DateTime.Today)
+		{
+			ShopRole.m_DianJinDay = DateTime.Today;
+			ShopRole.m_DianJinUsed = 0;
+		}
+		return ShopRole.m_DianJinUsed;
+	}
+
+	void OnDianJinInfo()
+	{
+		CliProto.SC_DIANJIN_INFO_ACK ack = new CliProto.SC_DIANJIN_INFO_ACK();
+		ack.m_UsedTimes = DianJinUsed();
+		ack.m_AvailableTimes = Table("dianjin").Count - ack.m_UsedTimes;
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A trade takes its row's CostCash and gives GetMoney grown by the level and the trade's
+	/// number, doubled when the row's CritRate (in ten-thousandths) comes up.
+	/// </summary>
+	void OnDianJin(CliProto.CS_DIANJIN_REQ req)
+	{
+		Dictionary<string, string> row;
+		int used = DianJinUsed();
+		if (!Table("dianjin").TryGetValue(used + 1, out row) || CanPay((int)HeaderProto.ECostType.ECostType_Cash, Int(row, "CostCash"), 0) != SHOP_OK)
+		{
+			OnDianJinInfo();
+			return;
+		}
+		CliProto.SC_DIANJIN_ACK ack = new CliProto.SC_DIANJIN_ACK();
+		ack.m_Type = req.m_Type;
+		ack.m_Cost = Int(row, "CostCash");
+		ack.m_Crit = s_Random.Next(10000) < Int(row, "CritRate") ? 20000 : 10000;
+		ack.m_Add = (Int(row, "GetMoney") + m_Role.m_Level * 100 + (800 + m_Role.m_Level * 4) * (used + 1)) * ack.m_Crit / 10000;
+		ShopRole.m_NonMoney += (uint)ack.m_Add;
+		Pay((int)HeaderProto.ECostType.ECostType_Cash, (int)ack.m_Cost, 0);
+		ShopRole.m_DianJinUsed++;
+		ack.m_UsedTimes = ShopRole.m_DianJinUsed;
+		ack.m_AvailableTimes = Table("dianjin").Count - ack.m_UsedTimes;
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The package list of the HTTP front: the popups of the popup table with their items from
+	/// packageitem, pictures fetched from this server.
+	/// </summary>
+	public static string PackageList(GameServer server, NameValueCollection query)
+	{
+		WWWPopup_Json json = new WWWPopup_Json();
+		json.list = new List<WWWPopup>();
+		Dictionary<int, Dictionary<string, string>> items = Table("packageitem");
+		foreach (KeyValuePair<int, Dictionary<string, string>> row in Table("popup"))
+		{
+			WWWPopup popup = new WWWPopup();
+			popup.show = true;
+			popup.showPeriod = Int(row.Value, "ShowPeriod");
+			popup.showtype = Int(row.Value, "ShowType");
+			popup.layertype = Int(row.Value, "LayerType");
+			popup.sequence = Int(row.Value, "Sequence");
+			popup.levelmin = Int(row.Value, "LevelMin");
+			popup.levelmax = Int(row.Value, "LevelMax");
+			popup.isAbleEachBuy = Int(row.Value, "EachBuy") != 0;
+			popup.bgtexturename = PictureUrl(server, row.Value["Picture"]);
+			popup.PanelType = Int(row.Value, "PanelType");
+			popup.list = new List<WWWPopupItem>();
+			foreach (KeyValuePair<int, Dictionary<string, string>> item in items)
+			{
+				if (Int(item.Value, "PopupID") != row.Key)
+				{
+					continue;
+				}
+				WWWPopupItem package = new WWWPopupItem();
+				package.packageid = item.Key;
+				package.packagetype = Int(item.Value, "PackageType");
+				package.texturename = PictureUrl(server, item.Value["Picture"]);
+				package.price = Int(item.Value, "Price");
+				package.pricetype = Int(item.Value, "PriceType");
+				package.buylimit = Int(item.Value, "BuyLimit");
+				package.productcode = item.Value["ProductCode"];
+				package.isBuyAble = true;
+				popup.list.Add(package);
+			}
+			json.list.Add(popup);
+		}
+		return JsonMapper.ToJson(json);
+	}
+
+	static string PictureUrl(GameServer server, string name)
+	{
+		return name.Length == 0 ? string.Empty : "http://127.0.0.1:" + server.m_HttpPort + "/packagepicture?name=" + name;
+	}
+
+	/// <summary>
+	/// A picture the package list names: blank, as the art is not here.
+	/// </summary>
+	public static bool PackagePicture(string name)
+	{
+		foreach (string table in new string[] { "popup", "packageitem" })
+		{
+			foreach (Dictionary<string, string> row in Table(table).Values)
+			{
+				if (row["Picture"] == name)
+				{
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	void OnPackageInfo(CliProto.CS_SHOP_PACKAGE_INFO_REQ req)
+	{
+		CliProto.SC_SHOP_PACKAGE_INFO_ACK ack = new CliProto.SC_SHOP_PACKAGE_INFO_ACK();
+		Filled(ack.m_PackageInfo);
+		Dictionary<int, Dictionary<string, string>> items = Table("packageitem");
+		for (int i = 0; i < req.m_Count && i < ack.m_PackageInfo.Length; i++)
+		{
+			Dictionary<string, string> item;
+			if (!items.TryGetValue(req.m_PackageID[i], out item))
+			{
+				continue;
+			}
+			HeaderProto.PackageInfo info = ack.m_PackageInfo[ack.m_Count++];
+			int bought;
+			ShopRole.m_Packages.TryGetValue(req.m_PackageID[i], out bought);
+			info.m_PackageID = req.m_PackageID[i];
+			GameServer.Copy(info.m_ProductCode, item["ProductCode"]);
+			info.m_Count = bought;
+			info.m_Limit = Int(item, "BuyLimit");
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A package paid with crystals (price type 1) gives its item, up to its buy limit; a package
+	/// paid with money goes through the store, not here.
+	/// </summary>
+	void OnBuyPackage(CliProto.CS_SHOP_BUY_PACKAGE_REQ req)
+	{
+		CliProto.SC_SHOP_BUY_PACKAGE_ACK ack = new CliProto.SC_SHOP_BUY_PACKAGE_ACK();
+		ack.m_PackageID = req.m_PackageID;
+		Filled(ack.m_Items);
+		Dictionary<string, string> item;
+		int bought;
+		ShopRole.m_Packages.TryGetValue(req.m_PackageID, out bought);
+		if (!Table("packageitem").TryGetValue(req.m_PackageID, out item) || Int(item, "PriceType") != (int)eWWWPriceType.GEM || bought >= Int(item, "BuyLimit"))
+		{
+			ack.m_Result = SHOP_FAIL;
+		}
+		else if ((ack.m_Result = CanPay((int)HeaderProto.ECostType.ECostType_Cash, Int(item, "Price"), 0)) == SHOP_OK && (ack.m_Result = BagHasRoom(1) ? SHOP_OK : SHOP_BAGFULL) == SHOP_OK)
+		{
+			Pay((int)HeaderProto.ECostType.ECostType_Cash, Int(item, "Price"), 0);
+			Give(Int(item, "ItemId"), Int(item, "ItemNum"));
+			ShopRole.m_Packages[req.m_PackageID] = bought + 1;
+			ack.m_ItemCount = 1;
+			ack.m_Items[0].m_TemplateId = Int(item, "ItemId");
+			ack.m_Items[0].m_Num = Int(item, "ItemNum");
+		}
+		Send(ack);
 	}
 }
