@@ -1,0 +1,408 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[Collection("engine")]
+public class ShopsTests : IDisposable
+{
+	static GameServer s_server;
+
+	static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	static GameObject Find(string path)
+	{
+		return GameObject.Find("NGUIRoot/UICamera/" + path);
+	}
+
+	static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 800 && !done(); i++)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(2);
+		}
+		Assert.True(done());
+	}
+
+	static void Click(string path)
+	{
+		Until(() => Find(path) != null);
+		Assert.True(UICamera.Click(Find(path)));
+	}
+
+	/// <summary>
+	/// Clicks the button that opens the window and waits until the window stack shows it.
+	/// </summary>
+	static void Open(string path, eUI wnd)
+	{
+		Click(path);
+		Until(() => UIMgr.Get_LastUI_type() == wnd && UIMgr.Get(wnd).Visible());
+	}
+
+	static void Frames(float seconds)
+	{
+		for (float t = 0f; t < seconds; t += 0.05f)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(2);
+		}
+	}
+
+	static sdPlayerProperty Role
+	{
+		get { return Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp; }
+	}
+
+	static string Text(string path)
+	{
+		return Find(path).GetComponent<UILabel>().text;
+	}
+
+	static string MsgBox
+	{
+		get { return Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text; }
+	}
+
+	/// <summary>
+	/// The guest's new role in the town, signed in through the login scene against a new game
+	/// server on free ports, so that the role starts as a new role does.
+	/// </summary>
+	static void Town()
+	{
+		s_server = new GameServer(FreePort(), FreePort());
+		s_server.Start();
+		SdkTests.LogoSdk();
+		string url = "http://127.0.0.1:" + s_server.m_HttpPort + "/";
+		foreach (pingChecker checker in Object.FindObjectsOfType<pingChecker>())
+		{
+			checker.m_pingAddress = url;
+		}
+		foreach (string key in new string[] { "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
+		{
+			PlayerPrefs.DeleteKey(key);
+		}
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel("login");
+		PlayerLoop.Frame(0.05f);
+		AreaInfo_ping area = new AreaInfo_ping();
+		area.Info.AreaID = "1";
+		area.Info.ServerURL = url;
+		EyeGlobal.areaInfoList[0] = area;
+		EyeGlobal.selectedArea = area.Info;
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		LoginUI.ThisComponent().OnClick_EnterGameButton();
+		Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null);
+		GameObject.Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Shopper";
+		Assert.True(UICamera.Click(GameObject.Find("SelectRole/CreateRoleWnd/bt_Create")));
+		Until(() => GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+		Assert.True(UICamera.Click(GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter")));
+		Until(() => Find("$TownUi/MainCity/head") != null && Role != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null);
+		Frames(1f);
+	}
+
+	public void Dispose()
+	{
+		if (Find("$TownUi") != null)
+		{
+			UIMgr.GlobalHome();
+		}
+		if (Singleton<GetItemTips>.Instance.IsOpen())
+		{
+			Singleton<GetItemTips>.Instance.ClosePanel();
+		}
+		PlayerLoop.sceneLoader = null;
+		SDNetGlobal.Disconnect();
+		if (GameObject.Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
+		}
+		PlayerLoop.LoadLevel("login");
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
+		EyeSDK.LogOut();
+	}
+
+	static string Mystery(int i)
+	{
+		return "StoreWnd(Clone)/Mystery/panel_items/item" + i;
+	}
+
+	static void OpenMystery()
+	{
+		Open("$TownUi/MainCity/right/Btn_secretshop", eUI.STORE);
+		Click("StoreWnd(Clone)/TAB2");
+		Until(() => Find(Mystery(3)) != null && Text("StoreWnd(Clone)/Mystery/Label_opentime").Length > 0);
+	}
+
+	[Fact]
+	public void MysteryShopSellsItsGoodsForGoldAndCashOncePerLimit()
+	{
+		Town();
+		OpenMystery();
+		Assert.Equal("Enhance Stone", Text(Mystery(0) + "/Label_name"));
+		Assert.StartsWith("00:59:", Text("StoreWnd(Clone)/Mystery/Label_opentime"));
+
+		Click(Mystery(0) + "/Button_buy");
+		Until(() => Role.NonMoney == 800);
+		Until(() => Find("GetItemTips(Clone)/items/Item_0") != null);
+		Assert.Equal("Enhance Stone", Find("GetItemTips(Clone)/items/Item_0/ItemName").GetComponent<UILabel>().text);
+		Assert.Equal(5, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
+		Until(() => !Find(Mystery(0) + "/Button_buy"));
+		Click("GetItemTips(Clone)/ButtonConfirm");
+
+		Click(Mystery(1) + "/Button_buy");
+		Assert.Equal("Pay 20 crystals?", MsgBox);
+		Click("msgBoxPrefab(Clone)/bg/msg_ok");
+		Until(() => Role.NonCash == 280);
+		Assert.Equal(2, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+	}
+
+	[Fact]
+	public void RefreshCostRisesWithTheRefreshesAsTheTableSaysUntilTheGoldRunsShort()
+	{
+		Town();
+		OpenMystery();
+		int[] costs = { 100, 100, 200, 200 };
+		uint gold = Role.NonMoney;
+		for (int i = 0; i < costs.Length; i++)
+		{
+			Assert.Equal(costs[i].ToString(), Text("StoreWnd(Clone)/Mystery/btn_reflash/LB_refresh_cost"));
+			Click("StoreWnd(Clone)/Mystery/btn_reflash");
+			Click("msgBoxPrefab(Clone)/bg/msg_ok");
+			gold -= (uint)costs[i];
+			Until(() => Role.NonMoney == gold && sdMysteryShopMgr.Instance.ShopInfo[0].m_RefreshedCount == i + 1);
+		}
+		Assert.Equal("500", Text("StoreWnd(Clone)/Mystery/btn_reflash/LB_refresh_cost"));
+		Click("StoreWnd(Clone)/Mystery/btn_reflash");
+		Click("msgBoxPrefab(Clone)/bg/msg_ok");
+		Assert.Equal("Not enough gold.", MsgBox);
+		Assert.Equal(400u, Role.NonMoney);
+	}
+
+	[Fact]
+	public void ServerRefusesABuyShortOfGoldOrCash()
+	{
+		Town();
+		OpenMystery();
+		Click(Mystery(3) + "/Button_buy");
+		Until(() => Role.NonMoney == 500);
+		Click("GetItemTips(Clone)/ButtonConfirm");
+		Click(Mystery(3) + "/Button_buy");
+		Until(() => Role.NonMoney == 0);
+		sdMysteryShopMsg.Send_COMMON_SHOP_BUY_REQ(0, 1, 0);
+		Until(() => MsgBox == "Not enough gold.");
+		Assert.Equal(0, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
+
+		Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.SetActive(false);
+		sdMallMsg.Send_CS_SHOP_GATCHA_BUY_REQ(2, 10);
+		Until(() => Role.NonCash == 30);
+		sdMysteryShopMsg.Send_COMMON_SHOP_BUY_REQ(0, 3, 2);
+		Until(() => MsgBox == sdConfDataMgr.Instance().GetShowStr("ReChargeConfirm"));
+		Assert.Equal(30u, Role.NonCash);
+	}
+
+	[Fact]
+	public void RecyclingPickedStonesGivesTheirPointsForTheExchangeShop()
+	{
+		Town();
+		OpenMystery();
+		Click(Mystery(0) + "/Button_buy");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7001) == 5);
+		Click("StoreWnd(Clone)/TAB1");
+		Click("StoreWnd(Clone)/Recycle/wnd_myitemlist/tab_recycle_equip");
+		Until(() => Find("StoreWnd(Clone)/Recycle/wnd_myitemlist/items/icon0").GetComponent<sdItemIcon>().m_template_id == 7001);
+		string list = "StoreWnd(Clone)/Recycle/wnd_myitemlist/";
+		Click(list + "items/icon0");
+		Click(list + "items/icon0");
+		Assert.Equal("20", Text(list + "LB_point"));
+		Click(list + "btn_exchange");
+		Assert.Equal("Exchange the picked items for 20 points?", MsgBox);
+		Click("msgBoxPrefab(Clone)/bg/msg_ok");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7001) == 3);
+		Until(() => Text("StoreWnd(Clone)/Recycle/wnd_exchangeshop/LB_mypoint") == "20");
+		Assert.Equal("0", Text(list + "LB_point"));
+	}
+
+	/// <summary>
+	/// The drop table's items for a draw.
+	/// </summary>
+	static List<int> Drops(int gacha)
+	{
+		List<int> items = new List<int>();
+		foreach (Dictionary<string, string> row in GameSession.Table("gachadrop").Values)
+		{
+			if (row["GachaID"] == gacha.ToString())
+			{
+				items.Add(int.Parse(row["ItemId"]));
+			}
+		}
+		return items;
+	}
+
+	static void OpenPetDraws()
+	{
+		Open("$TownUi/MainCity/right/Btn_gacha", eUI.SELECT_GACHA);
+		Until(() => Singleton<sdMallManager>.Instance.m_gachaSoldierList.Count == 2);
+		Open("LotteryPanel(Clone)/Btn_pet", eUI.GACHA_PET);
+		Until(() => Find("MagicTowerPanel2RE(Clone)/Main/Banners/grid/Banner1") != null);
+	}
+
+	[Fact]
+	public void PetDrawIsFreeThenDrawsTheTablesGoodsThroughTheSummon()
+	{
+		Town();
+		OpenPetDraws();
+		string banner = "MagicTowerPanel2RE(Clone)/Main/Banners/grid/Banner0/";
+		Assert.Equal("Free", Text(banner + "BTN_PickOne/LB_PickOnePrice"));
+		Click(banner + "BTN_PickOne");
+		Until(() => Find("$PetGachaActionWnd") != null);
+		Assert.Null(Find("MagicTowerPanel2RE(Clone)"));
+		PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
+		Until(() => Find("MagicTowerPanel2RE(Clone)/drawresult/continue") != null);
+		Assert.Equal(1000u, Role.NonMoney);
+		int drawn = sdGameLevel.instance.m_resultItems[0].ID;
+		Assert.Contains(drawn, Drops(1));
+		Assert.Equal(sdConfDataMgr.Instance().GetItemById(drawn).ShowName, Text("MagicTowerPanel2RE(Clone)/drawresult/resultone/Label_name"));
+
+		// Closing confirms the draw, which the window takes at most once in three real seconds.
+		Thread.Sleep(3000);
+		Click("TownTopUI(Clone)/Btn_back");
+		Until(() => Singleton<sdNewPetMgr>.Instance.petGatherItemDB.ContainsKey(drawn));
+		Assert.Equal(1, Singleton<sdMallManager>.Instance.GetGachaSoldier(1).m_DayFreeCount);
+	}
+
+	[Fact]
+	public void TenCrystalDrawsGiveOnlyTheTablesGoodsAndARetryRedrawsOneOnce()
+	{
+		Town();
+		OpenPetDraws();
+		Click("MagicTowerPanel2RE(Clone)/Main/Banners/grid/Banner1/BTN_PickTen");
+		Until(() => sdGameLevel.instance.m_resultItems.Count == 10);
+		Assert.Equal(30u, Role.NonCash);
+		foreach (sdItemProperty item in sdGameLevel.instance.m_resultItems)
+		{
+			Assert.Contains(item.ID, Drops(2));
+		}
+		PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(940f, 360f, 0f), 0.05f);
+		Click("$PetGachaActionWnd/action/btnPet_Skip");
+		Click("MagicTowerPanel2RE(Clone)/drawresult/btnPet_GachaSkip");
+		string card = "MagicTowerPanel2RE(Clone)/drawresult/Sprite_ten/item{0}/item_Y/item/";
+		int retry = -1;
+		for (int i = 0; i < 10 && retry < 0; i++)
+		{
+			retry = Find(string.Format(card, i) + "BTN_pickAgain") != null ? i : -1;
+		}
+		if (retry < 0)
+		{
+			return;
+		}
+		Click(string.Format(card, retry) + "BTN_pickAgain");
+		Click("MagicTowerPanel2RE(Clone)/PickAgainWnd/smallpanel/BTN_again");
+		Until(() => Find(string.Format(card, retry) + "BTN_pickAgain") == null && Find("MagicTowerPanel2RE(Clone)/PickAgainWnd") == null);
+		string redrawn = Text(string.Format(card, retry) + "count");
+		Find(string.Format(card, retry).TrimEnd('/')).GetComponent<sdItemIcon>().OnClickPickAgain();
+		Click("MagicTowerPanel2RE(Clone)/PickAgainWnd/smallpanel/BTN_again");
+		Frames(0.5f);
+		Assert.Equal(redrawn, Text(string.Format(card, retry) + "count"));
+	}
+
+	[Fact]
+	public void RateListGivesEachGradesChanceFromTheDropWeights()
+	{
+		Town();
+		OpenPetDraws();
+		Click("MagicTowerPanel2RE(Clone)/Main/Banners/grid/Banner0/BTN_Rate");
+		Until(() => Find("ProvideWnd(Clone)") != null);
+		Assert.Equal("16%", Text("ProvideWnd(Clone)/Rarelity/ratio0"));
+		Assert.Equal("84%", Text("ProvideWnd(Clone)/Rarelity/ratio1"));
+		Assert.Equal("Owl Card", Text("ProvideWnd(Clone)/Scroll/Table/grade0/contents/label(Clone)"));
+	}
+
+	[Fact]
+	public void MealSignInAndLevelAwardAreEachClaimedOnce()
+	{
+		Town();
+		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
+		Open("AwardCenterWnd(Clone)/PanelFrame/btn_EverydayFoods", eUI.AWARD_FOODS);
+		Click("EverydayFoodsWnd(Clone)/EverydayFoods/EatBtn");
+		Until(() => Role.EP == 150);
+		Until(() => Find("EverydayFoodsWnd(Clone)/EverydayFoods/EatBtn") == null);
+		CliProto.CS_GIFT_RECEIVE_EP_REQ meal = new CliProto.CS_GIFT_RECEIVE_EP_REQ();
+		meal.m_DayFoodID = DateTime.Now.Hour < 12 ? 1 : 2;
+		SDNetGlobal.SendMessage(meal);
+		Frames(0.5f);
+		Assert.Equal(150, Role.EP);
+
+		Click("TownTopUI(Clone)/Btn_back");
+		Open("AwardCenterWnd(Clone)/PanelFrame/btn_EverydayAward", eUI.AWARD_EVERYDAY);
+		Until(() => Find("EverydayAwardWnd(Clone)/EverydayAward/DailySignView/day1/Sprite_signed") != null);
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7002) == 2);
+		sdAwardCenterMsg.Send_CS_GIFT_SIGN_REQ(0);
+		Frames(0.5f);
+		Assert.Null(Find("EverydayAwardWnd(Clone)/EverydayAward/DailySignView/day2/Sprite_signed"));
+		Assert.Equal(2, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+
+		Click("TownTopUI(Clone)/Btn_back");
+		Open("AwardCenterWnd(Clone)/PanelFrame/btn_LevelAward", eUI.AWARD_LEVEL);
+		Click("LevelAwardWnd(Clone)/LevelAward/UpgradeAwardView/award0/Btn_get");
+		Until(() => Find("LevelAwardWnd(Clone)/LevelAward/UpgradeAwardView/award0/Sprite_got") != null);
+		sdAwardCenterMsg.Send_CS_GIFT_LEVEL(1);
+		Frames(0.5f);
+		Assert.Equal(4, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+		Assert.Null(Find("LevelAwardWnd(Clone)/LevelAward/UpgradeAwardView/award1/Btn_get"));
+	}
+
+	[Fact]
+	public void GoldFingerTakesTheRowsCrystalsAndGivesGold()
+	{
+		Town();
+		Singleton<GoldFingerPanel>.Instance.OpenPanel();
+		Until(() => Find("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum") != null);
+		Assert.Equal("10", Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum"));
+		Click("GoldFingerPanel(Clone)/Frame/ButtonUse");
+		Until(() => Role.NonCash == 290);
+		int gained = (int)Role.NonMoney - 1000;
+		Assert.True(gained == 1000 + 100 + 804 || gained == 2 * (1000 + 100 + 804));
+		Until(() => Find("GoldFingerPanel(Clone)/Frame/MsgList/ItemRoot/Item_0") != null);
+		Assert.Equal(gained.ToString(), Text("GoldFingerPanel(Clone)/Frame/MsgList/ItemRoot/Item_0/CoinNum"));
+		Until(() => Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum") == "20");
+		Singleton<GoldFingerPanel>.Instance.ClosePanel();
+	}
+
+	[Fact]
+	public void BannerOpensThePackagesWhereCrystalsBuyAndTheStoreLeavesItUnpaid()
+	{
+		Town();
+		Until(() => Find("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0") != null);
+		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0");
+		string buy = "$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)/Items/$EventPopupItem(Clone)/btn_buy";
+		Click(buy);
+		Until(() => Role.NonCash == 200);
+		Assert.Equal("The package was bought.", MsgBox);
+		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
+		Click("msgBoxPrefab(Clone)/bg/msg_ok");
+		Click("$EventPopupFrame(Clone)/btn_Close");
+		Click(buy);
+		Frames(1f);
+		Assert.Equal(200u, Role.NonCash);
+		Assert.Equal(0u, Role.Cash);
+		Assert.True(UIPopupWWWManager.Instance.IsSendBuyRequest);
+		Click("$EventPopupFrame(Clone)/btn_Close");
+	}
+}
