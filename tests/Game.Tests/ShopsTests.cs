@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -11,15 +9,6 @@ using Object = UnityEngine.Object;
 public class ShopsTests : IDisposable
 {
 	static GameServer s_server;
-
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
 
 	static GameObject Find(string path)
 	{
@@ -81,7 +70,7 @@ public class ShopsTests : IDisposable
 	/// </summary>
 	static void Town()
 	{
-		s_server = new GameServer(FreePort(), FreePort());
+		s_server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 		s_server.Start();
 		SdkTests.LogoSdk();
 		string url = "http://127.0.0.1:" + s_server.m_HttpPort + "/";
