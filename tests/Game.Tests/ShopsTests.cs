@@ -394,4 +394,23 @@ public class ShopsTests : IDisposable
 		Assert.True(UIPopupWWWManager.Instance.IsSendBuyRequest);
 		Click("$EventPopupFrame(Clone)/btn_Close");
 	}
+
+	[Fact]
+	public void BoostTheServerTellsShowsInTheTownAndCountsDown()
+	{
+		Town();
+		Assert.Null(Find("$TownUi/BenefitWnd/Grid/0"));
+		CliProto.SC_ROLE_BOOST_INFO_NTF boost = new CliProto.SC_ROLE_BOOST_INFO_NTF();
+		boost.m_BoostExpPer = 50;
+		boost.m_BoostExpEndTime = (int)((Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime) / 1000) + 90;
+		ItemTests.Receive(boost);
+		Singleton<sdUICharacter>.Instance.Refresh_TownUi_BenefitWnd();
+		Assert.Equal("50%", Text("$TownUi/BenefitWnd/Grid/0/percent"));
+		Until(() => Text("$TownUi/BenefitWnd/Grid/0/time").StartsWith("01:2"));
+		string before = Text("$TownUi/BenefitWnd/Grid/0/time");
+		Thread.Sleep(1100);
+		Frames(1.1f);
+		Assert.True(string.CompareOrdinal(Text("$TownUi/BenefitWnd/Grid/0/time"), before) < 0);
+		Assert.Null(Find("$TownUi/BenefitWnd/Grid/gold"));
+	}
 }
