@@ -628,7 +628,7 @@ public class Wnd_MyItemlist_Mgr : MonoBehaviour
             }
         }
 
-        // Icons are filled in the hashtable's enumeration order, one icon for each trade item.
+        // Icons are filled in the order of their index, one icon for each trade item.
         IDictionaryEnumerator idic = new SortedList(iconlist).GetEnumerator();
 
         if (m_exchange_item_filter == ExchangeItemFilter.PET_STONE)

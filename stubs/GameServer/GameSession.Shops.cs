@@ -1,14 +1,14 @@
-// Stand-in for the game's server: the role's money, bag and shops, priced and stocked by the tables the client ships.
+// Stand-in for the game's server: the role's money and bag, its shops, draws, rewards and packages, priced and stocked by the tables the client ships.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
-using LitJson;
 using System.Runtime.CompilerServices;
+using LitJson;
 
 /// <summary>
-/// What the server keeps for a role besides its SRoleInfo: money, bag, gathered pieces and the
-/// state of each shop.
+/// What the server keeps for a role besides its SRoleInfo: money, EP, bag and gathered pieces, and
+/// the state of its shops, draws, rewards and packages.
 /// </summary>
 public class GameShopRole
 {
@@ -61,7 +61,6 @@ public partial class GameSession
 	const byte SHOP_NOMONEY = 8;
 
 	static ConditionalWeakTable<HeaderProto.SRoleInfo, GameShopRole> s_ShopRoles = new ConditionalWeakTable<HeaderProto.SRoleInfo, GameShopRole>();
-	static Random s_Random = new Random();
 
 	GameShopRole ShopRole
 	{
@@ -355,7 +354,7 @@ public partial class GameSession
 		{
 			total += Int(row, weight);
 		}
-		int roll = s_Random.Next(total);
+		int roll = Random.Shared.Next(total);
 		foreach (Dictionary<string, string> row in rows)
 		{
 			roll -= Int(row, weight);
@@ -939,7 +938,7 @@ public partial class GameSession
 		CliProto.SC_DIANJIN_ACK ack = new CliProto.SC_DIANJIN_ACK();
 		ack.m_Type = req.m_Type;
 		ack.m_Cost = Int(row, "CostCash");
-		ack.m_Crit = s_Random.Next(10000) < Int(row, "CritRate") ? 20000 : 10000;
+		ack.m_Crit = Random.Shared.Next(10000) < Int(row, "CritRate") ? 20000 : 10000;
 		ack.m_Add = (Int(row, "GetMoney") + m_Role.m_Level * 100 + (800 + m_Role.m_Level * 4) * (used + 1)) * ack.m_Crit / 10000;
 		ShopRole.m_NonMoney += (uint)ack.m_Add;
 		Pay((int)HeaderProto.ECostType.ECostType_Cash, (int)ack.m_Cost, 0);
@@ -1056,7 +1055,15 @@ public partial class GameSession
 		{
 			ack.m_Result = SHOP_FAIL;
 		}
-		else if ((ack.m_Result = CanPay((int)HeaderProto.ECostType.ECostType_Cash, Int(item, "Price"), 0)) == SHOP_OK && (ack.m_Result = BagHasRoom(1) ? SHOP_OK : SHOP_BAGFULL) == SHOP_OK)
+		else
+		{
+			ack.m_Result = CanPay((int)HeaderProto.ECostType.ECostType_Cash, Int(item, "Price"), 0);
+		}
+		if (ack.m_Result == SHOP_OK && !BagHasRoom(1))
+		{
+			ack.m_Result = SHOP_BAGFULL;
+		}
+		if (ack.m_Result == SHOP_OK)
 		{
 			Pay((int)HeaderProto.ECostType.ECostType_Cash, Int(item, "Price"), 0);
 			Give(Int(item, "ItemId"), Int(item, "ItemNum"));
