@@ -899,7 +899,7 @@ public partial class sdConfDataMgr
 	{
 		foreach (string table in new string[] { "item", "mission", "rmbcharge", "vipupgrade", "vipconfig", "dianjin", "randomquestcost", "monsterskill", "skill", "pet", "level", "buff" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadTextRecords, false);
-		foreach (string table in new string[] { "copy", "teamscenes", "chaoscost", "chaosrank", "itemup", "itemupgroup", "formula", "gemlevel", "dmdssuitconfig.suits", "sap", "runeitemup", "itemsource", "levelexp", "monthcard", "rmbfirstcharge", "petbr", "petup", "petlearnskill", "petgroup", "petsap", "worldbossrank", "worldboss", "buffproperty", "guide", "scenario", "petscript", "worldmappath", "npcposition", "militarylevel", "passiveaction", "activityonline", "guildpartyintroduce", "guildactivityintroduce", "fashionintroduce", "dmdssystemconfig.commons", "dmdsshopconfig.commonshops", "dmdsshopconfig.commonshops_goodspool", "dmdsguildconfig.guildparty", "dmdsguildconfig.guildtechconfig", "dmdsguildconfig.guildtechlevelconfig", "dmdsguildconfig.guildtechbuff", "dmdscreatureconfig.skywars", "dmdscreatureconfig.skyworships", "dmdscreatureconfig.pvpbuytime", "dmdscreatureconfig.Chatemoti", "dmdscreatureconfig.Chattext", "dmdsskyrankconfig.skyranks", "dmdsxactivitytemplateconfig.pttemplates", "dmdsxactivitytemplateconfig.mdtemplates", "dmdsxactivitytemplateconfig.fdtemplates" })
+		foreach (string table in new string[] { "copy", "teamscenes", "chaoscost", "chaosrank", "itemup", "itemupgroup", "formula", "gemlevel", "dmdssuitconfig.suits", "sap", "runeitemup", "itemsource", "levelexp", "monthcard", "rmbfirstcharge", "petbr", "petup", "petlearnskill", "petgroup", "petsap", "worldbossrank", "worldboss", "buffproperty", "guide", "scenario", "petscript", "worldmappath", "npcposition", "militarylevel", "passiveaction", "activityonline", "guildpartyintroduce", "guildactivityintroduce", "fashionintroduce", "dmdssystemconfig.commons", "dmdsshopconfig.commonshops", "dmdsshopconfig.commonshops_goodspool", "dailyaward", "upgradeaward", "dmdsguildconfig.guildparty", "dmdsguildconfig.guildtechconfig", "dmdsguildconfig.guildtechlevelconfig", "dmdsguildconfig.guildtechbuff", "dmdscreatureconfig.skywars", "dmdscreatureconfig.skyworships", "dmdscreatureconfig.pvpbuytime", "dmdscreatureconfig.Chatemoti", "dmdscreatureconfig.Chattext", "dmdsskyrankconfig.skyranks", "dmdsxactivitytemplateconfig.pttemplates", "dmdsxactivitytemplateconfig.mdtemplates", "dmdsxactivitytemplateconfig.fdtemplates" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadPackedRows, false);
 		sdCSVFile.Load("$Conf/dmdscreatureconfig.emoticons.txt", OnLoadPackedRows, false);
 		foreach (string table in new string[] { "housingcategory", "housingbuilding", "housinglevel", "housingactionpoint" })
@@ -931,7 +931,7 @@ public partial class sdConfDataMgr
 			sdHashtable row = csv.ValueByIndex(i) as sdHashtable;
 			object record = Activator.CreateInstance(type);
 			FillFields(record, row);
-			records[row.id] = record;
+			records[record is RmbCharge ? (object)((RmbCharge)record).UId : row.id] = record;
 		}
 		OnLoadPackedRecords(file, records);
 	}

@@ -70,36 +70,6 @@ public partial class GameSession
 		return info;
 	}
 
-	/// <summary>
-	/// A shipped table by its key column, each row its cells by column name.
-	/// </summary>
-	static Dictionary<int, Dictionary<string, string>> Table(string name)
-	{
-		Dictionary<int, Dictionary<string, string>> rows = new Dictionary<int, Dictionary<string, string>>();
-		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", name + ".txt");
-		if (!File.Exists(file))
-		{
-			return rows;
-		}
-		string[] lines = File.ReadAllLines(file);
-		string[] header = lines[0].Split(',');
-		for (int i = 1; i < lines.Length; i++)
-		{
-			string[] cells = lines[i].Split(',');
-			if (cells.Length < header.Length)
-			{
-				continue;
-			}
-			Dictionary<string, string> row = new Dictionary<string, string>();
-			for (int j = 0; j < header.Length; j++)
-			{
-				row[header[j]] = cells[j];
-			}
-			rows[int.Parse(cells[0])] = row;
-		}
-		return rows;
-	}
-
 	static int Cell(Dictionary<string, string> row, string column)
 	{
 		int value;

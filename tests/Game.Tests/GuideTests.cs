@@ -75,6 +75,7 @@ public class GuideTests : IDisposable
 
 	static void Leave()
 	{
+		UIMgr.Hide_all();
 		PlayerLoop.sceneLoader = null;
 		SDNetGlobal.Disconnect();
 		if (GameObject.Find("NGUIRoot") != null)
