@@ -14,6 +14,8 @@ public static class Scenes
 		{ "login", new string[][] { new string[] { "Scenes/login/NGUIRoot" }, new string[] { "Scenes/login/@GameLevel" }, new string[] { "Scenes/login/LoginUI" } } },
 		{ "$SelectRole", new string[][] { new string[] { "Scenes/$SelectRole/@GameLevel" }, new string[] { "Scenes/$SelectRole/SelectRole" } } },
 		{ "$worldmap_3", new string[][] { new string[] { "Scenes/$worldmap_3/@GameLevel" }, new string[] { "Scenes/$worldmap_3/@BirthPoint" }, new string[] { "Scenes/$worldmap_3/@MainCamera" } } },
+		{ "$Stage_11_1", new string[][] { new string[] { "Scenes/$Stage_11_1/@GameLevel" }, new string[] { "Scenes/$Stage_11_1/@BirthPoint" }, new string[] { "Scenes/$Stage_11_1/@MainCamera" } } },
+		{ "$Stage_11_2", new string[][] { new string[] { "Scenes/$Stage_11_2/@GameLevel" }, new string[] { "Scenes/$Stage_11_2/@BirthPoint" }, new string[] { "Scenes/$Stage_11_2/@MainCamera" } } },
 	};
 
 	public static int Load(string name)

@@ -132,15 +132,15 @@ public partial class CliProto
     {
 	CliProto.SC_LEVEL_ACK inner_msg = (CliProto.SC_LEVEL_ACK)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_LevelBattleType))) == -1)
+        if ((poNetData.Add(inner_msg.m_LevelBattleType)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Result))) == -1)
+        if ((poNetData.Add(inner_msg.m_Result)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_AbyssLevelID))) == -1)
+        if ((poNetData.Add(inner_msg.m_AbyssLevelID)) == -1)
         {
             return -1;
         }
@@ -148,15 +148,15 @@ public partial class CliProto
         // The monster block is nested inline with no length prefix, so the fields after it start
         // right where its last entry ends.
         CliProto.EncodeSMonsterInfos(inner_msg.m_Monster, ref poNetData);
-        if ((poNetData.Add((int)(inner_msg.m_FreeReliveCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_FreeReliveCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_RelivePrice))) == -1)
+        if ((poNetData.Add(inner_msg.m_RelivePrice)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_InitialBuffCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_InitialBuffCount)) == -1)
         {
             return -1;
         }
@@ -170,23 +170,23 @@ public partial class CliProto
                 return -1;
             }
         }
-        if ((poNetData.Add((int)(inner_msg.m_QuickEnd))) == -1)
+        if ((poNetData.Add(inner_msg.m_QuickEnd)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_FreeVIPReliveCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_FreeVIPReliveCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_HPPotionCost))) == -1)
+        if ((poNetData.Add(inner_msg.m_HPPotionCost)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_SPPotionCost))) == -1)
+        if ((poNetData.Add(inner_msg.m_SPPotionCost)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_GuerillaNum))) == -1)
+        if ((poNetData.Add(inner_msg.m_GuerillaNum)) == -1)
         {
             return -1;
         }
@@ -367,19 +367,19 @@ public partial class CliProto
     {
 	CliProto.CS_LEVEL_RESULT_NTF inner_msg = (CliProto.CS_LEVEL_RESULT_NTF)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_LevelBattleType))) == -1)
+        if ((poNetData.Add(inner_msg.m_LevelBattleType)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Result))) == -1)
+        if ((poNetData.Add(inner_msg.m_Result)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Money))) == -1)
+        if ((poNetData.Add(inner_msg.m_Money)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_ItemCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_ItemCount)) == -1)
         {
             return -1;
         }
@@ -399,11 +399,11 @@ public partial class CliProto
 
             CliProto.EncodeSDropInfo(inner_msg.m_Item[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_ReliveCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_ReliveCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_KillCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_KillCount)) == -1)
         {
             return -1;
         }
@@ -421,15 +421,15 @@ public partial class CliProto
 
             CliProto.EncodeSKillInfo(inner_msg.m_Kills[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_MaxCombo))) == -1)
+        if ((poNetData.Add(inner_msg.m_MaxCombo)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Critical))) == -1)
+        if ((poNetData.Add(inner_msg.m_Critical)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_SkillCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_SkillCount)) == -1)
         {
             return -1;
         }
@@ -449,35 +449,35 @@ public partial class CliProto
 
             CliProto.EncodeSSkillCount(inner_msg.m_Skills[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_CompleteResult))) == -1)
+        if ((poNetData.Add(inner_msg.m_CompleteResult)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_ActivityAbyssTotalDamage))) == -1)
+        if ((poNetData.Add(inner_msg.m_ActivityAbyssTotalDamage)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_CompleteSec))) == -1)
+        if ((poNetData.Add(inner_msg.m_CompleteSec)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_PetChangeTimes))) == -1)
+        if ((poNetData.Add(inner_msg.m_PetChangeTimes)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_UsedAutoAttack))) == -1)
+        if ((poNetData.Add(inner_msg.m_UsedAutoAttack)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_VIPReliveCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_VIPReliveCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_HPPotionCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_HPPotionCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_SPPotionCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_SPPotionCount)) == -1)
         {
             return -1;
         }
@@ -615,15 +615,15 @@ public partial class CliProto
     {
 	CliProto.SLevelSelectCardInfo inner_msg = (CliProto.SLevelSelectCardInfo)(msg);	
 
-        if ((poNetData.Add((Int32)(inner_msg.m_IndexID))) == -1)
+        if ((poNetData.Add(inner_msg.m_IndexID)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((Int32)(inner_msg.m_ItemID))) == -1)
+        if ((poNetData.Add(inner_msg.m_ItemID)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Count))) == -1)
+        if ((poNetData.Add(inner_msg.m_Count)) == -1)
         {
             return -1;
         }
@@ -660,11 +660,11 @@ public partial class CliProto
 	CliProto.SLevelPremiumCardInfo inner_msg = (CliProto.SLevelPremiumCardInfo)(msg);	
 
         HeaderProto.EncodeSBaseItemInfo(inner_msg.m_Item, ref poNetData);
-        if ((poNetData.Add((int)(inner_msg.m_CostType))) == -1)
+        if ((poNetData.Add(inner_msg.m_CostType)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((Int32)(inner_msg.m_Cost))) == -1)
+        if ((poNetData.Add(inner_msg.m_Cost)) == -1)
         {
             return -1;
         }
@@ -674,7 +674,7 @@ public partial class CliProto
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_IsGot))) == -1)
+        if ((poNetData.Add(inner_msg.m_IsGot)) == -1)
         {
             return -1;
         }
@@ -716,29 +716,29 @@ public partial class CliProto
     {
 	CliProto.SC_TREASURE_CHEST_NTF inner_msg = (CliProto.SC_TREASURE_CHEST_NTF)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_LevelID))) == -1)
+        if ((poNetData.Add(inner_msg.m_LevelID)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_CurGetStar))) == -1)
+        if ((poNetData.Add(inner_msg.m_CurGetStar)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_QuickEnd))) == -1)
+        if ((poNetData.Add(inner_msg.m_QuickEnd)) == -1)
         {
             return -1;
         }
 
         HeaderProto.EncodeSXITEMS(inner_msg.m_Items, ref poNetData);
-        if ((poNetData.Add((int)(inner_msg.m_Money))) == -1)
+        if ((poNetData.Add(inner_msg.m_Money)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Experience))) == -1)
+        if ((poNetData.Add(inner_msg.m_Experience)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_PetAboutCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_PetAboutCount)) == -1)
         {
             return -1;
         }
@@ -761,7 +761,7 @@ public partial class CliProto
                 return -1;
             }
         }
-        if ((poNetData.Add((int)(inner_msg.m_GetCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_GetCount)) == -1)
         {
             return -1;
         }
@@ -779,7 +779,7 @@ public partial class CliProto
 
             CliProto.EncodeSLevelSelectCardInfo(inner_msg.m_CardInfos[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_TempCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_TempCount)) == -1)
         {
             return -1;
         }
@@ -797,15 +797,15 @@ public partial class CliProto
 
             CliProto.EncodeSLevelSelectCardInfo(inner_msg.m_TempCardInfos[i], ref poNetData);
         }
-        if ((poNetData.Add((int)(inner_msg.m_VIPSelectCardCount))) == -1)
+        if ((poNetData.Add(inner_msg.m_VIPSelectCardCount)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((Int32)(inner_msg.m_ExtraMoney))) == -1)
+        if ((poNetData.Add(inner_msg.m_ExtraMoney)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((Int32)(inner_msg.m_ExtraExperience))) == -1)
+        if ((poNetData.Add(inner_msg.m_ExtraExperience)) == -1)
         {
             return -1;
         }
@@ -958,11 +958,11 @@ public partial class CliProto
     {
 	CliProto.SC_OPEN_TREASURE_CHEST_ACK inner_msg = (CliProto.SC_OPEN_TREASURE_CHEST_ACK)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_ItemIndexID))) == -1)
+        if ((poNetData.Add(inner_msg.m_ItemIndexID)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_Result))) == -1)
+        if ((poNetData.Add(inner_msg.m_Result)) == -1)
         {
             return -1;
         }
@@ -1014,15 +1014,15 @@ public partial class CliProto
     {
 	CliProto.SC_RESET_LEVEL_ACK inner_msg = (CliProto.SC_RESET_LEVEL_ACK)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_Result))) == -1)
+        if ((poNetData.Add(inner_msg.m_Result)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_LevelID))) == -1)
+        if ((poNetData.Add(inner_msg.m_LevelID)) == -1)
         {
             return -1;
         }
-        if ((poNetData.Add((int)(inner_msg.m_HasResetTime))) == -1)
+        if ((poNetData.Add(inner_msg.m_HasResetTime)) == -1)
         {
             return -1;
         }

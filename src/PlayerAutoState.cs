@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The main character's auto state. A point set by SetPoint is walked to first and its callback
-/// told on arrival; otherwise, in the level's auto mode, it fights like any auto state.
+/// told on arrival; otherwise, in the level's auto mode or for a skill of the fight HUD, it fights
+/// like any auto state.
 /// </summary>
 public class PlayerAutoState : AutoState
 {
@@ -47,6 +48,19 @@ public class PlayerAutoState : AutoState
 		mAccumResearchTime = 1f;
 	}
 
+	/// <summary>
+	/// A skill of the fight HUD goes first on the target (the nearest enemy when there is none),
+	/// which the main character fights, out of auto mode too, until it has cast the skill.
+	/// </summary>
+	public void SetManualSkill(int iSkillID)
+	{
+		mTargetState.ManualSkill = iSkillID;
+		if (!mTargetState.Active())
+		{
+			mAccumResearchTime = 1f;
+		}
+	}
+
 	public override void Update(AutoFight kAutoFight)
 	{
 		if (mMovePoint.Active())
@@ -60,7 +74,7 @@ public class PlayerAutoState : AutoState
 			}
 			return;
 		}
-		if (sdGameLevel.instance != null && sdGameLevel.instance.AutoMode)
+		if ((sdGameLevel.instance != null && sdGameLevel.instance.AutoMode) || mTargetState.ManualSkill != 0)
 		{
 			base.Update(kAutoFight);
 		}

@@ -897,7 +897,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	void LoadFeatureTables()
 	{
-		foreach (string table in new string[] { "item", "mission", "rmbcharge", "vipupgrade", "vipconfig", "dianjin", "randomquestcost", "monsterskill", "skill", "pet", "level", "buff" })
+		foreach (string table in new string[] { "item", "mission", "rmbcharge", "vipupgrade", "vipconfig", "dianjin", "randomquestcost", "monsterskill", "skill", "pet", "level", "buff", "monster", "skillaction" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadTextRecords, false);
 		foreach (string table in new string[] { "copy", "teamscenes", "chaoscost", "chaosrank", "itemup", "itemupgroup", "formula", "gemlevel", "dmdssuitconfig.suits", "sap", "runeitemup", "itemsource", "levelexp", "monthcard", "rmbfirstcharge", "petbr", "petup", "petlearnskill", "petgroup", "petsap", "worldbossrank", "worldboss", "buffproperty", "guide", "scenario", "petscript", "worldmappath", "npcposition", "militarylevel", "passiveaction", "activityonline", "guildpartyintroduce", "guildactivityintroduce", "fashionintroduce", "dmdssystemconfig.commons", "dmdsshopconfig.commonshops", "dmdsshopconfig.commonshops_goodspool", "dmdsguildconfig.guildparty", "dmdsguildconfig.guildtechconfig", "dmdsguildconfig.guildtechlevelconfig", "dmdsguildconfig.guildtechbuff", "dmdscreatureconfig.skywars", "dmdscreatureconfig.skyworships", "dmdscreatureconfig.pvpbuytime", "dmdscreatureconfig.Chatemoti", "dmdscreatureconfig.Chattext", "dmdsskyrankconfig.skyranks", "dmdsxactivitytemplateconfig.pttemplates", "dmdsxactivitytemplateconfig.mdtemplates", "dmdsxactivitytemplateconfig.fdtemplates" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadPackedRows, false);
@@ -922,6 +922,8 @@ public partial class sdConfDataMgr
 			case "pet": type = typeof(sdPetProperty); break;
 			case "level": type = typeof(sdLevelProperty); break;
 			case "buff": type = typeof(SBuffProperty); break;
+			case "monster": type = typeof(sdMonsterProperty); break;
+			case "skillaction": type = typeof(sdSkillAction); break;
 			default: type = typeof(sdSkillProperty); break;
 		}
 		Hashtable records = new Hashtable();
@@ -971,6 +973,12 @@ public partial class sdConfDataMgr
 				break;
 			case "skill":
 				db = m_SkillDB;
+				break;
+			case "monster":
+				db = MonsterProperty;
+				break;
+			case "skillaction":
+				db = m_MonsterSkillAction;
 				break;
 			case "level":
 				sdLevelInfo.SetLevelTable(records);

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -13,14 +14,70 @@ public class sdEnterScene
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, OnMessage_SC_SELF_ENTERSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_ROLE_BOOST_INFO_NTF.static_id, OnMessage_SC_ROLE_BOOST_INFO_NTF);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_VOLATILE_PRO.static_id, OnMessage_SC_SELF_VOLATILE_PRO);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SKILL_INFO_NTF.static_id, OnMessage_SC_SKILL_INFO_NTF);
 		return true;
 	}
 
+	/// <summary>
+	/// The role's properties; when they come again with a higher level, what the level added is kept
+	/// for the level-up window the town shows.
+	/// </summary>
 	static void OnMessage_SC_SELF_BASE_PRO(int iMsgID, ref CMessage msg)
 	{
 		sdPlayerProperty prop = new sdPlayerProperty();
 		prop.Init((CliProto.SC_SELF_BASE_PRO)msg);
+		sdPlayerProperty old = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		if (old != null && prop.Level > old.Level)
+		{
+			Hashtable change = Singleton<sdUICharacter>.Instance.lvupChange;
+			change["Level"] = old.Level;
+			foreach (string key in new string[] { "Str", "Int", "Dex", "Fai", "Def" })
+			{
+				change[key] = (int)prop.GetType().GetField(key).GetValue(prop) - (int)old.GetType().GetField(key).GetValue(old);
+			}
+			change["AttDmg"] = prop.AtkDmgMax - old.AtkDmgMax;
+			change["HP"] = prop.MaxHP - old.MaxHP;
+			Singleton<sdUICharacter>.Instance.hasLvUp = true;
+		}
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
+	}
+
+	/// <summary>
+	/// A skill the role has, as its row of the skill table.
+	/// </summary>
+	static void OnMessage_SC_SKILL_INFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SKILL_INFO_NTF ntf = (CliProto.SC_SKILL_INFO_NTF)msg;
+		if (Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo == null)
+		{
+			Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo = new sdHashtable();
+		}
+		Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo[(int)ntf.m_Info.m_SkillID] = sdConfDataMgr.Instance().GetSelfSkill(ntf.m_Info.m_SkillID);
+	}
+
+	/// <summary>
+	/// The role's level, money, energy and experience as they change, on its properties and on its
+	/// character's.
+	/// </summary>
+	static void OnMessage_SC_SELF_VOLATILE_PRO(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SELF_VOLATILE_PRO pro = (CliProto.SC_SELF_VOLATILE_PRO)msg;
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		foreach (sdPlayerProperty prop in new sdPlayerProperty[] { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp, mainChar != null ? mainChar.Property as sdPlayerProperty : null })
+		{
+			if (prop == null)
+			{
+				continue;
+			}
+			prop.Level = pro.m_Level;
+			prop.NonMoney = pro.m_NonMoney;
+			prop.NonCash = pro.m_NonCash;
+			prop.Cash = pro.m_Cash;
+			prop.EP = pro.m_EP;
+			prop.Experience = (ulong)pro.m_Experience;
+			prop.AP = pro.m_AP;
+		}
 	}
 
 	static void OnMessage_SC_SELF_LOADSCENE(int iMsgID, ref CMessage msg)

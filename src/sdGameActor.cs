@@ -338,6 +338,30 @@ public class sdGameActor : sdActorInterface
 	{
 	}
 
+	/// <summary>
+	/// Takes the skills of its skill rows that are cast, each with its action from the skill action
+	/// table; a skill without an action cannot be cast and is left out.
+	/// </summary>
+	public void InitSkill()
+	{
+		sdHashtable kSkillProperty = GetSkillProperty();
+		for (int i = 0; kSkillProperty != null && i < kSkillProperty.Count; i++)
+		{
+			sdSkillProperty kRow = kSkillProperty.ValueByIndex(i) as sdSkillProperty;
+			sdSkillAction kAction = sdConfDataMgr.Instance().m_MonsterSkillAction[kRow.dwTemplateID] as sdSkillAction;
+			if (kRow.byIsPassive != 0 || kAction == null || skillTree.getSkill(kRow.dwTemplateID) != null)
+			{
+				continue;
+			}
+			sdSkill kSkill = new sdSkill(kRow.dwTemplateID, kRow.dwCooldown);
+			sdBaseState kState = new sdBaseState();
+			kState.info = kAction.animation;
+			kState.stateData = kAction;
+			kSkill.actionStateList.Add(kState);
+			skillTree.Add(kSkill);
+		}
+	}
+
 	public bool CastSkill(int id)
 	{
 		int result = -1;

@@ -125,8 +125,10 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The login levels have no birth point, camera or touch input; the town levels bring up the
-	/// town UI, loaded once and shown again on every later town level.
+	/// The login levels have no birth point, camera, touch input or level loading view; the town
+	/// levels bring up the town UI, loaded once and shown again on every later town level (without
+	/// the windows of the stage left, with the level-up it gave), and a stage (level type Fight)
+	/// puts the town's windows away for the fight HUD.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -139,6 +141,8 @@ public class sdGameLevel : MonoBehaviour
 			createJoyStickCtrl();
 			InitScriptRoot();
 			InitPlayer();
+			sdLevelLoading.Reload_table();
+			sdLevelLoading.Init();
 		}
 		FadeBgm(Fade.In);
 		if (levelType == LevelType.MainCity || levelType == LevelType.WorldMap)
@@ -149,8 +153,27 @@ public class sdGameLevel : MonoBehaviour
 			}
 			else
 			{
+				foreach (GameObject wnd in new GameObject[] { Singleton<sdUICharacter>.Instance.GetFightUi(), Singleton<sdUICharacter>.Instance.GetJiesuanWnd() })
+				{
+					if (wnd != null)
+					{
+						UnityEngine.Object.Destroy(wnd);
+					}
+				}
 				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(true);
+				Singleton<sdUICharacter>.Instance.ShowTownTopUI();
+				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
+		}
+		else if (levelType == LevelType.Fight)
+		{
+			UIMgr.Hide_all();
+			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
+			{
+				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(false);
+				sdTownTopUI.ThisComponent().Hide();
+			}
+			Singleton<sdUICharacter>.Instance.ShowFightUi();
 		}
 		if (notifyLevelStart != null)
 		{
@@ -214,8 +237,10 @@ public class sdGameLevel : MonoBehaviour
 		GameObject go = new GameObject("@MainCharacter");
 		go.transform.position = birthPosition;
 		go.transform.rotation = birthDirection;
+		go.AddComponent<CharacterController>();
 		mainChar = go.AddComponent<sdMainChar>();
 		mainChar.Property = prop;
+		mainChar.DBID = prop.DBID;
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
 	}
 

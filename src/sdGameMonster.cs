@@ -51,6 +51,19 @@ public class sdGameMonster : sdGameActor
 			Property.HP = Property.MaxHP;
 			Property.SP = Property.MaxSP;
 		}
+		sdMonsterProperty kMonster = Property as sdMonsterProperty;
+		if (kMonster != null && mSkillProperty == null)
+		{
+			mSkillProperty = new sdHashtable();
+			foreach (int iSkillID in new int[] { kMonster.Skill1, kMonster.Skill2, kMonster.Skill3, kMonster.Skill4, kMonster.Skill5, kMonster.Skill6, kMonster.Skill7, kMonster.Skill8, kMonster.Skill9, kMonster.Skill10 })
+			{
+				if (sdConfDataMgr.Instance().m_MonsterSkillInfo[iSkillID] != null)
+				{
+					mSkillProperty[iSkillID] = sdConfDataMgr.Instance().m_MonsterSkillInfo[iSkillID];
+				}
+			}
+			InitSkill();
+		}
 		Transform kRenderNode = transform.FindChild("@RenderNode");
 		renderNode = kRenderNode != null ? kRenderNode.gameObject : gameObject;
 		mAnimController = renderNode.GetComponent<Animation>();

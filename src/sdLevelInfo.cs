@@ -39,6 +39,59 @@ public class sdLevelInfo
 	public static void init()
 	{
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_INFO, msg_SCID_LEVEL_INFO);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_ACK, msg_SCID_LEVEL_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TREASURE_CHEST_NTF, msg_SCID_TREASURE_CHEST_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_EAT_BUFF_ACK, msg_SCID_EAT_BUFF_ACK);
+	}
+
+	/// <summary>
+	/// A buff picked up in the level lands on the actor that took it, for the buff's time.
+	/// </summary>
+	public static void msg_SCID_EAT_BUFF_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_EAT_BUFF_ACK ack = (CliProto.SC_EAT_BUFF_ACK)msg;
+		sdGameActor actor = sdActorMsg.GetActorByDBID(ack.m_RoleDBID);
+		SBuffProperty buff = sdConfDataMgr.Instance().m_Buff[ack.m_BuffID] as SBuffProperty;
+		if (actor != null && buff != null)
+		{
+			actor.AddBuff(ack.m_BuffID, buff.nTotalTime, actor);
+		}
+	}
+
+	/// <summary>
+	/// The server has let the player into the stage asked for: the window that asked loads the
+	/// stage's scene on its next frame. Too little energy offers to buy more; any other refusal says
+	/// so.
+	/// </summary>
+	public static void msg_SCID_LEVEL_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_LEVEL_ACK ack = (CliProto.SC_LEVEL_ACK)msg;
+		if (ack.m_Result == 2)
+		{
+			Singleton<BuyActionPanel>.Instance.OpenPanel();
+			return;
+		}
+		if (ack.m_Result != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(EyeLocale.GetLocalText("6808"), ack.m_Result), MSGCOLOR.Yellow);
+			return;
+		}
+		Singleton<sdUICharacter>.Instance.SetBattleType(ack.m_LevelBattleType);
+		Singleton<sdGlobalDatabase>.Instance.TuituAck = 1;
+	}
+
+	/// <summary>
+	/// A won stage's rewards: the result window shows them with the cards to turn, and the stage
+	/// leaves the buttons to go on or back to the town.
+	/// </summary>
+	public static void msg_SCID_TREASURE_CHEST_NTF(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_TREASURE_CHEST_NTF ntf = (CliProto.SC_TREASURE_CHEST_NTF)msg;
+		Singleton<sdUICharacter>.Instance.fightScore = ntf.m_CurGetStar;
+		Singleton<sdUICharacter>.Instance.selectTreasure = 0;
+		Singleton<sdUICharacter>.Instance.SetJiesuanMsg(ntf);
+		Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Success, "fhzc", new EventDelegate(sdUICharacter.JumpToMainCity), null, null, false, null, null, null, null);
+		Singleton<sdUICharacter>.Instance.ShowJiesuanWnd(1);
 	}
 
 	/// <summary>

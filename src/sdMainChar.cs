@@ -67,6 +67,7 @@ public class sdMainChar : sdGameActor_Impl
 		FingerControl kFingerControl = Singleton<sdGlobalDatabase>.Instance.GetFingerControl();
 		mAutoFight = kFingerControl != null ? kFingerControl : new FingerControl();
 		mAutoFight.Actor = this;
+		InitSkill();
 	}
 
 	/// <summary>
@@ -79,6 +80,18 @@ public class sdMainChar : sdGameActor_Impl
 			return 0;
 		}
 		return base.OnHurt(dr);
+	}
+
+	/// <summary>
+	/// Falling in a stage loses it.
+	/// </summary>
+	protected override void OnDead()
+	{
+		base.OnDead();
+		if (sdGameLevel.instance != null && sdGameLevel.instance.tuiTuLogic != null)
+		{
+			sdGameLevel.instance.tuiTuLogic.ShowFightFail();
+		}
 	}
 
 	/// <summary>

@@ -35,6 +35,12 @@ public class sdRoleWndButton : MonoBehaviour
 		case "Btn_DoItemup":
 			Singleton<sdUICharacter>.Instance.ShowRoleWnd(false);
 			break;
+		case "Btn_adventure":
+			UIMgr.Show(eUI.TOWN_ADVENTURE);
+			break;
+		case "Btn_world":
+			Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().ShowWorldmap(false);
+			break;
 		}
 	}
 

@@ -81,15 +81,39 @@ public class sdTuiTuLogic : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The stage is cleared: its result goes to the server, which answers with the result window's
-	/// rewards.
+	/// The stage is cleared: once the goals its end has met are counted, its result with the stars
+	/// (the goals met) goes to the server, which answers with the result window's rewards.
 	/// </summary>
 	public void ShowFightResult(GameObject obj)
 	{
+		Invoke("SendFightResult", 1f);
+	}
+
+	void SendFightResult()
+	{
+		SendResult(0);
+	}
+
+	void SendResult(uint uResult)
+	{
 		CliProto.CS_LEVEL_RESULT_NTF ntf = new CliProto.CS_LEVEL_RESULT_NTF();
 		ntf.m_LevelBattleType = Singleton<sdUICharacter>.Instance.GetBattleType();
-		ntf.m_Result = 0;
+		ntf.m_Result = uResult;
+		ntf.m_CompleteResult = (byte)sdLevelTaskMgr.Instance.TaskScore;
+		ntf.m_ReliveCount = (ushort)Singleton<sdUICharacter>.Instance.ReliveNum();
 		ntf.m_CompleteSec = (int)Singleton<sdUICharacter>.Instance.fightTime;
 		SDNetGlobal.SendMessage(ntf);
+	}
+
+	/// <summary>
+	/// The main character has fallen: the stage is lost, the server is told and the result window
+	/// shows what to improve, with the way back to the world map.
+	/// </summary>
+	public void ShowFightFail()
+	{
+		SendResult(1);
+		Singleton<sdUICharacter>.Instance.fightFail = true;
+		Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Fail, "fhzc", new EventDelegate(sdUICharacter.JumpToWorldMap), null, null, false, null, null, null, null);
+		Singleton<sdUICharacter>.Instance.ShowJiesuanWnd(1);
 	}
 }

@@ -779,7 +779,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		jiesuanButton[] buttons = m_jiesuanWnd.GetComponentsInChildren<jiesuanButton>(true);
 		for (int i = 0; i < buttons.Length; i++)
 		{
-			buttons[i].gameObject.SetActive(true);
+			buttons[i].gameObject.SetActive(m_jiesuanBtnName[int.Parse(buttons[i].name.Substring("Btn".Length)) - 1] != null);
 		}
 	}
 
@@ -1488,15 +1488,52 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_pveLoadProgressWnd, "UI/UIPrefab/$FightUI/PveLoadProgressWnd.prefab", true);
 	}
 
+	/// <summary>
+	/// The battle result window with the buttons SetJiesuanInfo gave it (each with its name from
+	/// the ShowStr table; after a win they come once the reward cards have been turned). Panel 1
+	/// shows a win's money, stars, the hero's experience and the cards of the chest message; a
+	/// loss shows what the player could improve instead.
+	/// </summary>
 	public void ShowJiesuanWnd(int iPanel)
 	{
 		if (!ShowWnd(ref m_jiesuanWnd, "UI/UIPrefab/$FightUI/JiesuanWnd.prefab", true))
 		{
 			return;
 		}
-		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
-		if (iPanel == 1 && panels.Length > 0 && m_jiesuanMsg != null)
+		bool bFail = m_jiesuanType == ResultType.Fail;
+		jiesuanButton[] buttons = m_jiesuanWnd.GetComponentsInChildren<jiesuanButton>(true);
+		for (int i = 0; i < buttons.Length; i++)
 		{
+			int index = int.Parse(buttons[i].name.Substring("Btn".Length)) - 1;
+			buttons[i].transform.FindChild("LB_name").GetComponent<UILabel>().text = m_jiesuanBtnName[index] == null ? string.Empty : sdConfDataMgr.Instance().GetShowStr(m_jiesuanBtnName[index]);
+			UIButton button = buttons[i].GetComponent<UIButton>();
+			button.onClick.Clear();
+			if (m_jiesuanBtnEvent[index] != null)
+			{
+				button.onClick.Add(m_jiesuanBtnEvent[index]);
+			}
+			buttons[i].gameObject.SetActive(bFail && m_jiesuanBtnName[index] != null);
+		}
+		sdFailGuidePanel[] fails = m_jiesuanWnd.GetComponentsInChildren<sdFailGuidePanel>(true);
+		if (fails.Length > 0)
+		{
+			fails[0].gameObject.SetActive(bFail);
+			if (bFail)
+			{
+				fails[0].Refresh();
+			}
+		}
+		sdJiesuanWnd_secPanel[] panels = m_jiesuanWnd.GetComponentsInChildren<sdJiesuanWnd_secPanel>(true);
+		if (iPanel == 1 && panels.Length > 0 && m_jiesuanMsg != null && !bFail)
+		{
+			m_jiesuanWnd.transform.FindChild("LB_money").GetComponent<UILabel>().text = m_jiesuanMsg.m_Money.ToString();
+			m_jiesuanWnd.transform.FindChild("LB_star").GetComponent<UILabel>().text = m_jiesuanMsg.m_CurGetStar.ToString();
+			sdjiesuanIcon role = m_jiesuanWnd.GetComponentsInChildren<sdjiesuanIcon>(true)[0];
+			sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+			bool bLevelUp = false;
+			role.SetRole((int)m_jiesuanMsg.m_Experience, 0);
+			role.SetLevel(prop.Level, (int)prop.Experience);
+			role.ChangeLevel((int)m_jiesuanMsg.m_Experience, ref bLevelUp);
 			panels[0].DoActivate();
 			panels[0].SetInfo(m_jiesuanMsg);
 		}

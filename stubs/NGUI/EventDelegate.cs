@@ -8,9 +8,33 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
+	[System.Serializable]
 	public class Parameter
 	{
-		public object value;
+		public Object obj;
+		public string field;
+
+		public Parameter(Object obj, string field)
+		{
+			this.obj = obj;
+			this.field = field;
+		}
+
+		/// <summary>
+		/// The object itself, or the value its field or property holds at the time of the call.
+		/// </summary>
+		public object value
+		{
+			get
+			{
+				if (obj == null || string.IsNullOrEmpty(@field))
+				{
+					return obj;
+				}
+				FieldInfo f = obj.GetType().GetField(@field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				return f != null ? f.GetValue(obj) : obj.GetType().GetProperty(@field).GetValue(obj);
+			}
+		}
 	}
 
 	[SerializeField]

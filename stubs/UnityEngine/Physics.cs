@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: colliders and physics queries (nothing is ever hit).
+// Stands in for the Unity engine: colliders, trigger contacts of a character controller by their boxes, and physics queries (nothing is ever hit).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -34,6 +34,108 @@ namespace UnityEngine
 		public Vector3 center;
 		public float radius = 0.5f;
 		public float height = 2f;
+	}
+
+	/// <summary>
+	/// A character controller walking into or out of a trigger collider tells both objects, as
+	/// the physics step does; each collider counts as the box around its shape.
+	/// </summary>
+	static class TriggerContacts
+	{
+		static HashSet<KeyValuePair<Collider, Collider>> s_touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+		internal static void Step()
+		{
+			List<Collider> triggers = new List<Collider>();
+			List<Collider> bodies = new List<Collider>();
+			foreach (GameObject go in PlayerLoop.s_objects.ToArray())
+			{
+				if (go.m_destroyed || !go.activeInHierarchy)
+				{
+					continue;
+				}
+				foreach (Component c in go.m_components)
+				{
+					Collider col = c as Collider;
+					if (col != null && col.enabled && (col.isTrigger || col is CharacterController))
+					{
+						(col.isTrigger ? triggers : bodies).Add(col);
+					}
+				}
+			}
+			HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+			foreach (Collider trigger in triggers)
+			{
+				foreach (Collider body in bodies)
+				{
+					if (trigger.gameObject != body.gameObject && Overlap(trigger, body))
+					{
+						touching.Add(new KeyValuePair<Collider, Collider>(trigger, body));
+					}
+				}
+			}
+			foreach (KeyValuePair<Collider, Collider> pair in touching)
+			{
+				if (!s_touching.Contains(pair))
+				{
+					Tell(pair, "OnTriggerEnter");
+				}
+			}
+			foreach (KeyValuePair<Collider, Collider> pair in s_touching)
+			{
+				if (!touching.Contains(pair) && pair.Key && pair.Value)
+				{
+					Tell(pair, "OnTriggerExit");
+				}
+			}
+			s_touching = touching;
+		}
+
+		static void Tell(KeyValuePair<Collider, Collider> pair, string message)
+		{
+			pair.Key.gameObject.SendMessage(message, pair.Value, SendMessageOptions.DontRequireReceiver);
+			pair.Value.gameObject.SendMessage(message, pair.Key, SendMessageOptions.DontRequireReceiver);
+		}
+
+		static bool Overlap(Collider a, Collider b)
+		{
+			Vector3 ca, ha, cb, hb;
+			Box(a, out ca, out ha);
+			Box(b, out cb, out hb);
+			return Mathf.Abs(ca.x - cb.x) <= ha.x + hb.x && Mathf.Abs(ca.y - cb.y) <= ha.y + hb.y && Mathf.Abs(ca.z - cb.z) <= ha.z + hb.z;
+		}
+
+		static void Box(Collider c, out Vector3 center, out Vector3 half)
+		{
+			Vector3 scale = c.transform.lossyScale;
+			center = c.transform.position;
+			half = Vector3.one * 0.5f;
+			BoxCollider box = c as BoxCollider;
+			SphereCollider sphere = c as SphereCollider;
+			CapsuleCollider capsule = c as CapsuleCollider;
+			CharacterController controller = c as CharacterController;
+			if (box != null)
+			{
+				center += box.center;
+				half = box.size * 0.5f;
+			}
+			else if (sphere != null)
+			{
+				center += sphere.center;
+				half = Vector3.one * sphere.radius;
+			}
+			else if (capsule != null)
+			{
+				center += capsule.center;
+				half = new Vector3(capsule.radius, Mathf.Max(capsule.height * 0.5f, capsule.radius), capsule.radius);
+			}
+			else if (controller != null)
+			{
+				center += controller.center;
+				half = new Vector3(controller.radius, Mathf.Max(controller.height * 0.5f, controller.radius), controller.radius);
+			}
+			half = new Vector3(half.x * Mathf.Abs(scale.x), half.y * Mathf.Abs(scale.y), half.z * Mathf.Abs(scale.z));
+		}
 	}
 
 	public struct Ray

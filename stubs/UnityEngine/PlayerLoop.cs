@@ -52,6 +52,7 @@ namespace UnityEngine
 			{
 				s_fixedTime += Time.fixedDeltaTime;
 				Send("FixedUpdate", null);
+				TriggerContacts.Step();
 			}
 			Send("Update", null);
 			foreach (Invocation i in s_invokes.ToArray())
