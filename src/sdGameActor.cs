@@ -296,6 +296,10 @@ public class sdGameActor : sdActorInterface
 				{
 					Retainer[i].AutoFightSystem.Enable = false;
 				}
+				if (Retainer[i] is sdGameMonster)
+				{
+					((sdGameMonster)Retainer[i]).useAI = false;
+				}
 			}
 		}
 	}

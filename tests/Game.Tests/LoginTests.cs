@@ -25,7 +25,7 @@ public class LoginTests : IDisposable
 		return port;
 	}
 
-	static void Until(Func<bool> done)
+	internal static void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 400 && !done(); i++)
 		{
@@ -39,7 +39,7 @@ public class LoginTests : IDisposable
 	/// The logo scene's lasting objects and the login scene, the game server on free ports with the
 	/// area list pointing at it, and no signed-in account or saved server from an earlier run.
 	/// </summary>
-	LoginUI LoginScene()
+	internal static LoginUI LoginScene()
 	{
 		if (s_server == null)
 		{
@@ -51,7 +51,7 @@ public class LoginTests : IDisposable
 		{
 			checker.m_pingAddress = Url;
 		}
-		Dispose();
+		Leave();
 		PlayerLoop.sceneLoader = Scenes.Load;
 		PlayerLoop.LoadLevel("login");
 		LoginUI login = Find("LoginUI").GetComponent<LoginUI>();
@@ -65,6 +65,11 @@ public class LoginTests : IDisposable
 	}
 
 	public void Dispose()
+	{
+		Leave();
+	}
+
+	internal static void Leave()
 	{
 		if (s_server == null)
 		{
@@ -137,7 +142,7 @@ public class LoginTests : IDisposable
 		Assert.Null(Find(wnd));
 	}
 
-	static void SelectServer(string id)
+	internal static void SelectServer(string id)
 	{
 		EyeGlobal.selectedServerInfo = new ServerInfo();
 		EyeGlobal.selectedServerInfo.ServerID = id;
@@ -145,7 +150,7 @@ public class LoginTests : IDisposable
 		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
 	}
 
-	static void CreateRole(string name)
+	internal static void CreateRole(string name)
 	{
 		Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = name;
 		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));
