@@ -11,8 +11,22 @@ public class StagesTests : System.IDisposable
 	const string Prep = LevelChoose + "/LevelPrepare";
 	const string Jiesuan = "NGUIRoot/UICamera/JiesuanWnd(Clone)";
 
+	static int s_roles;
+
+	static ulong s_made;
+
+	/// <summary>
+	/// The guest account is the login tests' too: a role made here is deleted again.
+	/// </summary>
 	public void Dispose()
 	{
+		if (s_made != 0)
+		{
+			CliProto.CG_DELROLE del = new CliProto.CG_DELROLE();
+			del.m_RoleDBID = s_made;
+			SDNetGlobal.SendMessageWaitRecv(del, CliProto.GC_DELROLE.static_id);
+			s_made = 0;
+		}
 		LoginTests.Leave();
 	}
 
@@ -55,8 +69,9 @@ public class StagesTests : System.IDisposable
 		LoginTests.Until(() => Find("SelectRole/CreateRoleWnd") != null || Find("SelectRole/SelectRoleWnd") != null);
 		if (Find("SelectRole/CreateRoleWnd") != null)
 		{
-			LoginTests.CreateRole("Aria");
+			LoginTests.CreateRole("Ranger" + s_roles++);
 			LoginTests.Until(() => Find("SelectRole/SelectRoleWnd") != null);
+			s_made = SDNetGlobal.playerList[0].mDBID;
 		}
 		GameSession.StageRole role = GameSession.GetStageRole(SDNetGlobal.playerList[0].mDBID);
 		role.m_EP = 100;
@@ -174,8 +189,8 @@ public class StagesTests : System.IDisposable
 		Assert.Equal("Wolf Fang", Text(Jiesuan + "/secPanel/Reward0/0/item/name"));
 		Assert.Equal("Back", Text(Jiesuan + "/Btn1/LB_name"));
 		Click(Jiesuan + "/Btn1");
-		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && Find("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure") != null);
-		Assert.Equal(2, sdWorldMapPath.GetLevelStar(11011));
+		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && sdWorldMapPath.GetLevelStar(11011) == 2);
+		Assert.NotNull(Find("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure"));
 		Assert.True(sdLevelInfo.GetLevelValid(11021));
 	}
 
@@ -199,5 +214,177 @@ public class StagesTests : System.IDisposable
 		Click(Jiesuan + "/Btn1");
 		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && Find("NGUIRoot/UICamera/TownTopUI(Clone)") != null);
 		Assert.Null(Find(Jiesuan));
+	}
+
+	/// <summary>
+	/// A fighter driven by the auto-fight it is given, with the clips of its skills.
+	/// </summary>
+	class Helper : sdGameActor
+	{
+		public void Use(AutoFight kAutoFight)
+		{
+			mAnimController = gameObject.AddComponent<Animation>();
+			mAutoFight = kAutoFight;
+			kAutoFight.Actor = this;
+		}
+	}
+
+	static sdSkill Skill(sdGameActor actor, int id, int cooldown, int power, List<int> cast)
+	{
+		sdSkill skill = new sdSkill(id, cooldown);
+		sdBaseState state = new sdBaseState();
+		state.StateEvent += type =>
+		{
+			if (type == eStateEventType.eSET_enter)
+			{
+				cast.Add(id);
+			}
+		};
+		state.stateData = new sdSkillAction();
+		state.stateData.byTargetType = (int)HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY;
+		state.stateData.CastDistance = 3000;
+		state.stateData.dwAtkPowerPer_10_ = new int[] { power };
+		skill.actionStateList.Add(state);
+		actor.skillTree.Add(skill);
+		return skill;
+	}
+
+	static sdGameMonster Wolf(Vector3 position)
+	{
+		sdGameMonster wolf = new GameObject("wolf").AddComponent<sdGameMonster>();
+		wolf.templateId = 101;
+		wolf.transform.position = position;
+		wolf.useAI = false;
+		wolf.Init();
+		return wolf;
+	}
+
+	[Fact]
+	public void AutoButtonSendsTheHeroAtTheNearestEnemyUntilItFallsAndASkillIconCastsOnce()
+	{
+		GameObject root = UiTests.UIRoot();
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		level.levelType = sdGameLevel.LevelType.Fight;
+		sdPlayerProperty prop = new sdPlayerProperty();
+		prop.MaxHP = prop.HP = 500;
+		prop.MaxSP = prop.SP = 100;
+		prop.AtkDmgMin = prop.AtkDmgMax = 30;
+		prop.MoveSpeed = 5000;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
+		sdHashtable skills = new sdHashtable();
+		skills[1001] = sdConfDataMgr.Instance().GetSelfSkill(1001);
+		skills[1003] = sdConfDataMgr.Instance().GetSelfSkill(1003);
+		Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo = skills;
+		sdGameMonster near = Wolf(new Vector3(3f, 0f, 0f));
+		sdGameMonster far = Wolf(new Vector3(0f, 0f, -6f));
+		UnityTests.Run(0.1f);
+		sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+
+		Assert.True(UICamera.Click(Find("NGUIRoot/UICamera/FightUi/Btn_auto")));
+		UnityTests.Run(1f);
+		Assert.Same(near, hero.AutoFightSystem.GetAttackTarget());
+		Assert.True(near.GetCurrentHP() < near.GetMaxHP());
+		far.AddHP(-1);
+		UnityTests.Run(0.5f);
+		Assert.Same(near, hero.AutoFightSystem.GetAttackTarget());
+		near.AddHP(-near.GetCurrentHP());
+		UnityTests.Run(0.6f);
+		Assert.Same(far, hero.AutoFightSystem.GetAttackTarget());
+
+		Assert.True(UICamera.Click(Find("NGUIRoot/UICamera/FightUi/Btn_auto")));
+		UnityTests.Run(1.2f);
+		int hp = far.GetCurrentHP();
+		UnityTests.Run(1f);
+		Assert.Equal(hp, far.GetCurrentHP());
+		Assert.True(UICamera.Click(Find("NGUIRoot/UICamera/FightUi/Btn_skill1")));
+		UnityTests.Run(1.5f);
+		Assert.Equal((int)sdSkill.SkillState.Cooldown, hero.skillTree.getSkill(1003).skillState);
+		Assert.Equal(80, hero.Property.SP);
+		Assert.True(far.GetCurrentHP() < hp);
+		Assert.NotEqual(string.Empty, Text("NGUIRoot/UICamera/FightUi/Btn_skill1/LB_cd"));
+
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
+		Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo = null;
+		Singleton<sdGlobalDatabase>.Instance.mainChar = null;
+		foreach (GameObject go in new[] { root, level.gameObject, near.gameObject, far.gameObject, hero.gameObject })
+		{
+			Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void HelperCastsItsWeakerSkillFirstAndRollsOnlyOnceTheRollCooldownHasPassed()
+	{
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		sdGameActor master = new GameObject("master").AddComponent<sdGameActor>();
+		master.groupid = GroupIDType.GIT_PlayerA;
+		Helper helper = new GameObject("helper").AddComponent<Helper>();
+		helper.groupid = GroupIDType.GIT_PlayerA;
+		helper.Master = master;
+		helper.Property = new sdPlayerProperty();
+		helper.Property.MaxHP = helper.Property.HP = 100;
+		List<int> cast = new List<int>();
+		Skill(helper, 3, 60000, 20000, cast);
+		Skill(helper, 2, 60000, 15000, cast);
+		Skill(helper, 1001, 500, 10000, cast);
+		sdSkill roll = Skill(helper, 1002, 60000, 1, cast);
+		roll.actionStateList[0].stateData.byTargetType = (int)HeaderProto.ESkillObjType.SKILL_OBJ_SELF;
+		helper.Use(new AssistAutoFight());
+		sdGameMonster wolf = Wolf(new Vector3(1.5f, 0f, 0f));
+		wolf.Property.MaxHP = wolf.Property.HP = 100000;
+
+		UnityTests.Run(5f);
+		Assert.Equal(new int[] { 2, 3, 1001 }, cast.GetRange(0, 3).ToArray());
+		Assert.DoesNotContain(1002, cast);
+		UnityTests.Run(1.5f);
+		Assert.Contains(1002, cast);
+		foreach (GameObject go in new[] { level.gameObject, master.gameObject, helper.gameObject, wolf.gameObject })
+		{
+			Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void OtherPlayersActionsFromTheServerReplayOneAFrameInOrder()
+	{
+		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
+		level.levelType = sdGameLevel.LevelType.Fight;
+		GameObject party = new GameObject("party");
+		sdNetChar other = new GameObject("other").AddComponent<sdNetChar>();
+		other.transform.parent = party.transform;
+		ActionSyncSimulator sync = Singleton<ActionSyncSimulator>.Instance;
+		sync.m_netChar = other;
+		sync.m_actionSyncQueue.Enqueue(new ActionSync(other, ActionType.PositionImmediately, new object[] { new Vector3(1f, 0f, 0f), Vector3.forward }));
+		sync.m_actionSyncQueue.Enqueue(new ActionSync(other, ActionType.PositionImmediately, new object[] { new Vector3(2f, 0f, 0f), Vector3.right }));
+		PlayerLoop.Frame(0.05f);
+		Assert.Equal(new Vector3(1f, 0f, 0f), other.transform.position);
+		PlayerLoop.Frame(0.05f);
+		Assert.Equal(new Vector3(2f, 0f, 0f), other.transform.position);
+		Assert.Equal(Vector3.right, other.GetDirection());
+		sync.m_netChar = null;
+		Object.DestroyImmediate(level.gameObject);
+		Object.DestroyImmediate(party);
+	}
+
+	[Fact]
+	public void MonsterTakesItsStatsAndSkillsFromItsTableRowsAndAShapeHitsOnlyWithinItsRadius()
+	{
+		sdGameMonster wolf = Wolf(Vector3.zero);
+		Assert.Equal(300, wolf.GetCurrentHP());
+		sdSkill bite = wolf.skillTree.getSkill(1001);
+		Assert.Equal(1500, bite.actionStateList[0].stateData.CastDistance);
+		Assert.Equal(1500, bite.cd);
+		Assert.Equal(3000, ((sdSkillAction)sdConfDataMgr.Instance().m_MonsterSkillAction[1003]).nAoeArea);
+
+		GameObject body = new GameObject("body");
+		CapsuleCollider capsule = body.AddComponent<CapsuleCollider>();
+		capsule.radius = 0.5f;
+		capsule.height = 4f;
+		sdCapsuleShape shape = new sdCapsuleShape();
+		shape.SetInfo(capsule);
+		Assert.True(shape.IsIntersect(new Vector3(0.8f, 1f, 0f), 0.4f));
+		Assert.False(shape.IsIntersect(new Vector3(1.2f, 1f, 0f), 0.4f));
+		Object.DestroyImmediate(wolf.gameObject);
+		Object.DestroyImmediate(body);
 	}
 }
