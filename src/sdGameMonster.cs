@@ -93,6 +93,20 @@ public class sdGameMonster : sdGameActor
 		mInitialized = true;
 	}
 
+	/// <summary>
+	/// A trigger of the level hits the monster: a boss with a movie scene makes its entrance over
+	/// the area it stands in.
+	/// </summary>
+	public override void OnTriggerHitted(GameObject kObject, int[] kParam)
+	{
+		sdMovieScene movieScene = GetComponent<sdMovieScene>();
+		sdLevelArea levelArea = transform.parent != null ? transform.parent.GetComponent<sdLevelArea>() : null;
+		if (movieScene != null && levelArea != null)
+		{
+			movieScene.SetTarget(gameObject, levelArea);
+		}
+	}
+
 	public void ChangeGroupID(GroupIDType group)
 	{
 		groupid = group;

@@ -23,6 +23,7 @@ public partial class GameSession
 		public long m_Experience;
 		public uint m_NonMoney = 1000;
 		public uint m_CurLevel;
+		public CliProto.CS_SELF_H_CHECK_NTF m_Check;
 		public int m_CardCount;
 		public Dictionary<uint, HeaderProto.SLevelInfo> m_Levels = new Dictionary<uint, HeaderProto.SLevelInfo>();
 	}
@@ -322,6 +323,14 @@ public partial class GameSession
 			ack.m_BuffID = buffID;
 			Send(ack);
 		}
+	}
+
+	/// <summary>
+	/// The client's own counters of the stage, sent as a boss enters; kept with the stage.
+	/// </summary>
+	void OnCheck(CliProto.CS_SELF_H_CHECK_NTF msg)
+	{
+		GetStageRole(m_Role.m_DBRoleId).m_Check = msg;
 	}
 
 	/// <summary>

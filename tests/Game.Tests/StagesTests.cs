@@ -16,7 +16,8 @@ public class StagesTests : System.IDisposable
 	static ulong s_made;
 
 	/// <summary>
-	/// The guest account is the login tests' too: a role made here is deleted again.
+	/// The guest account is the login tests' too: a role made here is deleted again (with no role
+	/// window left to hear it).
 	/// </summary>
 	public void Dispose()
 	{
@@ -25,6 +26,8 @@ public class StagesTests : System.IDisposable
 			CliProto.CG_DELROLE del = new CliProto.CG_DELROLE();
 			del.m_RoleDBID = s_made;
 			SDNetGlobal.SendMessageWaitRecv(del, CliProto.GC_DELROLE.static_id);
+			SDNetGlobal.setCallBackFunc(CliProto.GC_DELROLE.static_id, null);
+			SGDP.GetInstance().Process();
 			s_made = 0;
 		}
 		LoginTests.Leave();
@@ -56,10 +59,10 @@ public class StagesTests : System.IDisposable
 	}
 
 	/// <summary>
-	/// A role in the town with a fresh energy and no stage played, on the server stand-in of the
-	/// login tests.
+	/// A role in the town with a fresh energy and only the stages given cleared (with one star), on
+	/// the server stand-in of the login tests.
 	/// </summary>
-	static GameSession.StageRole Town()
+	static GameSession.StageRole Town(params uint[] cleared)
 	{
 		LoginUI login = LoginTests.LoginScene();
 		LoginUI.m_bAgreementOver = true;
@@ -76,6 +79,12 @@ public class StagesTests : System.IDisposable
 		GameSession.StageRole role = GameSession.GetStageRole(SDNetGlobal.playerList[0].mDBID);
 		role.m_EP = 100;
 		role.m_Levels.Clear();
+		foreach (uint id in cleared)
+		{
+			role.m_Levels[id] = new HeaderProto.SLevelInfo();
+			role.m_Levels[id].m_LevelID = id;
+			role.m_Levels[id].m_Crystal = 1;
+		}
 		foreach (sdLevelProperty level in sdLevelInfo.levelInfos)
 		{
 			level.valid = false;
@@ -386,5 +395,38 @@ public class StagesTests : System.IDisposable
 		Assert.False(shape.IsIntersect(new Vector3(1.2f, 1f, 0f), 0.4f));
 		Object.DestroyImmediate(wolf.gameObject);
 		Object.DestroyImmediate(body);
+	}
+
+	[Fact]
+	public void BossEntersWithItsNameWhileTheHudIsAwayAndTheClientChecksInWithTheServer()
+	{
+		GameSession.StageRole role = Town(11011);
+		role.m_Check = null;
+		Prepare(2);
+		Start("$Stage_11_2");
+		LoginTests.Until(() => Find("NGUIRoot/UICamera/BossShow(Clone)/InkShow") != null);
+		Assert.Equal("Alpha Wolf", Text("NGUIRoot/UICamera/BossShow(Clone)/InkShow/Panel_ink2/Sprite_ink2/Label_boss"));
+		Assert.Null(Find("NGUIRoot/UICamera/FightUi"));
+		Assert.True(Monster("alpha").CheckDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL));
+		Assert.NotNull(role.m_Check);
+		UnityTests.Run(4f);
+		Assert.NotNull(Find("NGUIRoot/UICamera/FightUi"));
+		Assert.False(Monster("alpha").CheckDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL));
+	}
+
+	[Fact]
+	public void PetOrderedToStopStaysStopped()
+	{
+		sdGameActor master = new GameObject("master").AddComponent<sdGameActor>();
+		sdGameMonster pet = new GameObject("pet").AddComponent<sdGameMonster>();
+		pet.Master = master;
+		pet.Property = new sdMonsterProperty();
+		pet.Init();
+		master.Retainer.Add(pet);
+		master.Stop_action_all_pet();
+		UnityTests.Run(0.2f);
+		Assert.False(pet.AutoFightSystem.Enable);
+		Object.DestroyImmediate(master.gameObject);
+		Object.DestroyImmediate(pet.gameObject);
 	}
 }
