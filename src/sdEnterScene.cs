@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -16,41 +17,73 @@ public class sdEnterScene
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_ROLE_BOOST_INFO_NTF.static_id, OnMessage_SC_ROLE_BOOST_INFO_NTF);
 		SDNetGlobal.setCallBackFunc(CliProto.GC_GET_LINE_INFO_ACK.static_id, OnMessage_GC_GET_LINE_INFO_ACK);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SKILL_INFO_NTF.static_id, OnMessage_SC_SKILL_INFO_NTF);
 		return true;
 	}
 
+	/// <summary>
+	/// The role's properties; when they come again with a higher level, what the level added is kept
+	/// for the level-up window the town shows.
+	/// </summary>
 	static void OnMessage_SC_SELF_BASE_PRO(int iMsgID, ref CMessage msg)
 	{
 		sdPlayerProperty prop = new sdPlayerProperty();
 		prop.Init((CliProto.SC_SELF_BASE_PRO)msg);
+		sdPlayerProperty old = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		if (old != null && prop.Level > old.Level)
+		{
+			Hashtable change = Singleton<sdUICharacter>.Instance.lvupChange;
+			change["Level"] = old.Level;
+			foreach (string key in new string[] { "Str", "Int", "Dex", "Fai", "Def" })
+			{
+				change[key] = (int)prop.GetType().GetField(key).GetValue(prop) - (int)old.GetType().GetField(key).GetValue(old);
+			}
+			change["AttDmg"] = prop.AtkDmgMax - old.AtkDmgMax;
+			change["HP"] = prop.MaxHP - old.MaxHP;
+			Singleton<sdUICharacter>.Instance.hasLvUp = true;
+		}
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
 	}
 
 	/// <summary>
-	/// The properties that change in play (money, EP, experience, coins) reach the role and the hero.
+	/// A skill the role has, as its row of the skill table.
+	/// </summary>
+	static void OnMessage_SC_SKILL_INFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SKILL_INFO_NTF ntf = (CliProto.SC_SKILL_INFO_NTF)msg;
+		if (Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo == null)
+		{
+			Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo = new sdHashtable();
+		}
+		Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo[(int)ntf.m_Info.m_SkillID] = sdConfDataMgr.Instance().GetSelfSkill(ntf.m_Info.m_SkillID);
+	}
+
+	/// <summary>
+	/// The role's level, money, energy and experience as they change, on its properties and on its
+	/// character's.
 	/// </summary>
 	static void OnMessage_SC_SELF_VOLATILE_PRO(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_SELF_VOLATILE_PRO pro = (CliProto.SC_SELF_VOLATILE_PRO)msg;
-		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
-		if (prop == null)
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		foreach (sdPlayerProperty prop in new sdPlayerProperty[] { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp, mainChar != null ? mainChar.Property as sdPlayerProperty : null })
 		{
-			return;
-		}
-		prop.NonMoney = pro.m_NonMoney;
-		prop.NonCash = pro.m_NonCash;
-		prop.Cash = pro.m_Cash;
-		prop.EP = pro.m_EP;
-		prop.Experience = (ulong)pro.m_Experience;
-		prop.AP = pro.m_AP;
-		prop.NewCoin1 = pro.m_NewCoin1;
-		prop.NewCoin2 = pro.m_NewCoin2;
-		prop.NewCoin3 = pro.m_NewCoin3;
-		prop.NewCoin4 = pro.m_NewCoin4;
-		prop.NewCoin5 = pro.m_NewCoin5;
-		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
-		{
-			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
+			if (prop == null)
+			{
+				continue;
+			}
+			prop.Level = pro.m_Level;
+			prop.NonMoney = pro.m_NonMoney;
+			prop.NonCash = pro.m_NonCash;
+			prop.Cash = pro.m_Cash;
+			prop.EP = pro.m_EP;
+			prop.Experience = (ulong)pro.m_Experience;
+			prop.AP = pro.m_AP;
+			prop.NewCoin1 = pro.m_NewCoin1;
+			prop.NewCoin2 = pro.m_NewCoin2;
+			prop.NewCoin3 = pro.m_NewCoin3;
+			prop.NewCoin4 = pro.m_NewCoin4;
+			prop.NewCoin5 = pro.m_NewCoin5;
 		}
 	}
 

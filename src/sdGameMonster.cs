@@ -51,6 +51,19 @@ public class sdGameMonster : sdGameActor
 			Property.HP = Property.MaxHP;
 			Property.SP = Property.MaxSP;
 		}
+		sdMonsterProperty kMonster = Property as sdMonsterProperty;
+		if (kMonster != null && mSkillProperty == null)
+		{
+			mSkillProperty = new sdHashtable();
+			foreach (int iSkillID in new int[] { kMonster.Skill1, kMonster.Skill2, kMonster.Skill3, kMonster.Skill4, kMonster.Skill5, kMonster.Skill6, kMonster.Skill7, kMonster.Skill8, kMonster.Skill9, kMonster.Skill10 })
+			{
+				if (sdConfDataMgr.Instance().m_MonsterSkillInfo[iSkillID] != null)
+				{
+					mSkillProperty[iSkillID] = sdConfDataMgr.Instance().m_MonsterSkillInfo[iSkillID];
+				}
+			}
+			InitSkill();
+		}
 		Transform kRenderNode = transform.FindChild("@RenderNode");
 		renderNode = kRenderNode != null ? kRenderNode.gameObject : gameObject;
 		mAnimController = renderNode.GetComponent<Animation>();
@@ -78,6 +91,20 @@ public class sdGameMonster : sdGameActor
 		}
 		mAutoFight.Actor = this;
 		mInitialized = true;
+	}
+
+	/// <summary>
+	/// A trigger of the level hits the monster: a boss with a movie scene makes its entrance over
+	/// the area it stands in.
+	/// </summary>
+	public override void OnTriggerHitted(GameObject kObject, int[] kParam)
+	{
+		sdMovieScene movieScene = GetComponent<sdMovieScene>();
+		sdLevelArea levelArea = transform.parent != null ? transform.parent.GetComponent<sdLevelArea>() : null;
+		if (movieScene != null && levelArea != null)
+		{
+			movieScene.SetTarget(gameObject, levelArea);
+		}
 	}
 
 	public void ChangeGroupID(GroupIDType group)

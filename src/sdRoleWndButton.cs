@@ -40,6 +40,9 @@ public class sdRoleWndButton : MonoBehaviour
 		case "Btn_DoItemup":
 			Singleton<sdUICharacter>.Instance.ShowRoleWnd(false);
 			break;
+		case "Btn_world":
+			Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().ShowWorldmap(false);
+			break;
 		}
 	}
 

@@ -11,7 +11,45 @@ public class EventDelegate
 	[System.Serializable]
 	public class Parameter
 	{
-		public object value;
+		public Object obj;
+		public string field;
+		[SerializeField]
+		object mValue;
+
+		public Parameter()
+		{
+		}
+
+		public Parameter(Object obj, string field)
+		{
+			this.obj = obj;
+			this.field = field;
+		}
+
+		/// <summary>
+		/// The value set, or the object itself, or the value its field or property holds at the time
+		/// of the call.
+		/// </summary>
+		public object value
+		{
+			get
+			{
+				if (mValue != null)
+				{
+					return mValue;
+				}
+				if (obj == null || string.IsNullOrEmpty(@field))
+				{
+					return obj;
+				}
+				FieldInfo f = obj.GetType().GetField(@field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				return f != null ? f.GetValue(obj) : obj.GetType().GetProperty(@field).GetValue(obj);
+			}
+			set
+			{
+				mValue = value;
+			}
+		}
 	}
 
 	[SerializeField]

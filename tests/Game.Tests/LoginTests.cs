@@ -39,7 +39,7 @@ public class LoginTests : IDisposable
 	/// The logo scene's lasting objects and the login scene, the game server on free ports with the
 	/// area list pointing at it, and no signed-in account or saved server from an earlier run.
 	/// </summary>
-	internal LoginUI LoginScene()
+	internal static LoginUI LoginScene()
 	{
 		if (s_server == null)
 		{
@@ -51,7 +51,7 @@ public class LoginTests : IDisposable
 		{
 			checker.m_pingAddress = Url;
 		}
-		Dispose();
+		Leave();
 		PlayerLoop.sceneLoader = Scenes.Load;
 		PlayerLoop.LoadLevel("login");
 		LoginUI login = Find("LoginUI").GetComponent<LoginUI>();
@@ -65,6 +65,11 @@ public class LoginTests : IDisposable
 	}
 
 	public void Dispose()
+	{
+		Leave();
+	}
+
+	internal static void Leave()
 	{
 		if (s_server == null)
 		{

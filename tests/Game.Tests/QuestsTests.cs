@@ -46,7 +46,7 @@ public class QuestsTests : IDisposable
 	/// </summary>
 	static void EnterTown()
 	{
-		LoginUI login = s_login.LoginScene();
+		LoginUI login = LoginTests.LoginScene();
 		GameServer server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 		server.Start();
 		LoginUI.m_bAgreementOver = true;
