@@ -7,6 +7,15 @@ public class sdPVPMsg : UnityEngine.Object
 	{
 		SDGlobal.Log("sdPVPMsg.init");
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SELF_PVP_PRO_ACK, msg_SCID_SELF_PVP_PRO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_INFO_ACK, msg_SCID_CHAOS_INFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_APPLY_ACK, msg_SCID_CHAOS_APPLY_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_CALCLE_APPLY_ACK, msg_SCID_CHAOS_CALCLE_APPLY_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_BUY_TIMES_ACK, msg_SCID_CHAOS_BUY_TIMES_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_START_NTF, msg_SCID_CHAOS_START_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_TIME_INFO_NTF, msg_SCID_CHAOS_TIME_INFO_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_KILL_NTF, msg_SCID_CHAOS_KILL_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_BATTLE_DATA_NTF, msg_SCID_CHAOS_BATTLE_DATA_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_RESULT_NTF, msg_SCID_CHAOS_RESULT_NTF);
 		return true;
 	}
 
@@ -42,5 +51,78 @@ public class sdPVPMsg : UnityEngine.Object
 		mgr.nMilitaryLevel = ack.m_MilitaryLevel;
 		mgr.m_ChallengeBought = ack.m_AlreadyBuys;
 		mgr.m_ChallengeBuyLeft = ack.m_BuyTimesLeft;
+	}
+
+	private static void msg_SCID_CHAOS_INFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<ChaosEnterPanel>.Instance.OnChaosInfoAck((CliProto.SC_CHAOS_INFO_ACK)msg);
+	}
+
+	/// <summary>
+	/// A refused apply leaves the entry screen as it is and says why: the battle is closed, or no
+	/// tries are left.
+	/// </summary>
+	private static void msg_SCID_CHAOS_APPLY_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_CHAOS_APPLY_ACK ack = (CliProto.SC_CHAOS_APPLY_ACK)msg;
+		if (ack.m_Result == 0)
+		{
+			Singleton<ChaosEnterPanel>.Instance.OnChaosApplyAck(ack);
+		}
+		else
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr(ack.m_Result == 1 ? "activityclose" : "PVPTimesError"), MSGCOLOR.Yellow);
+		}
+	}
+
+	private static void msg_SCID_CHAOS_CALCLE_APPLY_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<ChaosEnterPanel>.Instance.OnChaosCancleApplyAck((CliProto.SC_CHAOS_CANCLE_APPLY_ACK)msg);
+	}
+
+	private static void msg_SCID_CHAOS_BUY_TIMES_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_CHAOS_BUY_TIMES_ACK ack = (CliProto.SC_CHAOS_BUY_TIMES_ACK)msg;
+		if (ack.m_Result == 0)
+		{
+			Singleton<ChaosEnterPanel>.Instance.m_AvaBuyResult = ack.m_Buys;
+		}
+	}
+
+	private static void msg_SCID_CHAOS_START_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<ChaosEnterPanel>.Instance.OnChaosStartNtf((CliProto.SC_CHAOS_START_NTF)msg);
+	}
+
+	private static void msg_SCID_CHAOS_TIME_INFO_NTF(int iMsgID, ref CMessage msg)
+	{
+		ChaosFightPanel panel = UnityEngine.Object.FindObjectOfType<ChaosFightPanel>();
+		if (panel != null)
+		{
+			panel.OnChaosTimeInfoNtf((CliProto.SC_CHAOS_TIME_INFO_NTF)msg);
+		}
+	}
+
+	private static void msg_SCID_CHAOS_KILL_NTF(int iMsgID, ref CMessage msg)
+	{
+		ChaosFightPanel panel = UnityEngine.Object.FindObjectOfType<ChaosFightPanel>();
+		if (panel != null)
+		{
+			panel.OnChaosKillNtf((CliProto.SC_CHAOS_KILL_NTF)msg);
+		}
+	}
+
+	private static void msg_SCID_CHAOS_BATTLE_DATA_NTF(int iMsgID, ref CMessage msg)
+	{
+		ChaosFightPanel panel = UnityEngine.Object.FindObjectOfType<ChaosFightPanel>();
+		if (panel != null)
+		{
+			panel.Refresh_Score((CliProto.SC_CHAOS_BATTLE_DATA_NTF)msg);
+		}
+	}
+
+	private static void msg_SCID_CHAOS_RESULT_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<ChaosResultPanel>.Instance.OnChaosResultNtf((CliProto.SC_CHAOS_RESULT_NTF)msg);
 	}
 }

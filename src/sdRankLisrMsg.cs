@@ -56,5 +56,10 @@ public class sdRankLisrMsg : UnityEngine.Object
 		}
 		mgr.m_Count = mgr.m_Avatar.Count;
 		mgr.Refresh();
+		ChaosEnterUI chaos = UIMgr.Get<ChaosEnterUI>(eUI.PVP_DEATH);
+		if (chaos != null && chaos.Is_visible())
+		{
+			Singleton<ChaosEnterPanel>.Instance.OnRoleRankAck((CliProto.SC_ROLE_RANK_ACK)msg);
+		}
 	}
 }

@@ -23,6 +23,12 @@ public class sdRoleWndButton : MonoBehaviour
 		case "Btn_Pvp":
 			Singleton<sdUICharacter>.Instance.ShowPVPMain(true);
 			break;
+		case "Btn_PvpCenter":
+			UIMgr.Show(eUI.PVP_CENTER);
+			break;
+		case "Btn_Team":
+			Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(eUI_PARTYDUNGEON_PANELINDEX.SYNCPARTY_SELECTMODE);
+			break;
 		case "sercetshop":
 			UIMgr.Show(eUI.STORE, null);
 			break;

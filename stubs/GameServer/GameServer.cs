@@ -50,6 +50,7 @@ public class GameServer
 	public readonly int m_TcpPort;
 
 	public ServerInfo[] m_Servers;
+	public PartyPvpState m_PartyPvp = new PartyPvpState();
 
 	Dictionary<string, GameAccount> m_Accounts = new Dictionary<string, GameAccount>();
 	Dictionary<string, GameLogin> m_Logins = new Dictionary<string, GameLogin>();
@@ -332,6 +333,22 @@ public class GameServer
 			login.m_Account.m_LastSelect[login.m_ServerID] = (byte)index;
 			return roles[index];
 		}
+	}
+
+	/// <summary>
+	/// Every role of every account on the server, as the modes that match roles with each other see them.
+	/// </summary>
+	public List<HeaderProto.SRoleInfo> AllRoles(string serverID)
+	{
+		List<HeaderProto.SRoleInfo> all = new List<HeaderProto.SRoleInfo>();
+		lock (m_Lock)
+		{
+			foreach (GameAccount account in m_Accounts.Values)
+			{
+				all.AddRange(account.GetRoles(serverID));
+			}
+		}
+		return all;
 	}
 
 	public CliProto.GC_ROLELIST RoleList(GameLogin login)

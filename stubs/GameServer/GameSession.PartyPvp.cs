@@ -1,0 +1,260 @@
+// Stand-in for the game's server: party dungeons, PVP and the special modes, whose teams, queues and ranks the sessions share.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+/// <summary>
+/// What one role keeps in the modes: the tries it has left and has bought today and its records.
+/// </summary>
+public class PartyPvpRole
+{
+	public int m_ChaosTimes = PartyPvpState.ChaosTimes;
+	public int m_ChaosBuys;
+	public int m_ChaosKill;
+	public int m_ChaosCombo;
+	public int m_ChaosPoint;
+}
+
+/// <summary>
+/// The modes' state shared by the sessions of one server: the online roles, the chaos queue and
+/// each role's records. Every change is made under the lock of this object.
+/// </summary>
+public class PartyPvpState
+{
+	public const int ChaosTimes = 3;
+	public const int ChaosMaxBuys = 5;
+	public const int ChaosBuyCash = 20;
+	public const int ChaosSceneTemplateID = 51;
+	public const int ChaosClosed = 1;
+	public const int ChaosNoTimes = 2;
+
+	/// <summary>
+	/// The chaos battle's daily hours, minutes of the day in server time, both ends included.
+	/// </summary>
+	public int m_ChaosOpenMinute = 0;
+	public int m_ChaosCloseMinute = 24 * 60 - 1;
+
+	public Dictionary<ulong, GameSession> m_Online = new Dictionary<ulong, GameSession>();
+	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
+	public List<GameSession> m_ChaosQueue = new List<GameSession>();
+	public int m_NextChaosTeam = 1;
+
+	public PartyPvpRole Role(ulong dbID)
+	{
+		PartyPvpRole role;
+		if (!m_Roles.TryGetValue(dbID, out role))
+		{
+			role = new PartyPvpRole();
+			m_Roles[dbID] = role;
+		}
+		return role;
+	}
+
+	public bool ChaosOpen(DateTime now)
+	{
+		int minute = now.Hour * 60 + now.Minute;
+		return minute >= m_ChaosOpenMinute && minute <= m_ChaosCloseMinute;
+	}
+}
+
+public partial class GameSession
+{
+	const int RankChaos = 4;
+
+	PartyPvpState PartyPvp
+	{
+		get { return m_Server.m_PartyPvp; }
+	}
+
+	/// <summary>
+	/// The role's own state in the modes; the session is known online from its first request to them.
+	/// </summary>
+	PartyPvpRole ModeRole()
+	{
+		PartyPvp.m_Online[m_Role.m_DBRoleId] = this;
+		return PartyPvp.Role(m_Role.m_DBRoleId);
+	}
+
+	HeaderProto.SRoleInfo FindRole(ulong dbID)
+	{
+		return m_Server.AllRoles(m_Login.m_ServerID).Find(r => r.m_DBRoleId == dbID);
+	}
+
+	/// <summary>
+	/// A role as the others see it: the stats its own session is given, under the same names, and
+	/// its records in the modes.
+	/// </summary>
+	HeaderProto.SRoleRsServerInfo RoleServerInfo(HeaderProto.SRoleInfo role)
+	{
+		CliProto.SC_SELF_BASE_PRO pro = BaseProperty(role);
+		HeaderProto.SRoleRsServerInfo info = new HeaderProto.SRoleRsServerInfo();
+		foreach (FieldInfo field in typeof(HeaderProto.SRoleBaseInfo).GetFields())
+		{
+			FieldInfo from = typeof(CliProto.SC_SELF_BASE_PRO).GetField(field.Name);
+			if (from != null && from.FieldType == field.FieldType)
+			{
+				field.SetValue(info.m_BaseInfo, from.GetValue(pro));
+			}
+		}
+		info.m_BaseInfo.m_SkinColor = role.m_SkinColor;
+		info.m_BaseInfo.m_HairStyle = role.m_HairStyle;
+		info.m_BaseInfo.m_FaceType = role.m_FaceType;
+		info.m_BaseInfo.m_Attack = (uint)pro.m_TotalAttack;
+		info.m_BaseInfo.m_IsOnline = (byte)(PartyPvp.m_Online.ContainsKey(role.m_DBRoleId) ? 1 : 0);
+		PartyPvpRole modes = PartyPvp.Role(role.m_DBRoleId);
+		info.m_ChaosRank.m_TotalKill = modes.m_ChaosKill;
+		info.m_ChaosRank.m_CombolKill = modes.m_ChaosCombo;
+		return info;
+	}
+
+	/// <summary>
+	/// A page of one of the modes' rankings: the chaos battle's by kills.
+	/// </summary>
+	void OnRoleRank(CliProto.CS_ROLE_RANK_REQ msg)
+	{
+		CliProto.SC_ROLE_RANK_ACK ack = new CliProto.SC_ROLE_RANK_ACK();
+		lock (PartyPvp)
+		{
+			ModeRole();
+			List<ulong> ranking = msg.m_Req.m_RankType == RankChaos ? ChaosRanking() : new List<ulong>();
+			for (int i = msg.m_Req.m_Page * HeaderProto.MAX_RANK_PAGE_COUNT; i < ranking.Count && ack.m_Ack.m_RankCount < HeaderProto.MAX_RANK_PAGE_COUNT; i++)
+			{
+				HeaderProto.SRoleInfo role = FindRole(ranking[i]);
+				if (role != null)
+				{
+					HeaderProto.SRankRole row = new HeaderProto.SRankRole();
+					row.m_RoleInfo = RoleServerInfo(role);
+					ack.m_Ack.m_Rank[ack.m_Ack.m_RankCount++] = row;
+				}
+			}
+		}
+		Send(ack);
+	}
+
+	void OnActivityTimes()
+	{
+		CliProto.SC_ACTIVITY_TIMES_INFO_ACK ack = new CliProto.SC_ACTIVITY_TIMES_INFO_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			ack.m_Chaos.m_AvailableTimes = role.m_ChaosTimes;
+			ack.m_Chaos.m_Buys = role.m_ChaosBuys;
+		}
+		Send(ack);
+	}
+
+	void OnChaosInfo()
+	{
+		CliProto.SC_CHAOS_INFO_ACK ack = new CliProto.SC_CHAOS_INFO_ACK();
+		DateTime today = DateTime.UtcNow.Date;
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			ack.m_Info.m_OpenTime = (ulong)new DateTimeOffset(today.AddMinutes(PartyPvp.m_ChaosOpenMinute)).ToUnixTimeSeconds();
+			ack.m_Info.m_CloseTime = (ulong)new DateTimeOffset(today.AddMinutes(PartyPvp.m_ChaosCloseMinute)).ToUnixTimeSeconds();
+			ack.m_Info.m_Rank = ChaosRanking().IndexOf(m_Role.m_DBRoleId);
+			ack.m_Info.m_TotalKill = role.m_ChaosKill;
+			ack.m_Info.m_MaxCombolKill = role.m_ChaosCombo;
+			ack.m_Info.m_MaxPoint = role.m_ChaosPoint;
+			ack.m_Info.m_AvaTimes = role.m_ChaosTimes;
+			ack.m_Info.m_AvaBuyTimes = PartyPvpState.ChaosMaxBuys - role.m_ChaosBuys;
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The roles that have played the chaos battle, most kills first.
+	/// </summary>
+	List<ulong> ChaosRanking()
+	{
+		List<ulong> ranking = new List<ulong>(PartyPvp.m_Roles.Keys);
+		ranking.Sort((a, b) => PartyPvp.Role(b).m_ChaosKill.CompareTo(PartyPvp.Role(a).m_ChaosKill));
+		return ranking;
+	}
+
+	/// <summary>
+	/// A role with tries left joins the queue while the battle is open; two queued roles start a
+	/// match together, each paying a try.
+	/// </summary>
+	void OnChaosApply()
+	{
+		CliProto.SC_CHAOS_APPLY_ACK ack = new CliProto.SC_CHAOS_APPLY_ACK();
+		List<GameSession> match = null;
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			if (!PartyPvp.ChaosOpen(DateTime.UtcNow))
+			{
+				ack.m_Result = PartyPvpState.ChaosClosed;
+			}
+			else if (role.m_ChaosTimes <= 0)
+			{
+				ack.m_Result = PartyPvpState.ChaosNoTimes;
+			}
+			else if (!PartyPvp.m_ChaosQueue.Contains(this))
+			{
+				PartyPvp.m_ChaosQueue.Add(this);
+				if (PartyPvp.m_ChaosQueue.Count >= 2)
+				{
+					match = new List<GameSession>(PartyPvp.m_ChaosQueue);
+					PartyPvp.m_ChaosQueue.Clear();
+					foreach (GameSession member in match)
+					{
+						PartyPvp.Role(member.m_Role.m_DBRoleId).m_ChaosTimes--;
+					}
+				}
+			}
+		}
+		Send(ack);
+		if (match != null)
+		{
+			CliProto.SC_CHAOS_START_NTF start = new CliProto.SC_CHAOS_START_NTF();
+			start.m_TeamID = PartyPvp.m_NextChaosTeam++;
+			start.m_SceneID = (uint)start.m_TeamID;
+			start.m_SceneTemplateID = PartyPvpState.ChaosSceneTemplateID;
+			start.m_StopTime = (ulong)DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeMilliseconds();
+			foreach (GameSession member in match)
+			{
+				member.Send(start);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Bought tries are added to the tries left, up to the buys the day allows.
+	/// </summary>
+	void OnChaosBuyTimes(CliProto.CS_CHAOS_BUY_TIMES_REQ msg)
+	{
+		CliProto.SC_CHAOS_BUY_TIMES_ACK ack = new CliProto.SC_CHAOS_BUY_TIMES_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			if (msg.m_BuyTimes <= 0 || role.m_ChaosBuys + msg.m_BuyTimes > PartyPvpState.ChaosMaxBuys)
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				role.m_ChaosBuys += msg.m_BuyTimes;
+				role.m_ChaosTimes += msg.m_BuyTimes;
+			}
+			ack.m_Times = role.m_ChaosTimes;
+			ack.m_Buys = role.m_ChaosBuys;
+		}
+		Send(ack);
+	}
+
+	void OnChaosCancelApply()
+	{
+		CliProto.SC_CHAOS_CANCLE_APPLY_ACK ack = new CliProto.SC_CHAOS_CANCLE_APPLY_ACK();
+		lock (PartyPvp)
+		{
+			ModeRole();
+			if (!PartyPvp.m_ChaosQueue.Remove(this))
+			{
+				ack.m_Result = 1;
+			}
+		}
+		Send(ack);
+	}
+}
