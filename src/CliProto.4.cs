@@ -34,7 +34,7 @@ public partial class CliProto
     {
 	CliProto.SMonsterInfos inner_msg = (CliProto.SMonsterInfos)(msg);	
 
-        if ((poNetData.Add((int)(inner_msg.m_Count))) == -1)
+        if ((poNetData.Add(inner_msg.m_Count)) == -1)
         {
             return -1;
         }

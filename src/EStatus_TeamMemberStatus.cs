@@ -1,5 +1,5 @@
 public enum EStatus_TeamMemberStatus
 {
-	ETeamMemberStatus_Operating = HeaderProto.ETeamReadyStatus.ETeamReadyStatus_Edit,
-	ETeamMemberStatus_Ready = HeaderProto.ETeamReadyStatus.ETeamReadyStatus_Ready,
+	ETeamMemberStatus_Operating = CliProto.TeamMsg.TMS_BEGIN,
+	ETeamMemberStatus_Ready = CliProto.TeamMsg.TMS_READY,
 }

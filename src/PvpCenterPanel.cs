@@ -62,6 +62,7 @@ public class PvpCenterPanel : Singleton<PvpCenterPanel>
         // Throttles the body to at most once per second of game time.
         if (Time.time <= (m_lastTime + 1.0f)) { return; }
         m_lastTime = Time.time;
+        ReflashPvpCard();
 	}
 
 	void OnDestory()

@@ -1,4 +1,4 @@
 public enum eLobbyMemberReadyStatus
 {
-	READY = HeaderProto.ETeamReadyStatus.ETeamReadyStatus_Ready,
+	READY = CliProto.TeamMsg.TMS_READY,
 }

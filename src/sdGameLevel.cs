@@ -215,6 +215,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.position = birthPosition;
 		go.transform.rotation = birthDirection;
 		mainChar = go.AddComponent<sdMainChar>();
+		mainChar.DBID = prop.DBID;
 		mainChar.Property = prop;
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
 	}

@@ -16,6 +16,19 @@ public class PartyPvpRole
 }
 
 /// <summary>
+/// A party waiting for or playing its dungeon; the first member is the host.
+/// </summary>
+public class PartyTeam
+{
+	public ulong m_TeamID;
+	public int m_SceneID;
+	public bool m_Playing;
+	public bool m_HostLeft;
+	public List<GameSession> m_Members = new List<GameSession>();
+	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
+}
+
+/// <summary>
 /// The modes' state shared by the sessions of one server: the online roles, the chaos queue and
 /// each role's records. Every change is made under the lock of this object.
 /// </summary>
@@ -25,6 +38,7 @@ public class PartyPvpState
 	public const int ChaosMaxBuys = 5;
 	public const int ChaosBuyCash = 20;
 	public const int ChaosSceneTemplateID = 51;
+	public const int MaxTeam = 3;
 	public const int ChaosClosed = 1;
 	public const int ChaosNoTimes = 2;
 
@@ -37,6 +51,8 @@ public class PartyPvpState
 	public Dictionary<ulong, GameSession> m_Online = new Dictionary<ulong, GameSession>();
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
+	public Dictionary<ulong, PartyTeam> m_Teams = new Dictionary<ulong, PartyTeam>();
+	public ulong m_NextTeamID = 1;
 	public int m_NextChaosTeam = 1;
 
 	public PartyPvpRole Role(ulong dbID)
@@ -61,6 +77,8 @@ public partial class GameSession
 {
 	const int RankChaos = 4;
 
+	PartyTeam m_Team;
+
 	PartyPvpState PartyPvp
 	{
 		get { return m_Server.m_PartyPvp; }
@@ -73,6 +91,20 @@ public partial class GameSession
 	{
 		PartyPvp.m_Online[m_Role.m_DBRoleId] = this;
 		return PartyPvp.Role(m_Role.m_DBRoleId);
+	}
+
+	/// <summary>
+	/// Sends to another role's session; one that has just closed is not this session's fault.
+	/// </summary>
+	static void Tell(GameSession member, CMessage msg)
+	{
+		try
+		{
+			member.Send(msg);
+		}
+		catch (Exception)
+		{
+		}
 	}
 
 	HeaderProto.SRoleInfo FindRole(ulong dbID)
@@ -129,6 +161,26 @@ public partial class GameSession
 			}
 		}
 		Send(ack);
+	}
+
+	/// <summary>
+	/// A role whose session has ended is offline: it leaves its party and the chaos queue.
+	/// </summary>
+	void OnClosedPartyPvp()
+	{
+		if (m_Role == null)
+		{
+			return;
+		}
+		lock (PartyPvp)
+		{
+			LeaveTeam(true);
+			PartyPvp.m_ChaosQueue.Remove(this);
+			if (PartyPvp.m_Online.ContainsKey(m_Role.m_DBRoleId) && PartyPvp.m_Online[m_Role.m_DBRoleId] == this)
+			{
+				PartyPvp.m_Online.Remove(m_Role.m_DBRoleId);
+			}
+		}
 	}
 
 	void OnActivityTimes()
@@ -215,7 +267,7 @@ public partial class GameSession
 			start.m_StopTime = (ulong)DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeMilliseconds();
 			foreach (GameSession member in match)
 			{
-				member.Send(start);
+				Tell(member, start);
 			}
 		}
 	}
@@ -256,5 +308,191 @@ public partial class GameSession
 			}
 		}
 		Send(ack);
+	}
+
+	void OnTeamCreate(CliProto.CS_TEAM_CREATE_REQ msg)
+	{
+		lock (PartyPvp)
+		{
+			ModeRole();
+			LeaveTeam();
+			PartyTeam team = new PartyTeam();
+			team.m_TeamID = PartyPvp.m_NextTeamID++;
+			team.m_SceneID = msg.m_SceneID;
+			PartyPvp.m_Teams[team.m_TeamID] = team;
+			JoinTeam(team);
+		}
+	}
+
+	/// <summary>
+	/// The parties still gathering, each with its host's name and how full it is.
+	/// </summary>
+	void OnTeamList()
+	{
+		CliProto.SC_TEAM_LIST_ACK ack = new CliProto.SC_TEAM_LIST_ACK();
+		lock (PartyPvp)
+		{
+			ModeRole();
+			foreach (PartyTeam team in PartyPvp.m_Teams.Values)
+			{
+				if (team.m_Playing || team.m_HostLeft || ack.m_Count >= ack.m_List.Length)
+				{
+					continue;
+				}
+				HeaderProto.SSimpleTeamInfo info = new HeaderProto.SSimpleTeamInfo();
+				info.m_TeamID = team.m_TeamID;
+				info.m_SceneID = team.m_SceneID;
+				info.m_CurCount = team.m_Members.Count;
+				info.m_MaxCount = PartyPvpState.MaxTeam;
+				GameServer.Copy(info.m_RoleName, GameServer.Text(team.m_Members[0].m_Role.m_RoleName));
+				ack.m_List[ack.m_Count++] = info;
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A party with room that has not started takes the role; a full one refuses it.
+	/// </summary>
+	void OnTeamEnter(CliProto.CS_TEAM_ENTER_REQ msg)
+	{
+		lock (PartyPvp)
+		{
+			ModeRole();
+			PartyTeam team;
+			if (!PartyPvp.m_Teams.TryGetValue(msg.m_TeamID, out team) || team.m_Playing || team.m_HostLeft || team.m_Members.Count >= PartyPvpState.MaxTeam || team == m_Team)
+			{
+				return;
+			}
+			LeaveTeam();
+			JoinTeam(team);
+		}
+	}
+
+	void JoinTeam(PartyTeam team)
+	{
+		m_Team = team;
+		team.m_Members.Add(this);
+		team.m_Ready[this] = (int)CliProto.TeamMsg.TMS_NOMAL;
+		CliProto.SC_TEAM_ENTER_NTF enter = new CliProto.SC_TEAM_ENTER_NTF();
+		enter.m_SceneID = team.m_SceneID;
+		enter.m_TeamID = team.m_TeamID;
+		Send(enter);
+		BroadcastTeam(team);
+	}
+
+	void OnTeamLeave()
+	{
+		lock (PartyPvp)
+		{
+			LeaveTeam();
+		}
+	}
+
+	void OnTeamReadyStatus(CliProto.CS_TEAM_READYSTATUS_NTF msg)
+	{
+		lock (PartyPvp)
+		{
+			if (m_Team == null)
+			{
+				return;
+			}
+			m_Team.m_Ready[this] = msg.m_Status;
+			CliProto.SC_TEAM_READYSTATUS_NTF ntf = new CliProto.SC_TEAM_READYSTATUS_NTF();
+			ntf.m_RoleID = m_Role.m_DBRoleId;
+			ntf.m_Status = msg.m_Status;
+			foreach (GameSession member in m_Team.m_Members)
+			{
+				Tell(member, ntf);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The host starts the dungeon for the whole party; every member is sent into its instance.
+	/// </summary>
+	void OnTeamStart(CliProto.CS_TEAM_STARTGAME_REQ msg)
+	{
+		lock (PartyPvp)
+		{
+			PartyTeam team = m_Team;
+			if (team == null || team.m_Members[0] != this || team.m_HostLeft || team.m_Playing)
+			{
+				return;
+			}
+			team.m_Playing = true;
+			CliProto.SC_TEAM_STARTGAME_NTF ntf = new CliProto.SC_TEAM_STARTGAME_NTF();
+			ntf.m_SceneID = team.m_SceneID;
+			ntf.m_TeamID = team.m_TeamID;
+			ntf.m_InstanceID = team.m_TeamID;
+			ntf.m_Monsters.m_Count = team.m_Members.Count;
+			for (int i = 0; i < team.m_Members.Count; i++)
+			{
+				CliProto.TEAM_ROLE_MONSTER monsters = new CliProto.TEAM_ROLE_MONSTER();
+				monsters.m_RoleName = (byte[])team.m_Members[i].m_Role.m_RoleName.Clone();
+				ntf.m_Monsters.m_Monsters[i] = monsters;
+			}
+			foreach (GameSession member in team.m_Members)
+			{
+				Tell(member, ntf);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The role leaves its party, if it is in one; a party left by its host has no host any more,
+	/// which tells the others it is over, and an empty party is gone.
+	/// </summary>
+	void LeaveTeam(bool closed = false)
+	{
+		PartyTeam team = m_Team;
+		if (team == null)
+		{
+			return;
+		}
+		m_Team = null;
+		team.m_HostLeft |= team.m_Members[0] == this;
+		team.m_Members.Remove(this);
+		team.m_Ready.Remove(this);
+		CliProto.SC_TEAM_LEAVE_NTF leave = new CliProto.SC_TEAM_LEAVE_NTF();
+		leave.m_SceneID = team.m_SceneID;
+		leave.m_TeamID = team.m_TeamID;
+		if (!closed)
+		{
+			Send(leave);
+		}
+		if (team.m_Members.Count == 0)
+		{
+			PartyPvp.m_Teams.Remove(team.m_TeamID);
+		}
+		else
+		{
+			BroadcastTeam(team);
+		}
+	}
+
+	/// <summary>
+	/// Every member is told who is in the party, in order, the host first while it stays.
+	/// </summary>
+	void BroadcastTeam(PartyTeam team)
+	{
+		CliProto.SC_TEAM_BROADCAST_NTF ntf = new CliProto.SC_TEAM_BROADCAST_NTF();
+		ntf.m_SceneID = team.m_SceneID;
+		ntf.m_TeamID = team.m_TeamID;
+		ntf.m_Count = (byte)team.m_Members.Count;
+		for (int i = 0; i < team.m_Members.Count; i++)
+		{
+			GameSession member = team.m_Members[i];
+			HeaderProto.STeamRoleInfo info = new HeaderProto.STeamRoleInfo();
+			info.m_Role = RoleServerInfo(member.m_Role);
+			info.m_IsHost = i == 0 && !team.m_HostLeft ? (int)CliProto.TeamHost.TH_HOST : 0;
+			info.m_ReadyStatus = team.m_Ready[member];
+			ntf.m_Teams[i] = info;
+		}
+		foreach (GameSession member in team.m_Members)
+		{
+			ntf.m_RoleDBID = member.m_Role.m_DBRoleId;
+			Tell(member, ntf);
+		}
 	}
 }

@@ -8,6 +8,7 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
+	[System.Serializable]
 	public class Parameter
 	{
 		public object value;

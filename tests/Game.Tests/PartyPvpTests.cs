@@ -1,11 +1,107 @@
 using System;
-using System.IO;
+using System.Collections.Generic;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
+using LitJson;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+
+/// <summary>
+/// Another player on the tests' server: a guest that signs in over HTTP, makes a role, enters and
+/// then sends its requests and keeps what the server sends it.
+/// </summary>
+class Bot : IDisposable
+{
+	static int s_count;
+
+	TcpClient m_Client;
+	List<CMessage> m_Received = new List<CMessage>();
+	public ulong m_DBID;
+
+	public Bot(GameServer server)
+	{
+		string account = "bot" + (++s_count) + "-" + Environment.ProcessId;
+		string token = account + ";t";
+		string url = "http://127.0.0.1:" + server.m_HttpPort + "/login?server_group=1&token=" + token + "&token_len=" + token.Length;
+		CliProto.LGPKG_LOGIN_ACK login = JsonMapper.ToObject<CliProto.LGPKG_LOGIN_ACK>(new HttpClient().GetStringAsync(url).Result);
+		m_Client = new TcpClient("127.0.0.1", server.m_TcpPort);
+		new Thread(Read) { IsBackground = true }.Start();
+		CliProto.CG_LOGIN req = new CliProto.CG_LOGIN();
+		req.m_LoginData = login.m_Reply.m_Succ.m_SessionID;
+		Send(req);
+		CliProto.CG_CREATEROLE create = new CliProto.CG_CREATEROLE();
+		GameServer.Copy(create.m_RoleInfo.m_RoleName, account);
+		create.m_RoleInfo.m_Job = 1;
+		Send(create);
+		m_DBID = Wait<CliProto.GC_CREATEROLE>().m_RoleInfo.m_DBRoleId;
+		CliProto.CG_SELECTROLE select = new CliProto.CG_SELECTROLE();
+		select.m_RoleDBID = m_DBID;
+		Send(select);
+		Wait<CliProto.SC_SELF_LOADSCENE>();
+	}
+
+	void Read()
+	{
+		byte[] buffer = new byte[SGDP.BUFFER_MAX_SIZE];
+		int used = 0;
+		try
+		{
+			NetworkStream stream = m_Client.GetStream();
+			for (int read; (read = stream.Read(buffer, used, buffer.Length - used)) > 0; )
+			{
+				used += read;
+				for (int len; used >= SGDP.HEAD_SIZE && (len = SGDP.GetPacketLen(buffer, 0, used)) > 0; )
+				{
+					CMessage msg = SGDP.GetInstance().Decode(buffer, 0, len);
+					lock (m_Received)
+					{
+						m_Received.Add(msg);
+					}
+					Array.Copy(buffer, len, buffer, 0, used - len);
+					used -= len;
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	public void Send(CMessage msg)
+	{
+		CNetData data = new CNetData();
+		SGDP.GetInstance().Encode(msg, ref data);
+		m_Client.GetStream().Write(data.m_Buffer, 0, data.m_iPos);
+	}
+
+	/// <summary>
+	/// The first message of the type received and not yet taken; null when none comes in time.
+	/// </summary>
+	public T Wait<T>(int milliseconds = 5000) where T : CMessage
+	{
+		for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); DateTime.Now < end; Thread.Sleep(10))
+		{
+			lock (m_Received)
+			{
+				T msg = (T)m_Received.Find(m => m is T);
+				if (msg != null)
+				{
+					m_Received.Remove(msg);
+					return msg;
+				}
+			}
+		}
+		return null;
+	}
+
+	public void Dispose()
+	{
+		m_Client.Close();
+	}
+}
 
 /// <summary>
 /// Party dungeons, the PVP centre and its modes, from a role in the town of an in-process server.
@@ -72,6 +168,11 @@ public class PartyPvpTests
 		}
 		s_server.m_PartyPvp = new PartyPvpState();
 		SDNetGlobal.Disconnect();
+		if (Find("NGUIRoot") != null)
+		{
+			UIMgr.Hide_all();
+			Object.DestroyImmediate(Find("NGUIRoot"));
+		}
 		EyeSDK.LogOut();
 		PlayerLoop.sceneLoader = Scenes.Load;
 		PlayerLoop.LoadLevel("login");
@@ -93,7 +194,6 @@ public class PartyPvpTests
 		}
 		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
 		Until(() => Find(Ui + "$TownUi/MainCity/head") != null);
-		UIMgr.Hide_all();
 		return Singleton<sdGlobalDatabase>.Instance.mainChar;
 	}
 
@@ -121,7 +221,7 @@ public class PartyPvpTests
 		Assert.Equal("Arena", Text(cards + "actcard_pvp/name"));
 		Assert.False(Find(cards + "actcard_pvp/canplay2") != null);
 		Assert.Equal("Your level is too low for this mode.", MsgLine());
-		Assert.Equal("0/3", Text(cards + "actcard_dead_or_alive/canplay2"));
+		Until(() => Text(cards + "actcard_dead_or_alive/canplay2") == "3/3");
 
 		ActCenterItem chaos = sdConfDataMgr.Instance().m_actCenterDB.Find(item => item.iActID == (int)enumActID.ACTID_CHAOS);
 		DateTime today = sdConfDataMgr.Instance().ConvertServerTimeToClientTime((double)(Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime));
@@ -168,6 +268,77 @@ public class PartyPvpTests
 		finally
 		{
 			s_server.m_PartyPvp.m_ChaosCloseMinute = 24 * 60 - 1;
+		}
+	}
+
+	static CliProto.SC_TEAM_BROADCAST_NTF Join(Bot bot, ulong teamID)
+	{
+		CliProto.CS_TEAM_ENTER_REQ enter = new CliProto.CS_TEAM_ENTER_REQ();
+		enter.m_TeamID = teamID;
+		bot.Send(enter);
+		return bot.Wait<CliProto.SC_TEAM_BROADCAST_NTF>();
+	}
+
+	[Fact]
+	public void PartyListFiltersByLevelThenJoinsAndTellsTheHostItIsReady()
+	{
+		sdMainChar hero = Town();
+		using (Bot host = new Bot(s_server))
+		{
+			CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+			create.m_SceneID = 1011;
+			host.Send(create);
+			Assert.Equal(1, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+			Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			Until(() => Find(Ui + "TeamFight(Clone)/createPanel/btn_partylist") != null);
+			Click(Ui + "TeamFight(Clone)/createPanel/btn_partylist");
+			string row = Ui + "PartyListWnd/scroll/itemParty(Clone)";
+			Until(() => Find(row) != null);
+			Assert.Equal("1 / 3", Text(row + "/count"));
+			Assert.Equal("Goblin Lair", Text(row + "/dungeon"));
+
+			Click(Ui + "PartyListWnd/popupMinLevel/item1");
+			Click(Ui + "PartyListWnd/btn_search");
+			Until(() => Find(row) == null);
+			Click(Ui + "PartyListWnd/popupMinLevel/item0");
+			Click(Ui + "PartyListWnd/btn_search");
+			Until(() => Find(row) != null);
+
+			Click(row);
+			string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+			Until(() => Find(lobby + "teamer1/info/name") != null);
+			Assert.Equal(hero.Name, Text(lobby + "teamer1/info/name"));
+			Assert.Equal(2, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+			Click(lobby + "btn_ready");
+			CliProto.SC_TEAM_READYSTATUS_NTF ready = host.Wait<CliProto.SC_TEAM_READYSTATUS_NTF>();
+			Assert.Equal(hero.DBID, ready.m_RoleID);
+			Assert.Equal((int)CliProto.TeamMsg.TMS_READY, ready.m_Status);
+			Until(() => Find(lobby + "teamer1/status/Label") != null);
+			Assert.Equal("Ready", Text(lobby + "teamer1/status/Label"));
+		}
+	}
+
+	[Fact]
+	public void FullPartyRefusesAThirdJoin()
+	{
+		Town();
+		Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+		Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
+		Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
+		Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
+		Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+		string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+		Until(() => Find(lobby + "teamer0/info/name") != null);
+		ulong team = Singleton<sdTeamMgr>.Instance.CurTeamId;
+		using (Bot first = new Bot(s_server))
+		using (Bot second = new Bot(s_server))
+		using (Bot third = new Bot(s_server))
+		{
+			Assert.Equal(2, Join(first, team).m_Count);
+			Assert.Equal(3, Join(second, team).m_Count);
+			Assert.Null(Join(third, team));
+			Until(() => Find(lobby + "teamer2/info/name") != null);
+			Assert.Equal(3, Singleton<sdTeamMgr>.Instance.CurTeamNum);
 		}
 	}
 }
