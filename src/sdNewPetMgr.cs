@@ -91,10 +91,17 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 		}
 	}
 
+	/// <summary>
+	/// A book the server has not sent holds no pets: its decks are empty.
+	/// </summary>
 	public CSlots Get_deck(EBATTLE_PET_BOOK_TYPE book, int deckIdx)
 	{
 		SBattlePetBook petBook = m_PetBooks[(int)book];
-		if (petBook == null || deckIdx < 0 || deckIdx >= petBook.m_BPetDecks.Length || petBook.m_BPetDecks[deckIdx] == null)
+		if (petBook == null)
+		{
+			return new CSlots();
+		}
+		if (deckIdx < 0 || deckIdx >= petBook.m_BPetDecks.Length || petBook.m_BPetDecks[deckIdx] == null)
 		{
 			return null;
 		}

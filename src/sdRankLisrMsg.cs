@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Rank list requests: a page of one ranking, and the clear-time ranking of a stage.
 /// </summary>
@@ -56,10 +58,48 @@ public class sdRankLisrMsg : UnityEngine.Object
 		}
 		mgr.m_Count = mgr.m_Avatar.Count;
 		mgr.Refresh();
+		WorldHeroRank(ack, (int)mgr.rankType);
 		ChaosEnterUI chaos = UIMgr.Get<ChaosEnterUI>(eUI.PVP_DEATH);
 		if (chaos != null && chaos.Is_visible())
 		{
 			Singleton<ChaosEnterPanel>.Instance.OnRoleRankAck((CliProto.SC_ROLE_RANK_ACK)msg);
+		}
+	}
+
+	/// <summary>
+	/// The world heroes' pages: the rivals to challenge, with the role's own place among them, the
+	/// three to worship and the ranking.
+	/// </summary>
+	static void WorldHeroRank(HeaderProto.SRankRoleAck ack, int iRankType)
+	{
+		sdWorldHeroesMgr heroes = Singleton<sdWorldHeroesMgr>.Instance;
+		List<HeaderProto.SRoleRsServerInfo> list = iRankType == 1000 ? heroes.m_listRival : iRankType == 1001 ? heroes.m_listWorship : iRankType == 1002 ? heroes.m_listRank : null;
+		if (list == null)
+		{
+			return;
+		}
+		list.Clear();
+		for (int i = 0; i < ack.m_RankCount; ++i)
+		{
+			HeaderProto.SRoleRsServerInfo info = ack.m_Rank[i].m_RoleInfo;
+			if (iRankType == 1000 && info.m_BaseInfo.m_DBID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID)
+			{
+				heroes.m_Rank = (uint)info.m_SkyRank.m_Rank;
+				continue;
+			}
+			list.Add(info);
+		}
+		if (iRankType == 1000)
+		{
+			heroes.NotifyRefreshRival();
+		}
+		else if (iRankType == 1001)
+		{
+			heroes.NotifyRefreshWorship();
+		}
+		else
+		{
+			heroes.NotifyRefreshRank();
 		}
 	}
 }

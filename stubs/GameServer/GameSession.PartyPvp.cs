@@ -13,6 +13,10 @@ public class PartyPvpRole
 	public int m_ChaosKill;
 	public int m_ChaosCombo;
 	public int m_ChaosPoint;
+	public int m_SkyWars;
+	public int m_SkyBuys;
+	public bool[] m_Worshipped = new bool[HeaderProto.MAX_SKY_WORSHIP_RANK];
+	public List<HeaderProto.SKYRANK> m_SkyRecords = new List<HeaderProto.SKYRANK>();
 }
 
 /// <summary>
@@ -39,6 +43,7 @@ public class PartyPvpState
 	public const int ChaosBuyCash = 20;
 	public const int ChaosSceneTemplateID = 51;
 	public const int MaxTeam = 3;
+	public const int SkyMaxBuys = 10;
 	public const int ChaosClosed = 1;
 	public const int ChaosNoTimes = 2;
 
@@ -51,6 +56,7 @@ public class PartyPvpState
 	public Dictionary<ulong, GameSession> m_Online = new Dictionary<ulong, GameSession>();
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
+	public List<ulong> m_SkyRanking = new List<ulong>();
 	public Dictionary<ulong, PartyTeam> m_Teams = new Dictionary<ulong, PartyTeam>();
 	public ulong m_NextTeamID = 1;
 	public int m_NextChaosTeam = 1;
@@ -76,6 +82,10 @@ public class PartyPvpState
 public partial class GameSession
 {
 	const int RankChaos = 4;
+	const int RankSkyRivals = 1000;
+	const int RankSkyWorship = 1001;
+	const int RankSky = 1002;
+	const int SkyRivals = 5;
 
 	PartyTeam m_Team;
 
@@ -148,7 +158,7 @@ public partial class GameSession
 		lock (PartyPvp)
 		{
 			ModeRole();
-			List<ulong> ranking = msg.m_Req.m_RankType == RankChaos ? ChaosRanking() : new List<ulong>();
+			List<ulong> ranking = msg.m_Req.m_RankType == RankChaos ? ChaosRanking() : SkyPage(msg.m_Req.m_RankType);
 			for (int i = msg.m_Req.m_Page * HeaderProto.MAX_RANK_PAGE_COUNT; i < ranking.Count && ack.m_Ack.m_RankCount < HeaderProto.MAX_RANK_PAGE_COUNT; i++)
 			{
 				HeaderProto.SRoleInfo role = FindRole(ranking[i]);
@@ -156,11 +166,187 @@ public partial class GameSession
 				{
 					HeaderProto.SRankRole row = new HeaderProto.SRankRole();
 					row.m_RoleInfo = RoleServerInfo(role);
+					row.m_RoleInfo.m_SkyRank.m_Rank = PartyPvp.m_SkyRanking.IndexOf(role.m_DBRoleId) + 1;
 					ack.m_Ack.m_Rank[ack.m_Ack.m_RankCount++] = row;
 				}
 			}
 		}
 		Send(ack);
+		if (msg.m_Req.m_RankType == RankSkyRivals)
+		{
+			lock (PartyPvp)
+			{
+				SendSkySelf();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Every role of the server is in the world heroes' ranking, a new one in the last place. A
+	/// role's rivals are the roles just above it, or just below when it leads, itself last; the
+	/// worshipped are the first three.
+	/// </summary>
+	List<ulong> SkyPage(int rankType)
+	{
+		List<ulong> ranking = PartyPvp.m_SkyRanking;
+		foreach (HeaderProto.SRoleInfo role in m_Server.AllRoles(m_Login.m_ServerID))
+		{
+			if (!ranking.Contains(role.m_DBRoleId))
+			{
+				ranking.Add(role.m_DBRoleId);
+			}
+		}
+		if (rankType == RankSky)
+		{
+			return ranking;
+		}
+		if (rankType == RankSkyWorship)
+		{
+			return ranking.GetRange(0, Math.Min(HeaderProto.MAX_SKY_WORSHIP_RANK, ranking.Count));
+		}
+		if (rankType != RankSkyRivals)
+		{
+			return new List<ulong>();
+		}
+		int self = ranking.IndexOf(m_Role.m_DBRoleId);
+		int first = Math.Max(0, Math.Min(self - (SkyRivals - 1), ranking.Count - SkyRivals));
+		List<ulong> rivals = ranking.GetRange(first, Math.Min(SkyRivals, ranking.Count - first));
+		rivals.Remove(m_Role.m_DBRoleId);
+		rivals.Add(m_Role.m_DBRoleId);
+		return rivals;
+	}
+
+	/// <summary>
+	/// The role's own world hero day: fights used of the day's, buys, and whom it may still worship.
+	/// </summary>
+	void SendSkySelf()
+	{
+		PartyPvpRole role = ModeRole();
+		CliProto.CS_SKY_RANK_SELF_NTF ntf = new CliProto.CS_SKY_RANK_SELF_NTF();
+		SkyWar(role, ntf.m_War);
+		ntf.m_Worship.m_Count = Math.Min(HeaderProto.MAX_SKY_WORSHIP_RANK, PartyPvp.m_SkyRanking.Count);
+		for (int i = 0; i < ntf.m_Worship.m_Count; i++)
+		{
+			ntf.m_Worship.m_Worships[i] = new HeaderProto.SKYWORSHIP();
+			ntf.m_Worship.m_Worships[i].m_Rank = i;
+			ntf.m_Worship.m_Worships[i].m_CanWorship = (byte)(role.m_Worshipped[i] ? 0 : 1);
+		}
+		Send(ntf);
+	}
+
+	static void SkyWar(PartyPvpRole role, HeaderProto.SKYWAR war)
+	{
+		war.m_Count = role.m_SkyWars;
+		war.m_MaxCount = HeaderProto.MAX_SKY_WAR_COUNT + role.m_SkyBuys;
+		war.m_BuyCount = PartyPvpState.SkyMaxBuys - role.m_SkyBuys;
+		war.m_CurBuyCount = role.m_SkyBuys;
+	}
+
+	void OnSkyRecord()
+	{
+		CliProto.SC_SKY_RANK_RECORD_NTF ntf = new CliProto.SC_SKY_RANK_RECORD_NTF();
+		lock (PartyPvp)
+		{
+			foreach (HeaderProto.SKYRANK record in ModeRole().m_SkyRecords)
+			{
+				ntf.m_Sky.m_Sky[ntf.m_Sky.m_Count++] = record;
+			}
+		}
+		Send(ntf);
+	}
+
+	/// <summary>
+	/// Each of the first three may be worshipped once a day.
+	/// </summary>
+	void OnSkyWorship(CliProto.CS_SKY_RANK_WORSHIP_RPT msg)
+	{
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			if (msg.m_Rank >= 0 && msg.m_Rank < Math.Min(HeaderProto.MAX_SKY_WORSHIP_RANK, PartyPvp.m_SkyRanking.Count))
+			{
+				role.m_Worshipped[msg.m_Rank] = true;
+			}
+			SendSkySelf();
+		}
+	}
+
+	/// <summary>
+	/// A challenge of a rival still at the place the role saw, with a fight left, brings the
+	/// rival's stored role to fight.
+	/// </summary>
+	void OnSkyWar(CliProto.CS_SKY_RANK_WAR_REQ msg)
+	{
+		CliProto.SC_SKY_RANK_WAR_ACK ack = new CliProto.SC_SKY_RANK_WAR_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			HeaderProto.SRoleInfo enemy = FindRole(msg.m_Enemy);
+			if (enemy == null)
+			{
+				ack.m_Error = (int)HeaderProto.ESkyError.SKYERROR_NODATA;
+			}
+			else if (PartyPvp.m_SkyRanking.IndexOf(msg.m_Enemy) != msg.m_Rank)
+			{
+				ack.m_Error = (int)HeaderProto.ESkyError.SKYERROR_RANKCHANGE;
+			}
+			else if (role.m_SkyWars >= HeaderProto.MAX_SKY_WAR_COUNT + role.m_SkyBuys)
+			{
+				ack.m_Error = (int)HeaderProto.ESkyError.SKYERROR_NOCOUNT;
+			}
+			else
+			{
+				role.m_SkyWars++;
+				ack.m_Enemy = RoleServerInfo(enemy);
+				ack.m_Enemy.m_SkyRank.m_Rank = msg.m_Rank + 1;
+			}
+			SkyWar(role, ack.m_War);
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A won challenge of a rival ranked higher swaps their places; both keep a record of it.
+	/// </summary>
+	void OnSkyWarResult(CliProto.CS_SKY_RANK_WAR_RESULT_RPT msg)
+	{
+		lock (PartyPvp)
+		{
+			HeaderProto.SRoleInfo enemy = FindRole(msg.m_Enemy);
+			List<ulong> ranking = PartyPvp.m_SkyRanking;
+			int self = ranking.IndexOf(m_Role.m_DBRoleId);
+			int rival = ranking.IndexOf(msg.m_Enemy);
+			if (enemy == null || self < 0 || rival < 0)
+			{
+				return;
+			}
+			bool won = msg.m_Result.m_Result == 0;
+			int change = won && rival < self ? self - rival : 0;
+			if (change > 0)
+			{
+				ranking[rival] = m_Role.m_DBRoleId;
+				ranking[self] = msg.m_Enemy;
+			}
+			uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			SkyRecord(ModeRole(), enemy, HeaderProto.ESkyWarType.SKYWARTYPE_WAR_ATT, won ? 0 : 1, change, now);
+			SkyRecord(PartyPvp.Role(msg.m_Enemy), m_Role, HeaderProto.ESkyWarType.SKYWARTYPE_WAR_DEF, won ? 1 : 0, -change, now);
+		}
+	}
+
+	static void SkyRecord(PartyPvpRole role, HeaderProto.SRoleInfo other, HeaderProto.ESkyWarType type, int result, int change, uint time)
+	{
+		HeaderProto.SKYRANK record = new HeaderProto.SKYRANK();
+		record.m_DBID = other.m_DBRoleId;
+		record.m_Name = (byte[])other.m_RoleName.Clone();
+		record.m_WarType = (int)type;
+		record.m_WarResult = result;
+		record.m_WarTime = time;
+		record.m_Rank = change;
+		role.m_SkyRecords.Add(record);
+		if (role.m_SkyRecords.Count > HeaderProto.MAX_SKYRANK_COUNT)
+		{
+			role.m_SkyRecords.RemoveAt(0);
+		}
 	}
 
 	/// <summary>
@@ -191,6 +377,8 @@ public partial class GameSession
 			PartyPvpRole role = ModeRole();
 			ack.m_Chaos.m_AvailableTimes = role.m_ChaosTimes;
 			ack.m_Chaos.m_Buys = role.m_ChaosBuys;
+			ack.m_SkyRank.m_AvailableTimes = HeaderProto.MAX_SKY_WAR_COUNT + role.m_SkyBuys - role.m_SkyWars;
+			ack.m_SkyRank.m_Buys = role.m_SkyBuys;
 		}
 		Send(ack);
 	}

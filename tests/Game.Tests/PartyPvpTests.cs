@@ -341,4 +341,38 @@ public class PartyPvpTests
 			Assert.Equal(3, Singleton<sdTeamMgr>.Instance.CurTeamNum);
 		}
 	}
+
+	[Fact]
+	public void WorldHeroesShowRivalsAndTheReportOfAChallengeLost()
+	{
+		sdMainChar hero = Town();
+		using (Bot rival = new Bot(s_server))
+		{
+			PvpCard("actcard_world_hero");
+			string wnd = Ui + "WorldHeroesWnd(Clone)/";
+			Until(() => Text(wnd + "Sprite_pk/Sprite_rivals/Grid/role0/Label_name") != string.Empty);
+			Assert.Equal("My rank: 1", Text(wnd + "Sprite_pk/Sprite_top/line2/Label_rank"));
+			Assert.Equal("500", Text(wnd + "Sprite_pk/Sprite_top/line2/Label_cash"));
+
+			CliProto.CS_SKY_RANK_WAR_REQ war = new CliProto.CS_SKY_RANK_WAR_REQ();
+			war.m_Enemy = hero.DBID;
+			war.m_Rank = 0;
+			rival.Send(war);
+			CliProto.SC_SKY_RANK_WAR_ACK ack = rival.Wait<CliProto.SC_SKY_RANK_WAR_ACK>();
+			Assert.Equal((int)HeaderProto.ESkyError.SKYERROR_OK, ack.m_Error);
+			Assert.Equal(hero.Name, System.Text.Encoding.UTF8.GetString(ack.m_Enemy.m_BaseInfo.m_Name).Trim('\0'));
+			CliProto.CS_SKY_RANK_WAR_RESULT_RPT result = new CliProto.CS_SKY_RANK_WAR_RESULT_RPT();
+			result.m_Enemy = hero.DBID;
+			rival.Send(result);
+			Until(() => s_server.m_PartyPvp.m_SkyRanking[0] == rival.m_DBID);
+
+			Click(wnd + "btn_hero_pkreport");
+			Until(() => Find(wnd + "Sprite_pkreport/Panel/item0/Label2") != null);
+			Assert.EndsWith("beat you", Text(wnd + "Sprite_pkreport/Panel/item0/Label1"));
+			Assert.Equal("down " + s_server.m_PartyPvp.m_SkyRanking.IndexOf(hero.DBID), Text(wnd + "Sprite_pkreport/Panel/item0/Label2"));
+			Click(wnd + "btn_hero_pk");
+			Click(wnd + "Sprite_pk/Sprite_top/btn_hero_refreshrivals");
+			Until(() => Text(wnd + "Sprite_pk/Sprite_top/line2/Label_rank") != "My rank: 1");
+		}
+	}
 }
