@@ -17,6 +17,13 @@ public class PartyPvpRole
 	public int m_SkyBuys;
 	public bool[] m_Worshipped = new bool[HeaderProto.MAX_SKY_WORSHIP_RANK];
 	public List<HeaderProto.SKYRANK> m_SkyRecords = new List<HeaderProto.SKYRANK>();
+	public int m_TowerID = 1;
+	public int m_TowerStars;
+	public int m_TowerCount;
+	public int m_TowerPassed;
+	public int m_TowerBattleType;
+	public List<int> m_TowerBuffs = new List<int>();
+	public List<ulong> m_TowerRivals = new List<ulong>();
 }
 
 /// <summary>
@@ -44,6 +51,21 @@ public class PartyPvpState
 	public const int ChaosSceneTemplateID = 51;
 	public const int MaxTeam = 3;
 	public const int SkyMaxBuys = 10;
+	public const int TowerFloors = 30;
+	public const int TowerWinStars = 3;
+	public const int TowerLost = 1;
+
+	/// <summary>
+	/// The kind of each floor of the fantasy tower, from the first (a box, then a buff, then a duel,
+	/// over again), and the stars the three buffs of a buff floor cost.
+	/// </summary>
+	public static readonly int[] TowerTypes = { 1, 2, 0 };
+	public static readonly int[] TowerBuffCosts = { 1, 2, 3 };
+
+	public static int TowerType(int floor)
+	{
+		return TowerTypes[(floor - 1) % TowerTypes.Length];
+	}
 	public const int ChaosClosed = 1;
 	public const int ChaosNoTimes = 2;
 
@@ -331,6 +353,190 @@ public partial class GameSession
 			SkyRecord(ModeRole(), enemy, HeaderProto.ESkyWarType.SKYWARTYPE_WAR_ATT, won ? 0 : 1, change, now);
 			SkyRecord(PartyPvp.Role(msg.m_Enemy), m_Role, HeaderProto.ESkyWarType.SKYWARTYPE_WAR_DEF, won ? 1 : 0, -change, now);
 		}
+	}
+
+	/// <summary>
+	/// A role's floor of the fantasy tower: on a duel floor the three rivals it may fight are other
+	/// roles of the server, mirrored from their stored stats.
+	/// </summary>
+	HeaderProto.SFMTowerBattleInfo TowerFloor(PartyPvpRole role)
+	{
+		HeaderProto.SFMTowerBattleInfo floor = new HeaderProto.SFMTowerBattleInfo();
+		floor.m_TowerID = role.m_TowerID;
+		floor.m_BattleType = role.m_TowerBattleType;
+		floor.m_Count = role.m_TowerCount;
+		floor.m_Passed = role.m_TowerPassed;
+		if (PartyPvpState.TowerType(role.m_TowerID) == 0)
+		{
+			foreach (ulong rival in role.m_TowerRivals)
+			{
+				HeaderProto.SRoleInfo other = FindRole(rival);
+				HeaderProto.SFMTowerBattleRole battle = new HeaderProto.SFMTowerBattleRole();
+				battle.m_RoleDBID = rival;
+				battle.m_RoleName = (byte[])other.m_RoleName.Clone();
+				floor.m_BattleRoles[floor.m_BattleRoleCount++] = battle;
+			}
+		}
+		return floor;
+	}
+
+	void OnTowerInfo()
+	{
+		CliProto.SC_FMTOWER_INFO_ACK ack = new CliProto.SC_FMTOWER_INFO_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			ack.m_CurCount = role.m_TowerID - 1;
+			ack.m_Stars = role.m_TowerStars;
+			ack.m_BuffCount = role.m_TowerBuffs.Count;
+			role.m_TowerBuffs.CopyTo(ack.m_Buff);
+			ack.m_Cur = TowerFloor(role);
+			for (int i = 0; i < ack.m_Pass.Length; i++)
+			{
+				ack.m_Pass[i] = new HeaderProto.SFMTowerBattleInfo();
+				ack.m_Reset[i] = new HeaderProto.SFMTowerBattleInfo();
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// Opening the role's floor picks the rivals of a duel floor: the roles ranked just above it in
+	/// the world heroes, and its own mirror for those missing.
+	/// </summary>
+	void OnTowerOpenLevel(CliProto.CS_FMTOWER_OPENLEVEL_REQ msg)
+	{
+		CliProto.SC_FMTOWER_OPENLEVEL_ACK ack = new CliProto.SC_FMTOWER_OPENLEVEL_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			if (msg.m_TowerID != role.m_TowerID)
+			{
+				ack.m_Result = 1;
+			}
+			else if (PartyPvpState.TowerType(role.m_TowerID) == 0 && role.m_TowerRivals.Count == 0)
+			{
+				List<ulong> rivals = SkyPage((int)HeaderProto.ERankType.RANKTYPE_SKYRANK_WAR);
+				rivals.Remove(m_Role.m_DBRoleId);
+				rivals.Reverse();
+				role.m_TowerRivals.AddRange(rivals.GetRange(0, Math.Min(HeaderProto.MAX_FMTOWER_BATTLE_ROLE_COUNT, rivals.Count)));
+				while (role.m_TowerRivals.Count < HeaderProto.MAX_FMTOWER_BATTLE_ROLE_COUNT)
+				{
+					role.m_TowerRivals.Add(m_Role.m_DBRoleId);
+				}
+			}
+			ack.m_Cur = TowerFloor(role);
+		}
+		Send(ack);
+	}
+
+	void OnTowerEnterLevel(CliProto.CS_FMTOWER_ENTERLEVEL_REQ msg)
+	{
+		CliProto.SC_FMTOWER_ENTERLEVEL_ACK ack = new CliProto.SC_FMTOWER_ENTERLEVEL_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			int type = PartyPvpState.TowerType(role.m_TowerID);
+			if (msg.m_TowerID != role.m_TowerID || (type == 2 && (msg.m_BattleType < 0 || msg.m_BattleType >= PartyPvpState.TowerBuffCosts.Length || PartyPvpState.TowerBuffCosts[msg.m_BattleType] > role.m_TowerStars)))
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				role.m_TowerBattleType = msg.m_BattleType;
+			}
+			ack.m_IsSaoDang = msg.m_IsSaoDang;
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A duel won passes the floor and gives its stars; a buff bought costs its stars; a box opened
+	/// counts. A duel lost leaves the floor as it was.
+	/// </summary>
+	void OnTowerResult(CliProto.CS_FMTOWER_RESULT_REQ msg)
+	{
+		CliProto.SC_FMTOWER_RESULT_ACK ack = new CliProto.SC_FMTOWER_RESULT_ACK();
+		ack.m_Items = new HeaderProto.SXITEMS();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			int type = PartyPvpState.TowerType(role.m_TowerID);
+			if (msg.m_Result == PartyPvpState.TowerLost)
+			{
+				ack.m_Result = PartyPvpState.TowerLost;
+			}
+			else if (type == 0)
+			{
+				role.m_TowerPassed = 1;
+				role.m_TowerCount++;
+				role.m_TowerStars += PartyPvpState.TowerWinStars;
+				ack.m_CurGetStar = PartyPvpState.TowerWinStars;
+			}
+			else if (type == 2)
+			{
+				role.m_TowerStars -= PartyPvpState.TowerBuffCosts[role.m_TowerBattleType];
+				role.m_TowerBuffs.Clear();
+				role.m_TowerBuffs.Add(role.m_TowerBattleType);
+				role.m_TowerPassed = 1;
+			}
+			else
+			{
+				role.m_TowerCount++;
+				role.m_TowerPassed = 1;
+			}
+			ack.m_Cur = TowerFloor(role);
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// Only a passed duel floor, or a buff or box floor, opens the next floor.
+	/// </summary>
+	void OnTowerStepNext()
+	{
+		CliProto.SC_FMTOWER_STEP_NEXT_ACK ack = new CliProto.SC_FMTOWER_STEP_NEXT_ACK();
+		lock (PartyPvp)
+		{
+			PartyPvpRole role = ModeRole();
+			if ((PartyPvpState.TowerType(role.m_TowerID) == 0 && role.m_TowerPassed == 0) || role.m_TowerID >= PartyPvpState.TowerFloors)
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				role.m_TowerID++;
+				role.m_TowerCount = 0;
+				role.m_TowerPassed = 0;
+				role.m_TowerBattleType = 0;
+				role.m_TowerRivals.Clear();
+			}
+			ack.m_Cur = TowerFloor(role);
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// Another role as the client shows it, from its stored stats: a tower rival to mirror, or the
+	/// role tip of a player.
+	/// </summary>
+	void OnRoleInfo(CliProto.CS_ROLE_INF_REQ msg)
+	{
+		CliProto.SC_ROLE_INF_ACK ack = new CliProto.SC_ROLE_INF_ACK();
+		ack.m_Ack.m_ReqType = msg.m_Req.m_ReqType;
+		lock (PartyPvp)
+		{
+			HeaderProto.SRoleInfo role = FindRole(msg.m_Req.m_RoleId);
+			if (role == null)
+			{
+				ack.m_Ack.m_Result = 1;
+			}
+			else
+			{
+				ack.m_Ack.m_Info = RoleServerInfo(role);
+			}
+		}
+		Send(ack);
 	}
 
 	static void SkyRecord(PartyPvpRole role, HeaderProto.SRoleInfo other, HeaderProto.ESkyWarType type, int result, int change, uint time)

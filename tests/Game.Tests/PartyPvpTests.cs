@@ -375,4 +375,60 @@ public class PartyPvpTests
 			Until(() => Text(wnd + "Sprite_pk/Sprite_top/line2/Label_rank") != "My rank: 1");
 		}
 	}
+
+	[Fact]
+	public void FantasyTowerOpensABoxBuysABuffWithStarsAndOffersThreeRivals()
+	{
+		sdMainChar hero = Town();
+		PvpCard("actcard_fm_tower");
+		string wnd = Ui + "FmTowerWnd(Clone)/";
+		Until(() => Find(wnd + "RightPanel/box/btnEnterBox") != null);
+		Assert.Equal("Floor 1", Text(wnd + "lbNowLevel"));
+		Click(wnd + "RightPanel/box/btnEnterBox");
+		Until(() => Find(Ui + "GetItemTips(Clone)/ButtonConfirm") != null);
+		Click(Ui + "GetItemTips(Clone)/ButtonConfirm");
+		Until(() => Find(Ui + "FmTowerBoxWnd(Clone)/btnNext") != null);
+		Assert.Equal("x20", Text(Ui + "FmTowerBoxWnd(Clone)/money"));
+		Click(Ui + "FmTowerBoxWnd(Clone)/btnNext");
+		Until(() => Find(wnd + "RightPanel/buff/buff2") != null);
+
+		Modes(hero).m_TowerStars = 2;
+		Singleton<sdFmTowerManager>.Instance.m_Stars = 2;
+		Click(wnd + "RightPanel/buff/buff3");
+		Click(wnd + "RightPanel/buff/btnEnterBuff");
+		Assert.Equal("Not enough stars.", MsgLine());
+		Click(wnd + "RightPanel/buff/buff2");
+		Click(wnd + "RightPanel/buff/btnEnterBuff");
+		Until(() => Find(wnd + "RightPanel/kill/btnEnterKill") != null);
+		Assert.Equal(0, Modes(hero).m_TowerStars);
+		Assert.Equal(new[] { 1 }, Modes(hero).m_TowerBuffs);
+
+		Click(wnd + "RightPanel/kill/btnEnterKill");
+		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill2/label_name") != null);
+		Assert.Equal(hero.Name + " Lv.1", Text(Ui + "FmTowerKillWnd(Clone)/kill2/label_name"));
+	}
+
+	[Fact]
+	public void TowerDuelFloorOpensTheNextOnlyOnceWon()
+	{
+		Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			for (int floor = 1; floor < 3; floor++)
+			{
+				bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
+				Assert.Equal(floor + 1, bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>().m_Cur.m_TowerID);
+			}
+			bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
+			CliProto.SC_FMTOWER_STEP_NEXT_ACK refused = bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>();
+			Assert.NotEqual(0, refused.m_Result);
+			Assert.Equal(3, refused.m_Cur.m_TowerID);
+			bot.Send(new CliProto.CS_FMTOWER_RESULT_REQ() { m_Result = PartyPvpState.TowerLost });
+			Assert.Equal(0, bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>().m_Cur.m_Passed);
+			bot.Send(new CliProto.CS_FMTOWER_RESULT_REQ());
+			Assert.Equal(PartyPvpState.TowerWinStars, bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>().m_CurGetStar);
+			bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
+			Assert.Equal(4, bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>().m_Cur.m_TowerID);
+		}
+	}
 }
