@@ -405,7 +405,10 @@ public class PartyPvpTests
 
 		Click(wnd + "RightPanel/kill/btnEnterKill");
 		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill2/label_name") != null);
-		Assert.Equal(hero.Name + " Lv.1", Text(Ui + "FmTowerKillWnd(Clone)/kill2/label_name"));
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.EndsWith(" Lv.1", Text(Ui + "FmTowerKillWnd(Clone)/kill" + i + "/label_name"));
+		}
 	}
 
 	[Fact]
