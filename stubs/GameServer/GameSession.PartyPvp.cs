@@ -37,6 +37,7 @@ public class PartyTeam
 	public bool m_HostLeft;
 	public List<GameSession> m_Members = new List<GameSession>();
 	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
+	public Dictionary<GameSession, int> m_PaidRevives = new Dictionary<GameSession, int>();
 }
 
 /// <summary>
@@ -50,6 +51,7 @@ public class PartyPvpState
 	public const int ChaosBuyCash = 20;
 	public const int ChaosSceneTemplateID = 51;
 	public const int MaxTeam = 3;
+	public const int PayRevives = 2;
 	public const int SkyMaxBuys = 10;
 	public const int TowerFloors = 30;
 	public const int TowerWinStars = 3;
@@ -831,6 +833,63 @@ public partial class GameSession
 				Tell(member, ntf);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The host's tally of the party's damage, taken and healing is told to every member.
+	/// </summary>
+	void OnTeamAttackInfo(CliProto.CS_TEAM_ATTACKINFO_RPT msg)
+	{
+		lock (PartyPvp)
+		{
+			if (m_Team == null || m_Team.m_Members[0] != this)
+			{
+				return;
+			}
+			CliProto.SC_TEAM_ATTACKINFO_NTF ntf = new CliProto.SC_TEAM_ATTACKINFO_NTF();
+			ntf.m_Count = msg.m_Count;
+			for (int i = 0; i < ntf.m_AttackInfo.Length; i++)
+			{
+				ntf.m_AttackInfo[i] = i < msg.m_Count ? msg.m_AttackInfo[i] : new CliProto.SAttackInfo();
+			}
+			foreach (GameSession member in m_Team.m_Members)
+			{
+				Tell(member, ntf);
+			}
+		}
+	}
+
+	/// <summary>
+	/// A member revives itself for cash while its paid revives last; the party sees it back.
+	/// </summary>
+	void OnTeamResurrect()
+	{
+		CliProto.SC_TEAM_RESURRECT_ACK ack = new CliProto.SC_TEAM_RESURRECT_ACK();
+		lock (PartyPvp)
+		{
+			int paid;
+			if (m_Team == null || !m_Team.m_Playing)
+			{
+				ack.m_ResultCode = 1;
+			}
+			else if (m_Team.m_PaidRevives.TryGetValue(this, out paid) && paid >= PartyPvpState.PayRevives)
+			{
+				ack.m_ResultCode = 2;
+			}
+			else
+			{
+				m_Team.m_PaidRevives[this] = paid + 1;
+				CliProto.SC_TEAM_RESURRECT_NTF ntf = new CliProto.SC_TEAM_RESURRECT_NTF();
+				ntf.m_RoleID = m_Role.m_DBRoleId;
+				ntf.m_Count = 1;
+				ntf.m_TargetID[0] = m_Role.m_DBRoleId;
+				foreach (GameSession member in m_Team.m_Members)
+				{
+					Tell(member, ntf);
+				}
+			}
+		}
+		Send(ack);
 	}
 
 	/// <summary>

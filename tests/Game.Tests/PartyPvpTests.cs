@@ -434,4 +434,96 @@ public class PartyPvpTests
 			Assert.Equal(4, bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>().m_Cur.m_TowerID);
 		}
 	}
+
+	/// <summary>
+	/// The test role and a bot in one party, the bot hosting it when it should.
+	/// </summary>
+	static ulong Party(Bot bot, bool botHosts)
+	{
+		CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+		create.m_SceneID = 1011;
+		if (botHosts)
+		{
+			bot.Send(create);
+			ulong team = bot.Wait<CliProto.SC_TEAM_ENTER_NTF>().m_TeamID;
+			sdTeamMsg.notifyAddTeam(team, 0);
+		}
+		else
+		{
+			sdTeamMsg.notifyCreateTeam(create.m_SceneID);
+			Until(() => Singleton<sdTeamMgr>.Instance.CurTeamId != 0);
+			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
+		}
+		Until(() => Singleton<sdTeamMgr>.Instance.CurTeamNum == 2);
+		return Singleton<sdTeamMgr>.Instance.CurTeamId;
+	}
+
+	[Fact]
+	public void PaidReviveIsRefusedShortOfCashAndAtItsMaximum()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			ulong team = Party(bot, false);
+			s_server.m_PartyPvp.m_Teams[team].m_Playing = true;
+			Singleton<sdTeamMgr>.Instance.Initialize_when_party_dungeon_start();
+			Assert.Equal(2, Singleton<sdTeamMgr>.Instance.m_Max_relive_for_cash);
+			sdPlayerProperty property = (sdPlayerProperty)hero.Property;
+			string button = Ui + "TeamResult_wait(Clone)/btn_resurrection";
+			CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF dead = new CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF();
+			dead.m_TimeSec = 15;
+
+			property.Cash = 49;
+			ItemTests.Receive(dead);
+			Until(() => Find(button) != null && Text(button + "/lb_relive_cnt") != string.Empty);
+			Assert.Null(Find(button + "/cost"));
+			Click(button);
+			Assert.Equal("Not enough crystals to revive.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+			UIMgr.Hide(eUI.PARTY_DUNGEON_RESULT_WAIT);
+
+			property.Cash = 100;
+			for (int revive = 1; revive <= 2; revive++)
+			{
+				ItemTests.Receive(dead);
+				Until(() => Find(button + "/cost") != null);
+				Click(button);
+				Until(() => Singleton<sdTeamMgr>.Instance.m_relived_count_for_cash == revive);
+				Until(() => Find(button) == null);
+				Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>().m_TargetID[0]);
+			}
+			ItemTests.Receive(dead);
+			Until(() => Find(button) != null && Text(button + "/lb_relive_cnt") != string.Empty);
+			Assert.Equal("No paid revive left", Text(button + "/lb_relive_cnt"));
+			Assert.Null(Find(button + "/cost"));
+			Click(button);
+			Assert.Null(bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>(500));
+		}
+	}
+
+	[Fact]
+	public void DamageSharesOfTheHostsTallySumToAHundred()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			Party(bot, true);
+			CliProto.CS_TEAM_ATTACKINFO_RPT tally = new CliProto.CS_TEAM_ATTACKINFO_RPT();
+			tally.m_Count = 2;
+			tally.m_AttackInfo[0] = new CliProto.SAttackInfo() { m_RoleID = bot.m_DBID, m_Attack = 100, m_Damage = 30, m_Heal = 0 };
+			tally.m_AttackInfo[1] = new CliProto.SAttackInfo() { m_RoleID = hero.DBID, m_Attack = 300, m_Damage = 10, m_Heal = 50 };
+			tally.m_AttackInfo[2] = new CliProto.SAttackInfo();
+			bot.Send(tally);
+			Until(() => sdTeamMsg.m_List_damage_info.Count == 2);
+
+			sdDmgCountPanel panel = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/DmgCountPanel")).GetComponent<sdDmgCountPanel>();
+			Assert.True(panel.Set_TeamInfo(sdTeamMsg.m_List_damage_info, true));
+			Assert.Equal(0.25f, panel.itemList[0].dmgPic.fillAmount, 3);
+			Assert.Equal(0.75f, panel.itemList[1].dmgPic.fillAmount, 3);
+			Assert.Equal(1f, panel.itemList[0].dmgPic.fillAmount + panel.itemList[1].dmgPic.fillAmount, 3);
+			Assert.Equal(1f, panel.itemList[0].defPic.fillAmount + panel.itemList[1].defPic.fillAmount, 3);
+			Assert.Equal("300", panel.itemList[1].dmgNum.text);
+			Assert.False(panel.itemList[2].gameObject.activeSelf);
+			Object.Destroy(panel.gameObject);
+		}
+	}
 }
