@@ -167,6 +167,8 @@ public class PartyPvpTests
 			SdkTests.LogoSdk();
 		}
 		s_server.m_PartyPvp = new PartyPvpState();
+		Singleton<sdTeamMgr>.Instance.CurTeamId = 0;
+		Singleton<sdTeamMgr>.Instance.CurTeamNum = 0;
 		SDNetGlobal.Disconnect();
 		if (Find("NGUIRoot") != null)
 		{
