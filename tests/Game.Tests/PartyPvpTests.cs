@@ -528,4 +528,36 @@ public class PartyPvpTests
 			Object.Destroy(panel.gameObject);
 		}
 	}
+
+	[Fact]
+	public void TwoAppliedStartAChaosBattleWhoseResultRanksThem()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			PvpCard("actcard_dead_or_alive");
+			string wnd = Ui + "ChaosEnterPanel(Clone)/PanelFrame/";
+			Until(() => Find(wnd + "frame1/Challange/Times") != null && Text(wnd + "frame1/Challange/Times") == "Tries left: 3");
+			bot.Send(new CliProto.CS_CHAOS_APPLY_REQ());
+			Assert.Equal(0, bot.Wait<CliProto.SC_CHAOS_APPLY_ACK>().m_Result);
+			Click(wnd + "frame1/ButtonApply");
+			CliProto.SC_CHAOS_START_NTF start = bot.Wait<CliProto.SC_CHAOS_START_NTF>();
+			Assert.Equal(PartyPvpState.ChaosSceneTemplateID, (int)start.m_SceneTemplateID);
+			Until(() => Singleton<sdGlobalDatabase>.Instance.TeamID == start.m_TeamID);
+			Assert.Equal(PartyPvpState.ChaosTimes - 1, Modes(hero).m_ChaosTimes);
+			Assert.Empty(s_server.m_PartyPvp.m_ChaosQueue);
+
+			CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
+			result.m_Count = 2;
+			result.m_Result[0] = new HeaderProto.SChaosResultData() { m_RoleId = bot.m_DBID, m_Rank = 0, m_Kill = 5, m_Point = 50 };
+			result.m_Result[1] = new HeaderProto.SChaosResultData() { m_RoleId = hero.DBID, m_Rank = 1, m_Kill = 2, m_Killed = 5, m_Point = 20 };
+			ItemTests.Receive(result);
+			string panel = Ui + "ChaosResultPanel(Clone)/ScaleNode/";
+			Until(() => Find(panel + "FightInfoView/PanelGrid/Item_1") != null);
+			Assert.Equal("2", Text(panel + "PlayerFightInfo/Rank"));
+			Assert.Equal("Kills [ffffff]2", Text(panel + "PlayerFightInfo/Kill"));
+			Assert.Equal("20", Text(panel + "PlayerFightInfo/Award/Item1Num"));
+			Assert.Equal("1", Text(panel + "FightInfoView/PanelGrid/Item_0/Sprite_rankicon/Rank"));
+		}
+	}
 }
