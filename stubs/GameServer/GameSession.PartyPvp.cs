@@ -836,6 +836,54 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// A member asks an online role, by name, to join its party; the role is told who asks.
+	/// </summary>
+	void OnTeamInvite(CliProto.CS_TEAM_INVITE_REQ msg)
+	{
+		lock (PartyPvp)
+		{
+			string name = GameServer.Text(msg.m_RoleName);
+			GameSession invited = null;
+			foreach (GameSession session in PartyPvp.m_Online.Values)
+			{
+				if (GameServer.Text(session.m_Role.m_RoleName) == name)
+				{
+					invited = session;
+				}
+			}
+			if (m_Team == null || m_Team.m_TeamID != msg.m_TeamID || invited == null || invited.m_Team == m_Team)
+			{
+				return;
+			}
+			CliProto.SC_TEAM_INVITE_NTF ntf = new CliProto.SC_TEAM_INVITE_NTF();
+			ntf.m_SceneID = m_Team.m_SceneID;
+			ntf.m_TeamID = m_Team.m_TeamID;
+			GameServer.Copy(ntf.m_RoleName, GameServer.Text(m_Role.m_RoleName));
+			Tell(invited, ntf);
+		}
+	}
+
+	/// <summary>
+	/// A role turns an invitation down; the party's host is told who did.
+	/// </summary>
+	void OnTeamInviteRefused(CliProto.CS_TEAM_INVITE_RPT msg)
+	{
+		lock (PartyPvp)
+		{
+			PartyTeam team;
+			if (!PartyPvp.m_Teams.TryGetValue(msg.m_TeamID, out team) || team.m_Members.Count == 0)
+			{
+				return;
+			}
+			CliProto.SC_TEAM_INVITE_ACK ack = new CliProto.SC_TEAM_INVITE_ACK();
+			ack.m_SceneID = team.m_SceneID;
+			ack.m_TeamID = team.m_TeamID;
+			GameServer.Copy(ack.m_RoleName, GameServer.Text(m_Role.m_RoleName));
+			Tell(team.m_Members[0], ack);
+		}
+	}
+
+	/// <summary>
 	/// The host's tally of the party's damage, taken and healing is told to every member.
 	/// </summary>
 	void OnTeamAttackInfo(CliProto.CS_TEAM_ATTACKINFO_RPT msg)

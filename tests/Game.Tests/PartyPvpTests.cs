@@ -560,4 +560,43 @@ public class PartyPvpTests
 			Assert.Equal("1", Text(panel + "FightInfoView/PanelGrid/Item_0/Sprite_rankicon/Rank"));
 		}
 	}
+
+	[Fact]
+	public void InvitationReachesTheRoleAndLeavingTellsTheParty()
+	{
+		sdMainChar hero = Town();
+		using (Bot host = new Bot(s_server))
+		using (Bot other = new Bot(s_server))
+		{
+			Party(host, true);
+			string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+			Until(() => Find(lobby + "teamer1/info/name") != null);
+
+			CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+			create.m_SceneID = 1011;
+			other.Send(create);
+			CliProto.CS_TEAM_INVITE_REQ invite = new CliProto.CS_TEAM_INVITE_REQ();
+			invite.m_SceneID = create.m_SceneID;
+			invite.m_TeamID = other.Wait<CliProto.SC_TEAM_ENTER_NTF>().m_TeamID;
+			GameServer.Copy(invite.m_RoleName, hero.Name);
+			other.Send(invite);
+			Until(() => Singleton<sdTeamMgr>.Instance.GetAllInvite().Count == 1);
+			string inviter = Singleton<sdTeamMgr>.Instance.GetAllInvite()[0].name;
+			Assert.StartsWith("bot", inviter);
+			Assert.Equal(inviter + " invites you to a party.", MsgLine());
+			Singleton<sdTeamMgr>.Instance.RemoveInvite(invite.m_TeamID, true);
+			Assert.Equal(hero.Name, GameServer.Text(other.Wait<CliProto.SC_TEAM_INVITE_ACK>().m_RoleName));
+
+			Click(lobby + "btn_cancel");
+			Click(Ui + "msgBoxPrefab(Clone)/bg/msg_ok");
+			Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
+			Assert.Equal(0ul, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			CliProto.SC_TEAM_BROADCAST_NTF left = null;
+			for (CliProto.SC_TEAM_BROADCAST_NTF ntf; (ntf = host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>(500)) != null; )
+			{
+				left = ntf;
+			}
+			Assert.Equal(1, left.m_Count);
+		}
+	}
 }
