@@ -506,7 +506,7 @@ public partial class sdConfDataMgr
 	/// </summary>
 	public WorldBossBarrage GetWorldBossBarrageByType(int type)
 	{
-		return m_WorldBossBarrageDB.Find(item => item.iFontLine == type);
+		return m_WorldBossBarrageDB.Find(item => item.iFontType == type);
 	}
 
 	public UIAtlas PetAtlas = null;

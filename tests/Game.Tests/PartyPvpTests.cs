@@ -599,4 +599,36 @@ public class PartyPvpTests
 			Assert.Equal(1, left.m_Count);
 		}
 	}
+
+	[Fact]
+	public void WorldBossCommentsRunInTheLanesWhileTheBossIsOn()
+	{
+		Town();
+		sdUIWorldBossBullet bullet = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/WorldBossBullet")).GetComponent<sdUIWorldBossBullet>();
+		sdActGameMgr boss = Singleton<sdActGameMgr>.Instance;
+		boss.m_listWBBullet.Clear();
+		bullet.ForTest();
+		int lowest = boss.m_listWBBullet[0].iDamage;
+		boss.BossInfo.m_Status = (byte)eBoss.BS_On;
+		try
+		{
+			PlayerLoop.Frame(0.05f);
+			UILabel[] comments = bullet.BulletPnl.GetComponentsInChildren<UILabel>();
+			UILabel lane = Array.Find(comments, l => l.name == "txtWorldBossBulletItem" && l.transform.localPosition.y == bullet.lbMessageMove.transform.localPosition.y);
+			Assert.StartsWith("Hero dealt [ffffff]" + lowest + "[-] ", lane.text);
+			Assert.True(lane.text.EndsWith("Nice hit!") || lane.text.EndsWith("Keep going!"));
+			Assert.Equal(2, Array.FindAll(comments, l => l.name == "txtWorldBossBulletItem" && l.fontSize == 30).Length);
+			Assert.Equal(48, boss.m_listWBBullet.Count);
+
+			boss.BossInfo.m_Status = 0;
+			PlayerLoop.Frame(0.05f);
+			Assert.False(bullet.BulletPnl.activeSelf);
+		}
+		finally
+		{
+			boss.BossInfo.m_Status = 0;
+			boss.m_listWBBullet.Clear();
+			Object.Destroy(bullet.gameObject);
+		}
+	}
 }
