@@ -836,6 +836,68 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// The roles that may lend their stored self to an offline party dungeon: the server's others.
+	/// </summary>
+	void OnAssistFriendList()
+	{
+		CliProto.SC_ASSIST_FRIENDLIST_ACK ack = new CliProto.SC_ASSIST_FRIENDLIST_ACK();
+		lock (PartyPvp)
+		{
+			ModeRole();
+			foreach (HeaderProto.SRoleInfo role in m_Server.AllRoles(m_Login.m_ServerID))
+			{
+				if (role.m_DBRoleId == m_Role.m_DBRoleId || ack.m_Count >= ack.m_List.Length)
+				{
+					continue;
+				}
+				HeaderProto.SRoleBaseInfo info = RoleServerInfo(role).m_BaseInfo;
+				HeaderProto.SAssistFriendInfo friend = new HeaderProto.SAssistFriendInfo();
+				friend.m_RoleDBID = role.m_DBRoleId;
+				friend.m_Name = info.m_Name;
+				friend.m_Sex = info.m_Sex;
+				friend.m_SkinColor = info.m_SkinColor;
+				friend.m_HairStyle = info.m_HairStyle;
+				friend.m_Job = info.m_Job;
+				friend.m_Level = (ushort)info.m_Level;
+				friend.m_Attack = info.m_Attack;
+				for (int i = 0; i < friend.m_PetInfo.Length; i++)
+				{
+					friend.m_PetInfo[i] = new HeaderProto.SSimplePetInfo();
+				}
+				ack.m_List[ack.m_Count++] = friend;
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// An offline party dungeon starts with the chosen role's stored self as the helper, or none.
+	/// </summary>
+	void OnAssistStart(CliProto.CS_ASSIST_STARTGAME_REQ msg)
+	{
+		CliProto.SC_ASSIST_STARTGAME_ACK ack = new CliProto.SC_ASSIST_STARTGAME_ACK();
+		CliProto.SC_ASSIST_STARTGAME_NTF ntf = new CliProto.SC_ASSIST_STARTGAME_NTF();
+		lock (PartyPvp)
+		{
+			HeaderProto.SRoleInfo friend = msg.m_FriendID == 0 ? null : FindRole(msg.m_FriendID);
+			if (msg.m_FriendID != 0 && friend == null)
+			{
+				ack.m_Result = -1;
+			}
+			else if (friend != null)
+			{
+				ntf.m_SceneID = msg.m_SceneID;
+				ntf.m_FriendInfo.m_BaseInfo = RoleServerInfo(friend).m_BaseInfo;
+			}
+		}
+		Send(ack);
+		if (ack.m_Result == 0 && msg.m_FriendID != 0)
+		{
+			Send(ntf);
+		}
+	}
+
+	/// <summary>
 	/// A member asks an online role, by name, to join its party; the role is told who asks.
 	/// </summary>
 	void OnTeamInvite(CliProto.CS_TEAM_INVITE_REQ msg)

@@ -169,6 +169,8 @@ public class PartyPvpTests
 		s_server.m_PartyPvp = new PartyPvpState();
 		Singleton<sdTeamMgr>.Instance.CurTeamId = 0;
 		Singleton<sdTeamMgr>.Instance.CurTeamNum = 0;
+		Singleton<sdTeamMgr>.Instance.Clear_FriendInfo_List();
+		Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor = null;
 		SDNetGlobal.Disconnect();
 		if (Find("NGUIRoot") != null)
 		{
@@ -629,6 +631,30 @@ public class PartyPvpTests
 			boss.BossInfo.m_Status = 0;
 			boss.m_listWBBullet.Clear();
 			Object.Destroy(bullet.gameObject);
+		}
+	}
+
+	[Fact]
+	public void OfflinePartyDungeonStartsWithAHelperChosenFromTheOtherRoles()
+	{
+		Town();
+		using (Bot helper = new Bot(s_server))
+		{
+			string wnd = Ui + "TeamFight(Clone)/";
+			Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			Until(() => Find(wnd + "createPanel/UnSyncPanel") != null);
+			Click(wnd + "createPanel/UnSyncPanel");
+			Click(wnd + "createPanel/asyncScrollView/asyncGrid/AsyncItem0");
+			Assert.Equal("3011", Text(wnd + "Select_LevelWnd/dragpanel/Level_item0/keep_SceneID"));
+			Click(wnd + "Select_LevelWnd/Create_panel/btn_create");
+			Until(() => Singleton<sdTeamMgr>.Instance.Get_Unsync_Fri_Info() != null);
+			Click(wnd + "teamPanel/btn_Select_invite");
+			Assert.Contains(Singleton<sdTeamMgr>.Instance.Get_Unsync_Fri_Info(), f => f.Role_DBID == helper.m_DBID);
+			Assert.Equal("Lv.1", Text(wnd + "UnSync_Invite/dragpanel/UnsyncFri0/lv"));
+			Click(wnd + "UnSync_Invite/btn_begin");
+			Until(() => Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor != null);
+			Assert.Equal(Singleton<sdTeamMgr>.Instance.CurFriend, Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor.DBID);
+			Assert.Equal(3011, Singleton<sdTeamMgr>.Instance.CurSenceId);
 		}
 	}
 }
