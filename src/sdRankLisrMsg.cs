@@ -58,7 +58,7 @@ public class sdRankLisrMsg : UnityEngine.Object
 		}
 		mgr.m_Count = mgr.m_Avatar.Count;
 		mgr.Refresh();
-		WorldHeroRank(ack, (int)mgr.rankType);
+		WorldHeroRank(ack, mgr.rankType);
 		ChaosEnterUI chaos = UIMgr.Get<ChaosEnterUI>(eUI.PVP_DEATH);
 		if (chaos != null && chaos.Is_visible())
 		{
@@ -70,10 +70,10 @@ public class sdRankLisrMsg : UnityEngine.Object
 	/// The world heroes' pages: the rivals to challenge, with the role's own place among them, the
 	/// three to worship and the ranking.
 	/// </summary>
-	static void WorldHeroRank(HeaderProto.SRankRoleAck ack, int iRankType)
+	static void WorldHeroRank(HeaderProto.SRankRoleAck ack, HeaderProto.ERankType rankType)
 	{
 		sdWorldHeroesMgr heroes = Singleton<sdWorldHeroesMgr>.Instance;
-		List<HeaderProto.SRoleRsServerInfo> list = iRankType == 1000 ? heroes.m_listRival : iRankType == 1001 ? heroes.m_listWorship : iRankType == 1002 ? heroes.m_listRank : null;
+		List<HeaderProto.SRoleRsServerInfo> list = rankType == HeaderProto.ERankType.RANKTYPE_SKYRANK_WAR ? heroes.m_listRival : rankType == HeaderProto.ERankType.RANKTYPE_SKYRANK_WORSHIP ? heroes.m_listWorship : rankType == HeaderProto.ERankType.RANKTYPE_SKYRANK_TOP ? heroes.m_listRank : null;
 		if (list == null)
 		{
 			return;
@@ -82,18 +82,18 @@ public class sdRankLisrMsg : UnityEngine.Object
 		for (int i = 0; i < ack.m_RankCount; ++i)
 		{
 			HeaderProto.SRoleRsServerInfo info = ack.m_Rank[i].m_RoleInfo;
-			if (iRankType == 1000 && info.m_BaseInfo.m_DBID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID)
+			if (list == heroes.m_listRival && info.m_BaseInfo.m_DBID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID)
 			{
 				heroes.m_Rank = (uint)info.m_SkyRank.m_Rank;
 				continue;
 			}
 			list.Add(info);
 		}
-		if (iRankType == 1000)
+		if (list == heroes.m_listRival)
 		{
 			heroes.NotifyRefreshRival();
 		}
-		else if (iRankType == 1001)
+		else if (list == heroes.m_listWorship)
 		{
 			heroes.NotifyRefreshWorship();
 		}

@@ -105,10 +105,6 @@ public class PartyPvpState
 
 public partial class GameSession
 {
-	const int RankChaos = 4;
-	const int RankSkyRivals = 1000;
-	const int RankSkyWorship = 1001;
-	const int RankSky = 1002;
 	const int SkyRivals = 5;
 
 	PartyTeam m_Team;
@@ -182,7 +178,7 @@ public partial class GameSession
 		lock (PartyPvp)
 		{
 			ModeRole();
-			List<ulong> ranking = msg.m_Req.m_RankType == RankChaos ? ChaosRanking() : SkyPage(msg.m_Req.m_RankType);
+			List<ulong> ranking = msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_CHAOS ? ChaosRanking() : SkyPage(msg.m_Req.m_RankType);
 			for (int i = msg.m_Req.m_Page * HeaderProto.MAX_RANK_PAGE_COUNT; i < ranking.Count && ack.m_Ack.m_RankCount < HeaderProto.MAX_RANK_PAGE_COUNT; i++)
 			{
 				HeaderProto.SRoleInfo role = FindRole(ranking[i]);
@@ -196,7 +192,7 @@ public partial class GameSession
 			}
 		}
 		Send(ack);
-		if (msg.m_Req.m_RankType == RankSkyRivals)
+		if (msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_SKYRANK_WAR)
 		{
 			lock (PartyPvp)
 			{
@@ -220,15 +216,15 @@ public partial class GameSession
 				ranking.Add(role.m_DBRoleId);
 			}
 		}
-		if (rankType == RankSky)
+		if (rankType == (int)HeaderProto.ERankType.RANKTYPE_SKYRANK_TOP)
 		{
 			return ranking;
 		}
-		if (rankType == RankSkyWorship)
+		if (rankType == (int)HeaderProto.ERankType.RANKTYPE_SKYRANK_WORSHIP)
 		{
 			return ranking.GetRange(0, Math.Min(HeaderProto.MAX_SKY_WORSHIP_RANK, ranking.Count));
 		}
-		if (rankType != RankSkyRivals)
+		if (rankType != (int)HeaderProto.ERankType.RANKTYPE_SKYRANK_WAR)
 		{
 			return new List<ulong>();
 		}

@@ -657,4 +657,29 @@ public class PartyPvpTests
 			Assert.Equal(3011, Singleton<sdTeamMgr>.Instance.CurSenceId);
 		}
 	}
+
+	[Fact]
+	public void ChaosTriesAreBoughtWithCrystalsUpToTheDaysBuys()
+	{
+		sdMainChar hero = Town();
+		PvpCard("actcard_dead_or_alive");
+		string times = Ui + "ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/Times";
+		Until(() => Find(times) != null && Text(times) == "Tries left: 3");
+		string buy = Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/";
+		Click(Ui + "ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/btn_pluse");
+		Assert.Equal("Buy one try for 20 crystals", Text(buy + "Label11"));
+
+		((sdPlayerProperty)hero.Property).Cash = 19;
+		Click(buy + "Button_onetime");
+		Assert.Equal("Not enough crystals. Recharge now?", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		((sdPlayerProperty)hero.Property).Cash = 100;
+		Click(buy + "Button_onetime");
+		Until(() => Text(times) == "Tries left: 4");
+		Assert.Equal(1, Modes(hero).m_ChaosBuys);
+
+		Modes(hero).m_ChaosBuys = PartyPvpState.ChaosMaxBuys;
+		Click(buy + "Button_onetime");
+		Until(() => Singleton<ChaosEnterPanel>.Instance.m_AvaBuyTimes == 0);
+		Assert.Equal("Tries left: 4", Text(times));
+	}
 }
