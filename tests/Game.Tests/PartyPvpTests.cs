@@ -7,6 +7,7 @@ using System.Threading;
 using LitJson;
 using UnityEngine;
 using Xunit;
+using static LoginTests;
 using Object = UnityEngine.Object;
 
 /// <summary>
@@ -112,25 +113,6 @@ public class PartyPvpTests
 	const string Ui = "NGUIRoot/UICamera/";
 
 	static GameServer s_server;
-
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
-
-	static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); i++)
-		{
-			PlayerLoop.Frame(0.05f);
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
 
 	static GameObject Find(string path)
 	{
