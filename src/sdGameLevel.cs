@@ -251,6 +251,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.rotation = birthDirection;
 		go.AddComponent<CharacterController>();
 		mainChar = go.AddComponent<sdMainChar>();
+		mainChar.DBID = prop.DBID;
 		mainChar.Property = prop;
 		mainChar.DBID = prop.DBID;
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;

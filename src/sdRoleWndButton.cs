@@ -23,6 +23,15 @@ public class sdRoleWndButton : MonoBehaviour
 		case "Btn_Pvp":
 			Singleton<sdUICharacter>.Instance.ShowPVPMain(true);
 			break;
+		case "Btn_adventure":
+			UIMgr.Show(eUI.TOWN_ADVENTURE);
+			break;
+		case "Btn_pvp":
+			UIMgr.Show(eUI.PVP_CENTER);
+			break;
+		case "Btn_Team":
+			Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(eUI_PARTYDUNGEON_PANELINDEX.SYNCPARTY_SELECTMODE);
+			break;
 		case "sercetshop":
 		case "Btn_secretshop":
 		case "Btn_normalshop":

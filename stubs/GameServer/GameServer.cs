@@ -53,6 +53,7 @@ public class GameServer
 
 	public ServerInfo[] m_Servers;
 	public GameSocial m_Social = new GameSocial();
+	public PartyPvpState m_PartyPvp = new PartyPvpState();
 
 	Dictionary<string, GameAccount> m_Accounts = new Dictionary<string, GameAccount>();
 	Dictionary<string, GameLogin> m_Logins = new Dictionary<string, GameLogin>();
@@ -370,6 +371,22 @@ public class GameServer
 				times[dbID] = seconds;
 			}
 		}
+	}
+
+	/// <summary>
+	/// Every role of every account on the server, as the modes that match roles with each other see them.
+	/// </summary>
+	public List<HeaderProto.SRoleInfo> AllRoles(string serverID)
+	{
+		List<HeaderProto.SRoleInfo> all = new List<HeaderProto.SRoleInfo>();
+		lock (m_Lock)
+		{
+			foreach (GameAccount account in m_Accounts.Values)
+			{
+				all.AddRange(account.GetRoles(serverID));
+			}
+		}
+		return all;
 	}
 
 	public CliProto.GC_ROLELIST RoleList(GameLogin login)

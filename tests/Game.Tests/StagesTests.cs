@@ -96,12 +96,14 @@ public class StagesTests : System.IDisposable
 	}
 
 	/// <summary>
-	/// From the town through the world map to the campaign's stages, and the
+	/// From the town through the adventure menu and the world map to the campaign's stages, and the
 	/// preparation of the stage on button iButton.
 	/// </summary>
 	static void Prepare(int iButton)
 	{
 		Click("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure");
+		LoginTests.Until(() => Find("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world") != null);
+		Click("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world");
 		LoginTests.Until(() => Find(WorldMap + "/Campaign11") != null);
 		Click(WorldMap + "/Campaign11");
 		Click(LevelChoose + "/lv" + iButton);

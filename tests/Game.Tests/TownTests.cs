@@ -247,7 +247,7 @@ public class TownTests
 		Assert.Null(Find(Town + "MainMenu/BlockScreen"));
 
 		Opens("UI/UIPrefab/ActGame/$ActPrefab/DailyDungeonWnd.prefab", Town + "MainCity/right/Btn_action0");
-		Opens("UI/UIPrefab/$WorldMapUI.prefab", UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
+		Opens("UI/UIPrefab/$TownAdventureUI.prefab", UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
 	}
 
 	[Fact]

@@ -1,0 +1,671 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading;
+using LitJson;
+using UnityEngine;
+using Xunit;
+using static LoginTests;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Another player on the tests' server: a guest that signs in over HTTP, makes a role, enters and
+/// then sends its requests and keeps what the server sends it.
+/// </summary>
+class Bot : IDisposable
+{
+	static int s_count;
+
+	TcpClient m_Client;
+	List<CMessage> m_Received = new List<CMessage>();
+	public ulong m_DBID;
+
+	public Bot(GameServer server)
+	{
+		string account = "bot" + (++s_count) + "-" + Environment.ProcessId;
+		string token = account + ";t";
+		string url = "http://127.0.0.1:" + server.m_HttpPort + "/login?server_group=1&token=" + token + "&token_len=" + token.Length;
+		CliProto.LGPKG_LOGIN_ACK login = JsonMapper.ToObject<CliProto.LGPKG_LOGIN_ACK>(new HttpClient().GetStringAsync(url).Result);
+		m_Client = new TcpClient("127.0.0.1", server.m_TcpPort);
+		new Thread(Read) { IsBackground = true }.Start();
+		CliProto.CG_LOGIN req = new CliProto.CG_LOGIN();
+		req.m_LoginData = login.m_Reply.m_Succ.m_SessionID;
+		Send(req);
+		CliProto.CG_CREATEROLE create = new CliProto.CG_CREATEROLE();
+		GameServer.Copy(create.m_RoleInfo.m_RoleName, account);
+		create.m_RoleInfo.m_Job = 1;
+		Send(create);
+		m_DBID = Wait<CliProto.GC_CREATEROLE>().m_RoleInfo.m_DBRoleId;
+		CliProto.CG_SELECTROLE select = new CliProto.CG_SELECTROLE();
+		select.m_RoleDBID = m_DBID;
+		Send(select);
+		Wait<CliProto.SC_SELF_LOADSCENE>();
+	}
+
+	void Read()
+	{
+		byte[] buffer = new byte[SGDP.BUFFER_MAX_SIZE];
+		int used = 0;
+		try
+		{
+			NetworkStream stream = m_Client.GetStream();
+			for (int read; (read = stream.Read(buffer, used, buffer.Length - used)) > 0; )
+			{
+				used += read;
+				for (int len; used >= SGDP.HEAD_SIZE && (len = SGDP.GetPacketLen(buffer, 0, used)) > 0; )
+				{
+					CMessage msg = SGDP.GetInstance().Decode(buffer, 0, len);
+					lock (m_Received)
+					{
+						m_Received.Add(msg);
+					}
+					Array.Copy(buffer, len, buffer, 0, used - len);
+					used -= len;
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	public void Send(CMessage msg)
+	{
+		CNetData data = new CNetData();
+		SGDP.GetInstance().Encode(msg, ref data);
+		m_Client.GetStream().Write(data.m_Buffer, 0, data.m_iPos);
+	}
+
+	/// <summary>
+	/// The first message of the type received and not yet taken; null when none comes in time.
+	/// </summary>
+	public T Wait<T>(int milliseconds = 5000) where T : CMessage
+	{
+		for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); DateTime.Now < end; Thread.Sleep(10))
+		{
+			lock (m_Received)
+			{
+				T msg = (T)m_Received.Find(m => m is T);
+				if (msg != null)
+				{
+					m_Received.Remove(msg);
+					return msg;
+				}
+			}
+		}
+		return null;
+	}
+
+	public void Dispose()
+	{
+		m_Client.Close();
+	}
+}
+
+/// <summary>
+/// Party dungeons, the PVP centre and its modes, from a role in the town of an in-process server.
+/// </summary>
+[Collection("engine")]
+public class PartyPvpTests
+{
+	const string Ui = "NGUIRoot/UICamera/";
+
+	static GameServer s_server;
+
+	static GameObject Find(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	static void Click(string path)
+	{
+		Assert.True(UICamera.Click(Find(path)), path);
+		PlayerLoop.Frame(0.05f);
+	}
+
+	static string Text(string path)
+	{
+		return Find(path).GetComponent<UILabel>().text;
+	}
+
+	static string MsgLine()
+	{
+		GameObject line = Find(Ui + "MsgLine(Clone)/Label");
+		return line == null ? null : line.GetComponent<UILabel>().text;
+	}
+
+	/// <summary>
+	/// The tests' role in the town with no window open, on a server of the tests' own whose modes
+	/// start afresh.
+	/// </summary>
+	static sdMainChar Town()
+	{
+		if (s_server == null)
+		{
+			s_server = new GameServer(FreePort(), FreePort());
+			s_server.Start();
+			SdkTests.LogoSdk();
+		}
+		s_server.m_PartyPvp = new PartyPvpState();
+		Singleton<sdTeamMgr>.Instance.CurTeamId = 0;
+		Singleton<sdTeamMgr>.Instance.CurTeamNum = 0;
+		Singleton<sdTeamMgr>.Instance.Clear_FriendInfo_List();
+		Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor = null;
+		SDNetGlobal.Disconnect();
+		if (Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(Find("NGUIRoot"));
+		}
+		EyeSDK.LogOut();
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel("login");
+		LoginUI login = Find("LoginUI").GetComponent<LoginUI>();
+		PlayerLoop.Frame(0.05f);
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+		Assert.True(UICamera.Click(login.m_GO_EnterGame));
+		Until(() => Find("SelectRole/CreateRoleWnd") != null || Find("SelectRole/SelectRoleWnd") != null);
+		if (Find("SelectRole/CreateRoleWnd") != null)
+		{
+			Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Hero";
+			Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));
+			Until(() => Find("SelectRole/SelectRoleWnd") != null);
+		}
+		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
+		Until(() => Find(Ui + "$TownUi/MainCity/head") != null);
+		return Singleton<sdGlobalDatabase>.Instance.mainChar;
+	}
+
+	static PartyPvpRole Modes(sdMainChar hero)
+	{
+		lock (s_server.m_PartyPvp)
+		{
+			return s_server.m_PartyPvp.Role(hero.DBID);
+		}
+	}
+
+	static void PvpCard(string card)
+	{
+		Until(() => Find(Ui + "TownTopUI(Clone)/List_quick/Btn_adventure") != null);
+		Click(Ui + "TownTopUI(Clone)/List_quick/Btn_adventure");
+		Until(() => Find(Ui + "$TownAdventureUI(Clone)/Btn_pvp") != null);
+		Click(Ui + "$TownAdventureUI(Clone)/Btn_pvp");
+		Until(() => Find(Ui + "PvpCenterPanel(Clone)/PanelFrame/grid/" + card) != null);
+		Click(Ui + "PvpCenterPanel(Clone)/PanelFrame/grid/" + card);
+	}
+
+	[Fact]
+	public void PvpCentreOpensItsCardsByWeekdayAndLevel()
+	{
+		Town();
+		PvpCard("actcard_pvp");
+		string cards = Ui + "PvpCenterPanel(Clone)/PanelFrame/grid/";
+		Assert.Equal("Arena", Text(cards + "actcard_pvp/name"));
+		Assert.False(Find(cards + "actcard_pvp/canplay2") != null);
+		Assert.Equal("Your level is too low for this mode.", MsgLine());
+		Until(() => Text(cards + "actcard_dead_or_alive/canplay2") == "3/3");
+
+		ActCenterItem chaos = sdConfDataMgr.Instance().m_actCenterDB.Find(item => item.iActID == (int)enumActID.ACTID_CHAOS);
+		DateTime today = sdConfDataMgr.Instance().ConvertServerTimeToClientTime((double)(Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime));
+		System.Reflection.FieldInfo day = typeof(ActCenterItem).GetField("iOpenTime" + (today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)today.DayOfWeek));
+		day.SetValue(chaos, 0);
+		try
+		{
+			UIMgr.Hide_all();
+			PvpCard("actcard_dead_or_alive");
+			Assert.Equal("This mode is not open today.", MsgLine());
+			Assert.Null(Find(Ui + "ChaosEnterPanel(Clone)"));
+		}
+		finally
+		{
+			day.SetValue(chaos, 1);
+		}
+	}
+
+	[Fact]
+	public void ChaosBattleQueuesAndCancelsAndRefusesOutsideItsHours()
+	{
+		sdMainChar hero = Town();
+		PvpCard("actcard_dead_or_alive");
+		string wnd = Ui + "ChaosEnterPanel(Clone)/PanelFrame/";
+		Until(() => Find(wnd + "frame2/RankListView/PanelGrid/Item_0") != null);
+		Assert.Equal("Tries left: 3", Text(wnd + "frame1/Challange/Times"));
+
+		Click(wnd + "frame1/ButtonApply");
+		Until(() => Find(wnd + "frame3/ButtonCancle") != null);
+		Assert.Single(s_server.m_PartyPvp.m_ChaosQueue);
+		Click(wnd + "frame3/ButtonCancle");
+		Click(Ui + "msgBoxPrefab(Clone)/bg/msg_ok");
+		Until(() => Find(wnd + "frame1/ButtonApply") != null);
+		Assert.Empty(s_server.m_PartyPvp.m_ChaosQueue);
+
+		s_server.m_PartyPvp.m_ChaosCloseMinute = -1;
+		try
+		{
+			Click(wnd + "frame1/ButtonApply");
+			Until(() => MsgLine() == "This activity has closed.");
+			Assert.Null(Find(wnd + "frame3"));
+			Assert.Equal(3, Modes(hero).m_ChaosTimes);
+		}
+		finally
+		{
+			s_server.m_PartyPvp.m_ChaosCloseMinute = 24 * 60 - 1;
+		}
+	}
+
+	static CliProto.SC_TEAM_BROADCAST_NTF Join(Bot bot, ulong teamID)
+	{
+		CliProto.CS_TEAM_ENTER_REQ enter = new CliProto.CS_TEAM_ENTER_REQ();
+		enter.m_TeamID = teamID;
+		bot.Send(enter);
+		return bot.Wait<CliProto.SC_TEAM_BROADCAST_NTF>();
+	}
+
+	[Fact]
+	public void PartyListFiltersByLevelThenJoinsAndTellsTheHostItIsReady()
+	{
+		sdMainChar hero = Town();
+		using (Bot host = new Bot(s_server))
+		{
+			CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+			create.m_SceneID = 1011;
+			host.Send(create);
+			Assert.Equal(1, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+			Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			Until(() => Find(Ui + "TeamFight(Clone)/createPanel/btn_partylist") != null);
+			Click(Ui + "TeamFight(Clone)/createPanel/btn_partylist");
+			string row = Ui + "PartyListWnd/scroll/itemParty(Clone)";
+			Until(() => Find(row) != null);
+			Assert.Equal("1 / 3", Text(row + "/count"));
+			Assert.Equal("Goblin Lair", Text(row + "/dungeon"));
+
+			Click(Ui + "PartyListWnd/popupMinLevel/item1");
+			Click(Ui + "PartyListWnd/btn_search");
+			Until(() => Find(row) == null);
+			Click(Ui + "PartyListWnd/popupMinLevel/item0");
+			Click(Ui + "PartyListWnd/btn_search");
+			Until(() => Find(row) != null);
+
+			Click(row);
+			string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+			Until(() => Find(lobby + "teamer1/info/name") != null);
+			Assert.Equal(hero.Name, Text(lobby + "teamer1/info/name"));
+			Assert.Equal(2, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+			Click(lobby + "btn_ready");
+			CliProto.SC_TEAM_READYSTATUS_NTF ready = host.Wait<CliProto.SC_TEAM_READYSTATUS_NTF>();
+			Assert.Equal(hero.DBID, ready.m_RoleID);
+			Assert.Equal((int)CliProto.TeamMsg.TMS_READY, ready.m_Status);
+			Until(() => Find(lobby + "teamer1/status/Label") != null);
+			Assert.Equal("Ready", Text(lobby + "teamer1/status/Label"));
+		}
+	}
+
+	[Fact]
+	public void FullPartyRefusesAThirdJoin()
+	{
+		Town();
+		Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+		Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
+		Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
+		Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
+		Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+		string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+		Until(() => Find(lobby + "teamer0/info/name") != null);
+		ulong team = Singleton<sdTeamMgr>.Instance.CurTeamId;
+		using (Bot first = new Bot(s_server))
+		using (Bot second = new Bot(s_server))
+		using (Bot third = new Bot(s_server))
+		{
+			Assert.Equal(2, Join(first, team).m_Count);
+			Assert.Equal(3, Join(second, team).m_Count);
+			Assert.Null(Join(third, team));
+			Until(() => Find(lobby + "teamer2/info/name") != null);
+			Assert.Equal(3, Singleton<sdTeamMgr>.Instance.CurTeamNum);
+		}
+	}
+
+	[Fact]
+	public void WorldHeroesShowRivalsAndTheReportOfAChallengeLost()
+	{
+		sdMainChar hero = Town();
+		using (Bot rival = new Bot(s_server))
+		{
+			PvpCard("actcard_world_hero");
+			string wnd = Ui + "WorldHeroesWnd(Clone)/";
+			Until(() => Text(wnd + "Sprite_pk/Sprite_rivals/Grid/role0/Label_name") != string.Empty);
+			Assert.Equal("My rank: 1", Text(wnd + "Sprite_pk/Sprite_top/line2/Label_rank"));
+			Assert.Equal("500", Text(wnd + "Sprite_pk/Sprite_top/line2/Label_cash"));
+
+			CliProto.CS_SKY_RANK_WAR_REQ war = new CliProto.CS_SKY_RANK_WAR_REQ();
+			war.m_Enemy = hero.DBID;
+			war.m_Rank = 0;
+			rival.Send(war);
+			CliProto.SC_SKY_RANK_WAR_ACK ack = rival.Wait<CliProto.SC_SKY_RANK_WAR_ACK>();
+			Assert.Equal((int)HeaderProto.ESkyError.SKYERROR_OK, ack.m_Error);
+			Assert.Equal(hero.Name, System.Text.Encoding.UTF8.GetString(ack.m_Enemy.m_BaseInfo.m_Name).Trim('\0'));
+			CliProto.CS_SKY_RANK_WAR_RESULT_RPT result = new CliProto.CS_SKY_RANK_WAR_RESULT_RPT();
+			result.m_Enemy = hero.DBID;
+			rival.Send(result);
+			Until(() => s_server.m_PartyPvp.m_SkyRanking[0] == rival.m_DBID);
+
+			Click(wnd + "btn_hero_pkreport");
+			Until(() => Find(wnd + "Sprite_pkreport/Panel/item0/Label2") != null);
+			Assert.EndsWith("beat you", Text(wnd + "Sprite_pkreport/Panel/item0/Label1"));
+			Assert.Equal("down " + s_server.m_PartyPvp.m_SkyRanking.IndexOf(hero.DBID), Text(wnd + "Sprite_pkreport/Panel/item0/Label2"));
+			Click(wnd + "btn_hero_pk");
+			Click(wnd + "Sprite_pk/Sprite_top/btn_hero_refreshrivals");
+			Until(() => Text(wnd + "Sprite_pk/Sprite_top/line2/Label_rank") != "My rank: 1");
+		}
+	}
+
+	[Fact]
+	public void FantasyTowerOpensABoxBuysABuffWithStarsAndOffersThreeRivals()
+	{
+		sdMainChar hero = Town();
+		PvpCard("actcard_fm_tower");
+		string wnd = Ui + "FmTowerWnd(Clone)/";
+		Until(() => Find(wnd + "RightPanel/box/btnEnterBox") != null);
+		Assert.Equal("Floor 1", Text(wnd + "lbNowLevel"));
+		Click(wnd + "RightPanel/box/btnEnterBox");
+		Until(() => Find(Ui + "GetItemTips(Clone)/ButtonConfirm") != null);
+		Click(Ui + "GetItemTips(Clone)/ButtonConfirm");
+		Until(() => Find(Ui + "FmTowerBoxWnd(Clone)/btnNext") != null);
+		Assert.Equal("x20", Text(Ui + "FmTowerBoxWnd(Clone)/money"));
+		Click(Ui + "FmTowerBoxWnd(Clone)/btnNext");
+		Until(() => Find(wnd + "RightPanel/buff/buff2") != null);
+
+		Modes(hero).m_TowerStars = 2;
+		Singleton<sdFmTowerManager>.Instance.m_Stars = 2;
+		Click(wnd + "RightPanel/buff/buff3");
+		Click(wnd + "RightPanel/buff/btnEnterBuff");
+		Assert.Equal("Not enough stars.", MsgLine());
+		Click(wnd + "RightPanel/buff/buff2");
+		Click(wnd + "RightPanel/buff/btnEnterBuff");
+		Until(() => Find(wnd + "RightPanel/kill/btnEnterKill") != null);
+		Assert.Equal(0, Modes(hero).m_TowerStars);
+		Assert.Equal(new[] { 1 }, Modes(hero).m_TowerBuffs);
+
+		Click(wnd + "RightPanel/kill/btnEnterKill");
+		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill2/label_name") != null);
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.EndsWith(" Lv.1", Text(Ui + "FmTowerKillWnd(Clone)/kill" + i + "/label_name"));
+		}
+	}
+
+	[Fact]
+	public void TowerDuelFloorOpensTheNextOnlyOnceWon()
+	{
+		Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			for (int floor = 1; floor < 3; floor++)
+			{
+				bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
+				Assert.Equal(floor + 1, bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>().m_Cur.m_TowerID);
+			}
+			bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
+			CliProto.SC_FMTOWER_STEP_NEXT_ACK refused = bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>();
+			Assert.NotEqual(0, refused.m_Result);
+			Assert.Equal(3, refused.m_Cur.m_TowerID);
+			bot.Send(new CliProto.CS_FMTOWER_RESULT_REQ() { m_Result = PartyPvpState.TowerLost });
+			Assert.Equal(0, bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>().m_Cur.m_Passed);
+			bot.Send(new CliProto.CS_FMTOWER_RESULT_REQ());
+			Assert.Equal(PartyPvpState.TowerWinStars, bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>().m_CurGetStar);
+			bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
+			Assert.Equal(4, bot.Wait<CliProto.SC_FMTOWER_STEP_NEXT_ACK>().m_Cur.m_TowerID);
+		}
+	}
+
+	/// <summary>
+	/// The test role and a bot in one party, the bot hosting it when it should.
+	/// </summary>
+	static ulong Party(Bot bot, bool botHosts)
+	{
+		CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+		create.m_SceneID = 1011;
+		if (botHosts)
+		{
+			bot.Send(create);
+			ulong team = bot.Wait<CliProto.SC_TEAM_ENTER_NTF>().m_TeamID;
+			sdTeamMsg.notifyAddTeam(team, 0);
+		}
+		else
+		{
+			sdTeamMsg.notifyCreateTeam(create.m_SceneID);
+			Until(() => Singleton<sdTeamMgr>.Instance.CurTeamId != 0);
+			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
+		}
+		Until(() => Singleton<sdTeamMgr>.Instance.CurTeamNum == 2);
+		return Singleton<sdTeamMgr>.Instance.CurTeamId;
+	}
+
+	[Fact]
+	public void PaidReviveIsRefusedShortOfCashAndAtItsMaximum()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			ulong team = Party(bot, false);
+			s_server.m_PartyPvp.m_Teams[team].m_Playing = true;
+			Singleton<sdTeamMgr>.Instance.Initialize_when_party_dungeon_start();
+			Assert.Equal(2, Singleton<sdTeamMgr>.Instance.m_Max_relive_for_cash);
+			sdPlayerProperty property = (sdPlayerProperty)hero.Property;
+			string button = Ui + "TeamResult_wait(Clone)/btn_resurrection";
+			CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF dead = new CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF();
+			dead.m_TimeSec = 15;
+
+			property.Cash = 49;
+			property.NonCash = 0;
+			ItemTests.Receive(dead);
+			Until(() => Find(button) != null && Text(button + "/lb_relive_cnt") != string.Empty);
+			Assert.Null(Find(button + "/cost"));
+			Click(button);
+			Assert.Equal("Not enough crystals to revive.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+			UIMgr.Hide(eUI.PARTY_DUNGEON_RESULT_WAIT);
+
+			property.Cash = 100;
+			for (int revive = 1; revive <= 2; revive++)
+			{
+				ItemTests.Receive(dead);
+				Until(() => Find(button + "/cost") != null);
+				Click(button);
+				Until(() => Singleton<sdTeamMgr>.Instance.m_relived_count_for_cash == revive);
+				Until(() => Find(button) == null);
+				Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>().m_TargetID[0]);
+			}
+			ItemTests.Receive(dead);
+			Until(() => Find(button) != null && Text(button + "/lb_relive_cnt") != string.Empty);
+			Assert.Equal("No paid revive left", Text(button + "/lb_relive_cnt"));
+			Assert.Null(Find(button + "/cost"));
+			Click(button);
+			Assert.Null(bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>(500));
+		}
+	}
+
+	[Fact]
+	public void DamageSharesOfTheHostsTallySumToAHundred()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			Party(bot, true);
+			CliProto.CS_TEAM_ATTACKINFO_RPT tally = new CliProto.CS_TEAM_ATTACKINFO_RPT();
+			tally.m_Count = 2;
+			tally.m_AttackInfo[0] = new CliProto.SAttackInfo() { m_RoleID = bot.m_DBID, m_Attack = 100, m_Damage = 30, m_Heal = 0 };
+			tally.m_AttackInfo[1] = new CliProto.SAttackInfo() { m_RoleID = hero.DBID, m_Attack = 300, m_Damage = 10, m_Heal = 50 };
+			tally.m_AttackInfo[2] = new CliProto.SAttackInfo();
+			bot.Send(tally);
+			Until(() => sdTeamMsg.m_List_damage_info.Count == 2);
+
+			sdDmgCountPanel panel = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/DmgCountPanel")).GetComponent<sdDmgCountPanel>();
+			Assert.True(panel.Set_TeamInfo(sdTeamMsg.m_List_damage_info, true));
+			Assert.Equal(0.25f, panel.itemList[0].dmgPic.fillAmount, 3);
+			Assert.Equal(0.75f, panel.itemList[1].dmgPic.fillAmount, 3);
+			Assert.Equal(1f, panel.itemList[0].dmgPic.fillAmount + panel.itemList[1].dmgPic.fillAmount, 3);
+			Assert.Equal(1f, panel.itemList[0].defPic.fillAmount + panel.itemList[1].defPic.fillAmount, 3);
+			Assert.Equal("300", panel.itemList[1].dmgNum.text);
+			Assert.False(panel.itemList[2].gameObject.activeSelf);
+			Object.Destroy(panel.gameObject);
+		}
+	}
+
+	[Fact]
+	public void TwoAppliedStartAChaosBattleWhoseResultRanksThem()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			PvpCard("actcard_dead_or_alive");
+			string wnd = Ui + "ChaosEnterPanel(Clone)/PanelFrame/";
+			Until(() => Find(wnd + "frame1/Challange/Times") != null && Text(wnd + "frame1/Challange/Times") == "Tries left: 3");
+			bot.Send(new CliProto.CS_CHAOS_APPLY_REQ());
+			Assert.Equal(0, bot.Wait<CliProto.SC_CHAOS_APPLY_ACK>().m_Result);
+			Click(wnd + "frame1/ButtonApply");
+			CliProto.SC_CHAOS_START_NTF start = bot.Wait<CliProto.SC_CHAOS_START_NTF>();
+			Assert.Equal(PartyPvpState.ChaosSceneTemplateID, (int)start.m_SceneTemplateID);
+			Until(() => Singleton<sdGlobalDatabase>.Instance.TeamID == start.m_TeamID);
+			Assert.Equal(PartyPvpState.ChaosTimes - 1, Modes(hero).m_ChaosTimes);
+			Assert.Empty(s_server.m_PartyPvp.m_ChaosQueue);
+
+			CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
+			result.m_Count = 2;
+			result.m_Result[0] = new HeaderProto.SChaosResultData() { m_RoleId = bot.m_DBID, m_Rank = 0, m_Kill = 5, m_Point = 50 };
+			result.m_Result[1] = new HeaderProto.SChaosResultData() { m_RoleId = hero.DBID, m_Rank = 1, m_Kill = 2, m_Killed = 5, m_Point = 20 };
+			ItemTests.Receive(result);
+			string panel = Ui + "ChaosResultPanel(Clone)/ScaleNode/";
+			Until(() => Find(panel + "FightInfoView/PanelGrid/Item_1") != null);
+			Assert.Equal("2", Text(panel + "PlayerFightInfo/Rank"));
+			Assert.Equal("Kills [ffffff]2", Text(panel + "PlayerFightInfo/Kill"));
+			Assert.Equal("20", Text(panel + "PlayerFightInfo/Award/Item1Num"));
+			Assert.Equal("1", Text(panel + "FightInfoView/PanelGrid/Item_0/Sprite_rankicon/Rank"));
+		}
+	}
+
+	[Fact]
+	public void InvitationReachesTheRoleAndLeavingTellsTheParty()
+	{
+		sdMainChar hero = Town();
+		using (Bot host = new Bot(s_server))
+		using (Bot other = new Bot(s_server))
+		{
+			Party(host, true);
+			string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+			Until(() => Find(lobby + "teamer1/info/name") != null);
+
+			CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+			create.m_SceneID = 1011;
+			other.Send(create);
+			CliProto.CS_TEAM_INVITE_REQ invite = new CliProto.CS_TEAM_INVITE_REQ();
+			invite.m_SceneID = create.m_SceneID;
+			invite.m_TeamID = other.Wait<CliProto.SC_TEAM_ENTER_NTF>().m_TeamID;
+			GameServer.Copy(invite.m_RoleName, hero.Name);
+			other.Send(invite);
+			Until(() => Singleton<sdTeamMgr>.Instance.GetAllInvite().Count == 1);
+			string inviter = Singleton<sdTeamMgr>.Instance.GetAllInvite()[0].name;
+			Assert.StartsWith("bot", inviter);
+			Assert.Equal(inviter + " invites you to a party.", MsgLine());
+			Singleton<sdTeamMgr>.Instance.RemoveInvite(invite.m_TeamID, true);
+			Assert.Equal(hero.Name, GameServer.Text(other.Wait<CliProto.SC_TEAM_INVITE_ACK>().m_RoleName));
+
+			Click(lobby + "btn_cancel");
+			Click(Ui + "msgBoxPrefab(Clone)/bg/msg_ok");
+			Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
+			Assert.Equal(0ul, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			CliProto.SC_TEAM_BROADCAST_NTF left = null;
+			for (CliProto.SC_TEAM_BROADCAST_NTF ntf; (ntf = host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>(500)) != null; )
+			{
+				left = ntf;
+			}
+			Assert.Equal(1, left.m_Count);
+		}
+	}
+
+	[Fact]
+	public void WorldBossCommentsRunInTheLanesWhileTheBossIsOn()
+	{
+		Town();
+		sdUIWorldBossBullet bullet = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/WorldBossBullet")).GetComponent<sdUIWorldBossBullet>();
+		sdActGameMgr boss = Singleton<sdActGameMgr>.Instance;
+		boss.m_listWBBullet.Clear();
+		bullet.ForTest();
+		int lowest = boss.m_listWBBullet[0].iDamage;
+		boss.BossInfo.m_Status = (byte)eBoss.BS_On;
+		try
+		{
+			PlayerLoop.Frame(0.05f);
+			UILabel[] comments = bullet.BulletPnl.GetComponentsInChildren<UILabel>();
+			UILabel lane = Array.Find(comments, l => l.name == "txtWorldBossBulletItem" && l.transform.localPosition.y == bullet.lbMessageMove.transform.localPosition.y);
+			Assert.StartsWith("Hero dealt [ffffff]" + lowest + "[-] ", lane.text);
+			Assert.True(lane.text.EndsWith("Nice hit!") || lane.text.EndsWith("Keep going!"));
+			Assert.Equal(2, Array.FindAll(comments, l => l.name == "txtWorldBossBulletItem" && l.fontSize == 30).Length);
+			Assert.Equal(48, boss.m_listWBBullet.Count);
+
+			boss.BossInfo.m_Status = 0;
+			PlayerLoop.Frame(0.05f);
+			Assert.False(bullet.BulletPnl.activeSelf);
+		}
+		finally
+		{
+			boss.BossInfo.m_Status = 0;
+			boss.m_listWBBullet.Clear();
+			Object.Destroy(bullet.gameObject);
+		}
+	}
+
+	[Fact]
+	public void OfflinePartyDungeonStartsWithAHelperChosenFromTheOtherRoles()
+	{
+		Town();
+		using (Bot helper = new Bot(s_server))
+		{
+			string wnd = Ui + "TeamFight(Clone)/";
+			Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			Until(() => Find(wnd + "createPanel/UnSyncPanel") != null);
+			Click(wnd + "createPanel/UnSyncPanel");
+			Click(wnd + "createPanel/asyncScrollView/asyncGrid/AsyncItem0");
+			Assert.Equal("3011", Text(wnd + "Select_LevelWnd/dragpanel/Level_item0/keep_SceneID"));
+			Click(wnd + "Select_LevelWnd/Create_panel/btn_create");
+			Until(() => Singleton<sdTeamMgr>.Instance.Get_Unsync_Fri_Info() != null);
+			Click(wnd + "teamPanel/btn_Select_invite");
+			Assert.Contains(Singleton<sdTeamMgr>.Instance.Get_Unsync_Fri_Info(), f => f.Role_DBID == helper.m_DBID);
+			Assert.Equal("Lv.1", Text(wnd + "UnSync_Invite/dragpanel/UnsyncFri0/lv"));
+			Click(wnd + "UnSync_Invite/btn_begin");
+			Until(() => Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor != null);
+			Assert.Equal(Singleton<sdTeamMgr>.Instance.CurFriend, Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor.DBID);
+			Assert.Equal(3011, Singleton<sdTeamMgr>.Instance.CurSenceId);
+		}
+	}
+
+	[Fact]
+	public void ChaosTriesAreBoughtWithCrystalsUpToTheDaysBuys()
+	{
+		sdMainChar hero = Town();
+		PvpCard("actcard_dead_or_alive");
+		string times = Ui + "ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/Times";
+		Until(() => Find(times) != null && Text(times) == "Tries left: 3");
+		string buy = Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/";
+		Click(Ui + "ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/btn_pluse");
+		Assert.Equal("Buy one try for 20 crystals", Text(buy + "Label11"));
+
+		((sdPlayerProperty)hero.Property).Cash = 19;
+		((sdPlayerProperty)hero.Property).NonCash = 0;
+		Click(buy + "Button_onetime");
+		Assert.Equal("Not enough crystals. Recharge now?", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		((sdPlayerProperty)hero.Property).Cash = 100;
+		Click(buy + "Button_onetime");
+		Until(() => Text(times) == "Tries left: 4");
+		Assert.Equal(1, Modes(hero).m_ChaosBuys);
+
+		Modes(hero).m_ChaosBuys = PartyPvpState.ChaosMaxBuys;
+		Click(buy + "Button_onetime");
+		Until(() => Singleton<ChaosEnterPanel>.Instance.m_AvaBuyTimes == 0);
+		Assert.Equal("Tries left: 4", Text(times));
+	}
+}
