@@ -9,6 +9,7 @@ public class sdEnterScene
 	public static bool init()
 	{
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_BASE_PRO.static_id, OnMessage_SC_SELF_BASE_PRO);
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_VOLATILE_PRO.static_id, OnMessage_SC_SELF_VOLATILE_PRO);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_LOADSCENE.static_id, OnMessage_SC_SELF_LOADSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, OnMessage_SC_SELF_ENTERSCENE);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
@@ -21,6 +22,35 @@ public class sdEnterScene
 		sdPlayerProperty prop = new sdPlayerProperty();
 		prop.Init((CliProto.SC_SELF_BASE_PRO)msg);
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = prop;
+	}
+
+	/// <summary>
+	/// The role's level, money and coins as they now are, on the base properties and on the hero.
+	/// </summary>
+	static void OnMessage_SC_SELF_VOLATILE_PRO(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_SELF_VOLATILE_PRO pro = (CliProto.SC_SELF_VOLATILE_PRO)msg;
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		foreach (sdPlayerProperty prop in new sdPlayerProperty[] { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp, mainChar == null ? null : mainChar.Property as sdPlayerProperty })
+		{
+			if (prop == null)
+			{
+				continue;
+			}
+			prop.Level = pro.m_Level;
+			prop.NonMoney = pro.m_NonMoney;
+			prop.NonCash = pro.m_NonCash;
+			prop.Cash = pro.m_Cash;
+			prop.EP = pro.m_EP;
+			prop.Experience = (ulong)pro.m_Experience;
+			prop.AP = pro.m_AP;
+			prop.NewCoin1 = pro.m_NewCoin1;
+			prop.NewCoin2 = pro.m_NewCoin2;
+			prop.NewCoin3 = pro.m_NewCoin3;
+			prop.NewCoin4 = pro.m_NewCoin4;
+			prop.NewCoin5 = pro.m_NewCoin5;
+			prop.MilitaryLevel = pro.m_MilitaryLevel;
+		}
 	}
 
 	static void OnMessage_SC_SELF_LOADSCENE(int iMsgID, ref CMessage msg)

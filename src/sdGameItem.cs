@@ -1,4 +1,4 @@
-public class sdGameItem
+public class sdGameItem : System.IComparable
 {
 	public int templateID;
 	public ulong instanceID;
@@ -64,5 +64,18 @@ public class sdGameItem
 	{
 		TryTakeOn(mainChar);
 		mainChar.RefreshAvatar();
+	}
+
+	/// <summary>
+	/// The bag's order: better quality first, then by template and by uid.
+	/// </summary>
+	public int CompareTo(object obj)
+	{
+		sdGameItem other = (sdGameItem)obj;
+		if (quility != other.quility)
+			return other.quility.CompareTo(quility);
+		if (templateID != other.templateID)
+			return templateID.CompareTo(other.templateID);
+		return instanceID.CompareTo(other.instanceID);
 	}
 }

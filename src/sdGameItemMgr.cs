@@ -57,6 +57,27 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 		{
 			item.iRDList2[i] = xItem.m_RD2[i].m_SID;
 		}
+		sdItemProperty info = sdConfDataMgr.Instance().GetItemById(item.templateID);
+		if (info != null)
+		{
+			item.mdlPath = info.Filename;
+			item.femalemdlPath = info.FilenameW;
+			item.mdlPartName = info.FilePart;
+			item.anchorNodeName = sdGameActor.WeaponDummy(info.Character);
+			item.itemClass = info.Class;
+			item.subClass = info.SubClass;
+			item.level = info.Level;
+			item.quility = info.Quility;
+			item.equipPos = info.Character;
+			item.suitId = info.SuitID;
+			item.isGem = info.Class == (int)EItemClass.ItemClass_Role_Item && info.SubClass == 1;
+			item.canUse = info.CanUse == 1;
+			item.canSell = info.Value > 0;
+			item.maxUpLevel = info.MaxUp;
+			item.iRealSpell = info.IntExtra2;
+			item.isFormulaItem = sdConfDataMgr.Instance().GetFormula(item.templateID) != null;
+		}
+		item.score = sdConfDataMgr.Instance().GetItemScore(item);
 		m_MyItemDB[item.instanceID] = item;
 		return item;
 	}

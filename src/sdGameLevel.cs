@@ -100,6 +100,7 @@ public class sdGameLevel : MonoBehaviour
 		EyeLocale.LoadLocaleData();
 		sdEnterScene.init();
 		sdItemMsg.init();
+		sdSkillMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();
 		sdActGameMsg.init();

@@ -20,6 +20,10 @@ public class sdItemMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_SUIT_NTF, msg_SCID_ROLE_SUIT_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_PROD_ACK, msg_SCID_ROLE_PROD_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_MOVE_ITEM_ACK, msg_SCID_MOVE_ITEM_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_ITEMUP_NTF, msg_SCID_ROLE_ITEMUP_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_ON_ACK, msg_SCID_ROLE_HOLE_ON_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_OFF_ACK, msg_SCID_ROLE_HOLE_OFF_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_MERGE2_ACK, msg_SCID_ROLE_HOLE_MERGE2_ACK);
 		return true;
 	}
 
@@ -52,7 +56,21 @@ public class sdItemMsg
 			item.bagIndex = FashionPos(pos);
 		}
 		item.isEquip = pos == EItemPos.ItemPos_Equip;
+		RefreshRoleWnd();
 		return item;
+	}
+
+	/// <summary>
+	/// The open character window shows the bag and the equipment as they now are.
+	/// </summary>
+	static void RefreshRoleWnd()
+	{
+		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
+		if (wnd != null && wnd.Is_visible())
+		{
+			wnd.RefreshIcon();
+			wnd.RefreshEquip();
+		}
 	}
 
 	public static void msg_SCID_ROLE_BAG_NTF(int iMsgID, ref CMessage msg)
@@ -87,6 +105,7 @@ public class sdItemMsg
 	{
 		ulong uid = msg is SC_ROLE_BAG_SINGLE_LEAVE_NTF ? ((SC_ROLE_BAG_SINGLE_LEAVE_NTF)msg).m_ItemUUID : ((SC_ROLE_EQUIP_SINGLE_LEAVE_NTF)msg).m_ItemUUID;
 		Singleton<sdGameItemMgr>.Instance.removeItem(uid);
+		RefreshRoleWnd();
 	}
 
 	public static void msg_SCID_ROLE_SUIT_NTF(int iMsgID, ref CMessage msg)
@@ -119,6 +138,61 @@ public class sdItemMsg
 		{
 			m_bBeginSaleSpell = false;
 		}
+	}
+
+	/// <summary>
+	/// The enhance asked for is over: the window plays its success or tells why nothing changed.
+	/// </summary>
+	public static void msg_SCID_ROLE_ITEMUP_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_ITEMUP_NTF ntf = (SC_ROLE_ITEMUP_NTF)msg;
+		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
+		if (wnd == null)
+		{
+			return;
+		}
+		wnd.m_bItemUpProgressing = false;
+		if (ntf.m_OK != 0)
+		{
+			wnd.OnItemUpSuccess(ntf.m_VIPItemUp);
+		}
+		else
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("ItemUpFail"), MSGCOLOR.Yellow);
+		}
+	}
+
+	public static void msg_SCID_ROLE_HOLE_ON_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_HOLE_ON_ACK ack = (SC_ROLE_HOLE_ON_ACK)msg;
+		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
+		UIMgr.Hide(eUI.JEWEL_EQUIP_POPUP);
+		if (wnd != null && ack.m_Error == 0)
+		{
+			wnd.OnGemOnSuccess(ack.m_Hole.m_HoleIndex);
+		}
+	}
+
+	public static void msg_SCID_ROLE_HOLE_OFF_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
+		if (wnd != null && ((SC_ROLE_HOLE_OFF_ACK)msg).m_Error == 0)
+		{
+			wnd.ShowGemOn();
+		}
+	}
+
+	public static void msg_SCID_ROLE_HOLE_MERGE2_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_HOLE_MERGE2_ACK ack = (SC_ROLE_HOLE_MERGE2_ACK)msg;
+		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
+		if (wnd == null || ack.m_Error != 0 || ack.m_Drops.m_Count == 0)
+		{
+			return;
+		}
+		Singleton<sdGameItemMgr>.Instance.createGemId = (int)ack.m_Drops.m_List[0].m_TemplateID;
+		Singleton<sdGameItemMgr>.Instance.createGemCount = ack.m_Drops.m_List[0].m_Count;
+		wnd.OnGemMergeSuccess();
 	}
 
 	public static void notifyEquipItem(ulong uid, int isEquip)

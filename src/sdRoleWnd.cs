@@ -3188,13 +3188,13 @@ class sdRoleWnd : CBaseUI
                 }
             }
         }
-        IDictionaryEnumerator iconenum = iconlist.GetEnumerator();
+        IDictionaryEnumerator iconenum = new SortedList(iconlist).GetEnumerator();
 
         ArrayList sortedlist = new ArrayList(itemlist.Values);
         if (sortedlist != null)
         {
             // The sort order is whatever sdGameItem's comparison defines. Icons are taken in the
-            // Hashtable's enumeration order.
+            // order of their slots.
             sortedlist.Sort();
             
             foreach (sdGameItem item in sortedlist)

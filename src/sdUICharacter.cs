@@ -1608,7 +1608,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	public void ShowTip(TipType type, ulong id, bool bCompare = false, bool bShowBtn = false, PanelType panelType = PanelType.Panel_None, int iTemplateID = 0, bool bShowGetBtn = true)
 	{
 		lastTipId = id;
-		ShowWnd(ref m_tipWnd, "UI/UIPrefab/$Home/TipWnd.prefab", true);
+		if (ShowWnd(ref m_tipWnd, "UI/UIPrefab/$Home/TipWnd.prefab", true))
+		{
+			m_tipWnd.GetComponent<sdTipWnd>().ShowTip(type, id, bShowBtn, iTemplateID, bShowGetBtn);
+		}
 	}
 
 	public void ShowGuildMainWnd(bool bShow, bool bFadeIn = false)

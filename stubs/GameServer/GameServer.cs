@@ -31,7 +31,7 @@ public class GameLogin
 	public string m_ServerID;
 }
 
-public class GameServer
+public partial class GameServer
 {
 	public const int DefaultHttpPort = 18080;
 	public const int DefaultTcpPort = 18081;

@@ -43,7 +43,7 @@ public class EventDelegate
 		{
 			return false;
 		}
-		MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public) ?? mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.NonPublic);
 		if (method == null)
 		{
 			Debug.LogError(mTarget.GetType() + " has no method " + mMethodName);
@@ -56,6 +56,10 @@ public class EventDelegate
 			if (parameters != null && i < parameters.Length)
 			{
 				args[i] = parameters[i].value;
+			}
+			else if (infos[i].HasDefaultValue)
+			{
+				args[i] = infos[i].DefaultValue;
 			}
 			else if (infos[i].ParameterType.IsValueType)
 			{

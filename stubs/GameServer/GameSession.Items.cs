@@ -1,0 +1,512 @@
+// Stand-in for the game's server: a role's items, money and skills (a new role's from NewRole.txt) and the character window's requests on them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using static CliProto;
+using static HeaderProto;
+
+public partial class GameServer
+{
+	/// <summary>
+	/// What a new role is given, one thing a line (see NewRole.txt); empty gives nothing.
+	/// </summary>
+	public string[] m_NewRole = new string[0];
+
+	static Dictionary<string, Dictionary<int, Dictionary<string, string>>> s_Tables = new Dictionary<string, Dictionary<int, Dictionary<string, string>>>();
+
+	/// <summary>
+	/// A table the game ships in its Resources/$Conf, rows by their first cell, null for a missing row.
+	/// </summary>
+	public static Dictionary<string, string> Row(string table, int key)
+	{
+		lock (s_Tables)
+		{
+			Dictionary<int, Dictionary<string, string>> rows;
+			if (!s_Tables.TryGetValue(table, out rows))
+			{
+				rows = new Dictionary<int, Dictionary<string, string>>();
+				string file = Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", table + ".txt");
+				string[] lines = File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+				for (int i = 1; i < lines.Length; i++)
+				{
+					string[] cells = lines[i].Split(',');
+					string[] head = lines[0].Split(',');
+					Dictionary<string, string> row = new Dictionary<string, string>();
+					for (int c = 0; c < head.Length && c < cells.Length; c++)
+					{
+						row[head[c]] = cells[c];
+					}
+					int id;
+					if (int.TryParse(cells[0], out id))
+					{
+						rows[id] = row;
+					}
+				}
+				s_Tables[table] = rows;
+			}
+			Dictionary<string, string> found;
+			rows.TryGetValue(key, out found);
+			return found;
+		}
+	}
+
+	public static int Cell(string table, int key, string column)
+	{
+		Dictionary<string, string> row = Row(table, key);
+		int value;
+		return row != null && row.ContainsKey(column) && int.TryParse(row[column], out value) ? value : 0;
+	}
+}
+
+public partial class GameSession
+{
+	const int ERR_ITEM = 1;
+
+	class RoleItem
+	{
+		public SXITEM m_Item;
+		public EItemPos m_Pos;
+	}
+
+	class RoleItems
+	{
+		public List<RoleItem> m_Items = new List<RoleItem>();
+		public Dictionary<int, int> m_Skills = new Dictionary<int, int>();
+		public uint m_Money;
+		public uint m_Cash;
+		public int m_Coin2;
+		public ulong m_NextUID = 1;
+	}
+
+	static ConditionalWeakTable<SRoleInfo, RoleItems> s_RoleItems = new ConditionalWeakTable<SRoleInfo, RoleItems>();
+
+	RoleItems Items()
+	{
+		lock (s_RoleItems)
+		{
+			RoleItems items;
+			if (!s_RoleItems.TryGetValue(m_Role, out items))
+			{
+				items = new RoleItems();
+				s_RoleItems.Add(m_Role, items);
+				GiveNewRole(items);
+			}
+			return items;
+		}
+	}
+
+	void GiveNewRole(RoleItems items)
+	{
+		foreach (string line in m_Server.m_NewRole)
+		{
+			string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length < 2 || words[0].StartsWith("#"))
+			{
+				continue;
+			}
+			int value = int.Parse(words[1]);
+			switch (words[0])
+			{
+			case "level":
+				m_Role.m_Level = value;
+				break;
+			case "money":
+				items.m_Money = (uint)value;
+				break;
+			case "cash":
+				items.m_Cash = (uint)value;
+				break;
+			case "coin2":
+				items.m_Coin2 = value;
+				break;
+			case "item":
+				NewItem(items, value, words.Length > 2 ? int.Parse(words[2]) : 1).m_Pos = words.Length > 3 && words[3] == "equip" ? EItemPos.ItemPos_Equip : EItemPos.ItemPos_Bag;
+				break;
+			case "skill":
+				items.m_Skills[GameServer.Cell("skill", value, "dwClassID")] = value;
+				break;
+			}
+		}
+	}
+
+	static SXITEM Item(ulong uid, int tid, int count)
+	{
+		SXITEM item = new SXITEM();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_CT = count;
+		for (int i = 0; i < item.m_GEM.Length; i++)
+		{
+			item.m_GEM[i] = new SXGEM();
+		}
+		for (int i = 0; i < item.m_RD.Length; i++)
+		{
+			item.m_RD[i] = new SXSAP();
+			item.m_RD2[i] = new SXSAP();
+		}
+		return item;
+	}
+
+	static RoleItem NewItem(RoleItems items, int tid, int count)
+	{
+		RoleItem item = new RoleItem();
+		item.m_Item = Item(items.m_NextUID++, tid, count);
+		item.m_Item.m_GEMCount = (byte)Math.Min(GameServer.Cell("item", tid, "HoleMax"), MAX_GEM_COUNT);
+		item.m_Pos = EItemPos.ItemPos_Bag;
+		items.m_Items.Add(item);
+		return item;
+	}
+
+	/// <summary>
+	/// The role's bag and equipment, its skills and its money, sent when the role is selected.
+	/// </summary>
+	void SendItems()
+	{
+		RoleItems items = Items();
+		SC_ROLE_BAG_NTF bag = new SC_ROLE_BAG_NTF();
+		bag.m_MaxRoleBagCount = BagSize;
+		Fill(bag.m_Items, items, EItemPos.ItemPos_Bag);
+		Send(bag);
+		SC_ROLE_EQUIP_NTF equip = new SC_ROLE_EQUIP_NTF();
+		Fill(equip.m_Items, items, EItemPos.ItemPos_Equip);
+		Send(equip);
+		SC_USER_SKILLS_NTF skills = new SC_USER_SKILLS_NTF();
+		for (int i = 0; i < skills.m_SkillsInfo.Length; i++)
+		{
+			skills.m_SkillsInfo[i] = new SSkillInfo();
+		}
+		foreach (int skill in items.m_Skills.Values)
+		{
+			skills.m_SkillsInfo[skills.m_Count++].m_SkillID = (ushort)skill;
+		}
+		Send(skills);
+		SendMoney(items);
+	}
+
+	static void Fill(SXITEMS list, RoleItems items, EItemPos pos)
+	{
+		list.m_ItemCount = 0;
+		foreach (RoleItem item in items.m_Items)
+		{
+			if (item.m_Pos == pos)
+			{
+				list.m_Items[list.m_ItemCount++] = item.m_Item;
+			}
+		}
+		for (int i = list.m_ItemCount; i < list.m_Items.Length; i++)
+		{
+			list.m_Items[i] = Item(0, 0, 0);
+		}
+	}
+
+	void SendMoney(RoleItems items)
+	{
+		SC_SELF_VOLATILE_PRO pro = new SC_SELF_VOLATILE_PRO();
+		pro.m_Level = m_Role.m_Level;
+		pro.m_NonMoney = items.m_Money;
+		pro.m_Cash = items.m_Cash;
+		pro.m_NewCoin2 = items.m_Coin2;
+		pro.m_EP = 100;
+		pro.m_AP = 100;
+		Send(pro);
+	}
+
+	RoleItem FindItem(ulong uid)
+	{
+		return Items().m_Items.Find(i => i.m_Item.m_UID == uid);
+	}
+
+	int BagCount()
+	{
+		return Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag).Count;
+	}
+
+	int CountOf(int tid)
+	{
+		int count = 0;
+		foreach (RoleItem item in Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid))
+		{
+			count += item.m_Item.m_CT;
+		}
+		return count;
+	}
+
+	/// <summary>
+	/// Takes count of a template from the bag's stacks, telling the client of each stack that
+	/// shrinks or goes.
+	/// </summary>
+	void TakeItems(int tid, int count)
+	{
+		foreach (RoleItem item in Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid))
+		{
+			int take = Math.Min(count, item.m_Item.m_CT);
+			item.m_Item.m_CT -= take;
+			count -= take;
+			if (item.m_Item.m_CT == 0)
+			{
+				RemoveItem(item);
+			}
+			else
+			{
+				SendItem(item, 1);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Puts count of a template in the bag, on its stack if it has one.
+	/// </summary>
+	void GiveItem(int tid, int count)
+	{
+		RoleItem item = Items().m_Items.Find(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid && GameServer.Cell("item", tid, "MaxNum") > 1);
+		if (item == null)
+		{
+			item = NewItem(Items(), tid, count);
+		}
+		else
+		{
+			item.m_Item.m_CT += count;
+		}
+		SendItem(item, 0);
+	}
+
+	void RemoveItem(RoleItem item)
+	{
+		Items().m_Items.Remove(item);
+		if (item.m_Pos == EItemPos.ItemPos_Equip)
+		{
+			SC_ROLE_EQUIP_SINGLE_LEAVE_NTF leave = new SC_ROLE_EQUIP_SINGLE_LEAVE_NTF();
+			leave.m_ItemUUID = item.m_Item.m_UID;
+			Send(leave);
+		}
+		else
+		{
+			SC_ROLE_BAG_SINGLE_LEAVE_NTF leave = new SC_ROLE_BAG_SINGLE_LEAVE_NTF();
+			leave.m_ItemUUID = item.m_Item.m_UID;
+			Send(leave);
+		}
+	}
+
+	/// <summary>
+	/// Tells the client of an item where it now is; enterType 0 marks a new one in the bag.
+	/// </summary>
+	void SendItem(RoleItem item, int enterType)
+	{
+		if (item.m_Pos == EItemPos.ItemPos_Equip)
+		{
+			SC_ROLE_EQUIP_SINGLE_ENTER_NTF enter = new SC_ROLE_EQUIP_SINGLE_ENTER_NTF();
+			enter.m_Item = item.m_Item;
+			Send(enter);
+		}
+		else
+		{
+			SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new SC_ROLE_BAG_SINGLE_ENTER_NTF();
+			enter.m_Item = item.m_Item;
+			enter.m_EnterType = enterType;
+			Send(enter);
+		}
+	}
+
+	void MoveItem(RoleItem item, EItemPos pos)
+	{
+		Items().m_Items.Remove(item);
+		RemoveItem(item);
+		item.m_Pos = pos;
+		Items().m_Items.Add(item);
+		SendItem(item, 1);
+	}
+
+	/// <summary>
+	/// Equips a bag item in the place its template names, the item there going back to the bag, or
+	/// takes an equipped item off into the bag if it has room.
+	/// </summary>
+	void OnEquip(CS_ROLE_EQUIP_REQ req)
+	{
+		RoleItem item = FindItem(req.m_ItemUUID);
+		if (item == null)
+		{
+			return;
+		}
+		if (req.m_IsEquip == 0)
+		{
+			if (item.m_Pos == EItemPos.ItemPos_Equip && BagCount() < BagSize)
+			{
+				MoveItem(item, EItemPos.ItemPos_Bag);
+			}
+			return;
+		}
+		if (item.m_Pos != EItemPos.ItemPos_Bag)
+		{
+			return;
+		}
+		int slot = GameServer.Cell("item", item.m_Item.m_TID, "Character");
+		RoleItem old = Items().m_Items.Find(i => i.m_Pos == EItemPos.ItemPos_Equip && GameServer.Cell("item", i.m_Item.m_TID, "Character") == slot);
+		MoveItem(item, EItemPos.ItemPos_Equip);
+		if (old != null)
+		{
+			MoveItem(old, EItemPos.ItemPos_Bag);
+		}
+	}
+
+	/// <summary>
+	/// Enhances an item a level at a time, once or up to the most it may reach, each level taking
+	/// the stones and money of the item's enhance row; refused when not one level can be paid or
+	/// the item is at its top or at the role's level.
+	/// </summary>
+	void OnItemUp(CS_ROLE_ITEMUP_RPT req)
+	{
+		RoleItems items = Items();
+		RoleItem item = FindItem(req.m_ItemUUID);
+		SC_ROLE_ITEMUP_NTF ntf = new SC_ROLE_ITEMUP_NTF();
+		ntf.m_ItemUUID = req.m_ItemUUID;
+		ntf.m_VIPItemUp = req.m_VIPItemUp;
+		if (item == null)
+		{
+			Send(ntf);
+			return;
+		}
+		int tid = item.m_Item.m_TID;
+		int top = Math.Min(GameServer.Cell("item", tid, "MaxUp"), m_Role.m_Level);
+		int stoneExp = Math.Max(1, GameServer.Cell("item", StoneID, "ItemExp"));
+		ntf.m_CurUp = item.m_Item.m_UP;
+		while (item.m_Item.m_UP < top)
+		{
+			int level = item.m_Item.m_UP + 1;
+			int exp = GameServer.Cell("itemup", tid * 100 + level, "UpUseItemCount") * GameServer.Cell("item", tid, "UpBaseExp") / 10000;
+			int stones = (exp + stoneExp - 1) / stoneExp;
+			uint money = (uint)(GameServer.Cell("item", tid, "UpBaseMoney") * (long)GameServer.Cell("itemup", tid * 100 + level, "UpMoney") / 10000);
+			if (GameServer.Row("itemup", tid * 100 + level) == null || CountOf(StoneID) < stones || items.m_Money < money)
+			{
+				break;
+			}
+			TakeItems(StoneID, stones);
+			items.m_Money -= money;
+			item.m_Item.m_UP = level;
+			ntf.m_OK = 1;
+			if (req.m_VIPItemUp == 0)
+			{
+				break;
+			}
+		}
+		ntf.m_Up = item.m_Item.m_UP;
+		if (ntf.m_OK != 0)
+		{
+			SendItem(item, 1);
+			SendMoney(items);
+		}
+		Send(ntf);
+	}
+
+	const int StoneID = 500;
+
+	/// <summary>
+	/// Sets a bag gem in an open hole of an item, or takes a gem out of its hole into the bag.
+	/// </summary>
+	void OnGemOn(CS_ROLE_HOLE_ON_REQ req)
+	{
+		RoleItem item = FindItem(req.m_Hole.m_ItemUUID);
+		RoleItem gem = FindItem(req.m_Hole.m_OtherUUID);
+		SC_ROLE_HOLE_ON_ACK ack = new SC_ROLE_HOLE_ON_ACK();
+		ack.m_Hole = req.m_Hole;
+		int hole = req.m_Hole.m_HoleIndex;
+		if (item == null || gem == null || gem.m_Pos != EItemPos.ItemPos_Bag || hole >= item.m_Item.m_GEMCount || item.m_Item.m_GEM[hole].m_TID != 0)
+		{
+			ack.m_Error = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		item.m_Item.m_GEM[hole].m_TID = gem.m_Item.m_TID;
+		TakeItems(gem.m_Item.m_TID, 1);
+		SendItem(item, 1);
+		Send(ack);
+	}
+
+	void OnGemOff(CS_ROLE_HOLE_OFF_REQ req)
+	{
+		RoleItem item = FindItem(req.m_Hole.m_ItemUUID);
+		SC_ROLE_HOLE_OFF_ACK ack = new SC_ROLE_HOLE_OFF_ACK();
+		ack.m_Hole = req.m_Hole;
+		int hole = req.m_Hole.m_HoleIndex;
+		if (item == null || hole >= item.m_Item.m_GEMCount || item.m_Item.m_GEM[hole].m_TID == 0 || BagCount() >= BagSize)
+		{
+			ack.m_Error = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		GiveItem(item.m_Item.m_GEM[hole].m_TID, 1);
+		item.m_Item.m_GEM[hole].m_TID = 0;
+		SendItem(item, 1);
+		Send(ack);
+	}
+
+	/// <summary>
+	/// Merges three gems of a stack into one of the gem it grows into, as many times as asked and
+	/// the stack and the money allow.
+	/// </summary>
+	void OnGemMerge(CS_ROLE_HOLE_MERGE2_REQ req)
+	{
+		RoleItems items = Items();
+		RoleItem gem = FindItem(req.m_Hole.m_ItemUUID);
+		SC_ROLE_HOLE_MERGE2_ACK ack = new SC_ROLE_HOLE_MERGE2_ACK();
+		ack.m_Hole = req.m_Hole;
+		for (int i = 0; i < ack.m_Drops.m_List.Length; i++)
+		{
+			ack.m_Drops.m_List[i] = new SDropInfo();
+		}
+		int tid = gem == null ? 0 : gem.m_Item.m_TID;
+		int next = GameServer.Cell("item", tid, "GenItemID");
+		uint cost = (uint)GameServer.Cell("gemlevel", GameServer.Cell("item", tid, "Level"), "HoleMergeMoney");
+		int count = gem == null ? 0 : Math.Min(req.m_Hole.m_Count, gem.m_Item.m_CT / 3);
+		if (cost > 0)
+		{
+			count = (int)Math.Min(count, items.m_Money / cost);
+		}
+		if (count <= 0 || next == 0)
+		{
+			ack.m_Error = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		TakeItems(tid, count * 3);
+		items.m_Money -= cost * (uint)count;
+		GiveItem(next, count);
+		SendMoney(items);
+		ack.m_Drops.m_Count = 1;
+		ack.m_Drops.m_List[0].m_TemplateID = (uint)next;
+		ack.m_Drops.m_List[0].m_Count = count;
+		Send(ack);
+	}
+
+	/// <summary>
+	/// Learns a skill, or its next level, paying its money (or its cash when asked) once the role
+	/// has the level.
+	/// </summary>
+	void OnLearnSkill(CS_LEARN_SKILL req)
+	{
+		RoleItems items = Items();
+		int skill = (int)req.m_SkillID;
+		int classID = GameServer.Cell("skill", skill, "dwClassID");
+		int learned;
+		bool isNext = items.m_Skills.TryGetValue(classID, out learned) ? GameServer.Cell("skill", learned, "NextLevel") / 100 == skill : skill == classID;
+		uint money = (uint)GameServer.Cell("skill", skill, req.m_LearnType == 0 ? "nNeedMoney" : "nNeedCash");
+		uint have = req.m_LearnType == 0 ? items.m_Money : items.m_Cash;
+		if (GameServer.Row("skill", skill) == null || !isNext || m_Role.m_Level < GameServer.Cell("skill", skill, "nLearnLevel") || have < money)
+		{
+			return;
+		}
+		if (req.m_LearnType == 0)
+		{
+			items.m_Money -= money;
+		}
+		else
+		{
+			items.m_Cash -= money;
+		}
+		items.m_Skills[classID] = skill;
+		SC_SKILL_INFO_NTF ntf = new SC_SKILL_INFO_NTF();
+		ntf.m_Info.m_SkillID = (ushort)skill;
+		Send(ntf);
+		SendMoney(items);
+	}
+}
