@@ -351,8 +351,8 @@ public partial class GameSession
 
 	/// <summary>
 	/// Enhances an item a level at a time, once or up to the most it may reach, each level taking
-	/// the stones and money of the item's enhance row; refused when not one level can be paid or
-	/// the item is at its top or at the role's level.
+	/// the materials and money of the item's enhance row for that level; refused when not one level
+	/// can be paid or the item is at its top or at the role's level.
 	/// </summary>
 	void OnItemUp(CS_ROLE_ITEMUP_RPT req)
 	{
@@ -368,21 +368,26 @@ public partial class GameSession
 		}
 		int tid = item.m_Item.m_TID;
 		int top = Math.Min(GameServer.Cell("item", tid, "MaxUp"), m_Role.m_Level);
-		int stoneExp = Math.Max(1, GameServer.Cell("item", StoneID, "ItemExp"));
 		ntf.m_CurUp = item.m_Item.m_UP;
 		while (item.m_Item.m_UP < top)
 		{
-			int level = item.m_Item.m_UP + 1;
-			int exp = GameServer.Cell("itemup", tid * 100 + level, "UpUseItemCount") * GameServer.Cell("item", tid, "UpBaseExp") / 10000;
-			int stones = (exp + stoneExp - 1) / stoneExp;
-			uint money = (uint)(GameServer.Cell("item", tid, "UpBaseMoney") * (long)GameServer.Cell("itemup", tid * 100 + level, "UpMoney") / 10000);
-			if (GameServer.Row("itemup", tid * 100 + level) == null || CountOf(StoneID) < stones || items.m_Money < money)
+			int row = tid * 100 + item.m_Item.m_UP + 1;
+			uint money = (uint)GameServer.Cell("itemup", row, "UpMoney");
+			bool enough = GameServer.Row("itemup", row) != null && items.m_Money >= money;
+			for (int i = 1; i <= 4; i++)
+			{
+				enough &= CountOf(GameServer.Cell("itemup", row, "UseItem" + i + ".ItemID")) >= GameServer.Cell("itemup", row, "UseItem" + i + ".Count");
+			}
+			if (!enough)
 			{
 				break;
 			}
-			TakeItems(StoneID, stones);
+			for (int i = 1; i <= 4; i++)
+			{
+				TakeItems(GameServer.Cell("itemup", row, "UseItem" + i + ".ItemID"), GameServer.Cell("itemup", row, "UseItem" + i + ".Count"));
+			}
 			items.m_Money -= money;
-			item.m_Item.m_UP = level;
+			item.m_Item.m_UP++;
 			ntf.m_OK = 1;
 			if (req.m_VIPItemUp == 0)
 			{
@@ -397,8 +402,6 @@ public partial class GameSession
 		}
 		Send(ntf);
 	}
-
-	const int StoneID = 500;
 
 	/// <summary>
 	/// Sets a bag gem in an open hole of an item, or takes a gem out of its hole into the bag.
