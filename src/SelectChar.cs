@@ -139,6 +139,7 @@ public class SelectChar : MonoBehaviour
 		}
 		SDNetGlobal.lastSelectRole = m_iSelect;
 		EyeGlobal.m_isLogined = true;
+		UIMgr.Initialize();
 	}
 
 	public void OnClick_Delete()

@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[Collection("engine")]
+public class ItemsTests : IDisposable
+{
+	const string Wnd = "NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/";
+	const string Up = Wnd + "upPanel/";
+
+	static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	internal static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); i++)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	internal static void Wait(float seconds)
+	{
+		for (float t = 0f; t < seconds; t += 0.05f)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(5);
+		}
+	}
+
+	internal static GameObject Find(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		Assert.True(go != null, path);
+		return go;
+	}
+
+	internal static void Click(string path)
+	{
+		Assert.True(UICamera.Click(Find(path)), path);
+		Wait(0.3f);
+	}
+
+	internal static string Text(string path)
+	{
+		return Find(path).GetComponent<UILabel>().text;
+	}
+
+	/// <summary>
+	/// A new role, given what NewRole.txt gives and then the lines asked for, enters the town on a
+	/// game server of its own.
+	/// </summary>
+	internal static void Town(params string[] newRole)
+	{
+		List<string> lines = new List<string>(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "NewRole.txt")));
+		lines.AddRange(newRole);
+		GameServer server = new GameServer(FreePort(), FreePort());
+		server.m_NewRole = lines.ToArray();
+		server.Start();
+		SdkTests.LogoSdk();
+		string url = "http://127.0.0.1:" + server.m_HttpPort + "/";
+		foreach (pingChecker checker in Object.FindObjectsOfType<pingChecker>())
+		{
+			checker.m_pingAddress = url;
+		}
+		Leave();
+		PlayerLoop.sceneLoader = Scenes.Load;
+		PlayerLoop.LoadLevel("login");
+		PlayerLoop.Frame(0.05f);
+		AreaInfo_ping area = new AreaInfo_ping();
+		area.Info.AreaID = "1";
+		area.Info.AreaName = "Local";
+		area.Info.ServerURL = url;
+		EyeGlobal.areaInfoList[0] = area;
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = server.m_HttpPort.ToString();
+		Assert.True(UICamera.Click(Find("LoginUI").GetComponent<LoginUI>().m_GO_EnterGame));
+		Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null);
+		Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Aria";
+		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));
+		Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
+		Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+		Wait(0.5f);
+	}
+
+	static void Leave()
+	{
+		PlayerLoop.sceneLoader = null;
+		SDNetGlobal.Disconnect();
+		if (GameObject.Find("NGUIRoot") != null)
+		{
+			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
+		}
+		PlayerLoop.LoadLevel("login");
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
+		EyeSDK.LogOut();
+	}
+
+	public void Dispose()
+	{
+		Leave();
+	}
+
+	static sdGameItem Equipped(int pos)
+	{
+		return Singleton<sdGameItemMgr>.Instance.getEquipItemByPos(pos);
+	}
+
+	static uint Money()
+	{
+		return Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney;
+	}
+
+	static void OpenHeroInfo()
+	{
+		Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_heroinfo");
+		Wait(0.5f);
+	}
+
+	[Fact]
+	public void HeroInfoShowsTheRolesLevelAndEquipment()
+	{
+		Town();
+		OpenHeroInfo();
+		Assert.Equal("10", Text(Wnd + "propPanel/Level"));
+		Assert.Equal("Recruit", Text(Wnd + "propPanel/MilitaryRank"));
+		Assert.Equal("sword1", Find(Wnd + "avatarbg/equipPanel/weapon/icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("armor1", Find(Wnd + "avatarbg/equipPanel/clothing/icon").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void EquippingFromTheBagSwapsTheOldItemBack()
+	{
+		Town();
+		OpenHeroInfo();
+		Click(Wnd + "tabs/bagTab");
+		Click(Wnd + "bagbg/itempanel/item");
+		Assert.Equal("Steel Sword", Text("NGUIRoot/UICamera/TipWnd(Clone)/name"));
+		Click("NGUIRoot/UICamera/TipWnd(Clone)/btn_equip");
+		Until(() => Equipped(0) != null && Equipped(0).templateID == 1002);
+		Wait(0.3f);
+		Assert.Equal(1001, Singleton<sdGameItemMgr>.Instance.getItemByClass(0, 0).templateID);
+		Assert.Equal("sword2", Find(Wnd + "avatarbg/equipPanel/weapon/icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("sword1", Find(Wnd + "bagbg/itempanel/item(Clone)/icon").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void EnhanceOnceThenToTheMostTheStonesPay()
+	{
+		Town();
+		OpenHeroInfo();
+		Click(Wnd + "avatarbg/equipPanel/weapon");
+		Click(Up + "tabs/upRadioBtn");
+		Assert.Equal("Enhance to +1", Text(Up + "itemMakePanel/ItemUp_UpLevel"));
+		Click(Up + "itemMakePanel/btn_itemup");
+		Until(() => Equipped(0).upLevel == 1);
+		Assert.Equal(5000u - 200, Money());
+		Assert.Equal(55, Singleton<sdGameItemMgr>.Instance.GetItemCount(500));
+		Wait(0.5f);
+		Click(Up + "itemMakePanel/btn_itemupmax");
+		Until(() => Equipped(0).upLevel == 4);
+		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(500));
+		Wait(0.5f);
+		Assert.Equal("Enhance to +5", Text(Up + "itemMakePanel/ItemUp_UpLevel"));
+		Assert.Equal("Lv.4", Text(Wnd + "avatarbg/equipPanel/weapon/count"));
+	}
+
+	static string MsgLine()
+	{
+		GameObject line = GameObject.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label");
+		return line == null ? null : line.GetComponent<UILabel>().text;
+	}
+
+	static void OpenEnhance()
+	{
+		OpenHeroInfo();
+		Click(Wnd + "avatarbg/equipPanel/weapon");
+		Click(Up + "tabs/upRadioBtn");
+	}
+
+	[Fact]
+	public void EnhanceIsRefusedWithoutTheMoneyOrAtTheRolesLevel()
+	{
+		Town("money 100");
+		OpenEnhance();
+		Click(Up + "itemMakePanel/btn_itemup");
+		Until(() => MsgLine() == "The enhance needs more stones or money.");
+		Assert.Equal(0, Equipped(0).upLevel);
+		Assert.Equal(100u, Money());
+
+		Town("level 1");
+		OpenEnhance();
+		Click(Up + "itemMakePanel/btn_itemup");
+		Until(() => Equipped(0).upLevel == 1);
+		Wait(0.5f);
+		Click(Up + "itemMakePanel/btn_itemup");
+		Wait(0.5f);
+		Assert.Equal(1, Equipped(0).upLevel);
+		Assert.Equal(EyeLocale.GetLocalText("6414"), Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+	}
+
+	static int[] Gems(sdGameItem item)
+	{
+		return Singleton<sdGameItemMgr>.Instance.getItem(item.instanceID).gemList;
+	}
+
+	[Fact]
+	public void GemIsSetInAHoleThenThreeAreMergedIntoTheNextGem()
+	{
+		Town();
+		OpenHeroInfo();
+		Click(Wnd + "avatarbg/equipPanel/weapon");
+		Click(Up + "tabs/gemRadioBtn");
+		Click(Up + "gemSetPanel/item1");
+		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/list/item0");
+		Until(() => Gems(Equipped(0))[0] == 5101);
+		Assert.Equal(6, Singleton<sdGameItemMgr>.Instance.GetItemCount(5101));
+		Wait(0.5f);
+		Assert.Equal("ruby1", Find(Up + "gemSetPanel/item1/icon").GetComponent<UISprite>().spriteName);
+
+		Click(Up + "gemSetPanel/btn_merge");
+		Click(Wnd + "gemSynPanel/item0");
+		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/list/item0");
+		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/btn_close");
+		Assert.Equal("100", Text(Wnd + "gemSynPanel/money1"));
+		Click(Wnd + "gemSynPanel/btn_merge");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(5102) == 1);
+		Assert.Equal(3, Singleton<sdGameItemMgr>.Instance.GetItemCount(5101));
+		Assert.Equal(5000u - 100, Money());
+		Wait(0.5f);
+		Assert.Equal("ruby2", Find(Wnd + "gemSynPanel/result/icon").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void AFullBagRefusesTheGemTakenOut()
+	{
+		List<string> filler = new List<string>();
+		for (int i = 0; i < 46; i++)
+		{
+			filler.Add("item 500 1");
+		}
+		Town(filler.ToArray());
+		Assert.Equal(50, Singleton<sdGameItemMgr>.Instance.GetBagItemCount());
+		OpenHeroInfo();
+		Click(Wnd + "avatarbg/equipPanel/weapon");
+		Click(Up + "tabs/gemRadioBtn");
+		Click(Up + "gemSetPanel/item1");
+		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/list/item0");
+		Until(() => Gems(Equipped(0))[0] == 5101);
+		Wait(0.5f);
+		Click(Up + "gemSetPanel/item1");
+		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		Wait(0.5f);
+		Assert.Equal(5101, Gems(Equipped(0))[0]);
+		Assert.Equal(6, Singleton<sdGameItemMgr>.Instance.GetItemCount(5101));
+	}
+
+	[Fact]
+	public void PassiveSkillLevelsUpForItsMoneyAndTheListFollows()
+	{
+		Town();
+		Assert.Equal(1, Singleton<sdGameSkillMgr>.Instance.GetSkill(9101).byLevel);
+		OpenHeroInfo();
+		Click(Wnd + "propPanel/skill/upBtn");
+		Until(() => Singleton<sdGameSkillMgr>.Instance.GetSkill(9101).byLevel == 2);
+		Assert.Equal(5000u - 500, Money());
+		Assert.Equal(1, Singleton<sdGameSkillMgr>.Instance.GetSkillList().Count);
+		Assert.Contains("Needs level 12", Text(Wnd + "propPanel/skill/error"));
+		Assert.Null(GameObject.Find(Wnd + "propPanel/skill/upBtn"));
+	}
+
+	[Fact]
+	public void ItemTipTellsWhereTheItemIsFound()
+	{
+		Town();
+		OpenHeroInfo();
+		Click(Wnd + "tabs/bagTab");
+		Click(Wnd + "bagbg/itempanel/item(Clone)");
+		Assert.Equal("Enhance Stone", Text("NGUIRoot/UICamera/TipWnd(Clone)/name"));
+		Assert.False(GameObject.Find("NGUIRoot/UICamera/TipWnd(Clone)/btn_equip") != null);
+		Click("NGUIRoot/UICamera/TipWnd(Clone)/btn_get");
+		Assert.Equal("[FFDFB0]Mystery Shop[FF0000]  (not open)", Text("NGUIRoot/UICamera/SourcePanel(Clone)/dragPanel/source(Clone)0/txtName"));
+	}
+}
