@@ -16,6 +16,9 @@ public class sdPetMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_INFO_NTF, msg_SCID_GATHER_INFO_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_SINGLE_ENTER_NTF, msg_SCID_GATHER_SINGLE_ENTER_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_SINGLE_LEAVE_NTF, msg_SCID_GATHER_SINGLE_LEAVE_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_UP2_ACK, msg_SCID_PET_UP2_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_BR_ACK, msg_SCID_PET_BR_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_LEARN_SKILL_ACK, msg_SCID_PET_LEARN_SKILL_ACK);
 		return true;
 	}
 
@@ -50,6 +53,63 @@ public class sdPetMsg
 	public static void msg_SCID_GATHER_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
 	{
 		Singleton<sdNewPetMgr>.Instance.petGatherItemDB.Remove(((SC_GATHER_SINGLE_LEAVE_NTF)msg).m_ID);
+	}
+
+	/// <summary>
+	/// The open pet window, for the replies of its requests.
+	/// </summary>
+	static sdUIPetGrowPnl GrowPnl()
+	{
+		sdUIPetGrowPnl pnl = UIMgr.Get<sdUIPetGrowPnl>(eUI.PET_GROW);
+		if (pnl == null || !pnl.Is_visible())
+		{
+			return null;
+		}
+		pnl.FindPetInfoData();
+		return pnl;
+	}
+
+	public static void msg_SCID_PET_UP2_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (((SC_PET_UP2_ACK)msg).m_Error != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("5565"), MSGCOLOR.Yellow);
+		}
+		else if (pnl != null)
+		{
+			pnl.OnPetUpChange();
+			pnl.OnStrongSuccess();
+		}
+	}
+
+	public static void msg_SCID_PET_BR_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (((SC_PET_BR_ACK)msg).m_Error != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("5567"), MSGCOLOR.Yellow);
+		}
+		else if (pnl != null)
+		{
+			pnl.SetNewPetPropForTupo();
+			pnl.RefreshAllUI();
+			pnl.CreateTupoEffect();
+		}
+	}
+
+	public static void msg_SCID_PET_LEARN_SKILL_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (((SC_PET_LEARN_SKILL_ACK)msg).m_Result != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("5556"), MSGCOLOR.Yellow);
+		}
+		else if (pnl != null)
+		{
+			pnl.m_iCurSelectSkillIndex = iPetSkillIndex;
+			pnl.OnPetSkillLevelUp();
+		}
 	}
 
 	public static void Send_CS_GATHER_ITEM_MERGE_REQ(int templateID)

@@ -834,6 +834,14 @@ public class sdUIPetGrowPnl : CBaseUI
             int iPetTempID = (int)m_PetInfo.TemplateID;
             int iCurTupo = m_PetInfo.Tupo;
 
+            // The quality button asks for the fragments of the next quality's row.
+            sdUIPetWaterEvent jinhua = m_btnPetJh.GetComponent<sdUIPetWaterEvent>();
+            sdHashtable hashUp = sdConfDataMgr.Instance().GetPetUp(iPetTempID * 100 + m_PetInfo.Up + 1);
+            jinhua.m_uuDBID = m_uuDBID;
+            jinhua.m_iPetWaterID = hashUp == null ? 0 : (int)hashUp["Front_TID"];
+            jinhua.m_iPetWaterNum = hashUp == null ? 0 : (int)hashUp["Front_Count"];
+            jinhua.m_strJinhuaType = hashUp == null ? "max" : Singleton<sdNewPetMgr>.Instance.IsPetCanJinhua(m_uuDBID) ? "normal" : "notenough";
+
             int iTpIndex = iCurTupo;
             if (iTpIndex > 5)
             {

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: a role's items, money and skills (a new role's from NewRole.txt) and the character window's requests on them.
+// Stand-in for the game's server: a role's items, money, skills and pets (a new role's from NewRole.txt) and the character and pet windows' requests on them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -73,6 +73,9 @@ public partial class GameSession
 	{
 		public List<RoleItem> m_Items = new List<RoleItem>();
 		public Dictionary<int, int> m_Skills = new Dictionary<int, int>();
+		public List<SPetInfo> m_Pets = new List<SPetInfo>();
+		public Dictionary<int, int> m_Gathers = new Dictionary<int, int>();
+		public SBattlePetBook[] m_Books = new SBattlePetBook[(int)EBATTLE_PET_BOOK_TYPE.PET_BOOK_MAX];
 		public uint m_Money;
 		public uint m_Cash;
 		public int m_Coin2;
@@ -125,6 +128,12 @@ public partial class GameSession
 				break;
 			case "skill":
 				items.m_Skills[GameServer.Cell("skill", value, "dwClassID")] = value;
+				break;
+			case "pet":
+				items.m_Pets.Add(NewPet(items, (uint)value, words.Length > 2 ? int.Parse(words[2]) : 1));
+				break;
+			case "gather":
+				items.m_Gathers[value] = int.Parse(words[2]);
 				break;
 			}
 		}
@@ -182,6 +191,26 @@ public partial class GameSession
 		}
 		Send(skills);
 		SendMoney(items);
+		SC_USER_PETS_NTF pets = new SC_USER_PETS_NTF();
+		pets.m_MaxPetCount = MAX_PET_COUNT;
+		for (int i = 0; i < pets.m_PetsInfo.Length; i++)
+		{
+			pets.m_PetsInfo[i] = i < items.m_Pets.Count ? items.m_Pets[i] : NewPet(items, 0, 0);
+		}
+		pets.m_PetCount = (ushort)items.m_Pets.Count;
+		Send(pets);
+		SC_GATHER_INFO_NTF gathers = new SC_GATHER_INFO_NTF();
+		for (int i = 0; i < gathers.m_Gathers.Length; i++)
+		{
+			gathers.m_Gathers[i] = new SC_GATHER_ITEM();
+		}
+		foreach (KeyValuePair<int, int> gather in items.m_Gathers)
+		{
+			gathers.m_Gathers[gathers.m_Count].m_ID = gather.Key;
+			gathers.m_Gathers[gathers.m_Count++].m_CT = gather.Value;
+		}
+		Send(gathers);
+		SendBooks(items);
 	}
 
 	static void Fill(SXITEMS list, RoleItems items, EItemPos pos)
@@ -511,5 +540,290 @@ public partial class GameSession
 		ntf.m_Info.m_SkillID = (ushort)skill;
 		Send(ntf);
 		SendMoney(items);
+	}
+
+	/// <summary>
+	/// A pet of a template at a level, its stats from the template's coefficients.
+	/// </summary>
+	static SPetInfo NewPet(RoleItems items, uint tid, int level)
+	{
+		SPetInfo pet = new SPetInfo();
+		for (int i = 0; i < pet.m_Equip.m_Items.Length; i++)
+		{
+			pet.m_Equip.m_Items[i] = Item(0, 0, 0);
+		}
+		for (int i = 0; i < pet.m_Skill.m_Skills.Length; i++)
+		{
+			pet.m_Skill.m_Skills[i] = new SXPSKILL();
+		}
+		if (tid == 0)
+		{
+			return pet;
+		}
+		pet.m_DBID = items.m_NextUID++;
+		pet.m_TemplateID = tid;
+		pet.m_Level = level;
+		pet.m_BattlePos = -1;
+		PetStats(pet);
+		return pet;
+	}
+
+	/// <summary>
+	/// A stat at the pet's level from the template's a*lv*lv + b*lv + c, scaled by its quality's
+	/// UpCoe in thousandths, and the flat bonus of its break-through tier.
+	/// </summary>
+	static int PetStat(SPetInfo pet, string stat, string column)
+	{
+		int tid = (int)pet.m_TemplateID;
+		Dictionary<string, string> up = GameServer.Row("petup", tid * 100 + pet.m_Up);
+		int upCoe = up == null ? 1000 : GameServer.Cell("petup", tid * 100 + pet.m_Up, "UpCoe");
+		float value = ((float)GameServer.Cell("pet", tid, "Coe_" + stat + "A") * pet.m_Level * pet.m_Level + (float)GameServer.Cell("pet", tid, "Coe_" + stat + "B") * pet.m_Level + GameServer.Cell("pet", tid, "Coe_" + stat + "C")) * upCoe / 1000f;
+		return (int)value + GameServer.Cell("petbr", tid * 100 + Math.Min(pet.m_Br, 5), "CP." + column);
+	}
+
+	static void PetStats(SPetInfo pet)
+	{
+		pet.m_AtkDmgMin = pet.m_AtkDmgMax = PetStat(pet, "Att", "AtkDmgMax");
+		pet.m_Def = PetStat(pet, "Def", "Def");
+		pet.m_HP = pet.m_MaxHP = PetStat(pet, "HP", "MaxHP");
+	}
+
+	SPetInfo FindPet(ulong dbid)
+	{
+		return Items().m_Pets.Find(p => p.m_DBID == dbid);
+	}
+
+	void SendPet(SPetInfo pet)
+	{
+		PetStats(pet);
+		SC_PET_INFO_NTF ntf = new SC_PET_INFO_NTF();
+		ntf.m_PetInfo = pet;
+		Send(ntf);
+	}
+
+	void SendGather(int id)
+	{
+		int count;
+		Items().m_Gathers.TryGetValue(id, out count);
+		if (count > 0)
+		{
+			SC_GATHER_SINGLE_ENTER_NTF enter = new SC_GATHER_SINGLE_ENTER_NTF();
+			enter.m_ID = id;
+			enter.m_CT = count;
+			Send(enter);
+		}
+		else
+		{
+			SC_GATHER_SINGLE_LEAVE_NTF leave = new SC_GATHER_SINGLE_LEAVE_NTF();
+			leave.m_ID = id;
+			Send(leave);
+		}
+	}
+
+	bool HasGather(int id, int count)
+	{
+		int have;
+		return id == 0 || Items().m_Gathers.TryGetValue(id, out have) && have >= count;
+	}
+
+	void TakeGather(int id, int count)
+	{
+		if (id != 0 && count > 0)
+		{
+			Items().m_Gathers[id] -= count;
+			SendGather(id);
+		}
+	}
+
+	/// <summary>
+	/// The level cap of the pet's break-through tier.
+	/// </summary>
+	static int PetMaxLevel(SPetInfo pet)
+	{
+		return GameServer.Cell("petbr", (int)pet.m_TemplateID * 100 + Math.Min(pet.m_Br, 5), "MaxLevel");
+	}
+
+	static int PetNeedExp(SPetInfo pet)
+	{
+		int tid = (int)pet.m_TemplateID;
+		return GameServer.Cell("pet", tid, "ExpBase") + GameServer.Cell("pet", tid, "ExpCoe") * pet.m_Level + GameServer.Cell("pet", tid, "Exp2Coe") * pet.m_Level * pet.m_Level;
+	}
+
+	/// <summary>
+	/// A pet drinks exp water: its experience grows by the water's PetExp and passes
+	/// into levels at each level's threshold, up to its tier's cap.
+	/// </summary>
+	void OnPetUseExp(CS_PET_USE_EXP_RPT req)
+	{
+		SPetInfo pet = FindPet(req.m_OwnerDBID);
+		if (pet == null || req.m_Count <= 0 || !HasGather(req.m_TID, req.m_Count) || pet.m_Level >= PetMaxLevel(pet))
+		{
+			return;
+		}
+		TakeGather(req.m_TID, req.m_Count);
+		pet.m_Experience += (long)GameServer.Cell("item", req.m_TID, "PetExp") * req.m_Count;
+		while (pet.m_Level < PetMaxLevel(pet) && pet.m_Experience >= PetNeedExp(pet))
+		{
+			pet.m_Experience -= PetNeedExp(pet);
+			pet.m_Level++;
+		}
+		if (pet.m_Level >= PetMaxLevel(pet))
+		{
+			pet.m_Experience = 0;
+		}
+		SendPet(pet);
+	}
+
+	/// <summary>
+	/// A pet rises a quality for the fragments its next quality's row asks.
+	/// </summary>
+	void OnPetUp(CS_PET_UP2_REQ req)
+	{
+		SPetInfo pet = FindPet(req.m_DBID);
+		SC_PET_UP2_ACK ack = new SC_PET_UP2_ACK();
+		ack.m_DBID = req.m_DBID;
+		int row = pet == null ? 0 : (int)pet.m_TemplateID * 100 + pet.m_Up + 1;
+		if (pet == null || GameServer.Row("petup", row) == null || !HasGather(GameServer.Cell("petup", row, "Front_TID"), GameServer.Cell("petup", row, "Front_Count")))
+		{
+			ack.m_Error = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		TakeGather(GameServer.Cell("petup", row, "Front_TID"), GameServer.Cell("petup", row, "Front_Count"));
+		pet.m_Up++;
+		SendPet(pet);
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A pet breaks through to its next tier for the six materials of the tier's row.
+	/// </summary>
+	void OnPetBreak(CS_PET_BR_REQ req)
+	{
+		SPetInfo pet = FindPet(req.m_DBID);
+		SC_PET_BR_ACK ack = new SC_PET_BR_ACK();
+		ack.m_DBID = req.m_DBID;
+		int row = pet == null ? 0 : (int)pet.m_TemplateID * 100 + Math.Min(pet.m_Br, 5) + 1;
+		bool enough = pet != null && GameServer.Row("petbr", row) != null;
+		for (int i = 1; i <= 6 && enough; i++)
+		{
+			enough = HasGather(GameServer.Cell("petbr", row, "Material" + i + ".ItemID"), GameServer.Cell("petbr", row, "Material" + i + ".Count"));
+		}
+		if (!enough)
+		{
+			ack.m_Error = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		for (int i = 1; i <= 6; i++)
+		{
+			TakeGather(GameServer.Cell("petbr", row, "Material" + i + ".ItemID"), GameServer.Cell("petbr", row, "Material" + i + ".Count"));
+		}
+		pet.m_Br++;
+		SendPet(pet);
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A pet's skill rises to the next of its line for the books its level asks, once the pet has
+	/// the level.
+	/// </summary>
+	void OnPetLearnSkill(CS_PET_LEARN_SKILL_REQ req)
+	{
+		SPetInfo pet = FindPet(req.m_PetDBID);
+		SC_PET_LEARN_SKILL_ACK ack = new SC_PET_LEARN_SKILL_ACK();
+		ack.m_PetDBID = req.m_PetDBID;
+		int index = -1;
+		for (int i = 0; pet != null && i < pet.m_Skill.m_Count; i++)
+		{
+			if (GameServer.Cell("petlearnskill", pet.m_Skill.m_Skills[i].m_ID, "BasePetSkillID") == req.m_SkillID)
+			{
+				index = i;
+			}
+		}
+		int skill = index < 0 ? req.m_SkillID : pet.m_Skill.m_Skills[index].m_ID;
+		int next = GameServer.Cell("petlearnskill", skill, "NextSkillID");
+		int book = GameServer.Cell("petlearnskill", skill, "CostItemID");
+		int count = GameServer.Cell("petlearnskill", skill, "CostItemCount");
+		if (pet == null || next <= 0 || pet.m_Level < GameServer.Cell("petlearnskill", skill, "NeedPetLevel") || !HasGather(book, count))
+		{
+			ack.m_Result = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		TakeGather(book, count);
+		if (index < 0)
+		{
+			index = pet.m_Skill.m_Count++;
+		}
+		pet.m_Skill.m_Skills[index].m_ID = next;
+		ack.m_NewSkillID = next;
+		ack.m_RemoveSkillID = skill;
+		SendPet(pet);
+		Send(ack);
+	}
+
+	SBattlePetBook Book(RoleItems items, int type)
+	{
+		if (items.m_Books[type] == null)
+		{
+			SBattlePetBook book = new SBattlePetBook();
+			book.m_Type = type;
+			book.m_Count = book.m_BPetDecks.Length;
+			for (int i = 0; i < book.m_BPetDecks.Length; i++)
+			{
+				book.m_BPetDecks[i] = new SBattlePetDeck();
+				book.m_BPetDecks[i].m_ID = i;
+			}
+			items.m_Books[type] = book;
+		}
+		return items.m_Books[type];
+	}
+
+	void SendBooks(RoleItems items)
+	{
+		SC_PET_TEAM_NTF ntf = new SC_PET_TEAM_NTF();
+		ntf.m_Count = ntf.m_BattlePetBooks.Length;
+		for (int i = 0; i < ntf.m_Count; i++)
+		{
+			ntf.m_BattlePetBooks[i] = Book(items, i);
+		}
+		Send(ntf);
+	}
+
+	/// <summary>
+	/// Puts a pet in a slot of a deck (0 empties it), the pet leaving any other slot of that deck.
+	/// </summary>
+	void OnSetBattlePet(CS_SET_BATTLE_PET_REQ req)
+	{
+		RoleItems items = Items();
+		if (req.m_BookType < 0 || req.m_BookType >= items.m_Books.Length || req.m_PetUID != 0 && FindPet(req.m_PetUID) == null)
+		{
+			return;
+		}
+		SBattlePetBook book = Book(items, req.m_BookType);
+		if (req.m_DeckID < 0 || req.m_DeckID >= book.m_BPetDecks.Length || req.m_BattlePos < 0 || req.m_BattlePos >= book.m_BPetDecks[req.m_DeckID].m_PetUID.Length)
+		{
+			return;
+		}
+		ulong[] slots = book.m_BPetDecks[req.m_DeckID].m_PetUID;
+		for (int i = 0; i < slots.Length; i++)
+		{
+			if (slots[i] == req.m_PetUID)
+			{
+				slots[i] = 0;
+			}
+		}
+		slots[req.m_BattlePos] = req.m_PetUID;
+		SendBooks(items);
+	}
+
+	void OnSetDeckActivity(CS_SET_PET_DECK_ACTIVITY_NTF req)
+	{
+		RoleItems items = Items();
+		if (req.m_BookType >= 0 && req.m_BookType < items.m_Books.Length)
+		{
+			Book(items, req.m_BookType).m_ActivityDeckID = req.m_ID;
+		}
 	}
 }
