@@ -1430,16 +1430,11 @@ public partial class sdConfDataMgr
 	}
 
 	/// <summary>
-	/// The score of a pet of the template at the quality and level.
+	/// The score of a pet of the template at the quality and level, with the stats it has there.
 	/// </summary>
 	public int GetPetScoreByTemplateID(long templateID, int up, int level)
 	{
-		sdPetProperty template = GetPetTemplate((uint)templateID);
-		if (template == null)
-			return 0;
-		sdPetProperty pet = (sdPetProperty)template.Clone();
-		pet.Up = up;
-		pet.Level = level;
-		return GetScore(pet);
+		sdPetProperty pet = Singleton<sdNewPetMgr>.Instance.GetPetInfoByTemplateID((uint)templateID, up, level, 0);
+		return pet == null ? 0 : GetScore(pet);
 	}
 }

@@ -29,6 +29,12 @@ public class sdPetMsg
 		{
 			Singleton<sdNewPetMgr>.Instance.SetPetBook(ntf.m_BattlePetBooks[i]);
 		}
+		sdUIPetWarPnl warPnl = UIMgr.Get<sdUIPetWarPnl>(eUI.PET_ARRANGE);
+		if (warPnl != null && warPnl.Is_visible())
+		{
+			warPnl.Refresh_arranged_team();
+			warPnl.Refresh_pet_bag_by_current_deck();
+		}
 	}
 
 	public static void msg_SCID_GATHER_INFO_NTF(int iMsgID, ref CMessage msg)
