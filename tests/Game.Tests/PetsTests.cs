@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class PetsTests
+{
+	const string Grow = "NGUIRoot/UICamera/PetGrowPnl(Clone)/";
+	const string War = "NGUIRoot/UICamera/PetWarPnl(Clone)/";
+
+	static sdPetProperty Pet(uint templateID)
+	{
+		foreach (sdPetProperty pet in Singleton<sdNewPetMgr>.Instance.GetPetList().Values)
+		{
+			if (pet.TemplateID == templateID)
+			{
+				return pet;
+			}
+		}
+		return null;
+	}
+
+	static int Gather(int id)
+	{
+		CliProto.SC_GATHER_ITEM gather = Singleton<sdNewPetMgr>.Instance.getPetGatherItem(id);
+		return gather == null ? 0 : gather.m_CT;
+	}
+
+	static void OpenPets(string card)
+	{
+		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(Grow + "panMyPet/" + card);
+		ItemsTests.Wait(0.5f);
+	}
+
+	[Fact]
+	public void PetHubListsThePetsBestFirstAndShowsTheOneClicked()
+	{
+		OpenPets("PetCard_HasCalled0");
+		Assert.Equal("Leaf Sprite", ItemsTests.Text(Grow + "panMyPet/PetCard_HasCalled0/txtName"));
+		Assert.Equal("Fire Wolf", ItemsTests.Text(Grow + "panMyPet/PetCard_HasCalled1/txtName"));
+		Assert.Equal("Tide Turtle", ItemsTests.Text(Grow + "panMyPet/PetCard_HasCalled2/txtName"));
+		Assert.Equal("Leaf Sprite", ItemsTests.Text(Grow + "lbName"));
+		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled2");
+		Assert.Equal("Tide Turtle", ItemsTests.Text(Grow + "lbName"));
+		Assert.Equal("1", ItemsTests.Text(Grow + "lbLevel2"));
+	}
+
+	[Fact]
+	public void ExpWaterRaisesALevelAtTheThreshold()
+	{
+		OpenPets("PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "tabs/RbGrowSj");
+		Assert.Equal("0/200", ItemsTests.Text(Grow + "lbExp"));
+		ItemsTests.Click(Grow + "btnEatWater0");
+		ItemsTests.Until(() => Pet(101).Experience == 100);
+		Assert.Equal(5, Pet(101).Level);
+		ItemsTests.Click(Grow + "btnEatWater0");
+		ItemsTests.Until(() => Pet(101).Level == 6);
+		Assert.Equal(0uL, Pet(101).Experience);
+		Assert.Equal(18, Gather(510));
+		Assert.Equal(10 * 6 + 50, Pet(101).AtkDmgMax);
+	}
+
+	[Fact]
+	public void QualityTakesTheFragmentsAndBreakThroughItsStones()
+	{
+		OpenPets("PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "tabs/RbGrowQh");
+		ItemsTests.Click(Grow + "btnPetJh");
+		ItemsTests.Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		ItemsTests.Until(() => Pet(101).Up == 1);
+		Assert.Equal(0, Gather(61101));
+		Assert.True(ItemsTests.Find(Grow + "PetUpSuccessPnl").activeSelf);
+		ItemsTests.Click(Grow + "btnPetTp");
+		ItemsTests.Until(() => Pet(101).Tupo == 1);
+		Assert.Equal(0, Gather(62001));
+		Assert.Equal(30, Singleton<sdNewPetMgr>.Instance.Get_max_level(101, 1));
+		ItemsTests.Wait(0.5f);
+		ItemsTests.Click(Grow + "btnPetJh");
+		Assert.Equal("Not enough fragments.", ItemsTests.Text("NGUIRoot/UICamera/MsgLine(Clone)/Label"));
+	}
+
+	[Fact]
+	public void BreakThroughWithoutItsStonesIsRefused()
+	{
+		ItemsTests.Town("gather 62001 -5");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(Grow + "tabs/RbGrowQh");
+		ItemsTests.Click(Grow + "btnPetTp");
+		Assert.Equal("Not enough break stones.", ItemsTests.Text("NGUIRoot/UICamera/MsgLine(Clone)/Label"));
+	}
+
+	[Fact]
+	public void PetSkillRisesForItsBooks()
+	{
+		OpenPets("PetCard_HasCalled0");
+		ItemsTests.Click(Grow + "tabs/RbGrowJn");
+		ItemsTests.Click(Grow + "btnPetSkillLv");
+		ItemsTests.Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		ItemsTests.Until(() => Pet(103).Skill[1] == 61031);
+		Assert.Equal(2, Gather(63001));
+		ItemsTests.Wait(0.5f);
+		Assert.Equal("Lv.2", ItemsTests.Text(Grow + "skill1/level/lbLevel"));
+	}
+
+	[Fact]
+	public void DeckTakesTheChosenPetThenFillsByScore()
+	{
+		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/btnPetWar");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(War + "bag/grid/PetWarCard(Clone)");
+		ItemsTests.Click(War + "deck_slot/slot_0/slot(Clone)");
+		ItemsTests.Until(() => Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0) == Pet(102).DBID);
+		ItemsTests.Click(War + "btn_recommend");
+		ItemsTests.Click("NGUIRoot/UICamera/PetRecommendPnl(Clone)/grid/element_Fire");
+		ItemsTests.Click("NGUIRoot/UICamera/PetRecommendPnl(Clone)/btn_accept");
+		ItemsTests.Until(() => Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0) == Pet(101).DBID);
+		Assert.Equal(0uL, Singleton<sdNewPetMgr>.Instance.Get_using_dbid(1));
+		ItemsTests.Click(War + "btn_recommend");
+		ItemsTests.Click("NGUIRoot/UICamera/PetRecommendPnl(Clone)/btn_accept");
+		ItemsTests.Until(() => Singleton<sdNewPetMgr>.Instance.Get_using_dbid(2) != 0);
+		Assert.Equal(new ulong[] { Pet(103).DBID, Pet(101).DBID, Pet(102).DBID }, new ulong[] { Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0), Singleton<sdNewPetMgr>.Instance.Get_using_dbid(1), Singleton<sdNewPetMgr>.Instance.Get_using_dbid(2) });
+		ItemsTests.Wait(0.5f);
+		Assert.Equal("Leaf Sprite", ItemsTests.Text(War + "deck_slot/slot_0/slot(Clone)/txtName"));
+	}
+
+	[Fact]
+	public void PetScoreByTemplateCountsTheStatsOfItsLevel()
+	{
+		ItemsTests.Town();
+		sdConfDataMgr conf = sdConfDataMgr.Instance();
+		int level1 = conf.GetPetScoreByTemplateID(101, 0, 1);
+		int level12 = conf.GetPetScoreByTemplateID(101, 0, 12);
+		Assert.True(level12 > level1 && level1 > 0);
+		Assert.Equal(conf.GetScore(Singleton<sdNewPetMgr>.Instance.GetPetInfoByTemplateID(101, 2, 12, 0)), conf.GetPetScoreByTemplateID(101, 2, 12));
+	}
+}
