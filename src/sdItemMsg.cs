@@ -61,7 +61,7 @@ public class sdItemMsg
 	}
 
 	/// <summary>
-	/// The open character window shows the bag and the equipment as they now are.
+	/// The open character and rune windows show the bag and the equipment as they now are.
 	/// </summary>
 	static void RefreshRoleWnd()
 	{
@@ -70,6 +70,11 @@ public class sdItemMsg
 		{
 			wnd.RefreshIcon();
 			wnd.RefreshEquip();
+		}
+		if (UIMgr.Get<sdUISpellWnd>(eUI.RUNE) != null)
+		{
+			Singleton<sdUISpellControl>.Instance.RefreshSpellWnd(true, true);
+			sdUILoading.ActiveSmallLoadingUI(false);
 		}
 	}
 
@@ -141,11 +146,27 @@ public class sdItemMsg
 	}
 
 	/// <summary>
-	/// The enhance asked for is over: the window plays its success or tells why nothing changed.
+	/// The enhance asked for is over: the window (the rune upgrade's or the character's) plays its
+	/// success or tells why nothing changed.
 	/// </summary>
 	public static void msg_SCID_ROLE_ITEMUP_NTF(int iMsgID, ref CMessage msg)
 	{
 		SC_ROLE_ITEMUP_NTF ntf = (SC_ROLE_ITEMUP_NTF)msg;
+		if (sdUISpellUpWnd.bIsSpellUp)
+		{
+			sdUISpellUpWnd.bIsSpellUp = false;
+			sdUILoading.ActiveSmallLoadingUI(false);
+			sdUISpellUpWnd upWnd = sdUISpellControl.m_UISpellUpWnd == null ? null : sdUISpellControl.m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>();
+			if (upWnd != null && ntf.m_OK != 0)
+			{
+				upWnd.OnUpSuccess(ntf.m_VIPItemUp);
+			}
+			else if (upWnd != null)
+			{
+				upWnd.OnUpFail();
+			}
+			return;
+		}
 		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
 		if (wnd == null)
 		{

@@ -268,7 +268,7 @@ public class sdUISpellBagWnd : MonoBehaviour
         // Hashtable order is not the key order, so slots fill in whatever order the table
         // enumerates; keys are 0..N-1 and the grid positions were fixed at creation, so the
         // mapping from item to screen cell rests on that enumeration.
-        IDictionaryEnumerator enumerator = spellBagList.GetEnumerator();
+        IDictionaryEnumerator enumerator = new SortedList(spellBagList).GetEnumerator();
 
         ArrayList goalist = new ArrayList(beEquiptSpellItem.Values);
         if (goalist!=null)

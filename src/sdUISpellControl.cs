@@ -97,6 +97,9 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 			// callback re-enters here.
 			m_iEquipPos = iEquipPos;
 			m_bForPet = bForPet;
+			sdUISpellBagWnd wnd = m_UISpellBagWnd.GetComponentInChildren<sdUISpellBagWnd>();
+			if(wnd != null)
+				wnd.ActiveSpellBagWnd(iEquipPos);
 			WndAni.ShowWndAniImm(m_UISpellBagWnd, "bg_grey");
 		}				
 	}

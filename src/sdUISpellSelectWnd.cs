@@ -299,9 +299,8 @@ public class sdUISpellSelectWnd : MonoBehaviour
 		}
 		
 		
-		// Hashtable enumeration order is not guaranteed to follow the integer keys, so placement
-		// relies on the table's own ordering.
-		IDictionaryEnumerator enu = spellBagList.GetEnumerator();
+		// The cells are filled in the order of their integer keys.
+		IDictionaryEnumerator enu = new SortedList(spellBagList).GetEnumerator();
 		System.Collections.ArrayList spellslist = new System.Collections.ArrayList(allSpell.Values);
 		if(spellslist != null)
 		{

@@ -380,8 +380,9 @@ public partial class GameSession
 
 	/// <summary>
 	/// Enhances an item a level at a time, once or up to the most it may reach, each level taking
-	/// the materials and money of the item's enhance row for that level; refused when not one level
-	/// can be paid or the item is at its top or at the role's level.
+	/// the materials and money of the item's enhance row for that level (a rune one level, for the
+	/// rune coins and money of its row); refused when not one level can be paid or the item is at
+	/// its top or at the role's level.
 	/// </summary>
 	void OnItemUp(CS_ROLE_ITEMUP_RPT req)
 	{
@@ -396,13 +397,16 @@ public partial class GameSession
 			return;
 		}
 		int tid = item.m_Item.m_TID;
-		int top = Math.Min(GameServer.Cell("item", tid, "MaxUp"), m_Role.m_Level);
+		bool rune = req.m_UpType == (byte)EItemUpEvent.ITEM_UP_RUNE;
+		string table = rune ? "runeitemup" : "itemup";
+		int top = rune ? GameServer.Cell("item", tid, "MaxUp") : Math.Min(GameServer.Cell("item", tid, "MaxUp"), m_Role.m_Level);
 		ntf.m_CurUp = item.m_Item.m_UP;
 		while (item.m_Item.m_UP < top)
 		{
 			int row = tid * 100 + item.m_Item.m_UP + 1;
-			uint money = (uint)GameServer.Cell("itemup", row, "UpMoney");
-			bool enough = GameServer.Row("itemup", row) != null && items.m_Money >= money;
+			uint money = (uint)GameServer.Cell(table, row, "UpMoney");
+			int coins = GameServer.Cell(table, row, "UpRuneCost");
+			bool enough = GameServer.Row(table, row) != null && items.m_Money >= money && items.m_Coin2 >= coins;
 			for (int i = 1; i <= 4; i++)
 			{
 				enough &= CountOf(GameServer.Cell("itemup", row, "UseItem" + i + ".ItemID")) >= GameServer.Cell("itemup", row, "UseItem" + i + ".Count");
@@ -416,9 +420,10 @@ public partial class GameSession
 				TakeItems(GameServer.Cell("itemup", row, "UseItem" + i + ".ItemID"), GameServer.Cell("itemup", row, "UseItem" + i + ".Count"));
 			}
 			items.m_Money -= money;
+			items.m_Coin2 -= coins;
 			item.m_Item.m_UP++;
 			ntf.m_OK = 1;
-			if (req.m_VIPItemUp == 0)
+			if (req.m_VIPItemUp == 0 || rune)
 			{
 				break;
 			}
@@ -825,5 +830,31 @@ public partial class GameSession
 		{
 			Book(items, req.m_BookType).m_ActivityDeckID = req.m_ID;
 		}
+	}
+
+	/// <summary>
+	/// An item moved to the sale place leaves the bag for its value and what its levels cost, in
+	/// rune coins.
+	/// </summary>
+	void OnMoveItem(CS_MOVE_ITEM_REQ req)
+	{
+		RoleItems items = Items();
+		RoleItem item = FindItem(req.m_UUID);
+		if (req.m_ToPos != math.CONTAINER_TYPE.ITEM_SALE || item == null || item.m_Pos != EItemPos.ItemPos_Bag)
+		{
+			return;
+		}
+		int tid = item.m_Item.m_TID;
+		int price = GameServer.Cell("item", tid, "Value");
+		for (int level = 1; level <= item.m_Item.m_UP; level++)
+		{
+			price += GameServer.Cell("runeitemup", tid * 100 + level, "UpRuneCost");
+		}
+		items.m_Coin2 += price * item.m_Item.m_CT;
+		RemoveItem(item);
+		SC_MOVE_ITEM_ACK ack = new SC_MOVE_ITEM_ACK();
+		ack.m_Info = req;
+		Send(ack);
+		SendMoney(items);
 	}
 }

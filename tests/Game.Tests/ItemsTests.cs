@@ -254,7 +254,7 @@ public class ItemsTests : IDisposable
 	public void AFullBagRefusesTheGemTakenOut()
 	{
 		List<string> filler = new List<string>();
-		for (int i = 0; i < 46; i++)
+		for (int i = 0; i < 42; i++)
 		{
 			filler.Add("item 500 1");
 		}

@@ -86,7 +86,7 @@ public class PetsTests
 	[Fact]
 	public void BreakThroughWithoutItsStonesIsRefused()
 	{
-		ItemsTests.Town("gather 62001 -5");
+		ItemsTests.Town("gather 62001 0");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(Grow + "tabs/RbGrowQh");
