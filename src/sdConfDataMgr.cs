@@ -892,8 +892,8 @@ public partial class sdConfDataMgr
 	/// <summary>
 	/// Loads the tables that only the features past the town read, each a comma-separated text: the
 	/// record tables (id → record of the table's type), the row tables (kept under their name like
-	/// the text tables, with the integer cells as ints, as a packed table gives them) and the housing
-	/// records. A table that is not shipped stays empty.
+	/// the text tables, with the integer cells as ints, as a packed table gives them), the housing
+	/// records and the collection book's lists. A table that is not shipped stays empty.
 	/// </summary>
 	void LoadFeatureTables()
 	{
@@ -903,6 +903,9 @@ public partial class sdConfDataMgr
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadPackedRows, false);
 		foreach (string table in new string[] { "housingcategory", "housingbuilding", "housinglevel", "housingactionpoint" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadFeatureRecords, false);
+		collecting_data_mgr.Initialize();
+		sdCSVFile.Load("$Conf/Collecting_pet.txt", (file, csv) => { if (csv != null) collecting_data_mgr.Load(col_data.eType.pet, csv); }, false);
+		sdCSVFile.Load("$Conf/Collecting_avatar.txt", (file, csv) => { if (csv != null) collecting_data_mgr.Load(col_data.eType.avatar, csv); }, false);
 	}
 
 	void OnLoadTextRecords(string file, sdCSVFile csv)

@@ -207,7 +207,9 @@ public class sdPetMsg
 
 	public static void msg_SCID_PET_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
 	{
-		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo);
+		SPetInfo pet = ((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo;
+		Singleton<sdNewPetMgr>.Instance.AddPet(pet);
+		collecting_data_mgr.Add_new_pet((int)pet.m_TemplateID);
 	}
 
 	public static void msg_SCID_PET_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)

@@ -139,4 +139,60 @@ public class PetsTests
 		Assert.True(level12 > level1 && level1 > 0);
 		Assert.Equal(conf.GetScore(Singleton<sdNewPetMgr>.Instance.GetPetInfoByTemplateID(101, 2, 12, 0)), conf.GetPetScoreByTemplateID(101, 2, 12));
 	}
+
+	[Fact]
+	public void PetBigTipShowsTheStatsAndScoreOfItsLevel()
+	{
+		ItemsTests.Town();
+		Singleton<sdUIPetControl>.Instance.ActivePetBigTipPnl(null, 102, 0, 5, 0);
+		ItemsTests.Wait(0.5f);
+		const string Tip = "NGUIRoot/UICamera/PetBigTipPnl(Clone)/";
+		Assert.Equal("Tide Turtle", ItemsTests.Text(Tip + "lbName"));
+		Assert.Equal("100", ItemsTests.Text(Tip + "lbAttack2"));
+		Assert.Equal("575", ItemsTests.Text(Tip + "lbHp2"));
+		Assert.Equal("Shell Bash Lv.2: 150% damage.", ItemsTests.Text(Tip + "lbNextContent0"));
+		string score = sdConfDataMgr.Instance().GetPetScoreByTemplateID(102, 0, 5).ToString();
+		Assert.Equal("zl" + score[0], ItemsTests.Find(Tip + "num5").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void CollectionBookMarksTheOwnedPetsAndTheNewOne()
+	{
+		ItemsTests.Town();
+		CliProto.SC_PET_SINGLE_ENTER_NTF enter = new CliProto.SC_PET_SINGLE_ENTER_NTF();
+		enter.m_PetInfo.m_DBID = 900;
+		enter.m_PetInfo.m_TemplateID = 102;
+		for (int i = 0; i < enter.m_PetInfo.m_Equip.m_Items.Length; i++)
+		{
+			enter.m_PetInfo.m_Equip.m_Items[i] = new HeaderProto.SXITEM();
+			for (int j = 0; j < enter.m_PetInfo.m_Equip.m_Items[i].m_GEM.Length; j++)
+			{
+				enter.m_PetInfo.m_Equip.m_Items[i].m_GEM[j] = new HeaderProto.SXGEM();
+			}
+			for (int j = 0; j < enter.m_PetInfo.m_Equip.m_Items[i].m_RD.Length; j++)
+			{
+				enter.m_PetInfo.m_Equip.m_Items[i].m_RD[j] = new HeaderProto.SXSAP();
+				enter.m_PetInfo.m_Equip.m_Items[i].m_RD2[j] = new HeaderProto.SXSAP();
+			}
+		}
+		for (int i = 0; i < enter.m_PetInfo.m_Skill.m_Skills.Length; i++)
+		{
+			enter.m_PetInfo.m_Skill.m_Skills[i] = new HeaderProto.SXPSKILL();
+		}
+		ItemTests.Receive(enter);
+		UIMgr.Show(eUI.CS_MENU);
+		ItemsTests.Wait(0.5f);
+		ItemsTests.Click("NGUIRoot/UICamera/CSMenuWnd(Clone)/Menu/Btn_dictionary");
+		ItemsTests.Wait(0.5f);
+		Dictionary<string, bool> marks = new Dictionary<string, bool>();
+		foreach (collecting_icon_pet icon in ItemsTests.Find("NGUIRoot/UICamera/CollectingBookUI(Clone)/view").GetComponentsInChildren<collecting_icon_pet>())
+		{
+			marks[icon.transform.Find("icon").GetComponent<UISprite>().spriteName] = icon.transform.Find("new").gameObject.activeSelf;
+			Assert.Equal(Color.white, icon.transform.Find("icon").GetComponent<UISprite>().color);
+		}
+		Assert.Equal(new Dictionary<string, bool> { { "pet103", false }, { "pet101", false }, { "pet102", true } }, marks);
+		Assert.True(ItemsTests.Find("NGUIRoot/UICamera/CollectingBookUI(Clone)/rb_pet/sp_new_mark").activeSelf);
+		ItemsTests.Click("NGUIRoot/UICamera/CollectingBookUI(Clone)/view/1");
+		Assert.Equal("Leaf Sprite", ItemsTests.Text(Grow + "lbName"));
+	}
 }
