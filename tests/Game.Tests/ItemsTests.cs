@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -13,25 +11,6 @@ public class ItemsTests : IDisposable
 {
 	const string Wnd = "NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/";
 	const string Up = Wnd + "upPanel/";
-
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
-
-	internal static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); i++)
-		{
-			PlayerLoop.Frame(0.05f);
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
 
 	internal static void Wait(float seconds)
 	{
@@ -68,7 +47,7 @@ public class ItemsTests : IDisposable
 	{
 		List<string> lines = new List<string>(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "NewRole.txt")));
 		lines.AddRange(newRole);
-		GameServer server = new GameServer(FreePort(), FreePort());
+		GameServer server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 		server.m_NewRole = lines.ToArray();
 		server.Start();
 		SdkTests.LogoSdk();
@@ -93,12 +72,12 @@ public class ItemsTests : IDisposable
 		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
 		EyeGlobal.selectedServerInfo.Port = server.m_HttpPort.ToString();
 		Assert.True(UICamera.Click(Find("LoginUI").GetComponent<LoginUI>().m_GO_EnterGame));
-		Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null);
+		LoginTests.Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null);
 		Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Aria";
 		Assert.True(UICamera.Click(Find("SelectRole/CreateRoleWnd/bt_Create")));
-		Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
+		LoginTests.Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
 		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
-		Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
 		Wait(0.5f);
 	}
 
@@ -156,7 +135,7 @@ public class ItemsTests : IDisposable
 		Click(Wnd + "bagbg/itempanel/item");
 		Assert.Equal("Steel Sword", Text("NGUIRoot/UICamera/TipWnd(Clone)/name"));
 		Click("NGUIRoot/UICamera/TipWnd(Clone)/btn_equip");
-		Until(() => Equipped(0) != null && Equipped(0).templateID == 1002);
+		LoginTests.Until(() => Equipped(0) != null && Equipped(0).templateID == 1002);
 		Wait(0.3f);
 		Assert.Equal(1001, Singleton<sdGameItemMgr>.Instance.getItemByClass(0, 0).templateID);
 		Assert.Equal("sword2", Find(Wnd + "avatarbg/equipPanel/weapon/icon").GetComponent<UISprite>().spriteName);
@@ -167,17 +146,15 @@ public class ItemsTests : IDisposable
 	public void EnhanceOnceThenToTheMostTheStonesPay()
 	{
 		Town();
-		OpenHeroInfo();
-		Click(Wnd + "avatarbg/equipPanel/weapon");
-		Click(Up + "tabs/upRadioBtn");
+		OpenEnhance();
 		Assert.Equal("Enhance to +1", Text(Up + "itemMakePanel/ItemUp_UpLevel"));
 		Click(Up + "itemMakePanel/btn_itemup");
-		Until(() => Equipped(0).upLevel == 1);
+		LoginTests.Until(() => Equipped(0).upLevel == 1);
 		Assert.Equal(5000u - 200, Money());
 		Assert.Equal(55, Singleton<sdGameItemMgr>.Instance.GetItemCount(500));
 		Wait(0.5f);
 		Click(Up + "itemMakePanel/btn_itemupmax");
-		Until(() => Equipped(0).upLevel == 4);
+		LoginTests.Until(() => Equipped(0).upLevel == 4);
 		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(500));
 		Wait(0.5f);
 		Assert.Equal("Enhance to +5", Text(Up + "itemMakePanel/ItemUp_UpLevel"));
@@ -203,14 +180,14 @@ public class ItemsTests : IDisposable
 		Town("money 100");
 		OpenEnhance();
 		Click(Up + "itemMakePanel/btn_itemup");
-		Until(() => MsgLine() == "The enhance needs more stones or money.");
+		LoginTests.Until(() => MsgLine() == "The enhance needs more stones or money.");
 		Assert.Equal(0, Equipped(0).upLevel);
 		Assert.Equal(100u, Money());
 
 		Town("level 1");
 		OpenEnhance();
 		Click(Up + "itemMakePanel/btn_itemup");
-		Until(() => Equipped(0).upLevel == 1);
+		LoginTests.Until(() => Equipped(0).upLevel == 1);
 		Wait(0.5f);
 		Click(Up + "itemMakePanel/btn_itemup");
 		Wait(0.5f);
@@ -232,7 +209,7 @@ public class ItemsTests : IDisposable
 		Click(Up + "tabs/gemRadioBtn");
 		Click(Up + "gemSetPanel/item1");
 		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/list/item0");
-		Until(() => Gems(Equipped(0))[0] == 5101);
+		LoginTests.Until(() => Gems(Equipped(0))[0] == 5101);
 		Assert.Equal(6, Singleton<sdGameItemMgr>.Instance.GetItemCount(5101));
 		Wait(0.5f);
 		Assert.Equal("ruby1", Find(Up + "gemSetPanel/item1/icon").GetComponent<UISprite>().spriteName);
@@ -243,7 +220,7 @@ public class ItemsTests : IDisposable
 		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/btn_close");
 		Assert.Equal("100", Text(Wnd + "gemSynPanel/money1"));
 		Click(Wnd + "gemSynPanel/btn_merge");
-		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(5102) == 1);
+		LoginTests.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(5102) == 1);
 		Assert.Equal(3, Singleton<sdGameItemMgr>.Instance.GetItemCount(5101));
 		Assert.Equal(5000u - 100, Money());
 		Wait(0.5f);
@@ -265,7 +242,7 @@ public class ItemsTests : IDisposable
 		Click(Up + "tabs/gemRadioBtn");
 		Click(Up + "gemSetPanel/item1");
 		Click("NGUIRoot/UICamera/itemSelectWnd(Clone)/list/item0");
-		Until(() => Gems(Equipped(0))[0] == 5101);
+		LoginTests.Until(() => Gems(Equipped(0))[0] == 5101);
 		Wait(0.5f);
 		Click(Up + "gemSetPanel/item1");
 		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
@@ -281,7 +258,7 @@ public class ItemsTests : IDisposable
 		Assert.Equal(1, Singleton<sdGameSkillMgr>.Instance.GetSkill(9101).byLevel);
 		OpenHeroInfo();
 		Click(Wnd + "propPanel/skill/upBtn");
-		Until(() => Singleton<sdGameSkillMgr>.Instance.GetSkill(9101).byLevel == 2);
+		LoginTests.Until(() => Singleton<sdGameSkillMgr>.Instance.GetSkill(9101).byLevel == 2);
 		Assert.Equal(5000u - 500, Money());
 		Assert.Equal(1, Singleton<sdGameSkillMgr>.Instance.GetSkillList().Count);
 		Assert.Contains("Needs level 12", Text(Wnd + "propPanel/skill/error"));

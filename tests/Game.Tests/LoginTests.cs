@@ -16,7 +16,7 @@ public class LoginTests : IDisposable
 		get { return "http://127.0.0.1:" + s_server.m_HttpPort + "/"; }
 	}
 
-	static int FreePort()
+	internal static int FreePort()
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
@@ -25,7 +25,7 @@ public class LoginTests : IDisposable
 		return port;
 	}
 
-	static void Until(Func<bool> done)
+	internal static void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 400 && !done(); i++)
 		{

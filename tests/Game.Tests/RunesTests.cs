@@ -37,7 +37,7 @@ public class RunesTests
 		ItemsTests.Click(Bag + "list/spellBagItem1");
 		Assert.Equal("[ffffff]Flame Rune", ItemsTests.Text(Bag + "txtName"));
 		ItemsTests.Click(Bag + "btnEquip");
-		ItemsTests.Until(() => Rune(3002).isEquip);
+		LoginTests.Until(() => Rune(3002).isEquip);
 		Assert.False(Rune(3001).isEquip);
 		ItemsTests.Wait(0.5f);
 		Assert.Equal("rune_flame", ItemsTests.Find(Spell + "BigSpell0/icon").GetComponent<UISprite>().spriteName);
@@ -50,7 +50,7 @@ public class RunesTests
 		ItemsTests.Click(Bag + "btnStrong");
 		Assert.Equal("[ffe2c7]3000 / 100", ItemsTests.Text("NGUIRoot/UICamera/SpellUpWnd(Clone)/txtCost"));
 		ItemsTests.Click("NGUIRoot/UICamera/SpellUpWnd(Clone)/btnUp");
-		ItemsTests.Until(() => Rune(3001).upLevel == 1);
+		LoginTests.Until(() => Rune(3001).upLevel == 1);
 		Assert.Equal(2900, Role().NewCoin2);
 		Assert.Equal(5000u - 50, Role().NonMoney);
 
@@ -75,7 +75,7 @@ public class RunesTests
 		Assert.Equal("Chosen: 4", ItemsTests.Text(Sale + "txtNum"));
 		Assert.Equal("Rune coins: 80", ItemsTests.Text(Sale + "txtGet"));
 		ItemsTests.Click(Sale + "btnSale");
-		ItemsTests.Until(() => Role().NewCoin2 == 3080);
+		LoginTests.Until(() => Role().NewCoin2 == 3080);
 		Assert.Null(Rune(3002));
 		Assert.NotNull(Rune(3001));
 	}
