@@ -892,8 +892,8 @@ public partial class sdConfDataMgr
 	/// <summary>
 	/// Loads the tables that only the features past the town read, each a comma-separated text: the
 	/// record tables (id → record of the table's type), the row tables (kept under their name like
-	/// the text tables, with the integer cells as ints, as a packed table gives them) and the housing
-	/// records. A table that is not shipped stays empty.
+	/// the text tables, with the integer cells as ints, as a packed table gives them), the housing
+	/// records and the collection book's lists. A table that is not shipped stays empty.
 	/// </summary>
 	void LoadFeatureTables()
 	{
@@ -904,6 +904,9 @@ public partial class sdConfDataMgr
 		sdCSVFile.Load("$Conf/dmdscreatureconfig.emoticons.txt", OnLoadPackedRows, false);
 		foreach (string table in new string[] { "housingcategory", "housingbuilding", "housinglevel", "housingactionpoint" })
 			sdCSVFile.Load("$Conf/" + table + ".txt", OnLoadFeatureRecords, false);
+		collecting_data_mgr.Initialize();
+		sdCSVFile.Load("$Conf/Collecting_pet.txt", (file, csv) => { if (csv != null) collecting_data_mgr.Load(col_data.eType.pet, csv); }, false);
+		sdCSVFile.Load("$Conf/Collecting_avatar.txt", (file, csv) => { if (csv != null) collecting_data_mgr.Load(col_data.eType.avatar, csv); }, false);
 	}
 
 	void OnLoadTextRecords(string file, sdCSVFile csv)
@@ -1433,16 +1436,11 @@ public partial class sdConfDataMgr
 	}
 
 	/// <summary>
-	/// The score of a pet of the template at the quality and level.
+	/// The score of a pet of the template at the quality and level, with the stats it has there.
 	/// </summary>
 	public int GetPetScoreByTemplateID(long templateID, int up, int level)
 	{
-		sdPetProperty template = GetPetTemplate((uint)templateID);
-		if (template == null)
-			return 0;
-		sdPetProperty pet = (sdPetProperty)template.Clone();
-		pet.Up = up;
-		pet.Level = level;
-		return GetScore(pet);
+		sdPetProperty pet = Singleton<sdNewPetMgr>.Instance.GetPetInfoByTemplateID((uint)templateID, up, level, 0);
+		return pet == null ? 0 : GetScore(pet);
 	}
 }

@@ -27,30 +27,31 @@ public class sdEnterScene
 	}
 
 	/// <summary>
-	/// The properties that change in play (money, EP, experience, coins) reach the role and the hero.
+	/// The role's level, money and coins as they now are, on the base properties and on the hero.
 	/// </summary>
 	static void OnMessage_SC_SELF_VOLATILE_PRO(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_SELF_VOLATILE_PRO pro = (CliProto.SC_SELF_VOLATILE_PRO)msg;
-		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
-		if (prop == null)
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		foreach (sdPlayerProperty prop in new sdPlayerProperty[] { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp, mainChar == null ? null : mainChar.Property as sdPlayerProperty })
 		{
-			return;
-		}
-		prop.NonMoney = pro.m_NonMoney;
-		prop.NonCash = pro.m_NonCash;
-		prop.Cash = pro.m_Cash;
-		prop.EP = pro.m_EP;
-		prop.Experience = (ulong)pro.m_Experience;
-		prop.AP = pro.m_AP;
-		prop.NewCoin1 = pro.m_NewCoin1;
-		prop.NewCoin2 = pro.m_NewCoin2;
-		prop.NewCoin3 = pro.m_NewCoin3;
-		prop.NewCoin4 = pro.m_NewCoin4;
-		prop.NewCoin5 = pro.m_NewCoin5;
-		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
-		{
-			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
+			if (prop == null)
+			{
+				continue;
+			}
+			prop.Level = pro.m_Level;
+			prop.NonMoney = pro.m_NonMoney;
+			prop.NonCash = pro.m_NonCash;
+			prop.Cash = pro.m_Cash;
+			prop.EP = pro.m_EP;
+			prop.Experience = (ulong)pro.m_Experience;
+			prop.AP = pro.m_AP;
+			prop.NewCoin1 = pro.m_NewCoin1;
+			prop.NewCoin2 = pro.m_NewCoin2;
+			prop.NewCoin3 = pro.m_NewCoin3;
+			prop.NewCoin4 = pro.m_NewCoin4;
+			prop.NewCoin5 = pro.m_NewCoin5;
+			prop.MilitaryLevel = pro.m_MilitaryLevel;
 		}
 	}
 

@@ -101,6 +101,7 @@ public class sdGameLevel : MonoBehaviour
 		sdEnterScene.init();
 		sdActorMsg.init();
 		sdItemMsg.init();
+		sdSkillMsg.init();
 		sdPetMsg.init();
 		sdMallMsg.init();
 		sdMysteryShopMsg.init();

@@ -205,12 +205,12 @@ public partial class GameSession
 	static bool IsPiece(int templateID)
 	{
 		Dictionary<string, string> row;
-		return Items().TryGetValue(templateID, out row) && Int(row, "Class") == 101;
+		return ItemTable().TryGetValue(templateID, out row) && Int(row, "Class") == 101;
 	}
 
 	static Dictionary<int, Dictionary<string, string>> s_Items;
 
-	static Dictionary<int, Dictionary<string, string>> Items()
+	static Dictionary<int, Dictionary<string, string>> ItemTable()
 	{
 		if (s_Items == null)
 		{
@@ -536,7 +536,7 @@ public partial class GameSession
 		{
 			Dictionary<string, string> row;
 			HeaderProto.SBaseItemInfo picked = req.m_Items[i];
-			if (picked.m_Num <= 0 || Held(picked.m_TemplateId) < picked.m_Num || !Items().TryGetValue(picked.m_TemplateId, out row) || Int(row, "GenItemCount") <= 0)
+			if (picked.m_Num <= 0 || Held(picked.m_TemplateId) < picked.m_Num || !ItemTable().TryGetValue(picked.m_TemplateId, out row) || Int(row, "GenItemCount") <= 0)
 			{
 				ack.m_Result = SHOP_FAIL;
 				Send(ack);
@@ -545,7 +545,7 @@ public partial class GameSession
 		}
 		for (int i = 0; i < req.m_Count; i++)
 		{
-			Dictionary<string, string> row = Items()[req.m_Items[i].m_TemplateId];
+			Dictionary<string, string> row = ItemTable()[req.m_Items[i].m_TemplateId];
 			Take(req.m_Items[i].m_TemplateId, req.m_Items[i].m_Num);
 			Give(Int(row, "GenItemID"), Int(row, "GenItemCount") * req.m_Items[i].m_Num);
 			ack.m_Items[ack.m_Count].m_TemplateId = Int(row, "GenItemID");
@@ -771,7 +771,7 @@ public partial class GameSession
 			{
 				ack.m_DropItems[ack.m_DropCount++] = itemID;
 			}
-			int grade = 5 - Int(Items()[itemID], "Quility");
+			int grade = 5 - Int(ItemTable()[itemID], "Quility");
 			ack.m_ProvideRate[grade] += (ushort)(Int(drop, "Weight") * 10000 / total);
 		}
 		Send(ack);

@@ -10,7 +10,7 @@ public partial class GameSession
 	public const int FRIEND_ERR_FULL = 4;
 	public const byte MAIL_ERR_BAG_FULL = 1;
 	public const byte MAIL_ERR_NOT_FOUND = 2;
-	public const int WelcomeItemTID = 1101;
+	public const int WelcomeItemTID = 1103;
 	public const int KICK_ERR_NOT_LEADER = 1;
 	public const int KICK_ERR_SELF_NOT_MEMBER = 2;
 	public const int KICK_ERR_NOT_MEMBER = 3;
