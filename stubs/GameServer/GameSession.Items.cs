@@ -1,4 +1,4 @@
-// Stand-in for the game's server: a role's items, money, skills and pets (a new role's from NewRole.txt) and the character and pet windows' requests on them.
+// Stand-in for the game's server: a role's items, money, skills and pets (a new role's from NewRole.txt), the helpers every part gives, takes and pays with, and the character and pet windows' requests on them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,54 +9,9 @@ using static HeaderProto;
 public partial class GameServer
 {
 	/// <summary>
-	/// What a new role is given, one thing a line (see NewRole.txt); empty gives nothing.
+	/// What a new role is given, one thing a line (see NewRole.txt).
 	/// </summary>
-	public string[] m_NewRole = new string[0];
-
-	static Dictionary<string, Dictionary<int, Dictionary<string, string>>> s_Tables = new Dictionary<string, Dictionary<int, Dictionary<string, string>>>();
-
-	/// <summary>
-	/// A table the game ships in its Resources/$Conf, rows by their first cell, null for a missing row.
-	/// </summary>
-	public static Dictionary<string, string> Row(string table, int key)
-	{
-		lock (s_Tables)
-		{
-			Dictionary<int, Dictionary<string, string>> rows;
-			if (!s_Tables.TryGetValue(table, out rows))
-			{
-				rows = new Dictionary<int, Dictionary<string, string>>();
-				string file = Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", table + ".txt");
-				string[] lines = File.Exists(file) ? File.ReadAllLines(file) : new string[0];
-				for (int i = 1; i < lines.Length; i++)
-				{
-					string[] cells = lines[i].Split(',');
-					string[] head = lines[0].Split(',');
-					Dictionary<string, string> row = new Dictionary<string, string>();
-					for (int c = 0; c < head.Length && c < cells.Length; c++)
-					{
-						row[head[c]] = cells[c];
-					}
-					int id;
-					if (int.TryParse(cells[0], out id))
-					{
-						rows[id] = row;
-					}
-				}
-				s_Tables[table] = rows;
-			}
-			Dictionary<string, string> found;
-			rows.TryGetValue(key, out found);
-			return found;
-		}
-	}
-
-	public static int Cell(string table, int key, string column)
-	{
-		Dictionary<string, string> row = Row(table, key);
-		int value;
-		return row != null && row.ContainsKey(column) && int.TryParse(row[column], out value) ? value : 0;
-	}
+	public string[] m_NewRole = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "NewRole.txt"));
 }
 
 public partial class GameSession
@@ -69,6 +24,11 @@ public partial class GameSession
 		public EItemPos m_Pos;
 	}
 
+	/// <summary>
+	/// The one state the server keeps of a role's goods (its level is in its SRoleInfo): the items in
+	/// the bag and worn, skills, pets, gathered pieces, pet decks, money, crystals given and bought,
+	/// rune coins and EP, and the sequence of their UIDs.
+	/// </summary>
 	class RoleItems
 	{
 		public List<RoleItem> m_Items = new List<RoleItem>();
@@ -77,8 +37,10 @@ public partial class GameSession
 		public Dictionary<int, int> m_Gathers = new Dictionary<int, int>();
 		public SBattlePetBook[] m_Books = new SBattlePetBook[(int)EBATTLE_PET_BOOK_TYPE.PET_BOOK_MAX];
 		public uint m_Money;
+		public uint m_NonCash;
 		public uint m_Cash;
 		public int m_Coin2;
+		public int m_EP = 100;
 		public ulong m_NextUID = 1;
 	}
 
@@ -118,7 +80,7 @@ public partial class GameSession
 				items.m_Money = (uint)value;
 				break;
 			case "cash":
-				items.m_Cash = (uint)value;
+				items.m_NonCash = (uint)value;
 				break;
 			case "coin2":
 				items.m_Coin2 = value;
@@ -127,7 +89,7 @@ public partial class GameSession
 				NewItem(items, value, words.Length > 2 ? int.Parse(words[2]) : 1).m_Pos = words.Length > 3 && words[3] == "equip" ? EItemPos.ItemPos_Equip : EItemPos.ItemPos_Bag;
 				break;
 			case "skill":
-				items.m_Skills[GameServer.Cell("skill", value, "dwClassID")] = value;
+				items.m_Skills[Int(Table("skill"), value, "dwClassID")] = value;
 				break;
 			case "pet":
 				items.m_Pets.Add(NewPet(items, (uint)value, words.Length > 2 ? int.Parse(words[2]) : 1));
@@ -139,7 +101,7 @@ public partial class GameSession
 		}
 	}
 
-	static SXITEM Item(ulong uid, int tid, int count)
+	public static SXITEM Item(ulong uid, int tid, int count)
 	{
 		SXITEM item = new SXITEM();
 		item.m_UID = uid;
@@ -161,14 +123,14 @@ public partial class GameSession
 	{
 		RoleItem item = new RoleItem();
 		item.m_Item = Item(items.m_NextUID++, tid, count);
-		item.m_Item.m_GEMCount = (byte)Math.Min(GameServer.Cell("item", tid, "HoleMax"), MAX_GEM_COUNT);
+		item.m_Item.m_GEMCount = (byte)Math.Min(Int(Table("item"), tid, "HoleMax"), MAX_GEM_COUNT);
 		item.m_Pos = EItemPos.ItemPos_Bag;
 		items.m_Items.Add(item);
 		return item;
 	}
 
 	/// <summary>
-	/// The role's bag and equipment, its skills and its money, sent when the role is selected.
+	/// The role's bag and equipment, its skills, pets, pieces and decks, sent when the role is selected.
 	/// </summary>
 	void SendItems()
 	{
@@ -190,7 +152,6 @@ public partial class GameSession
 			skills.m_SkillsInfo[skills.m_Count++].m_SkillID = (ushort)skill;
 		}
 		Send(skills);
-		SendMoney(items);
 		SC_USER_PETS_NTF pets = new SC_USER_PETS_NTF();
 		pets.m_MaxPetCount = MAX_PET_COUNT;
 		for (int i = 0; i < pets.m_PetsInfo.Length; i++)
@@ -229,16 +190,37 @@ public partial class GameSession
 		}
 	}
 
-	void SendMoney(RoleItems items)
+	void FillMoney(SC_SELF_BASE_PRO pro)
 	{
-		SC_SELF_VOLATILE_PRO pro = new SC_SELF_VOLATILE_PRO();
-		pro.m_Level = m_Role.m_Level;
+		RoleItems items = Items();
 		pro.m_NonMoney = items.m_Money;
+		pro.m_NonCash = items.m_NonCash;
 		pro.m_Cash = items.m_Cash;
+		pro.m_EP = items.m_EP;
 		pro.m_NewCoin2 = items.m_Coin2;
-		pro.m_EP = 100;
-		pro.m_AP = 100;
-		Send(pro);
+	}
+
+	/// <summary>
+	/// Tells the client the role's level, money, coins and the rest that changes in play.
+	/// </summary>
+	void SendMoney()
+	{
+		SC_SELF_BASE_PRO pro = BaseProperty(m_Role);
+		SC_SELF_VOLATILE_PRO ntf = new SC_SELF_VOLATILE_PRO();
+		ntf.m_Level = pro.m_Level;
+		ntf.m_NonMoney = pro.m_NonMoney;
+		ntf.m_NonCash = pro.m_NonCash;
+		ntf.m_Cash = pro.m_Cash;
+		ntf.m_EP = pro.m_EP;
+		ntf.m_Experience = pro.m_Experience;
+		ntf.m_AP = pro.m_AP;
+		ntf.m_NewCoin1 = pro.m_NewCoin1;
+		ntf.m_NewCoin2 = pro.m_NewCoin2;
+		ntf.m_NewCoin3 = pro.m_NewCoin3;
+		ntf.m_NewCoin4 = pro.m_NewCoin4;
+		ntf.m_NewCoin5 = pro.m_NewCoin5;
+		ntf.m_MilitaryLevel = pro.m_MilitaryLevel;
+		Send(ntf);
 	}
 
 	RoleItem FindItem(ulong uid)
@@ -246,14 +228,30 @@ public partial class GameSession
 		return Items().m_Items.Find(i => i.m_Item.m_UID == uid);
 	}
 
-	int BagCount()
+	/// <summary>
+	/// Whether the bag has places for that many more items; pieces (class 101) are gathered, not bagged.
+	/// </summary>
+	bool BagHasRoom(int count)
 	{
-		return Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag).Count;
+		return Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag).Count + count <= BagSize;
 	}
 
-	int CountOf(int tid)
+	static bool IsPiece(int tid)
+	{
+		return Int(Table("item"), tid, "Class") == 101;
+	}
+
+	/// <summary>
+	/// How many of the item the role holds, gathered or in the bag.
+	/// </summary>
+	int Held(int tid)
 	{
 		int count = 0;
+		if (IsPiece(tid))
+		{
+			Items().m_Gathers.TryGetValue(tid, out count);
+			return count;
+		}
 		foreach (RoleItem item in Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid))
 		{
 			count += item.m_Item.m_CT;
@@ -262,11 +260,16 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// Takes count of a template from the bag's stacks, telling the client of each stack that
-	/// shrinks or goes.
+	/// Takes count of a template from the gathered pieces or the bag's stacks, telling the client of
+	/// each stack that shrinks or goes.
 	/// </summary>
-	void TakeItems(int tid, int count)
+	public void TakeItems(int tid, int count)
 	{
+		if (IsPiece(tid))
+		{
+			GiveItem(tid, -count);
+			return;
+		}
 		foreach (RoleItem item in Items().m_Items.FindAll(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid))
 		{
 			int take = Math.Min(count, item.m_Item.m_CT);
@@ -284,14 +287,27 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// Puts count of a template in the bag, on its stack if it has one.
+	/// Gathers count of a piece, or puts count of a template in the bag, on its stack if it has one.
 	/// </summary>
-	void GiveItem(int tid, int count)
+	public void GiveItem(int tid, int count)
 	{
-		RoleItem item = Items().m_Items.Find(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid && GameServer.Cell("item", tid, "MaxNum") > 1);
+		RoleItems items = Items();
+		if (IsPiece(tid))
+		{
+			int have;
+			items.m_Gathers.TryGetValue(tid, out have);
+			items.m_Gathers[tid] = have + count;
+			if (have + count <= 0)
+			{
+				items.m_Gathers.Remove(tid);
+			}
+			SendGather(tid);
+			return;
+		}
+		RoleItem item = items.m_Items.Find(i => i.m_Pos == EItemPos.ItemPos_Bag && i.m_Item.m_TID == tid && Int(Table("item"), tid, "MaxNum") > 1);
 		if (item == null)
 		{
-			item = NewItem(Items(), tid, count);
+			item = NewItem(items, tid, count);
 		}
 		else
 		{
@@ -359,7 +375,7 @@ public partial class GameSession
 		}
 		if (req.m_IsEquip == 0)
 		{
-			if (item.m_Pos == EItemPos.ItemPos_Equip && BagCount() < BagSize)
+			if (item.m_Pos == EItemPos.ItemPos_Equip && BagHasRoom(1))
 			{
 				MoveItem(item, EItemPos.ItemPos_Bag);
 			}
@@ -369,8 +385,8 @@ public partial class GameSession
 		{
 			return;
 		}
-		int slot = GameServer.Cell("item", item.m_Item.m_TID, "Character");
-		RoleItem old = Items().m_Items.Find(i => i.m_Pos == EItemPos.ItemPos_Equip && GameServer.Cell("item", i.m_Item.m_TID, "Character") == slot);
+		int slot = Int(Table("item"), item.m_Item.m_TID, "Character");
+		RoleItem old = Items().m_Items.Find(i => i.m_Pos == EItemPos.ItemPos_Equip && Int(Table("item"), i.m_Item.m_TID, "Character") == slot);
 		MoveItem(item, EItemPos.ItemPos_Equip);
 		if (old != null)
 		{
@@ -399,17 +415,17 @@ public partial class GameSession
 		int tid = item.m_Item.m_TID;
 		bool rune = req.m_UpType == (byte)EItemUpEvent.ITEM_UP_RUNE;
 		string table = rune ? "runeitemup" : "itemup";
-		int top = rune ? GameServer.Cell("item", tid, "MaxUp") : Math.Min(GameServer.Cell("item", tid, "MaxUp"), m_Role.m_Level);
+		int top = rune ? Int(Table("item"), tid, "MaxUp") : Math.Min(Int(Table("item"), tid, "MaxUp"), m_Role.m_Level);
 		ntf.m_CurUp = item.m_Item.m_UP;
 		while (item.m_Item.m_UP < top)
 		{
 			int row = tid * 100 + item.m_Item.m_UP + 1;
-			uint money = (uint)GameServer.Cell(table, row, "UpMoney");
-			int coins = GameServer.Cell(table, row, "UpRuneCost");
-			bool enough = GameServer.Row(table, row) != null && items.m_Money >= money && items.m_Coin2 >= coins;
+			uint money = (uint)Int(Table(table), row, "UpMoney");
+			int coins = Int(Table(table), row, "UpRuneCost");
+			bool enough = Table(table).ContainsKey(row) && items.m_Money >= money && items.m_Coin2 >= coins;
 			for (int i = 1; i <= 4; i++)
 			{
-				enough &= CountOf(GameServer.Cell("itemup", row, "UseItem" + i + ".ItemID")) >= GameServer.Cell("itemup", row, "UseItem" + i + ".Count");
+				enough &= Held(Int(Table("itemup"), row, "UseItem" + i + ".ItemID")) >= Int(Table("itemup"), row, "UseItem" + i + ".Count");
 			}
 			if (!enough)
 			{
@@ -417,7 +433,7 @@ public partial class GameSession
 			}
 			for (int i = 1; i <= 4; i++)
 			{
-				TakeItems(GameServer.Cell("itemup", row, "UseItem" + i + ".ItemID"), GameServer.Cell("itemup", row, "UseItem" + i + ".Count"));
+				TakeItems(Int(Table("itemup"), row, "UseItem" + i + ".ItemID"), Int(Table("itemup"), row, "UseItem" + i + ".Count"));
 			}
 			items.m_Money -= money;
 			items.m_Coin2 -= coins;
@@ -432,7 +448,7 @@ public partial class GameSession
 		if (ntf.m_OK != 0)
 		{
 			SendItem(item, 1);
-			SendMoney(items);
+			SendMoney();
 		}
 		Send(ntf);
 	}
@@ -465,7 +481,7 @@ public partial class GameSession
 		SC_ROLE_HOLE_OFF_ACK ack = new SC_ROLE_HOLE_OFF_ACK();
 		ack.m_Hole = req.m_Hole;
 		int hole = req.m_Hole.m_HoleIndex;
-		if (item == null || hole >= item.m_Item.m_GEMCount || item.m_Item.m_GEM[hole].m_TID == 0 || BagCount() >= BagSize)
+		if (item == null || hole >= item.m_Item.m_GEMCount || item.m_Item.m_GEM[hole].m_TID == 0 || !BagHasRoom(1))
 		{
 			ack.m_Error = ERR_ITEM;
 			Send(ack);
@@ -492,8 +508,8 @@ public partial class GameSession
 			ack.m_Drops.m_List[i] = new SDropInfo();
 		}
 		int tid = gem == null ? 0 : gem.m_Item.m_TID;
-		int next = GameServer.Cell("item", tid, "GenItemID");
-		uint cost = (uint)GameServer.Cell("gemlevel", GameServer.Cell("item", tid, "Level"), "HoleMergeMoney");
+		int next = Int(Table("item"), tid, "GenItemID");
+		uint cost = (uint)Int(Table("gemlevel"), Int(Table("item"), tid, "Level"), "HoleMergeMoney");
 		int count = gem == null ? 0 : Math.Min(req.m_Hole.m_Count, gem.m_Item.m_CT / 3);
 		if (cost > 0)
 		{
@@ -508,7 +524,7 @@ public partial class GameSession
 		TakeItems(tid, count * 3);
 		items.m_Money -= cost * (uint)count;
 		GiveItem(next, count);
-		SendMoney(items);
+		SendMoney();
 		ack.m_Drops.m_Count = 1;
 		ack.m_Drops.m_List[0].m_TemplateID = (uint)next;
 		ack.m_Drops.m_List[0].m_Count = count;
@@ -523,28 +539,20 @@ public partial class GameSession
 	{
 		RoleItems items = Items();
 		int skill = (int)req.m_SkillID;
-		int classID = GameServer.Cell("skill", skill, "dwClassID");
+		int classID = Int(Table("skill"), skill, "dwClassID");
 		int learned;
-		bool isNext = items.m_Skills.TryGetValue(classID, out learned) ? GameServer.Cell("skill", learned, "NextLevel") / 100 == skill : skill == classID;
-		uint money = (uint)GameServer.Cell("skill", skill, req.m_LearnType == 0 ? "nNeedMoney" : "nNeedCash");
-		uint have = req.m_LearnType == 0 ? items.m_Money : items.m_Cash;
-		if (GameServer.Row("skill", skill) == null || !isNext || m_Role.m_Level < GameServer.Cell("skill", skill, "nLearnLevel") || have < money)
+		bool isNext = items.m_Skills.TryGetValue(classID, out learned) ? Int(Table("skill"), learned, "NextLevel") / 100 == skill : skill == classID;
+		int costType = (int)(req.m_LearnType == 0 ? ECostType.ECostType_Money : ECostType.ECostType_Cash);
+		int cost = Int(Table("skill"), skill, req.m_LearnType == 0 ? "nNeedMoney" : "nNeedCash");
+		if (!Table("skill").ContainsKey(skill) || !isNext || m_Role.m_Level < Int(Table("skill"), skill, "nLearnLevel") || CanPay(costType, cost, 0) != SHOP_OK)
 		{
 			return;
 		}
-		if (req.m_LearnType == 0)
-		{
-			items.m_Money -= money;
-		}
-		else
-		{
-			items.m_Cash -= money;
-		}
+		Pay(costType, cost, 0);
 		items.m_Skills[classID] = skill;
 		SC_SKILL_INFO_NTF ntf = new SC_SKILL_INFO_NTF();
 		ntf.m_Info.m_SkillID = (ushort)skill;
 		Send(ntf);
-		SendMoney(items);
 	}
 
 	/// <summary>
@@ -580,10 +588,9 @@ public partial class GameSession
 	static int PetStat(SPetInfo pet, string stat, string column)
 	{
 		int tid = (int)pet.m_TemplateID;
-		Dictionary<string, string> up = GameServer.Row("petup", tid * 100 + pet.m_Up);
-		int upCoe = up == null ? 1000 : GameServer.Cell("petup", tid * 100 + pet.m_Up, "UpCoe");
-		float value = ((float)GameServer.Cell("pet", tid, "Coe_" + stat + "A") * pet.m_Level * pet.m_Level + (float)GameServer.Cell("pet", tid, "Coe_" + stat + "B") * pet.m_Level + GameServer.Cell("pet", tid, "Coe_" + stat + "C")) * upCoe / 1000f;
-		return (int)value + GameServer.Cell("petbr", tid * 100 + Math.Min(pet.m_Br, 5), "CP." + column);
+		int upCoe = Table("petup").ContainsKey(tid * 100 + pet.m_Up) ? Int(Table("petup"), tid * 100 + pet.m_Up, "UpCoe") : 1000;
+		float value = ((float)Int(Table("pet"), tid, "Coe_" + stat + "A") * pet.m_Level * pet.m_Level + (float)Int(Table("pet"), tid, "Coe_" + stat + "B") * pet.m_Level + Int(Table("pet"), tid, "Coe_" + stat + "C")) * upCoe / 1000f;
+		return (int)value + Int(Table("petbr"), tid * 100 + Math.Min(pet.m_Br, 5), "CP." + column);
 	}
 
 	static void PetStats(SPetInfo pet)
@@ -625,33 +632,18 @@ public partial class GameSession
 		}
 	}
 
-	bool HasGather(int id, int count)
-	{
-		int have;
-		return id == 0 || Items().m_Gathers.TryGetValue(id, out have) && have >= count;
-	}
-
-	void TakeGather(int id, int count)
-	{
-		if (id != 0 && count > 0)
-		{
-			Items().m_Gathers[id] -= count;
-			SendGather(id);
-		}
-	}
-
 	/// <summary>
 	/// The level cap of the pet's break-through tier.
 	/// </summary>
 	static int PetMaxLevel(SPetInfo pet)
 	{
-		return GameServer.Cell("petbr", (int)pet.m_TemplateID * 100 + Math.Min(pet.m_Br, 5), "MaxLevel");
+		return Int(Table("petbr"), (int)pet.m_TemplateID * 100 + Math.Min(pet.m_Br, 5), "MaxLevel");
 	}
 
 	static int PetNeedExp(SPetInfo pet)
 	{
 		int tid = (int)pet.m_TemplateID;
-		return GameServer.Cell("pet", tid, "ExpBase") + GameServer.Cell("pet", tid, "ExpCoe") * pet.m_Level + GameServer.Cell("pet", tid, "Exp2Coe") * pet.m_Level * pet.m_Level;
+		return Int(Table("pet"), tid, "ExpBase") + Int(Table("pet"), tid, "ExpCoe") * pet.m_Level + Int(Table("pet"), tid, "Exp2Coe") * pet.m_Level * pet.m_Level;
 	}
 
 	/// <summary>
@@ -661,12 +653,12 @@ public partial class GameSession
 	void OnPetUseExp(CS_PET_USE_EXP_RPT req)
 	{
 		SPetInfo pet = FindPet(req.m_OwnerDBID);
-		if (pet == null || req.m_Count <= 0 || !HasGather(req.m_TID, req.m_Count) || pet.m_Level >= PetMaxLevel(pet))
+		if (pet == null || req.m_Count <= 0 || Held(req.m_TID) < req.m_Count || pet.m_Level >= PetMaxLevel(pet))
 		{
 			return;
 		}
-		TakeGather(req.m_TID, req.m_Count);
-		pet.m_Experience += (long)GameServer.Cell("item", req.m_TID, "PetExp") * req.m_Count;
+		TakeItems(req.m_TID, req.m_Count);
+		pet.m_Experience += (long)Int(Table("item"), req.m_TID, "PetExp") * req.m_Count;
 		while (pet.m_Level < PetMaxLevel(pet) && pet.m_Experience >= PetNeedExp(pet))
 		{
 			pet.m_Experience -= PetNeedExp(pet);
@@ -688,13 +680,13 @@ public partial class GameSession
 		SC_PET_UP2_ACK ack = new SC_PET_UP2_ACK();
 		ack.m_DBID = req.m_DBID;
 		int row = pet == null ? 0 : (int)pet.m_TemplateID * 100 + pet.m_Up + 1;
-		if (pet == null || GameServer.Row("petup", row) == null || !HasGather(GameServer.Cell("petup", row, "Front_TID"), GameServer.Cell("petup", row, "Front_Count")))
+		if (pet == null || !Table("petup").ContainsKey(row) || Held(Int(Table("petup"), row, "Front_TID")) < Int(Table("petup"), row, "Front_Count"))
 		{
 			ack.m_Error = ERR_ITEM;
 			Send(ack);
 			return;
 		}
-		TakeGather(GameServer.Cell("petup", row, "Front_TID"), GameServer.Cell("petup", row, "Front_Count"));
+		TakeItems(Int(Table("petup"), row, "Front_TID"), Int(Table("petup"), row, "Front_Count"));
 		pet.m_Up++;
 		SendPet(pet);
 		Send(ack);
@@ -709,10 +701,10 @@ public partial class GameSession
 		SC_PET_BR_ACK ack = new SC_PET_BR_ACK();
 		ack.m_DBID = req.m_DBID;
 		int row = pet == null ? 0 : (int)pet.m_TemplateID * 100 + Math.Min(pet.m_Br, 5) + 1;
-		bool enough = pet != null && GameServer.Row("petbr", row) != null;
+		bool enough = pet != null && Table("petbr").ContainsKey(row);
 		for (int i = 1; i <= 6 && enough; i++)
 		{
-			enough = HasGather(GameServer.Cell("petbr", row, "Material" + i + ".ItemID"), GameServer.Cell("petbr", row, "Material" + i + ".Count"));
+			enough = Held(Int(Table("petbr"), row, "Material" + i + ".ItemID")) >= Int(Table("petbr"), row, "Material" + i + ".Count");
 		}
 		if (!enough)
 		{
@@ -722,7 +714,7 @@ public partial class GameSession
 		}
 		for (int i = 1; i <= 6; i++)
 		{
-			TakeGather(GameServer.Cell("petbr", row, "Material" + i + ".ItemID"), GameServer.Cell("petbr", row, "Material" + i + ".Count"));
+			TakeItems(Int(Table("petbr"), row, "Material" + i + ".ItemID"), Int(Table("petbr"), row, "Material" + i + ".Count"));
 		}
 		pet.m_Br++;
 		SendPet(pet);
@@ -741,22 +733,22 @@ public partial class GameSession
 		int index = -1;
 		for (int i = 0; pet != null && i < pet.m_Skill.m_Count; i++)
 		{
-			if (GameServer.Cell("petlearnskill", pet.m_Skill.m_Skills[i].m_ID, "BasePetSkillID") == req.m_SkillID)
+			if (Int(Table("petlearnskill"), pet.m_Skill.m_Skills[i].m_ID, "BasePetSkillID") == req.m_SkillID)
 			{
 				index = i;
 			}
 		}
 		int skill = index < 0 ? req.m_SkillID : pet.m_Skill.m_Skills[index].m_ID;
-		int next = GameServer.Cell("petlearnskill", skill, "NextSkillID");
-		int book = GameServer.Cell("petlearnskill", skill, "CostItemID");
-		int count = GameServer.Cell("petlearnskill", skill, "CostItemCount");
-		if (pet == null || next <= 0 || pet.m_Level < GameServer.Cell("petlearnskill", skill, "NeedPetLevel") || !HasGather(book, count))
+		int next = Int(Table("petlearnskill"), skill, "NextSkillID");
+		int book = Int(Table("petlearnskill"), skill, "CostItemID");
+		int count = Int(Table("petlearnskill"), skill, "CostItemCount");
+		if (pet == null || next <= 0 || pet.m_Level < Int(Table("petlearnskill"), skill, "NeedPetLevel") || Held(book) < count)
 		{
 			ack.m_Result = ERR_ITEM;
 			Send(ack);
 			return;
 		}
-		TakeGather(book, count);
+		TakeItems(book, count);
 		if (index < 0)
 		{
 			index = pet.m_Skill.m_Count++;
@@ -845,16 +837,16 @@ public partial class GameSession
 			return;
 		}
 		int tid = item.m_Item.m_TID;
-		int price = GameServer.Cell("item", tid, "Value");
+		int price = Int(Table("item"), tid, "Value");
 		for (int level = 1; level <= item.m_Item.m_UP; level++)
 		{
-			price += GameServer.Cell("runeitemup", tid * 100 + level, "UpRuneCost");
+			price += Int(Table("runeitemup"), tid * 100 + level, "UpRuneCost");
 		}
 		items.m_Coin2 += price * item.m_Item.m_CT;
 		RemoveItem(item);
 		SC_MOVE_ITEM_ACK ack = new SC_MOVE_ITEM_ACK();
 		ack.m_Info = req;
 		Send(ack);
-		SendMoney(items);
+		SendMoney();
 	}
 }

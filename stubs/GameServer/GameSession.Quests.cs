@@ -7,16 +7,13 @@ using System.Runtime.CompilerServices;
 
 /// <summary>
 /// What the server keeps of one role's tasks: the tasks held with their progress, those paid, the
-/// items the tasks gave, the random tasks done and the gold they cost, and the NPC events.
+/// random tasks done, and the NPC events.
 /// </summary>
 public class GameQuests
 {
 	public Dictionary<int, int> m_Tasks = new Dictionary<int, int>();
 	public HashSet<int> m_Paid = new HashSet<int>();
-	public Dictionary<int, int> m_Items = new Dictionary<int, int>();
 	public int m_RandomDone;
-	public long m_Gold;
-	public uint m_NextItem;
 	public uint m_LevelID;
 	public DateTime m_FirstEnter;
 	public HashSet<int> m_EventsDone = new HashSet<int>();
@@ -70,13 +67,6 @@ public partial class GameSession
 		return info;
 	}
 
-	static int Cell(Dictionary<string, string> row, string column)
-	{
-		int value;
-		int.TryParse(row[column], out value);
-		return value;
-	}
-
 	static Dictionary<string, string> Mission(int taskID)
 	{
 		Dictionary<string, string> row;
@@ -100,17 +90,16 @@ public partial class GameSession
 				return quests;
 			}
 			quests = new GameQuests();
-			quests.m_Gold = BaseProperty(m_Role).m_NonMoney;
 			quests.m_FirstEnter = DateTime.UtcNow;
 			HashSet<int> follows = new HashSet<int>();
 			foreach (Dictionary<string, string> row in s_Missions.Values)
 			{
-				follows.Add(Cell(row, "NextMainTaskID"));
+				follows.Add(Int(row, "NextMainTaskID"));
 			}
 			foreach (KeyValuePair<int, Dictionary<string, string>> mission in s_Missions)
 			{
-				int type = Cell(mission.Value, "TaskType");
-				if (type != (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random && !follows.Contains(mission.Key) && Cell(mission.Value, "TaskStartLevel") <= m_Role.m_Level)
+				int type = Int(mission.Value, "TaskType");
+				if (type != (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random && !follows.Contains(mission.Key) && Int(mission.Value, "TaskStartLevel") <= m_Role.m_Level)
 				{
 					quests.m_Tasks[mission.Key] = 0;
 				}
@@ -180,14 +169,12 @@ public partial class GameSession
 	int Progress(GameQuests quests, int taskID)
 	{
 		Dictionary<string, string> mission = Mission(taskID);
-		switch ((HeaderProto.EMainTaskCondition)Cell(mission, "c0_Condtion"))
+		switch ((HeaderProto.EMainTaskCondition)Int(mission, "c0_Condtion"))
 		{
 		case HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_RoleLevel:
 			return m_Role.m_Level;
 		case HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_HaveItem:
-			int count;
-			quests.m_Items.TryGetValue(Cell(mission, "c0_Para0"), out count);
-			return count;
+			return Held(Int(mission, "c0_Para0"));
 		}
 		return quests.m_Tasks[taskID];
 	}
@@ -196,14 +183,14 @@ public partial class GameSession
 	{
 		Dictionary<string, string> mission = Mission(taskID);
 		int progress = Progress(quests, taskID);
-		switch ((HeaderProto.EMainTaskCondition)Cell(mission, "c0_Condtion"))
+		switch ((HeaderProto.EMainTaskCondition)Int(mission, "c0_Condtion"))
 		{
 		case 0:
 			return true;
 		case HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_RoleLevel:
-			return progress >= Cell(mission, "c0_Para0");
+			return progress >= Int(mission, "c0_Para0");
 		}
-		return progress >= Cell(mission, "c0_Para1");
+		return progress >= Int(mission, "c0_Para1");
 	}
 
 	/// <summary>
@@ -212,7 +199,7 @@ public partial class GameSession
 	static bool ActivityOpen(Dictionary<string, string> mission)
 	{
 		Dictionary<string, string> activity;
-		if (!s_Activities.TryGetValue(Cell(mission, "ActivityID"), out activity))
+		if (!s_Activities.TryGetValue(Int(mission, "ActivityID"), out activity))
 		{
 			return true;
 		}
@@ -245,7 +232,7 @@ public partial class GameSession
 		}
 		quests.m_Tasks.Remove(taskID);
 		quests.m_Paid.Add(taskID);
-		if (Cell(mission, "TaskType") == (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random)
+		if (Int(mission, "TaskType") == (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random)
 		{
 			quests.m_RandomDone++;
 		}
@@ -255,14 +242,14 @@ public partial class GameSession
 		Send(remove);
 		for (int i = 0; i < 3; i++)
 		{
-			GiveItem(quests, Cell(mission, "r" + i + "_ItemID"), Cell(mission, "r" + i + "_Count"));
+			GiveItem(quests, Int(mission, "r" + i + "_ItemID"), Int(mission, "r" + i + "_Count"));
 		}
 		return true;
 	}
 
 	void GiveNextTask(GameQuests quests, int taskID)
 	{
-		int next = Cell(Mission(taskID), "NextMainTaskID");
+		int next = Int(Mission(taskID), "NextMainTaskID");
 		if (next != 0 && Mission(next) != null)
 		{
 			GiveTask(quests, next);
@@ -295,18 +282,11 @@ public partial class GameSession
 		{
 			return;
 		}
-		int held;
-		quests.m_Items.TryGetValue(itemID, out held);
-		quests.m_Items[itemID] = held + count;
-		CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
-		enter.m_Item.m_UID = ((ulong)itemID << 32) | ++quests.m_NextItem;
-		enter.m_Item.m_TID = itemID;
-		enter.m_Item.m_CT = count;
-		Send(enter);
+		GiveItem(itemID, count);
 		foreach (int taskID in new List<int>(quests.m_Tasks.Keys))
 		{
 			Dictionary<string, string> mission = Mission(taskID);
-			if (Cell(mission, "c0_Condtion") == (int)HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_HaveItem && Cell(mission, "c0_Para0") == itemID)
+			if (Int(mission, "c0_Condtion") == (int)HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_HaveItem && Int(mission, "c0_Para0") == itemID)
 			{
 				SendTaskProgress(quests, taskID);
 			}
@@ -324,7 +304,7 @@ public partial class GameSession
 		{
 			foreach (int taskID in new List<int>(quests.m_Tasks.Keys))
 			{
-				if (Cell(Mission(taskID), "TaskType") == type && PayTask(quests, taskID))
+				if (Int(Mission(taskID), "TaskType") == type && PayTask(quests, taskID))
 				{
 					ack.m_ID[ack.m_Count++] = taskID;
 					GiveNextTask(quests, taskID);
@@ -346,7 +326,7 @@ public partial class GameSession
 			List<int> pool = new List<int>();
 			foreach (KeyValuePair<int, Dictionary<string, string>> mission in s_Missions)
 			{
-				if (Cell(mission.Value, "TaskType") != (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random)
+				if (Int(mission.Value, "TaskType") != (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random)
 				{
 					continue;
 				}
@@ -361,13 +341,13 @@ public partial class GameSession
 				return;
 			}
 			Dictionary<string, string> cost;
-			if (s_QuestCosts.TryGetValue(quests.m_RandomDone + 1, out cost) && Cell(cost, "CostType") != 0)
+			if (s_QuestCosts.TryGetValue(quests.m_RandomDone + 1, out cost) && Int(cost, "CostType") != 0)
 			{
-				if (Cell(cost, "CostType") != 1 || quests.m_Gold < Cell(cost, "Cost"))
+				if (Int(cost, "CostType") != 1 || CanPay((int)HeaderProto.ECostType.ECostType_Money, Int(cost, "Cost"), 0) != SHOP_OK)
 				{
 					return;
 				}
-				quests.m_Gold -= Cell(cost, "Cost");
+				Pay((int)HeaderProto.ECostType.ECostType_Money, Int(cost, "Cost"), 0);
 			}
 			GiveTask(quests, pool[new Random((int)m_Role.m_DBRoleId + quests.m_RandomDone).Next(pool.Count)]);
 		}
@@ -382,7 +362,7 @@ public partial class GameSession
 		lock (quests)
 		{
 			Dictionary<string, string> mission = Mission(taskID);
-			if (mission == null || Cell(mission, "TaskType") != (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random || !quests.m_Tasks.Remove(taskID))
+			if (mission == null || Int(mission, "TaskType") != (int)HeaderProto.EMainTaskType.MTASK_TYPE_Random || !quests.m_Tasks.Remove(taskID))
 			{
 				return;
 			}
@@ -426,7 +406,7 @@ public partial class GameSession
 			foreach (int taskID in new List<int>(quests.m_Tasks.Keys))
 			{
 				Dictionary<string, string> mission = Mission(taskID);
-				if (Cell(mission, "c0_Condtion") == (int)HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_Level && Cell(mission, "c0_Para0") == quests.m_LevelID)
+				if (Int(mission, "c0_Condtion") == (int)HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_Level && Int(mission, "c0_Para0") == quests.m_LevelID)
 				{
 					quests.m_Tasks[taskID]++;
 					SendTaskProgress(quests, taskID);

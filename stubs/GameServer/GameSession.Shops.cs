@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the role's money and bag, its shops, draws, rewards and packages, priced and stocked by the tables the client ships.
+// Stand-in for the game's server: the tables it reads, paying a cost, and the role's shops, draws, rewards and packages, priced and stocked by the tables the client ships.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -7,18 +7,10 @@ using System.Runtime.CompilerServices;
 using LitJson;
 
 /// <summary>
-/// What the server keeps for a role besides its SRoleInfo: money, EP, bag and gathered pieces, and
-/// the state of its shops, draws, rewards and packages.
+/// What the server keeps of a role's shops, draws, rewards and packages.
 /// </summary>
 public class GameShopRole
 {
-	public uint m_NonMoney = 1000;
-	public uint m_NonCash = 300;
-	public uint m_Cash;
-	public int m_EP = 100;
-	public List<HeaderProto.SXITEM> m_Bag = new List<HeaderProto.SXITEM>();
-	public Dictionary<int, int> m_Gathers = new Dictionary<int, int>();
-	public ulong m_NextUID = 1;
 	public Dictionary<int, GameShop> m_Shops = new Dictionary<int, GameShop>();
 	public DateTime m_MysteryEnd;
 	public Dictionary<int, GameGacha> m_Gachas = new Dictionary<int, GameGacha>();
@@ -67,35 +59,46 @@ public partial class GameSession
 		get { return s_ShopRoles.GetValue(m_Role, r => new GameShopRole()); }
 	}
 
+	static Dictionary<string, Dictionary<int, Dictionary<string, string>>> s_Tables = new Dictionary<string, Dictionary<int, Dictionary<string, string>>>();
+
 	/// <summary>
-	/// A table of the client's Resources/$Conf, its rows by the first cell.
+	/// A table of the client's Resources/$Conf, its rows by the first cell, read once.
 	/// </summary>
 	public static Dictionary<int, Dictionary<string, string>> Table(string name)
 	{
-		Dictionary<int, Dictionary<string, string>> rows = new Dictionary<int, Dictionary<string, string>>();
-		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", name + ".txt");
-		if (!File.Exists(file))
+		lock (s_Tables)
 		{
+			Dictionary<int, Dictionary<string, string>> rows;
+			if (s_Tables.TryGetValue(name, out rows))
+			{
+				return rows;
+			}
+			rows = new Dictionary<int, Dictionary<string, string>>();
+			s_Tables[name] = rows;
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", name + ".txt");
+			if (!File.Exists(file))
+			{
+				return rows;
+			}
+			string[] lines = File.ReadAllLines(file);
+			string[] header = lines[0].Split(',');
+			for (int i = 1; i < lines.Length; i++)
+			{
+				string[] cells = lines[i].Split(',');
+				int key;
+				if (cells.Length < header.Length || !int.TryParse(cells[0], out key))
+				{
+					continue;
+				}
+				Dictionary<string, string> row = new Dictionary<string, string>();
+				for (int c = 0; c < header.Length; c++)
+				{
+					row[header[c]] = cells[c];
+				}
+				rows[key] = row;
+			}
 			return rows;
 		}
-		string[] lines = File.ReadAllLines(file);
-		string[] header = lines[0].Split(',');
-		for (int i = 1; i < lines.Length; i++)
-		{
-			string[] cells = lines[i].Split(',');
-			int key;
-			if (cells.Length < header.Length || !int.TryParse(cells[0], out key))
-			{
-				continue;
-			}
-			Dictionary<string, string> row = new Dictionary<string, string>();
-			for (int c = 0; c < header.Length; c++)
-			{
-				row[header[c]] = cells[c];
-			}
-			rows[key] = row;
-		}
-		return rows;
 	}
 
 	static int Int(Dictionary<string, string> row, string column)
@@ -103,6 +106,15 @@ public partial class GameSession
 		int value;
 		string cell;
 		return row.TryGetValue(column, out cell) && int.TryParse(cell, out value) ? value : 0;
+	}
+
+	/// <summary>
+	/// A cell of a table's row as a number, 0 for a missing row.
+	/// </summary>
+	static int Int(Dictionary<int, Dictionary<string, string>> table, int key, string column)
+	{
+		Dictionary<string, string> row;
+		return table.TryGetValue(key, out row) ? Int(row, column) : 0;
 	}
 
 	static T[] Filled<T>(T[] array) where T : new()
@@ -117,56 +129,22 @@ public partial class GameSession
 		return array;
 	}
 
-	void FillMoney(CliProto.SC_SELF_BASE_PRO pro)
-	{
-		GameShopRole shop = ShopRole;
-		pro.m_NonMoney = shop.m_NonMoney;
-		pro.m_NonCash = shop.m_NonCash;
-		pro.m_Cash = shop.m_Cash;
-		pro.m_EP = shop.m_EP;
-	}
-
-	/// <summary>
-	/// Tells the client the role's money after a change.
-	/// </summary>
-	void SendMoney()
-	{
-		CliProto.SC_SELF_BASE_PRO pro = BaseProperty(m_Role);
-		CliProto.SC_SELF_VOLATILE_PRO ntf = new CliProto.SC_SELF_VOLATILE_PRO();
-		ntf.m_Level = pro.m_Level;
-		ntf.m_NonMoney = pro.m_NonMoney;
-		ntf.m_NonCash = pro.m_NonCash;
-		ntf.m_Cash = pro.m_Cash;
-		ntf.m_EP = pro.m_EP;
-		ntf.m_Experience = pro.m_Experience;
-		ntf.m_AP = pro.m_AP;
-		ntf.m_NewCoin1 = pro.m_NewCoin1;
-		ntf.m_NewCoin2 = pro.m_NewCoin2;
-		ntf.m_NewCoin3 = pro.m_NewCoin3;
-		ntf.m_NewCoin4 = pro.m_NewCoin4;
-		ntf.m_NewCoin5 = pro.m_NewCoin5;
-		ntf.m_MilitaryLevel = pro.m_MilitaryLevel;
-		Send(ntf);
-	}
-
 	/// <summary>
 	/// The result code of paying: cash takes the free cash first, then the paid; a gathered item
 	/// (cost type -2) pays with its pieces.
 	/// </summary>
 	byte CanPay(int costType, int cost, int costItem)
 	{
-		GameShopRole shop = ShopRole;
-		int pieces;
-		shop.m_Gathers.TryGetValue(costItem, out pieces);
-		if (costType == (int)HeaderProto.ECostType.ECostType_Cash && shop.m_NonCash + shop.m_Cash < cost)
+		RoleItems items = Items();
+		if (costType == (int)HeaderProto.ECostType.ECostType_Cash && items.m_NonCash + items.m_Cash < cost)
 		{
 			return SHOP_NOCASH;
 		}
-		if (costType == (int)HeaderProto.ECostType.ECostType_Money && shop.m_NonMoney < cost)
+		if (costType == (int)HeaderProto.ECostType.ECostType_Money && items.m_Money < cost)
 		{
 			return SHOP_NOMONEY;
 		}
-		if (costType == (int)HeaderProto.ECostType.ECostType_GatherItem && pieces < cost)
+		if (costType == (int)HeaderProto.ECostType.ECostType_GatherItem && Held(costItem) < cost)
 		{
 			return SHOP_COST;
 		}
@@ -175,83 +153,23 @@ public partial class GameSession
 
 	void Pay(int costType, int cost, int costItem)
 	{
-		GameShopRole shop = ShopRole;
+		RoleItems items = Items();
 		if (costType == (int)HeaderProto.ECostType.ECostType_GatherItem)
 		{
-			Give(costItem, -cost);
+			TakeItems(costItem, cost);
 			return;
 		}
 		if (costType == (int)HeaderProto.ECostType.ECostType_Cash)
 		{
-			uint free = Math.Min(shop.m_NonCash, (uint)cost);
-			shop.m_NonCash -= free;
-			shop.m_Cash -= (uint)cost - free;
+			uint free = Math.Min(items.m_NonCash, (uint)cost);
+			items.m_NonCash -= free;
+			items.m_Cash -= (uint)cost - free;
 		}
 		else if (costType == (int)HeaderProto.ECostType.ECostType_Money)
 		{
-			shop.m_NonMoney -= (uint)cost;
+			items.m_Money -= (uint)cost;
 		}
 		SendMoney();
-	}
-
-	/// <summary>
-	/// The bag places the items would take: pieces (class 101) are gathered, not bagged.
-	/// </summary>
-	bool BagHasRoom(int count)
-	{
-		return ShopRole.m_Bag.Count + count <= BagSize;
-	}
-
-	static bool IsPiece(int templateID)
-	{
-		Dictionary<string, string> row;
-		return ItemTable().TryGetValue(templateID, out row) && Int(row, "Class") == 101;
-	}
-
-	static Dictionary<int, Dictionary<string, string>> s_Items;
-
-	static Dictionary<int, Dictionary<string, string>> ItemTable()
-	{
-		if (s_Items == null)
-		{
-			s_Items = Table("item");
-		}
-		return s_Items;
-	}
-
-	void Give(int templateID, int count)
-	{
-		GameShopRole shop = ShopRole;
-		if (IsPiece(templateID))
-		{
-			int have;
-			shop.m_Gathers.TryGetValue(templateID, out have);
-			shop.m_Gathers[templateID] = have + count;
-			if (have + count <= 0)
-			{
-				shop.m_Gathers.Remove(templateID);
-				CliProto.SC_GATHER_SINGLE_LEAVE_NTF leave = new CliProto.SC_GATHER_SINGLE_LEAVE_NTF();
-				leave.m_ID = templateID;
-				Send(leave);
-				return;
-			}
-			CliProto.SC_GATHER_SINGLE_ENTER_NTF gather = new CliProto.SC_GATHER_SINGLE_ENTER_NTF();
-			gather.m_ID = templateID;
-			gather.m_CT = have + count;
-			Send(gather);
-			return;
-		}
-		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
-		item.m_UID = m_Role.m_DBRoleId * 100000 + shop.m_NextUID++;
-		item.m_TID = templateID;
-		item.m_CT = count;
-		Filled(item.m_GEM);
-		Filled(item.m_RD);
-		Filled(item.m_RD2);
-		shop.m_Bag.Add(item);
-		CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
-		enter.m_Item = item;
-		Send(enter);
 	}
 
 	/// <summary>
@@ -473,56 +391,12 @@ public partial class GameSession
 			return SHOP_BAGFULL;
 		}
 		Pay(costType, cost, costItem);
-		Give(itemID, Int(row, "ItemNum"));
+		GiveItem(itemID, Int(row, "ItemNum"));
 		goods.m_Bought++;
 		ack.m_ItemCount = 1;
 		ack.m_Items[0].m_GoodsId = (uint)itemID;
 		ack.m_Items[0].m_Num = (uint)Int(row, "ItemNum");
 		return SHOP_OK;
-	}
-
-	/// <summary>
-	/// How many of the item the role holds, bagged or gathered.
-	/// </summary>
-	int Held(int templateID)
-	{
-		GameShopRole shop = ShopRole;
-		int count;
-		if (shop.m_Gathers.TryGetValue(templateID, out count))
-		{
-			return count;
-		}
-		foreach (HeaderProto.SXITEM item in shop.m_Bag)
-		{
-			count += item.m_TID == templateID ? item.m_CT : 0;
-		}
-		return count;
-	}
-
-	void Take(int templateID, int count)
-	{
-		if (IsPiece(templateID))
-		{
-			Give(templateID, -count);
-			return;
-		}
-		foreach (HeaderProto.SXITEM item in ShopRole.m_Bag.FindAll(i => i.m_TID == templateID))
-		{
-			int taken = Math.Min(count, item.m_CT);
-			item.m_CT -= taken;
-			count -= taken;
-			if (item.m_CT > 0)
-			{
-				CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
-				enter.m_Item = item;
-				Send(enter);
-				continue;
-			}
-			ShopRole.m_Bag.Remove(item);
-			CliProto.SC_ROLE_BAG_SINGLE_LEAVE_NTF leave = new CliProto.SC_ROLE_BAG_SINGLE_LEAVE_NTF();
-			leave.m_ItemUUID = item.m_UID;
-			Send(leave);
-		}
 	}
 
 	/// <summary>
@@ -536,7 +410,7 @@ public partial class GameSession
 		{
 			Dictionary<string, string> row;
 			HeaderProto.SBaseItemInfo picked = req.m_Items[i];
-			if (picked.m_Num <= 0 || Held(picked.m_TemplateId) < picked.m_Num || !ItemTable().TryGetValue(picked.m_TemplateId, out row) || Int(row, "GenItemCount") <= 0)
+			if (picked.m_Num <= 0 || Held(picked.m_TemplateId) < picked.m_Num || !Table("item").TryGetValue(picked.m_TemplateId, out row) || Int(row, "GenItemCount") <= 0)
 			{
 				ack.m_Result = SHOP_FAIL;
 				Send(ack);
@@ -545,9 +419,9 @@ public partial class GameSession
 		}
 		for (int i = 0; i < req.m_Count; i++)
 		{
-			Dictionary<string, string> row = ItemTable()[req.m_Items[i].m_TemplateId];
-			Take(req.m_Items[i].m_TemplateId, req.m_Items[i].m_Num);
-			Give(Int(row, "GenItemID"), Int(row, "GenItemCount") * req.m_Items[i].m_Num);
+			Dictionary<string, string> row = Table("item")[req.m_Items[i].m_TemplateId];
+			TakeItems(req.m_Items[i].m_TemplateId, req.m_Items[i].m_Num);
+			GiveItem(Int(row, "GenItemID"), Int(row, "GenItemCount") * req.m_Items[i].m_Num);
 			ack.m_Items[ack.m_Count].m_TemplateId = Int(row, "GenItemID");
 			ack.m_Items[ack.m_Count].m_Num = Int(row, "GenItemCount") * req.m_Items[i].m_Num;
 			ack.m_Count++;
@@ -734,7 +608,7 @@ public partial class GameSession
 	{
 		foreach (CliProto.SGatchaItemInfo item in ShopRole.m_Drawn)
 		{
-			Give(item.m_ItemInfo.m_TemplateId, item.m_ItemInfo.m_Num);
+			GiveItem(item.m_ItemInfo.m_TemplateId, item.m_ItemInfo.m_Num);
 		}
 		ShopRole.m_Drawn.Clear();
 	}
@@ -771,7 +645,7 @@ public partial class GameSession
 			{
 				ack.m_DropItems[ack.m_DropCount++] = itemID;
 			}
-			int grade = 5 - Int(ItemTable()[itemID], "Quility");
+			int grade = 5 - Int(Table("item"), itemID, "Quility");
 			ack.m_ProvideRate[grade] += (ushort)(Int(drop, "Weight") * 10000 / total);
 		}
 		Send(ack);
@@ -838,7 +712,7 @@ public partial class GameSession
 		else
 		{
 			ShopRole.m_Meals[req.m_DayFoodID] = DateTime.Today;
-			ShopRole.m_EP += Int(meal, "EP");
+			Items().m_EP += Int(meal, "EP");
 			ack.m_Result = (byte)HeaderProto.EReceiveEPResult.EReceiveEPResult_Success;
 			SendMoney();
 		}
@@ -859,7 +733,7 @@ public partial class GameSession
 			{
 				if (Int(row, "Month") == DateTime.Today.Month && Int(row, "LoginDays") == ShopRole.m_SignCount)
 				{
-					Give(Int(row, "ItemID"), Int(row, "ItemNum"));
+					GiveItem(Int(row, "ItemID"), Int(row, "ItemNum"));
 				}
 			}
 			ack.m_OK = 1;
@@ -894,7 +768,7 @@ public partial class GameSession
 			{
 				if (Int(row, "ItemId" + i) != 0)
 				{
-					Give(Int(row, "ItemId" + i), Int(row, "ItemNum" + i));
+					GiveItem(Int(row, "ItemId" + i), Int(row, "ItemNum" + i));
 				}
 			}
 		}
@@ -940,7 +814,7 @@ public partial class GameSession
 		ack.m_Cost = Int(row, "CostCash");
 		ack.m_Crit = Random.Shared.Next(10000) < Int(row, "CritRate") ? 20000 : 10000;
 		ack.m_Add = (Int(row, "GetMoney") + m_Role.m_Level * 100 + (800 + m_Role.m_Level * 4) * (used + 1)) * ack.m_Crit / 10000;
-		ShopRole.m_NonMoney += (uint)ack.m_Add;
+		Items().m_Money += (uint)ack.m_Add;
 		Pay((int)HeaderProto.ECostType.ECostType_Cash, (int)ack.m_Cost, 0);
 		ShopRole.m_DianJinUsed++;
 		ack.m_UsedTimes = ShopRole.m_DianJinUsed;
@@ -1066,7 +940,7 @@ public partial class GameSession
 		if (ack.m_Result == SHOP_OK)
 		{
 			Pay((int)HeaderProto.ECostType.ECostType_Cash, Int(item, "Price"), 0);
-			Give(Int(item, "ItemId"), Int(item, "ItemNum"));
+			GiveItem(Int(item, "ItemId"), Int(item, "ItemNum"));
 			ShopRole.m_Packages[req.m_PackageID] = bought + 1;
 			ack.m_ItemCount = 1;
 			ack.m_Items[0].m_TemplateId = Int(item, "ItemId");

@@ -59,7 +59,7 @@ public partial class GameSession
 			m_InScene = true;
 			if (!Social.m_Roles.ContainsKey(m_Role.m_DBRoleId))
 			{
-				Social.Post(m_Role.m_DBRoleId, "Welcome to the town, " + GameServer.Text(m_Role.m_RoleName) + "!", Social.NewItem(WelcomeItemTID, 5));
+				Social.Post(m_Role.m_DBRoleId, "Welcome to the town, " + GameServer.Text(m_Role.m_RoleName) + "!", Item(0, WelcomeItemTID, 5));
 			}
 			Social.m_Roles[m_Role.m_DBRoleId] = m_Role;
 			Social.m_Online.Add(this);
@@ -338,17 +338,13 @@ public partial class GameSession
 		{
 			return MAIL_ERR_NOT_FOUND;
 		}
-		List<HeaderProto.SXITEM> bag = GameSocial.Of(Social.m_Bags, m_Role.m_DBRoleId);
-		if (bag.Count + mail.m_ItemCount > BagSize)
+		if (!BagHasRoom(mail.m_ItemCount))
 		{
 			return MAIL_ERR_BAG_FULL;
 		}
 		for (int i = 0; i < mail.m_ItemCount; i++)
 		{
-			bag.Add(mail.m_Items[i]);
-			CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF enter = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
-			enter.m_Item = mail.m_Items[i];
-			Send(enter);
+			GiveItem(mail.m_Items[i].m_TID, mail.m_Items[i].m_CT);
 			mail.m_Items[i] = null;
 		}
 		mail.m_ItemCount = 0;
@@ -587,11 +583,6 @@ public partial class GameSession
 		CliProto.SC_GUILD_BASEINFO_ACK info = null;
 		lock (Social.m_Lock)
 		{
-			uint gold;
-			if (!Social.m_Gold.TryGetValue(m_Role.m_DBRoleId, out gold))
-			{
-				gold = BaseProperty(m_Role).m_NonMoney;
-			}
 			HeaderProto.EGuildCreateResult result = HeaderProto.EGuildCreateResult.EGuildCreateResult_OK;
 			if (Social.GuildOf(m_Role.m_DBRoleId) != null)
 			{
@@ -613,14 +604,14 @@ public partial class GameSession
 			{
 				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_Cash;
 			}
-			else if (gold < GameSocial.GuildGoldPrice)
+			else if (CanPay((int)HeaderProto.ECostType.ECostType_Money, GameSocial.GuildGoldPrice, 0) != SHOP_OK)
 			{
 				result = HeaderProto.EGuildCreateResult.EGuildCreateResult_Money;
 			}
 			ack.m_Ack.m_Result = (int)result;
 			if (result == HeaderProto.EGuildCreateResult.EGuildCreateResult_OK)
 			{
-				Social.m_Gold[m_Role.m_DBRoleId] = gold - GameSocial.GuildGoldPrice;
+				Pay((int)HeaderProto.ECostType.ECostType_Money, GameSocial.GuildGoldPrice, 0);
 				GameGuild guild = new GameGuild();
 				guild.m_DBID = Social.m_NextGuildDBID++;
 				guild.m_ID = Social.m_Guilds.Count + 1;

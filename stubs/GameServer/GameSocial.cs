@@ -49,12 +49,9 @@ public class GameSocial
 	public Dictionary<ulong, HeaderProto.SRoleInfo> m_Roles = new Dictionary<ulong, HeaderProto.SRoleInfo>();
 	public Dictionary<ulong, List<ulong>> m_Friends = new Dictionary<ulong, List<ulong>>();
 	public Dictionary<ulong, List<HeaderProto.SMailDetail>> m_Mails = new Dictionary<ulong, List<HeaderProto.SMailDetail>>();
-	public Dictionary<ulong, List<HeaderProto.SXITEM>> m_Bags = new Dictionary<ulong, List<HeaderProto.SXITEM>>();
 	public ulong m_NextMailID = 1;
 	public List<GameGuild> m_Guilds = new List<GameGuild>();
-	public Dictionary<ulong, uint> m_Gold = new Dictionary<ulong, uint>();
 	public ulong m_NextGuildDBID = 50001;
-	public ulong m_NextItemUID = 7000000001;
 
 	public GameSession FindOnline(string name)
 	{
@@ -97,24 +94,6 @@ public class GameSocial
 			lists[dbID] = list;
 		}
 		return list;
-	}
-
-	public HeaderProto.SXITEM NewItem(int tid, int count)
-	{
-		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
-		item.m_UID = m_NextItemUID++;
-		item.m_TID = tid;
-		item.m_CT = count;
-		for (int i = 0; i < item.m_GEM.Length; ++i)
-		{
-			item.m_GEM[i] = new HeaderProto.SXGEM();
-		}
-		for (int i = 0; i < item.m_RD.Length; ++i)
-		{
-			item.m_RD[i] = new HeaderProto.SXSAP();
-			item.m_RD2[i] = new HeaderProto.SXSAP();
-		}
-		return item;
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 // Stand-in for the game's server: starts the HTTP front (server list, login) and the TCP session on 127.0.0.1.
 using System;
-using System.IO;
 using System.Threading;
 
 public static class Program
@@ -21,7 +20,6 @@ public static class Program
 			}
 		}
 		GameServer server = new GameServer(httpPort, tcpPort);
-		server.m_NewRole = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "NewRole.txt"));
 		server.Start();
 		Console.WriteLine("game server on 127.0.0.1: http " + httpPort + ", tcp " + tcpPort);
 		Thread.Sleep(Timeout.Infinite);

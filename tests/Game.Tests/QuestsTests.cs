@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -42,12 +43,16 @@ public class QuestsTests : IDisposable
 	}
 
 	/// <summary>
-	/// A new role in the town, on a server of its own, with the tasks the server gave it on entering.
+	/// A new role in the town, on a server of its own, with the tasks the server gave it on entering
+	/// and gold for one paid random draw.
 	/// </summary>
 	static void EnterTown()
 	{
 		LoginUI login = s_login.LoginScene();
 		GameServer server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
+		List<string> newRole = new List<string>(server.m_NewRole);
+		newRole.Add("money 1000");
+		server.m_NewRole = newRole.ToArray();
 		server.Start();
 		LoginUI.m_bAgreementOver = true;
 		EyeSDK.Login_with_guest();
@@ -58,7 +63,7 @@ public class QuestsTests : IDisposable
 		LoginTests.CreateRole("Quester" + ++s_roles);
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		LoginTests.Until(() => Find(Bars + "btn_gmquest/MiniTaskBar") != null && Singleton<sdGlobalDatabase>.Instance.mainChar.AutoFightSystem != null);
-		LoginTests.Until(() => UIMgr.Get_ListUI_Count() != 0);
+		LoginTests.Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
 		UIMgr.Hide_all();
 	}
 

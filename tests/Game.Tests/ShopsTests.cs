@@ -66,11 +66,15 @@ public class ShopsTests : IDisposable
 
 	/// <summary>
 	/// The guest's new role in the town, signed in through the login scene against a new game
-	/// server on free ports, so that the role starts as a new role does.
+	/// server on free ports, so that the role starts as a new role does, with the 1000 gold the
+	/// tests count from.
 	/// </summary>
 	static void Town()
 	{
 		s_server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
+		List<string> newRole = new List<string>(s_server.m_NewRole);
+		newRole.Add("money 1000");
+		s_server.m_NewRole = newRole.ToArray();
 		s_server.Start();
 		SdkTests.LogoSdk();
 		string url = "http://127.0.0.1:" + s_server.m_HttpPort + "/";

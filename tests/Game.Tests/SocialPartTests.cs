@@ -214,6 +214,7 @@ public class SocialPeer : IDisposable
 public class SocialPartTests : IClassFixture<SocialTown>
 {
 	const string Chat = "NGUIRoot/UICamera/$TownUi/chatBigPanel2RE(Clone)";
+	const int SwordTID = 1001;
 
 	SocialTown m_Town;
 
@@ -328,7 +329,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 	{
 		lock (m_Town.m_Server.m_Social.m_Lock)
 		{
-			m_Town.m_Server.m_Social.Post(MyID, "Parcel", m_Town.m_Server.m_Social.NewItem(GameSession.WelcomeItemTID, 3));
+			m_Town.m_Server.m_Social.Post(MyID, "Parcel", GameSession.Item(0, GameSession.WelcomeItemTID, 3));
 		}
 		int iHad = Singleton<sdGameItemMgr>.Instance.GetItemCount(GameSession.WelcomeItemTID);
 		SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_mail");
@@ -348,23 +349,22 @@ public class SocialPartTests : IClassFixture<SocialTown>
 	public void AttachmentIsRefusedWhileTheBagIsFullAndStaysInTheMail()
 	{
 		HeaderProto.SMailDetail mail;
+		GameSession me = m_Town.Online(m_Town.m_Name);
+		int filler = 50 - Singleton<sdGameItemMgr>.Instance.GetBagItemCount();
+		for (int i = 0; i < filler; i++)
+		{
+			me.GiveItem(SwordTID, 1);
+		}
+		SocialTown.Until(() => Singleton<sdGameItemMgr>.Instance.GetBagItemCount() == 50);
 		lock (m_Town.m_Server.m_Social.m_Lock)
 		{
-			List<HeaderProto.SXITEM> bag = GameSocial.Of(m_Town.m_Server.m_Social.m_Bags, MyID);
-			while (bag.Count < 50)
-			{
-				bag.Add(m_Town.m_Server.m_Social.NewItem(GameSession.WelcomeItemTID, 1));
-			}
-			mail = m_Town.m_Server.m_Social.Post(MyID, "Too much", m_Town.m_Server.m_Social.NewItem(GameSession.WelcomeItemTID, 1));
+			mail = m_Town.m_Server.m_Social.Post(MyID, "Too much", GameSession.Item(0, GameSession.WelcomeItemTID, 1));
 		}
 		SocialTown.Until(() => Singleton<sdMailMgr>.Instance.GetMail(mail.m_MailID) != null);
 		Singleton<sdMailMgr>.Instance.Send_CS_GET_ITEM_FROM_MAIL_REQ(mail.m_MailID);
 		SocialTown.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text == "Your bag is full.");
 		Assert.Equal(1, Singleton<sdMailMgr>.Instance.GetMail(mail.m_MailID).m_ItemCount);
-		lock (m_Town.m_Server.m_Social.m_Lock)
-		{
-			GameSocial.Of(m_Town.m_Server.m_Social.m_Bags, MyID).RemoveRange(0, 50);
-		}
+		me.TakeItems(SwordTID, filler);
 	}
 
 	static void CreateGuild(string name)

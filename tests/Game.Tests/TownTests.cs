@@ -141,7 +141,7 @@ public class TownTests
 		Click(Town + "MainCity/right/Btn_powerup");
 		GameObject wnd = Find(UI + "PowerUpWnd(Clone)");
 		Assert.NotNull(wnd);
-		Assert.False(wnd.GetComponent<sdFailGuidePanel>().itemUp.activeSelf);
+		Assert.True(wnd.GetComponent<sdFailGuidePanel>().itemUp.activeSelf);
 		UnityTests.Run(1.1f);
 		Assert.False(powerUp.activeSelf);
 	}
