@@ -83,6 +83,10 @@ public class ItemsTests : IDisposable
 
 	static void Leave()
 	{
+		if (GameObject.Find("NGUIRoot/UICamera/$TownUi") != null)
+		{
+			UIMgr.Hide_all();
+		}
 		PlayerLoop.sceneLoader = null;
 		SDNetGlobal.Disconnect();
 		if (GameObject.Find("NGUIRoot") != null)
@@ -120,7 +124,7 @@ public class ItemsTests : IDisposable
 	{
 		Town();
 		OpenHeroInfo();
-		Assert.Equal("10", Text(Wnd + "propPanel/Level"));
+		Assert.Equal("1", Text(Wnd + "propPanel/Level"));
 		Assert.Equal("Recruit", Text(Wnd + "propPanel/MilitaryRank"));
 		Assert.Equal("sword1", Find(Wnd + "avatarbg/equipPanel/weapon/icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("armor1", Find(Wnd + "avatarbg/equipPanel/clothing/icon").GetComponent<UISprite>().spriteName);
@@ -145,7 +149,7 @@ public class ItemsTests : IDisposable
 	[Fact]
 	public void EnhanceOnceThenToTheMostTheStonesPay()
 	{
-		Town();
+		Town("level 10");
 		OpenEnhance();
 		Assert.Equal("Enhance to +1", Text(Up + "itemMakePanel/ItemUp_UpLevel"));
 		Click(Up + "itemMakePanel/btn_itemup");
@@ -231,12 +235,13 @@ public class ItemsTests : IDisposable
 	public void AFullBagRefusesTheGemTakenOut()
 	{
 		List<string> filler = new List<string>();
-		for (int i = 0; i < 42; i++)
+		for (int i = 0; i < 41; i++)
 		{
 			filler.Add("item 500 1");
 		}
 		Town(filler.ToArray());
-		Assert.Equal(50, Singleton<sdGameItemMgr>.Instance.GetBagItemCount());
+		// The new role's eight bag items, the stones and the day's sign-in award fill the bag.
+		LoginTests.Until(() => Singleton<sdGameItemMgr>.Instance.GetBagItemCount() == 50);
 		OpenHeroInfo();
 		Click(Wnd + "avatarbg/equipPanel/weapon");
 		Click(Up + "tabs/gemRadioBtn");

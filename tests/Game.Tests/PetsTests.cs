@@ -29,6 +29,7 @@ public class PetsTests
 	static void OpenPets(string card)
 	{
 		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(Grow + "panMyPet/" + card);
@@ -87,6 +88,7 @@ public class PetsTests
 	public void BreakThroughWithoutItsStonesIsRefused()
 	{
 		ItemsTests.Town("gather 62001 0");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(Grow + "tabs/RbGrowQh");
@@ -111,6 +113,7 @@ public class PetsTests
 	public void DeckTakesTheChosenPetThenFillsByScore()
 	{
 		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/btnPetWar");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(War + "bag/grid/PetWarCard(Clone)");

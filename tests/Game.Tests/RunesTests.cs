@@ -19,9 +19,10 @@ public class RunesTests
 		return Singleton<sdGameItemMgr>.Instance.GetItemByTid(templateID);
 	}
 
-	static void OpenSlot()
+	static void OpenSlot(params string[] newRole)
 	{
-		ItemsTests.Town();
+		ItemsTests.Town(newRole);
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_spell");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(Spell + "BigSpell0");
@@ -46,7 +47,7 @@ public class RunesTests
 	[Fact]
 	public void RuneUpgradeTakesItsCoinsAndMoneyAndIsRefusedWithoutThem()
 	{
-		OpenSlot();
+		OpenSlot("level 10");
 		ItemsTests.Click(Bag + "btnStrong");
 		Assert.Equal("[ffe2c7]3000 / 100", ItemsTests.Text("NGUIRoot/UICamera/SpellUpWnd(Clone)/txtCost"));
 		ItemsTests.Click("NGUIRoot/UICamera/SpellUpWnd(Clone)/btnUp");
@@ -54,7 +55,8 @@ public class RunesTests
 		Assert.Equal(2900, Role().NewCoin2);
 		Assert.Equal(5000u - 50, Role().NonMoney);
 
-		ItemsTests.Town("coin2 50");
+		ItemsTests.Town("coin2 50", "level 10");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_spell");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(Spell + "BigSpell0");
@@ -68,6 +70,7 @@ public class RunesTests
 	public void SaleOfAllWhiteRunesPaysTheirTotal()
 	{
 		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_spell");
 		ItemsTests.Wait(1f);
 		ItemsTests.Click(Spell + "btnEat");
