@@ -78,7 +78,8 @@ public class HomeUI : MonoBehaviour {
             Transform t = null;
             for(int i = 0; i < DestroyList.Length; ++ i) {
                 t = Singleton<sdGlobalDatabase>.Instance.UICamera.transform.FindChild(DestroyList[i]);
-                if(t != null && !t.gameObject.activeInHierarchy ) {
+                // A window still on the UI list comes back when the one over it closes.
+                if(t != null && !t.gameObject.activeInHierarchy && !UIMgr.Is_in_ui_list(t.GetComponent<CBaseUI>())) {
 					if (nNum >= nDelNum)
 						break;
 

@@ -482,6 +482,11 @@ public class UIMgr  : Singleton<UIMgr>
 		return _is_empty;
 	}
 
+	public static bool Is_in_ui_list(CBaseUI ui)
+	{
+		return m_List_UI.Contains(ui);
+	}
+
 	public static void GlobalHome()
 	{
 
