@@ -17,7 +17,6 @@ public class sdEnterScene
 		SDNetGlobal.setCallBackFunc(CliProto.SC_GET_SERVER_TIME_ACK.static_id, OnMessage_SC_GET_SERVER_TIME_ACK);
 		SDNetGlobal.setCallBackFunc(CliProto.SC_ROLE_BOOST_INFO_NTF.static_id, OnMessage_SC_ROLE_BOOST_INFO_NTF);
 		SDNetGlobal.setCallBackFunc(CliProto.GC_GET_LINE_INFO_ACK.static_id, OnMessage_GC_GET_LINE_INFO_ACK);
-		SDNetGlobal.setCallBackFunc(CliProto.SC_SKILL_INFO_NTF.static_id, OnMessage_SC_SKILL_INFO_NTF);
 		return true;
 	}
 
@@ -46,27 +45,13 @@ public class sdEnterScene
 	}
 
 	/// <summary>
-	/// A skill the role has, as its row of the skill table.
-	/// </summary>
-	static void OnMessage_SC_SKILL_INFO_NTF(int iMsgID, ref CMessage msg)
-	{
-		CliProto.SC_SKILL_INFO_NTF ntf = (CliProto.SC_SKILL_INFO_NTF)msg;
-		if (Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo == null)
-		{
-			Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo = new sdHashtable();
-		}
-		Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo[(int)ntf.m_Info.m_SkillID] = sdConfDataMgr.Instance().GetSelfSkill(ntf.m_Info.m_SkillID);
-	}
-
-	/// <summary>
-	/// The role's level, money, energy and experience as they change, on its properties and on its
-	/// character's.
+	/// The role's level, money and coins as they now are, on the base properties and on the hero.
 	/// </summary>
 	static void OnMessage_SC_SELF_VOLATILE_PRO(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_SELF_VOLATILE_PRO pro = (CliProto.SC_SELF_VOLATILE_PRO)msg;
 		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
-		foreach (sdPlayerProperty prop in new sdPlayerProperty[] { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp, mainChar != null ? mainChar.Property as sdPlayerProperty : null })
+		foreach (sdPlayerProperty prop in new sdPlayerProperty[] { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp, mainChar == null ? null : mainChar.Property as sdPlayerProperty })
 		{
 			if (prop == null)
 			{
@@ -84,6 +69,7 @@ public class sdEnterScene
 			prop.NewCoin3 = pro.m_NewCoin3;
 			prop.NewCoin4 = pro.m_NewCoin4;
 			prop.NewCoin5 = pro.m_NewCoin5;
+			prop.MilitaryLevel = pro.m_MilitaryLevel;
 		}
 	}
 

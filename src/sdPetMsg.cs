@@ -16,6 +16,9 @@ public class sdPetMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_INFO_NTF, msg_SCID_GATHER_INFO_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_SINGLE_ENTER_NTF, msg_SCID_GATHER_SINGLE_ENTER_NTF);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_GATHER_SINGLE_LEAVE_NTF, msg_SCID_GATHER_SINGLE_LEAVE_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_UP2_ACK, msg_SCID_PET_UP2_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_BR_ACK, msg_SCID_PET_BR_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PET_LEARN_SKILL_ACK, msg_SCID_PET_LEARN_SKILL_ACK);
 		return true;
 	}
 
@@ -25,6 +28,12 @@ public class sdPetMsg
 		for (int i = 0; i < ntf.m_Count; ++i)
 		{
 			Singleton<sdNewPetMgr>.Instance.SetPetBook(ntf.m_BattlePetBooks[i]);
+		}
+		sdUIPetWarPnl warPnl = UIMgr.Get<sdUIPetWarPnl>(eUI.PET_ARRANGE);
+		if (warPnl != null && warPnl.Is_visible())
+		{
+			warPnl.Refresh_arranged_team();
+			warPnl.Refresh_pet_bag_by_current_deck();
 		}
 	}
 
@@ -50,6 +59,63 @@ public class sdPetMsg
 	public static void msg_SCID_GATHER_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
 	{
 		Singleton<sdNewPetMgr>.Instance.petGatherItemDB.Remove(((SC_GATHER_SINGLE_LEAVE_NTF)msg).m_ID);
+	}
+
+	/// <summary>
+	/// The open pet window, for the replies of its requests.
+	/// </summary>
+	static sdUIPetGrowPnl GrowPnl()
+	{
+		sdUIPetGrowPnl pnl = UIMgr.Get<sdUIPetGrowPnl>(eUI.PET_GROW);
+		if (pnl == null || !pnl.Is_visible())
+		{
+			return null;
+		}
+		pnl.FindPetInfoData();
+		return pnl;
+	}
+
+	public static void msg_SCID_PET_UP2_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (((SC_PET_UP2_ACK)msg).m_Error != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("5565"), MSGCOLOR.Yellow);
+		}
+		else if (pnl != null)
+		{
+			pnl.OnPetUpChange();
+			pnl.OnStrongSuccess();
+		}
+	}
+
+	public static void msg_SCID_PET_BR_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (((SC_PET_BR_ACK)msg).m_Error != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("5567"), MSGCOLOR.Yellow);
+		}
+		else if (pnl != null)
+		{
+			pnl.SetNewPetPropForTupo();
+			pnl.RefreshAllUI();
+			pnl.CreateTupoEffect();
+		}
+	}
+
+	public static void msg_SCID_PET_LEARN_SKILL_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (((SC_PET_LEARN_SKILL_ACK)msg).m_Result != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(EyeLocale.GetLocalText("5556"), MSGCOLOR.Yellow);
+		}
+		else if (pnl != null)
+		{
+			pnl.m_iCurSelectSkillIndex = iPetSkillIndex;
+			pnl.OnPetSkillLevelUp();
+		}
 	}
 
 	public static void Send_CS_GATHER_ITEM_MERGE_REQ(int templateID)
@@ -141,7 +207,9 @@ public class sdPetMsg
 
 	public static void msg_SCID_PET_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
 	{
-		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo);
+		SPetInfo pet = ((SC_PET_SINGLE_ENTER_NTF)msg).m_PetInfo;
+		Singleton<sdNewPetMgr>.Instance.AddPet(pet);
+		collecting_data_mgr.Add_new_pet((int)pet.m_TemplateID);
 	}
 
 	public static void msg_SCID_PET_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)

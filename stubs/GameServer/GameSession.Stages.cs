@@ -139,14 +139,15 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// The skills of the role's job (and those every job has) that its level has reached.
+	/// The skills of the role's job (and those every job has) that its level has reached; passive
+	/// skills are learnt instead.
 	/// </summary>
 	void SendSkillInfo()
 	{
 		foreach (Dictionary<string, string> cells in ReadTable("skill"))
 		{
 			int job = int.Parse(cells["byJob"]);
-			if ((job == 0 || job == m_Role.m_BaseJob) && int.Parse(cells["nLearnLevel"]) <= m_Role.m_Level)
+			if ((job == 0 || job == m_Role.m_BaseJob) && cells["byIsPassive"] == "0" && int.Parse(cells["nLearnLevel"]) <= m_Role.m_Level)
 			{
 				CliProto.SC_SKILL_INFO_NTF ntf = new CliProto.SC_SKILL_INFO_NTF();
 				ntf.m_Info.m_SkillID = ushort.Parse(cells["dwTemplateID"]);
