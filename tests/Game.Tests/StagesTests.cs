@@ -104,6 +104,7 @@ public class StagesTests : System.IDisposable
 		Click("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure");
 		LoginTests.Until(() => Find(WorldMap + "/Campaign11") != null);
 		Click(WorldMap + "/Campaign11");
+		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
 		Click(LevelChoose + "/lv" + iButton);
 	}
 
