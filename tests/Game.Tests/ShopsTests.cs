@@ -382,8 +382,8 @@ public class ShopsTests : IDisposable
 		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0");
 		string buy = "$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)/Items/$EventPopupItem(Clone)/btn_buy";
 		Click(buy);
-		Until(() => Role.NonCash == 200);
-		Assert.Equal("The package was bought.", MsgBox);
+		Until(() => MsgBox == "The package was bought.");
+		Assert.Equal(200u, Role.NonCash);
 		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
 		Click("msgBoxPrefab(Clone)/bg/msg_ok");
 		Click("$EventPopupFrame(Clone)/btn_Close");
