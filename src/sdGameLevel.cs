@@ -130,9 +130,10 @@ public class sdGameLevel : MonoBehaviour
 
 	/// <summary>
 	/// The login levels have no birth point, camera, touch input or level loading view; the town
-	/// levels bring up the town UI, loaded once and shown again on every later town level (without
-	/// the windows of the stage left, with the level-up it gave), and a stage (level type Fight)
-	/// puts the town's windows away for the fight HUD.
+	/// levels drop the fight HUD and result window (a stage's, or the HUD the guide shows on entering)
+	/// and bring up the town UI, loaded once and shown again on every later town level (with the
+	/// level-up the stage gave), and a stage (level type Fight) puts the town's windows away for the
+	/// fight HUD.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -151,19 +152,19 @@ public class sdGameLevel : MonoBehaviour
 		FadeBgm(Fade.In);
 		if (levelType == LevelType.MainCity || levelType == LevelType.WorldMap)
 		{
+			foreach (GameObject wnd in new GameObject[] { Singleton<sdUICharacter>.Instance.GetFightUi(), Singleton<sdUICharacter>.Instance.GetJiesuanWnd() })
+			{
+				if (wnd != null)
+				{
+					UnityEngine.Object.Destroy(wnd);
+				}
+			}
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() == null)
 			{
 				Singleton<sdUICharacter>.Instance.LoadTownUI();
 			}
 			else
 			{
-				foreach (GameObject wnd in new GameObject[] { Singleton<sdUICharacter>.Instance.GetFightUi(), Singleton<sdUICharacter>.Instance.GetJiesuanWnd() })
-				{
-					if (wnd != null)
-					{
-						UnityEngine.Object.Destroy(wnd);
-					}
-				}
 				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(true);
 				Singleton<sdUICharacter>.Instance.ShowTownTopUI();
 				Singleton<sdUICharacter>.Instance.JumpOver();
