@@ -155,11 +155,12 @@ public class ShopsTests : IDisposable
 		Until(() => !Find(Mystery(0) + "/Button_buy"));
 		Click("GetItemTips(Clone)/ButtonConfirm");
 
+		int potions = Singleton<sdGameItemMgr>.Instance.GetItemCount(7002);
 		Click(Mystery(1) + "/Button_buy");
 		Assert.Equal("Pay 20 crystals?", MsgBox);
 		Click("msgBoxPrefab(Clone)/bg/msg_ok");
-		Until(() => Role.NonCash == 280);
-		Assert.Equal(2, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7002) == potions + 2);
+		Assert.Equal(280u, Role.NonCash);
 	}
 
 	[Fact]
