@@ -10,8 +10,9 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The game server on free ports and the game signed in to it, in the town as a role of its own,
-/// for the tests of the social part; afterwards the game is taken back to the login scene.
+/// The game server on free ports and the game signed in to it, in the town as a role of its own
+/// with the new role's daily sign-in popup closed, for the tests of the social part; afterwards
+/// the game is taken back to the login scene.
 /// </summary>
 public class SocialTown : IDisposable
 {
@@ -42,6 +43,8 @@ public class SocialTown : IDisposable
 		Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
 		UICamera.Click(GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter"));
 		Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null && Online(m_Name) != null);
+		Until(() => UIMgr.Get_ListUI_Count() != 0);
+		UIMgr.Hide_all();
 	}
 
 	public void Dispose()
