@@ -186,8 +186,7 @@ public class GuideTests : IDisposable
 	public void DailyDungeonsOpenByTheServersWeekdaysAndEnteringOneAsksForItsLevel()
 	{
 		Town();
-		LoginTests.Until(() => !Singleton<EverydayAwardWnd>.Instance.IsThereReward() || UIMgr.Get_ListUI_Count() != 0);
-		UIMgr.Hide_all();
+		LoginTests.CloseSignInPopup();
 		UIMgr.Show(eUI.DAILY_DUNGEON);
 		LoginTests.Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
 		DailyDungeonUI ui = (DailyDungeonUI)UIMgr.Get(eUI.DAILY_DUNGEON);

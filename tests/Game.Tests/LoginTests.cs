@@ -150,6 +150,15 @@ public class LoginTests : IDisposable
 		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
 	}
 
+	/// <summary>
+	/// Waits for the daily sign-in popup the town opens for a role that can sign today, and closes it.
+	/// </summary>
+	internal static void CloseSignInPopup()
+	{
+		Until(() => !Singleton<EverydayAwardWnd>.Instance.IsThereReward() || UIMgr.Get_ListUI_Count() != 0);
+		UIMgr.Hide_all();
+	}
+
 	internal static void CreateRole(string name)
 	{
 		Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = name;

@@ -58,8 +58,7 @@ public class QuestsTests : IDisposable
 		LoginTests.CreateRole("Quester" + ++s_roles);
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		LoginTests.Until(() => Find(Bars + "btn_gmquest/MiniTaskBar") != null && Singleton<sdGlobalDatabase>.Instance.mainChar.AutoFightSystem != null);
-		LoginTests.Until(() => UIMgr.Get_ListUI_Count() != 0);
-		UIMgr.Hide_all();
+		LoginTests.CloseSignInPopup();
 	}
 
 	public void Dispose()

@@ -43,8 +43,7 @@ public class SocialTown : IDisposable
 		Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
 		UICamera.Click(GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter"));
 		Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null && Online(m_Name) != null);
-		Until(() => UIMgr.Get_ListUI_Count() != 0);
-		UIMgr.Hide_all();
+		LoginTests.CloseSignInPopup();
 	}
 
 	public void Dispose()

@@ -62,6 +62,7 @@ public class TownTests
 		}
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		LoginTests.Until(() => Find(Town + "MainCity/head") != null && Find(UI + "TownTopUI(Clone)") != null);
+		LoginTests.CloseSignInPopup();
 		UnityTests.Run(0.5f);
 		return Find(Town.TrimEnd('/'));
 	}
