@@ -186,6 +186,7 @@ public class GuideTests : IDisposable
 	public void DailyDungeonsOpenByTheServersWeekdaysAndEnteringOneAsksForItsLevel()
 	{
 		Town();
+		LoginTests.CloseSignInPopup();
 		UIMgr.Show(eUI.DAILY_DUNGEON);
 		LoginTests.Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
 		DailyDungeonUI ui = (DailyDungeonUI)UIMgr.Get(eUI.DAILY_DUNGEON);

@@ -159,11 +159,12 @@ public class ShopsTests : IDisposable
 		Until(() => !Find(Mystery(0) + "/Button_buy"));
 		Click("GetItemTips(Clone)/ButtonConfirm");
 
+		int potions = Singleton<sdGameItemMgr>.Instance.GetItemCount(7002);
 		Click(Mystery(1) + "/Button_buy");
 		Assert.Equal("Pay 20 crystals?", MsgBox);
 		Click("msgBoxPrefab(Clone)/bg/msg_ok");
-		Until(() => Role.NonCash == 280);
-		Assert.Equal(2, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7002) == potions + 2);
+		Assert.Equal(280u, Role.NonCash);
 	}
 
 	[Fact]
@@ -386,8 +387,8 @@ public class ShopsTests : IDisposable
 		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0");
 		string buy = "$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)/Items/$EventPopupItem(Clone)/btn_buy";
 		Click(buy);
-		Until(() => Role.NonCash == 200);
-		Assert.Equal("The package was bought.", MsgBox);
+		Until(() => MsgBox == "The package was bought.");
+		Assert.Equal(200u, Role.NonCash);
 		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
 		Click("msgBoxPrefab(Clone)/bg/msg_ok");
 		Click("$EventPopupFrame(Clone)/btn_Close");

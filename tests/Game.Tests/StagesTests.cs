@@ -106,6 +106,7 @@ public class StagesTests : System.IDisposable
 		Click("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world");
 		LoginTests.Until(() => Find(WorldMap + "/Campaign11") != null);
 		Click(WorldMap + "/Campaign11");
+		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
 		Click(LevelChoose + "/lv" + iButton);
 	}
 
