@@ -179,6 +179,7 @@ public class PartyPvpTests
 		}
 		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
 		Until(() => Find(Ui + "$TownUi/MainCity/head") != null);
+		LoginTests.CloseSignInPopup();
 		return Singleton<sdGlobalDatabase>.Instance.mainChar;
 	}
 
