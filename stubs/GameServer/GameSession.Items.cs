@@ -18,7 +18,7 @@ public partial class GameSession
 {
 	const int ERR_ITEM = 1;
 
-	class RoleItem
+	public class RoleItem
 	{
 		public SXITEM m_Item;
 		public EItemPos m_Pos;
@@ -27,9 +27,9 @@ public partial class GameSession
 	/// <summary>
 	/// The one state the server keeps of a role's goods (its level is in its SRoleInfo): the items in
 	/// the bag and worn, skills, pets, gathered pieces, pet decks, money, crystals given and bought,
-	/// rune coins and EP, and the sequence of their UIDs.
+	/// rune coins, EP and experience, and the sequence of their UIDs.
 	/// </summary>
-	class RoleItems
+	public class RoleItems
 	{
 		public List<RoleItem> m_Items = new List<RoleItem>();
 		public Dictionary<int, int> m_Skills = new Dictionary<int, int>();
@@ -41,12 +41,13 @@ public partial class GameSession
 		public uint m_Cash;
 		public int m_Coin2;
 		public int m_EP = 100;
+		public long m_Experience;
 		public ulong m_NextUID = 1;
 	}
 
 	static ConditionalWeakTable<SRoleInfo, RoleItems> s_RoleItems = new ConditionalWeakTable<SRoleInfo, RoleItems>();
 
-	RoleItems Items()
+	public RoleItems Items()
 	{
 		lock (s_RoleItems)
 		{
@@ -197,6 +198,7 @@ public partial class GameSession
 		pro.m_NonCash = items.m_NonCash;
 		pro.m_Cash = items.m_Cash;
 		pro.m_EP = items.m_EP;
+		pro.m_Experience = items.m_Experience;
 		pro.m_NewCoin2 = items.m_Coin2;
 	}
 

@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 [Collection("engine")]
 public class LoginTests : IDisposable
 {
-	static GameServer s_server;
+	internal static GameServer s_server;
 
 	static string Url
 	{

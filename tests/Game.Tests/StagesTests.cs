@@ -60,6 +60,17 @@ public class StagesTests : System.IDisposable
 	}
 
 	/// <summary>
+	/// The server's state of the role in the town: its energy, money and crystals.
+	/// </summary>
+	static GameSession.RoleItems Purse()
+	{
+		lock (LoginTests.s_server.m_Social.m_Lock)
+		{
+			return LoginTests.s_server.m_Social.FindOnline(SDNetGlobal.playerList[0].mDBID).Items();
+		}
+	}
+
+	/// <summary>
 	/// A role in the town with a fresh energy and only the stages given cleared (with one star), on
 	/// the server stand-in of the login tests.
 	/// </summary>
@@ -78,7 +89,6 @@ public class StagesTests : System.IDisposable
 			s_made = SDNetGlobal.playerList[0].mDBID;
 		}
 		GameSession.StageRole role = GameSession.GetStageRole(SDNetGlobal.playerList[0].mDBID);
-		role.m_EP = 100;
 		role.m_Levels.Clear();
 		foreach (uint id in cleared)
 		{
@@ -92,6 +102,7 @@ public class StagesTests : System.IDisposable
 		}
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		LoginTests.Until(() => Find("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure") != null && sdLevelInfo.GetLevelValid(11011));
+		Purse().m_EP = 100;
 		return role;
 	}
 
@@ -149,21 +160,21 @@ public class StagesTests : System.IDisposable
 	[Fact]
 	public void TooLittleEnergyOffersToBuyMoreAndTheServerRefusesItToo()
 	{
-		GameSession.StageRole role = Town();
+		Town();
 		Prepare(1);
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Property.EP = 5;
 		Start("$worldmap_3");
 		Assert.Equal("Buy more action points?", MsgBox());
 		Assert.Equal(0, Singleton<sdGlobalDatabase>.Instance.TuituAck);
 
-		role.m_EP = 5;
+		Purse().m_EP = 5;
 		CliProto.CS_LEVEL_REQ req = new CliProto.CS_LEVEL_REQ();
 		req.m_LevelID = 11011;
 		Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.SetActive(false);
 		SDNetGlobal.SendMessage(req);
 		LoginTests.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.activeSelf);
 		Assert.Equal("Buy more action points?", MsgBox());
-		Assert.Equal(5, role.m_EP);
+		Assert.Equal(5, Purse().m_EP);
 		Assert.Equal("$worldmap_3", Application.loadedLevelName);
 	}
 
@@ -193,6 +204,8 @@ public class StagesTests : System.IDisposable
 		LoginTests.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(3102) == 1);
 		Assert.Equal(1, Singleton<sdGameItemMgr>.Instance.GetItemCount(3101));
 		Assert.Equal(80, (int)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Experience);
+		Assert.Equal(Purse().m_Money, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney);
+		Assert.Equal(Purse().m_NonCash, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonCash);
 
 		Click(Jiesuan + "/secPanel/Reward0/0");
 		LoginTests.Until(() => Find(Jiesuan + "/Btn1") != null);
