@@ -41,8 +41,8 @@ public class PartyTeam
 }
 
 /// <summary>
-/// The modes' state shared by the sessions of one server: the online roles, the chaos queue and
-/// each role's records. Every change is made under the lock of this object.
+/// The modes' state shared by the sessions of one server: the chaos queue, the parties and each
+/// role's records. Every change is made under the lock of this object.
 /// </summary>
 public class PartyPvpState
 {
@@ -52,6 +52,7 @@ public class PartyPvpState
 	public const int ChaosSceneTemplateID = 10;
 	public const int MaxTeam = 3;
 	public const int PayRevives = 2;
+	public const int ReviveCash = 50;
 	public const int SkyMaxBuys = 10;
 	public const int TowerFloors = 30;
 	public const int TowerWinStars = 3;
@@ -77,7 +78,6 @@ public class PartyPvpState
 	public int m_ChaosOpenMinute = 0;
 	public int m_ChaosCloseMinute = 24 * 60 - 1;
 
-	public Dictionary<ulong, GameSession> m_Online = new Dictionary<ulong, GameSession>();
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
 	public List<ulong> m_SkyRanking = new List<ulong>();
@@ -115,11 +115,10 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// The role's own state in the modes; the session is known online from its first request to them.
+	/// The role's own state in the modes.
 	/// </summary>
 	PartyPvpRole ModeRole()
 	{
-		PartyPvp.m_Online[m_Role.m_DBRoleId] = this;
 		return PartyPvp.Role(m_Role.m_DBRoleId);
 	}
 
@@ -135,11 +134,6 @@ public partial class GameSession
 		catch (Exception)
 		{
 		}
-	}
-
-	HeaderProto.SRoleInfo FindRole(ulong dbID)
-	{
-		return m_Server.AllRoles(m_Login.m_ServerID).Find(r => r.m_DBRoleId == dbID);
 	}
 
 	/// <summary>
@@ -162,7 +156,10 @@ public partial class GameSession
 		info.m_BaseInfo.m_HairStyle = role.m_HairStyle;
 		info.m_BaseInfo.m_FaceType = role.m_FaceType;
 		info.m_BaseInfo.m_Attack = (uint)pro.m_TotalAttack;
-		info.m_BaseInfo.m_IsOnline = (byte)(PartyPvp.m_Online.ContainsKey(role.m_DBRoleId) ? 1 : 0);
+		lock (Social.m_Lock)
+		{
+			info.m_BaseInfo.m_IsOnline = (byte)(Social.FindOnline(role.m_DBRoleId) != null ? 1 : 0);
+		}
 		PartyPvpRole modes = PartyPvp.Role(role.m_DBRoleId);
 		info.m_ChaosRank.m_TotalKill = modes.m_ChaosKill;
 		info.m_ChaosRank.m_CombolKill = modes.m_ChaosCombo;
@@ -566,10 +563,6 @@ public partial class GameSession
 		{
 			LeaveTeam(true);
 			PartyPvp.m_ChaosQueue.Remove(this);
-			if (PartyPvp.m_Online.ContainsKey(m_Role.m_DBRoleId) && PartyPvp.m_Online[m_Role.m_DBRoleId] == this)
-			{
-				PartyPvp.m_Online.Remove(m_Role.m_DBRoleId);
-			}
 		}
 	}
 
@@ -665,7 +658,7 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// Bought tries are added to the tries left, up to the buys the day allows.
+	/// Bought tries are added to the tries left for their crystals, up to the buys the day allows.
 	/// </summary>
 	void OnChaosBuyTimes(CliProto.CS_CHAOS_BUY_TIMES_REQ msg)
 	{
@@ -673,12 +666,13 @@ public partial class GameSession
 		lock (PartyPvp)
 		{
 			PartyPvpRole role = ModeRole();
-			if (msg.m_BuyTimes <= 0 || role.m_ChaosBuys + msg.m_BuyTimes > PartyPvpState.ChaosMaxBuys)
+			if (msg.m_BuyTimes <= 0 || role.m_ChaosBuys + msg.m_BuyTimes > PartyPvpState.ChaosMaxBuys || CanPay((int)HeaderProto.ECostType.ECostType_Cash, PartyPvpState.ChaosBuyCash * msg.m_BuyTimes, 0) != SHOP_OK)
 			{
 				ack.m_Result = 1;
 			}
 			else
 			{
+				Pay((int)HeaderProto.ECostType.ECostType_Cash, PartyPvpState.ChaosBuyCash * msg.m_BuyTimes, 0);
 				role.m_ChaosBuys += msg.m_BuyTimes;
 				role.m_ChaosTimes += msg.m_BuyTimes;
 			}
@@ -900,14 +894,10 @@ public partial class GameSession
 	{
 		lock (PartyPvp)
 		{
-			string name = GameServer.Text(msg.m_RoleName);
-			GameSession invited = null;
-			foreach (GameSession session in PartyPvp.m_Online.Values)
+			GameSession invited;
+			lock (Social.m_Lock)
 			{
-				if (GameServer.Text(session.m_Role.m_RoleName) == name)
-				{
-					invited = session;
-				}
+				invited = Social.FindOnline(GameServer.Text(msg.m_RoleName));
 			}
 			if (m_Team == null || m_Team.m_TeamID != msg.m_TeamID || invited == null || invited.m_Team == m_Team)
 			{
@@ -966,7 +956,7 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// A member revives itself for cash while its paid revives last; the party sees it back.
+	/// A member revives itself for crystals while its paid revives last; the party sees it back.
 	/// </summary>
 	void OnTeamResurrect()
 	{
@@ -982,8 +972,13 @@ public partial class GameSession
 			{
 				ack.m_ResultCode = 2;
 			}
+			else if (CanPay((int)HeaderProto.ECostType.ECostType_Cash, PartyPvpState.ReviveCash, 0) != SHOP_OK)
+			{
+				ack.m_ResultCode = 3;
+			}
 			else
 			{
+				Pay((int)HeaderProto.ECostType.ECostType_Cash, PartyPvpState.ReviveCash, 0);
 				m_Team.m_PaidRevives[this] = paid + 1;
 				CliProto.SC_TEAM_RESURRECT_NTF ntf = new CliProto.SC_TEAM_RESURRECT_NTF();
 				ntf.m_RoleID = m_Role.m_DBRoleId;

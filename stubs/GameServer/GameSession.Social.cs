@@ -57,11 +57,10 @@ public partial class GameSession
 			LeaveScene();
 			m_Pos = msg.m_EnterPos;
 			m_InScene = true;
-			if (!Social.m_Roles.ContainsKey(m_Role.m_DBRoleId))
+			if (!Social.m_Mails.ContainsKey(m_Role.m_DBRoleId))
 			{
 				Social.Post(m_Role.m_DBRoleId, "Welcome to the town, " + GameServer.Text(m_Role.m_RoleName) + "!", Item(0, WelcomeItemTID, 5));
 			}
-			Social.m_Roles[m_Role.m_DBRoleId] = m_Role;
 			Social.m_Online.Add(this);
 			others = SceneMates();
 		}
@@ -208,7 +207,7 @@ public partial class GameSession
 		{
 			foreach (ulong id in Social.Friends(m_Role.m_DBRoleId))
 			{
-				ntf.m_Info.m_Lists[ntf.m_Info.m_Count++] = FriendInfo(Social.m_Roles[id]);
+				ntf.m_Info.m_Lists[ntf.m_Info.m_Count++] = FriendInfo(FindRole(id));
 			}
 		}
 		return ntf;
@@ -235,7 +234,7 @@ public partial class GameSession
 		CliProto.SC_ADD_FRIEND_ACK ack = new CliProto.SC_ADD_FRIEND_ACK();
 		lock (Social.m_Lock)
 		{
-			HeaderProto.SRoleInfo role = Social.FindRole(GameServer.Text(msg.m_Info.m_Name));
+			HeaderProto.SRoleInfo role = FindRole(GameServer.Text(msg.m_Info.m_Name));
 			List<ulong> friends = Social.Friends(m_Role.m_DBRoleId);
 			if (role == null)
 			{
@@ -403,7 +402,7 @@ public partial class GameSession
 				{
 					if (member.Value == President)
 					{
-						info.m_PresidentName = (byte[])Social.m_Roles[member.Key].m_RoleName.Clone();
+						info.m_PresidentName = (byte[])FindRole(member.Key).m_RoleName.Clone();
 					}
 				}
 				info.m_MemberCount = guild.m_Members.Count;
@@ -445,7 +444,7 @@ public partial class GameSession
 		info.m_Position = guild.m_Members[dbID];
 		foreach (KeyValuePair<ulong, int> member in guild.m_Members)
 		{
-			HeaderProto.SRoleInfo role = Social.m_Roles[member.Key];
+			HeaderProto.SRoleInfo role = FindRole(member.Key);
 			HeaderProto.SGuildMemberListInfo m = new HeaderProto.SGuildMemberListInfo();
 			m.m_RoleId = role.m_DBRoleId;
 			m.m_Name = (byte[])role.m_RoleName.Clone();
@@ -468,7 +467,7 @@ public partial class GameSession
 		CliProto.SC_GUILD_ENTERLIST_ACK ack = new CliProto.SC_GUILD_ENTERLIST_ACK();
 		foreach (ulong id in guild.m_Applicants)
 		{
-			HeaderProto.SRoleInfo role = Social.m_Roles[id];
+			HeaderProto.SRoleInfo role = FindRole(id);
 			HeaderProto.SGuildEnterInfo info = new HeaderProto.SGuildEnterInfo();
 			info.m_RoleId = id;
 			info.m_Name = (byte[])role.m_RoleName.Clone();
@@ -677,7 +676,7 @@ public partial class GameSession
 			else
 			{
 				guild.m_Members[id] = Common;
-				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberEnter, GameServer.Text(Social.m_Roles[id].m_RoleName));
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberEnter, GameServer.Text(FindRole(id).m_RoleName));
 				foreach (GameGuild other in Social.m_Guilds)
 				{
 					other.m_Applicants.Remove(id);
@@ -738,7 +737,7 @@ public partial class GameSession
 			else
 			{
 				guild.m_Members.Remove(id);
-				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberKick, GameServer.Text(Social.m_Roles[id].m_RoleName), Name);
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_MemberKick, GameServer.Text(FindRole(id).m_RoleName), Name);
 				Social.Post(id, "You were removed from " + guild.m_Name + ".");
 				GameSession kicked = Social.FindOnline(id);
 				if (kicked != null)
@@ -810,7 +809,7 @@ public partial class GameSession
 			else
 			{
 				guild.m_Members[id] = msg.m_Req.m_Position;
-				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_PotitionChange, Name, GameServer.Text(Social.m_Roles[id].m_RoleName), msg.m_Req.m_Position);
+				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_PotitionChange, Name, GameServer.Text(FindRole(id).m_RoleName), msg.m_Req.m_Position);
 				TellGuild(guild);
 			}
 		}

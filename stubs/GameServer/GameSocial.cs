@@ -46,7 +46,6 @@ public class GameSocial
 
 	public object m_Lock = new object();
 	public List<GameSession> m_Online = new List<GameSession>();
-	public Dictionary<ulong, HeaderProto.SRoleInfo> m_Roles = new Dictionary<ulong, HeaderProto.SRoleInfo>();
 	public Dictionary<ulong, List<ulong>> m_Friends = new Dictionary<ulong, List<ulong>>();
 	public Dictionary<ulong, List<HeaderProto.SMailDetail>> m_Mails = new Dictionary<ulong, List<HeaderProto.SMailDetail>>();
 	public ulong m_NextMailID = 1;
@@ -61,18 +60,6 @@ public class GameSocial
 	public GameSession FindOnline(ulong dbID)
 	{
 		return m_Online.Find(s => s.Role.m_DBRoleId == dbID);
-	}
-
-	public HeaderProto.SRoleInfo FindRole(string name)
-	{
-		foreach (HeaderProto.SRoleInfo role in m_Roles.Values)
-		{
-			if (GameServer.Text(role.m_RoleName) == name)
-			{
-				return role;
-			}
-		}
-		return null;
 	}
 
 	public GameGuild GuildOf(ulong dbID)

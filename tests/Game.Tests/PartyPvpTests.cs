@@ -190,6 +190,17 @@ public class PartyPvpTests
 		}
 	}
 
+	/// <summary>
+	/// The server's state of the role: its crystals.
+	/// </summary>
+	static GameSession.RoleItems Purse(sdMainChar hero)
+	{
+		lock (s_server.m_Social.m_Lock)
+		{
+			return s_server.m_Social.FindOnline(hero.DBID).Items();
+		}
+	}
+
 	static void PvpCard(string card)
 	{
 		Until(() => Find(Ui + "TownTopUI(Clone)/List_quick/Btn_adventure") != null);
@@ -469,7 +480,13 @@ public class PartyPvpTests
 			Click(button);
 			Assert.Equal("Not enough crystals to revive.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
 			UIMgr.Hide(eUI.PARTY_DUNGEON_RESULT_WAIT);
+			GameSession.RoleItems purse = Purse(hero);
+			purse.m_NonCash = 49;
+			purse.m_Cash = 0;
+			sdTeamMsg.send_CS_TEAM_RESURRECT_REQ();
+			Assert.Null(bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>(500));
 
+			purse.m_NonCash = 100;
 			property.Cash = 100;
 			for (int revive = 1; revive <= 2; revive++)
 			{
@@ -480,6 +497,7 @@ public class PartyPvpTests
 				Until(() => Find(button) == null);
 				Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>().m_TargetID[0]);
 			}
+			Assert.Equal(0u, purse.m_NonCash);
 			ItemTests.Receive(dead);
 			Until(() => Find(button) != null && Text(button + "/lb_relive_cnt") != string.Empty);
 			Assert.Equal("No paid revive left", Text(button + "/lb_relive_cnt"));
@@ -659,9 +677,12 @@ public class PartyPvpTests
 		Click(buy + "Button_onetime");
 		Assert.Equal("Not enough crystals. Recharge now?", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
 		((sdPlayerProperty)hero.Property).Cash = 100;
+		Purse(hero).m_NonCash = 0;
+		Purse(hero).m_Cash = 100;
 		Click(buy + "Button_onetime");
 		Until(() => Text(times) == "Tries left: 4");
 		Assert.Equal(1, Modes(hero).m_ChaosBuys);
+		Assert.Equal(100u - PartyPvpState.ChaosBuyCash, Purse(hero).m_Cash);
 
 		Modes(hero).m_ChaosBuys = PartyPvpState.ChaosMaxBuys;
 		Click(buy + "Button_onetime");
