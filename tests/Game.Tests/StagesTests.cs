@@ -241,6 +241,31 @@ public class StagesTests : System.IDisposable
 		Assert.Null(Find(Jiesuan));
 	}
 
+	[Fact]
+	public void ResetGivesBackTheDaysTriesForTheCrystalsOfEachResetUntilTheyRunShort()
+	{
+		GameSession.StageRole role = Town();
+		GameSession.RoleItems purse = Purse();
+		purse.m_NonCash = 45;
+		purse.m_Cash = 0;
+		role.m_Levels[11011].m_UsedTimes = 5;
+		sdLevelProperty level = System.Array.Find(sdLevelInfo.levelInfos, l => l.ID == 11011);
+		CliProto.CS_RESET_LEVEL_REQ req = new CliProto.CS_RESET_LEVEL_REQ();
+		req.m_LevelID = 11011;
+		SDNetGlobal.SendMessage(req);
+		LoginTests.Until(() => level.resetTimes == 1);
+		Assert.Equal(0, level.usedTimes);
+		Assert.Equal(35u, purse.m_NonCash);
+		SDNetGlobal.SendMessage(req);
+		LoginTests.Until(() => level.resetTimes == 2);
+		Assert.Equal(15u, purse.m_NonCash);
+
+		SDNetGlobal.SendMessage(req);
+		UnityTests.Run(0.5f);
+		Assert.Equal(2, level.resetTimes);
+		Assert.Equal(15u, purse.m_NonCash);
+	}
+
 	/// <summary>
 	/// A fighter driven by the auto-fight it is given, with the clips of its skills.
 	/// </summary>
