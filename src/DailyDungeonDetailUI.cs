@@ -300,6 +300,7 @@ public class DailyDungeonDetailUI : MonoBehaviour
         b.m_AbyssDBID = lv;
 
 		sdLevelInfo.SetCurLevelId((int)b.m_LevelID);
+		Singleton<eyeLevelMgr>.Instance.SaveLevel(sdGameLevel.LevelType.None, sdLevelInfo.get_info(mapInfo.map_id));
 		// This overwrites m_ChoiceLevel, which was set in the switch above, with lv for every
 		// type.
 		Singleton<sdPTManager>.Instance.m_ChoiceLevel = (byte)b.m_AbyssDBID;

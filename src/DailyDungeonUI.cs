@@ -158,6 +158,7 @@ public class DailyDungeonUI : CBaseUI
 
 			update_ui(_is_refre_full);
         }
+		Singleton<eyeLevelMgr>.Instance.SwitchScene(sdGameLevel.LevelType.None);
 
 		//==========Debug 기능들.
 		if (EyeUtil.m_isLog && EyeUtil.__DebugKeyUp(UnityEngine.KeyCode.L))

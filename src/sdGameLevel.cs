@@ -76,6 +76,7 @@ public class sdGameLevel : MonoBehaviour
 	protected virtual void Awake()
 	{
 		instance = this;
+		Singleton<sdUICharacter>.Instance.fightTime = 0f;
 		if (NextLevelType != LevelType.None)
 		{
 			levelType = NextLevelType;
@@ -200,6 +201,7 @@ public class sdGameLevel : MonoBehaviour
 	protected virtual void Update()
 	{
 		SGDP.GetInstance().Process();
+		Singleton<sdUICharacter>.Instance.fightTime += Time.deltaTime;
 	}
 
 	public virtual void OnDestroy()

@@ -7,16 +7,35 @@ public partial class GameSession
 	public const int ERR_PORTAL_GONE = 1001;
 	public const int ERR_PORTAL_LEVEL = 1002;
 	public const int ERR_PORTAL_FULL = 1003;
+	public const uint LEVEL_CLOSED = 4;
+	public const uint LEVEL_LOW = 5;
 
 	/// <summary>
 	/// The weekdays each daily dungeon is open, Sunday first: the gold dungeon every day, the pet
 	/// and the equipment dungeons on alternate days and both on Sunday.
 	/// </summary>
-	static readonly Dictionary<HeaderProto.ESeasonEventType, string> s_DungeonDays = new Dictionary<HeaderProto.ESeasonEventType, string>
+	public static Dictionary<HeaderProto.ESeasonEventType, string> s_DungeonDays = new Dictionary<HeaderProto.ESeasonEventType, string>
 	{
 		{ HeaderProto.ESeasonEventType.ESeasonEventType_MD_Abyss, "1111111" },
 		{ HeaderProto.ESeasonEventType.ESeasonEventType_PT_Abyss, "1010101" },
 		{ HeaderProto.ESeasonEventType.ESeasonEventType_FD_Abyss, "1101010" },
+	};
+
+	/// <summary>
+	/// The daily dungeons by the battle type they are entered with, and their difficulties' templates.
+	/// </summary>
+	static readonly Dictionary<byte, HeaderProto.ESeasonEventType> s_DungeonBattles = new Dictionary<byte, HeaderProto.ESeasonEventType>
+	{
+		{ (byte)HeaderProto.LEVEL_BATTLE_TYPE.MoneyTrain, HeaderProto.ESeasonEventType.ESeasonEventType_MD_Abyss },
+		{ (byte)HeaderProto.LEVEL_BATTLE_TYPE.LBT_PET_TRAIN, HeaderProto.ESeasonEventType.ESeasonEventType_PT_Abyss },
+		{ (byte)HeaderProto.LEVEL_BATTLE_TYPE.Level_EDT, HeaderProto.ESeasonEventType.ESeasonEventType_FD_Abyss },
+	};
+
+	static readonly Dictionary<HeaderProto.ESeasonEventType, string> s_DungeonTemplates = new Dictionary<HeaderProto.ESeasonEventType, string>
+	{
+		{ HeaderProto.ESeasonEventType.ESeasonEventType_MD_Abyss, "dmdsxactivitytemplateconfig.mdtemplates" },
+		{ HeaderProto.ESeasonEventType.ESeasonEventType_PT_Abyss, "dmdsxactivitytemplateconfig.pttemplates" },
+		{ HeaderProto.ESeasonEventType.ESeasonEventType_FD_Abyss, "dmdsxactivitytemplateconfig.fdtemplates" },
 	};
 
 	/// <summary>
@@ -63,6 +82,35 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// A daily dungeon is entered only on one of its days and at a difficulty whose template's
+	/// recommended level the role has reached; a refusal is answered here. Other stages pass.
+	/// </summary>
+	bool DailyDungeonOpen(CliProto.CS_LEVEL_REQ req)
+	{
+		HeaderProto.ESeasonEventType type;
+		if (!s_DungeonBattles.TryGetValue(req.m_LevelBattleType, out type))
+		{
+			return true;
+		}
+		CliProto.SC_LEVEL_ACK ack = new CliProto.SC_LEVEL_ACK();
+		ack.m_LevelBattleType = req.m_LevelBattleType;
+		if (s_DungeonDays[type][(int)DateTime.Now.DayOfWeek] != '1')
+		{
+			ack.m_Result = LEVEL_CLOSED;
+		}
+		else if (m_Role.m_Level < Int(Table(s_DungeonTemplates[type]), (int)req.m_AbyssDBID, "RecLvl"))
+		{
+			ack.m_Result = LEVEL_LOW;
+		}
+		else
+		{
+			return true;
+		}
+		Send(ack);
+		return false;
+	}
+
+	/// <summary>
 	/// Every clear time kept for the stage; the client keeps its friends' and its own.
 	/// </summary>
 	void OnStageRankList(CliProto.CS_STAGE_RANK_LIST_REQ req)
@@ -82,7 +130,7 @@ public partial class GameSession
 					}
 					HeaderProto.SS_STAGE_RANK rank = new HeaderProto.SS_STAGE_RANK();
 					rank.m_RoleDBID = time.Key;
-					rank.m_ClearTime = time.Value;
+					rank.m_ClearTime = time.Value * 100;
 					ack.m_RankList[ack.m_Count++] = rank;
 				}
 			}

@@ -92,6 +92,10 @@ public partial class GameSession
 	/// </summary>
 	void OnLevel(CliProto.CS_LEVEL_REQ msg)
 	{
+		if (!DailyDungeonOpen(msg))
+		{
+			return;
+		}
 		StageRole role = GetStageRole(m_Role.m_DBRoleId);
 		Dictionary<string, string> row;
 		Table("level").TryGetValue((int)msg.m_LevelID, out row);
@@ -141,6 +145,7 @@ public partial class GameSession
 		int stars = Math.Min(Math.Max((int)msg.m_CompleteResult, 1), 3);
 		HeaderProto.SLevelInfo info = GetLevelInfo(role, levelID);
 		info.m_Crystal = (byte)Math.Max(info.m_Crystal, stars);
+		m_Server.RecordStageClear((int)levelID, m_Role.m_DBRoleId, msg.m_CompleteSec);
 		CliProto.SC_TREASURE_CHEST_NTF chest = new CliProto.SC_TREASURE_CHEST_NTF();
 		chest.m_LevelID = levelID;
 		chest.m_CurGetStar = (byte)stars;

@@ -182,14 +182,46 @@ public class GuideTests : IDisposable
 		return open.ToArray();
 	}
 
-	[Fact]
-	public void DailyDungeonsOpenByTheServersWeekdaysAndEnteringOneAsksForItsLevel()
+	/// <summary>
+	/// The daily dungeon window from the town's action button, its dungeons shown.
+	/// </summary>
+	static DailyDungeonUI DailyDungeons()
 	{
 		Town();
 		LoginTests.CloseSignInPopup();
-		UIMgr.Show(eUI.DAILY_DUNGEON);
+		Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_action0");
 		LoginTests.Until(() => UIMgr.Get(eUI.DAILY_DUNGEON) != null && UIMgr.Get(eUI.DAILY_DUNGEON).Visible());
 		DailyDungeonUI ui = (DailyDungeonUI)UIMgr.Get(eUI.DAILY_DUNGEON);
+		OpenDungeons(ui);
+		return ui;
+	}
+
+	static GameObject Difficulty(DailyDungeonUI ui, string dungeon, int level)
+	{
+		DailyDungeonDetailUI detail = Array.Find(ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>(), d => d.m_lb_title.text == dungeon);
+		return detail.transform.Find("level_" + level).gameObject;
+	}
+
+	static string MsgLine()
+	{
+		GameObject line = GameObject.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label");
+		return line == null ? null : line.GetComponent<UILabel>().text;
+	}
+
+	/// <summary>
+	/// The gold vault (open every day) at its first difficulty, entered from its window: the stage
+	/// it names is loaded.
+	/// </summary>
+	static void EnterGoldVault()
+	{
+		Assert.True(UICamera.Click(Difficulty(DailyDungeons(), "Gold Vault", 1)));
+		LoginTests.Until(() => Application.loadedLevelName == "$Stage_11_1" && Singleton<sdGlobalDatabase>.Instance.mainChar != null);
+	}
+
+	[Fact]
+	public void DailyDungeonsOpenByTheServersWeekdaysAndTheServerRefusesAClosedDayOrADifficultyAboveTheRole()
+	{
+		DailyDungeonUI ui = DailyDungeons();
 		Assert.Contains("Gold Vault", OpenDungeons(ui));
 
 		ulong serverTime = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime;
@@ -202,28 +234,73 @@ public class GuideTests : IDisposable
 			Assert.Equal(day == tuesday ? new string[] { "Gold Vault", "Partner Grounds" } : new string[] { "Armory Ruins", "Gold Vault" }, OpenDungeons(ui));
 		}
 		Singleton<sdGlobalDatabase>.Instance.ServerBeginTime = serverTime;
+		Assert.Equal("15 EP", Difficulty(ui, "Armory Ruins", 2).transform.Find("lb_enter").GetComponent<UILabel>().text);
 
-		DailyDungeonDetailUI armory = Array.Find(ui.m_grid_dungeon.GetComponentsInChildren<DailyDungeonDetailUI>(), d => d.m_lb_title.text == "Armory Ruins");
-		Assert.Equal("15 EP", armory.transform.Find("level_2/lb_enter").GetComponent<UILabel>().text);
-		Assert.True(UICamera.Click(armory.transform.Find("level_2").gameObject));
-		Assert.Equal(1, Singleton<sdGlobalDatabase>.Instance.LevelDifficulty);
-		Assert.Equal(2, Singleton<sdPTManager>.Instance.m_FDChoiceLevel);
+		int ep = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.EP;
+		Assert.True(UICamera.Click(Difficulty(ui, "Gold Vault", 2)));
+		LoginTests.Until(() => MsgLine() == "The server refused the request. (5)");
+		string days = GameSession.s_DungeonDays[HeaderProto.ESeasonEventType.ESeasonEventType_MD_Abyss];
+		GameSession.s_DungeonDays[HeaderProto.ESeasonEventType.ESeasonEventType_MD_Abyss] = "0000000";
+		try
+		{
+			Assert.True(UICamera.Click(Difficulty(ui, "Gold Vault", 1)));
+			LoginTests.Until(() => MsgLine() == "The server refused the request. (4)");
+		}
+		finally
+		{
+			GameSession.s_DungeonDays[HeaderProto.ESeasonEventType.ESeasonEventType_MD_Abyss] = days;
+		}
+		UnityTests.Run(0.5f);
+		Assert.Equal("$worldmap_3", Application.loadedLevelName);
+		Assert.Equal(ep, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.EP);
 	}
 
 	[Fact]
-	public void StageRanksComeFromTheClearTimesTheServerKeeps()
+	public void EnteringADailyDungeonTakesItsEnergyAndReachesTheFight()
 	{
 		Town();
-		s_server.RecordStageClear(12011, MyDBID(), 95);
-		s_server.RecordStageClear(12011, MyDBID(), 120);
-		s_server.RecordStageClear(12011, 99, 60);
-		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12011);
-		LoginTests.Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList().Count == 1 && Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == 1);
-		Assert.Equal(95, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
+		int ep = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.EP;
+		EnterGoldVault();
+		Assert.NotNull(GameObject.Find("NGUIRoot/UICamera/FightUi/Btn_auto"));
+		Assert.Equal((byte)HeaderProto.LEVEL_BATTLE_TYPE.MoneyTrain, Singleton<sdUICharacter>.Instance.GetBattleType());
+		Assert.Equal(0, Singleton<sdGlobalDatabase>.Instance.LevelDifficulty);
+		Assert.Equal(ep - 10, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.EP);
+	}
 
-		sdRankLisrMsg.Send_CS_STAGE_RANK_LIST_REQ(12012);
-		LoginTests.Until(() => Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_Rank == -1);
-		Assert.Equal(-1, Singleton<StageRankMgr>.Instance.GetStageRankList()[0].m_ClearTime);
+	[Fact]
+	public void AClearedStageShowsItsClearTimeInTheStageWindowsRankPanel()
+	{
+		EnterGoldVault();
+		GameObject view = Object.Instantiate((GameObject)Resources.Load("GuideTests/NewLevelWnd"));
+		view.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
+		StageWnd stage = view.GetComponent<StageWnd>();
+		Transform my = stage.m_RankPanel.m_MyRankObject.transform;
+		try
+		{
+			stage.OnStageBtnPress(91001);
+			LoginTests.Until(() => my.Find("name").GetComponent<UILabel>().text == "Guide");
+			Assert.Equal("-", my.Find("rank/rank_label").GetComponent<UILabel>().text);
+			Assert.Equal("-", my.Find("time").GetComponent<UILabel>().text);
+
+			UnityTests.Run(3.5f);
+			foreach (sdGameMonster wolf in sdGameLevel.instance.levelRoot.GetComponentsInChildren<sdGameMonster>())
+			{
+				wolf.AddHP(-1000);
+			}
+			LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/JiesuanWnd(Clone)/secPanel/Reward0/0") != null);
+			int seconds = s_server.m_StageClearTimes[91001][MyDBID()];
+			Assert.InRange(seconds, 3, 9);
+
+			stage.OnStageBtnPress(91001);
+			LoginTests.Until(() => my.Find("time").GetComponent<UILabel>().text != "-");
+			Assert.Equal(string.Format("00:{0:00}.00", seconds), my.Find("time").GetComponent<UILabel>().text);
+			Assert.Equal("if-n1", my.Find("rank/rank_bg").GetComponent<UISprite>().spriteName);
+			Assert.Equal("Guide", stage.m_RankPanel.m_RankListRoot.transform.Find("rank(Clone)/name").GetComponent<UILabel>().text);
+		}
+		finally
+		{
+			Object.DestroyImmediate(view);
+		}
 	}
 
 	[Fact]
