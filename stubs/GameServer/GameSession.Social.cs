@@ -787,7 +787,8 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// The president names a member vice president or common member.
+	/// The president names a member vice president or common member, or hands it the presidency
+	/// and becomes a common member.
 	/// </summary>
 	void OnGuildSetPosition(CliProto.CS_GUILD_SET_POSITION_REQ msg)
 	{
@@ -802,13 +803,17 @@ public partial class GameSession
 			{
 				ack.m_Ack.m_Result = 2;
 			}
-			else if (!guild.m_Members.ContainsKey(id) || id == m_Role.m_DBRoleId || msg.m_Req.m_Position == President)
+			else if (!guild.m_Members.ContainsKey(id) || id == m_Role.m_DBRoleId || msg.m_Req.m_Position < President || msg.m_Req.m_Position > Common)
 			{
 				ack.m_Ack.m_Result = 1;
 			}
 			else
 			{
 				guild.m_Members[id] = msg.m_Req.m_Position;
+				if (msg.m_Req.m_Position == President)
+				{
+					guild.m_Members[m_Role.m_DBRoleId] = Common;
+				}
 				guild.Log(HeaderProto.EGuildLogType.EGuildLogType_PotitionChange, Name, GameServer.Text(FindRole(id).m_RoleName), msg.m_Req.m_Position);
 				TellGuild(guild);
 			}

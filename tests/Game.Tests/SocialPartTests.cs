@@ -432,8 +432,61 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			Refused("Zed was removed from the guild.");
 			Assert.Equal((int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_OK, member.Wait<CliProto.SC_GUILD_LEAVE_ACK>(m => true).m_Ack.m_Result);
 			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
 		}
+		BackToTown();
+	}
+
+	static void BackToTown()
+	{
 		sdUICharacter.JumpToWorldMap();
 		SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+	}
+
+	/// <summary>
+	/// The president can't leave while others stay; only the president names positions, a vice
+	/// president can't kick the president, and a president who hands the post over may leave.
+	/// </summary>
+	[Fact]
+	public void OnlyThePresidentAppointsAndLeavesOnlyOnceThePostIsHandedOver()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Oona"))
+		{
+			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Bears", "Honey", 0);
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Bears");
+			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+			ask.m_Req.m_GuildDBId = guild.m_DBID;
+			member.Send(ask);
+			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
+			sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, "Oona", 1);
+			SocialTown.Until(() => guild.m_memberList.Count == 2);
+
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			Refused("The president cannot leave while others remain.");
+			CliProto.CS_GUILD_SET_POSITION_REQ demote = new CliProto.CS_GUILD_SET_POSITION_REQ();
+			demote.m_Req.m_RoleId = MyID;
+			demote.m_Req.m_Position = (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
+			member.Send(demote);
+			Assert.Equal(2, member.Wait<CliProto.SC_GUILD_SET_POSITION_ACK>(m => true).m_Ack.m_Result);
+			sdGuildMsg.Send_CS_GUILD_SET_POSITION_REQ(member.m_Role.m_DBRoleId, HeaderProto.EGuildPosition.EGuildPosition_VicePresident);
+			Refused("Oona is now Vice president.");
+			CliProto.CS_GUILD_KICKOUT_REQ kick = new CliProto.CS_GUILD_KICKOUT_REQ();
+			kick.m_Req.m_RoleId = MyID;
+			member.Send(kick);
+			Assert.Equal(GameSession.KICK_ERR_NOT_LEADER, member.Wait<CliProto.SC_GUILD_KICKOUT_ACK>(m => true).m_Ack.m_Result);
+
+			sdGuildMsg.Send_CS_GUILD_SET_POSITION_REQ(member.m_Role.m_DBRoleId, HeaderProto.EGuildPosition.EGuildPosition_President);
+			Refused("Oona is now President.");
+			Assert.Equal(HeaderProto.EGuildPosition.EGuildPosition_Common, guild.m_position);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => guild.m_DBID == 0);
+			lock (m_Town.m_Server.m_Social.m_Lock)
+			{
+				Assert.Single(m_Town.m_Server.m_Social.GuildOf(member.m_Role.m_DBRoleId).m_Members);
+			}
+		}
+		BackToTown();
 	}
 }
