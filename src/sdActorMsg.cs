@@ -16,7 +16,51 @@ public class sdActorMsg
 	{
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_OTHER_APPEAR, msg_SCID_OTHER_APPEAR);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_OTHER_DISAPPEAR, msg_SCID_OTHER_DISAPPEAR);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SOLO_APPLY_ACK, msg_SCID_SOLO_APPLY_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SOLO_APPLY_NTF, msg_SCID_SOLO_APPLY_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SOLO_REPLY_NTF, msg_SCID_SOLO_REPLY_NTF);
 		return true;
+	}
+
+	public const float SoloInviteSeconds = 30f;
+
+	static void msg_SCID_SOLO_APPLY_ACK(int iMsgID, ref CMessage msg)
+	{
+		if (((SC_SOLO_APPLY_ACK)msg).m_Result != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("ChatOffline"), MSGCOLOR.Yellow);
+		}
+	}
+
+	/// <summary>
+	/// Another player asks for a duel: the town's duel button counts down the time left to answer.
+	/// </summary>
+	static void msg_SCID_SOLO_APPLY_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_SOLO_APPLY_NTF ntf = (SC_SOLO_APPLY_NTF)msg;
+		sdGlobalDatabase db = Singleton<sdGlobalDatabase>.Instance;
+		db.SOLO_DBID = ntf.m_RoleDBID;
+		db.SOLO_NAME = System.Text.Encoding.UTF8.GetString(ntf.m_RoleName).Trim('\0');
+		db.SOLO_TIME = SoloInviteSeconds;
+		db.HasSoloInvite = true;
+		Singleton<eyeActBtnMgr>.Instance.Add((int)enumActID.Act_ID_SOLO);
+	}
+
+	/// <summary>
+	/// The answer to a duel: a no is told to the asker, a yes keeps the opponent and the side
+	/// taken for the match.
+	/// </summary>
+	static void msg_SCID_SOLO_REPLY_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_SOLO_REPLY_NTF ntf = (SC_SOLO_REPLY_NTF)msg;
+		sdGlobalDatabase db = Singleton<sdGlobalDatabase>.Instance;
+		db.SOLO_NAME = System.Text.Encoding.UTF8.GetString(ntf.m_RoleName).Trim('\0');
+		db.SOLO_TEAM = ntf.m_Position;
+		db.SOLO_DBID = ntf.m_Result == 1 ? ntf.m_RoleDBID : 0;
+		if (ntf.m_Result != 1 && ntf.m_Position == 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(sdConfDataMgr.Instance().GetShowStr("SoloRefused"), db.SOLO_NAME), MSGCOLOR.Yellow);
+		}
 	}
 
 	/// <summary>

@@ -645,15 +645,20 @@ public partial class GameSession
 		Send(ack);
 		if (match != null)
 		{
-			CliProto.SC_CHAOS_START_NTF start = new CliProto.SC_CHAOS_START_NTF();
-			start.m_TeamID = PartyPvp.m_NextChaosTeam++;
-			start.m_SceneID = (uint)start.m_TeamID;
-			start.m_SceneTemplateID = PartyPvpState.ChaosSceneTemplateID;
-			start.m_StopTime = (ulong)DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeMilliseconds();
-			foreach (GameSession member in match)
-			{
-				Tell(member, start);
-			}
+			StartChaos(match);
+		}
+	}
+
+	void StartChaos(List<GameSession> match)
+	{
+		CliProto.SC_CHAOS_START_NTF start = new CliProto.SC_CHAOS_START_NTF();
+		start.m_TeamID = PartyPvp.m_NextChaosTeam++;
+		start.m_SceneID = (uint)start.m_TeamID;
+		start.m_SceneTemplateID = PartyPvpState.ChaosSceneTemplateID;
+		start.m_StopTime = (ulong)DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeMilliseconds();
+		foreach (GameSession member in match)
+		{
+			Tell(member, start);
 		}
 	}
 

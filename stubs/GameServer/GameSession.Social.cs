@@ -14,6 +14,7 @@ public partial class GameSession
 	public const int KICK_ERR_NOT_LEADER = 1;
 	public const int KICK_ERR_SELF_NOT_MEMBER = 2;
 	public const int KICK_ERR_NOT_MEMBER = 3;
+	public const int SOLO_ERR_NOT_NEAR = 1;
 	const int President = (int)HeaderProto.EGuildPosition.EGuildPosition_President;
 	const int Common = (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
 
@@ -22,6 +23,7 @@ public partial class GameSession
 
 	uint m_SceneType = 1;
 	bool m_InScene;
+	ulong m_SoloFrom;
 	HeaderProto.SPosInfo m_Pos = new HeaderProto.SPosInfo();
 
 	public HeaderProto.SRoleInfo Role
@@ -945,5 +947,66 @@ public partial class GameSession
 			Send(GuildBaseInfo(guild, m_Role.m_DBRoleId, 0));
 			TellGuild(guild);
 		}
+	}
+
+	/// <summary>
+	/// A role asks another in its scene for a duel; that role is asked, and the asker told if it
+	/// is not there.
+	/// </summary>
+	void OnSoloApply(CliProto.CS_SOLO_APPLY_REQ msg)
+	{
+		CliProto.SC_SOLO_APPLY_ACK ack = new CliProto.SC_SOLO_APPLY_ACK();
+		ack.m_RoleDBID = msg.m_RoleDBID;
+		lock (Social.m_Lock)
+		{
+			GameSession target = SceneMates().Find(s => s.m_Role.m_DBRoleId == msg.m_RoleDBID);
+			if (target == null)
+			{
+				ack.m_Result = SOLO_ERR_NOT_NEAR;
+			}
+			else
+			{
+				target.m_SoloFrom = m_Role.m_DBRoleId;
+				CliProto.SC_SOLO_APPLY_NTF ask = new CliProto.SC_SOLO_APPLY_NTF();
+				GameServer.Copy(ask.m_RoleName, Name);
+				ask.m_RoleDBID = m_Role.m_DBRoleId;
+				target.Tell(ask);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The role asked says yes (1) or no to the duel it was asked for; both hear the answer, the
+	/// asker at position 0, and a yes starts their match.
+	/// </summary>
+	void OnSoloReply(CliProto.CS_SOLO_REPLY_REQ msg)
+	{
+		GameSession asker;
+		lock (Social.m_Lock)
+		{
+			asker = m_SoloFrom == msg.m_RoleDBID ? Social.FindOnline(msg.m_RoleDBID) : null;
+			m_SoloFrom = 0;
+		}
+		if (asker == null)
+		{
+			return;
+		}
+		asker.Tell(SoloReply(msg.m_Result, this, 0));
+		Send(SoloReply(msg.m_Result, asker, 1));
+		if (msg.m_Result == 1)
+		{
+			StartChaos(new List<GameSession> { asker, this });
+		}
+	}
+
+	static CliProto.SC_SOLO_REPLY_NTF SoloReply(int result, GameSession other, int position)
+	{
+		CliProto.SC_SOLO_REPLY_NTF ntf = new CliProto.SC_SOLO_REPLY_NTF();
+		ntf.m_Result = result;
+		ntf.m_RoleDBID = other.m_Role.m_DBRoleId;
+		GameServer.Copy(ntf.m_RoleName, other.Name);
+		ntf.m_Position = position;
+		return ntf;
 	}
 }

@@ -315,6 +315,52 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 	}
 
+	static void Line(string text)
+	{
+		SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label") != null && SocialTown.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label").GetComponent<UILabel>().text == text);
+	}
+
+	/// <summary>
+	/// A duel asked from the town interaction reaches the player beside, whose no is told back; a
+	/// duel asked of this player shows the town's duel button, whose box answers no; a player not
+	/// in the scene can't be asked.
+	/// </summary>
+	[Fact]
+	public void DuelRequestReachesThePlayerBesideAndTheAnswerComesBack()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Pia"))
+		{
+			charInfo pia = new charInfo();
+			pia.DBID = peer.m_Role.m_DBRoleId;
+			pia.name = "Pia";
+			pia.level = "1";
+			Singleton<sdUICharacter>.Instance.ShowTownInteraction(true, new List<charInfo> { pia });
+			SocialTown.Click("NGUIRoot/UICamera/TownInteraction(Clone)/btn_pk");
+			Assert.Equal(m_Town.m_Name, Text(peer.Wait<CliProto.SC_SOLO_APPLY_NTF>(m => m.m_RoleDBID == MyID).m_RoleName));
+			CliProto.CS_SOLO_REPLY_REQ no = new CliProto.CS_SOLO_REPLY_REQ();
+			no.m_RoleDBID = MyID;
+			peer.Send(no);
+			Line("Pia turned down the duel.");
+			Singleton<sdUICharacter>.Instance.ShowTownInteraction(false, null);
+
+			CliProto.CS_SOLO_APPLY_REQ ask = new CliProto.CS_SOLO_APPLY_REQ();
+			ask.m_RoleDBID = MyID;
+			peer.Send(ask);
+			string button = "NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_actSolo";
+			string guide = sdConfDataMgr.Instance().GetRoleSetting("GuideFinishDialogue");
+			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", "Clear");
+			SocialTown.Until(() => SocialTown.Find(button) != null);
+			SocialTown.Click(button);
+			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
+			Assert.True(UICamera.Click(box.m_btnCancel));
+			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", guide);
+			Assert.Equal(0, peer.Wait<CliProto.SC_SOLO_REPLY_NTF>(m => m.m_RoleDBID == MyID).m_Result);
+		}
+		sdActorMsg.sendSOLO_APPLY_REQ(1);
+		Line("That player is not online.");
+	}
+
 	const string Mail = "NGUIRoot/UICamera/MailWnd(Clone)";
 
 	ulong MyID
