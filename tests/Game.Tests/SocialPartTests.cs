@@ -361,6 +361,42 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		Line("That player is not online.");
 	}
 
+	/// <summary>
+	/// The party lobby's invite button lists the friends on line; one invited is told, and its
+	/// button waits out the 30 s before it sends again.
+	/// </summary>
+	[Fact]
+	public void FriendInvitedToThePartyIsToldAndNotAgainInsideTheCooldown()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Quin"))
+		{
+			sdFriendMsg.notifyAddFri("Quin");
+			SocialTown.Until(() => Singleton<sdFriendMgr>.Instance.IsFriend("Quin"));
+			sdTeamMsg.notifyCreateTeam(1011);
+			string lobby = "NGUIRoot/UICamera/SyncPartyLobbyWnd(Clone)";
+			SocialTown.Until(() => SocialTown.Find(lobby + "/btn_invite") != null);
+			SocialTown.Click(lobby + "/btn_invite");
+			eyeSyncFriIcon quin = null;
+			SocialTown.Until(() => (quin = Array.Find(SocialTown.Find(lobby + "/FriInviteWnd/grid").GetComponentsInChildren<eyeSyncFriIcon>(), f => f.m_strName == "Quin")) != null);
+			Assert.True(UICamera.Click(quin.m_btnInvite.gameObject));
+			Assert.Equal(m_Town.m_Name, Text(peer.Wait<CliProto.SC_TEAM_INVITE_NTF>(m => true).m_RoleName));
+			Assert.False(quin.m_btnInvite.isEnabled);
+
+			UICamera.Click(quin.m_btnInvite.gameObject);
+			SocialTown.Pass(1f);
+			System.Threading.Thread.Sleep(200);
+			Assert.False(peer.Got<CliProto.SC_TEAM_INVITE_NTF>());
+			Assert.InRange(int.Parse(quin.m_btnLabel.text), 1, 29);
+			SocialTown.Click(lobby + "/FriInviteWnd/btn_close");
+			SocialTown.Click(lobby + "/btn_cancel");
+			SocialTown.Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/TeamFight(Clone)/createPanel/SyncPanel") != null);
+			Assert.Equal(0ul, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			SocialTown.Until(() => UIMgr.Get_LastUI_type() == eUI.PARTY_DUNGEON);
+		}
+		UIMgr.Hide_all();
+	}
+
 	const string Mail = "NGUIRoot/UICamera/MailWnd(Clone)";
 
 	ulong MyID
