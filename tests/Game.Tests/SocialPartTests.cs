@@ -315,6 +315,88 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 	}
 
+	static void Line(string text)
+	{
+		SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label") != null && SocialTown.Find("NGUIRoot/UICamera/MsgLine(Clone)/Label").GetComponent<UILabel>().text == text);
+	}
+
+	/// <summary>
+	/// A duel asked from the town interaction reaches the player beside, whose no is told back; a
+	/// duel asked of this player shows the town's duel button, whose box answers no; a player not
+	/// in the scene can't be asked.
+	/// </summary>
+	[Fact]
+	public void DuelRequestReachesThePlayerBesideAndTheAnswerComesBack()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Pia"))
+		{
+			charInfo pia = new charInfo();
+			pia.DBID = peer.m_Role.m_DBRoleId;
+			pia.name = "Pia";
+			pia.level = "1";
+			Singleton<sdUICharacter>.Instance.ShowTownInteraction(true, new List<charInfo> { pia });
+			SocialTown.Click("NGUIRoot/UICamera/TownInteraction(Clone)/btn_pk");
+			Assert.Equal(m_Town.m_Name, Text(peer.Wait<CliProto.SC_SOLO_APPLY_NTF>(m => m.m_RoleDBID == MyID).m_RoleName));
+			CliProto.CS_SOLO_REPLY_REQ no = new CliProto.CS_SOLO_REPLY_REQ();
+			no.m_RoleDBID = MyID;
+			peer.Send(no);
+			Line("Pia turned down the duel.");
+			Singleton<sdUICharacter>.Instance.ShowTownInteraction(false, null);
+
+			CliProto.CS_SOLO_APPLY_REQ ask = new CliProto.CS_SOLO_APPLY_REQ();
+			ask.m_RoleDBID = MyID;
+			peer.Send(ask);
+			string button = "NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_actSolo";
+			string guide = sdConfDataMgr.Instance().GetRoleSetting("GuideFinishDialogue");
+			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", "Clear");
+			SocialTown.Until(() => SocialTown.Find(button) != null);
+			SocialTown.Click(button);
+			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
+			Assert.True(UICamera.Click(box.m_btnCancel));
+			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", guide);
+			Assert.Equal(0, peer.Wait<CliProto.SC_SOLO_REPLY_NTF>(m => m.m_RoleDBID == MyID).m_Result);
+		}
+		sdActorMsg.sendSOLO_APPLY_REQ(1);
+		Line("That player is not online.");
+	}
+
+	/// <summary>
+	/// The party lobby's invite button lists the friends on line; one invited is told, and its
+	/// button waits out the 30 s before it sends again.
+	/// </summary>
+	[Fact]
+	public void FriendInvitedToThePartyIsToldAndNotAgainInsideTheCooldown()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Quin"))
+		{
+			sdFriendMsg.notifyAddFri("Quin");
+			SocialTown.Until(() => Singleton<sdFriendMgr>.Instance.IsFriend("Quin"));
+			sdTeamMsg.notifyCreateTeam(1011);
+			string lobby = "NGUIRoot/UICamera/SyncPartyLobbyWnd(Clone)";
+			SocialTown.Until(() => SocialTown.Find(lobby + "/btn_invite") != null);
+			SocialTown.Click(lobby + "/btn_invite");
+			eyeSyncFriIcon quin = null;
+			SocialTown.Until(() => (quin = Array.Find(SocialTown.Find(lobby + "/FriInviteWnd/grid").GetComponentsInChildren<eyeSyncFriIcon>(), f => f.m_strName == "Quin")) != null);
+			Assert.True(UICamera.Click(quin.m_btnInvite.gameObject));
+			Assert.Equal(m_Town.m_Name, Text(peer.Wait<CliProto.SC_TEAM_INVITE_NTF>(m => true).m_RoleName));
+			Assert.False(quin.m_btnInvite.isEnabled);
+
+			UICamera.Click(quin.m_btnInvite.gameObject);
+			SocialTown.Pass(1f);
+			System.Threading.Thread.Sleep(200);
+			Assert.False(peer.Got<CliProto.SC_TEAM_INVITE_NTF>());
+			Assert.InRange(int.Parse(quin.m_btnLabel.text), 1, 29);
+			SocialTown.Click(lobby + "/FriInviteWnd/btn_close");
+			SocialTown.Click(lobby + "/btn_cancel");
+			SocialTown.Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/TeamFight(Clone)/createPanel/SyncPanel") != null);
+			Assert.Equal(0ul, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			SocialTown.Until(() => UIMgr.Get_LastUI_type() == eUI.PARTY_DUNGEON);
+		}
+		UIMgr.Hide_all();
+	}
+
 	const string Mail = "NGUIRoot/UICamera/MailWnd(Clone)";
 
 	ulong MyID
@@ -432,8 +514,61 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			Refused("Zed was removed from the guild.");
 			Assert.Equal((int)HeaderProto.EGuildLeaveResult.EGuildLeaveResult_OK, member.Wait<CliProto.SC_GUILD_LEAVE_ACK>(m => true).m_Ack.m_Result);
 			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
 		}
+		BackToTown();
+	}
+
+	static void BackToTown()
+	{
 		sdUICharacter.JumpToWorldMap();
 		SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+	}
+
+	/// <summary>
+	/// The president can't leave while others stay; only the president names positions, a vice
+	/// president can't kick the president, and a president who hands the post over may leave.
+	/// </summary>
+	[Fact]
+	public void OnlyThePresidentAppointsAndLeavesOnlyOnceThePostIsHandedOver()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Oona"))
+		{
+			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Bears", "Honey", 0);
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Bears");
+			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+			ask.m_Req.m_GuildDBId = guild.m_DBID;
+			member.Send(ask);
+			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
+			sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, "Oona", 1);
+			SocialTown.Until(() => guild.m_memberList.Count == 2);
+
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			Refused("The president cannot leave while others remain.");
+			CliProto.CS_GUILD_SET_POSITION_REQ demote = new CliProto.CS_GUILD_SET_POSITION_REQ();
+			demote.m_Req.m_RoleId = MyID;
+			demote.m_Req.m_Position = (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
+			member.Send(demote);
+			Assert.Equal(2, member.Wait<CliProto.SC_GUILD_SET_POSITION_ACK>(m => true).m_Ack.m_Result);
+			sdGuildMsg.Send_CS_GUILD_SET_POSITION_REQ(member.m_Role.m_DBRoleId, HeaderProto.EGuildPosition.EGuildPosition_VicePresident);
+			Refused("Oona is now Vice president.");
+			CliProto.CS_GUILD_KICKOUT_REQ kick = new CliProto.CS_GUILD_KICKOUT_REQ();
+			kick.m_Req.m_RoleId = MyID;
+			member.Send(kick);
+			Assert.Equal(GameSession.KICK_ERR_NOT_LEADER, member.Wait<CliProto.SC_GUILD_KICKOUT_ACK>(m => true).m_Ack.m_Result);
+
+			sdGuildMsg.Send_CS_GUILD_SET_POSITION_REQ(member.m_Role.m_DBRoleId, HeaderProto.EGuildPosition.EGuildPosition_President);
+			Refused("Oona is now President.");
+			Assert.Equal(HeaderProto.EGuildPosition.EGuildPosition_Common, guild.m_position);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => guild.m_DBID == 0);
+			lock (m_Town.m_Server.m_Social.m_Lock)
+			{
+				Assert.Single(m_Town.m_Server.m_Social.GuildOf(member.m_Role.m_DBRoleId).m_Members);
+			}
+		}
+		BackToTown();
 	}
 }
