@@ -112,10 +112,12 @@ public class sdActorInterface : sdBaseTrigger
 	{
 		if (dr.bDodge || (dr.damage > 0 && CheckDebuffState(ECreatureActionState.CREATURE_ACTION_STATE_UNBEAT)))
 		{
+			ShowBubble(dr.bDodge ? ImageFontWnd.BubbleType.eBT_Miss : ImageFontWnd.BubbleType.eBT_Immunity, 0, dr.attracker);
 			return 0;
 		}
 		int iHP = GetCurrentHP();
 		AddHP(-dr.damage);
+		ShowBubble(dr.bubbleType, dr.damage, dr.attracker);
 		sdGameActor kAttacker = dr.attracker as sdGameActor;
 		if (kAttacker != null)
 		{
@@ -131,6 +133,55 @@ public class sdActorInterface : sdBaseTrigger
 			}
 		}
 		return dr.damage;
+	}
+
+	/// <summary>
+	/// The fight HUD's number window shows the hit over the actor: a miss or immunity, healing, the
+	/// hits the main character takes, a pet's hits and everyone else's, each critical one bigger.
+	/// </summary>
+	protected void ShowBubble(ImageFontWnd.BubbleType eType, int iDamage, sdActorInterface kAttacker)
+	{
+		ImageFontWnd kNumWnd = Object.FindObjectOfType(typeof(ImageFontWnd)) as ImageFontWnd;
+		if (kNumWnd == null)
+		{
+			return;
+		}
+		bool bCrit = eType == ImageFontWnd.BubbleType.eBT_CriticalBaseHurt || eType == ImageFontWnd.BubbleType.eBT_CriticalSkillHurt;
+		if (eType == ImageFontWnd.BubbleType.eBT_Miss || eType == ImageFontWnd.BubbleType.eBT_Dodge)
+		{
+			kNumWnd.CreateSelfMissImage(gameObject);
+		}
+		else if (eType == ImageFontWnd.BubbleType.eBT_Immunity)
+		{
+			kNumWnd.CreateImmunityImage(gameObject);
+		}
+		else if (eType == ImageFontWnd.BubbleType.eBT_AddHp)
+		{
+			kNumWnd.CreateHPIncNumber(-iDamage, gameObject);
+		}
+		else if (this == Singleton<sdGlobalDatabase>.Instance.mainChar)
+		{
+			if (bCrit)
+			{
+				kNumWnd.CreateSelfDamageCritNumber(iDamage, gameObject);
+			}
+			else
+			{
+				kNumWnd.CreateSelfDamageNumber(iDamage, gameObject);
+			}
+		}
+		else if (kAttacker != null && kAttacker.actorType == ActorType.AT_Pet)
+		{
+			kNumWnd.CreatePetDamageNumber(iDamage, gameObject, bCrit);
+		}
+		else if (bCrit)
+		{
+			kNumWnd.CreateTargetDamageCritNumber(iDamage, gameObject);
+		}
+		else
+		{
+			kNumWnd.CreateTargetDamageNormNumber(iDamage, gameObject);
+		}
 	}
 
 	protected virtual void OnDead()

@@ -218,6 +218,50 @@ public class StagesTests : System.IDisposable
 		Assert.True(sdLevelInfo.GetLevelValid(11021));
 	}
 
+	/// <summary>
+	/// The hit numbers over the actors in the given font that are still up, added together; each is
+	/// taken down once counted, as its animation would.
+	/// </summary>
+	static int Numbers(string font)
+	{
+		int sum = 0;
+		foreach (Transform t in Singleton<sdGlobalDatabase>.Instance.UICamera.transform)
+		{
+			UILabel num = t.name == "ImageText_prefab(Clone)" && t.gameObject.activeSelf ? t.Find("num").GetComponent<UILabel>() : null;
+			if (num != null && num.bitmapFont.name == font)
+			{
+				sum += int.Parse(num.text);
+				t.gameObject.SetActive(false);
+			}
+		}
+		return sum;
+	}
+
+	[Fact]
+	public void HitsShowTheirNumbersOverTheActorsTheHerosInRedTheEnemiesInYellowAndTheEnemysBarFalls()
+	{
+		Town();
+		Prepare(1);
+		Start("$Stage_11_1");
+		UnityTests.Run(1f);
+		Numbers("yellow_font");
+		sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		sdGameMonster wolf = Monster("wolf1");
+		Click("NGUIRoot/UICamera/FightUi/Btn_attack");
+		LoginTests.Until(() => wolf.GetCurrentHP() < wolf.GetMaxHP());
+		UnityTests.Run(0.1f);
+		Assert.Equal(wolf.GetMaxHP() - wolf.GetCurrentHP(), Numbers("yellow_font"));
+		Assert.Equal((float)wolf.GetCurrentHP() / wolf.GetMaxHP(), wolf.transform.Find("HPBar/hp").localScale.x, 3);
+		Numbers("red_font");
+		int hp = hero.GetCurrentHP();
+		DamageResult dr = new DamageResult();
+		dr.damage = 7;
+		dr.bubbleType = ImageFontWnd.BubbleType.eBT_SkillHurt;
+		dr.attracker = wolf;
+		hero.OnHurt(dr);
+		Assert.Equal(hp - hero.GetCurrentHP(), Numbers("red_font"));
+	}
+
 	[Fact]
 	public void HeroFallingLosesTheStageAndItsWindowShowsWhatToImproveAndTheWayBack()
 	{
@@ -327,6 +371,11 @@ public class StagesTests : System.IDisposable
 		GameObject root = UiTests.UIRoot();
 		sdGameLevel level = new GameObject("@GameLevel").AddComponent<sdGameLevel>();
 		level.levelType = sdGameLevel.LevelType.Fight;
+		GameObject camera = new GameObject("@MainCamera");
+		camera.AddComponent<Camera>();
+		level.InitCamera();
+		Camera ui = Singleton<sdGlobalDatabase>.Instance.UICamera;
+		Singleton<sdGlobalDatabase>.Instance.UICamera = root.transform.Find("UICamera").gameObject.AddComponent<Camera>();
 		sdPlayerProperty prop = new sdPlayerProperty();
 		prop.MaxHP = prop.HP = 500;
 		prop.MaxSP = prop.SP = 100;
@@ -368,7 +417,8 @@ public class StagesTests : System.IDisposable
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
 		Singleton<sdGlobalDatabase>.Instance.MainCharSkillInfo = null;
 		Singleton<sdGlobalDatabase>.Instance.mainChar = null;
-		foreach (GameObject go in new[] { root, level.gameObject, near.gameObject, far.gameObject, hero.gameObject })
+		Singleton<sdGlobalDatabase>.Instance.UICamera = ui;
+		foreach (GameObject go in new[] { root, level.gameObject, camera, near.gameObject, far.gameObject, hero.gameObject })
 		{
 			Object.DestroyImmediate(go);
 		}
