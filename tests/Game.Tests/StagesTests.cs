@@ -237,6 +237,16 @@ public class StagesTests : System.IDisposable
 		return sum;
 	}
 
+	static int Misses()
+	{
+		int count = 0;
+		foreach (Transform t in Singleton<sdGlobalDatabase>.Instance.UICamera.transform)
+		{
+			count += t.name == "ImageMissSprite_prefab(Clone)" && t.gameObject.activeSelf ? 1 : 0;
+		}
+		return count;
+	}
+
 	[Fact]
 	public void HitsShowTheirNumbersOverTheActorsTheHerosInRedTheEnemiesInYellowAndTheEnemysBarFalls()
 	{
@@ -260,6 +270,22 @@ public class StagesTests : System.IDisposable
 		dr.attracker = wolf;
 		hero.OnHurt(dr);
 		Assert.Equal(hp - hero.GetCurrentHP(), Numbers("red_font"));
+
+		sdGameActor pet = new GameObject("pet").AddComponent<sdGameActor>();
+		pet.actorType = ActorType.AT_Pet;
+		dr.attracker = pet;
+		dr.bubbleType = ImageFontWnd.BubbleType.eBT_CriticalSkillHurt;
+		wolf.OnHurt(dr);
+		dr.damage = -4;
+		dr.bubbleType = ImageFontWnd.BubbleType.eBT_AddHp;
+		wolf.OnHurt(dr);
+		Assert.Equal(7, Numbers("violet_font"));
+		Assert.Equal(4, Numbers("green_font"));
+		dr.bDodge = true;
+		int misses = Misses();
+		wolf.OnHurt(dr);
+		Assert.Equal(misses + 1, Misses());
+		Object.DestroyImmediate(pet.gameObject);
 	}
 
 	[Fact]
