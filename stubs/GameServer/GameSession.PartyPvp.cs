@@ -108,10 +108,11 @@ public partial class GameSession
 	const int SkyRivals = 5;
 
 	PartyTeam m_Team;
+	PartyPvpState m_PartyPvp;
 
 	PartyPvpState PartyPvp
 	{
-		get { return m_Server.m_PartyPvp; }
+		get { return m_PartyPvp ?? (m_PartyPvp = m_Server.m_PartyPvp); }
 	}
 
 	/// <summary>
