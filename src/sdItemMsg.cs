@@ -1,4 +1,5 @@
 using System.Collections;
+using UnityEngine;
 using static CliProto;
 using static HeaderProto;
 
@@ -54,6 +55,10 @@ public class sdItemMsg
 		if (item.itemClass == (int)EItemClass.ItemClass_Avatar)
 		{
 			item.bagIndex = FashionPos(pos);
+			if (pos == EItemPos.ItemPos_Equip && Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			{
+				item.takeOn(Singleton<sdGlobalDatabase>.Instance.mainChar);
+			}
 		}
 		item.isEquip = pos == EItemPos.ItemPos_Equip;
 		RefreshRoleWnd();
@@ -70,6 +75,12 @@ public class sdItemMsg
 		{
 			wnd.RefreshIcon();
 			wnd.RefreshEquip();
+		}
+		GameObject fashion = Singleton<sdUICharacter>.Instance.fashionWnd;
+		if (fashion != null && fashion.activeSelf)
+		{
+			fashion.GetComponent<FashionWnd>().RefreshFEquip();
+			fashion.GetComponent<FashionWnd>().RefreshFBag();
 		}
 		if (UIMgr.Get<sdUISpellWnd>(eUI.RUNE) != null)
 		{
@@ -110,6 +121,10 @@ public class sdItemMsg
 	{
 		ulong uid = msg is SC_ROLE_BAG_SINGLE_LEAVE_NTF ? ((SC_ROLE_BAG_SINGLE_LEAVE_NTF)msg).m_ItemUUID : ((SC_ROLE_EQUIP_SINGLE_LEAVE_NTF)msg).m_ItemUUID;
 		Singleton<sdGameItemMgr>.Instance.removeItem(uid);
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+		{
+			Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo.Remove(uid.ToString());
+		}
 		RefreshRoleWnd();
 	}
 

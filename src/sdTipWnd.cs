@@ -16,6 +16,7 @@ public class sdTipWnd : MonoBehaviour
 	public GameObject m_UnequipBtn;
 	public GameObject m_MergeBtn;
 	public GameObject m_GetBtn;
+	public GameObject m_TryOnBtn;
 
 	ulong m_ItemID;
 	int m_TemplateID;
@@ -45,11 +46,18 @@ public class sdTipWnd : MonoBehaviour
 			m_Desc.text = info == null ? string.Empty : info.Description;
 			m_Score.text = item == null ? string.Empty : sdConfDataMgr.Instance().GetShowStr("Score") + " " + sdConfDataMgr.Instance().GetItemScore(item);
 		}
-		bool bGear = item != null && item.itemClass <= (int)HeaderProto.EItemClass.ItemClass_Adorn;
+		bool bGear = item != null && (item.itemClass <= (int)HeaderProto.EItemClass.ItemClass_Adorn || item.itemClass == (int)HeaderProto.EItemClass.ItemClass_Avatar);
 		m_EquipBtn.SetActive(bShowBtn && bGear && !item.isEquip);
 		m_UnequipBtn.SetActive(bShowBtn && bGear && item.isEquip);
 		m_MergeBtn.SetActive(bShowBtn && item != null && item.isGem);
 		m_GetBtn.SetActive(bShowGetBtn && info != null && !string.IsNullOrEmpty(info.GetID));
+		m_TryOnBtn.SetActive(type == TipType.Fashion && item == null && Singleton<sdUICharacter>.Instance.lastFashionUid != 0);
+	}
+
+	public void OnTryOn()
+	{
+		OnClose();
+		Singleton<sdUICharacter>.Instance.fashionWnd.GetComponent<FashionWnd>().FMallTryOn();
 	}
 
 	public void OnEquip()
