@@ -25,6 +25,7 @@ public class sdItemMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_ON_ACK, msg_SCID_ROLE_HOLE_ON_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_OFF_ACK, msg_SCID_ROLE_HOLE_OFF_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_MERGE2_ACK, msg_SCID_ROLE_HOLE_MERGE2_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_AVATAR_MERGE_ACK, msg_SCID_ROLE_AVATAR_MERGE_ACK);
 		return true;
 	}
 
@@ -229,6 +230,19 @@ public class sdItemMsg
 		Singleton<sdGameItemMgr>.Instance.createGemId = (int)ack.m_Drops.m_List[0].m_TemplateID;
 		Singleton<sdGameItemMgr>.Instance.createGemCount = ack.m_Drops.m_List[0].m_Count;
 		wnd.OnGemMergeSuccess();
+	}
+
+	/// <summary>
+	/// The merged piece shows in the fashion window's result slot.
+	/// </summary>
+	public static void msg_SCID_ROLE_AVATAR_MERGE_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_AVATAR_MERGE_ACK ack = (SC_ROLE_AVATAR_MERGE_ACK)msg;
+		GameObject wnd = Singleton<sdUICharacter>.Instance.fashionWnd;
+		if (wnd != null && ack.m_Items.m_ItemCount > 0)
+		{
+			wnd.GetComponent<FashionWnd>().SetMergeItem((int)sdConfDataMgr.FashionItemsType.fmg_merger + 1, ack.m_Items.m_Items[0].m_UID);
+		}
 	}
 
 	public static void notifyEquipItem(ulong uid, int isEquip)

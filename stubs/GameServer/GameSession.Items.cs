@@ -534,6 +534,39 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// Two outfit pieces of one kind from the bag and one role item for cloth make the piece the first
+	/// one's row names (GenItemID), as three gems make the next gem.
+	/// </summary>
+	void OnAvatarMerge(CS_ROLE_AVATAR_MERGE_REQ req)
+	{
+		RoleItem a = FindItem(req.m_DBID1);
+		RoleItem b = FindItem(req.m_DBID2);
+		RoleItem box = FindItem(req.m_BoxID);
+		SC_ROLE_AVATAR_MERGE_ACK ack = new SC_ROLE_AVATAR_MERGE_ACK();
+		for (int i = 0; i < ack.m_Items.m_Items.Length; i++)
+		{
+			ack.m_Items.m_Items[i] = Item(0, 0, 0);
+		}
+		Dictionary<int, Dictionary<string, string>> table = Table("item");
+		if (a == null || b == null || box == null || a == b || a.m_Pos != EItemPos.ItemPos_Bag || b.m_Pos != EItemPos.ItemPos_Bag || box.m_Pos != EItemPos.ItemPos_Bag
+			|| Int(table, a.m_Item.m_TID, "Class") != (int)EItemClass.ItemClass_Avatar || Int(table, b.m_Item.m_TID, "Class") != (int)EItemClass.ItemClass_Avatar
+			|| Int(table, a.m_Item.m_TID, "SubClass") != Int(table, b.m_Item.m_TID, "SubClass")
+			|| Int(table, box.m_Item.m_TID, "Class") != (int)EItemClass.ItemClass_Role_Item || Int(table, a.m_Item.m_TID, "GenItemID") == 0)
+		{
+			Send(ack);
+			return;
+		}
+		int made = Int(table, a.m_Item.m_TID, "GenItemID");
+		RemoveItem(a);
+		RemoveItem(b);
+		TakeItems(box.m_Item.m_TID, 1);
+		GiveItem(made, 1);
+		ack.m_Items.m_ItemCount = 1;
+		ack.m_Items.m_Items[0] = Items().m_Items.FindLast(i => i.m_Item.m_TID == made).m_Item;
+		Send(ack);
+	}
+
+	/// <summary>
 	/// Learns a skill, or its next level, paying its money (or its cash when asked) once the role
 	/// has the level.
 	/// </summary>

@@ -283,4 +283,99 @@ public class ItemsTests : IDisposable
 		Click("NGUIRoot/UICamera/TipWnd(Clone)/btn_get");
 		Assert.Equal("[FFDFB0]Mystery Shop[FF0000]  (not open)", Text("NGUIRoot/UICamera/SourcePanel(Clone)/dragPanel/source(Clone)0/txtName"));
 	}
+
+	const string Fw = "NGUIRoot/UICamera/FashionWnd(Clone)/";
+	const string Cart = "NGUIRoot/UICamera/FashionBuyWnd_prefab(Clone)/";
+	const string Cash = "NGUIRoot/UICamera/TownTopUI(Clone)/CoinMenu/Sprite_cashbg/LB_cash";
+
+	static int Outfits(sdGameItemMgr.ItemState state)
+	{
+		return Singleton<sdGameItemMgr>.Instance.GetAllFashionItem((int)state, -1).Count;
+	}
+
+	/// <summary>
+	/// The outfit shop from the character window's avatar tab, a hat and a coat tried on into the
+	/// cart, and the cart's buy window.
+	/// </summary>
+	static void CartHatAndCoat()
+	{
+		OpenHeroInfo();
+		Click(Wnd + "tabs/avatarTab");
+		Click(Fw + "Sprite_bg/Sprite_bottom/Sprite_mall");
+		LoginTests.Until(() => GameObject.Find(Fw + "mallpanel/panel/item0") != null);
+		foreach (string tab in new string[] { "tab_hat", "tab_clothes" })
+		{
+			Click(Fw + tab);
+			Click(Fw + "mallpanel/panel/item0/Sprite_bg/Button_buy");
+			Click("NGUIRoot/UICamera/TipWnd(Clone)/btn_tryon");
+		}
+		Click(Fw + "btn_buyall");
+		Assert.Equal("140", Text(Cart + "Label_cash"));
+	}
+
+	[Fact]
+	public void OutfitsBoughtThroughTheCartAreWornWithTheirSetBonus()
+	{
+		Town();
+		CartHatAndCoat();
+		Click(Cart + "btn_confirm");
+		LoginTests.Until(() => Outfits(sdGameItemMgr.ItemState.eItemState_Dress) == 2 && Text(Cash) == "160");
+		Click(Fw + "Sprite_bg/Sprite_bottom/Sprite_mall");
+		foreach (string tab in new string[] { "tab_hat", "tab_clothes" })
+		{
+			Click(Fw + tab);
+			// The wardrobe drops a click on a piece within 0.2 s of real time of the last.
+			Thread.Sleep(250);
+			Click(Fw + "clothespanel/panel/item0");
+			Click("NGUIRoot/UICamera/TipWnd(Clone)/btn_equip");
+		}
+		LoginTests.Until(() => Outfits(sdGameItemMgr.ItemState.eItemState_Wear) == 2);
+		Click(Fw + "btn_property");
+		List<string> lines = new List<string>();
+		foreach (UILabel label in Find("NGUIRoot/UICamera/FashionProWnd(Clone)/panel").GetComponentsInChildren<UILabel>())
+		{
+			lines.Add(label.text);
+		}
+		Assert.Contains("[ffffff]Max HP：[00ff00]+130", lines);
+		Assert.Contains("[ffffff]Def：[00ff00]+25", lines);
+		Assert.Contains("Max HP：+100", lines);
+	}
+
+	[Fact]
+	public void ACartBeyondTheCrystalsIsNotBought()
+	{
+		Town("cash 100");
+		CartHatAndCoat();
+		Assert.Equal(Color.red, Find(Cart + "Label_cash").GetComponent<UILabel>().color);
+		Click(Cart + "btn_confirm");
+		Assert.Equal("Not enough crystals.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		Wait(0.5f);
+		Assert.Equal(0, Outfits(sdGameItemMgr.ItemState.eItemState_Dress));
+		Assert.Equal("100", Text(Cash));
+	}
+
+	[Fact]
+	public void TwoCoatsAndARoleItemMergeIntoTheNextCoat()
+	{
+		Town("item 4002 1", "item 4002 1");
+		OpenHeroInfo();
+		Click(Wnd + "tabs/avatarTab");
+		Click(Fw + "clothespanel/Sprite_bottom/Btn_merge");
+		Click(Fw + "mergepanel/item1");
+		string pieces = "NGUIRoot/UICamera/FMergeSelectItemWnd(Clone)/";
+		Click(pieces + "panel/item0");
+		Click(pieces + "panel/item1");
+		Click(pieces + "Sprite_bottom/Btn_merge");
+		Click(Fw + "mergepanel/merger");
+		string cloth = "NGUIRoot/UICamera/FMergeSelectWnd(Clone)/";
+		sdGameItem box = Singleton<sdGameItemMgr>.Instance.getItem(Find(cloth + "panel/item0").GetComponent<sdItemIcon>().itemId);
+		int boxes = Singleton<sdGameItemMgr>.Instance.GetItemCount(box.templateID);
+		Click(cloth + "panel/item0");
+		Click(cloth + "Sprite_bottom/Btn_merge");
+		Click(Fw + "mergepanel/Sprite_bottom/Btn_merge");
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/FashionMergeOKWnd(Clone)") != null);
+		Assert.Equal("Starlight Coat", Text("NGUIRoot/UICamera/FashionMergeOKWnd(Clone)/item/name"));
+		Assert.Null(Singleton<sdGameItemMgr>.Instance.GetItemByTid(4002));
+		Assert.Equal(boxes - 1, Singleton<sdGameItemMgr>.Instance.GetItemCount(box.templateID));
+	}
 }
