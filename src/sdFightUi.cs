@@ -11,8 +11,8 @@ public class sdFightUi : MonoBehaviour
 	private List<GameObject> m_lstHidden = new List<GameObject>();
 
 	/// <summary>
-	/// The HUD comes up with the main character's level-only buffs taken off and the tip that came
-	/// before it.
+	/// The HUD comes up with the main character's level-only buffs taken off, the tip that came
+	/// before it and the pet teams of the deck in use, two of its slots a team.
 	/// </summary>
 	void Start()
 	{
@@ -20,6 +20,14 @@ public class sdFightUi : MonoBehaviour
 		if (kChar != null)
 		{
 			kChar.ClearNoSceneSaveBuff();
+		}
+		sdPetShortCutIcon[] teams = GetComponentsInChildren<sdPetShortCutIcon>(true);
+		for (int i = 0; i < teams.Length; i++)
+		{
+			teams[i].m_Pet_DBID_1 = Singleton<sdNewPetMgr>.Instance.Get_using_dbid(i * 2);
+			teams[i].m_Pet_DBID_2 = Singleton<sdNewPetMgr>.Instance.Get_using_dbid(i * 2 + 1);
+			teams[i].InitPetTeam();
+			teams[i].Set_empty(teams[i].IsNoPet());
 		}
 		m_isRemoveDebuff = true;
 		if (Singleton<sdPTManager>.Instance.m_AttackInfo != string.Empty)

@@ -53,6 +53,8 @@ public class sdTuiTuLogic : MonoBehaviour
 			return;
 		}
 		kPet.templateId = (int)kProp.TemplateID;
+		kPet.Property = kProp.Clone();
+		kPet.Property.HP = kPet.Property.MaxHP;
 		kPet.bornLive = true;
 		kPet.DBID = kProp.DBID;
 		kPet.Master = kChar;

@@ -378,4 +378,33 @@ public class ItemsTests : IDisposable
 		Assert.Null(Singleton<sdGameItemMgr>.Instance.GetItemByTid(4002));
 		Assert.Equal(boxes - 1, Singleton<sdGameItemMgr>.Instance.GetItemCount(box.templateID));
 	}
+
+	[Fact]
+	public void PetTeamsOfTheDeckAreSummonedAndSwitchedInAStageAfterTheirCooldown()
+	{
+		Town();
+		Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
+		Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/btnPetWar");
+		Click("NGUIRoot/UICamera/PetWarPnl(Clone)/btn_recommend");
+		Click("NGUIRoot/UICamera/PetRecommendPnl(Clone)/btn_accept");
+		LoginTests.Until(() => Singleton<sdNewPetMgr>.Instance.Get_using_dbid(2) != 0);
+		Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		StagesTests.Prepare(1);
+		StagesTests.Start("$Stage_11_1");
+		sdNewPetMgr pets = Singleton<sdNewPetMgr>.Instance;
+		sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Wait(0.5f);
+		Click("NGUIRoot/UICamera/FightUi/PetTeam0");
+		Assert.NotNull(hero.GetRetainer(pets.Get_using_dbid(0)));
+		Assert.NotNull(hero.GetRetainer(pets.Get_using_dbid(1)));
+		Assert.Equal(1f, Find("NGUIRoot/UICamera/FightUi/PetTeam0/Pet1/Hp").GetComponent<UISprite>().fillAmount);
+		Click("NGUIRoot/UICamera/FightUi/PetTeam1");
+		Assert.Equal("The pets are not ready yet.", Text("NGUIRoot/UICamera/MsgLine(Clone)/Label"));
+		Assert.Null(hero.GetRetainer(pets.Get_using_dbid(2)));
+		Wait(5f);
+		Click("NGUIRoot/UICamera/FightUi/PetTeam1");
+		Assert.NotNull(hero.GetRetainer(pets.Get_using_dbid(2)));
+		Assert.Null(hero.GetRetainer(pets.Get_using_dbid(0)));
+		Assert.Single(hero.Retainer);
+	}
 }

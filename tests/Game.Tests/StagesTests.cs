@@ -110,7 +110,7 @@ public class StagesTests : System.IDisposable
 	/// From the town through the adventure menu and the world map to the campaign's stages, and the
 	/// preparation of the stage on button iButton.
 	/// </summary>
-	static void Prepare(int iButton)
+	internal static void Prepare(int iButton)
 	{
 		Click("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure");
 		LoginTests.Until(() => Find("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world") != null);
@@ -124,7 +124,7 @@ public class StagesTests : System.IDisposable
 	/// <summary>
 	/// The start button takes no second press within two seconds of the clock, nor a first one.
 	/// </summary>
-	static void Start(string scene)
+	internal static void Start(string scene)
 	{
 		System.Threading.Thread.Sleep(System.Math.Max(0, (int)((2.1f - Time.realtimeSinceStartup) * 1000f)));
 		Click(Prep + "/btn_start");
