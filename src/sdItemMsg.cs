@@ -241,7 +241,7 @@ public class sdItemMsg
 		GameObject wnd = Singleton<sdUICharacter>.Instance.fashionWnd;
 		if (wnd != null && ack.m_Items.m_ItemCount > 0)
 		{
-			wnd.GetComponent<FashionWnd>().SetMergeItem((int)sdConfDataMgr.FashionItemsType.fmg_merger + 1, ack.m_Items.m_Items[0].m_UID);
+			wnd.GetComponent<FashionWnd>().SetMergeItem(3, ack.m_Items.m_Items[0].m_UID);
 		}
 	}
 
