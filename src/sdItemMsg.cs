@@ -1,4 +1,5 @@
 using System.Collections;
+using UnityEngine;
 using static CliProto;
 using static HeaderProto;
 
@@ -24,6 +25,7 @@ public class sdItemMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_ON_ACK, msg_SCID_ROLE_HOLE_ON_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_OFF_ACK, msg_SCID_ROLE_HOLE_OFF_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_MERGE2_ACK, msg_SCID_ROLE_HOLE_MERGE2_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_AVATAR_MERGE_ACK, msg_SCID_ROLE_AVATAR_MERGE_ACK);
 		return true;
 	}
 
@@ -54,6 +56,10 @@ public class sdItemMsg
 		if (item.itemClass == (int)EItemClass.ItemClass_Avatar)
 		{
 			item.bagIndex = FashionPos(pos);
+			if (pos == EItemPos.ItemPos_Equip && Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			{
+				item.takeOn(Singleton<sdGlobalDatabase>.Instance.mainChar);
+			}
 		}
 		item.isEquip = pos == EItemPos.ItemPos_Equip;
 		RefreshRoleWnd();
@@ -70,6 +76,12 @@ public class sdItemMsg
 		{
 			wnd.RefreshIcon();
 			wnd.RefreshEquip();
+		}
+		GameObject fashion = Singleton<sdUICharacter>.Instance.fashionWnd;
+		if (fashion != null && fashion.activeSelf)
+		{
+			fashion.GetComponent<FashionWnd>().RefreshFEquip();
+			fashion.GetComponent<FashionWnd>().RefreshFBag();
 		}
 		if (UIMgr.Get<sdUISpellWnd>(eUI.RUNE) != null)
 		{
@@ -110,6 +122,10 @@ public class sdItemMsg
 	{
 		ulong uid = msg is SC_ROLE_BAG_SINGLE_LEAVE_NTF ? ((SC_ROLE_BAG_SINGLE_LEAVE_NTF)msg).m_ItemUUID : ((SC_ROLE_EQUIP_SINGLE_LEAVE_NTF)msg).m_ItemUUID;
 		Singleton<sdGameItemMgr>.Instance.removeItem(uid);
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+		{
+			Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo.Remove(uid.ToString());
+		}
 		RefreshRoleWnd();
 	}
 
@@ -214,6 +230,19 @@ public class sdItemMsg
 		Singleton<sdGameItemMgr>.Instance.createGemId = (int)ack.m_Drops.m_List[0].m_TemplateID;
 		Singleton<sdGameItemMgr>.Instance.createGemCount = ack.m_Drops.m_List[0].m_Count;
 		wnd.OnGemMergeSuccess();
+	}
+
+	/// <summary>
+	/// The merged piece shows in the fashion window's result slot.
+	/// </summary>
+	public static void msg_SCID_ROLE_AVATAR_MERGE_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_AVATAR_MERGE_ACK ack = (SC_ROLE_AVATAR_MERGE_ACK)msg;
+		GameObject wnd = Singleton<sdUICharacter>.Instance.fashionWnd;
+		if (wnd != null && ack.m_Items.m_ItemCount > 0)
+		{
+			wnd.GetComponent<FashionWnd>().SetMergeItem(3, ack.m_Items.m_Items[0].m_UID);
+		}
 	}
 
 	public static void notifyEquipItem(ulong uid, int isEquip)
