@@ -176,6 +176,25 @@ public class TownTests
 	}
 
 	[Fact]
+	public void PetLevelUpRollsTheStatLabelsToTheirValuesAndTheExpLabelRisesAndGoes()
+	{
+		const string Grow = UI + "PetGrowPnl(Clone)/";
+		ItemsTests.Town();
+		ItemsTests.Click(Town + "MainMenu/Btn_Character");
+		ItemsTests.Click(Town + "MainMenu/SubMenu_Character/Btn_pet");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "tabs/RbGrowSj");
+		ItemsTests.Click(Grow + "btnEatWater0");
+		ItemsTests.Click(Grow + "btnEatWater0");
+		Assert.Equal("+100", ItemsTests.Text(Grow + "addExp(Clone)"));
+		LoginTests.Until(() => ItemsTests.Text(Grow + "lbLevel2") == "6");
+		LoginTests.Until(() => ItemsTests.Text(Grow + "lbAttack2") == "110");
+		ItemsTests.Wait(1.3f);
+		Assert.Null(Find(Grow + "addExp(Clone)"));
+	}
+
+	[Fact]
 	public void HomeUiDestroysClosedWindowsBeyondTheLimit()
 	{
 		EnterTown();
