@@ -176,6 +176,27 @@ public class TownTests
 	}
 
 	[Fact]
+	public void ReviewAsksWhenARoleOfTheReviewLevelComesBackFromTheWorldMap()
+	{
+		ItemsTests.Town("level 10");
+		LoginTests.CloseSignInPopup();
+		sdConfDataMgr.Instance().SetSetting("dsg_review", string.Empty);
+		sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", "Clear");
+		try
+		{
+			ItemsTests.Click(UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
+			ItemsTests.Click(UI + "$TownAdventureUI(Clone)/Btn_world");
+			ItemsTests.Click(UI + "TownTopUI(Clone)/Btn_back");
+			Assert.Equal("Enjoying the game? Please leave us a review.", ItemsTests.Text(UI + "msgBoxPrefab(Clone)/bg/text"));
+			ItemsTests.Click(UI + "msgBoxPrefab(Clone)/bg/msg_cancel");
+		}
+		finally
+		{
+			sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", string.Empty);
+		}
+	}
+
+	[Fact]
 	public void PetLevelUpRollsTheStatLabelsToTheirValuesAndTheExpLabelRisesAndGoes()
 	{
 		const string Grow = UI + "PetGrowPnl(Clone)/";
