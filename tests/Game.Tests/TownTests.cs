@@ -392,6 +392,29 @@ public class TownTests
 	}
 
 	[Fact]
+	public void EachLanguageOfTheSettingsHasItsStringsAndTheLoadingTipsTheNextStartReads()
+	{
+		try
+		{
+			for (byte i = 0; i < EyeLocale.Support_language.Length; i++)
+			{
+				ConfigWndBtn.selected_language_idx = i;
+				ConfigWndBtn.OnChangeLanguage();
+				UnityTests.Run(0.1f);
+				Assert.Equal(EyeLocale.Support_language[i], sdConfDataMgr.Instance().GetSetting("dsb_Language"));
+				Assert.DoesNotContain("@(", EyeLocale.GetLocalText("6519"));
+				Assert.NotNull(sdConfDataMgr.Instance()._LoadCSVResource("$Conf_" + EyeLocale.Support_language[i] + "/levelLoadingTips"));
+			}
+		}
+		finally
+		{
+			ConfigWndBtn.selected_language_idx = 2;
+			ConfigWndBtn.OnChangeLanguage();
+			UnityTests.Run(0.1f);
+		}
+	}
+
+	[Fact]
 	public void LogoutFromTheMenuReturnsToLoginAndKeepsTheGuestAccount()
 	{
 		EnterTown();
