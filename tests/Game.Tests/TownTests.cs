@@ -176,6 +176,46 @@ public class TownTests
 	}
 
 	[Fact]
+	public void ReviewAsksWhenARoleOfTheReviewLevelComesBackFromTheWorldMap()
+	{
+		ItemsTests.Town("level 10");
+		LoginTests.CloseSignInPopup();
+		sdConfDataMgr.Instance().SetSetting("dsg_review", string.Empty);
+		sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", "Clear");
+		try
+		{
+			ItemsTests.Click(UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
+			ItemsTests.Click(UI + "$TownAdventureUI(Clone)/Btn_world");
+			ItemsTests.Click(UI + "TownTopUI(Clone)/Btn_back");
+			Assert.Equal("Enjoying the game? Please leave us a review.", ItemsTests.Text(UI + "msgBoxPrefab(Clone)/bg/text"));
+			ItemsTests.Click(UI + "msgBoxPrefab(Clone)/bg/msg_cancel");
+		}
+		finally
+		{
+			sdConfDataMgr.Instance().SetRoleSettingCach("GuideFinishDialogue", string.Empty);
+		}
+	}
+
+	[Fact]
+	public void PetLevelUpRollsTheStatLabelsToTheirValuesAndTheExpLabelRisesAndGoes()
+	{
+		const string Grow = UI + "PetGrowPnl(Clone)/";
+		ItemsTests.Town();
+		ItemsTests.Click(Town + "MainMenu/Btn_Character");
+		ItemsTests.Click(Town + "MainMenu/SubMenu_Character/Btn_pet");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "tabs/RbGrowSj");
+		ItemsTests.Click(Grow + "btnEatWater0");
+		ItemsTests.Click(Grow + "btnEatWater0");
+		Assert.Equal("+100", ItemsTests.Text(Grow + "addExp(Clone)"));
+		LoginTests.Until(() => ItemsTests.Text(Grow + "lbLevel2") == "6");
+		LoginTests.Until(() => ItemsTests.Text(Grow + "lbAttack2") == "110");
+		ItemsTests.Wait(1.3f);
+		Assert.Null(Find(Grow + "addExp(Clone)"));
+	}
+
+	[Fact]
 	public void HomeUiDestroysClosedWindowsBeyondTheLimit()
 	{
 		EnterTown();
@@ -345,6 +385,29 @@ public class TownTests
 		finally
 		{
 			EyeGlobal.m_isChangeLanguageOn = false;
+			ConfigWndBtn.selected_language_idx = 2;
+			ConfigWndBtn.OnChangeLanguage();
+			UnityTests.Run(0.1f);
+		}
+	}
+
+	[Fact]
+	public void EachLanguageOfTheSettingsHasItsStringsAndTheLoadingTipsTheNextStartReads()
+	{
+		try
+		{
+			for (byte i = 0; i < EyeLocale.Support_language.Length; i++)
+			{
+				ConfigWndBtn.selected_language_idx = i;
+				ConfigWndBtn.OnChangeLanguage();
+				UnityTests.Run(0.1f);
+				Assert.Equal(EyeLocale.Support_language[i], sdConfDataMgr.Instance().GetSetting("dsb_Language"));
+				Assert.DoesNotContain("@(", EyeLocale.GetLocalText("6519"));
+				Assert.NotNull(sdConfDataMgr.Instance()._LoadCSVResource("$Conf_" + EyeLocale.Support_language[i] + "/levelLoadingTips"));
+			}
+		}
+		finally
+		{
 			ConfigWndBtn.selected_language_idx = 2;
 			ConfigWndBtn.OnChangeLanguage();
 			UnityTests.Run(0.1f);
