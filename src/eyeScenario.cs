@@ -62,6 +62,8 @@ public class eyeScenario : MonoBehaviour
 
     void Start()
     {
+        Initialize();
+        ShowLeadDialogue();
     }
     
     void Update()

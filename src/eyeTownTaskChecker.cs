@@ -18,6 +18,7 @@ public class eyeTownTaskChecker : MonoBehaviour
 	
     void OnEnable() 
     {
+        StartCoroutine(MissionPanelCheck());
     }
 
 	// Update is called once per frame
@@ -31,6 +32,9 @@ public class eyeTownTaskChecker : MonoBehaviour
     /// shows the tasks.
     /// </summary>
     System.Collections.IEnumerator MissionPanelCheck() {
+        // A slide the town has started (the panel put away before a level, or the buttons' first
+        // placing) ends before a button is clicked.
+        yield return new WaitForSeconds(0.5f);
         while( null == Singleton<MissionPanel>.Instance || null == Singleton<BranchMissionPanel>.Instance || null == Singleton<BreakoutMissionPanel>.Instance)
         {
             yield return null;

@@ -81,16 +81,28 @@ public class sdTuiTuLogic : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The stage is cleared: once the goals its end has met are counted, its result with the stars
-	/// (the goals met) goes to the server, which answers with the result window's rewards.
+	/// The stage is cleared: the level's closing story plays (if it has one for the current main
+	/// task), and once it is over and the goals its end has met are counted, its result with the
+	/// stars (the goals met) goes to the server, which answers with the result window's rewards.
 	/// </summary>
 	public void ShowFightResult(GameObject obj)
 	{
+		eyeScenario scenario = GetComponent<eyeScenario>();
+		if (scenario != null)
+		{
+			scenario.ShowFinishDialogue();
+		}
 		Invoke("SendFightResult", 1f);
 	}
 
 	void SendFightResult()
 	{
+		eyeScenario scenario = GetComponent<eyeScenario>();
+		if (scenario != null && !scenario.FinishDialogue)
+		{
+			Invoke("SendFightResult", 0.1f);
+			return;
+		}
 		SendResult(0);
 	}
 

@@ -158,13 +158,13 @@ public class QuestsTests : IDisposable
 		UIMgr.Show(eUI.MISSION_REWARD);
 		Click(UI + "MissionPanel2(Clone)/btn_Everyday");
 		string daily = UI + "MissionPanel2(Clone)/EverydayMission/MissionView/PanelGrid/";
-		SendLevel(12011, 1, 5);
+		SendLevel(11011, 1, 5);
 		SendLevel(12010, 0, 5);
 		Click(daily + "Item_0/ButtonGet30101");
 		LoginTests.Until(() => Held(51002) == 1);
 		Assert.NotNull(Find(daily + "Item_0/ButtonGoto30102"));
 
-		SendLevel(12011, 0, 5);
+		SendLevel(11011, 0, 5);
 		Click(daily + "Item_0/ButtonGet30102");
 		LoginTests.Until(() => Held(51001) == 1);
 	}
@@ -200,7 +200,7 @@ public class QuestsTests : IDisposable
 			if (task == "GotoBtn70101")
 			{
 				UIMgr.Hide(eUI.QUEST_MENU);
-				SendLevel(12011, 0, 0);
+				SendLevel(11011, 0, 0);
 				Shows(Bars + "btn_breakoutquest/MiniTaskBar/State", "(1/1)");
 				Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
 				task = "GetBtn70101";
@@ -250,10 +250,10 @@ public class QuestsTests : IDisposable
 		Click("@GameLevel/@Npc/npc_shop");
 		Click(UI + "npcEventPanel/Btn_Type1");
 		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetProgress(2) != null);
-		SendLevel(12011, 0, 6);
+		SendLevel(11011, 0, 6);
 		Shows(UI + "npcEventPanel/Group_Top/Info_EntryCnt/Lbl_Entry", "Progress 6/10");
 		Assert.Equal(0, Held(51002));
-		SendLevel(12011, 0, 4);
+		SendLevel(11011, 0, 4);
 		LoginTests.Until(() => Held(51002) == 2);
 		Assert.Null(Find(UI + "npcEventPanel"));
 	}
