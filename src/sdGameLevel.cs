@@ -208,6 +208,10 @@ public class sdGameLevel : MonoBehaviour
 		{
 			instance = null;
 		}
+		if (m_movieDialogue != null)
+		{
+			UnityEngine.Object.Destroy(m_movieDialogue.gameObject);
+		}
 	}
 
 	public void InitLevelRoot()

@@ -69,6 +69,7 @@ public class QuestsTests : IDisposable
 	public void Dispose()
 	{
 		UIMgr.Hide_all();
+		Singleton<BreakoutMissionPanel>.Instance._conditionCheckInfos.Clear();
 		s_login.Dispose();
 	}
 
@@ -145,10 +146,83 @@ public class QuestsTests : IDisposable
 
 		Click(UI + "MissionPanel2(Clone)/btn_Everyday");
 		Click(UI + "MissionPanel2(Clone)/btnGetAll");
-		LoginTests.Until(() => Find(UI + "MissionPanel2(Clone)/AllGetItem/dragpanel/Grid/Item_30101") != null);
+		Shows(UI + "MissionPanel2(Clone)/AllGetItem/dragpanel/Grid/Item_30101/title", "Come to town");
+		Shows(UI + "MissionPanel2(Clone)/AllGetItem/dragpanel/Grid/Item_30101/icon0/count", "1");
 		Assert.Null(Find(UI + "MissionPanel2(Clone)/AllGetItem/dragpanel/Grid/Item_30102"));
 		Assert.Equal(2, Held(51002));
 		LoginTests.Until(() => Find(UI + "MissionPanel2(Clone)/EverydayMission/MissionView/PanelGrid/Item_1/Sprite_completed") != null);
+	}
+
+	/// <summary>
+	/// The talk to Lena, and the hero walks on to Rocco to show him the badge: the main quest is then
+	/// the stage to win.
+	/// </summary>
+	static void TakeTheGateQuest()
+	{
+		Click(Bars + "btn_mainquest/MiniTaskBar/MiniTaskGetBtn");
+		Click(Buttons + "GetBtn");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Shows(Bars + "btn_mainquest/MiniTaskBar/Title", "Main: Clear the gate！");
+	}
+
+	[Fact]
+	public void QuestPanelIsPutAwayInTheTownWithNoTaskToClaimAndOpensWithOne()
+	{
+		EnterTown();
+		TakeTheGateQuest();
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50101");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's second job！");
+		GameObject town = Singleton<sdUICharacter>.Instance.GetTownUI();
+		town.SetActive(false);
+		town.SetActive(true);
+		LoginTests.Until(() => Find(UI + "$TownUi/MainCity/left/Q_Slide_Show") != null);
+		Assert.Null(Find(UI + "$TownUi/MainCity/left/Q_Slide_Hide"));
+
+		SendLevel(11011, 0, 0);
+		Shows(Bars + "btn_mainquest/MiniTaskBar/State", "(1/1)");
+		System.Threading.Thread.Sleep(500);
+		town.SetActive(false);
+		town.SetActive(true);
+		LoginTests.Until(() => Find(UI + "$TownUi/MainCity/left/Q_Slide_Hide") != null);
+	}
+
+	[Fact]
+	public void StageStoryPlaysAtItsStartAndBeforeItsResultForTheMainQuestItNames()
+	{
+		EnterTown();
+		TakeTheGateQuest();
+		Click(UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
+		Click(UI + "$TownAdventureUI(Clone)/Btn_world");
+		Click(UI + "$WorldMapUI(Clone)/Campaign11");
+		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
+		Click(UI + "$WorldMapUI(Clone)/LevelChoose/lv1");
+		System.Threading.Thread.Sleep(Math.Max(0, (int)((2.1f - Time.realtimeSinceStartup) * 1000f)));
+		Click(UI + "$WorldMapUI(Clone)/LevelChoose/LevelPrepare/btn_start");
+		Shows(UI + "moviedialogue(Clone)/content", "Monsters are gathering at the gate. Drive them back!");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Find(UI + "moviedialogue(Clone)") == null);
+
+		Transform monsters = sdGameLevel.instance.levelRoot.transform.Find("@Monster");
+		LoginTests.Until(() => monsters.Find("wolf2").gameObject.activeSelf);
+		UnityTests.Run(0.5f);
+		foreach (sdGameMonster wolf in monsters.GetComponentsInChildren<sdGameMonster>())
+		{
+			wolf.AddHP(-1000);
+		}
+		Shows(UI + "moviedialogue(Clone)/content", "The wolves are gone and the gate holds. Well fought!");
+		UnityTests.Run(2f);
+		Assert.Null(Find(UI + "JiesuanWnd(Clone)"));
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Find(UI + "JiesuanWnd(Clone)/secPanel/Reward0/0") != null);
 	}
 
 	[Fact]
