@@ -83,7 +83,8 @@ public class sdTuiTuLogic : MonoBehaviour
 	/// <summary>
 	/// The stage is cleared: the level's closing story plays (if it has one for the current main
 	/// task), and once it is over and the goals its end has met are counted, its result with the
-	/// stars (the goals met) goes to the server, which answers with the result window's rewards.
+	/// stars (the goals met) and the monsters beaten goes to the server, which answers with the
+	/// result window's rewards.
 	/// </summary>
 	public void ShowFightResult(GameObject obj)
 	{
@@ -114,6 +115,15 @@ public class sdTuiTuLogic : MonoBehaviour
 		ntf.m_CompleteResult = (byte)sdLevelTaskMgr.Instance.TaskScore;
 		ntf.m_ReliveCount = (ushort)Singleton<sdUICharacter>.Instance.ReliveNum();
 		ntf.m_CompleteSec = (int)Singleton<sdUICharacter>.Instance.fightTime;
+		foreach (sdGameMonster monster in sdGameLevel.instance.levelRoot.GetComponentsInChildren<sdGameMonster>(true))
+		{
+			if (monster.Property != null && monster.GetCurrentHP() <= 0 && ntf.m_KillCount < ntf.m_Kills.Length)
+			{
+				ntf.m_Kills[ntf.m_KillCount] = new CliProto.SKillInfo();
+				ntf.m_Kills[ntf.m_KillCount].m_Index = (uint)monster.templateId;
+				ntf.m_Kills[ntf.m_KillCount++].m_Count = 1;
+			}
+		}
 		SDNetGlobal.SendMessage(ntf);
 	}
 

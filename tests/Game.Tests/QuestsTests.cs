@@ -195,10 +195,14 @@ public class QuestsTests : IDisposable
 	}
 
 	[Fact]
-	public void StageStoryPlaysAtItsStartAndBeforeItsResultForTheMainQuestItNames()
+	public void StageStoryPlaysAtItsStartAndBeforeItsResultForTheMainQuestItNamesAndItsMonstersCountForTheHunt()
 	{
 		EnterTown();
 		TakeTheGateQuest();
+		CliProto.CS_EVENT_NPCTASK_COMPLETE_REQ hunt = new CliProto.CS_EVENT_NPCTASK_COMPLETE_REQ();
+		hunt.m_Index = 2;
+		Assert.True(SDNetGlobal.SendMessage(hunt));
+		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetProgress(2) != null);
 		Click(UI + "TownTopUI(Clone)/List_quick/Btn_adventure");
 		Click(UI + "$TownAdventureUI(Clone)/Btn_world");
 		Click(UI + "$WorldMapUI(Clone)/Campaign11");
@@ -223,6 +227,7 @@ public class QuestsTests : IDisposable
 		Assert.Null(Find(UI + "JiesuanWnd(Clone)"));
 		Click(UI + "moviedialogue(Clone)");
 		LoginTests.Until(() => Find(UI + "JiesuanWnd(Clone)/secPanel/Reward0/0") != null);
+		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetProgress(2).m_Progress == 2);
 	}
 
 	[Fact]
