@@ -54,6 +54,7 @@ public partial class GameServer
 	public ServerInfo[] m_Servers;
 	public GameSocial m_Social = new GameSocial();
 	public PartyPvpState m_PartyPvp = new PartyPvpState();
+	public Dictionary<ulong, GameSession.StageRole> m_StageRoles = new Dictionary<ulong, GameSession.StageRole>();
 
 	Dictionary<string, GameAccount> m_Accounts = new Dictionary<string, GameAccount>();
 	Dictionary<string, GameLogin> m_Logins = new Dictionary<string, GameLogin>();

@@ -885,7 +885,7 @@ public partial class GameSession
 		{
 			return;
 		}
-		GetStageRole(m_Role.m_DBRoleId).m_CurLevel = 0;
+		GetStageRole(m_Server, m_Role.m_DBRoleId).m_CurLevel = 0;
 		m_SceneType = sceneType;
 		CliProto.SC_SELF_LOADSCENE load = new CliProto.SC_SELF_LOADSCENE();
 		load.m_SceneId = (uint)m_Role.m_SceneId;

@@ -18,17 +18,15 @@ public partial class GameSession
 
 	const int CardCount = 4;
 
-	static Dictionary<ulong, StageRole> s_StageRoles = new Dictionary<ulong, StageRole>();
-
-	public static StageRole GetStageRole(ulong dbID)
+	public static StageRole GetStageRole(GameServer server, ulong dbID)
 	{
-		lock (s_StageRoles)
+		lock (server.m_StageRoles)
 		{
 			StageRole role;
-			if (!s_StageRoles.TryGetValue(dbID, out role))
+			if (!server.m_StageRoles.TryGetValue(dbID, out role))
 			{
 				role = new StageRole();
-				s_StageRoles[dbID] = role;
+				server.m_StageRoles[dbID] = role;
 			}
 			return role;
 		}
@@ -57,7 +55,7 @@ public partial class GameSession
 
 	void SendLevelInfo()
 	{
-		StageRole role = GetStageRole(m_Role.m_DBRoleId);
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
 		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
 		foreach (KeyValuePair<int, Dictionary<string, string>> row in Table("level"))
 		{
@@ -96,7 +94,7 @@ public partial class GameSession
 		{
 			return;
 		}
-		StageRole role = GetStageRole(m_Role.m_DBRoleId);
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
 		Dictionary<string, string> row;
 		Table("level").TryGetValue((int)msg.m_LevelID, out row);
 		CliProto.SC_LEVEL_ACK ack = new CliProto.SC_LEVEL_ACK();
@@ -132,7 +130,7 @@ public partial class GameSession
 	/// </summary>
 	void OnLevelResult(CliProto.CS_LEVEL_RESULT_NTF msg)
 	{
-		StageRole role = GetStageRole(m_Role.m_DBRoleId);
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
 		uint levelID = role.m_CurLevel;
 		Dictionary<string, string> row;
 		Table("level").TryGetValue((int)levelID, out row);
@@ -203,7 +201,7 @@ public partial class GameSession
 
 	void OnOpenTreasureChest(CliProto.CS_OPEN_TREASURE_CHEST_REQ msg)
 	{
-		StageRole role = GetStageRole(m_Role.m_DBRoleId);
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
 		CliProto.SC_OPEN_TREASURE_CHEST_ACK ack = new CliProto.SC_OPEN_TREASURE_CHEST_ACK();
 		ack.m_ItemIndexID = msg.m_ItemIndexID;
 		ack.m_Result = (byte)(msg.m_ItemIndexID >= 1 && msg.m_ItemIndexID <= role.m_CardCount ? 0 : 1);
@@ -216,7 +214,7 @@ public partial class GameSession
 	/// </summary>
 	void OnResetLevel(CliProto.CS_RESET_LEVEL_REQ msg)
 	{
-		StageRole role = GetStageRole(m_Role.m_DBRoleId);
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
 		Dictionary<string, string> row;
 		Table("level").TryGetValue((int)msg.m_LevelID, out row);
 		CliProto.SC_RESET_LEVEL_ACK ack = new CliProto.SC_RESET_LEVEL_ACK();
@@ -262,6 +260,6 @@ public partial class GameSession
 	/// </summary>
 	void OnCheck(CliProto.CS_SELF_H_CHECK_NTF msg)
 	{
-		GetStageRole(m_Role.m_DBRoleId).m_Check = msg;
+		GetStageRole(m_Server, m_Role.m_DBRoleId).m_Check = msg;
 	}
 }

@@ -88,7 +88,7 @@ public class StagesTests : System.IDisposable
 			LoginTests.Until(() => Find("SelectRole/SelectRoleWnd") != null);
 			s_made = SDNetGlobal.playerList[0].mDBID;
 		}
-		GameSession.StageRole role = GameSession.GetStageRole(SDNetGlobal.playerList[0].mDBID);
+		GameSession.StageRole role = GameSession.GetStageRole(LoginTests.s_server, SDNetGlobal.playerList[0].mDBID);
 		role.m_Levels.Clear();
 		foreach (uint id in cleared)
 		{
