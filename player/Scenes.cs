@@ -10,7 +10,7 @@ public static class Scenes
 
 	static readonly Dictionary<string, string[][]> s_scenes = new Dictionary<string, string[][]>
 	{
-		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK" }, new string[] { "Scenes/logo/EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
+		{ "logo", new string[][] { new string[] { "EyeSDK", "EyeSDK", "PurchaseManager" }, new string[] { "Scenes/logo/EyeHUD" }, new string[] { "Scenes/logo/EyeLogo" } } },
 		{ "login", new string[][] { new string[] { "Scenes/login/NGUIRoot" }, new string[] { "Scenes/login/@GameLevel" }, new string[] { "Scenes/login/LoginUI" } } },
 		{ "$SelectRole", new string[][] { new string[] { "Scenes/$SelectRole/@GameLevel" }, new string[] { "Scenes/$SelectRole/SelectRole" } } },
 		{ "$worldmap_3", new string[][] { new string[] { "Scenes/$worldmap_3/@GameLevel" }, new string[] { "Scenes/$worldmap_3/@BirthPoint" }, new string[] { "Scenes/$worldmap_3/@MainCamera" } } },

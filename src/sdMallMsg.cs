@@ -15,7 +15,24 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_DETAIL_ACK, msg_SCID_SHOP_GATCHA_DETAIL_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_ACK, msg_SCID_DIANJIN_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_INFO_ACK, msg_SCID_DIANJIN_INFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PAY_BEGIN_ACK, msg_SCID_PAY_BEGIN_ACK);
 		return true;
+	}
+
+	/// <summary>
+	/// The server's order for the product goes on to the store with its tracking code; a refused
+	/// order cancels the payment.
+	/// </summary>
+	public static void msg_SCID_PAY_BEGIN_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_PAY_BEGIN_ACK ack = (SC_PAY_BEGIN_ACK)msg;
+		if (ack.m_Result != 0)
+		{
+			EyeSDK.Cancel_TryToPay();
+			return;
+		}
+		string product = System.Text.Encoding.UTF8.GetString(ack.m_ProductID).Trim('\0');
+		EyeSDK.PurchaseProduct(product, System.Text.Encoding.UTF8.GetString(ack.m_TrackingCode).Trim('\0'), Singleton<MonthCardPanel>.Instance._monthItems.ContainsKey(product));
 	}
 
 	public static void msg_SCID_DIANJIN_ACK(int iMsgID, ref CMessage msg)

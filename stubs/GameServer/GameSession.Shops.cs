@@ -23,6 +23,7 @@ public class GameShopRole
 	public int m_DianJinUsed;
 	public DateTime m_DianJinDay;
 	public Dictionary<int, int> m_Packages = new Dictionary<int, int>();
+	public Dictionary<string, string> m_PayOrders = new Dictionary<string, string>();
 }
 
 /// <summary>
@@ -946,6 +947,29 @@ public partial class GameSession
 			ack.m_Items[0].m_TemplateId = Int(item, "ItemId");
 			ack.m_Items[0].m_Num = Int(item, "ItemNum");
 		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A payment begins for a product of rmbcharge: the role keeps the order under a new tracking
+	/// code, which the store's purchase carries; nothing is given here.
+	/// </summary>
+	void OnPayBegin(CliProto.CS_PAY_BEGIN_REQ req)
+	{
+		CliProto.SC_PAY_BEGIN_ACK ack = new CliProto.SC_PAY_BEGIN_ACK();
+		string product = System.Text.Encoding.UTF8.GetString(req.m_ProductID).Trim('\0');
+		ack.m_Result = SHOP_FAIL;
+		foreach (string line in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", "rmbcharge.txt")))
+		{
+			if (line.Split(',')[0] == product)
+			{
+				string tracking = m_Role.m_DBRoleId + "-" + (ShopRole.m_PayOrders.Count + 1);
+				ShopRole.m_PayOrders[tracking] = product;
+				GameServer.Copy(ack.m_TrackingCode, tracking);
+				ack.m_Result = SHOP_OK;
+			}
+		}
+		GameServer.Copy(ack.m_ProductID, product);
 		Send(ack);
 	}
 }

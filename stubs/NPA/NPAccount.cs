@@ -1,4 +1,4 @@
-// Stands in for the publisher SDK's account service (NPA): signs in a guest account (kept in PlayerPrefs) and answers settlement unpaid; the ending banner shows nothing and exits at once; push, other banners and web views do nothing.
+// Stands in for the publisher SDK's account service (NPA): signs in a guest account (kept in PlayerPrefs); the settlement notice before a purchase is taken as read (the purchase itself goes to the billing stand-in, which leaves it unpaid); the ending banner shows nothing and exits at once; push, other banners and web views do nothing.
 using System;
 using SimpleJSON;
 using UnityEngine;
@@ -85,7 +85,7 @@ namespace NPA
 
 		public void ShowSettlementFund(string itemName, string price, INPListener listener)
 		{
-			Report(listener, NPRequestTypeTag.REQ_POLICY_AGREEMENT_JOIN, null, NPErrorCode.CODE_FUND_DISAGREE);
+			Report(listener, NPRequestTypeTag.REQ_POLICY_AGREEMENT_JOIN, new JSONObject());
 		}
 
 		public void RecoverUser(INPListener listener)

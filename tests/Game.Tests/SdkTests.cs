@@ -35,7 +35,7 @@ public class SdkTests
 		if (sdk == null)
 		{
 			Scenes.View("Scenes/logo/EyeHUD");
-			sdk = new GameObject("EyeSDK", typeof(EyeSDK)).GetComponent<EyeSDK>();
+			sdk = new GameObject("EyeSDK", typeof(EyeSDK), typeof(PurchaseManager)).GetComponent<EyeSDK>();
 			PlayerLoop.Frame(0.05f);
 		}
 		return sdk;

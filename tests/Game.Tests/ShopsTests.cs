@@ -380,7 +380,7 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
-	public void BannerOpensThePackagesWhereCrystalsBuyAndTheStoreLeavesItUnpaid()
+	public void BannerOpensThePackagesWhereCrystalsBuyAndTheStoreLeavesItUnpaidWithTheGamesMessage()
 	{
 		Town();
 		Until(() => Find("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0") != null);
@@ -393,11 +393,15 @@ public class ShopsTests : IDisposable
 		Click("msgBoxPrefab(Clone)/bg/msg_ok");
 		Click("$EventPopupFrame(Clone)/btn_Close");
 		Click(buy);
-		Frames(1f);
+		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
+		Click("msgBoxGuest(Clone)/bg/text/msg_ok");
+		Until(() => MsgBox == "The payment did not go through.");
+		Assert.Null(Find("$EventPopupFrame(Clone)"));
+		Assert.False(UIPopupWWWManager.Instance.IsSendBuyRequest);
+		Frames(0.5f);
 		Assert.Equal(200u, Role.NonCash);
 		Assert.Equal(0u, Role.Cash);
-		Assert.True(UIPopupWWWManager.Instance.IsSendBuyRequest);
-		Click("$EventPopupFrame(Clone)/btn_Close");
+		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
 	}
 
 	[Fact]
