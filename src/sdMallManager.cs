@@ -132,11 +132,18 @@ public class sdMallManager : Singleton<sdMallManager>
 	}
 
 	/// <summary>
-	/// The mall window (charge, items, VIP and month card tabs) opens on the tab.
+	/// The mall window (charge, items, VIP and month card tabs) opens on the tab, or shows it
+	/// again when it is open.
 	/// </summary>
 	public void ActiveMainPanel(GameObject prevWnd, MallPanel.TabName tab)
 	{
 		EyeGlobal.m_tabState = tab;
+		CBaseUI mall = UIMgr.Get(eUI.CHARGE);
+		if (mall != null && UIMgr.Get_LastUI_type() == eUI.CHARGE)
+		{
+			mall.Show();
+			return;
+		}
 		UIMgr.Show(eUI.CHARGE);
 	}
 

@@ -16,7 +16,31 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_ACK, msg_SCID_DIANJIN_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_INFO_ACK, msg_SCID_DIANJIN_INFO_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PAY_BEGIN_ACK, msg_SCID_PAY_BEGIN_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_VIP_MONTHCARD_NTF, msg_SCID_VIP_MONTHCARD_NTF);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_VIP_MONTHCARD_GETITEM_ACK, msg_SCID_VIP_MONTHCARD_GETITEM_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_VIP_FIRST_PAY_GIFT_NTF, msg_SCID_VIP_FIRST_PAY_GIFT_NTF);
 		return true;
+	}
+
+	public static void msg_SCID_VIP_MONTHCARD_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<MonthCardPanel>.Instance.RefreshMonthCard((SC_VIP_MONTHCARD_NTF)msg);
+	}
+
+	public static void msg_SCID_VIP_MONTHCARD_GETITEM_ACK(int iMsgID, ref CMessage msg)
+	{
+		if (((SC_VIP_MONTHCARD_GETITEM_ACK)msg).m_Result == 0)
+		{
+			Singleton<MonthCardPanel>.Instance.OnMonthCardGetItemSuccess();
+		}
+	}
+
+	/// <summary>
+	/// 1: the first pay's gift may be taken; 0: nothing paid yet; else taken.
+	/// </summary>
+	public static void msg_SCID_VIP_FIRST_PAY_GIFT_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdMallManager>.Instance.m_canGetGift = ((SC_VIP_FIRST_PAY_GIFT_NTF)msg).m_CanGetGift;
 	}
 
 	/// <summary>
@@ -140,7 +164,9 @@ public class sdMallMsg
 
 	public static void msg_SCID_VIP_INFO_NTF(int iMsgID, ref CMessage msg)
 	{
-		Singleton<sdMallManager>.Instance.m_iCurrentVIPLevel = (uint)((SC_VIP_INFO_NTF)msg).m_VIPLevel;
+		SC_VIP_INFO_NTF ntf = (SC_VIP_INFO_NTF)msg;
+		Singleton<sdMallManager>.Instance.m_iCurrentVIPLevel = (uint)ntf.m_VIPLevel;
+		EyeSDK.ThisComponent().InitPurchase(System.Text.Encoding.UTF8.GetString(ntf.m_LicenseKey).Trim('\0'));
 	}
 
 	public static void Send_CS_SHOP_GATCHA_LIST_REQ()

@@ -24,6 +24,8 @@ public class GameShopRole
 	public DateTime m_DianJinDay;
 	public Dictionary<int, int> m_Packages = new Dictionary<int, int>();
 	public Dictionary<string, string> m_PayOrders = new Dictionary<string, string>();
+	public List<HeaderProto.MonthCardInfo> m_MonthCards = new List<HeaderProto.MonthCardInfo>();
+	public byte m_FirstPayGift;
 }
 
 /// <summary>
@@ -951,6 +953,29 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// The rmbcharge row of a store product, keyed by its code; null for none.
+	/// </summary>
+	static Dictionary<string, string> RmbCharge(string product)
+	{
+		string[] lines = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", "rmbcharge.txt"));
+		string[] header = lines[0].Split(',');
+		foreach (string line in lines)
+		{
+			string[] cells = line.Split(',');
+			if (cells[0] == product && cells.Length == header.Length)
+			{
+				Dictionary<string, string> row = new Dictionary<string, string>();
+				for (int c = 0; c < header.Length; c++)
+				{
+					row[header[c]] = cells[c];
+				}
+				return row;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
 	/// A payment begins for a product of rmbcharge: the role keeps the order under a new tracking
 	/// code, which the store's purchase carries; nothing is given here.
 	/// </summary>
@@ -959,17 +984,141 @@ public partial class GameSession
 		CliProto.SC_PAY_BEGIN_ACK ack = new CliProto.SC_PAY_BEGIN_ACK();
 		string product = System.Text.Encoding.UTF8.GetString(req.m_ProductID).Trim('\0');
 		ack.m_Result = SHOP_FAIL;
-		foreach (string line in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Resources", "$Conf", "rmbcharge.txt")))
+		if (RmbCharge(product) != null)
 		{
-			if (line.Split(',')[0] == product)
-			{
-				string tracking = m_Role.m_DBRoleId + "-" + (ShopRole.m_PayOrders.Count + 1);
-				ShopRole.m_PayOrders[tracking] = product;
-				GameServer.Copy(ack.m_TrackingCode, tracking);
-				ack.m_Result = SHOP_OK;
-			}
+			string tracking = m_Role.m_DBRoleId + "-" + DateTime.Now.Ticks;
+			ShopRole.m_PayOrders[tracking] = product;
+			GameServer.Copy(ack.m_TrackingCode, tracking);
+			ack.m_Result = SHOP_OK;
 		}
 		GameServer.Copy(ack.m_ProductID, product);
 		Send(ack);
+	}
+
+	/// <summary>
+	/// A paid order of the role ends once: its product's Cash and AddCash come as paid crystals, a
+	/// month card product adds its card from today, and the first pay makes the first pay's gift
+	/// ready.
+	/// </summary>
+	void OnPayEnd(CliProto.CS_PAY_END_REQ req)
+	{
+		CliProto.SC_PAY_END_ACK ack = new CliProto.SC_PAY_END_ACK();
+		string tracking = System.Text.Encoding.UTF8.GetString(req.m_TrackingCode).Trim('\0');
+		string product;
+		ack.m_Result = SHOP_FAIL;
+		if (ShopRole.m_PayOrders.TryGetValue(tracking, out product) && req.m_Receipt[0] != 0)
+		{
+			ShopRole.m_PayOrders.Remove(tracking);
+			Dictionary<string, string> row = RmbCharge(product);
+			Items().m_Cash += (uint)(Int(row, "Cash") + Int(row, "AddCash"));
+			int card = Int(row, "MonthCardId");
+			if (card != 0)
+			{
+				HeaderProto.MonthCardInfo info = new HeaderProto.MonthCardInfo();
+				info.m_UId = card;
+				info.m_BTm = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+				info.m_Days = Int(Table("monthcard"), card, "Days");
+				ShopRole.m_MonthCards.Add(info);
+			}
+			if (ShopRole.m_FirstPayGift == 0)
+			{
+				ShopRole.m_FirstPayGift = 1;
+			}
+			ack.m_Result = SHOP_OK;
+			SendMoney();
+			SendMonthCards();
+			SendFirstPayGift();
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// What the role has of the mall when it enters: its VIP level with the store's key, its month
+	/// cards and whether the first pay's gift may be taken.
+	/// </summary>
+	void SendVip()
+	{
+		CliProto.SC_VIP_INFO_NTF vip = new CliProto.SC_VIP_INFO_NTF();
+		GameServer.Copy(vip.m_LicenseKey, "stand-in");
+		Send(vip);
+		SendMonthCards();
+		SendFirstPayGift();
+	}
+
+	void SendFirstPayGift()
+	{
+		CliProto.SC_VIP_FIRST_PAY_GIFT_NTF gift = new CliProto.SC_VIP_FIRST_PAY_GIFT_NTF();
+		gift.m_CanGetGift = ShopRole.m_FirstPayGift;
+		Send(gift);
+	}
+
+	void SendMonthCards()
+	{
+		CliProto.SC_VIP_MONTHCARD_NTF ntf = new CliProto.SC_VIP_MONTHCARD_NTF();
+		Filled(ntf.m_MonthCardInfos);
+		ShopRole.m_MonthCards.CopyTo(ntf.m_MonthCardInfos);
+		ntf.m_MonthCardCount = ShopRole.m_MonthCards.Count;
+		Send(ntf);
+	}
+
+	/// <summary>
+	/// The game day begins at 4 a.m.
+	/// </summary>
+	static DateTime GameDay(ulong unixMs)
+	{
+		return DateTimeOffset.FromUnixTimeMilliseconds((long)unixMs).LocalDateTime.AddHours(-4).Date;
+	}
+
+	/// <summary>
+	/// A month card held gives its monthcard row's items once a game day while its days last.
+	/// </summary>
+	void OnMonthCardItems(CliProto.CS_VIP_MONTHCARD_GETITEM_REQ req)
+	{
+		CliProto.SC_VIP_MONTHCARD_GETITEM_ACK ack = new CliProto.SC_VIP_MONTHCARD_GETITEM_ACK();
+		ack.m_UId = req.m_UId;
+		ack.m_Result = SHOP_FAIL;
+		ulong now = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		HeaderProto.MonthCardInfo card = ShopRole.m_MonthCards.Find(c => c.m_UId == req.m_UId);
+		Dictionary<string, string> row;
+		if (card != null && (card.m_UTm == 0 || GameDay(card.m_UTm) < GameDay(now)) && GameDay(now) < GameDay(card.m_BTm).AddDays(card.m_Days) && Table("monthcard").TryGetValue(card.m_UId, out row) && BagHasRoom(4))
+		{
+			for (int i = 1; i <= 4; i++)
+			{
+				if (Int(row, "ItemId" + i) != 0)
+				{
+					GiveItem(Int(row, "ItemId" + i), Int(row, "ItemNum" + i));
+				}
+			}
+			card.m_UTm = now;
+			ack.m_Result = SHOP_OK;
+		}
+		Send(ack);
+		SendMonthCards();
+	}
+
+	/// <summary>
+	/// The first pay's gift, the rmbfirstcharge row's items, is given once, after the first pay.
+	/// </summary>
+	void OnFirstPayGift()
+	{
+		CliProto.SC_VIP_FIRST_PAY_GIFT_ACK ack = new CliProto.SC_VIP_FIRST_PAY_GIFT_ACK();
+		ack.m_Result = SHOP_FAIL;
+		if (ShopRole.m_FirstPayGift == 1 && BagHasRoom(4))
+		{
+			foreach (Dictionary<string, string> row in Table("rmbfirstcharge").Values)
+			{
+				for (int i = 1; i <= 4; i++)
+				{
+					if (Int(row, "Item" + i) != 0)
+					{
+						GiveItem(Int(row, "Item" + i), Int(row, "Num" + i));
+					}
+				}
+			}
+			ShopRole.m_FirstPayGift = 2;
+			ack.m_Result = SHOP_OK;
+		}
+		Send(ack);
+		SendFirstPayGift();
 	}
 }

@@ -404,6 +404,97 @@ public class ShopsTests : IDisposable
 		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
 	}
 
+	static string MonthTab
+	{
+		get { return "MallPanel(Clone)/MonthTab/Panel/"; }
+	}
+
+	/// <summary>
+	/// Clicks the month card's banner once the strip turns to it (every four real seconds) and the
+	/// store's products are known.
+	/// </summary>
+	static void OpenMonthTab()
+	{
+		Until(() => EyeSDK.GetProductsList().Count > 0);
+		for (int i = 0; i < 400 && Find("TownTopUI(Clone)/BannerWnd/Scroll/Grid/2") == null; i++)
+		{
+			PlayerLoop.Frame(0.05f);
+			Thread.Sleep(50);
+		}
+		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/2");
+		Until(() => UIMgr.Get_LastUI_type() == eUI.CHARGE && Find(MonthTab + "frame2/PanelGrid/Item_1200/month_1/Button") != null);
+	}
+
+	[Fact]
+	public void MonthCardBannerOpensTheMallsMonthTabWhereTheCardIsLeftUnpaid()
+	{
+		Town();
+		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
+		LoginTests.CloseSignInPopup();
+		OpenMonthTab();
+		string card = MonthTab + "frame2/PanelGrid/Item_1200/";
+		Assert.Equal("Month Card", Text(card + "month_1/Cash"));
+		Assert.Equal("1,200", Text(card + "month_1/Button/BadgePrice"));
+		Assert.Equal("Stamina Potion", Text(card + "frameInnerLeft/Award/Item1Name"));
+		Assert.Equal("Rune Dust", Text(MonthTab + "frame1/Award/Item3Name"));
+		Click(MonthTab + "frame1/Button");
+		Until(() => Find("MsgLine(Clone)") != null);
+		Assert.Equal("The first pay's gift comes with your first purchase.", Text("MsgLine(Clone)/Label"));
+
+		Click(card + "month_1/Button");
+		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
+		Click("msgBoxGuest(Clone)/bg/text/msg_ok");
+		Until(() => Find(card + "month_1/Button") != null);
+		Frames(0.5f);
+		Assert.Empty(Singleton<MonthCardPanel>.Instance._monthCardInfo_IDs);
+		Assert.Equal(0u, Role.Cash);
+		Assert.Equal(300u, Role.NonCash);
+	}
+
+	[Fact]
+	public void PaidMonthCardGivesItsItemsOnceADayAndReadiesTheFirstPaysGiftOnce()
+	{
+		Town();
+		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
+		LoginTests.CloseSignInPopup();
+		OpenMonthTab();
+		string button = MonthTab + "frame2/PanelGrid/Item_1200/month_1/Button";
+		Click(button);
+		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_cancel/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
+		Click("msgBoxGuest(Clone)/bg/text/msg_cancel");
+		Click("TownTopUI(Clone)/Btn_back");
+		Until(() => UIMgr.Get_LastUI_type() != eUI.CHARGE);
+
+		// The store answers the order paid, as only a test may make it.
+		PurchaseManager.Instance.PurchaseSucceeded("{}", "order1", "receipt");
+		Until(() => Role.Cash == 300 && Singleton<MonthCardPanel>.Instance._monthCardInfo_IDs.Contains(1) && Singleton<sdMallManager>.Instance.m_canGetGift == 1);
+		PurchaseManager.Instance.PurchaseSucceeded("{}", "order1", "receipt");
+		Frames(0.5f);
+		Assert.Equal(300u, Role.Cash);
+
+		OpenMonthTab();
+		int potions = Singleton<sdGameItemMgr>.Instance.GetItemCount(7002);
+		Click(MonthTab + "frame1/Button");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7002) == potions + 5);
+		Until(() => Singleton<sdMallManager>.Instance.m_canGetGift == 2);
+		SDNetGlobal.SendMessage(new CliProto.CS_VIP_FIRST_PAY_GIFT_REQ());
+		Frames(0.5f);
+		Assert.Equal(potions + 5, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+
+		Assert.Equal("Go", Text(button + "/BadgePrice"));
+		Click(button);
+		Until(() => Find("MonthCardPanel(Clone)/MonthCard/frame2/frameInnerRight/GetBtn") != null);
+		Click("MonthCardPanel(Clone)/MonthCard/frame2/frameInnerRight/GetBtn");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7002) == potions + 7);
+		Until(() => Find("MonthCardPanel(Clone)/MonthCard/frame2/frameInnerRight/Taked") != null);
+		CliProto.CS_VIP_MONTHCARD_GETITEM_REQ again = new CliProto.CS_VIP_MONTHCARD_GETITEM_REQ();
+		again.m_UId = 1;
+		SDNetGlobal.SendMessage(again);
+		Frames(0.5f);
+		Assert.Equal(potions + 7, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
+		Singleton<MonthCardPanel>.Instance.ClosePanel();
+	}
+
 	[Fact]
 	public void BoostTheServerTellsShowsInTheTownAndCountsDown()
 	{
