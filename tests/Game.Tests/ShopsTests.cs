@@ -363,10 +363,14 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
-	public void GoldFingerTakesTheRowsCrystalsAndGivesGold()
+	public void GoldFingerOpensFromItsAchievementTakesTheRowsCrystalsAndGivesGold()
 	{
 		Town();
-		Singleton<GoldFingerPanel>.Instance.OpenPanel();
+		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
+		LoginTests.CloseSignInPopup();
+		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
+		Open("AwardCenterWnd(Clone)/PanelFrame/btn_Mission", eUI.MISSION_REWARD);
+		Click("MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/ButtonGoto20201");
 		Until(() => Find("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum") != null);
 		Assert.Equal("10", Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum"));
 		Click("GoldFingerPanel(Clone)/Frame/ButtonUse");
