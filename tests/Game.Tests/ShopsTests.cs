@@ -110,6 +110,25 @@ public class ShopsTests : IDisposable
 		Frames(1f);
 	}
 
+	/// <summary>
+	/// The town with the daily sign-in popup a new role gets closed, once it has come.
+	/// </summary>
+	static void SignedInTown()
+	{
+		Town();
+		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
+		LoginTests.CloseSignInPopup();
+	}
+
+	/// <summary>
+	/// Answers the guest's warning before a payment, once it has started.
+	/// </summary>
+	static void AnswerGuest(string button)
+	{
+		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
+		Click("msgBoxGuest(Clone)/bg/text/" + button);
+	}
+
 	public void Dispose()
 	{
 		if (Find("$TownUi") != null)
@@ -365,9 +384,7 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void GoldFingerOpensFromItsAchievementTakesTheRowsCrystalsAndGivesGold()
 	{
-		Town();
-		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
-		LoginTests.CloseSignInPopup();
+		SignedInTown();
 		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
 		Open("AwardCenterWnd(Clone)/PanelFrame/btn_Mission", eUI.MISSION_REWARD);
 		Click("MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/ButtonGoto20201");
@@ -397,8 +414,7 @@ public class ShopsTests : IDisposable
 		Click("msgBoxPrefab(Clone)/bg/msg_ok");
 		Click("$EventPopupFrame(Clone)/btn_Close");
 		Click(buy);
-		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
-		Click("msgBoxGuest(Clone)/bg/text/msg_ok");
+		AnswerGuest("msg_ok");
 		Until(() => MsgBox == "The payment did not go through.");
 		Assert.Null(Find("$EventPopupFrame(Clone)"));
 		Assert.False(UIPopupWWWManager.Instance.IsSendBuyRequest);
@@ -432,9 +448,7 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void MonthCardBannerOpensTheMallsMonthTabWhereTheCardIsLeftUnpaid()
 	{
-		Town();
-		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
-		LoginTests.CloseSignInPopup();
+		SignedInTown();
 		OpenMonthTab();
 		string card = MonthTab + "frame2/PanelGrid/Item_1200/";
 		Assert.Equal("Month Card", Text(card + "month_1/Cash"));
@@ -446,8 +460,7 @@ public class ShopsTests : IDisposable
 		Assert.Equal("The first pay's gift comes with your first purchase.", Text("MsgLine(Clone)/Label"));
 
 		Click(card + "month_1/Button");
-		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
-		Click("msgBoxGuest(Clone)/bg/text/msg_ok");
+		AnswerGuest("msg_ok");
 		Until(() => Find(card + "month_1/Button") != null);
 		Frames(0.5f);
 		Assert.Empty(Singleton<MonthCardPanel>.Instance._monthCardInfo_IDs);
@@ -458,14 +471,11 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void PaidMonthCardGivesItsItemsOnceADayAndReadiesTheFirstPaysGiftOnce()
 	{
-		Town();
-		Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_EVERYDAY);
-		LoginTests.CloseSignInPopup();
+		SignedInTown();
 		OpenMonthTab();
 		string button = MonthTab + "frame2/PanelGrid/Item_1200/month_1/Button";
 		Click(button);
-		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_cancel/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
-		Click("msgBoxGuest(Clone)/bg/text/msg_cancel");
+		AnswerGuest("msg_cancel");
 		Click("TownTopUI(Clone)/Btn_back");
 		Until(() => UIMgr.Get_LastUI_type() != eUI.CHARGE);
 
