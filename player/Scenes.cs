@@ -18,6 +18,7 @@ public static class Scenes
 		{ "$Stage_11_1", new string[][] { new string[] { "Scenes/$Stage_11_1/@GameLevel" }, new string[] { "Scenes/$Stage_11_1/@BirthPoint" }, new string[] { "Scenes/$Stage_11_1/@MainCamera" } } },
 		{ "$Stage_11_2", new string[][] { new string[] { "Scenes/$Stage_11_2/@GameLevel" }, new string[] { "Scenes/$Stage_11_2/@BirthPoint" }, new string[] { "Scenes/$Stage_11_2/@MainCamera" } } },
 		{ "$tfb1", new string[][] { new string[] { "Scenes/$tfb1/@GameLevel" }, new string[] { "Scenes/$tfb1/@BirthPoint" }, new string[] { "Scenes/$tfb1/@MainCamera" } } },
+		{ "$Abattoir_1", new string[][] { new string[] { "Scenes/$Abattoir_1/@GameLevel" }, new string[] { "Scenes/$Abattoir_1/@BirthPoint" }, new string[] { "Scenes/$Abattoir_1/@MainCamera" } } },
 	};
 
 	public static int Load(string name)

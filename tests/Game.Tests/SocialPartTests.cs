@@ -354,9 +354,19 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
 			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
 			Assert.True(UICamera.Click(box.m_btnCancel));
-			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", guide);
 			Assert.Equal(0, peer.Wait<CliProto.SC_SOLO_REPLY_NTF>(m => m.m_RoleDBID == MyID).m_Result);
+
+			peer.Send(ask);
+			SocialTown.Until(() => SocialTown.Find(button) != null);
+			SocialTown.Click(button);
+			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
+			Assert.True(UICamera.Click(box.m_btnOk));
+			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", guide);
+			peer.Wait<CliProto.SC_CHAOS_START_NTF>(m => true);
+			SocialTown.Until(() => Application.loadedLevelName == "$Abattoir_1");
+			Assert.Equal(sdGameLevel.LevelType.PVP_Sync, sdGameLevel.instance.levelType);
 		}
+		BackToTown();
 		sdActorMsg.sendSOLO_APPLY_REQ(1);
 		Line("That player is not online.");
 	}
