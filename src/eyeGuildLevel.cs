@@ -17,6 +17,7 @@ public class eyeGuildLevel : sdGameLevel
 		// Registers as the shared level in Awake, so Start methods elsewhere can already use
 		// sdGameLevel.instance.
 		instance = this;
+		NextLevelType = LevelType.None;
 	}
 
 	override protected void Start()

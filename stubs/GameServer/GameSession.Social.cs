@@ -17,6 +17,7 @@ public partial class GameSession
 	public const int SOLO_ERR_NOT_NEAR = 1;
 	const int President = (int)HeaderProto.EGuildPosition.EGuildPosition_President;
 	const int Common = (int)HeaderProto.EGuildPosition.EGuildPosition_Common;
+	public const int GUILD_BOSS_ERR_NOT_LEADER = 4;
 
 	const int SceneWorldMap = 2;
 	const int SceneGuild = 90;
@@ -440,6 +441,7 @@ public partial class GameSession
 		info.m_GuildId = guild.m_ID;
 		GameServer.Copy(info.m_GuildName, guild.m_Name);
 		info.m_GuildLevel = guild.m_Level;
+		info.m_GuildActivity = guild.m_Activity;
 		GameServer.Copy(info.m_GuildAim, guild.m_Aim);
 		info.m_MemberCount = guild.m_Members.Count;
 		info.m_MemberMax = GameSocial.GuildMemberMax;
@@ -506,6 +508,7 @@ public partial class GameSession
 				continue;
 			}
 			s.Tell(GuildDetail(guild, id));
+			s.Tell(GuildBosses(guild));
 			s.Tell(GuildLog(guild));
 			if (guild.IsLeader(id))
 			{
@@ -696,6 +699,86 @@ public partial class GameSession
 			{
 				TellGuild(guild);
 			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The guild's bosses, one for each row of the boss table, each waiting (6) to be summoned.
+	/// </summary>
+	static List<HeaderProto.SGuildBoss> Bosses(GameGuild guild)
+	{
+		if (guild.m_Bosses == null)
+		{
+			guild.m_Bosses = new List<HeaderProto.SGuildBoss>();
+			foreach (int tid in Table("guildbosslevel").Keys)
+			{
+				HeaderProto.SGuildBoss boss = new HeaderProto.SGuildBoss();
+				boss.m_UID = guild.m_Bosses.Count + 1;
+				boss.m_TID = tid;
+				boss.m_State = 6;
+				guild.m_Bosses.Add(boss);
+			}
+		}
+		return guild.m_Bosses;
+	}
+
+	static CliProto.SC_GUILD_BOSSES_NTF GuildBosses(GameGuild guild)
+	{
+		CliProto.SC_GUILD_BOSSES_NTF ntf = new CliProto.SC_GUILD_BOSSES_NTF();
+		foreach (HeaderProto.SGuildBoss boss in Bosses(guild))
+		{
+			ntf.m_Ntf.m_GuildBoss[ntf.m_Ntf.m_Count++] = boss;
+		}
+		return ntf;
+	}
+
+	/// <summary>
+	/// A president or vice president summons a waiting boss of the guild's level for its cost in
+	/// guild activity while summons are left; every member on line hears of it.
+	/// </summary>
+	void OnGuildBossOpen(CliProto.CS_GUILD_BOSS_OPEN_REQ msg)
+	{
+		CliProto.SC_GUILD_BOSS_OPEN_ACK ack = new CliProto.SC_GUILD_BOSS_OPEN_ACK();
+		ack.m_Ack.m_TID = msg.m_Req.m_TID;
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			Dictionary<string, string> level;
+			Table("guildbosslevel").TryGetValue(msg.m_Req.m_TID, out level);
+			HeaderProto.SGuildBoss boss = guild == null ? null : Bosses(guild).Find(b => b.m_TID == msg.m_Req.m_TID);
+			if (boss == null || level == null)
+			{
+				ack.m_Ack.m_Result = 1;
+			}
+			else if (!guild.IsLeader(m_Role.m_DBRoleId))
+			{
+				ack.m_Ack.m_Result = GUILD_BOSS_ERR_NOT_LEADER;
+			}
+			else if (boss.m_State != 6 || boss.m_SummonCount >= Int(level, "iSummonCount") || guild.m_Level < Int(level, "iNeedGuildLevel") || guild.m_Activity < Int(level, "iCostGuildActivity"))
+			{
+				ack.m_Ack.m_Result = 1;
+			}
+			else
+			{
+				guild.m_Activity -= Int(level, "iCostGuildActivity");
+				boss.m_State = 1;
+				boss.m_SummonCount++;
+				boss.m_Sponsor = m_Role.m_DBRoleId;
+				boss.m_StartTime = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+				boss.m_CanEnter = 1;
+				CliProto.SC_GUILD_BOSS_NTF ntf = new CliProto.SC_GUILD_BOSS_NTF();
+				ntf.m_Ntf = boss;
+				foreach (ulong id in guild.m_Members.Keys)
+				{
+					GameSession s = Social.FindOnline(id);
+					if (s != null)
+					{
+						s.Tell(ntf);
+					}
+				}
+			}
+			ack.m_Ack.m_GuildActivity = guild == null ? 0 : guild.m_Activity;
 		}
 		Send(ack);
 	}

@@ -12,6 +12,8 @@ public class GameGuild
 	public string m_Aim;
 	public string m_Notice = string.Empty;
 	public int m_Level = 1;
+	public int m_Activity;
+	public List<HeaderProto.SGuildBoss> m_Bosses;
 	public Dictionary<ulong, int> m_Members = new Dictionary<ulong, int>();
 	public List<ulong> m_Applicants = new List<ulong>();
 	public List<HeaderProto.SGuildLog> m_Logs = new List<HeaderProto.SGuildLog>();

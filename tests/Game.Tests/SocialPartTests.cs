@@ -581,4 +581,47 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 		BackToTown();
 	}
+	/// <summary>
+	/// The newcomer event's guild boss task opens the guild's bosses; its president summons one
+	/// for the guild's activity, refused while the guild has too little.
+	/// </summary>
+	[Fact]
+	public void GuildBossIsSummonedFromTheEventTaskForTheGuildsActivity()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Wolves", "Howl", 0);
+		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Wolves");
+		BackToTown();
+		SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+		SocialTown.Pass(0.1f);
+		SocialTown.Click("NGUIRoot/UICamera/AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+		string task = "NGUIRoot/UICamera/ActivityOnline(Clone)/Sprite_right_task/Scroll View/item2";
+		SocialTown.Until(() => SocialTown.Find(task) != null);
+		Assert.StartsWith("Fight a guild boss", SocialTown.Find(task + "/Label_name").GetComponent<UILabel>().text);
+		SocialTown.Click(task + "/btn_get");
+		string card = "NGUIRoot/UICamera/GuildBossListWnd(Clone)/myBossList/GuildBossCard1";
+		SocialTown.Until(() => SocialTown.Find(card + "/btnEnter/lb_desc") != null && SocialTown.Find(card + "/btnEnter/lb_desc").GetComponent<UILabel>().text == "Summon");
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		SocialTown.Click(card + "/btnEnter");
+		Assert.Equal("Summon the boss for 100 guild activity?", box.m_lbText.text);
+		Assert.True(UICamera.Click(box.m_btnOk));
+		Line("Not enough guild activity.");
+
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			m_Town.m_Server.m_Social.GuildOf(MyID).m_Activity = 150;
+		}
+		sdGuildMsg.Send_CSID_GUILD_DETAIL_REQ();
+		SocialTown.Until(() => guild.m_activity == 150);
+		SocialTown.Click(card + "/btnEnter");
+		Assert.True(UICamera.Click(box.m_btnOk));
+		Line("Stone Golem has been summoned!");
+		Assert.Equal("50", SocialTown.Find("NGUIRoot/UICamera/GuildBossListWnd(Clone)/Label_activity").GetComponent<UILabel>().text);
+		SocialTown.Until(() => SocialTown.Find(card + "/btnEnter/lb_desc").GetComponent<UILabel>().text == "Challenge");
+		Assert.Equal("3/3", SocialTown.Find(card + "/lbzhcs").GetComponent<UILabel>().text);
+		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+		SocialTown.Until(() => guild.m_DBID == 0);
+		sdGuildBossControl.CloseGuildBossListWnd();
+		BackToTown();
+	}
 }
