@@ -13,6 +13,11 @@ public class sdGuildBossWnd : MonoBehaviour
 	public GuildBossLevelItem bossLevelItem = null;
 	public SGuildBoss bossServerItem = null;
 
+	public GameObject lbName;
+	public GameObject lbDamage;
+	public GameObject awardItem;
+	public GameObject[] panels = new GameObject[0];
+
 	public void ActiveGuildBossWnd(GameObject PreWnd, int iTID)
 	{
 		if (PreWnd)
@@ -33,10 +38,44 @@ public class sdGuildBossWnd : MonoBehaviour
 	public void ShowGuildBossUI()
 	{
 		bossServerItem = Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(m_iBossTID);
+		if (bossLevelItem == null || bossServerItem == null)
+		{
+			return;
+		}
+		if (lbName)
+		{
+			lbName.GetComponent<UILabel>().text = bossLevelItem.strName;
+		}
+		if (lbDamage)
+		{
+			lbDamage.GetComponent<UILabel>().text = bossServerItem.m_Damage.ToString() + "/" + bossLevelItem.iMaxHP.ToString();
+		}
 	}
 
+	/// <summary>
+	/// One row for each damage threshold of the award table (ids from 1), cloned from the hidden
+	/// template and kept for the next refresh.
+	/// </summary>
 	public void RefreshBossAwardList()
 	{
+		if (awardItem == null)
+		{
+			return;
+		}
+		awardItem.SetActive(false);
+		for (int uid = 1; sdConfDataMgr.Instance().GetGuildBossAwardItem(uid) != null; ++uid)
+		{
+			Transform row = awardItem.transform.parent.FindChild("award" + uid.ToString());
+			if (row == null)
+			{
+				row = (Object.Instantiate(awardItem) as GameObject).transform;
+				row.parent = awardItem.transform.parent;
+				row.localScale = awardItem.transform.localScale;
+				row.localPosition = awardItem.transform.localPosition + new Vector3(0f, -100f * (uid - 1), 0f);
+				row.gameObject.name = "award" + uid.ToString();
+			}
+			row.GetComponent<sdGuildBossAwardItem>().ReflashItemUI(m_iBossTID, uid);
+		}
 	}
 
 	public void RefreshBossRankList()
@@ -45,6 +84,10 @@ public class sdGuildBossWnd : MonoBehaviour
 
 	public void ShowRightUIPanel()
 	{
+		for (int i = 0; i < panels.Length; ++i)
+		{
+			panels[i].SetActive(i == m_iPanShow - 1);
+		}
 	}
 
 	public void setbossmodelVisible(bool bVisible)

@@ -619,6 +619,16 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		Assert.Equal("50", SocialTown.Find("NGUIRoot/UICamera/GuildBossListWnd(Clone)/Label_activity").GetComponent<UILabel>().text);
 		SocialTown.Until(() => SocialTown.Find(card + "/btnEnter/lb_desc").GetComponent<UILabel>().text == "Challenge");
 		Assert.Equal("3/3", SocialTown.Find(card + "/lbzhcs").GetComponent<UILabel>().text);
+		SocialTown.Click(card + "/btnEnter");
+		string boss = "NGUIRoot/UICamera/GuildBossWnd(Clone)/";
+		SocialTown.Until(() => SocialTown.Find(boss + "AwardPanel/award2/lbState") != null);
+		Assert.Equal("0/100000", SocialTown.Find(boss + "lbDamage").GetComponent<UILabel>().text);
+		Assert.Equal("50", SocialTown.Find(boss + "AwardPanel/award2/lbDamage").GetComponent<UILabel>().text);
+		Assert.Equal("Not reached", SocialTown.Find(boss + "AwardPanel/award2/lbState").GetComponent<UILabel>().text);
+		SocialTown.Click(boss + "TabRank");
+		Assert.Null(SocialTown.Find(boss + "AwardPanel"));
+		Assert.NotNull(SocialTown.Find(boss + "RankPanel"));
+		SocialTown.Click(boss + "guildbossWndClose");
 		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
 		SocialTown.Until(() => guild.m_DBID == 0);
 		sdGuildBossControl.CloseGuildBossListWnd();
