@@ -354,9 +354,19 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
 			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
 			Assert.True(UICamera.Click(box.m_btnCancel));
-			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", guide);
 			Assert.Equal(0, peer.Wait<CliProto.SC_SOLO_REPLY_NTF>(m => m.m_RoleDBID == MyID).m_Result);
+
+			peer.Send(ask);
+			SocialTown.Until(() => SocialTown.Find(button) != null);
+			SocialTown.Click(button);
+			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
+			Assert.True(UICamera.Click(box.m_btnOk));
+			sdConfDataMgr.Instance().SetRoleSetting("GuideFinishDialogue", guide);
+			peer.Wait<CliProto.SC_CHAOS_START_NTF>(m => true);
+			SocialTown.Until(() => Application.loadedLevelName == "$Abattoir_1");
+			Assert.Equal(sdGameLevel.LevelType.PVP_Sync, sdGameLevel.instance.levelType);
 		}
+		BackToTown();
 		sdActorMsg.sendSOLO_APPLY_REQ(1);
 		Line("That player is not online.");
 	}
@@ -569,6 +579,59 @@ public class SocialPartTests : IClassFixture<SocialTown>
 				Assert.Single(m_Town.m_Server.m_Social.GuildOf(member.m_Role.m_DBRoleId).m_Members);
 			}
 		}
+		BackToTown();
+	}
+	/// <summary>
+	/// The newcomer event's guild boss task opens the guild's bosses; its president summons one
+	/// for the guild's activity, refused while the guild has too little.
+	/// </summary>
+	[Fact]
+	public void GuildBossIsSummonedFromTheEventTaskForTheGuildsActivity()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Wolves", "Howl", 0);
+		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Wolves");
+		BackToTown();
+		SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+		SocialTown.Pass(0.1f);
+		SocialTown.Click("NGUIRoot/UICamera/AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+		string task = "NGUIRoot/UICamera/ActivityOnline(Clone)/Sprite_right_task/Scroll View/item2";
+		SocialTown.Until(() => SocialTown.Find(task) != null);
+		Assert.StartsWith("Fight a guild boss", SocialTown.Find(task + "/Label_name").GetComponent<UILabel>().text);
+		SocialTown.Click(task + "/btn_get");
+		string card = "NGUIRoot/UICamera/GuildBossListWnd(Clone)/myBossList/GuildBossCard1";
+		SocialTown.Until(() => SocialTown.Find(card + "/btnEnter/lb_desc") != null && SocialTown.Find(card + "/btnEnter/lb_desc").GetComponent<UILabel>().text == "Summon");
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		SocialTown.Click(card + "/btnEnter");
+		Assert.Equal("Summon the boss for 100 guild activity?", box.m_lbText.text);
+		Assert.True(UICamera.Click(box.m_btnOk));
+		Line("Not enough guild activity.");
+
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			m_Town.m_Server.m_Social.GuildOf(MyID).m_Activity = 150;
+		}
+		sdGuildMsg.Send_CSID_GUILD_DETAIL_REQ();
+		SocialTown.Until(() => guild.m_activity == 150);
+		SocialTown.Click(card + "/btnEnter");
+		Assert.True(UICamera.Click(box.m_btnOk));
+		Line("Stone Golem has been summoned!");
+		Assert.Equal("50", SocialTown.Find("NGUIRoot/UICamera/GuildBossListWnd(Clone)/Label_activity").GetComponent<UILabel>().text);
+		SocialTown.Until(() => SocialTown.Find(card + "/btnEnter/lb_desc").GetComponent<UILabel>().text == "Challenge");
+		Assert.Equal("3/3", SocialTown.Find(card + "/lbzhcs").GetComponent<UILabel>().text);
+		SocialTown.Click(card + "/btnEnter");
+		string boss = "NGUIRoot/UICamera/GuildBossWnd(Clone)/";
+		SocialTown.Until(() => SocialTown.Find(boss + "AwardPanel/award2/lbState") != null);
+		Assert.Equal("0/100000", SocialTown.Find(boss + "lbDamage").GetComponent<UILabel>().text);
+		Assert.Equal("50", SocialTown.Find(boss + "AwardPanel/award2/lbDamage").GetComponent<UILabel>().text);
+		Assert.Equal("Not reached", SocialTown.Find(boss + "AwardPanel/award2/lbState").GetComponent<UILabel>().text);
+		SocialTown.Click(boss + "TabRank");
+		Assert.Null(SocialTown.Find(boss + "AwardPanel"));
+		Assert.NotNull(SocialTown.Find(boss + "RankPanel"));
+		SocialTown.Click(boss + "guildbossWndClose");
+		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+		SocialTown.Until(() => guild.m_DBID == 0);
+		sdGuildBossControl.CloseGuildBossListWnd();
 		BackToTown();
 	}
 }
