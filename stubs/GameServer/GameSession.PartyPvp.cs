@@ -24,6 +24,7 @@ public class PartyPvpRole
 	public int m_TowerBattleType;
 	public List<int> m_TowerBuffs = new List<int>();
 	public List<ulong> m_TowerRivals = new List<ulong>();
+	public int m_Likes;
 }
 
 /// <summary>
@@ -38,6 +39,8 @@ public class PartyTeam
 	public List<GameSession> m_Members = new List<GameSession>();
 	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
 	public Dictionary<GameSession, int> m_PaidRevives = new Dictionary<GameSession, int>();
+	public List<GameSession> m_Entered = new List<GameSession>();
+	public HashSet<string> m_Liked = new HashSet<string>();
 }
 
 /// <summary>
@@ -823,6 +826,126 @@ public partial class GameSession
 				Tell(member, ntf);
 			}
 		}
+	}
+
+	/// <summary>
+	/// A member has loaded the party's dungeon; once all have, the fight starts for every one.
+	/// </summary>
+	void OnEnterScenePartyPvp()
+	{
+		lock (PartyPvp)
+		{
+			if (m_Team == null || !m_Team.m_Playing || m_Team.m_Entered.Contains(this))
+			{
+				return;
+			}
+			m_Team.m_Entered.Add(this);
+			if (m_Team.m_Entered.Count < m_Team.m_Members.Count)
+			{
+				return;
+			}
+			foreach (GameSession member in m_Team.m_Members)
+			{
+				Tell(member, new CliProto.SC_TEAM_PLAYGAME_NTF());
+			}
+		}
+	}
+
+	/// <summary>
+	/// A member's dungeon won ends it for the whole party: each member gets the level's experience
+	/// and its drops into the bag, then the end; the party is back in its lobby.
+	/// </summary>
+	void OnTeamLevelResult(CliProto.CS_LEVEL_RESULT_NTF msg)
+	{
+		lock (PartyPvp)
+		{
+			PartyTeam team = m_Team;
+			if (team == null || !team.m_Playing || msg.m_Result != 0)
+			{
+				return;
+			}
+			team.m_Playing = false;
+			team.m_Entered.Clear();
+			int levelID = Int(Table("copy"), team.m_SceneID, "LevelID");
+			foreach (GameSession member in team.m_Members)
+			{
+				member.EndTeamGame(levelID, team);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The dungeon's end for this member: the level's experience and one of each of its drops.
+	/// </summary>
+	void EndTeamGame(int levelID, PartyTeam team)
+	{
+		CliProto.SC_TEAM_ENDGAME_DROP_NTF drop = new CliProto.SC_TEAM_ENDGAME_DROP_NTF();
+		drop.m_Exp = Int(Table("level"), levelID, "Experience");
+		foreach (string tid in Table("level")[levelID]["Drop"].Split('|'))
+		{
+			if (int.Parse(tid) != 0)
+			{
+				drop.m_DropInfo[drop.m_Count++] = new CliProto.SDropInfo() { m_TemplateID = uint.Parse(tid), m_Count = 1 };
+			}
+		}
+		CliProto.SC_TEAM_ENGGAME_NTF end = new CliProto.SC_TEAM_ENGGAME_NTF();
+		end.m_SceneID = team.m_SceneID;
+		end.m_TeamID = team.m_TeamID;
+		end.m_InstanceID = team.m_TeamID;
+		try
+		{
+			Items().m_Experience += (uint)drop.m_Exp;
+			for (int i = 0; i < drop.m_Count; i++)
+			{
+				GiveItem((int)drop.m_DropInfo[i].m_TemplateID, drop.m_DropInfo[i].m_Count);
+			}
+			SendMoney();
+			Send(drop);
+			Send(end);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// A member likes another of its party once a run; the liked role keeps the count.
+	/// </summary>
+	void OnTeamLike(CliProto.CS_TEAM_LIKE_REQ msg)
+	{
+		CliProto.SC_TEAM_LIKE_ACK ack = new CliProto.SC_TEAM_LIKE_ACK();
+		lock (PartyPvp)
+		{
+			if (m_Team == null || msg.m_TargetID == m_Role.m_DBRoleId || !m_Team.m_Members.Exists(m => m.m_Role.m_DBRoleId == msg.m_TargetID) || !m_Team.m_Liked.Add(m_Role.m_DBRoleId + ">" + msg.m_TargetID))
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				PartyPvp.Role(msg.m_TargetID).m_Likes++;
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The role that lent its stored self to an offline dungeon is liked, or only thanked.
+	/// </summary>
+	void OnAssistLike(CliProto.CS_ASSIST_LIKE_REQ msg)
+	{
+		CliProto.SC_ASSIST_LIKE_ACK ack = new CliProto.SC_ASSIST_LIKE_ACK();
+		lock (PartyPvp)
+		{
+			if (FindRole(msg.m_FriendID) == null)
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				PartyPvp.Role(msg.m_FriendID).m_Likes += msg.m_Result;
+			}
+		}
+		Send(ack);
 	}
 
 	/// <summary>

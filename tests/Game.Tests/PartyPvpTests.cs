@@ -185,9 +185,19 @@ public class PartyPvpTests
 
 	static PartyPvpRole Modes(sdMainChar hero)
 	{
+		return Modes(hero.DBID);
+	}
+
+	static PartyPvpRole Modes(Bot bot)
+	{
+		return Modes(bot.m_DBID);
+	}
+
+	static PartyPvpRole Modes(ulong dbID)
+	{
 		lock (s_server.m_PartyPvp)
 		{
-			return s_server.m_PartyPvp.Role(hero.DBID);
+			return s_server.m_PartyPvp.Role(dbID);
 		}
 	}
 
@@ -689,5 +699,40 @@ public class PartyPvpTests
 		Click(buy + "Button_onetime");
 		Until(() => Singleton<ChaosEnterPanel>.Instance.m_AvaBuyTimes == 0);
 		Assert.Equal("Tries left: 4", Text(times));
+	}
+
+	[Fact]
+	public void LivePartyDungeonEndsForThePartyWithItsDropsAndLikes()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			ulong team = Party(bot, false);
+			bot.Send(new CliProto.CS_TEAM_READYSTATUS_NTF() { m_RoleID = bot.m_DBID, m_Status = (int)CliProto.TeamMsg.TMS_READY });
+			Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer1/status/Label") != null);
+			Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
+			Assert.NotNull(bot.Wait<CliProto.SC_TEAM_STARTGAME_NTF>());
+			Until(() => s_server.m_PartyPvp.m_Teams[team].m_Entered.Count == 1);
+			Assert.Equal("$tfb1", Application.loadedLevelName);
+			bot.Send(new CliProto.GSPKG_SWITCHSCENE_REQ() { m_SceneTemplateID = 61011, m_SceneID = (uint)team });
+			Assert.NotNull(bot.Wait<CliProto.SC_SELF_LOADSCENE>());
+			bot.Send(new CliProto.CS_ENTERSCENE());
+			Assert.NotNull(bot.Wait<CliProto.SC_TEAM_PLAYGAME_NTF>());
+
+			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
+			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
+			string wnd = Ui + "TeamResultWnd(Clone)/winPanel/";
+			Until(() => Find(wnd + "player1/icon/name") != null && Text(wnd + "player1/icon/name") != string.Empty);
+			Assert.Equal(3101u, bot.Wait<CliProto.SC_TEAM_ENDGAME_DROP_NTF>().m_DropInfo[0].m_TemplateID);
+			Assert.True(Find(wnd + "self_pve/Items/item0").activeSelf);
+			Assert.Contains(Purse(hero).m_Items, i => i.m_Item.m_TID == 3101);
+			Until(() => sdTeamMsg.m_List_damage_info.Count == 2);
+
+			Click(wnd + "Sprite (bg-js2)/Goodjob");
+			Until(() => MsgLine() == "You liked your party mate.");
+			Assert.Equal(1, Modes(bot).m_Likes);
+			Click(wnd + "Sprite (bg-js2)/Goodjob");
+			Assert.Equal("You have already liked this player.", MsgLine());
+		}
 	}
 }
