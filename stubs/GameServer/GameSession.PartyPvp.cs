@@ -25,6 +25,7 @@ public class PartyPvpRole
 	public List<int> m_TowerBuffs = new List<int>();
 	public List<ulong> m_TowerRivals = new List<ulong>();
 	public int m_Likes;
+	public int m_FirstMeets;
 }
 
 /// <summary>
@@ -56,6 +57,9 @@ public class PartyPvpState
 	public const int MaxTeam = 3;
 	public const int PayRevives = 2;
 	public const int ReviveCash = 50;
+	public const int FirstMeetMax = 3;
+	public const int FirstMeetItem = 1103;
+	public const int FirstMeetCount = 2;
 	public const int SkyMaxBuys = 10;
 	public const int TowerFloors = 30;
 	public const int TowerWinStars = 3;
@@ -875,10 +879,22 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// The dungeon's end for this member: the level's experience and one of each of its drops.
+	/// The dungeon's end for this member: the level's experience and one of each of its drops, and
+	/// the first-meet event's reward for each of the role's first party clears.
 	/// </summary>
 	void EndTeamGame(int levelID, PartyTeam team)
 	{
+		PartyPvpRole role = ModeRole();
+		CliProto.SC_TEAM_FIRST_MEET_REWARD_NTF meet = new CliProto.SC_TEAM_FIRST_MEET_REWARD_NTF();
+		if (role.m_FirstMeets < PartyPvpState.FirstMeetMax)
+		{
+			role.m_FirstMeets++;
+			meet.m_Rewards[meet.m_Count++] = new CliProto.SFirstMeetReward() { m_CurCount = (byte)role.m_FirstMeets, m_MaxCount = PartyPvpState.FirstMeetMax, m_ItemID = PartyPvpState.FirstMeetItem, m_ItemCount = PartyPvpState.FirstMeetCount };
+		}
+		for (int i = meet.m_Count; i < meet.m_Rewards.Length; i++)
+		{
+			meet.m_Rewards[i] = new CliProto.SFirstMeetReward();
+		}
 		CliProto.SC_TEAM_ENDGAME_DROP_NTF drop = new CliProto.SC_TEAM_ENDGAME_DROP_NTF();
 		drop.m_Exp = Int(Table("level"), levelID, "Experience");
 		foreach (string tid in Table("level")[levelID]["Drop"].Split('|'))
@@ -898,6 +914,11 @@ public partial class GameSession
 			for (int i = 0; i < drop.m_Count; i++)
 			{
 				GiveItem((int)drop.m_DropInfo[i].m_TemplateID, drop.m_DropInfo[i].m_Count);
+			}
+			if (meet.m_Count > 0)
+			{
+				GiveItem(PartyPvpState.FirstMeetItem, PartyPvpState.FirstMeetCount);
+				Send(meet);
 			}
 			SendMoney();
 			Send(drop);

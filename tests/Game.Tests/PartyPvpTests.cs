@@ -726,6 +726,8 @@ public class PartyPvpTests
 			Assert.Equal(3101u, bot.Wait<CliProto.SC_TEAM_ENDGAME_DROP_NTF>().m_DropInfo[0].m_TemplateID);
 			Assert.True(Find(wnd + "self_pve/Items/item0").activeSelf);
 			Assert.Contains(Purse(hero).m_Items, i => i.m_Item.m_TID == 3101);
+			Assert.Equal("First party clears: 1/3", Text(wnd + "self_pve/FirstMeetItems"));
+			Assert.Equal(1, Modes(hero).m_FirstMeets);
 			Until(() => sdTeamMsg.m_List_damage_info.Count == 2);
 
 			Click(wnd + "Sprite (bg-js2)/Goodjob");
