@@ -21,6 +21,31 @@ public class eyeAsyncPveMgr : Singleton<eyeAsyncPveMgr>
 	{
 		BaseProperty_Accesor = new sdPlayerProperty();
 		BaseProperty_Accesor.Init(info.m_BaseInfo);
+		if (sdGameLevel.instance != null && sdGameLevel.instance.levelType == sdGameLevel.LevelType.Async_PVE)
+		{
+			CreateAssistant();
+		}
+		else
+		{
+			sdGameLevel.notifyLevelStart += CreateAssistant;
+		}
+	}
+
+	/// <summary>
+	/// The helper's stored self joins the dungeon beside the birth point, once it has started.
+	/// </summary>
+	void CreateAssistant()
+	{
+		sdGameLevel level = sdGameLevel.instance;
+		if (level == null || level.levelType != sdGameLevel.LevelType.Async_PVE || BaseProperty_Accesor == null)
+		{
+			return;
+		}
+		m_Assistant = level.CreateNetChar(new sdGameActorCreateInfo(BaseProperty_Accesor), level.birthPosition + Vector3.right * 2f, level.birthDirection);
+		if (m_Assistant != null)
+		{
+			m_Assistant.Property = BaseProperty_Accesor;
+		}
 	}
 
 	/// <summary>

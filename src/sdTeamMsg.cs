@@ -364,6 +364,7 @@ public class sdTeamMsg : UnityEngine.Object
         
         sdLevelLoading.ActiveLoadingUI(sdGameLevel.LevelType.None, string.Empty, null, string.Empty, string.Empty);
 
+        sdGameLevel.NextLevelType = sdGameLevel.LevelType.Async_PVE;
         sdUICharacter.SwitchSceneOnlyClient(scene, path);
 
         Singleton<sdNewPetMgr>.Instance.OnEnterLevel();

@@ -896,37 +896,70 @@ public partial class GameSession
 			meet.m_Rewards[i] = new CliProto.SFirstMeetReward();
 		}
 		CliProto.SC_TEAM_ENDGAME_DROP_NTF drop = new CliProto.SC_TEAM_ENDGAME_DROP_NTF();
-		drop.m_Exp = Int(Table("level"), levelID, "Experience");
-		foreach (string tid in Table("level")[levelID]["Drop"].Split('|'))
-		{
-			if (int.Parse(tid) != 0)
-			{
-				drop.m_DropInfo[drop.m_Count++] = new CliProto.SDropInfo() { m_TemplateID = uint.Parse(tid), m_Count = 1 };
-			}
-		}
+		drop.m_Exp = LevelDrops(levelID, drop.m_DropInfo, out drop.m_Count);
 		CliProto.SC_TEAM_ENGGAME_NTF end = new CliProto.SC_TEAM_ENGGAME_NTF();
 		end.m_SceneID = team.m_SceneID;
 		end.m_TeamID = team.m_TeamID;
 		end.m_InstanceID = team.m_TeamID;
 		try
 		{
-			Items().m_Experience += (uint)drop.m_Exp;
-			for (int i = 0; i < drop.m_Count; i++)
-			{
-				GiveItem((int)drop.m_DropInfo[i].m_TemplateID, drop.m_DropInfo[i].m_Count);
-			}
+			GiveDrops(drop.m_Exp, drop.m_DropInfo, drop.m_Count);
 			if (meet.m_Count > 0)
 			{
 				GiveItem(PartyPvpState.FirstMeetItem, PartyPvpState.FirstMeetCount);
 				Send(meet);
 			}
-			SendMoney();
 			Send(drop);
 			Send(end);
 		}
 		catch (Exception)
 		{
 		}
+	}
+
+	/// <summary>
+	/// The experience of a dungeon's level, with one of each of its drops put in drops.
+	/// </summary>
+	static int LevelDrops(int levelID, CliProto.SDropInfo[] drops, out int count)
+	{
+		count = 0;
+		foreach (string tid in Table("level")[levelID]["Drop"].Split('|'))
+		{
+			if (int.Parse(tid) != 0)
+			{
+				drops[count++] = new CliProto.SDropInfo() { m_TemplateID = uint.Parse(tid), m_Count = 1 };
+			}
+		}
+		return Int(Table("level"), levelID, "Experience");
+	}
+
+	void GiveDrops(int exp, CliProto.SDropInfo[] drops, int count)
+	{
+		Items().m_Experience += (uint)exp;
+		for (int i = 0; i < count; i++)
+		{
+			GiveItem((int)drops[i].m_TemplateID, drops[i].m_Count);
+		}
+		SendMoney();
+	}
+
+	/// <summary>
+	/// An offline party dungeon won with its helper gives the level's experience and drops.
+	/// </summary>
+	void OnAssistResult(CliProto.CS_ASSIST_RESULT_REQ msg)
+	{
+		CliProto.SC_ASSIST_RESULT_ACK ack = new CliProto.SC_ASSIST_RESULT_ACK();
+		ack.m_Result = msg.m_Result;
+		if (msg.m_Result == 0 && Table("copy").ContainsKey(msg.m_SceneID))
+		{
+			ack.m_Exp = LevelDrops(Int(Table("copy"), msg.m_SceneID, "LevelID"), ack.m_DropInfo, out ack.m_Count);
+			GiveDrops(ack.m_Exp, ack.m_DropInfo, ack.m_Count);
+		}
+		for (int i = ack.m_Count; i < ack.m_DropInfo.Length; i++)
+		{
+			ack.m_DropInfo[i] = new CliProto.SDropInfo();
+		}
+		Send(ack);
 	}
 
 	/// <summary>

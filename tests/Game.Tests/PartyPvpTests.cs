@@ -151,6 +151,8 @@ public class PartyPvpTests
 		s_server.m_PartyPvp = new PartyPvpState();
 		Singleton<sdTeamMgr>.Instance.CurTeamId = 0;
 		Singleton<sdTeamMgr>.Instance.CurTeamNum = 0;
+		Singleton<sdTeamMgr>.Instance.m_Is_playing_dungeon = false;
+		sdTeamMsg.Reset_TeamDmgInfo();
 		Singleton<sdTeamMgr>.Instance.Clear_FriendInfo_List();
 		Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor = null;
 		SDNetGlobal.Disconnect();
@@ -649,7 +651,7 @@ public class PartyPvpTests
 	}
 
 	[Fact]
-	public void OfflinePartyDungeonStartsWithAHelperChosenFromTheOtherRoles()
+	public void OfflinePartyDungeonWithAHelperChosenFromTheOtherRolesEndsWithItsLike()
 	{
 		Town();
 		using (Bot helper = new Bot(s_server))
@@ -669,6 +671,18 @@ public class PartyPvpTests
 			Until(() => Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor != null);
 			Assert.Equal(Singleton<sdTeamMgr>.Instance.CurFriend, Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor.DBID);
 			Assert.Equal(3011, Singleton<sdTeamMgr>.Instance.CurSenceId);
+
+			Until(() => Singleton<eyeAsyncPveMgr>.Instance.m_Assistant != null);
+			Assert.Equal(sdGameLevel.LevelType.Async_PVE, sdGameLevel.instance.levelType);
+			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
+			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
+			string assist = Ui + "TeamResultWnd(Clone)/winPanel/Sprite (bg-js2)/AssistPanel/";
+			Until(() => Find(assist + "name") != null && Text(assist + "name") != string.Empty);
+			Assert.StartsWith("bot", Text(assist + "name"));
+			Assert.Equal("Lv.1", Text(assist + "level"));
+			Assert.True(Find(Ui + "TeamResultWnd(Clone)/winPanel/self/item1").activeSelf);
+			Click(assist + "Goodjob_3");
+			Until(() => Modes(helper).m_Likes == 1);
 		}
 	}
 
