@@ -134,7 +134,7 @@ public class sdGameLevel : MonoBehaviour
 	/// levels drop the fight HUD and result window (a stage's, or the HUD the guide shows on entering)
 	/// and bring up the town UI, loaded once and shown again on every later town level (with the
 	/// level-up the stage gave), and a stage (level type Fight) puts the town's windows away for the
-	/// fight HUD.
+	/// fight HUD; a party dungeon (PVE) starts its members' revives.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -180,6 +180,10 @@ public class sdGameLevel : MonoBehaviour
 				sdTownTopUI.ThisComponent().Hide();
 			}
 			Singleton<sdUICharacter>.Instance.ShowFightUi();
+		}
+		else if (levelType == LevelType.PVE)
+		{
+			Singleton<sdTeamMgr>.Instance.Initialize_when_party_dungeon_start();
 		}
 		NotifyLevelStart();
 	}

@@ -107,11 +107,16 @@ public class sdTuiTuLogic : MonoBehaviour
 
 	/// <summary>
 	/// The main character has fallen: the stage is lost, the server is told and the result window
-	/// shows what to improve, with the way back to the world map.
+	/// shows what to improve, with the way back to the world map. In a party dungeon the server
+	/// tells the party instead and offers the revive.
 	/// </summary>
 	public void ShowFightFail()
 	{
 		SendResult(1);
+		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVE)
+		{
+			return;
+		}
 		Singleton<sdUICharacter>.Instance.fightFail = true;
 		Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Fail, "fhzc", new EventDelegate(sdUICharacter.JumpToWorldMap), null, null, false, null, null, null, null);
 		Singleton<sdUICharacter>.Instance.ShowJiesuanWnd(1);

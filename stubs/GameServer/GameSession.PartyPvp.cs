@@ -41,6 +41,7 @@ public class PartyTeam
 	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
 	public Dictionary<GameSession, int> m_PaidRevives = new Dictionary<GameSession, int>();
 	public List<GameSession> m_Entered = new List<GameSession>();
+	public List<GameSession> m_Dead = new List<GameSession>();
 	public HashSet<string> m_Liked = new HashSet<string>();
 }
 
@@ -57,6 +58,7 @@ public class PartyPvpState
 	public const int MaxTeam = 3;
 	public const int PayRevives = 2;
 	public const int ReviveCash = 50;
+	public const int ReviveSeconds = 15;
 	public const int FirstMeetMax = 3;
 	public const int FirstMeetItem = 1103;
 	public const int FirstMeetCount = 2;
@@ -857,24 +859,62 @@ public partial class GameSession
 
 	/// <summary>
 	/// A member's dungeon won ends it for the whole party: each member gets the level's experience
-	/// and its drops into the bag, then the end; the party is back in its lobby.
+	/// and its drops into the bag, then the end; the party is back in its lobby. A member fallen is
+	/// told to the party and may revive for a while; when all have fallen the party has lost.
 	/// </summary>
 	void OnTeamLevelResult(CliProto.CS_LEVEL_RESULT_NTF msg)
 	{
 		lock (PartyPvp)
 		{
 			PartyTeam team = m_Team;
-			if (team == null || !team.m_Playing || msg.m_Result != 0)
+			if (team == null || !team.m_Playing)
 			{
+				return;
+			}
+			if (msg.m_Result != 0)
+			{
+				TeamMemberFell(team);
 				return;
 			}
 			team.m_Playing = false;
 			team.m_Entered.Clear();
+			team.m_Dead.Clear();
 			int levelID = Int(Table("copy"), team.m_SceneID, "LevelID");
 			foreach (GameSession member in team.m_Members)
 			{
 				member.EndTeamGame(levelID, team);
 			}
+		}
+	}
+
+	void TeamMemberFell(PartyTeam team)
+	{
+		if (!team.m_Dead.Contains(this))
+		{
+			team.m_Dead.Add(this);
+		}
+		CliProto.SC_TEAM_KILL_NTF kill = new CliProto.SC_TEAM_KILL_NTF();
+		kill.m_KilledUID = m_Role.m_DBRoleId;
+		foreach (GameSession member in team.m_Members)
+		{
+			Tell(member, kill);
+		}
+		if (team.m_Dead.Count < team.m_Members.Count)
+		{
+			Send(new CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF() { m_TimeSec = PartyPvpState.ReviveSeconds });
+			return;
+		}
+		team.m_Playing = false;
+		team.m_Entered.Clear();
+		team.m_Dead.Clear();
+		CliProto.SC_TEAM_ENGGAME_NTF end = new CliProto.SC_TEAM_ENGGAME_NTF();
+		end.m_Error = 1;
+		end.m_SceneID = team.m_SceneID;
+		end.m_TeamID = team.m_TeamID;
+		end.m_InstanceID = team.m_TeamID;
+		foreach (GameSession member in team.m_Members)
+		{
+			Tell(member, end);
 		}
 	}
 
@@ -1157,6 +1197,7 @@ public partial class GameSession
 			{
 				Pay((int)HeaderProto.ECostType.ECostType_Cash, PartyPvpState.ReviveCash, 0);
 				m_Team.m_PaidRevives[this] = paid + 1;
+				m_Team.m_Dead.Remove(this);
 				CliProto.SC_TEAM_RESURRECT_NTF ntf = new CliProto.SC_TEAM_RESURRECT_NTF();
 				ntf.m_RoleID = m_Role.m_DBRoleId;
 				ntf.m_Count = 1;

@@ -715,24 +715,32 @@ public class PartyPvpTests
 		Assert.Equal("Tries left: 4", Text(times));
 	}
 
+	/// <summary>
+	/// The test role hosts a party with the bot, starts its dungeon from the lobby and both enter
+	/// it; the fight has started.
+	/// </summary>
+	static void Dungeon(Bot bot)
+	{
+		ulong team = Party(bot, false);
+		bot.Send(new CliProto.CS_TEAM_READYSTATUS_NTF() { m_RoleID = bot.m_DBID, m_Status = (int)CliProto.TeamMsg.TMS_READY });
+		Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer1/status/Label") != null);
+		Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
+		Assert.NotNull(bot.Wait<CliProto.SC_TEAM_STARTGAME_NTF>());
+		Until(() => s_server.m_PartyPvp.m_Teams[team].m_Entered.Count == 1);
+		Assert.Equal("$tfb1", Application.loadedLevelName);
+		bot.Send(new CliProto.GSPKG_SWITCHSCENE_REQ() { m_SceneTemplateID = 61011, m_SceneID = (uint)team });
+		Assert.NotNull(bot.Wait<CliProto.SC_SELF_LOADSCENE>());
+		bot.Send(new CliProto.CS_ENTERSCENE());
+		Assert.NotNull(bot.Wait<CliProto.SC_TEAM_PLAYGAME_NTF>());
+	}
+
 	[Fact]
 	public void LivePartyDungeonEndsForThePartyWithItsDropsAndLikes()
 	{
 		sdMainChar hero = Town();
 		using (Bot bot = new Bot(s_server))
 		{
-			ulong team = Party(bot, false);
-			bot.Send(new CliProto.CS_TEAM_READYSTATUS_NTF() { m_RoleID = bot.m_DBID, m_Status = (int)CliProto.TeamMsg.TMS_READY });
-			Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer1/status/Label") != null);
-			Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
-			Assert.NotNull(bot.Wait<CliProto.SC_TEAM_STARTGAME_NTF>());
-			Until(() => s_server.m_PartyPvp.m_Teams[team].m_Entered.Count == 1);
-			Assert.Equal("$tfb1", Application.loadedLevelName);
-			bot.Send(new CliProto.GSPKG_SWITCHSCENE_REQ() { m_SceneTemplateID = 61011, m_SceneID = (uint)team });
-			Assert.NotNull(bot.Wait<CliProto.SC_SELF_LOADSCENE>());
-			bot.Send(new CliProto.CS_ENTERSCENE());
-			Assert.NotNull(bot.Wait<CliProto.SC_TEAM_PLAYGAME_NTF>());
-
+			Dungeon(bot);
 			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
 			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
 			string wnd = Ui + "TeamResultWnd(Clone)/winPanel/";
@@ -749,6 +757,34 @@ public class PartyPvpTests
 			Assert.Equal(1, Modes(bot).m_Likes);
 			Click(wnd + "Sprite (bg-js2)/Goodjob");
 			Assert.Equal("You have already liked this player.", MsgLine());
+		}
+	}
+
+	[Fact]
+	public void FallenMemberRevivesForCrystalsAndThePartyLosesWhenAllHaveFallen()
+	{
+		Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			Dungeon(bot);
+			sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+			((sdPlayerProperty)hero.Property).Cash = 100;
+			Purse(hero).m_Cash = 100;
+			hero.AddHP(-100000);
+			Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_KILL_NTF>().m_KilledUID);
+			string button = Ui + "TeamResult_wait(Clone)/btn_resurrection";
+			Until(() => Find(button + "/cost") != null);
+			Assert.Null(Find(Ui + "JiesuanWnd(Clone)"));
+			Click(button);
+			Until(() => hero.GetCurrentHP() > 0);
+			Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>().m_TargetID[0]);
+
+			bot.Send(new CliProto.CS_LEVEL_RESULT_NTF() { m_Result = 1 });
+			Assert.NotNull(bot.Wait<CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF>());
+			hero.AddHP(-100000);
+			Assert.Equal(1, bot.Wait<CliProto.SC_TEAM_ENGGAME_NTF>().m_Error);
+			Until(() => Find(Ui + "TeamResultWnd(Clone)/winPanel/teamDead") != null);
+			Assert.Null(Find(Ui + "TeamResultWnd(Clone)/winPanel/win"));
 		}
 	}
 }
