@@ -133,8 +133,8 @@ public class sdGameLevel : MonoBehaviour
 	/// The login levels have no birth point, camera, touch input or level loading view; the town
 	/// levels drop the fight HUD and result window (a stage's, or the HUD the guide shows on entering)
 	/// and bring up the town UI, loaded once and shown again on every later town level (with the
-	/// level-up the stage gave), and a stage (level type Fight) puts the town's windows away for the
-	/// fight HUD; a party dungeon (PVE) starts its members' revives.
+	/// level-up the stage gave), and a stage or a party dungeon puts the town's windows away for the
+	/// fight HUD; a party dungeon played live (PVE) starts its members' revives.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -171,7 +171,7 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
 		}
-		else if (levelType == LevelType.Fight)
+		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE)
 		{
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
@@ -181,7 +181,7 @@ public class sdGameLevel : MonoBehaviour
 			}
 			Singleton<sdUICharacter>.Instance.ShowFightUi();
 		}
-		else if (levelType == LevelType.PVE)
+		if (levelType == LevelType.PVE)
 		{
 			Singleton<sdTeamMgr>.Instance.Initialize_when_party_dungeon_start();
 		}
