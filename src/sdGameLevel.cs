@@ -672,10 +672,11 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every member of the party has loaded: the fight and its clock start.
+	/// Every member of the party has loaded: the wait for them ends, the fight and its clock start.
 	/// </summary>
 	public void StartPveGame()
 	{
+		Singleton<sdUICharacter>.Instance.HidePveLoadProgressWnd();
 		sdTimeCountDown2.isSceneLoadedOver = true;
 		Singleton<sdUICharacter>.Instance.fightTime = 0f;
 	}

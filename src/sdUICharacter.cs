@@ -1512,9 +1512,19 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		Object.Destroy(effect, 2f);
 	}
 
+	/// <summary>
+	/// The party's load, one line a member, while some are still loading.
+	/// </summary>
 	public void ShowPveLoadProgressWnd(ulong[] ids)
 	{
-		ShowWnd(ref m_pveLoadProgressWnd, "UI/UIPrefab/$FightUI/PveLoadProgressWnd.prefab", true);
+		if (System.Array.TrueForAll(ids, Singleton<sdTeamMgr>.Instance.IsTeamerLoadFromServer))
+		{
+			return;
+		}
+		if (ShowWnd(ref m_pveLoadProgressWnd, "UI/UIPrefab/$FightUI/PveLoadProgressWnd.prefab", true))
+		{
+			m_pveLoadProgressWnd.GetComponent<eyePveProgressWnd>().Init(ids);
+		}
 	}
 
 	/// <summary>

@@ -835,7 +835,8 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// A member has loaded the party's dungeon; once all have, the fight starts for every one.
+	/// A member has loaded the party's dungeon, which the party is told; once all have, the fight
+	/// starts for every one.
 	/// </summary>
 	void OnEnterScenePartyPvp()
 	{
@@ -846,6 +847,10 @@ public partial class GameSession
 				return;
 			}
 			m_Team.m_Entered.Add(this);
+			foreach (GameSession member in m_Team.m_Members)
+			{
+				Tell(member, new CliProto.SC_TEAM_LOADINFO_NTF() { m_RoleID = m_Role.m_DBRoleId });
+			}
 			if (m_Team.m_Entered.Count < m_Team.m_Members.Count)
 			{
 				return;

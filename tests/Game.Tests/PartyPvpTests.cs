@@ -726,12 +726,16 @@ public class PartyPvpTests
 		Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer1/status/Label") != null);
 		Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
 		Assert.NotNull(bot.Wait<CliProto.SC_TEAM_STARTGAME_NTF>());
-		Until(() => s_server.m_PartyPvp.m_Teams[team].m_Entered.Count == 1);
+		string wait = Ui + "PveLoadProgressWnd(Clone)/member1/";
+		Until(() => Find(wait + "lbProgress") != null);
+		Assert.Equal("Loading...", Text(wait + "lbProgress"));
+		Assert.StartsWith("bot", Text(wait + "lbInfo"));
 		Assert.Equal("$tfb1", Application.loadedLevelName);
 		bot.Send(new CliProto.GSPKG_SWITCHSCENE_REQ() { m_SceneTemplateID = 61011, m_SceneID = (uint)team });
 		Assert.NotNull(bot.Wait<CliProto.SC_SELF_LOADSCENE>());
 		bot.Send(new CliProto.CS_ENTERSCENE());
 		Assert.NotNull(bot.Wait<CliProto.SC_TEAM_PLAYGAME_NTF>());
+		Until(() => Find(Ui + "PveLoadProgressWnd(Clone)") == null);
 	}
 
 	[Fact]
