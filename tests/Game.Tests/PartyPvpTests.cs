@@ -745,6 +745,9 @@ public class PartyPvpTests
 		using (Bot bot = new Bot(s_server))
 		{
 			Dungeon(bot);
+			Singleton<sdGlobalDatabase>.Instance.mainChar.castDamage = 300;
+			Until(() => sdGameLevel.instance.FindNetCharByDBID(bot.m_DBID) != null);
+			sdGameLevel.instance.FindNetCharByDBID(bot.m_DBID).castDamage = 100;
 			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
 			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
 			string wnd = Ui + "TeamResultWnd(Clone)/winPanel/";
@@ -761,6 +764,13 @@ public class PartyPvpTests
 			Assert.Equal(1, Modes(bot).m_Likes);
 			Click(wnd + "Sprite (bg-js2)/Goodjob");
 			Assert.Equal("You have already liked this player.", MsgLine());
+
+			Click(wnd + "btn_dmg");
+			sdDmgCountPanel meter = Find(wnd + "dmCount").GetComponent<sdDmgCountPanel>();
+			Assert.Equal("300", meter.itemList[0].dmgNum.text);
+			Assert.Equal(0.75f, meter.itemList[0].dmgPic.fillAmount, 3);
+			Assert.Equal(1f, meter.itemList[0].dmgPic.fillAmount + meter.itemList[1].dmgPic.fillAmount, 3);
+			Assert.False(meter.itemList[2].gameObject.activeSelf);
 		}
 	}
 
