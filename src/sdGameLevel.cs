@@ -134,8 +134,8 @@ public class sdGameLevel : MonoBehaviour
 	/// The login levels have no birth point, camera, touch input or level loading view; the town
 	/// levels drop the fight HUD and result window (a stage's, or the HUD the guide shows on entering)
 	/// and bring up the town UI, loaded once and shown again on every later town level (with the
-	/// level-up the stage gave), and a stage (level type Fight) puts the town's windows away for the
-	/// fight HUD.
+	/// level-up the stage gave), and a stage or a party dungeon puts the town's windows away for the
+	/// fight HUD; a party dungeon played live (PVE) starts its members' revives.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -172,7 +172,7 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
 		}
-		else if (levelType == LevelType.Fight)
+		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE)
 		{
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
@@ -181,6 +181,10 @@ public class sdGameLevel : MonoBehaviour
 				sdTownTopUI.ThisComponent().Hide();
 			}
 			Singleton<sdUICharacter>.Instance.ShowFightUi();
+		}
+		if (levelType == LevelType.PVE)
+		{
+			Singleton<sdTeamMgr>.Instance.Initialize_when_party_dungeon_start();
 		}
 		NotifyLevelStart();
 	}
@@ -674,10 +678,11 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every member of the party has loaded: the fight and its clock start.
+	/// Every member of the party has loaded: the wait for them ends, the fight and its clock start.
 	/// </summary>
 	public void StartPveGame()
 	{
+		Singleton<sdUICharacter>.Instance.HidePveLoadProgressWnd();
 		sdTimeCountDown2.isSceneLoadedOver = true;
 		Singleton<sdUICharacter>.Instance.fightTime = 0f;
 	}

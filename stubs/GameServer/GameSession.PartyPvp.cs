@@ -24,6 +24,8 @@ public class PartyPvpRole
 	public int m_TowerBattleType;
 	public List<int> m_TowerBuffs = new List<int>();
 	public List<ulong> m_TowerRivals = new List<ulong>();
+	public int m_Likes;
+	public int m_FirstMeets;
 }
 
 /// <summary>
@@ -38,6 +40,9 @@ public class PartyTeam
 	public List<GameSession> m_Members = new List<GameSession>();
 	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
 	public Dictionary<GameSession, int> m_PaidRevives = new Dictionary<GameSession, int>();
+	public List<GameSession> m_Entered = new List<GameSession>();
+	public List<GameSession> m_Dead = new List<GameSession>();
+	public HashSet<string> m_Liked = new HashSet<string>();
 }
 
 /// <summary>
@@ -53,6 +58,10 @@ public class PartyPvpState
 	public const int MaxTeam = 3;
 	public const int PayRevives = 2;
 	public const int ReviveCash = 50;
+	public const int ReviveSeconds = 15;
+	public const int FirstMeetMax = 3;
+	public const int FirstMeetItem = 1103;
+	public const int FirstMeetCount = 2;
 	public const int SkyMaxBuys = 10;
 	public const int TowerFloors = 30;
 	public const int TowerWinStars = 3;
@@ -832,6 +841,219 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// A member has loaded the party's dungeon, which the party is told; once all have, the fight
+	/// starts for every one.
+	/// </summary>
+	void OnEnterScenePartyPvp()
+	{
+		lock (PartyPvp)
+		{
+			if (m_Team == null || !m_Team.m_Playing || m_Team.m_Entered.Contains(this))
+			{
+				return;
+			}
+			m_Team.m_Entered.Add(this);
+			foreach (GameSession member in m_Team.m_Members)
+			{
+				Tell(member, new CliProto.SC_TEAM_LOADINFO_NTF() { m_RoleID = m_Role.m_DBRoleId });
+			}
+			if (m_Team.m_Entered.Count < m_Team.m_Members.Count)
+			{
+				return;
+			}
+			foreach (GameSession member in m_Team.m_Members)
+			{
+				Tell(member, new CliProto.SC_TEAM_PLAYGAME_NTF());
+			}
+		}
+	}
+
+	/// <summary>
+	/// A member's dungeon won ends it for the whole party: each member gets the level's experience
+	/// and its drops into the bag, then the end; the party is back in its lobby. A member fallen is
+	/// told to the party and may revive for a while; when all have fallen the party has lost.
+	/// </summary>
+	void OnTeamLevelResult(CliProto.CS_LEVEL_RESULT_NTF msg)
+	{
+		lock (PartyPvp)
+		{
+			PartyTeam team = m_Team;
+			if (team == null || !team.m_Playing)
+			{
+				return;
+			}
+			if (msg.m_Result != 0)
+			{
+				TeamMemberFell(team);
+				return;
+			}
+			team.m_Playing = false;
+			team.m_Entered.Clear();
+			team.m_Dead.Clear();
+			int levelID = Int(Table("copy"), team.m_SceneID, "LevelID");
+			foreach (GameSession member in team.m_Members)
+			{
+				member.EndTeamGame(levelID, team);
+			}
+		}
+	}
+
+	void TeamMemberFell(PartyTeam team)
+	{
+		if (!team.m_Dead.Contains(this))
+		{
+			team.m_Dead.Add(this);
+		}
+		CliProto.SC_TEAM_KILL_NTF kill = new CliProto.SC_TEAM_KILL_NTF();
+		kill.m_KilledUID = m_Role.m_DBRoleId;
+		foreach (GameSession member in team.m_Members)
+		{
+			Tell(member, kill);
+		}
+		if (team.m_Dead.Count < team.m_Members.Count)
+		{
+			Send(new CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF() { m_TimeSec = PartyPvpState.ReviveSeconds });
+			return;
+		}
+		team.m_Playing = false;
+		team.m_Entered.Clear();
+		team.m_Dead.Clear();
+		CliProto.SC_TEAM_ENGGAME_NTF end = new CliProto.SC_TEAM_ENGGAME_NTF();
+		end.m_Error = 1;
+		end.m_SceneID = team.m_SceneID;
+		end.m_TeamID = team.m_TeamID;
+		end.m_InstanceID = team.m_TeamID;
+		foreach (GameSession member in team.m_Members)
+		{
+			Tell(member, end);
+		}
+	}
+
+	/// <summary>
+	/// The dungeon's end for this member: the level's experience and one of each of its drops, and
+	/// the first-meet event's reward for each of the role's first party clears.
+	/// </summary>
+	void EndTeamGame(int levelID, PartyTeam team)
+	{
+		PartyPvpRole role = ModeRole();
+		CliProto.SC_TEAM_FIRST_MEET_REWARD_NTF meet = new CliProto.SC_TEAM_FIRST_MEET_REWARD_NTF();
+		if (role.m_FirstMeets < PartyPvpState.FirstMeetMax)
+		{
+			role.m_FirstMeets++;
+			meet.m_Rewards[meet.m_Count++] = new CliProto.SFirstMeetReward() { m_CurCount = (byte)role.m_FirstMeets, m_MaxCount = PartyPvpState.FirstMeetMax, m_ItemID = PartyPvpState.FirstMeetItem, m_ItemCount = PartyPvpState.FirstMeetCount };
+		}
+		for (int i = meet.m_Count; i < meet.m_Rewards.Length; i++)
+		{
+			meet.m_Rewards[i] = new CliProto.SFirstMeetReward();
+		}
+		CliProto.SC_TEAM_ENDGAME_DROP_NTF drop = new CliProto.SC_TEAM_ENDGAME_DROP_NTF();
+		drop.m_Exp = LevelDrops(levelID, drop.m_DropInfo, out drop.m_Count);
+		CliProto.SC_TEAM_ENGGAME_NTF end = new CliProto.SC_TEAM_ENGGAME_NTF();
+		end.m_SceneID = team.m_SceneID;
+		end.m_TeamID = team.m_TeamID;
+		end.m_InstanceID = team.m_TeamID;
+		try
+		{
+			GiveDrops(drop.m_Exp, drop.m_DropInfo, drop.m_Count);
+			if (meet.m_Count > 0)
+			{
+				GiveItem(PartyPvpState.FirstMeetItem, PartyPvpState.FirstMeetCount);
+				Send(meet);
+			}
+			Send(drop);
+			Send(end);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The experience of a dungeon's level, with one of each of its drops put in drops.
+	/// </summary>
+	static int LevelDrops(int levelID, CliProto.SDropInfo[] drops, out int count)
+	{
+		count = 0;
+		foreach (string tid in Table("level")[levelID]["Drop"].Split('|'))
+		{
+			if (int.Parse(tid) != 0)
+			{
+				drops[count++] = new CliProto.SDropInfo() { m_TemplateID = uint.Parse(tid), m_Count = 1 };
+			}
+		}
+		return Int(Table("level"), levelID, "Experience");
+	}
+
+	void GiveDrops(int exp, CliProto.SDropInfo[] drops, int count)
+	{
+		Items().m_Experience += (uint)exp;
+		for (int i = 0; i < count; i++)
+		{
+			GiveItem((int)drops[i].m_TemplateID, drops[i].m_Count);
+		}
+		SendMoney();
+	}
+
+	/// <summary>
+	/// An offline party dungeon won with its helper gives the level's experience and drops.
+	/// </summary>
+	void OnAssistResult(CliProto.CS_ASSIST_RESULT_REQ msg)
+	{
+		CliProto.SC_ASSIST_RESULT_ACK ack = new CliProto.SC_ASSIST_RESULT_ACK();
+		ack.m_Result = msg.m_Result;
+		if (msg.m_Result == 0 && Table("copy").ContainsKey(msg.m_SceneID))
+		{
+			ack.m_Exp = LevelDrops(Int(Table("copy"), msg.m_SceneID, "LevelID"), ack.m_DropInfo, out ack.m_Count);
+			GiveDrops(ack.m_Exp, ack.m_DropInfo, ack.m_Count);
+		}
+		for (int i = ack.m_Count; i < ack.m_DropInfo.Length; i++)
+		{
+			ack.m_DropInfo[i] = new CliProto.SDropInfo();
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A member likes another of its party once a run; the liked role keeps the count.
+	/// </summary>
+	void OnTeamLike(CliProto.CS_TEAM_LIKE_REQ msg)
+	{
+		CliProto.SC_TEAM_LIKE_ACK ack = new CliProto.SC_TEAM_LIKE_ACK();
+		lock (PartyPvp)
+		{
+			if (m_Team == null || msg.m_TargetID == m_Role.m_DBRoleId || !m_Team.m_Members.Exists(m => m.m_Role.m_DBRoleId == msg.m_TargetID) || !m_Team.m_Liked.Add(m_Role.m_DBRoleId + ">" + msg.m_TargetID))
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				PartyPvp.Role(msg.m_TargetID).m_Likes++;
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// The role that lent its stored self to an offline dungeon is liked, or only thanked.
+	/// </summary>
+	void OnAssistLike(CliProto.CS_ASSIST_LIKE_REQ msg)
+	{
+		CliProto.SC_ASSIST_LIKE_ACK ack = new CliProto.SC_ASSIST_LIKE_ACK();
+		lock (PartyPvp)
+		{
+			if (FindRole(msg.m_FriendID) == null)
+			{
+				ack.m_Result = 1;
+			}
+			else
+			{
+				PartyPvp.Role(msg.m_FriendID).m_Likes += msg.m_Result;
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
 	/// The roles that may lend their stored self to an offline party dungeon: the server's others.
 	/// </summary>
 	void OnAssistFriendList()
@@ -986,6 +1208,7 @@ public partial class GameSession
 			{
 				Pay((int)HeaderProto.ECostType.ECostType_Cash, PartyPvpState.ReviveCash, 0);
 				m_Team.m_PaidRevives[this] = paid + 1;
+				m_Team.m_Dead.Remove(this);
 				CliProto.SC_TEAM_RESURRECT_NTF ntf = new CliProto.SC_TEAM_RESURRECT_NTF();
 				ntf.m_RoleID = m_Role.m_DBRoleId;
 				ntf.m_Count = 1;

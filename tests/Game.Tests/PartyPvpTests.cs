@@ -151,6 +151,8 @@ public class PartyPvpTests
 		s_server.m_PartyPvp = new PartyPvpState();
 		Singleton<sdTeamMgr>.Instance.CurTeamId = 0;
 		Singleton<sdTeamMgr>.Instance.CurTeamNum = 0;
+		Singleton<sdTeamMgr>.Instance.m_Is_playing_dungeon = false;
+		sdTeamMsg.Reset_TeamDmgInfo();
 		Singleton<sdTeamMgr>.Instance.Clear_FriendInfo_List();
 		Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor = null;
 		SDNetGlobal.Disconnect();
@@ -185,9 +187,19 @@ public class PartyPvpTests
 
 	static PartyPvpRole Modes(sdMainChar hero)
 	{
+		return Modes(hero.DBID);
+	}
+
+	static PartyPvpRole Modes(Bot bot)
+	{
+		return Modes(bot.m_DBID);
+	}
+
+	static PartyPvpRole Modes(ulong dbID)
+	{
 		lock (s_server.m_PartyPvp)
 		{
-			return s_server.m_PartyPvp.Role(hero.DBID);
+			return s_server.m_PartyPvp.Role(dbID);
 		}
 	}
 
@@ -639,7 +651,7 @@ public class PartyPvpTests
 	}
 
 	[Fact]
-	public void OfflinePartyDungeonStartsWithAHelperChosenFromTheOtherRoles()
+	public void OfflinePartyDungeonWithAHelperChosenFromTheOtherRolesEndsWithItsLike()
 	{
 		Town();
 		using (Bot helper = new Bot(s_server))
@@ -659,6 +671,18 @@ public class PartyPvpTests
 			Until(() => Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor != null);
 			Assert.Equal(Singleton<sdTeamMgr>.Instance.CurFriend, Singleton<eyeAsyncPveMgr>.Instance.BaseProperty_Accesor.DBID);
 			Assert.Equal(3011, Singleton<sdTeamMgr>.Instance.CurSenceId);
+
+			Until(() => Singleton<eyeAsyncPveMgr>.Instance.m_Assistant != null);
+			Assert.Equal(sdGameLevel.LevelType.Async_PVE, sdGameLevel.instance.levelType);
+			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
+			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
+			string assist = Ui + "TeamResultWnd(Clone)/winPanel/Sprite (bg-js2)/AssistPanel/";
+			Until(() => Find(assist + "name") != null && Text(assist + "name") != string.Empty);
+			Assert.StartsWith("bot", Text(assist + "name"));
+			Assert.Equal("Lv.1", Text(assist + "level"));
+			Assert.True(Find(Ui + "TeamResultWnd(Clone)/winPanel/self/item1").activeSelf);
+			Click(assist + "Goodjob_3");
+			Until(() => Modes(helper).m_Likes == 1);
 		}
 	}
 
@@ -689,5 +713,92 @@ public class PartyPvpTests
 		Click(buy + "Button_onetime");
 		Until(() => Singleton<ChaosEnterPanel>.Instance.m_AvaBuyTimes == 0);
 		Assert.Equal("Tries left: 4", Text(times));
+	}
+
+	/// <summary>
+	/// The test role hosts a party with the bot, starts its dungeon from the lobby and both enter
+	/// it; the fight has started.
+	/// </summary>
+	static void Dungeon(Bot bot)
+	{
+		ulong team = Party(bot, false);
+		bot.Send(new CliProto.CS_TEAM_READYSTATUS_NTF() { m_RoleID = bot.m_DBID, m_Status = (int)CliProto.TeamMsg.TMS_READY });
+		Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer1/status/Label") != null);
+		Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
+		Assert.NotNull(bot.Wait<CliProto.SC_TEAM_STARTGAME_NTF>());
+		string wait = Ui + "PveLoadProgressWnd(Clone)/member1/";
+		Until(() => Find(wait + "lbProgress") != null);
+		Assert.Equal("Loading...", Text(wait + "lbProgress"));
+		Assert.StartsWith("bot", Text(wait + "lbInfo"));
+		Assert.Equal("$tfb1", Application.loadedLevelName);
+		bot.Send(new CliProto.GSPKG_SWITCHSCENE_REQ() { m_SceneTemplateID = 61011, m_SceneID = (uint)team });
+		Assert.NotNull(bot.Wait<CliProto.SC_SELF_LOADSCENE>());
+		bot.Send(new CliProto.CS_ENTERSCENE());
+		Assert.NotNull(bot.Wait<CliProto.SC_TEAM_PLAYGAME_NTF>());
+		Until(() => Find(Ui + "PveLoadProgressWnd(Clone)") == null);
+	}
+
+	[Fact]
+	public void LivePartyDungeonEndsForThePartyWithItsDropsAndLikes()
+	{
+		sdMainChar hero = Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			Dungeon(bot);
+			Singleton<sdGlobalDatabase>.Instance.mainChar.castDamage = 300;
+			Until(() => sdGameLevel.instance.FindNetCharByDBID(bot.m_DBID) != null);
+			sdGameLevel.instance.FindNetCharByDBID(bot.m_DBID).castDamage = 100;
+			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
+			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
+			string wnd = Ui + "TeamResultWnd(Clone)/winPanel/";
+			Until(() => Find(wnd + "player1/icon/name") != null && Text(wnd + "player1/icon/name") != string.Empty);
+			Assert.Equal(3101u, bot.Wait<CliProto.SC_TEAM_ENDGAME_DROP_NTF>().m_DropInfo[0].m_TemplateID);
+			Assert.True(Find(wnd + "self_pve/Items/item0").activeSelf);
+			Assert.Contains(Purse(hero).m_Items, i => i.m_Item.m_TID == 3101);
+			Assert.Equal("First party clears: 1/3", Text(wnd + "self_pve/FirstMeetItems"));
+			Assert.Equal(1, Modes(hero).m_FirstMeets);
+			Until(() => sdTeamMsg.m_List_damage_info.Count == 2);
+
+			Click(wnd + "Sprite (bg-js2)/Goodjob");
+			Until(() => MsgLine() == "You liked your party mate.");
+			Assert.Equal(1, Modes(bot).m_Likes);
+			Click(wnd + "Sprite (bg-js2)/Goodjob");
+			Assert.Equal("You have already liked this player.", MsgLine());
+
+			Click(wnd + "btn_dmg");
+			sdDmgCountPanel meter = Find(wnd + "dmCount").GetComponent<sdDmgCountPanel>();
+			Assert.Equal("300", meter.itemList[0].dmgNum.text);
+			Assert.Equal(0.75f, meter.itemList[0].dmgPic.fillAmount, 3);
+			Assert.Equal(1f, meter.itemList[0].dmgPic.fillAmount + meter.itemList[1].dmgPic.fillAmount, 3);
+			Assert.False(meter.itemList[2].gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void FallenMemberRevivesForCrystalsAndThePartyLosesWhenAllHaveFallen()
+	{
+		Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			Dungeon(bot);
+			sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+			((sdPlayerProperty)hero.Property).Cash = 100;
+			Purse(hero).m_Cash = 100;
+			hero.AddHP(-100000);
+			Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_KILL_NTF>().m_KilledUID);
+			string button = Ui + "TeamResult_wait(Clone)/btn_resurrection";
+			Until(() => Find(button + "/cost") != null);
+			Assert.Null(Find(Ui + "JiesuanWnd(Clone)"));
+			Click(button);
+			Until(() => hero.GetCurrentHP() > 0);
+			Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_RESURRECT_NTF>().m_TargetID[0]);
+
+			bot.Send(new CliProto.CS_LEVEL_RESULT_NTF() { m_Result = 1 });
+			Assert.NotNull(bot.Wait<CliProto.SC_TEAM_RESURRECT_VALID_TIME_NTF>());
+			hero.AddHP(-100000);
+			Assert.Equal(1, bot.Wait<CliProto.SC_TEAM_ENGGAME_NTF>().m_Error);
+			Until(() => Find(Ui + "TeamResultWnd(Clone)/winPanel/teamDead") != null);
+			Assert.Null(Find(Ui + "TeamResultWnd(Clone)/winPanel/win"));
+		}
 	}
 }
