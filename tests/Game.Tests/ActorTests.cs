@@ -113,6 +113,7 @@ public class ActorTests
 		Assert.Equal(new Vector3(0f, 0f, 3f), monster.transform.position);
 		Object.DestroyImmediate(level.gameObject);
 		Object.DestroyImmediate(body);
+		Object.DestroyImmediate(((ImageFontWnd)Object.FindObjectOfType(typeof(ImageFontWnd))).transform.parent.gameObject);
 	}
 
 	[Fact]

@@ -354,7 +354,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
 			SocialTown.Until(() => box.m_lbText.text == "Pia asks you for a duel.");
 			Assert.True(UICamera.Click(box.m_btnCancel));
-			Assert.Equal(0, peer.Wait<CliProto.SC_SOLO_REPLY_NTF>(m => m.m_RoleDBID == MyID).m_Result);
+			Assert.Equal(0, peer.Wait<CliProto.SC_SOLO_REPLY_NTF>(m => m.m_RoleDBID == MyID && m.m_Position == 0).m_Result);
 
 			peer.Send(ask);
 			SocialTown.Until(() => SocialTown.Find(button) != null);
