@@ -1570,10 +1570,12 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowLevelPrepare(int iLevelID)
 	{
-		if (ShowWnd(ref m_levelPrepareWnd, "UI/UIPrefab/$Home/$LevelPrepareWnd.prefab", true))
-		{
-			m_levelPrepareWnd.GetComponent<LevelPrepare>().ShowLevelInfo(iLevelID);
-		}
+		iCampaignDifficulty = iLevelID % 10;
+		sdTown.ThisComponent().ShowWorldmap();
+		LevelWnd levelWnd = UIMgr.Get(eUI.WORLDMAP).transform.FindChild("LevelChoose").GetComponent<LevelWnd>();
+		levelWnd.ShowCampaign(iLevelID / 1000);
+		levelWnd.m_LevelBtns[iLevelID / 10 % 100 - 1].ShowLevelPrepare();
+		m_levelPrepareWnd = levelWnd.m_LevelPrepare.gameObject;
 	}
 
 	public void ShowSweepWnd()

@@ -267,6 +267,24 @@ public class QuestsTests : IDisposable
 	}
 
 	[Fact]
+	public void StageQuestGotoOpensThePreparationOfItsStageWhoseStartLoadsTheStage()
+	{
+		EnterTown();
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50101");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's second job！");
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGotoBtn");
+		Click(Buttons + "GotoBtn50102");
+		Shows(UI + "$WorldMapUI(Clone)/LevelChoose/LevelPrepare/LB_title", "Wolf Meadow");
+		Assert.NotNull(Find(UI + "$WorldMapUI(Clone)/LevelChoose/lv1/select"));
+		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
+		StagesTests.Start("$Stage_11_1");
+		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
+	}
+
+	[Fact]
 	public void RandomQuestsAreDrawnPaidAndRefusedWhenShortOfTheCostOrAtTheMaximum()
 	{
 		EnterTown();
