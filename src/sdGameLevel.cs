@@ -258,6 +258,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.position = birthPosition;
 		go.transform.rotation = birthDirection;
 		go.AddComponent<CharacterController>();
+		go.AddComponent<AudioListener>();
 		mainChar = go.AddComponent<sdMainChar>();
 		mainChar.DBID = prop.DBID;
 		mainChar.Property = prop;
@@ -570,11 +571,17 @@ public class sdGameLevel : MonoBehaviour
 
 	/// <summary>
 	/// A draw (0 avatar, 1 pet) has come back with its items. A pet draw hides the pet gacha
-	/// window behind the summon, which brings it back with the results.
+	/// window behind the summon, which brings it back with the results; an avatar draw plays the
+	/// wardrobe scene.
 	/// </summary>
 	public void PlayGachaAction(int iType, List<sdItemProperty> items, string strSound)
 	{
 		m_resultItems = items;
+		if (iType == 0)
+		{
+			m_seqObj[2].SetActive(true);
+			m_seqObj[2].GetComponent<AvatarGachaActionPanel>().InitProbs();
+		}
 		if (iType == 1)
 		{
 			tempPetUI = UIMgr.Get(eUI.GACHA_PET).gameObject;

@@ -44,7 +44,7 @@ public class sdMallManager : Singleton<sdMallManager>
 
 	public void UpdateGacha(SGatchaInfo info)
 	{
-		List<SGatchaInfo> list = info.m_CostType == (int)ECostType.ECostType_AvatarCoin ? m_gachaAvatarList : m_gachaSoldierList;
+		List<SGatchaInfo> list = sdConfDataMgr.Instance().GetSuit(info.m_SampleID[0]) != null ? m_gachaAvatarList : m_gachaSoldierList;
 		int index = list.FindIndex(g => g.m_ID == info.m_ID);
 		if (index < 0)
 		{

@@ -177,7 +177,7 @@ public partial class GameSession
 
 	/// <summary>
 	/// The shops' own state, told when the role enters: the mystery shop opens for the minutes its
-	/// row gives.
+	/// row gives; the draws on sale.
 	/// </summary>
 	void SendShops()
 	{
@@ -195,6 +195,7 @@ public partial class GameSession
 			ntf.m_NotifyState = (byte)HeaderProto.ENotifyState.ENotifyState_Online;
 			Send(ntf);
 		}
+		OnGachaList(null);
 	}
 
 	/// <summary>

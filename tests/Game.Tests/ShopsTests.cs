@@ -335,6 +335,49 @@ public class ShopsTests : IDisposable
 		Assert.Equal(redrawn, Text(string.Format(card, retry) + "count"));
 	}
 
+	static string AvatarBanner
+	{
+		get { return "AvatarGachaPanel2RE(Clone)/Main/Banners/grid/Banner0/"; }
+	}
+
+	static void OpenAvatarDraws()
+	{
+		ClickBanner(3);
+		Until(() => UIMgr.Get_LastUI_type() == eUI.GACHA_AVATAR && Find(AvatarBanner + "BTN_PickOne") != null);
+	}
+
+	[Fact]
+	public void OutfitBannerDrawsAnOutfitThroughTheWardrobeIntoTheBagForItsCrystals()
+	{
+		Town();
+		OpenAvatarDraws();
+		Assert.Equal("50", Text(AvatarBanner + "BTN_PickOne/LB_PickOnePrice"));
+		Click(AvatarBanner + "BTN_PickOne");
+		Until(() => Find("$AvatarGachaActionWnd/slider") != null);
+		Assert.Equal(250u, Role.NonCash);
+		int drawn = sdGameLevel.instance.m_resultItems[0].ID;
+		Assert.Contains(drawn, Drops(3));
+		PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
+		Until(() => Find("$AvatarGachaActionWnd/btn_close") != null);
+		Assert.Equal(sdConfDataMgr.Instance().GetItemById(drawn).ShowName, Text("$AvatarGachaActionWnd/title/Label_name"));
+		Assert.Null(Singleton<sdGameItemMgr>.Instance.GetItemByTid(drawn));
+		Click("$AvatarGachaActionWnd/btn_close");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemByTid(drawn) != null);
+		Assert.Equal(250u, Role.NonCash);
+	}
+
+	[Fact]
+	public void OutfitDrawShortOfCrystalsIsRefusedWithTheGamesMessage()
+	{
+		Town();
+		OpenAvatarDraws();
+		Click(AvatarBanner + "BTN_PickTen");
+		Until(() => Find("msgBoxPrefab(Clone)") != null);
+		Assert.Equal("Not enough crystals. Recharge now?", MsgBox);
+		Assert.Equal(300u, Role.NonCash);
+		Assert.Null(Find("$AvatarGachaActionWnd"));
+	}
+
 	[Fact]
 	public void RateListGivesEachGradesChanceFromTheDropWeights()
 	{
@@ -430,18 +473,25 @@ public class ShopsTests : IDisposable
 	}
 
 	/// <summary>
-	/// Clicks the month card's banner once the strip turns to it (every four real seconds) and the
-	/// store's products are known.
+	/// Clicks a banner of the town's strip once the strip turns to it (every four real seconds).
 	/// </summary>
-	static void OpenMonthTab()
+	static void ClickBanner(int i)
 	{
-		Until(() => EyeSDK.GetProductsList().Count > 0);
-		for (int i = 0; i < 400 && Find("TownTopUI(Clone)/BannerWnd/Scroll/Grid/2") == null; i++)
+		for (int n = 0; n < 400 && Find("TownTopUI(Clone)/BannerWnd/Scroll/Grid/" + i) == null; n++)
 		{
 			PlayerLoop.Frame(0.05f);
 			Thread.Sleep(50);
 		}
-		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/2");
+		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/" + i);
+	}
+
+	/// <summary>
+	/// Clicks the month card's banner once the store's products are known.
+	/// </summary>
+	static void OpenMonthTab()
+	{
+		Until(() => EyeSDK.GetProductsList().Count > 0);
+		ClickBanner(2);
 		Until(() => UIMgr.Get_LastUI_type() == eUI.CHARGE && Find(MonthTab + "frame2/PanelGrid/Item_1200/month_1/Button") != null);
 	}
 
