@@ -145,6 +145,7 @@ public class ChaosFightPanel : MonoBehaviour
 			_startFight = true;
 
 			EndTime = sdConfDataMgr.Instance().ConvertServerTimeToClientTime(netMsg.m_Time);
+			RemainTime_Panel.gameObject.SetActive(true);
 		}
 	}
 

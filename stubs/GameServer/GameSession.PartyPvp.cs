@@ -1,6 +1,7 @@
 // Stand-in for the game's server: party dungeons, PVP and the special modes, whose teams, queues and ranks the sessions share.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 /// <summary>
@@ -46,6 +47,19 @@ public class PartyTeam
 }
 
 /// <summary>
+/// A chaos battle under way: its fighters, each one's tally and rank, the ones that have loaded it
+/// and its end.
+/// </summary>
+public class ChaosMatch
+{
+	public List<GameSession> m_Members = new List<GameSession>();
+	public Dictionary<GameSession, HeaderProto.SChaosBattleData> m_Data = new Dictionary<GameSession, HeaderProto.SChaosBattleData>();
+	public List<GameSession> m_Entered = new List<GameSession>();
+	public DateTime m_End;
+	public System.Threading.Timer m_Timer;
+}
+
+/// <summary>
 /// The modes' state shared by the sessions of one server: the chaos queue, the parties and each
 /// role's records. Every change is made under the lock of this object.
 /// </summary>
@@ -86,6 +100,7 @@ public class PartyPvpState
 	/// </summary>
 	public int m_ChaosOpenMinute = 0;
 	public int m_ChaosCloseMinute = 24 * 60 - 1;
+	public int m_ChaosSeconds = 60;
 
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
@@ -117,6 +132,7 @@ public partial class GameSession
 	const int SkyRivals = 5;
 
 	PartyTeam m_Team;
+	ChaosMatch m_Chaos;
 	PartyPvpState m_PartyPvp;
 
 	PartyPvpState PartyPvp
@@ -573,6 +589,7 @@ public partial class GameSession
 		{
 			LeaveTeam(true);
 			PartyPvp.m_ChaosQueue.Remove(this);
+			LeaveChaos();
 		}
 	}
 
@@ -665,10 +682,105 @@ public partial class GameSession
 		start.m_TeamID = PartyPvp.m_NextChaosTeam++;
 		start.m_SceneID = (uint)start.m_TeamID;
 		start.m_SceneTemplateID = PartyPvpState.ChaosSceneTemplateID;
-		start.m_StopTime = (ulong)DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeMilliseconds();
+		ChaosMatch chaos = new ChaosMatch();
+		chaos.m_End = DateTime.UtcNow.AddSeconds(PartyPvp.m_ChaosSeconds);
+		start.m_StopTime = (ulong)new DateTimeOffset(chaos.m_End).ToUnixTimeMilliseconds();
+		lock (PartyPvp)
+		{
+			foreach (GameSession member in match)
+			{
+				member.LeaveChaos();
+				member.m_Chaos = chaos;
+				chaos.m_Members.Add(member);
+				chaos.m_Data[member] = new HeaderProto.SChaosBattleData();
+			}
+			chaos.m_Timer = new System.Threading.Timer(o => EndChaos(chaos), null, PartyPvp.m_ChaosSeconds * 1000, System.Threading.Timeout.Infinite);
+		}
 		foreach (GameSession member in match)
 		{
 			Tell(member, start);
+		}
+	}
+
+	/// <summary>
+	/// The fighters by score, then by kills; a fighter's rank is its place here.
+	/// </summary>
+	static List<GameSession> ChaosRanks(ChaosMatch chaos)
+	{
+		List<GameSession> ranks = chaos.m_Members.OrderByDescending(m => chaos.m_Data[m].m_Point).ThenByDescending(m => chaos.m_Data[m].m_Kill).ToList();
+		for (int i = 0; i < ranks.Count; i++)
+		{
+			chaos.m_Data[ranks[i]].m_Rank = i;
+		}
+		return ranks;
+	}
+
+	/// <summary>
+	/// A fighter that has loaded the battle is told its end and its tally; loading another scene
+	/// after it leaves the battle.
+	/// </summary>
+	void EnterChaos()
+	{
+		if (m_Chaos.m_Entered.Contains(this))
+		{
+			LeaveChaos();
+			return;
+		}
+		m_Chaos.m_Entered.Add(this);
+		ChaosRanks(m_Chaos);
+		CliProto.SC_CHAOS_TIME_INFO_NTF time = new CliProto.SC_CHAOS_TIME_INFO_NTF();
+		time.m_Type = 2;
+		time.m_Time = (ulong)new DateTimeOffset(m_Chaos.m_End).ToUnixTimeMilliseconds();
+		Send(time);
+		CliProto.SC_CHAOS_BATTLE_DATA_NTF data = new CliProto.SC_CHAOS_BATTLE_DATA_NTF();
+		data.m_Info = m_Chaos.m_Data[this];
+		Send(data);
+	}
+
+	void LeaveChaos()
+	{
+		if (m_Chaos != null)
+		{
+			m_Chaos.m_Members.Remove(this);
+			m_Chaos = null;
+		}
+	}
+
+	/// <summary>
+	/// At its end the battle ranks the fighters still in it, tells each of them the whole ranking and
+	/// keeps each one's kills, best combo and best score in its records.
+	/// </summary>
+	void EndChaos(ChaosMatch chaos)
+	{
+		CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
+		List<GameSession> ranks;
+		lock (PartyPvp)
+		{
+			ranks = ChaosRanks(chaos);
+			foreach (GameSession member in ranks)
+			{
+				HeaderProto.SChaosBattleData data = chaos.m_Data[member];
+				HeaderProto.SChaosResultData line = new HeaderProto.SChaosResultData();
+				line.m_RoleId = member.m_Role.m_DBRoleId;
+				line.m_Name = (byte[])member.m_Role.m_RoleName.Clone();
+				line.m_Job = member.m_Role.m_Job;
+				line.m_Level = member.m_Role.m_Level;
+				line.m_Rank = data.m_Rank;
+				line.m_Kill = data.m_Kill;
+				line.m_MaxCombolKill = data.m_CombolKill;
+				line.m_Point = data.m_Point;
+				result.m_Result[result.m_Count++] = line;
+				PartyPvpRole role = PartyPvp.Role(member.m_Role.m_DBRoleId);
+				role.m_ChaosKill += data.m_Kill;
+				role.m_ChaosCombo = Math.Max(role.m_ChaosCombo, data.m_CombolKill);
+				role.m_ChaosPoint = Math.Max(role.m_ChaosPoint, data.m_Point);
+				member.m_Chaos = null;
+			}
+			chaos.m_Timer.Dispose();
+		}
+		foreach (GameSession member in ranks)
+		{
+			Tell(member, result);
 		}
 	}
 
@@ -848,6 +960,10 @@ public partial class GameSession
 	{
 		lock (PartyPvp)
 		{
+			if (m_Chaos != null)
+			{
+				EnterChaos();
+			}
 			if (m_Team == null || !m_Team.m_Playing || m_Team.m_Entered.Contains(this))
 			{
 				return;

@@ -551,6 +551,7 @@ public class PartyPvpTests
 	public void TwoAppliedStartAChaosBattleWhoseResultRanksThem()
 	{
 		sdMainChar hero = Town();
+		s_server.m_PartyPvp.m_ChaosSeconds = 3;
 		using (Bot bot = new Bot(s_server))
 		{
 			PvpCard("actcard_dead_or_alive");
@@ -565,15 +566,18 @@ public class PartyPvpTests
 			Assert.Equal(PartyPvpState.ChaosTimes - 1, Modes(hero).m_ChaosTimes);
 			Assert.Empty(s_server.m_PartyPvp.m_ChaosQueue);
 
-			CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
-			result.m_Count = 2;
-			result.m_Result[0] = new HeaderProto.SChaosResultData() { m_RoleId = bot.m_DBID, m_Rank = 0, m_Kill = 5, m_Point = 50 };
-			result.m_Result[1] = new HeaderProto.SChaosResultData() { m_RoleId = hero.DBID, m_Rank = 1, m_Kill = 2, m_Killed = 5, m_Point = 20 };
-			ItemTests.Receive(result);
+			string fight = "@GameLevel/ChaosFightPanel/";
+			Until(() => Find(fight + "RemainTime/time") != null && Text(fight + "RemainTime/time").StartsWith("00:0"));
+			Assert.Equal("2", Text(fight + "Rank"));
+			Assert.Equal("0", Text(fight + "Kill"));
+
+			CliProto.SC_CHAOS_RESULT_NTF result = bot.Wait<CliProto.SC_CHAOS_RESULT_NTF>(10000);
+			Assert.Equal(2, result.m_Count);
+			Assert.Equal(bot.m_DBID, result.m_Result[0].m_RoleId);
 			string panel = Ui + "ChaosResultPanel(Clone)/ScaleNode/";
 			Until(() => Find(panel + "FightInfoView/PanelGrid/Item_1") != null);
 			Assert.Equal("2", Text(panel + "PlayerFightInfo/Rank"));
-			Assert.Equal("Kills [ffffff]2", Text(panel + "PlayerFightInfo/Kill"));
+			Assert.Equal("Kills [ffffff]0", Text(panel + "PlayerFightInfo/Kill"));
 			Assert.Equal("20", Text(panel + "PlayerFightInfo/Award/Item1Num"));
 			Assert.Equal("1", Text(panel + "FightInfoView/PanelGrid/Item_0/Sprite_rankicon/Rank"));
 		}
