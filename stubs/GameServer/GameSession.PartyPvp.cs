@@ -102,6 +102,11 @@ public class PartyPvpState
 	public int m_ChaosCloseMinute = 24 * 60 - 1;
 	public int m_ChaosSeconds = 60;
 
+	/// <summary>
+	/// The world boss every town is told of: none (template 0, waiting) until one is set.
+	/// </summary>
+	public HeaderProto.SWorldBossInfo m_WorldBoss = new HeaderProto.SWorldBossInfo();
+
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
 	public List<ulong> m_SkyRanking = new List<ulong>();
@@ -622,6 +627,18 @@ public partial class GameSession
 			ack.m_Info.m_MaxPoint = role.m_ChaosPoint;
 			ack.m_Info.m_AvaTimes = role.m_ChaosTimes;
 			ack.m_Info.m_AvaBuyTimes = PartyPvpState.ChaosMaxBuys - role.m_ChaosBuys;
+		}
+		Send(ack);
+	}
+
+	void OnWorldBossInfo()
+	{
+		CliProto.SC_WB_INFO_REFRESH_ACK ack = new CliProto.SC_WB_INFO_REFRESH_ACK();
+		lock (PartyPvp)
+		{
+			ack.m_Info.m_WBTmpId = PartyPvp.m_WorldBoss.m_WBTmpId;
+			ack.m_Info.m_Status = PartyPvp.m_WorldBoss.m_Status;
+			ack.m_Info.m_ReliveTime = PartyPvp.m_WorldBoss.m_ReliveTime;
 		}
 		Send(ack);
 	}

@@ -655,6 +655,29 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void TheTownIsToldTheServersWorldBossOnEntering()
+	{
+		Town();
+		Assert.False(Singleton<sdActGameMgr>.Instance.HasBoss());
+		try
+		{
+			lock (s_server.m_PartyPvp)
+			{
+				s_server.m_PartyPvp.m_WorldBoss.m_WBTmpId = 1;
+				s_server.m_PartyPvp.m_WorldBoss.m_Status = (byte)eBoss.BS_On;
+			}
+			Singleton<sdActGameMgr>.Instance.OnEnterTown();
+			Until(() => Singleton<sdActGameMgr>.Instance.HasBoss());
+			Assert.Equal((byte)eBoss.BS_On, Singleton<sdActGameMgr>.Instance.BossInfo.m_Status);
+			PlayerLoop.Frame(0.05f);
+		}
+		finally
+		{
+			Singleton<sdActGameMgr>.Instance.SetBossInfo(new HeaderProto.SWorldBossInfo());
+		}
+	}
+
+	[Fact]
 	public void OfflinePartyDungeonWithAHelperChosenFromTheOtherRolesEndsWithItsLike()
 	{
 		Town();
