@@ -447,6 +447,22 @@ public class PartyPvpTests
 		}
 	}
 
+	[Fact]
+	public void TowerDuelFloorLoadsTheSealTowerAgainstTheChosenRival()
+	{
+		sdMainChar hero = Town();
+		Modes(hero).m_TowerID = 3;
+		PvpCard("actcard_fm_tower");
+		Until(() => Find(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill") != null);
+		Click(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill");
+		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill2/label_name") != null);
+		Click(Ui + "FmTowerKillWnd(Clone)/kill1/btnKill");
+		Until(() => Application.loadedLevelName == "$SealTower_1F");
+		Assert.Equal(sdGameLevel.LevelType.FmTower, sdGameLevel.instance.levelType);
+		Assert.Equal(1, Modes(hero).m_TowerBattleType);
+		Assert.Equal(Singleton<sdFmTowerManager>.Instance.m_listFmKiller[1].m_BaseInfo.m_DBID, Singleton<sdFmTowerManager>.Instance.PVPBaseProperty.DBID);
+	}
+
 	/// <summary>
 	/// The test role and a bot in one party, the bot hosting it when it should.
 	/// </summary>
