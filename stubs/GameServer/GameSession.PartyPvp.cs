@@ -154,20 +154,6 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// Sends to another role's session; one that has just closed is not this session's fault.
-	/// </summary>
-	static void Tell(GameSession member, CMessage msg)
-	{
-		try
-		{
-			member.Send(msg);
-		}
-		catch (Exception)
-		{
-		}
-	}
-
-	/// <summary>
 	/// A role as the others see it: the stats its own session is given, under the same names, and
 	/// its records in the modes.
 	/// </summary>
@@ -715,7 +701,7 @@ public partial class GameSession
 		}
 		foreach (GameSession member in match)
 		{
-			Tell(member, start);
+			member.Tell(start);
 		}
 	}
 
@@ -797,7 +783,7 @@ public partial class GameSession
 		}
 		foreach (GameSession member in ranks)
 		{
-			Tell(member, result);
+			member.Tell(result);
 		}
 	}
 
@@ -933,7 +919,7 @@ public partial class GameSession
 			ntf.m_Status = msg.m_Status;
 			foreach (GameSession member in m_Team.m_Members)
 			{
-				Tell(member, ntf);
+				member.Tell(ntf);
 			}
 		}
 	}
@@ -964,7 +950,7 @@ public partial class GameSession
 			}
 			foreach (GameSession member in team.m_Members)
 			{
-				Tell(member, ntf);
+				member.Tell(ntf);
 			}
 		}
 	}
@@ -988,7 +974,7 @@ public partial class GameSession
 			m_Team.m_Entered.Add(this);
 			foreach (GameSession member in m_Team.m_Members)
 			{
-				Tell(member, new CliProto.SC_TEAM_LOADINFO_NTF() { m_RoleID = m_Role.m_DBRoleId });
+				member.Tell(new CliProto.SC_TEAM_LOADINFO_NTF() { m_RoleID = m_Role.m_DBRoleId });
 			}
 			if (m_Team.m_Entered.Count < m_Team.m_Members.Count)
 			{
@@ -996,7 +982,7 @@ public partial class GameSession
 			}
 			foreach (GameSession member in m_Team.m_Members)
 			{
-				Tell(member, new CliProto.SC_TEAM_PLAYGAME_NTF());
+				member.Tell(new CliProto.SC_TEAM_PLAYGAME_NTF());
 			}
 		}
 	}
@@ -1041,7 +1027,7 @@ public partial class GameSession
 		kill.m_KilledUID = m_Role.m_DBRoleId;
 		foreach (GameSession member in team.m_Members)
 		{
-			Tell(member, kill);
+			member.Tell(kill);
 		}
 		if (team.m_Dead.Count < team.m_Members.Count)
 		{
@@ -1058,7 +1044,7 @@ public partial class GameSession
 		end.m_InstanceID = team.m_TeamID;
 		foreach (GameSession member in team.m_Members)
 		{
-			Tell(member, end);
+			member.Tell(end);
 		}
 	}
 
@@ -1268,7 +1254,7 @@ public partial class GameSession
 			ntf.m_SceneID = m_Team.m_SceneID;
 			ntf.m_TeamID = m_Team.m_TeamID;
 			GameServer.Copy(ntf.m_RoleName, GameServer.Text(m_Role.m_RoleName));
-			Tell(invited, ntf);
+			invited.Tell(ntf);
 		}
 	}
 
@@ -1288,7 +1274,7 @@ public partial class GameSession
 			ack.m_SceneID = team.m_SceneID;
 			ack.m_TeamID = team.m_TeamID;
 			GameServer.Copy(ack.m_RoleName, GameServer.Text(m_Role.m_RoleName));
-			Tell(team.m_Members[0], ack);
+			team.m_Members[0].Tell(ack);
 		}
 	}
 
@@ -1311,7 +1297,7 @@ public partial class GameSession
 			}
 			foreach (GameSession member in m_Team.m_Members)
 			{
-				Tell(member, ntf);
+				member.Tell(ntf);
 			}
 		}
 	}
@@ -1348,7 +1334,7 @@ public partial class GameSession
 				ntf.m_TargetID[0] = m_Role.m_DBRoleId;
 				foreach (GameSession member in m_Team.m_Members)
 				{
-					Tell(member, ntf);
+					member.Tell(ntf);
 				}
 			}
 		}
@@ -1408,7 +1394,7 @@ public partial class GameSession
 		foreach (GameSession member in team.m_Members)
 		{
 			ntf.m_RoleDBID = member.m_Role.m_DBRoleId;
-			Tell(member, ntf);
+			member.Tell(ntf);
 		}
 	}
 }
