@@ -87,15 +87,7 @@ public class ItemsTests : IDisposable
 		{
 			UIMgr.Hide_all();
 		}
-		PlayerLoop.sceneLoader = null;
-		SDNetGlobal.Disconnect();
-		if (GameObject.Find("NGUIRoot") != null)
-		{
-			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
-		}
-		PlayerLoop.LoadLevel("login");
-		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
-		EyeSDK.LogOut();
+		LoginTests.SignOut();
 	}
 
 	public void Dispose()

@@ -75,6 +75,18 @@ public class LoginTests : IDisposable
 		{
 			return;
 		}
+		SignOut();
+		foreach (string key in new string[] { "agreement", "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
+		{
+			PlayerPrefs.DeleteKey(key);
+		}
+	}
+
+	/// <summary>
+	/// The game back at the login scene with no connection, role or signed-in account.
+	/// </summary>
+	internal static void SignOut()
+	{
 		PlayerLoop.sceneLoader = null;
 		SDNetGlobal.Disconnect();
 		if (Find("NGUIRoot") != null)
@@ -84,10 +96,6 @@ public class LoginTests : IDisposable
 		PlayerLoop.LoadLevel("login");
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
 		EyeSDK.LogOut();
-		foreach (string key in new string[] { "agreement", "dsb_AreaID", "dsb_AreaURL", "dsb_AreaName", "dsb_ServerID", "dsb_ServerName", "dsb_IP", "dsb_Port" })
-		{
-			PlayerPrefs.DeleteKey(key);
-		}
 	}
 
 	static GameObject Find(string path)

@@ -139,15 +139,7 @@ public class ShopsTests : IDisposable
 		{
 			Singleton<GetItemTips>.Instance.ClosePanel();
 		}
-		PlayerLoop.sceneLoader = null;
-		SDNetGlobal.Disconnect();
-		if (GameObject.Find("NGUIRoot") != null)
-		{
-			Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
-		}
-		PlayerLoop.LoadLevel("login");
-		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
-		EyeSDK.LogOut();
+		LoginTests.SignOut();
 	}
 
 	static string Mystery(int i)

@@ -48,12 +48,7 @@ public class SocialTown : IDisposable
 
 	public void Dispose()
 	{
-		PlayerLoop.sceneLoader = null;
-		SDNetGlobal.Disconnect();
-		Object.DestroyImmediate(GameObject.Find("NGUIRoot"));
-		PlayerLoop.LoadLevel("login");
-		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp = null;
-		EyeSDK.LogOut();
+		LoginTests.SignOut();
 	}
 
 	public static int FreePort()
