@@ -343,8 +343,9 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
-	/// Takes the skills of its skill rows that are cast, each with its action from the skill action
-	/// table; a skill without an action cannot be cast and is left out.
+	/// Takes the skills of its skill rows that are cast, each under its class (the skill whatever its
+	/// level) with the class's action from the skill action table; a skill without an action cannot
+	/// be cast and is left out.
 	/// </summary>
 	public void InitSkill()
 	{
@@ -352,12 +353,12 @@ public class sdGameActor : sdActorInterface
 		for (int i = 0; kSkillProperty != null && i < kSkillProperty.Count; i++)
 		{
 			sdSkillProperty kRow = kSkillProperty.ValueByIndex(i) as sdSkillProperty;
-			sdSkillAction kAction = sdConfDataMgr.Instance().m_MonsterSkillAction[kRow.dwTemplateID] as sdSkillAction;
-			if (kRow.byIsPassive != 0 || kAction == null || skillTree.getSkill(kRow.dwTemplateID) != null)
+			sdSkillAction kAction = sdConfDataMgr.Instance().m_MonsterSkillAction[kRow.dwClassID] as sdSkillAction;
+			if (kRow.byIsPassive != 0 || kAction == null || skillTree.getSkill(kRow.dwClassID) != null)
 			{
 				continue;
 			}
-			sdSkill kSkill = new sdSkill(kRow.dwTemplateID, kRow.dwCooldown);
+			sdSkill kSkill = new sdSkill(kRow.dwClassID, kRow.dwCooldown);
 			sdBaseState kState = new sdBaseState();
 			kState.info = kAction.animation;
 			kState.stateData = kAction;

@@ -40,7 +40,8 @@ public class sdGameMonster : sdGameActor
 	/// Finds the model under "@RenderNode" and its Animation, takes the pet or monster kind by
 	/// whether there is a Master (a pet fights on its master's side), and gives it the matching
 	/// auto-fight. A monster with no stats
-	/// yet takes those of its template, at full HP and SP.
+	/// yet takes those of its template, at full HP and SP. A pet's skills are those its slots have
+	/// learned, the last slot's its XP skill.
 	/// </summary>
 	public void Init()
 	{
@@ -52,10 +53,12 @@ public class sdGameMonster : sdGameActor
 			Property.SP = Property.MaxSP;
 		}
 		sdMonsterProperty kMonster = Property as sdMonsterProperty;
-		if (kMonster != null && mSkillProperty == null)
+		sdPetProperty kPetProperty = Property as sdPetProperty;
+		if ((kMonster != null || kPetProperty != null) && mSkillProperty == null)
 		{
 			mSkillProperty = new sdHashtable();
-			foreach (int iSkillID in new int[] { kMonster.Skill1, kMonster.Skill2, kMonster.Skill3, kMonster.Skill4, kMonster.Skill5, kMonster.Skill6, kMonster.Skill7, kMonster.Skill8, kMonster.Skill9, kMonster.Skill10 })
+			int[] kSkills = kPetProperty != null ? kPetProperty.Skill : new int[] { kMonster.Skill1, kMonster.Skill2, kMonster.Skill3, kMonster.Skill4, kMonster.Skill5, kMonster.Skill6, kMonster.Skill7, kMonster.Skill8, kMonster.Skill9, kMonster.Skill10 };
+			foreach (int iSkillID in kSkills)
 			{
 				if (sdConfDataMgr.Instance().m_MonsterSkillInfo[iSkillID] != null)
 				{
@@ -63,6 +66,7 @@ public class sdGameMonster : sdGameActor
 				}
 			}
 			InitSkill();
+			mXPSkillID = kPetProperty != null ? kPetProperty.SkillInfo4_SkillID : 0;
 		}
 		Transform kRenderNode = transform.FindChild("@RenderNode");
 		renderNode = kRenderNode != null ? kRenderNode.gameObject : gameObject;

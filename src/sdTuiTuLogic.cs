@@ -20,7 +20,8 @@ public class sdTuiTuLogic : MonoBehaviour
 	public sdGameActor FriendPet;
 
 	/// <summary>
-	/// Brings one of the player's pets into the level beside the main character.
+	/// Brings one of the player's pets into the level beside the main character; the fight HUD's
+	/// team that holds it gets it for its skill shortcut.
 	/// </summary>
 	public void ActivePet(ulong dbid)
 	{
@@ -60,6 +61,18 @@ public class sdTuiTuLogic : MonoBehaviour
 		kPet.Master = kChar;
 		kPet.Init();
 		kChar.Retainer.Add(kPet);
+		GameObject kFightUi = Singleton<sdUICharacter>.Instance.GetFightUi();
+		if (kFightUi == null)
+		{
+			return;
+		}
+		foreach (sdPetShortCutIcon kTeam in kFightUi.GetComponentsInChildren<sdPetShortCutIcon>(true))
+		{
+			if (kTeam.m_Pet_DBID_1 == kProp.DBID || kTeam.m_Pet_DBID_2 == kProp.DBID)
+			{
+				kTeam.setActor(kTeam.m_Pet_DBID_1 == kProp.DBID ? 0 : 1, kPet);
+			}
+		}
 	}
 
 	/// <summary>

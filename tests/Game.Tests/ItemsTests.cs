@@ -371,8 +371,10 @@ public class ItemsTests : IDisposable
 		Assert.Equal(boxes - 1, Singleton<sdGameItemMgr>.Instance.GetItemCount(box.templateID));
 	}
 
-	[Fact]
-	public void PetTeamsOfTheDeckAreSummonedAndSwitchedInAStageAfterTheirCooldown()
+	/// <summary>
+	/// The recommended deck set, the first stage is started with its pet teams on the fight HUD.
+	/// </summary>
+	static void StageWithTheDeck()
 	{
 		Town();
 		Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
@@ -383,9 +385,15 @@ public class ItemsTests : IDisposable
 		Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
 		StagesTests.Prepare(1);
 		StagesTests.Start("$Stage_11_1");
+		Wait(0.5f);
+	}
+
+	[Fact]
+	public void PetTeamsOfTheDeckAreSummonedAndSwitchedInAStageAfterTheirCooldown()
+	{
+		StageWithTheDeck();
 		sdNewPetMgr pets = Singleton<sdNewPetMgr>.Instance;
 		sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
-		Wait(0.5f);
 		Click("NGUIRoot/UICamera/FightUi/PetTeam0");
 		Assert.NotNull(hero.GetRetainer(pets.Get_using_dbid(0)));
 		Assert.NotNull(hero.GetRetainer(pets.Get_using_dbid(1)));
@@ -398,5 +406,26 @@ public class ItemsTests : IDisposable
 		Assert.NotNull(hero.GetRetainer(pets.Get_using_dbid(2)));
 		Assert.Null(hero.GetRetainer(pets.Get_using_dbid(0)));
 		Assert.Single(hero.Retainer);
+	}
+
+	[Fact]
+	public void PetSkillShortcutCastsTheFourthSkillAndTheToggleGathersThePets()
+	{
+		const string Hud = "NGUIRoot/UICamera/FightUi/";
+		StageWithTheDeck();
+		Click(Hud + "PetTeam0");
+		sdGameMonster pet = (sdGameMonster)Singleton<sdGlobalDatabase>.Instance.mainChar.GetRetainer(Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0));
+		Click(Hud + "PetTeam0/Pet1/Bg1");
+		Assert.Equal((int)sdSkill.SkillState.Cooldown, pet.skillTree.getSkill(((sdPetProperty)pet.Property).SkillInfo4_SkillID).skillState);
+		Assert.Equal("5", Text(Hud + "PetTeam0/Pet1/LB_cd"));
+		Click(Hud + "Btn_petback");
+		Assert.True(sdGameLevel.instance.bMuster);
+		Assert.False(pet.AutoFightSystem.Enable);
+		Assert.Equal("Attack", Text(Hud + "Btn_petback/lb_petback2"));
+		Click(Hud + "Btn_petback");
+		Assert.False(sdGameLevel.instance.bMuster);
+		Assert.True(pet.AutoFightSystem.Enable);
+		Assert.Equal("Gather", Text(Hud + "Btn_petback/lb_petback2"));
+		Assert.Equal("5", Text(Hud + "Btn_petback/LB_cd"));
 	}
 }
