@@ -114,11 +114,19 @@ public class sdMallMsg
 	}
 
 	/// <summary>
-	/// The rate list: each grade's chance, and the names of the draw's goods of that grade.
+	/// The rate list: each grade's chance, and the names of the draw's goods of that grade. An
+	/// outfit draw's goods fill the avatar window's reward list instead.
 	/// </summary>
 	public static void msg_SCID_SHOP_GATCHA_DETAIL_ACK(int iMsgID, ref CMessage msg)
 	{
 		SC_SHOP_GATCHA_DETAIL_ACK ack = (SC_SHOP_GATCHA_DETAIL_ACK)msg;
+		AvatarGachaPanel avatar = UIMgr.Get<AvatarGachaPanel>(eUI.GACHA_AVATAR);
+		if (avatar != null && Singleton<sdMallManager>.Instance.GetGachaAvatar(ack.m_ID) != null)
+		{
+			Singleton<sdMallManager>.Instance.ListRewardItems = new List<int>(ack.m_DropItems).GetRange(0, ack.m_DropCount);
+			avatar.InitUIRewardList();
+			return;
+		}
 		stProvide data = new stProvide();
 		data.InfoItem = new List<stProvideInfoItem>();
 		data.isShowRarelity = true;

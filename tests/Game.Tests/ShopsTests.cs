@@ -359,6 +359,30 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
+	public void OutfitRewardListShowsEachOfTheDrawsGoodsOnce()
+	{
+		Town();
+		OpenAvatarDraws();
+		Click(AvatarBanner + "BTN_Rate");
+		string grid = "AvatarGachaPanel2RE(Clone)/RewardView/Scroll/Grid/";
+		Until(() => Find(grid + "0") != null);
+		SortedSet<string> goods = new SortedSet<string>();
+		foreach (int item in Drops(3))
+		{
+			goods.Add(sdConfDataMgr.Instance().GetItemById(item).ShowName);
+		}
+		SortedSet<string> shown = new SortedSet<string>();
+		for (int i = 0; Find(grid + i) != null; i++)
+		{
+			Assert.True(shown.Add(Text(grid + i + "/txtName")));
+		}
+		Assert.Equal(goods, shown);
+		Click("AvatarGachaPanel2RE(Clone)/RewardView/btn_close");
+		Assert.Null(Find("AvatarGachaPanel2RE(Clone)/RewardView"));
+		Assert.Null(Find("ProvideWnd(Clone)"));
+	}
+
+	[Fact]
 	public void OutfitDrawShortOfCrystalsIsRefusedWithTheGamesMessage()
 	{
 		Town();
