@@ -98,6 +98,7 @@ public class sdGameLevel : MonoBehaviour
 		}
 		s_bGlobalResource = true;
 		EyeLocale.LoadLanguage();
+		EyeLocale.Load_Embedded_string();
 		EyeLocale.LoadLocaleData();
 		sdEnterScene.init();
 		sdActorMsg.init();

@@ -126,6 +126,7 @@ public class ShopsTests : IDisposable
 	static void AnswerGuest(string button)
 	{
 		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
+		Assert.Equal("Cancel", Text("msgBoxGuest(Clone)/bg/text/msg_cancel/Label"));
 		Click("msgBoxGuest(Clone)/bg/text/" + button);
 	}
 
