@@ -126,6 +126,7 @@ public class ShopsTests : IDisposable
 	static void AnswerGuest(string button)
 	{
 		Until(() => Find("msgBoxGuest(Clone)/bg/text/msg_ok/Label") != null && Text("msgBoxGuest(Clone)/bg/text/msg_ok/Label") == "OK");
+		Assert.Equal("Cancel", Text("msgBoxGuest(Clone)/bg/text/msg_cancel/Label"));
 		Click("msgBoxGuest(Clone)/bg/text/" + button);
 	}
 
@@ -356,6 +357,30 @@ public class ShopsTests : IDisposable
 		Click("$AvatarGachaActionWnd/btn_close");
 		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemByTid(drawn) != null);
 		Assert.Equal(250u, Role.NonCash);
+	}
+
+	[Fact]
+	public void OutfitRewardListShowsEachOfTheDrawsGoodsOnce()
+	{
+		Town();
+		OpenAvatarDraws();
+		Click(AvatarBanner + "BTN_Rate");
+		string grid = "AvatarGachaPanel2RE(Clone)/RewardView/Scroll/Grid/";
+		Until(() => Find(grid + "0") != null);
+		SortedSet<string> goods = new SortedSet<string>();
+		foreach (int item in Drops(3))
+		{
+			goods.Add(sdConfDataMgr.Instance().GetItemById(item).ShowName);
+		}
+		SortedSet<string> shown = new SortedSet<string>();
+		for (int i = 0; Find(grid + i) != null; i++)
+		{
+			Assert.True(shown.Add(Text(grid + i + "/txtName")));
+		}
+		Assert.Equal(goods, shown);
+		Click("AvatarGachaPanel2RE(Clone)/RewardView/btn_close");
+		Assert.Null(Find("AvatarGachaPanel2RE(Clone)/RewardView"));
+		Assert.Null(Find("ProvideWnd(Clone)"));
 	}
 
 	[Fact]
