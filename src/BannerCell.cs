@@ -293,6 +293,7 @@ public class BannerCell : MonoBehaviour {
 	{
 		MagicTowerPanel.buyCostType = m_costType;		// 재화에 따라 첫화면에서 다른 사운드 출력할 수 있도록...
 		MagicTowerPanel.SelectedServerIndex = m_index;	//
+		AvatarGachaPanel.buyCostType = m_costType;
 		// Reset before each single draw so a stale count from an earlier draw is not reused.
 		EyeGlobal.gachaResultCount = 0;					// 뽑기에 성공했을때만 1 이상으로 설정, 인터넷 끊겼을때도 9가 될 수 있음.
 		DestroyOldGachaUI();
@@ -304,6 +305,7 @@ public class BannerCell : MonoBehaviour {
 		Debug.Log("[BuyTen] :" + m_costType + " / " + m_index + " - " + (CostType)m_info.m_CostType);
 		MagicTowerPanel.buyCostType = m_costType;		// 재화에 따라 첫화면에서 다른 사운드 출력할 수 있도록...
 		MagicTowerPanel.SelectedServerIndex = m_index;	//
+		AvatarGachaPanel.buyCostType = m_costType;
 		DestroyOldGachaUI();
 		Singleton<sdMallManager>.Instance.ClickSoldierPick_Ten_FirstView ();
 	}
@@ -317,6 +319,7 @@ public class BannerCell : MonoBehaviour {
 	public static void RequestGatchSoldier(byte count) {
 		// Any count other than 1 is sent as a multi draw.
 		MagicTowerPanel.m_bOnePickUp = count == 1 ? true : false;
+		AvatarGachaPanel.m_bOnePickUp = MagicTowerPanel.m_bOnePickUp;
 		sdMallMsg.Send_CS_SHOP_GATCHA_BUY_REQ (MagicTowerPanel.SelectedServerIndex, count);
 	}
 	

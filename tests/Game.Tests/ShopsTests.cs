@@ -348,6 +348,7 @@ public class ShopsTests : IDisposable
 		Click(AvatarBanner + "BTN_PickOne");
 		Until(() => Find("$AvatarGachaActionWnd/slider") != null);
 		Assert.Equal(250u, Role.NonCash);
+		Assert.Equal((int)BannerCell.CostType.Diamond, EyeGlobal.m_avatarCostType);
 		int drawn = sdGameLevel.instance.m_resultItems[0].ID;
 		Assert.Contains(drawn, Drops(3));
 		PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
