@@ -26,6 +26,7 @@ public class sdItemMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_OFF_ACK, msg_SCID_ROLE_HOLE_OFF_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_HOLE_MERGE2_ACK, msg_SCID_ROLE_HOLE_MERGE2_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_AVATAR_MERGE_ACK, msg_SCID_ROLE_AVATAR_MERGE_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_ROLE_USEITEM_END_ACK, msg_SCID_ROLE_USEITEM_END_ACK);
 		return true;
 	}
 
@@ -109,6 +110,7 @@ public class sdItemMsg
 		item.isNew = ntf.m_EnterType == (int)EItemEnterType.ITEM_ENTER_TYPE_DEFAULT;
 		if (item.isNew)
 		{
+			RefreshRoleWnd();
 			sdNewInfoMgr.Instance.CreateNewInfo(NewInfoType.Type_Item);
 		}
 	}
@@ -334,6 +336,19 @@ public class sdItemMsg
 		req.m_Count = count;
 		req.m_UseType = (byte)useType;
 		SDNetGlobal.SendMessage(req);
+	}
+
+	/// <summary>
+	/// The chests asked to open are open (or not): the open chest window shows its chest again,
+	/// with its buttons on, or closes when none is left.
+	/// </summary>
+	public static void msg_SCID_ROLE_USEITEM_END_ACK(int iMsgID, ref CMessage msg)
+	{
+		GameObject wnd = GameObject.Find("OpenTreasureWnd(Clone)");
+		if (wnd != null && ((SC_ROLE_USEITEM_END_ACK)msg).m_UseType == (byte)eUseType.eUT_OpenTreasure)
+		{
+			Singleton<sdUICharacter>.Instance.ShowOpenTreasureWnd(true, wnd.GetComponent<sdOpenTreasureWnd>().m_treasureUID);
+		}
 	}
 
 	public static void Send_CS_ROLE_AVATAR_MERGE_REQ(ulong uid1, ulong uid2, ulong boxUid)

@@ -209,6 +209,31 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// Chests opened from the bag: each takes a chest and the keys its row asks (UseCostItemID,
+	/// UseCostItemNum) and gives what its row makes (GenItemID, GenItemCount); the use's end is
+	/// answered either way.
+	/// </summary>
+	void OnUseItem(CliProto.CS_ROLE_USEITEM_REQ msg)
+	{
+		RoleItem item = FindItem(msg.m_UUID);
+		int tid = item == null ? 0 : item.m_Item.m_TID;
+		int key = Int(Table("item"), tid, "UseCostItemID");
+		int keys = Int(Table("item"), tid, "UseCostItemNum") * msg.m_Count;
+		CliProto.SC_ROLE_USEITEM_END_ACK ack = new CliProto.SC_ROLE_USEITEM_END_ACK();
+		ack.m_UseType = msg.m_UseType;
+		if (msg.m_UseType != (byte)eUseType.eUT_OpenTreasure || Int(Table("item"), tid, "SubClass") != 7 || msg.m_Count <= 0 || Held(tid) < msg.m_Count || Held(key) < keys || !BagHasRoom(1))
+		{
+			ack.m_Error = ERR_ITEM;
+			Send(ack);
+			return;
+		}
+		TakeItems(tid, msg.m_Count);
+		TakeItems(key, keys);
+		GiveItem(Int(Table("item"), tid, "GenItemID"), Int(Table("item"), tid, "GenItemCount") * msg.m_Count);
+		Send(ack);
+	}
+
+	/// <summary>
 	/// A reset gives back the day's tries for the crystals of the next reset (its ResetCost column),
 	/// up to the stage's resets; 1 answers the limit, 2 too few crystals.
 	/// </summary>

@@ -544,6 +544,39 @@ public class StagesTests : System.IDisposable
 		Assert.False(Monster("alpha").CheckDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL));
 	}
 
+	/// <summary>
+	/// A chest in the bag opens in its window; one open takes a chest and its key and gives the five
+	/// stones of its row, marked new in the bag. With no key left the window offers to buy keys, and
+	/// the server refuses an open without one.
+	/// </summary>
+	[Fact]
+	public void ChestFromTheBagOpensForItsKeyAndGivesWhatItsRowMakes()
+	{
+		const string Wnd = "NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/";
+		const string Chest = "NGUIRoot/UICamera/OpenTreasureWnd(Clone)/";
+		ItemsTests.Town("item 51003 2", "item 3101 1");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_heroinfo");
+		ItemsTests.Click(Wnd + "tabs/bagTab");
+		ItemsTests.Click(Wnd + "bagbg/itempanel/item");
+		Assert.Equal("Meadow Chest", Text(Chest + "Sprite_top/Label_name"));
+		Assert.Equal("Wolf Fangx1", Text(Chest + "Sprite_top/Label_num"));
+		ItemsTests.Click(Chest + "open_one");
+		LoginTests.Until(() => Text(Chest + "Sprite_top/Label_num") == "Wolf Fangx0");
+		sdGameItemMgr items = Singleton<sdGameItemMgr>.Instance;
+		Assert.Equal(1, items.GetItemCount(51003));
+		Assert.Equal(5, items.GetItemCount(7001));
+		Assert.Contains(Find(Wnd + "bagbg/itempanel").GetComponentsInChildren<sdItemIcon>(), i => i.itemId == items.GetItemByTid(7001).instanceID && i.newFlag.gameObject.activeSelf);
+
+		ItemsTests.Click(Chest + "open_one");
+		Assert.Equal("Not enough keys. Buy more?", MsgBox());
+		sdItemMsg.notifyUseItem(items.getItemUIDByTID(51003), 1, eUseType.eUT_OpenTreasure);
+		ItemsTests.Wait(0.5f);
+		Assert.Equal(1, items.GetItemCount(51003));
+		Assert.Equal(5, items.GetItemCount(7001));
+		UIMgr.Hide_all();
+		LoginTests.SignOut();
+	}
+
 	[Fact]
 	public void PetOrderedToStopStaysStopped()
 	{
