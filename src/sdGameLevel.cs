@@ -268,6 +268,7 @@ public class sdGameLevel : MonoBehaviour
 		mainChar.DBID = prop.DBID;
 		mainChar.Property = prop;
 		mainChar.DBID = prop.DBID;
+		mainChar.init(new sdGameActorCreateInfo(prop));
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;
 	}
 

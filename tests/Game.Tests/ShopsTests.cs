@@ -353,6 +353,7 @@ public class ShopsTests : IDisposable
 		Assert.Contains(drawn, Drops(3));
 		PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
 		Until(() => Find("$AvatarGachaActionWnd/btn_close") != null);
+		Assert.True(Object.FindObjectOfType<AvatarGachaActionPanel>().m_openCurtain[0].activeSelf);
 		Assert.Equal(sdConfDataMgr.Instance().GetItemById(drawn).ShowName, Text("$AvatarGachaActionWnd/title/Label_name"));
 		Assert.Null(Singleton<sdGameItemMgr>.Instance.GetItemByTid(drawn));
 		Click("$AvatarGachaActionWnd/btn_close");
