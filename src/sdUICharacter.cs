@@ -1735,7 +1735,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	public void ShowGuildPartyHoldWnd(bool bShow)
 	{
-		ShowWnd(ref guildPartyHold, "UI/UIPrefab/$Guild/GuildPartyHoldWnd.prefab", bShow);
+		if (ShowWnd(ref guildPartyHold, "UI/UIPrefab/$Guild/GuildPartyHoldWnd.prefab", bShow))
+		{
+			guildPartyHold.GetComponent<sdGuildPartyHoldWnd>().Refresh();
+		}
 	}
 
 	public void ShowGuildPartyDetail(bool bShow, int iPartyUid = 0, bool bFadeIn = false)

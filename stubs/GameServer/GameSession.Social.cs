@@ -509,6 +509,7 @@ public partial class GameSession
 			}
 			s.Tell(GuildDetail(guild, id));
 			s.Tell(GuildBosses(guild));
+			s.Tell(GuildParties(guild, id));
 			s.Tell(GuildLog(guild));
 			if (guild.IsLeader(id))
 			{

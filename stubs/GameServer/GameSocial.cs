@@ -14,6 +14,7 @@ public class GameGuild
 	public int m_Level = 1;
 	public int m_Activity;
 	public List<HeaderProto.SGuildBoss> m_Bosses;
+	public List<HeaderProto.SGuildParty> m_Parties = new List<HeaderProto.SGuildParty>();
 	public Dictionary<ulong, int> m_Members = new Dictionary<ulong, int>();
 	public List<ulong> m_Applicants = new List<ulong>();
 	public List<HeaderProto.SGuildLog> m_Logs = new List<HeaderProto.SGuildLog>();
@@ -53,6 +54,8 @@ public class GameSocial
 	public ulong m_NextMailID = 1;
 	public List<GameGuild> m_Guilds = new List<GameGuild>();
 	public ulong m_NextGuildDBID = 50001;
+	public int m_NextPartyUID = 1;
+	public Dictionary<string, int> m_PartyEntries = new Dictionary<string, int>();
 
 	public GameSession FindOnline(string name)
 	{
