@@ -629,4 +629,58 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildBossControl.CloseGuildBossListWnd();
 		BackToTown();
 	}
+
+	/// <summary>
+	/// The newcomer event's guild party task opens the guild's parties: a member holds one for its
+	/// cost, and another member sees it and joins it, once.
+	/// </summary>
+	[Fact]
+	public void GuildPartyIsHeldFromTheEventTaskAndAnotherMemberJoinsIt()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Ivo"))
+		{
+			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Hawks", "Feast", 0);
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Hawks");
+			BackToTown();
+			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+			ask.m_Req.m_GuildDBId = guild.m_DBID;
+			member.Send(ask);
+			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
+			sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, "Ivo", 1);
+			SocialTown.Until(() => guild.m_memberList.Count == 2);
+
+			uint gold = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney;
+			SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+			SocialTown.Pass(0.1f);
+			SocialTown.Click("NGUIRoot/UICamera/AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+			string task = "NGUIRoot/UICamera/ActivityOnline(Clone)/Sprite_right_task/Scroll View/item3";
+			SocialTown.Until(() => SocialTown.Find(task) != null);
+			SocialTown.Click(task + "/btn_get");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildParty(Clone)/panel/scrollview/item0/Sprite_empty") != null);
+			Assert.Equal("Parties left today: 3/3", SocialTown.Find("NGUIRoot/UICamera/GuildParty(Clone)/FullscreenFrame/lb_count").GetComponent<UILabel>().text);
+			SocialTown.Click("NGUIRoot/UICamera/GuildParty(Clone)/panel/scrollview/item0/Sprite_empty");
+			SocialTown.Click("NGUIRoot/UICamera/GuildPartyHold(Clone)/scroll view/item0/Sprite_bottom/btn_hold");
+			string seats = "NGUIRoot/UICamera/GuildPartyDetail(Clone)/addSaucePanel/right/";
+			SocialTown.Until(() => SocialTown.Find(seats + "char0/Label_name") != null && SocialTown.Find(seats + "char0/Label_name").GetComponent<UILabel>().text == m_Town.m_Name);
+			SocialTown.Until(() => Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney == gold - 200);
+			HeaderProto.SGuildParty party = member.Wait<CliProto.SC_GUILD_PARTY_NTF>(m => true).m_Ntf;
+			Assert.Equal(m_Town.m_Name, Text(party.m_Participants[party.m_Sponsor].m_Name));
+
+			CliProto.CS_GUILD_PARTY_ENTER_REQ enter = new CliProto.CS_GUILD_PARTY_ENTER_REQ();
+			enter.m_Req.m_UID = party.m_UID;
+			member.Send(enter);
+			Assert.Equal(0, member.Wait<CliProto.SC_GUILD_PARTY_ENTER_ACK>(m => true).m_Ack.m_Result);
+			SocialTown.Until(() => SocialTown.Find(seats + "char2/Label_name").GetComponent<UILabel>().text == "Ivo");
+			member.Send(enter);
+			Assert.Equal((int)HeaderProto.EGuildParty.EGuildParty_Already, member.Wait<CliProto.SC_GUILD_PARTY_ENTER_ACK>(m => true).m_Ack.m_Result);
+
+			Singleton<sdUICharacter>.Instance.ShowGuildPartyDetail(false);
+			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
+			SocialTown.Until(() => guild.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => guild.m_DBID == 0);
+		}
+		BackToTown();
+	}
 }
