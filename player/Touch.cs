@@ -102,6 +102,11 @@ public static class Touch
 		{
 			sb.Append(" \"").Append(label.text.Replace("\n", "\\n")).Append('"');
 		}
+		TextMesh mesh = t.GetComponent<TextMesh>();
+		if (mesh != null)
+		{
+			sb.Append(" \"").Append(mesh.text).Append('"');
+		}
 		if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName))
 		{
 			sb.Append(" [").Append(sprite.spriteName).Append(']');

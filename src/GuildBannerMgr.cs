@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class GuildBannerMgr : MonoBehaviour {
 
-	List<GuildBillBoard> list_banner;
+	List<GuildBillBoard> list_banner = new List<GuildBillBoard>();
 	
 	/// <summary>
 	/// The casts below must match what createBanner stores: userdata0 is the id, userdata1 the

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the guild parties a member holds for its row's cost and the other members join while seats and the day's parties are left.
+// Stand-in for the game's server: the guild parties a member holds for its row's cost and the other members join while seats and the day's parties are left; the recruiting banners of the dungeon parties in the town.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -236,5 +236,71 @@ public partial class GameSession
 			ack.m_Ack.m_Result = (int)result;
 		}
 		Send(ack);
+	}
+
+	/// <summary>
+	/// The banners of the parties still gathering whose hosts raised one, as the town is told of them.
+	/// </summary>
+	CliProto.SC_ALL_BANNER_LIST_NTF AllBanners()
+	{
+		CliProto.SC_ALL_BANNER_LIST_NTF ntf = new CliProto.SC_ALL_BANNER_LIST_NTF();
+		lock (PartyPvp)
+		{
+			foreach (PartyTeam team in PartyPvp.m_Teams.Values)
+			{
+				if (team.m_Banner && !team.m_Playing && !team.m_HostLeft && ntf.m_TeamBannerCnt < ntf.m_TeamBannerList.Length)
+				{
+					HeaderProto.STeamBanner banner = new HeaderProto.STeamBanner();
+					banner.m_RoleId = team.m_Members[0].m_Role.m_DBRoleId;
+					banner.m_TeamId = team.m_TeamID;
+					banner.m_SceneId = team.m_SceneID;
+					banner.m_MemberCnt = (byte)team.m_Members.Count;
+					ntf.m_TeamBannerList[ntf.m_TeamBannerCnt++] = banner;
+				}
+			}
+		}
+		return ntf;
+	}
+
+	/// <summary>
+	/// The host of a gathering party raises or lowers its banner; everyone in the town is told.
+	/// </summary>
+	void OnTeamBanner(bool bOpen)
+	{
+		int result = 0;
+		lock (PartyPvp)
+		{
+			if (m_Team == null || m_Team.m_Members[0] != this)
+			{
+				result = (int)PartyBannerMgr.eErrorType.ERR_TEAM_BANNER_TEAM_NOT_EXIST;
+			}
+			else
+			{
+				m_Team.m_Banner = bOpen;
+			}
+		}
+		if (bOpen)
+		{
+			CliProto.SC_TEAM_BANNER_OPEN_ACK ack = new CliProto.SC_TEAM_BANNER_OPEN_ACK();
+			ack.m_ResultCode = result;
+			Send(ack);
+		}
+		else
+		{
+			CliProto.SC_TEAM_BANNER_CLOSE_ACK ack = new CliProto.SC_TEAM_BANNER_CLOSE_ACK();
+			ack.m_ResultCode = result;
+			Send(ack);
+		}
+		CliProto.SC_ALL_BANNER_LIST_NTF ntf = AllBanners();
+		List<GameSession> town;
+		lock (Social.m_Lock)
+		{
+			town = SceneMates();
+		}
+		town.Add(this);
+		foreach (GameSession s in town)
+		{
+			s.Tell(ntf);
+		}
 	}
 }

@@ -38,6 +38,7 @@ public class PartyTeam
 	public int m_SceneID;
 	public bool m_Playing;
 	public bool m_HostLeft;
+	public bool m_Banner;
 	public List<GameSession> m_Members = new List<GameSession>();
 	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
 	public Dictionary<GameSession, int> m_PaidRevives = new Dictionary<GameSession, int>();

@@ -82,6 +82,7 @@ public partial class GameSession
 		{
 			Send(them);
 		}
+		Send(AllBanners());
 		Send(FriendList());
 		TellFriendsOf();
 		CliProto.SC_MAIL_LIST_NTF mails = new CliProto.SC_MAIL_LIST_NTF();

@@ -683,4 +683,29 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 		BackToTown();
 	}
+
+	/// <summary>
+	/// A party host's banner: the town is told of it, and back in the town (from the guild scene)
+	/// the banner stands over the host with its dungeon and how full the party is.
+	/// </summary>
+	[Fact]
+	public void PartyBannerOfAHostIsSeenOverTheHostInTheTown()
+	{
+		using (SocialPeer host = new SocialPeer(m_Town.m_Server, "Kai"))
+		{
+			CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+			create.m_SceneID = 1011;
+			host.Send(create);
+			host.Send(new CliProto.CS_TEAM_BANNER_OPEN_REQ());
+			Assert.Equal(0, host.Wait<CliProto.SC_TEAM_BANNER_OPEN_ACK>(m => true).m_ResultCode);
+			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Foxes", "Den", 0);
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && Singleton<sdGuildManager>.Instance.m_name == "Foxes");
+			BackToTown();
+			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(host.m_Role.m_DBRoleId) != null && sdGameLevel.instance.FindNetCharByDBID(host.m_Role.m_DBRoleId).transform.FindChild("PartyBannerWnd(Clone)/Name") != null);
+			Assert.Equal("Goblin Lair(1/3)", sdGameLevel.instance.FindNetCharByDBID(host.m_Role.m_DBRoleId).transform.FindChild("PartyBannerWnd(Clone)/Name").GetComponent<TextMesh>().text);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+		}
+		Singleton<PartyBannerMgr>.Instance.Initialize();
+	}
 }
