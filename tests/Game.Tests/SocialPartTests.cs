@@ -525,6 +525,23 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		BackToTown();
 	}
 
+	/// <summary>
+	/// This player makes a guild of that name, which takes it to the guild scene, and takes in the
+	/// other player, who asks to join.
+	/// </summary>
+	static void MakeGuildWith(SocialPeer member, string name)
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ(name, "Ours", 0);
+		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == name);
+		CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+		ask.m_Req.m_GuildDBId = guild.m_DBID;
+		member.Send(ask);
+		member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
+		sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, GameServer.Text(member.m_Role.m_RoleName), 1);
+		SocialTown.Until(() => guild.m_memberList.Count == 2);
+	}
+
 	static void BackToTown()
 	{
 		sdUICharacter.JumpToWorldMap();
@@ -541,14 +558,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
 		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Oona"))
 		{
-			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Bears", "Honey", 0);
-			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Bears");
-			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
-			ask.m_Req.m_GuildDBId = guild.m_DBID;
-			member.Send(ask);
-			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
-			sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, "Oona", 1);
-			SocialTown.Until(() => guild.m_memberList.Count == 2);
+			MakeGuildWith(member, "Bears");
 
 			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
 			Refused("The president cannot leave while others remain.");
@@ -640,15 +650,8 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
 		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Ivo"))
 		{
-			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Hawks", "Feast", 0);
-			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Hawks");
+			MakeGuildWith(member, "Hawks");
 			BackToTown();
-			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
-			ask.m_Req.m_GuildDBId = guild.m_DBID;
-			member.Send(ask);
-			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
-			sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, "Ivo", 1);
-			SocialTown.Until(() => guild.m_memberList.Count == 2);
 
 			uint gold = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney;
 			SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
