@@ -238,9 +238,9 @@ public class UiTests
 		GameObject root = UIRoot();
 		sdUICharacter hub = Singleton<sdUICharacter>.Instance;
 
-		hub.ShowGuildPartyDetail(true, 7, true);
+		hub.ShowTreasureResultWnd(true);
 		hub.ShowTeamInviteWnd();
-		Assert.Null(hub.guildPartyDetail);
+		Assert.Null(hub.TreasureResultWnd);
 		Assert.Null(hub.teamInviteWnd);
 		Object.DestroyImmediate(root);
 	}
