@@ -711,4 +711,17 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 		Singleton<PartyBannerMgr>.Instance.Initialize();
 	}
+
+	/// <summary>
+	/// The town's banner list may come on a level's first frame, before the level's guild banner
+	/// manager has started.
+	/// </summary>
+	[Fact]
+	public void BannerListBeforeTheBannerManagerStartsIsTaken()
+	{
+		Object.DestroyImmediate(sdGameLevel.instance.guildbanner_root);
+		CMessage ntf = new CliProto.SC_ALL_BANNER_LIST_NTF();
+		sdGuildMsg.msg_SCID_ALL_BANNER_LIST_NTF(0, ref ntf);
+		Assert.NotNull(sdGameLevel.instance.guildbanner_root);
+	}
 }
