@@ -82,6 +82,7 @@ public partial class GameSession
 		{
 			Send(them);
 		}
+		Send(AllBanners());
 		Send(FriendList());
 		TellFriendsOf();
 		CliProto.SC_MAIL_LIST_NTF mails = new CliProto.SC_MAIL_LIST_NTF();
@@ -509,6 +510,7 @@ public partial class GameSession
 			}
 			s.Tell(GuildDetail(guild, id));
 			s.Tell(GuildBosses(guild));
+			s.Tell(GuildParties(guild, id));
 			s.Tell(GuildLog(guild));
 			if (guild.IsLeader(id))
 			{

@@ -525,6 +525,23 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		BackToTown();
 	}
 
+	/// <summary>
+	/// This player makes a guild of that name, which takes it to the guild scene, and takes in the
+	/// other player, who asks to join.
+	/// </summary>
+	static void MakeGuildWith(SocialPeer member, string name)
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ(name, "Ours", 0);
+		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == name);
+		CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+		ask.m_Req.m_GuildDBId = guild.m_DBID;
+		member.Send(ask);
+		member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
+		sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, GameServer.Text(member.m_Role.m_RoleName), 1);
+		SocialTown.Until(() => guild.m_memberList.Count == 2);
+	}
+
 	static void BackToTown()
 	{
 		sdUICharacter.JumpToWorldMap();
@@ -541,14 +558,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
 		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Oona"))
 		{
-			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Bears", "Honey", 0);
-			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Bears");
-			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
-			ask.m_Req.m_GuildDBId = guild.m_DBID;
-			member.Send(ask);
-			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
-			sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, "Oona", 1);
-			SocialTown.Until(() => guild.m_memberList.Count == 2);
+			MakeGuildWith(member, "Bears");
 
 			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
 			Refused("The president cannot leave while others remain.");
@@ -628,5 +638,90 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		SocialTown.Until(() => guild.m_DBID == 0);
 		sdGuildBossControl.CloseGuildBossListWnd();
 		BackToTown();
+	}
+
+	/// <summary>
+	/// The newcomer event's guild party task opens the guild's parties: a member holds one for its
+	/// cost, and another member sees it and joins it, once.
+	/// </summary>
+	[Fact]
+	public void GuildPartyIsHeldFromTheEventTaskAndAnotherMemberJoinsIt()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Ivo"))
+		{
+			MakeGuildWith(member, "Hawks");
+			BackToTown();
+
+			uint gold = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney;
+			SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+			SocialTown.Pass(0.1f);
+			SocialTown.Click("NGUIRoot/UICamera/AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+			string task = "NGUIRoot/UICamera/ActivityOnline(Clone)/Sprite_right_task/Scroll View/item3";
+			SocialTown.Until(() => SocialTown.Find(task) != null);
+			SocialTown.Click(task + "/btn_get");
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildParty(Clone)/panel/scrollview/item0/Sprite_empty") != null);
+			Assert.Equal("Parties left today: 3/3", SocialTown.Find("NGUIRoot/UICamera/GuildParty(Clone)/FullscreenFrame/lb_count").GetComponent<UILabel>().text);
+			SocialTown.Click("NGUIRoot/UICamera/GuildParty(Clone)/panel/scrollview/item0/Sprite_empty");
+			SocialTown.Click("NGUIRoot/UICamera/GuildPartyHold(Clone)/scroll view/item0/Sprite_bottom/btn_hold");
+			string seats = "NGUIRoot/UICamera/GuildPartyDetail(Clone)/addSaucePanel/right/";
+			SocialTown.Until(() => SocialTown.Find(seats + "char0/Label_name") != null && SocialTown.Find(seats + "char0/Label_name").GetComponent<UILabel>().text == m_Town.m_Name);
+			SocialTown.Until(() => Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney == gold - 200);
+			HeaderProto.SGuildParty party = member.Wait<CliProto.SC_GUILD_PARTY_NTF>(m => true).m_Ntf;
+			Assert.Equal(m_Town.m_Name, Text(party.m_Participants[party.m_Sponsor].m_Name));
+
+			CliProto.CS_GUILD_PARTY_ENTER_REQ enter = new CliProto.CS_GUILD_PARTY_ENTER_REQ();
+			enter.m_Req.m_UID = party.m_UID;
+			member.Send(enter);
+			Assert.Equal(0, member.Wait<CliProto.SC_GUILD_PARTY_ENTER_ACK>(m => true).m_Ack.m_Result);
+			SocialTown.Until(() => SocialTown.Find(seats + "char2/Label_name").GetComponent<UILabel>().text == "Ivo");
+			member.Send(enter);
+			Assert.Equal((int)HeaderProto.EGuildParty.EGuildParty_Already, member.Wait<CliProto.SC_GUILD_PARTY_ENTER_ACK>(m => true).m_Ack.m_Result);
+
+			Singleton<sdUICharacter>.Instance.ShowGuildPartyDetail(false);
+			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
+			SocialTown.Until(() => guild.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => guild.m_DBID == 0);
+		}
+		BackToTown();
+	}
+
+	/// <summary>
+	/// A party host's banner: the town is told of it, and back in the town (from the guild scene)
+	/// the banner stands over the host with its dungeon and how full the party is.
+	/// </summary>
+	[Fact]
+	public void PartyBannerOfAHostIsSeenOverTheHostInTheTown()
+	{
+		using (SocialPeer host = new SocialPeer(m_Town.m_Server, "Kai"))
+		{
+			CliProto.CS_TEAM_CREATE_REQ create = new CliProto.CS_TEAM_CREATE_REQ();
+			create.m_SceneID = 1011;
+			host.Send(create);
+			host.Send(new CliProto.CS_TEAM_BANNER_OPEN_REQ());
+			Assert.Equal(0, host.Wait<CliProto.SC_TEAM_BANNER_OPEN_ACK>(m => true).m_ResultCode);
+			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Foxes", "Den", 0);
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && Singleton<sdGuildManager>.Instance.m_name == "Foxes");
+			BackToTown();
+			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(host.m_Role.m_DBRoleId) != null && sdGameLevel.instance.FindNetCharByDBID(host.m_Role.m_DBRoleId).transform.FindChild("PartyBannerWnd(Clone)/Name") != null);
+			Assert.Equal("Goblin Lair(1/3)", sdGameLevel.instance.FindNetCharByDBID(host.m_Role.m_DBRoleId).transform.FindChild("PartyBannerWnd(Clone)/Name").GetComponent<TextMesh>().text);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+		}
+		Singleton<PartyBannerMgr>.Instance.Initialize();
+	}
+
+	/// <summary>
+	/// The town's banner list may come on a level's first frame, before the level's guild banner
+	/// manager has started.
+	/// </summary>
+	[Fact]
+	public void BannerListBeforeTheBannerManagerStartsIsTaken()
+	{
+		Object.DestroyImmediate(sdGameLevel.instance.guildbanner_root);
+		CMessage ntf = new CliProto.SC_ALL_BANNER_LIST_NTF();
+		sdGuildMsg.msg_SCID_ALL_BANNER_LIST_NTF(0, ref ntf);
+		Assert.NotNull(sdGameLevel.instance.guildbanner_root);
 	}
 }
