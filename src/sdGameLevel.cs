@@ -172,7 +172,7 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
 		}
-		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE)
+		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower || levelType == LevelType.WorldHero)
 		{
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
@@ -185,6 +185,18 @@ public class sdGameLevel : MonoBehaviour
 		if (levelType == LevelType.PVE)
 		{
 			Singleton<sdTeamMgr>.Instance.Initialize_when_party_dungeon_start();
+		}
+		else if (levelType == LevelType.FmTower)
+		{
+			sdOtherPVPChar kRival = CreatePVPRival(Singleton<sdFmTowerManager>.Instance.PVPBaseProperty, Singleton<sdFmTowerManager>.Instance.PVPSkillProperty);
+			Singleton<sdFmTowerManager>.Instance.SetOtherBirthPoint(kRival.transform.position);
+			Singleton<sdFmTowerManager>.Instance.InitPVPRival(kRival);
+		}
+		else if (levelType == LevelType.WorldHero)
+		{
+			sdOtherPVPChar kRival = CreatePVPRival(Singleton<sdWorldHeroesMgr>.Instance.PVPBaseProperty, Singleton<sdWorldHeroesMgr>.Instance.PVPSkillProperty);
+			Singleton<sdWorldHeroesMgr>.Instance.SetOtherBirthPoint(kRival.transform.position);
+			Singleton<sdWorldHeroesMgr>.Instance.InitPVPRival(kRival);
 		}
 		NotifyLevelStart();
 	}
@@ -712,6 +724,21 @@ public class sdGameLevel : MonoBehaviour
 			}
 		}
 		return m_otherCharRoot;
+	}
+
+	/// <summary>
+	/// The mirrored rival of a duel level, at its second birth point.
+	/// </summary>
+	public sdOtherPVPChar CreatePVPRival(sdPlayerProperty kProperty, sdHashtable kSkillProperty)
+	{
+		Transform kPoint = GameObject.Find("@BirthPoint2").transform;
+		GameObject go = new GameObject(kProperty.Name);
+		go.transform.parent = GetOtherCharRoot().transform;
+		go.transform.position = kPoint.position;
+		go.transform.rotation = kPoint.rotation;
+		sdOtherPVPChar kChar = go.AddComponent<sdOtherPVPChar>();
+		kChar.InitPVP(kProperty, kSkillProperty);
+		return kChar;
 	}
 
 	public sdNetChar CreateNetChar(sdGameActorCreateInfo kInfo, Vector3 vPos, Quaternion qRot)

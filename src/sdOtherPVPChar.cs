@@ -10,6 +10,24 @@ public class sdOtherPVPChar : sdGameActor_Impl
 
 	protected PVPAutoFight mPVPAutoFight;
 
+	/// <summary>
+	/// Takes the mirrored role's stats and skills; with nothing more to load, the loading's wait for
+	/// the other character ends.
+	/// </summary>
+	public void InitPVP(sdPlayerProperty kProperty, sdHashtable kSkillProperty)
+	{
+		init(new sdGameActorCreateInfo(kProperty));
+		Property = kProperty.Clone();
+		mSkillProperty = kSkillProperty;
+		InitSkill();
+		RequestEnd();
+	}
+
+	protected override void OnAllLoadFinished()
+	{
+		sdLevelLoading.OnChaosCharLoadFinish();
+	}
+
 	protected override void Start()
 	{
 		groupid = GroupIDType.GIT_MonsterA;

@@ -1529,7 +1529,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 
 	/// <summary>
 	/// The battle result window with the buttons SetJiesuanInfo gave it (each with its name from
-	/// the ShowStr table; after a win they come once the reward cards have been turned). Panel 1
+	/// the ShowStr table; after a win with reward cards they come once the cards have been turned). Panel 1
 	/// shows a win's money, stars, the hero's experience and the cards of the chest message; a
 	/// loss shows what the player could improve instead.
 	/// </summary>
@@ -1540,6 +1540,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 			return;
 		}
 		bool bFail = m_jiesuanType == ResultType.Fail;
+		bool bCards = !bFail && m_jiesuanMsg != null && m_jiesuanMsg.m_GetCount + m_jiesuanMsg.m_TempCount > 0;
 		jiesuanButton[] buttons = m_jiesuanWnd.GetComponentsInChildren<jiesuanButton>(true);
 		for (int i = 0; i < buttons.Length; i++)
 		{
@@ -1551,7 +1552,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 			{
 				button.onClick.Add(m_jiesuanBtnEvent[index]);
 			}
-			buttons[i].gameObject.SetActive(bFail && m_jiesuanBtnName[index] != null);
+			buttons[i].gameObject.SetActive(!bCards && m_jiesuanBtnName[index] != null);
 		}
 		sdFailGuidePanel[] fails = m_jiesuanWnd.GetComponentsInChildren<sdFailGuidePanel>(true);
 		if (fails.Length > 0)

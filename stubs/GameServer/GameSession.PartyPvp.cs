@@ -442,6 +442,14 @@ public partial class GameSession
 		Send(ack);
 	}
 
+	/// <summary>
+	/// The scene type of the tower's duel level ($SealTower_1F) in the client's scene table.
+	/// </summary>
+	const int TowerScene = 12;
+
+	/// <summary>
+	/// A duel floor takes the role out of the town into the tower's level, as a stage does.
+	/// </summary>
 	void OnTowerEnterLevel(CliProto.CS_FMTOWER_ENTERLEVEL_REQ msg)
 	{
 		CliProto.SC_FMTOWER_ENTERLEVEL_ACK ack = new CliProto.SC_FMTOWER_ENTERLEVEL_ACK();
@@ -456,6 +464,10 @@ public partial class GameSession
 			else
 			{
 				role.m_TowerBattleType = msg.m_BattleType;
+				if (type == 0)
+				{
+					m_SceneType = TowerScene;
+				}
 			}
 			ack.m_IsSaoDang = msg.m_IsSaoDang;
 		}
@@ -474,11 +486,7 @@ public partial class GameSession
 		{
 			PartyPvpRole role = ModeRole();
 			int type = PartyPvpState.TowerType(role.m_TowerID);
-			if (msg.m_Result == PartyPvpState.TowerLost)
-			{
-				ack.m_Result = PartyPvpState.TowerLost;
-			}
-			else if (type == 0)
+			if (type == 0 && msg.m_Result != PartyPvpState.TowerLost)
 			{
 				role.m_TowerPassed = 1;
 				role.m_TowerCount++;
@@ -492,7 +500,7 @@ public partial class GameSession
 				role.m_TowerBuffs.Add(role.m_TowerBattleType);
 				role.m_TowerPassed = 1;
 			}
-			else
+			else if (type == 1)
 			{
 				role.m_TowerCount++;
 				role.m_TowerPassed = 1;

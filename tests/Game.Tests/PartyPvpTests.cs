@@ -439,7 +439,10 @@ public class PartyPvpTests
 			Assert.NotEqual(0, refused.m_Result);
 			Assert.Equal(3, refused.m_Cur.m_TowerID);
 			bot.Send(new CliProto.CS_FMTOWER_RESULT_REQ() { m_Result = PartyPvpState.TowerLost });
-			Assert.Equal(0, bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>().m_Cur.m_Passed);
+			CliProto.SC_FMTOWER_RESULT_ACK lost = bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>();
+			Assert.Equal(0, lost.m_Result);
+			Assert.Equal(0, lost.m_Cur.m_Passed);
+			Assert.Equal(0, lost.m_CurGetStar);
 			bot.Send(new CliProto.CS_FMTOWER_RESULT_REQ());
 			Assert.Equal(PartyPvpState.TowerWinStars, bot.Wait<CliProto.SC_FMTOWER_RESULT_ACK>().m_CurGetStar);
 			bot.Send(new CliProto.CS_FMTOWER_STEP_NEXT_REQ());
@@ -448,7 +451,7 @@ public class PartyPvpTests
 	}
 
 	[Fact]
-	public void TowerDuelFloorLoadsTheSealTowerAgainstTheChosenRival()
+	public void TowerDuelIsFoughtAgainstTheChosenRivalAndItsWinOpensTheNextFloor()
 	{
 		sdMainChar hero = Town();
 		Modes(hero).m_TowerID = 3;
@@ -457,10 +460,19 @@ public class PartyPvpTests
 		Click(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill");
 		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill2/label_name") != null);
 		Click(Ui + "FmTowerKillWnd(Clone)/kill1/btnKill");
-		Until(() => Application.loadedLevelName == "$SealTower_1F");
+		sdFmTowerManager tower = Singleton<sdFmTowerManager>.Instance;
+		Until(() => tower.m_pvpRival != null && tower.m_eCountDownType == eCountDownType.eCDT_pvpReady);
+		Assert.Equal("$SealTower_1F", Application.loadedLevelName);
 		Assert.Equal(sdGameLevel.LevelType.FmTower, sdGameLevel.instance.levelType);
 		Assert.Equal(1, Modes(hero).m_TowerBattleType);
-		Assert.Equal(Singleton<sdFmTowerManager>.Instance.m_listFmKiller[1].m_BaseInfo.m_DBID, Singleton<sdFmTowerManager>.Instance.PVPBaseProperty.DBID);
+		Assert.Equal(tower.m_listFmKiller[1].m_BaseInfo.m_DBID, tower.m_pvpRival.DBID);
+		Until(() => tower.m_eCountDownType == eCountDownType.eCDT_pvp);
+		Click(Ui + "FightUi/Btn_auto");
+		UnityTests.Run(15f);
+		Until(() => Modes(hero).m_TowerID == 4);
+		Assert.Equal(PartyPvpState.TowerWinStars, Modes(hero).m_TowerStars);
+		Until(() => Find(Ui + "JiesuanWnd(Clone)/LB_star") != null);
+		Assert.Equal(PartyPvpState.TowerWinStars.ToString(), Text(Ui + "JiesuanWnd(Clone)/LB_star"));
 	}
 
 	/// <summary>
