@@ -172,7 +172,7 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
 		}
-		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower || levelType == LevelType.WorldHero)
+		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower)
 		{
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
@@ -191,12 +191,6 @@ public class sdGameLevel : MonoBehaviour
 			sdOtherPVPChar kRival = CreatePVPRival(Singleton<sdFmTowerManager>.Instance.PVPBaseProperty, Singleton<sdFmTowerManager>.Instance.PVPSkillProperty);
 			Singleton<sdFmTowerManager>.Instance.SetOtherBirthPoint(kRival.transform.position);
 			Singleton<sdFmTowerManager>.Instance.InitPVPRival(kRival);
-		}
-		else if (levelType == LevelType.WorldHero)
-		{
-			sdOtherPVPChar kRival = CreatePVPRival(Singleton<sdWorldHeroesMgr>.Instance.PVPBaseProperty, Singleton<sdWorldHeroesMgr>.Instance.PVPSkillProperty);
-			Singleton<sdWorldHeroesMgr>.Instance.SetOtherBirthPoint(kRival.transform.position);
-			Singleton<sdWorldHeroesMgr>.Instance.InitPVPRival(kRival);
 		}
 		NotifyLevelStart();
 	}
