@@ -77,7 +77,7 @@ public class PetsTests
 		Assert.True(ItemsTests.Find(Grow + "PetUpSuccessPnl").activeSelf);
 		ItemsTests.Click(Grow + "btnPetTp");
 		LoginTests.Until(() => Pet(101).Tupo == 1);
-		Assert.NotNull(sdGameLevel.instance.petStrongCamera.transform.FindChild("PetStrongModel"));
+		LoginTests.Until(() => ItemsTests.Text(Grow + "PetBrSuccessPnl/txtDesc") == "Max level 30; Attack +50; Def +20; Max HP +300");
 		Assert.Equal(0, Gather(62001));
 		Assert.Equal(30, Singleton<sdNewPetMgr>.Instance.Get_max_level(101, 1));
 		ItemsTests.Wait(0.5f);
