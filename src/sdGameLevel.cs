@@ -134,9 +134,9 @@ public class sdGameLevel : MonoBehaviour
 	/// <summary>
 	/// The login levels have no birth point, camera, touch input or level loading view; the town
 	/// levels drop the fight HUD and result window (a stage's, or the HUD the guide shows on entering)
-	/// and bring up the town UI, loaded once and shown again on every later town level (with the
-	/// level-up the stage gave), and a stage or a party dungeon puts the town's windows away for the
-	/// fight HUD; a party dungeon played live (PVE) starts its members' revives.
+	/// and bring up the town UI (with the level-up the stage gave), and a stage or a party dungeon
+	/// drops the town UI for the fight HUD, so the next town level loads it anew and its start opens
+	/// what the fight's result chose; a party dungeon played live (PVE) starts its members' revives.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -178,7 +178,7 @@ public class sdGameLevel : MonoBehaviour
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
 			{
-				Singleton<sdUICharacter>.Instance.GetTownUI().SetActive(false);
+				UnityEngine.Object.Destroy(Singleton<sdUICharacter>.Instance.GetTownUI());
 				sdTownTopUI.ThisComponent().Hide();
 			}
 			Singleton<sdUICharacter>.Instance.ShowFightUi();

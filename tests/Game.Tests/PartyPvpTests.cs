@@ -473,6 +473,8 @@ public class PartyPvpTests
 		Assert.Equal(PartyPvpState.TowerWinStars, Modes(hero).m_TowerStars);
 		Until(() => Find(Ui + "JiesuanWnd(Clone)/LB_star") != null);
 		Assert.Equal(PartyPvpState.TowerWinStars.ToString(), Text(Ui + "JiesuanWnd(Clone)/LB_star"));
+		Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "FmTowerWnd(Clone)/lbNowLevel") != null && Text(Ui + "FmTowerWnd(Clone)/lbNowLevel") == "Floor 4");
 	}
 
 	/// <summary>

@@ -313,6 +313,20 @@ public class StagesTests : System.IDisposable
 	}
 
 	[Fact]
+	public void LostStagesEnhanceChoiceOpensTheCharacterWindowOnItsEnhanceTabBackInTheTown()
+	{
+		Town(11011);
+		Prepare(2);
+		Start("$Stage_11_2");
+		LoginTests.Until(() => Find("NGUIRoot/UICamera/BossShow(Clone)") != null);
+		LoginTests.Until(() => !Singleton<sdUICharacter>.Instance.bBossMovie);
+		Singleton<sdGlobalDatabase>.Instance.mainChar.AddHP(-10000);
+		LoginTests.Until(() => Find(Jiesuan + "/FailPanel/Grid/itemUp") != null);
+		Click(Jiesuan + "/FailPanel/Grid/itemUp");
+		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && Find("NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/upPanel/itemMakePanel") != null);
+	}
+
+	[Fact]
 	public void ResetGivesBackTheDaysTriesForTheCrystalsOfEachResetUntilTheyRunShort()
 	{
 		GameSession.StageRole role = Town();
