@@ -5,9 +5,18 @@ using System.IO;
 
 public partial class GameSession
 {
+	static string[] s_Config;
+
+	/// <summary>
+	/// A number of the client's ConfigTxt, read once; 0 for a missing key.
+	/// </summary>
 	static int ConfigValue(string key)
 	{
-		foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "ConfigTxt.txt")))
+		if (s_Config == null)
+		{
+			s_Config = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "ConfigTxt.txt"));
+		}
+		foreach (string line in s_Config)
 		{
 			string[] cells = line.Split(',');
 			int value;
