@@ -90,16 +90,11 @@ public partial class GameSession
 
 	void TellParty(GameGuild guild, HeaderProto.SGuildParty party)
 	{
-		foreach (ulong id in guild.m_Members.Keys)
+		foreach (GameSession s in OnlineMembers(guild))
 		{
-			GameSession s = Social.FindOnline(id);
-			if (s == null)
-			{
-				continue;
-			}
 			CliProto.SC_GUILD_PARTY_NTF ntf = new CliProto.SC_GUILD_PARTY_NTF();
 			ntf.m_Ntf = party;
-			party.m_DayPartySponsorRemain = party.m_DayPartyEnterRemain = PartiesLeft(id);
+			party.m_DayPartySponsorRemain = party.m_DayPartyEnterRemain = PartiesLeft(s.m_Role.m_DBRoleId);
 			s.Tell(ntf);
 		}
 	}

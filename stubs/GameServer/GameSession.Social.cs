@@ -496,18 +496,31 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// The guild's members on line.
+	/// </summary>
+	List<GameSession> OnlineMembers(GameGuild guild)
+	{
+		List<GameSession> online = new List<GameSession>();
+		foreach (ulong id in guild.m_Members.Keys)
+		{
+			GameSession s = Social.FindOnline(id);
+			if (s != null)
+			{
+				online.Add(s);
+			}
+		}
+		return online;
+	}
+
+	/// <summary>
 	/// Every member on line gets the guild's members again; the leaders also its requests to join,
 	/// and a red point when there are some.
 	/// </summary>
 	void TellGuild(GameGuild guild)
 	{
-		foreach (ulong id in new List<ulong>(guild.m_Members.Keys))
+		foreach (GameSession s in OnlineMembers(guild))
 		{
-			GameSession s = Social.FindOnline(id);
-			if (s == null)
-			{
-				continue;
-			}
+			ulong id = s.m_Role.m_DBRoleId;
 			s.Tell(GuildDetail(guild, id));
 			s.Tell(GuildBosses(guild));
 			s.Tell(GuildParties(guild, id));
@@ -771,13 +784,9 @@ public partial class GameSession
 				boss.m_CanEnter = 1;
 				CliProto.SC_GUILD_BOSS_NTF ntf = new CliProto.SC_GUILD_BOSS_NTF();
 				ntf.m_Ntf = boss;
-				foreach (ulong id in guild.m_Members.Keys)
+				foreach (GameSession s in OnlineMembers(guild))
 				{
-					GameSession s = Social.FindOnline(id);
-					if (s != null)
-					{
-						s.Tell(ntf);
-					}
+					s.Tell(ntf);
 				}
 			}
 			ack.m_Ack.m_GuildActivity = guild == null ? 0 : guild.m_Activity;
