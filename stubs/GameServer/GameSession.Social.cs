@@ -431,6 +431,9 @@ public partial class GameSession
 		info.m_MemberCount = guild.m_Members.Count;
 		info.m_MemberMax = GameSocial.GuildMemberMax;
 		info.m_Position = guild.m_Members[dbID];
+		info.m_MyContribution = Contribution(guild, dbID);
+		info.m_AvaPrayTimes = GuildPrayMax - Prayed(guild, dbID);
+		info.m_MaxPrayTimes = GuildPrayMax;
 		return ack;
 	}
 

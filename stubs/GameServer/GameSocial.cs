@@ -18,6 +18,9 @@ public class GameGuild
 	public Dictionary<ulong, int> m_Members = new Dictionary<ulong, int>();
 	public List<ulong> m_Applicants = new List<ulong>();
 	public List<HeaderProto.SGuildLog> m_Logs = new List<HeaderProto.SGuildLog>();
+	public Dictionary<ulong, int> m_Contribution = new Dictionary<ulong, int>();
+	public Dictionary<ulong, int> m_Prayed = new Dictionary<ulong, int>();
+	public System.DateTime m_PrayDay;
 
 	public bool IsLeader(ulong dbID)
 	{
