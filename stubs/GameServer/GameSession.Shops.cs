@@ -151,6 +151,10 @@ public partial class GameSession
 		{
 			return SHOP_COST;
 		}
+		if (costType == (int)HeaderProto.ECostType.ECostType_GuildContribution)
+		{
+			return CanPayContribution(cost);
+		}
 		return SHOP_OK;
 	}
 
@@ -160,6 +164,11 @@ public partial class GameSession
 		if (costType == (int)HeaderProto.ECostType.ECostType_GatherItem)
 		{
 			TakeItems(costItem, cost);
+			return;
+		}
+		if (costType == (int)HeaderProto.ECostType.ECostType_GuildContribution)
+		{
+			PayContribution(cost);
 			return;
 		}
 		if (costType == (int)HeaderProto.ECostType.ECostType_Cash)
