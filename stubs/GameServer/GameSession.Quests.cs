@@ -315,8 +315,9 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// Draws a random task: refused at the day's maximum, while one is held, or when the role is
-	/// short of the draw's cost (randomquestcost, the row after the ones done).
+	/// Draws a random task not yet paid: refused at the day's maximum, while one is held, when none
+	/// is left, or when the role is short of the draw's cost (randomquestcost, the row after the
+	/// ones done).
 	/// </summary>
 	void OnRandomTask()
 	{
@@ -334,7 +335,10 @@ public partial class GameSession
 				{
 					return;
 				}
-				pool.Add(mission.Key);
+				if (!quests.m_Paid.Contains(mission.Key))
+				{
+					pool.Add(mission.Key);
+				}
 			}
 			if (pool.Count == 0 || quests.m_RandomDone >= RandomTaskMaxCount || m_Role.m_Level < RandomTaskStartLevel)
 			{
