@@ -121,7 +121,8 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
 
     /// <summary>
     /// When the displayed task is removed, shows the first two reward items, destroys its buttons,
-    /// and then drops the task. OnGetItemFinish runs when the popup closes.
+    /// and then drops the task with its stored notice and puts the bar away (Refresh shows it again
+    /// for a next task). OnGetItemFinish runs when the popup closes.
     /// </summary>
     public void RemoveMainTaskNotify(SC_REMOVE_MAIN_TASK_NTF netMsg) {
         if (_missionInfos.ContainsKey(netMsg.m_MainTaskID) == true) {
@@ -145,6 +146,8 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             }
 
             _missionInfos.Remove(netMsg.m_MainTaskID);
+            _getMainTaskNtf = null;
+            _miniTaskBar.SetActive(false);
         }
     }
 
