@@ -85,10 +85,12 @@ public class MissionPanelWnd : CBaseUI
     }
 
     /// <summary>
-    /// Shows the window on the given tab, as the town's quest bars do.
+    /// Shows the window on the given tab, as the town's quest bars do. The tab is remembered first,
+    /// so that Show opens it alone and no other tab fills the window after it.
     /// </summary>
     public static void Open(QUEST_TYPE _questType)
     {
+        EyeGlobal.m_LastOpenQuestType = _questType;
         ResLoadParams param = new ResLoadParams();
         param.userdata0 = _questType;
         UIMgr.Show(eUI.QUEST_MENU, param);
