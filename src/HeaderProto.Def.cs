@@ -60,6 +60,6 @@ public partial class HeaderProto
 
 	public enum ENpcEventTypeFlag
 	{
-		NPCEVENT_TYPE_NPCKILL = 1,
+		NPCEVENT_TYPE_NPCKILL = 2,
 	}
 }
