@@ -44,14 +44,14 @@ public class QuestsTests : IDisposable
 
 	/// <summary>
 	/// A new role in the town, on a server of its own, with the tasks the server gave it on entering
-	/// and gold for one paid random draw.
+	/// and the gold given (by default enough for one paid random draw).
 	/// </summary>
-	static void EnterTown()
+	static void EnterTown(int money = 1000)
 	{
 		LoginUI login = LoginTests.LoginScene();
 		GameServer server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 		List<string> newRole = new List<string>(server.m_NewRole);
-		newRole.Add("money 1000");
+		newRole.Add("money " + money);
 		server.m_NewRole = newRole.ToArray();
 		server.Start();
 		LoginUI.m_bAgreementOver = true;
@@ -260,6 +260,15 @@ public class QuestsTests : IDisposable
 		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
 		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's second job！");
 
+		SendLevel(11011, 0, 0);
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50102");
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Held(51002) == 3);
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		UnityTests.Run(1.5f);
+		Assert.Null(Find(Bars + "btn_branchquest/MiniTaskBar"));
+
 		Click(Bars + "btn_gmquest/MiniTaskBar/MiniGmTaskGetBtn");
 		Click(UI + "GmMissionPanel(Clone)/Iconframe/BtnRoot/GetBtn60101");
 		LoginTests.Until(() => Held(51001) == 1);
@@ -284,25 +293,35 @@ public class QuestsTests : IDisposable
 		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
 	}
 
+	/// <summary>
+	/// Draws a random task from its bar (either of its buttons, as the last task left them) and
+	/// claims it (the stage task once its stage is won); returns the task's claim button.
+	/// </summary>
+	static string DrawAndClaim(string barButton = "MiniBreakoutTaskGetBtn")
+	{
+		Click(Bars + "btn_breakoutquest/MiniTaskBar/" + barButton);
+		Click(Quest + "RandomMission/Button/YesBtn");
+		string task = null;
+		LoginTests.Until(() => (task = Array.Find(new string[] { "GetBtn70102", "GetBtn70103", "GotoBtn70101" }, b => Find(Buttons + b) != null)) != null);
+		if (task == "GotoBtn70101")
+		{
+			UIMgr.Hide(eUI.QUEST_MENU);
+			SendLevel(11011, 0, 0);
+			Shows(Bars + "btn_breakoutquest/MiniTaskBar/State", "(1/1)");
+			Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
+			task = "GetBtn70101";
+		}
+		Click(Buttons + task);
+		return task;
+	}
+
 	[Fact]
 	public void RandomQuestsAreDrawnPaidAndRefusedWhenShortOfTheCostOrAtTheMaximum()
 	{
 		EnterTown();
 		for (int draw = 1; draw <= 2; draw++)
 		{
-			Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
-			Click(Quest + "RandomMission/Button/YesBtn");
-			string task = null;
-			LoginTests.Until(() => (task = Array.Find(new string[] { "GetBtn70102", "GetBtn70103", "GotoBtn70101" }, b => Find(Buttons + b) != null)) != null);
-			if (task == "GotoBtn70101")
-			{
-				UIMgr.Hide(eUI.QUEST_MENU);
-				SendLevel(11011, 0, 0);
-				Shows(Bars + "btn_breakoutquest/MiniTaskBar/State", "(1/1)");
-				Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
-				task = "GetBtn70101";
-			}
-			Click(Buttons + task);
+			DrawAndClaim();
 			Shows(Bars + "btn_breakoutquest/MiniTaskBar/lb_opportunity", "(" + draw + "/3)");
 			UIMgr.Hide(eUI.QUEST_MENU);
 		}
@@ -312,6 +331,37 @@ public class QuestsTests : IDisposable
 		Shows(Bars + "btn_breakoutquest/MiniTaskBar/Title", "Requests");
 
 		EyeGlobal.m_CompleteRandomTaskCount = EyeGlobal.m_RandomTaskMaxCount;
+		LoginTests.Until(() => Find(Bars + "btn_breakoutquest") == null);
+	}
+
+	[Fact]
+	public void RandomDrawGivesOnlyTasksNotYetPaidAndAHeldOneLeavesTheMainQuestWindowAlone()
+	{
+		EnterTown(1800);
+		HashSet<string> paid = new HashSet<string>();
+		paid.Add(DrawAndClaim());
+		Shows(Bars + "btn_breakoutquest/MiniTaskBar/lb_opportunity", "(1/3)");
+		UIMgr.Hide(eUI.QUEST_MENU);
+		Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGetBtn");
+		Click(Quest + "RandomMission/Button/YesBtn");
+		LoginTests.Until(() => Find(Buttons + "giveupBtn70101") != null);
+		UIMgr.Hide(eUI.QUEST_MENU);
+		Click(Bars + "btn_mainquest/MiniTaskBar/MiniTaskGetBtn");
+		UnityTests.Run(1.5f);
+		Assert.Equal("Quest: A word with Lena！", Text(Quest + "Mission/Content/Title/Text"));
+		Assert.Null(Find(Buttons + "GotoBtn70101"));
+
+		UIMgr.Hide(eUI.QUEST_MENU);
+		Click(Bars + "btn_breakoutquest/MiniTaskBar/MiniBreakoutTaskGotoBtn");
+		Click(Buttons + "giveupBtn70101");
+		Shows(UI + "msgBoxPrefab(Clone)/bg/text", "Give up this request?");
+		Click(UI + "msgBoxPrefab(Clone)/bg/msg_ok");
+		Shows(Bars + "btn_breakoutquest/MiniTaskBar/lb_opportunity", "(1/3)");
+		Assert.True(paid.Add(DrawAndClaim("MiniBreakoutTaskGotoBtn")));
+		Shows(Bars + "btn_breakoutquest/MiniTaskBar/lb_opportunity", "(2/3)");
+		UIMgr.Hide(eUI.QUEST_MENU);
+		Assert.True(paid.Add(DrawAndClaim()));
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
 		LoginTests.Until(() => Find(Bars + "btn_breakoutquest") == null);
 	}
 
@@ -349,6 +399,7 @@ public class QuestsTests : IDisposable
 		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetProgress(2) != null);
 		SendLevel(11011, 0, 6);
 		Shows(UI + "npcEventPanel/Group_Top/Info_EntryCnt/Lbl_Entry", "Progress 6/10");
+		Shows("@GameLevel/@Npc/npc_shop/NpcHUD/Feeling/LB_Progress", "6/10");
 		Assert.Equal(0, Held(51002));
 		SendLevel(11011, 0, 4);
 		LoginTests.Until(() => Held(51002) == 2);
