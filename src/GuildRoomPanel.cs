@@ -41,15 +41,11 @@ public class GuildRoomPanel : CBaseUI {
 	// INFO
 	public List<GuildRoomItem> ItemList = new List<GuildRoomItem>();
 
-	/// <summary>
-	/// Subscribed in Awake but the pool is seeded in Start, so an event before Start finds an empty
-	/// ItemList.
-	/// </summary>
 	void Awake () {
 
 		Singleton<sdGuildManager>.Instance.OnGuildDayActivityChanged += OnShowGuildActivity;
 		Singleton<sdGuildManager>.Instance.OnGuildChangeAimChanged += RefreshInfo;
-		Singleton<sdGuildManager>.Instance.OnGuildMemberInfoChanged += RefreshMember;
+		Singleton<sdGuildManager>.Instance.OnGuildMemberInfoChanged += Refresh;
 	}
 
 	// Use this for initialization
@@ -62,14 +58,17 @@ public class GuildRoomPanel : CBaseUI {
 	{
 		Singleton<sdGuildManager>.Instance.OnGuildDayActivityChanged -= OnShowGuildActivity;
 		Singleton<sdGuildManager>.Instance.OnGuildChangeAimChanged -= RefreshInfo;
-		Singleton<sdGuildManager>.Instance.OnGuildMemberInfoChanged -= RefreshMember;
+		Singleton<sdGuildManager>.Instance.OnGuildMemberInfoChanged -= Refresh;
 
 
 	}
 
 	public void Initialize()
 	{
-		ItemList.Add(Item);
+		if(!ItemList.Contains(Item))
+		{
+			ItemList.Add(Item);
+		}
 	}
 
 	public override eUI Get_ui_type()
@@ -134,10 +133,7 @@ public class GuildRoomPanel : CBaseUI {
 	{
 		int count = Singleton<sdGuildManager>.Instance.m_memberList.Count;
 
-		// The pool is reset to just the template on each refresh; earlier clones drop out of
-		// ItemList but stay in the scene under Grid.
-		ItemList.Clear();
-		ItemList.Add(Item);
+		Initialize();
 		if(count > ItemList.Count)
 		{
 			for(int i = ItemList.Count; i < count; i ++)
@@ -152,8 +148,6 @@ public class GuildRoomPanel : CBaseUI {
 			}
 		}
 
-		// Hides only rows still in ItemList, so the dropped clones from earlier refreshes keep
-		// their old active state.
 		ActiveAllItem(false);
 		List<stGuildMember> members =Singleton<sdGuildManager>.Instance.m_memberList;
 		for(int i = 0; i < count; i ++)
