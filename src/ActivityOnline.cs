@@ -1446,7 +1446,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
             case 32:
                 // Group Battle
                 {
-                    Close(null);
+                    UIMgr.Hide_all();
                     if (Singleton<sdGuildManager>.Instance.m_DBID != 0)
                     {
                         Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true);
@@ -1460,7 +1460,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 break;
             case 33:
                 {
-                    Close(null);
+                    UIMgr.Hide_all();
                     if (Singleton<sdGuildManager>.Instance.m_DBID != 0)
                     {
                         Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true);

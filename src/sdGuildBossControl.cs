@@ -151,6 +151,7 @@ public class sdGuildBossControl : Singleton<sdGuildBossControl> {
 
 		string[] parentBtns = new string[]{"myBossList"};
 		WndAni.HideWndAni2(m_GuildBossListWnd, parentBtns);
+		Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(false);
 	}
 
 	public static void CloseGuildBossWnd()

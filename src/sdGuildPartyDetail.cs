@@ -69,6 +69,7 @@ public class sdGuildPartyDetail : MonoBehaviour
     public void CloseWnd(GameObject obj)
     {
         Singleton<sdUICharacter>.Instance.ShowGuildPartyDetail(false);
+        Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(false);
     }
 
     private void AddSauce(GameObject obj)

@@ -41,6 +41,7 @@ public class sdGuildPartyWnd : MonoBehaviour
 	void btnClose_Click(GameObject obj)
 	{
 		Singleton<sdUICharacter>.Instance.ShowGuildParty(false);
+		Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(false);
 	}
 
 	void OnEnable()
