@@ -1657,6 +1657,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		if (ShowWnd(ref m_roleTipWnd, "UI/UIPrefab/$Home3/RoleTipWnd.prefab", bShow))
 		{
+			m_roleTipWnd.GetComponent<sdRoleTipWnd>().ShowRoleTip(friendTip);
 			Vector3 pos = m_roleTipWnd.transform.localPosition;
 			pos.z = m_nRoleTipPosZ;
 			m_roleTipWnd.transform.localPosition = pos;

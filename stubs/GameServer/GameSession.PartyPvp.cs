@@ -555,6 +555,7 @@ public partial class GameSession
 			else
 			{
 				ack.m_Ack.m_Info = RoleServerInfo(role);
+				FillEquip(ack.m_Ack.m_Info.m_Equip, role);
 			}
 		}
 		Send(ack);

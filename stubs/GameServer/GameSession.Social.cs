@@ -266,6 +266,28 @@ public partial class GameSession
 		Send(ack);
 	}
 
+	/// <summary>
+	/// What a role wears, for its role tip; a role never selected wears nothing yet.
+	/// </summary>
+	static void FillEquip(HeaderProto.SRSRoleEquipData equip, HeaderProto.SRoleInfo role)
+	{
+		RoleItems items;
+		lock (s_RoleItems)
+		{
+			if (!s_RoleItems.TryGetValue(role, out items))
+			{
+				return;
+			}
+		}
+		foreach (RoleItem item in items.m_Items)
+		{
+			if (item.m_Pos == HeaderProto.EItemPos.ItemPos_Equip)
+			{
+				equip.m_EquipInfo[equip.m_Count++] = item.m_Item;
+			}
+		}
+	}
+
 	void OnRemoveFriend(CliProto.CS_REMOVE_FRIEND_REQ msg)
 	{
 		CliProto.SC_REMOVE_FRIEND_ACK ack = new CliProto.SC_REMOVE_FRIEND_ACK();
