@@ -302,7 +302,13 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			SocialTown.Click(wnd + "/btn_addfriend");
 			SocialTown.Until(() => Singleton<sdFriendMgr>.Instance.IsFriend("Xeno"));
 			SocialTown.Click(wnd + "/btn_equip");
-			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/RoleTipWnd(Clone)") != null);
+			string tip = "NGUIRoot/UICamera/RoleTipWnd(Clone)";
+			SocialTown.Until(() => SocialTown.Find(tip) != null);
+			Assert.Equal("Xeno", SocialTown.Find(tip + "/lb_name").GetComponent<UILabel>().text);
+			Assert.Equal("1", SocialTown.Find(tip + "/lb_level").GetComponent<UILabel>().text);
+			Assert.Equal("sword1", SocialTown.Find(tip + "/equip0/icon").GetComponent<UISprite>().spriteName);
+			SocialTown.Click(tip + "/btn_close");
+			Assert.Null(SocialTown.Find(tip));
 
 			peer.Dispose();
 			SocialTown.Until(() => sdGameLevel.instance.FindNetCharByDBID(peer.m_Role.m_DBRoleId) == null);
@@ -432,6 +438,9 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		SocialTown.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(GameSession.WelcomeItemTID) == iHad + 3 && !row.FindChild("sp_item").gameObject.activeSelf);
 		Assert.Equal("3", SocialTown.Find(Mail + "/GetItem/Icon0/count").GetComponent<UILabel>().text);
 		Assert.Null(SocialTown.Find(Mail + "/GetItem/Icon1"));
+		SocialTown.Click(Mail + "/btn_close");
+		Assert.Null(SocialTown.Find(Mail));
+		Assert.Equal(0, UIMgr.Get_ListUI_Count());
 	}
 
 	[Fact]
@@ -510,6 +519,11 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			SocialTown.Click(room + "/JoinPanel/ScrollView/Grid/0/btn_accept");
 			Assert.Equal("Lions", Text(member.Wait<CliProto.SC_GUILD_BASEINFO_ACK>(m => true).m_Ack.m_GuildName));
 			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 2);
+			sdGuildMsg.Send_CSID_GUILD_DETAIL_REQ();
+			Thread.Sleep(200);
+			SocialTown.Pass(0.2f);
+			Assert.Equal(2, SocialTown.Find(room + "/Members/Grid").GetComponentsInChildren<GuildRoomItem>().Length);
+			Assert.Equal("2", SocialTown.Find(room + "/Info/LB_member").GetComponent<UILabel>().text);
 
 			CliProto.CS_GUILD_KICKOUT_REQ kick = new CliProto.CS_GUILD_KICKOUT_REQ();
 			kick.m_Req.m_RoleId = MyID;
@@ -540,6 +554,18 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
 		sdGuildMsg.Send_CSID_GUILD_ENTER_ACCEPT_REQ(member.m_Role.m_DBRoleId, GameServer.Text(member.m_Role.m_RoleName), 1);
 		SocialTown.Until(() => guild.m_memberList.Count == 2);
+	}
+
+	/// <summary>
+	/// No guild window is left over the town, whose award centre button opens the award centre.
+	/// </summary>
+	static void TownButtonsWork()
+	{
+		Assert.Null(SocialTown.Find("NGUIRoot/UICamera/GuildMainWnd(Clone)"));
+		SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+		SocialTown.Until(() => UIMgr.Get_LastUI_type() == eUI.AWARD_CENTER && SocialTown.Find("NGUIRoot/UICamera/AwardCenterWnd(Clone)") != null);
+		SocialTown.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Assert.Equal(0, UIMgr.Get_ListUI_Count());
 	}
 
 	static void BackToTown()
@@ -634,9 +660,10 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		Assert.Null(SocialTown.Find(boss + "AwardPanel"));
 		Assert.NotNull(SocialTown.Find(boss + "RankPanel"));
 		SocialTown.Click(boss + "guildbossWndClose");
+		SocialTown.Click("NGUIRoot/UICamera/GuildBossListWnd(Clone)/gbListClose");
+		TownButtonsWork();
 		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
 		SocialTown.Until(() => guild.m_DBID == 0);
-		sdGuildBossControl.CloseGuildBossListWnd();
 		BackToTown();
 	}
 
@@ -678,7 +705,8 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			member.Send(enter);
 			Assert.Equal((int)HeaderProto.EGuildParty.EGuildParty_Already, member.Wait<CliProto.SC_GUILD_PARTY_ENTER_ACK>(m => true).m_Ack.m_Result);
 
-			Singleton<sdUICharacter>.Instance.ShowGuildPartyDetail(false);
+			SocialTown.Click("NGUIRoot/UICamera/GuildPartyDetail(Clone)/FullscreenFrame/btn_close");
+			TownButtonsWork();
 			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
 			SocialTown.Until(() => guild.m_memberList.Count == 1);
 			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
