@@ -34,6 +34,11 @@ public class WndAni
 
 	public static void ShowWndAniImm(GameObject wnd, string strBg)
 	{
+		TweenScale tween = wnd.GetComponent<TweenScale>();
+		if (tween != null && ms_lstTween.Remove(tween))
+		{
+			tween.enabled = false;
+		}
 		wnd.transform.localScale = Vector3.one;
 		wnd.SetActive(true);
 		ShowBg(wnd, strBg, true);
