@@ -26,7 +26,8 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 	Dictionary<ulong, sdPetProperty> m_Pets = new Dictionary<ulong, sdPetProperty>();
 
 	/// <summary>
-	/// The owned pets, one entry each, rebuilt whenever a pet comes or goes. Callers sort it in place.
+	/// The owned pets, then the collection book's pets not owned (with the fragments their first
+	/// quality row asks), rebuilt whenever a pet comes or goes. Callers sort it in place.
 	/// </summary>
 	public List<SPetSmallClass> m_petBagList = new List<SPetSmallClass>();
 
@@ -250,6 +251,26 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 			small.petProp = pet;
 			m_petBagList.Add(small);
 		}
+		sdHashtable templates = sdConfDataMgr.Instance().PetProperty;
+		for (int i = 0; i < templates.Count; i++)
+		{
+			sdPetProperty template = templates.ValueByIndex(i) as sdPetProperty;
+			if (template == null || template.GID == 0 || GetPetInfo_byTemplateID((int)template.TemplateID) != null)
+			{
+				continue;
+			}
+			sdHashtable upRow = sdConfDataMgr.Instance().GetPetUp((int)template.TemplateID * 100);
+			SPetSmallClass small = new SPetSmallClass();
+			small.iTemplateID = template.TemplateID;
+			small.iBaseJob = template.BaseJob;
+			small.strName = template.Name;
+			small.strDesc = template.Desc;
+			small.uuPetDBID = ulong.MaxValue;
+			small.iGatherID = RowInt(upRow, "Front_TID");
+			small.iCurPaperNum = GetGatherCount(small.iGatherID);
+			small.iMaxPaperNum = RowInt(upRow, "Front_Count");
+			m_petBagList.Add(small);
+		}
 	}
 
 	public Dictionary<ulong, sdPetProperty> GetPetList()
@@ -271,7 +292,8 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 
 	public bool hasPet(int templateID)
 	{
-		return GetPetInfo_byTemplateID(templateID) != null;
+		SPetSmallClass pet = GetPetInfo_byTemplateID(templateID);
+		return pet != null && pet.bIsCalled;
 	}
 
 	public SPetSmallClass GetPetInfo_byTemplateID(int templateID)

@@ -129,7 +129,6 @@ public class ItemTests
 		CliProto.SC_PET_SINGLE_LEAVE_NTF leave = new CliProto.SC_PET_SINGLE_LEAVE_NTF();
 		leave.m_DBID = 11;
 		Receive(leave);
-		Assert.Single(mgr.m_petBagList);
-		Assert.Equal(12uL, mgr.m_petBagList[0].uuPetDBID);
+		Assert.Equal(12uL, Assert.Single(mgr.m_petBagList.FindAll(p => p.bIsCalled)).uuPetDBID);
 	}
 }

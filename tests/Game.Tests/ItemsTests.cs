@@ -188,7 +188,10 @@ public class ItemsTests : IDisposable
 		Click(Up + "itemMakePanel/btn_itemup");
 		Wait(0.5f);
 		Assert.Equal(1, Equipped(0).upLevel);
-		Assert.Equal(EyeLocale.GetLocalText("6414"), Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		Assert.Equal("An item can't be enhanced past your level.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		Click(Up + "itemMakePanel/btn_itemupmax");
+		Assert.Equal("This item is at your level; level up to enhance it further.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
 	}
 
 	static int[] Gems(sdGameItem item)
@@ -353,9 +356,17 @@ public class ItemsTests : IDisposable
 		OpenHeroInfo();
 		Click(Wnd + "tabs/avatarTab");
 		Click(Fw + "clothespanel/Sprite_bottom/Btn_merge");
+		Click(Fw + "mergepanel/question");
+		const string Help = "NGUIRoot/UICamera/ActivityIntroduce(Clone)/";
+		Assert.Equal("Outfit Guide", Text(Help + "FullscreenFrame/Sprite_title/Sprite_word/LB_Guild1Atlas_Thydsm"));
+		Assert.Equal("The merge uses up both pieces and the role item.", Text(Help + "Scroll View/item2/Label_name"));
+		Click(Help + "FullscreenFrame/Sprite_close");
 		Click(Fw + "mergepanel/item1");
 		string pieces = "NGUIRoot/UICamera/FMergeSelectItemWnd(Clone)/";
 		Click(pieces + "panel/item0");
+		Click(pieces + "Sprite_bottom/Btn_merge");
+		Assert.Equal("Choose two outfit pieces to merge.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
 		Click(pieces + "panel/item1");
 		Click(pieces + "Sprite_bottom/Btn_merge");
 		Click(Fw + "mergepanel/merger");

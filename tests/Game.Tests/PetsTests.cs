@@ -117,7 +117,7 @@ public class PetsTests
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/btnPetWar");
 		ItemsTests.Wait(1f);
-		ItemsTests.Click(War + "bag/grid/PetWarCard(Clone)");
+		Assert.True(UICamera.Click(ItemsTests.Find(War + "bag/grid").GetComponentInChildren<sdUIPetWarCard>().gameObject));
 		ItemsTests.Click(War + "deck_slot/slot_0/slot(Clone)");
 		LoginTests.Until(() => Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0) == Pet(102).DBID);
 		ItemsTests.Click(War + "btn_recommend");
@@ -131,6 +131,8 @@ public class PetsTests
 		Assert.Equal(new ulong[] { Pet(103).DBID, Pet(101).DBID, Pet(102).DBID }, new ulong[] { Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0), Singleton<sdNewPetMgr>.Instance.Get_using_dbid(1), Singleton<sdNewPetMgr>.Instance.Get_using_dbid(2) });
 		ItemsTests.Wait(0.5f);
 		Assert.Equal("Leaf Sprite", ItemsTests.Text(War + "deck_slot/slot_0/slot(Clone)/txtName"));
+		ItemsTests.Click(War + "btn_use");
+		Assert.Equal("This deck is already in use.", ItemsTests.Text("NGUIRoot/UICamera/MsgLine(Clone)/Label"));
 	}
 
 	[Fact]
@@ -160,9 +162,29 @@ public class PetsTests
 	}
 
 	[Fact]
-	public void CollectionBookMarksTheOwnedPetsAndTheNewOne()
+	public void SortFiltersTheListInThePetWindowAndRefusesAFilterThatLeavesNoPet()
 	{
-		ItemsTests.Town();
+		const string Sort = "NGUIRoot/UICamera/PetSortPnl(Clone)/";
+		OpenPets("PetCard_HasCalled0");
+		ItemsTests.Click(Grow + "btnSort");
+		ItemsTests.Click(Sort + "btn_s");
+		ItemsTests.Click(Sort + "btn_ok");
+		Assert.Equal("Leaf Sprite", ItemsTests.Text(Grow + "panMyPet/PetCard_HasCalled0/txtName"));
+		Assert.Equal("Tide Turtle", ItemsTests.Text(Grow + "panMyPet/PetCard_HasCalled1/txtName"));
+		Assert.Null(GameObject.Find(Grow + "panMyPet/PetCard_HasCalled2"));
+		Assert.Null(GameObject.Find(Grow + "panMyPet/PetCard"));
+		ItemsTests.Click(Grow + "btnSort");
+		ItemsTests.Click(Sort + "btn_wood");
+		ItemsTests.Click(Sort + "btn_water");
+		ItemsTests.Click(Sort + "btn_ok");
+		Assert.Equal("No pet matches these filters.", ItemsTests.Text("NGUIRoot/UICamera/MsgLine(Clone)/Label"));
+		Assert.NotNull(GameObject.Find(Sort + "btn_ok"));
+	}
+
+	[Fact]
+	public void CollectionBookMarksTheOwnedPetsAndTheNewOneAndOpensThem()
+	{
+		OpenPets("PetCard_HasCalled0");
 		CliProto.SC_PET_SINGLE_ENTER_NTF enter = new CliProto.SC_PET_SINGLE_ENTER_NTF();
 		enter.m_PetInfo.m_DBID = 900;
 		enter.m_PetInfo.m_TemplateID = 102;
@@ -188,15 +210,22 @@ public class PetsTests
 		ItemsTests.Wait(0.5f);
 		ItemsTests.Click("NGUIRoot/UICamera/CSMenuWnd(Clone)/Menu/Btn_dictionary");
 		ItemsTests.Wait(0.5f);
-		Dictionary<string, bool> marks = new Dictionary<string, bool>();
-		foreach (collecting_icon_pet icon in ItemsTests.Find("NGUIRoot/UICamera/CollectingBookUI(Clone)/view").GetComponentsInChildren<collecting_icon_pet>())
+		const string Book = "NGUIRoot/UICamera/CollectingBookUI(Clone)/";
+		Dictionary<string, string> marks = new Dictionary<string, string>();
+		foreach (collecting_icon_pet icon in ItemsTests.Find(Book + "view").GetComponentsInChildren<collecting_icon_pet>())
 		{
-			marks[icon.transform.Find("icon").GetComponent<UISprite>().spriteName] = icon.transform.Find("new").gameObject.activeSelf;
-			Assert.Equal(Color.white, icon.transform.Find("icon").GetComponent<UISprite>().color);
+			marks[icon.transform.Find("icon").GetComponent<UISprite>().spriteName] = (icon.transform.Find("new").gameObject.activeSelf ? "new " : "") + (icon.transform.Find("icon").GetComponent<UISprite>().color == Color.white ? "owned" : "not owned");
 		}
-		Assert.Equal(new Dictionary<string, bool> { { "pet103", false }, { "pet101", false }, { "pet102", true } }, marks);
-		Assert.True(ItemsTests.Find("NGUIRoot/UICamera/CollectingBookUI(Clone)/rb_pet/sp_new_mark").activeSelf);
-		ItemsTests.Click("NGUIRoot/UICamera/CollectingBookUI(Clone)/view/1");
+		Assert.Equal(new Dictionary<string, string> { { "pet103", "owned" }, { "pet104", "not owned" }, { "pet101", "owned" }, { "pet102", "new owned" } }, marks);
+		Assert.True(ItemsTests.Find(Book + "rb_pet/sp_new_mark").activeSelf);
+		Assert.Equal(new List<string> { "All", "Element", "Class", "Attack", "Max HP" }, ItemsTests.Find(Book + "tab_pet/popuplist_etc").GetComponent<UIPopupList>().items);
+		ItemsTests.Click(Book + "tab_pet/grid_btn_pet/btn_1");
+		ItemsTests.Click(Book + "view/1");
+		Assert.Equal("Shadow Cat", ItemsTests.Text("NGUIRoot/UICamera/PetBigTipPnl(Clone)/lbName"));
+		ItemsTests.Click("NGUIRoot/UICamera/PetBigTipPnl(Clone)/petBigTipClose");
+		ItemsTests.Click(Book + "tab_pet/grid_btn_pet/btn_0");
+		ItemsTests.Click(Book + "view/1");
+		ItemsTests.Wait(0.5f);
 		Assert.Equal("Leaf Sprite", ItemsTests.Text(Grow + "lbName"));
 	}
 }
