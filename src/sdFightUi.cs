@@ -12,7 +12,8 @@ public class sdFightUi : MonoBehaviour
 
 	/// <summary>
 	/// The HUD comes up with the main character's level-only buffs taken off, the tip that came
-	/// before it and the pet teams of the deck in use, two of its slots a team.
+	/// before it, the pet teams of the deck in use, two of its slots a team, and the fight mode last
+	/// chosen.
 	/// </summary>
 	void Start()
 	{
@@ -30,6 +31,7 @@ public class sdFightUi : MonoBehaviour
 			teams[i].Set_empty(teams[i].IsNoPet());
 		}
 		m_isRemoveDebuff = true;
+		SwitchATMT(Singleton<sdUICharacter>.Instance.fightmode == 1, true);
 		if (Singleton<sdPTManager>.Instance.m_AttackInfo != string.Empty)
 		{
 			SetPT(Singleton<sdPTManager>.Instance.m_AttackInfo);

@@ -158,6 +158,34 @@ public class StagesTests : System.IDisposable
 		Assert.Equal("Clear the stage", Text("NGUIRoot/UICamera/FightUi/TaskPanel/task0"));
 	}
 
+	/// <summary>
+	/// A stage after one fought on auto starts on auto, as its button shows, and the hero fights by
+	/// itself; a click on the button turns it off.
+	/// </summary>
+	[Fact]
+	public void NextStageStartsOnAutoAsTheLastWasLeftAndItsButtonTurnsItOff()
+	{
+		Town();
+		Singleton<sdUICharacter>.Instance.fightmode = 1;
+		Prepare(1);
+		Start("$Stage_11_1");
+		try
+		{
+			UnityTests.Run(0.1f);
+			Assert.Equal("Gbtn_br001", Find("NGUIRoot/UICamera/FightUi/Btn_auto/Background").GetComponent<UISprite>().spriteName);
+			Assert.True(sdGameLevel.instance.AutoMode);
+			sdGameMonster wolf = Monster("wolf1");
+			LoginTests.Until(() => wolf.GetCurrentHP() < wolf.GetMaxHP());
+			Click("NGUIRoot/UICamera/FightUi/Btn_auto");
+			Assert.False(sdGameLevel.instance.AutoMode);
+			Assert.Equal(0, Singleton<sdUICharacter>.Instance.fightmode);
+		}
+		finally
+		{
+			Singleton<sdUICharacter>.Instance.fightmode = 0;
+		}
+	}
+
 	[Fact]
 	public void TooLittleEnergyOffersToBuyMoreAndTheServerRefusesItToo()
 	{
