@@ -11,9 +11,9 @@ public class sdFightUi : MonoBehaviour
 	private List<GameObject> m_lstHidden = new List<GameObject>();
 
 	/// <summary>
-	/// The HUD comes up with the main character's level-only buffs taken off, the tip that came
-	/// before it, the pet teams of the deck in use, two of its slots a team, and the fight mode last
-	/// chosen.
+	/// The HUD comes up with the main character's level-only buffs taken off but those the level was
+	/// entered with, the tip that came before it, the pet teams of the deck in use, two of its slots
+	/// a team, and the fight mode last chosen.
 	/// </summary>
 	void Start()
 	{
@@ -21,6 +21,12 @@ public class sdFightUi : MonoBehaviour
 		if (kChar != null)
 		{
 			kChar.ClearNoSceneSaveBuff();
+			int[] buffs = Singleton<sdGlobalDatabase>.Instance.InitBuff;
+			for (int i = 0; buffs != null && i < buffs.Length; i++)
+			{
+				kChar.AddBuff(buffs[i], 0, kChar);
+			}
+			Singleton<sdGlobalDatabase>.Instance.InitBuff = null;
 		}
 		sdPetShortCutIcon[] teams = GetComponentsInChildren<sdPetShortCutIcon>(true);
 		for (int i = 0; i < teams.Length; i++)

@@ -60,8 +60,8 @@ public class sdLevelInfo
 
 	/// <summary>
 	/// The server has let the player into the stage asked for: the window that asked loads the
-	/// stage's scene on its next frame. Too little energy offers to buy more; any other refusal says
-	/// so.
+	/// stage's scene on its next frame, where the hero starts with the buffs given. Too little energy
+	/// offers to buy more, too few crystals for the buff say so; any other refusal says so.
 	/// </summary>
 	public static void msg_SCID_LEVEL_ACK(int iMsgID, ref CMessage msg)
 	{
@@ -71,11 +71,22 @@ public class sdLevelInfo
 			Singleton<BuyActionPanel>.Instance.OpenPanel();
 			return;
 		}
+		if (ack.m_Result == 6)
+		{
+			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5624"));
+			return;
+		}
 		if (ack.m_Result != 0)
 		{
 			Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(EyeLocale.GetLocalText("6808"), ack.m_Result), MSGCOLOR.Yellow);
 			return;
 		}
+		int[] buffs = new int[ack.m_InitialBuffCount];
+		for (int i = 0; i < buffs.Length; ++i)
+		{
+			buffs[i] = (int)ack.m_InitialBuffID[i];
+		}
+		Singleton<sdGlobalDatabase>.Instance.InitBuff = buffs;
 		Singleton<sdUICharacter>.Instance.SetBattleType(ack.m_LevelBattleType);
 		Singleton<sdGlobalDatabase>.Instance.TuituAck = 1;
 	}

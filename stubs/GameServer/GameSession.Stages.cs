@@ -15,6 +15,7 @@ public partial class GameSession
 	public const uint LEVEL_NONE = 1;
 	public const uint LEVEL_NO_ENERGY = 2;
 	public const uint LEVEL_NO_TIMES = 3;
+	public const uint LEVEL_NO_CASH = 6;
 
 	const int CardCount = 4;
 
@@ -86,7 +87,8 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// Entering a stage takes its energy and one of today's tries.
+	/// Entering a stage takes its energy and one of today's tries, and the crystals of the buff
+	/// chosen for it (its row's Cost in the stage buff table), which the hero starts the stage with.
 	/// </summary>
 	void OnLevel(CliProto.CS_LEVEL_REQ msg)
 	{
@@ -97,6 +99,7 @@ public partial class GameSession
 		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
 		Dictionary<string, string> row;
 		Table("level").TryGetValue((int)msg.m_LevelID, out row);
+		int buffCost = Int(Table("stagebuff"), (int)msg.m_BuffID, "Cost");
 		CliProto.SC_LEVEL_ACK ack = new CliProto.SC_LEVEL_ACK();
 		ack.m_LevelBattleType = msg.m_LevelBattleType;
 		if (row == null || !IsStageOpen(role, row))
@@ -111,8 +114,17 @@ public partial class GameSession
 		{
 			ack.m_Result = LEVEL_NO_TIMES;
 		}
+		else if (CanPay((int)HeaderProto.ECostType.ECostType_Cash, buffCost, 0) != SHOP_OK)
+		{
+			ack.m_Result = LEVEL_NO_CASH;
+		}
 		else
 		{
+			if (buffCost > 0)
+			{
+				Pay((int)HeaderProto.ECostType.ECostType_Cash, buffCost, 0);
+				ack.m_InitialBuffID[ack.m_InitialBuffCount++] = msg.m_BuffID;
+			}
 			Items().m_EP -= Int(row, "Energy");
 			GetLevelInfo(role, msg.m_LevelID).m_UsedTimes++;
 			role.m_CurLevel = msg.m_LevelID;

@@ -186,6 +186,21 @@ public class StagesTests : System.IDisposable
 		}
 	}
 
+	/// <summary>
+	/// The message box that answers a request for the first stage with the buff given, sent past the
+	/// preparation's own checks.
+	/// </summary>
+	static string Refusal(uint buffID)
+	{
+		CliProto.CS_LEVEL_REQ req = new CliProto.CS_LEVEL_REQ();
+		req.m_LevelID = 11011;
+		req.m_BuffID = buffID;
+		Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.SetActive(false);
+		SDNetGlobal.SendMessage(req);
+		LoginTests.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.activeSelf);
+		return MsgBox();
+	}
+
 	[Fact]
 	public void TooLittleEnergyOffersToBuyMoreAndTheServerRefusesItToo()
 	{
@@ -197,14 +212,32 @@ public class StagesTests : System.IDisposable
 		Assert.Equal(0, Singleton<sdGlobalDatabase>.Instance.TuituAck);
 
 		Purse().m_EP = 5;
-		CliProto.CS_LEVEL_REQ req = new CliProto.CS_LEVEL_REQ();
-		req.m_LevelID = 11011;
-		Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.SetActive(false);
-		SDNetGlobal.SendMessage(req);
-		LoginTests.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.activeSelf);
-		Assert.Equal("Buy more action points?", MsgBox());
+		Assert.Equal("Buy more action points?", Refusal(0));
 		Assert.Equal(5, Purse().m_EP);
 		Assert.Equal("$worldmap_3", Application.loadedLevelName);
+	}
+
+	/// <summary>
+	/// The preparation's buff costs the crystals of its row, refused when too few, and the hero
+	/// starts the stage with it.
+	/// </summary>
+	[Fact]
+	public void StageBuffTakesItsCrystalsAndTheHeroStartsWithItTooFewAreRefused()
+	{
+		Town();
+		GameSession.RoleItems purse = Purse();
+		purse.m_NonCash = 5;
+		purse.m_Cash = 0;
+		Prepare(1);
+		Assert.Equal("Not enough crystals.", Refusal(10002));
+		Assert.Equal(100, Purse().m_EP);
+
+		purse.m_NonCash = 15;
+		Click(Prep + "/buff1");
+		Start("$Stage_11_1");
+		Assert.Equal(5u, purse.m_NonCash);
+		UnityTests.Run(0.1f);
+		Assert.True(Singleton<sdGlobalDatabase>.Instance.mainChar.CheckBuff(1, 10002));
 	}
 
 	[Fact]
