@@ -17,6 +17,7 @@ public static class Scenes
 		{ "$GuildScene", new string[][] { new string[] { "Scenes/$GuildScene/@GameLevel" }, new string[] { "Scenes/$GuildScene/@BirthPoint" }, new string[] { "Scenes/$GuildScene/@MainCamera" } } },
 		{ "$Stage_11_1", new string[][] { new string[] { "Scenes/$Stage_11_1/@GameLevel" }, new string[] { "Scenes/$Stage_11_1/@BirthPoint" }, new string[] { "Scenes/$Stage_11_1/@MainCamera" } } },
 		{ "$Stage_11_2", new string[][] { new string[] { "Scenes/$Stage_11_2/@GameLevel" }, new string[] { "Scenes/$Stage_11_2/@BirthPoint" }, new string[] { "Scenes/$Stage_11_2/@MainCamera" } } },
+		{ "$Stage_12_1", new string[][] { new string[] { "Scenes/$Stage_12_1/@GameLevel" }, new string[] { "Scenes/$Stage_12_1/@BirthPoint" }, new string[] { "Scenes/$Stage_12_1/@MainCamera" } } },
 		{ "$tfb1", new string[][] { new string[] { "Scenes/$tfb1/@GameLevel" }, new string[] { "Scenes/$tfb1/@BirthPoint" }, new string[] { "Scenes/$tfb1/@MainCamera" } } },
 		{ "$Abattoir_1", new string[][] { new string[] { "Scenes/$Abattoir_1/@GameLevel" }, new string[] { "Scenes/$Abattoir_1/@BirthPoint" }, new string[] { "Scenes/$Abattoir_1/@MainCamera" } } },
 		{ "$SealTower_1F", new string[][] { new string[] { "Scenes/$SealTower_1F/@GameLevel" }, new string[] { "Scenes/$SealTower_1F/@BirthPoint" }, new string[] { "Scenes/$SealTower_1F/@MainCamera" } } },

@@ -110,13 +110,13 @@ public class StagesTests : System.IDisposable
 	/// From the town through the adventure menu and the world map to the campaign's stages, and the
 	/// preparation of the stage on button iButton.
 	/// </summary>
-	internal static void Prepare(int iButton)
+	internal static void Prepare(int iButton, int iCampaign = 11)
 	{
 		Click("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure");
 		LoginTests.Until(() => Find("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world") != null);
 		Click("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world");
-		LoginTests.Until(() => Find(WorldMap + "/Campaign11") != null);
-		Click(WorldMap + "/Campaign11");
+		LoginTests.Until(() => Find(WorldMap + "/Campaign" + iCampaign) != null);
+		Click(WorldMap + "/Campaign" + iCampaign);
 		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
 		Click(LevelChoose + "/lv" + iButton);
 	}
@@ -371,6 +371,24 @@ public class StagesTests : System.IDisposable
 		Click(Jiesuan + "/Btn1");
 		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && Find("NGUIRoot/UICamera/TownTopUI(Clone)") != null);
 		Assert.Null(Find(Jiesuan));
+	}
+
+	/// <summary>
+	/// The Wolf Plains cleared open the Old Gate on the world map, and with it the pet teams of the
+	/// preparation.
+	/// </summary>
+	[Fact]
+	public void ClearedWolfPlainsOpenTheOldGateAndThePreparationsPetTeams()
+	{
+		Town(11011, 11021);
+		Prepare(1, 12);
+		Assert.Equal("Old Gate", Text(Prep + "/LB_title"));
+		Click(Prep + "/bt_PetTeam1");
+		LoginTests.Until(() => Find("NGUIRoot/UICamera/PetWarPnl(Clone)") != null);
+		UnityTests.Run(0.5f);
+		Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Start("$Stage_12_1");
+		Assert.NotNull(Monster("wolf1"));
 	}
 
 	[Fact]
