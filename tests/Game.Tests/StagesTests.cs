@@ -201,6 +201,23 @@ public class StagesTests : System.IDisposable
 		return MsgBox();
 	}
 
+	/// <summary>
+	/// The manager that releases the town UI for a fight finds the town's battle menu.
+	/// </summary>
+	[Fact]
+	public void TownUiHoldsTheBattleMenuItsReleaseLooksUp()
+	{
+		Town();
+		GameObject go = new GameObject("UIControlManager");
+		string log = SdkTests.Output(() =>
+		{
+			go.AddComponent<UIControlManager>();
+			UnityTests.Run(0.1f);
+		});
+		Object.DestroyImmediate(go);
+		Assert.DoesNotContain("battle menu is missing", log);
+	}
+
 	[Fact]
 	public void TooLittleEnergyOffersToBuyMoreAndTheServerRefusesItToo()
 	{
