@@ -60,8 +60,9 @@ public class sdLevelInfo
 
 	/// <summary>
 	/// The server has let the player into the stage asked for: the window that asked loads the
-	/// stage's scene on its next frame, where the hero starts with the buffs given. Too little energy
-	/// offers to buy more, too few crystals for the buff say so; any other refusal says so.
+	/// stage's scene on its next frame, where the hero starts with the buffs given; a sweep's
+	/// rewards follow instead. Too little energy offers to buy more, too few crystals for the buff
+	/// say so; any other refusal says so.
 	/// </summary>
 	public static void msg_SCID_LEVEL_ACK(int iMsgID, ref CMessage msg)
 	{
@@ -81,6 +82,10 @@ public class sdLevelInfo
 			Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(EyeLocale.GetLocalText("6808"), ack.m_Result), MSGCOLOR.Yellow);
 			return;
 		}
+		if (ack.m_QuickEnd != 0)
+		{
+			return;
+		}
 		int[] buffs = new int[ack.m_InitialBuffCount];
 		for (int i = 0; i < buffs.Length; ++i)
 		{
@@ -93,11 +98,20 @@ public class sdLevelInfo
 
 	/// <summary>
 	/// A won stage's rewards: the result window shows them with the cards to turn, and the stage
-	/// leaves the buttons to go on or back to the town.
+	/// leaves the buttons to go on or back to the town; a sweep's try goes to the sweep window.
 	/// </summary>
 	public static void msg_SCID_TREASURE_CHEST_NTF(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_TREASURE_CHEST_NTF ntf = (CliProto.SC_TREASURE_CHEST_NTF)msg;
+		if (ntf.m_QuickEnd != 0)
+		{
+			UnityEngine.GameObject sweepWnd = Singleton<sdUICharacter>.Instance.GetSweepWnd();
+			if (sweepWnd != null)
+			{
+				sweepWnd.GetComponent<sdSweepWnd>().AddResult(ntf);
+			}
+			return;
+		}
 		Singleton<sdUICharacter>.Instance.fightScore = ntf.m_CurGetStar;
 		Singleton<sdUICharacter>.Instance.selectTreasure = 0;
 		Singleton<sdUICharacter>.Instance.SetJiesuanMsg(ntf);

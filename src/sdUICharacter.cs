@@ -1594,6 +1594,14 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_sweepWnd, "UI/UIPrefab/$Home/SweepWnd.prefab", true);
 	}
 
+	/// <summary>
+	/// The sweep window, once it has been shown.
+	/// </summary>
+	public GameObject GetSweepWnd()
+	{
+		return m_sweepWnd;
+	}
+
 	public void ShowPTWnd(bool bShow, eActivityType type = eActivityType.eAT_PT)
 	{
 		if (bShow)

@@ -89,6 +89,8 @@ public partial class GameSession
 	/// <summary>
 	/// Entering a stage takes its energy and one of today's tries, and the crystals of the buff
 	/// chosen for it (its row's Cost in the stage buff table), which the hero starts the stage with.
+	/// A sweep (m_QuickEnd, the tries it uses) of a three-star stage takes the energy and a try for
+	/// each, and each is rewarded as the stage won with three stars.
 	/// </summary>
 	void OnLevel(CliProto.CS_LEVEL_REQ msg)
 	{
@@ -100,17 +102,19 @@ public partial class GameSession
 		Dictionary<string, string> row;
 		Table("level").TryGetValue((int)msg.m_LevelID, out row);
 		int buffCost = Int(Table("stagebuff"), (int)msg.m_BuffID, "Cost");
+		int tries = Math.Max((int)msg.m_QuickEnd, 1);
 		CliProto.SC_LEVEL_ACK ack = new CliProto.SC_LEVEL_ACK();
 		ack.m_LevelBattleType = msg.m_LevelBattleType;
-		if (row == null || !IsStageOpen(role, row))
+		ack.m_QuickEnd = msg.m_QuickEnd;
+		if (row == null || !IsStageOpen(role, row) || (msg.m_QuickEnd != 0 && GetLevelInfo(role, msg.m_LevelID).m_Crystal < 3))
 		{
 			ack.m_Result = LEVEL_NONE;
 		}
-		else if (Items().m_EP < Int(row, "Energy"))
+		else if (Items().m_EP < Int(row, "Energy") * tries)
 		{
 			ack.m_Result = LEVEL_NO_ENERGY;
 		}
-		else if (GetLevelInfo(role, msg.m_LevelID).m_UsedTimes >= Int(row, "DailyTimes"))
+		else if (GetLevelInfo(role, msg.m_LevelID).m_UsedTimes + tries > Int(row, "DailyTimes"))
 		{
 			ack.m_Result = LEVEL_NO_TIMES;
 		}
@@ -125,19 +129,28 @@ public partial class GameSession
 				Pay((int)HeaderProto.ECostType.ECostType_Cash, buffCost, 0);
 				ack.m_InitialBuffID[ack.m_InitialBuffCount++] = msg.m_BuffID;
 			}
-			Items().m_EP -= Int(row, "Energy");
-			GetLevelInfo(role, msg.m_LevelID).m_UsedTimes++;
-			role.m_CurLevel = msg.m_LevelID;
-			m_SceneType = msg.m_LevelID;
+			Items().m_EP -= Int(row, "Energy") * tries;
+			GetLevelInfo(role, msg.m_LevelID).m_UsedTimes += (ushort)tries;
+			if (msg.m_QuickEnd == 0)
+			{
+				role.m_CurLevel = msg.m_LevelID;
+				m_SceneType = msg.m_LevelID;
+			}
 			SendMoney();
 		}
 		Send(ack);
+		if (ack.m_Result == 0 && msg.m_QuickEnd != 0)
+		{
+			for (int i = 0; i < tries; i++)
+			{
+				RewardStage(role, msg.m_LevelID, row, 3, msg.m_QuickEnd);
+			}
+			SendLevelInfo();
+		}
 	}
 
 	/// <summary>
-	/// A stage won with its stars (its goals met, one to three): the experience of the stage's row in
-	/// proportion to the stars, money by its energy and the stars, and a reward card for each star
-	/// with an item of the row's drops into the bag, the other cards only shown. A lost stage gives
+	/// A stage won with its stars (its goals met, one to three) is rewarded; a lost stage gives
 	/// nothing.
 	/// </summary>
 	void OnLevelResult(CliProto.CS_LEVEL_RESULT_NTF msg)
@@ -151,14 +164,25 @@ public partial class GameSession
 		{
 			return;
 		}
-		int[] drops = Array.ConvertAll(row["Drop"].Split('|'), int.Parse);
 		int stars = Math.Min(Math.Max((int)msg.m_CompleteResult, 1), 3);
 		HeaderProto.SLevelInfo info = GetLevelInfo(role, levelID);
 		info.m_Crystal = (byte)Math.Max(info.m_Crystal, stars);
 		m_Server.RecordStageClear((int)levelID, m_Role.m_DBRoleId, msg.m_CompleteSec);
+		RewardStage(role, levelID, row, stars, 0);
+	}
+
+	/// <summary>
+	/// A won stage's rewards: the experience of the stage's row in proportion to the stars, money by
+	/// its energy and the stars, and a reward card for each star with an item of the row's drops
+	/// into the bag, the other cards only shown; quickEnd marks a sweep's.
+	/// </summary>
+	void RewardStage(StageRole role, uint levelID, Dictionary<string, string> row, int stars, byte quickEnd)
+	{
+		int[] drops = Array.ConvertAll(row["Drop"].Split('|'), int.Parse);
 		CliProto.SC_TREASURE_CHEST_NTF chest = new CliProto.SC_TREASURE_CHEST_NTF();
 		chest.m_LevelID = levelID;
 		chest.m_CurGetStar = (byte)stars;
+		chest.m_QuickEnd = quickEnd;
 		chest.m_Experience = (uint)(Int(row, "Experience") * stars / 3);
 		chest.m_Money = (uint)(Int(row, "Energy") * 10 * stars);
 		chest.m_GetCount = (byte)stars;

@@ -391,6 +391,37 @@ public class StagesTests : System.IDisposable
 	}
 
 	/// <summary>
+	/// A three-star stage's sweep opens at level 10: it fights the tries left at once, each for the
+	/// stage's energy, and the sweep window shows a row a try of what it put in the bag.
+	/// </summary>
+	[Fact]
+	public void SweepFromLevelTenRewardsEachTryLeftInARowAndInTheBag()
+	{
+		const string Sweep = "NGUIRoot/UICamera/SweepWnd(Clone)/Grid/";
+		GameSession.StageRole role = Town(11011);
+		role.m_Levels[11011].m_Crystal = 3;
+		role.m_Levels[11011].m_UsedTimes = 3;
+		sdLevelInfo.get_info(11011).crystal = 3;
+		sdLevelInfo.get_info(11011).usedTimes = 3;
+		Prepare(1);
+		Click(Prep + "/btn_sweep");
+		Assert.Equal("Sweeping opens at level 10.", MsgLine());
+		Assert.Null(Find("NGUIRoot/UICamera/SweepWnd(Clone)"));
+
+		Singleton<sdGlobalDatabase>.Instance.mainChar.GetBaseProperty().Level = 10;
+		int chests = Singleton<sdGameItemMgr>.Instance.GetItemCount(51003);
+		Click(Prep + "/btn_sweep");
+		LoginTests.Until(() => Find(Sweep + "2") != null && Singleton<sdGameItemMgr>.Instance.GetItemCount(51003) == chests + 2);
+		Assert.Equal("No.2", Text(Sweep + "2/LB_index"));
+		Assert.Equal("180", Text(Sweep + "2/item0/count"));
+		Assert.Equal("EXP 120", Text(Sweep + "2/LB_exp"));
+		Assert.Null(Find(Sweep + "3"));
+		Assert.Equal(88, Purse().m_EP);
+		Assert.Equal(5, role.m_Levels[11011].m_UsedTimes);
+		Click("NGUIRoot/UICamera/SweepWnd(Clone)/Btn_close");
+	}
+
+	/// <summary>
 	/// The Wolf Plains cleared open the Old Gate on the world map, and with it the pet teams of the
 	/// preparation.
 	/// </summary>
