@@ -70,6 +70,7 @@ public partial class GameServer
 	/// The warp portals open in the town, with the players that went through each.
 	/// </summary>
 	public List<CliProto.SPortalAppearInfo> m_Portals = GameSession.TownPortals();
+	public Dictionary<int, List<ulong>> m_PortalRoles = new Dictionary<int, List<ulong>>();
 
 	HttpListener m_Http;
 	TcpListener m_Tcp;

@@ -7,6 +7,7 @@ public partial class GameSession
 	public const int ERR_PORTAL_GONE = 1001;
 	public const int ERR_PORTAL_LEVEL = 1002;
 	public const int ERR_PORTAL_FULL = 1003;
+	public const int ERR_PORTAL_JOINED = 1004;
 	public const uint LEVEL_CLOSED = 4;
 	public const uint LEVEL_LOW = 5;
 
@@ -166,13 +167,14 @@ public partial class GameSession
 
 	/// <summary>
 	/// A role goes through a portal that is still open, fits its level range and has room; the
-	/// portal counts it.
+	/// portal counts it once.
 	/// </summary>
 	void OnPortalEnter(CliProto.CS_PORTAL_ENTER_REQ req)
 	{
 		CliProto.SC_PORTAL_ENTER_ACK ack = new CliProto.SC_PORTAL_ENTER_ACK();
 		ack.m_Index = req.m_Index;
 		CliProto.SC_PORTAL_UPDATE update = null;
+		List<ulong> roles = null;
 		lock (m_Server.m_Portals)
 		{
 			CliProto.SPortalAppearInfo portal = m_Server.m_Portals.Find(p => p.m_Index == req.m_Index);
@@ -184,12 +186,22 @@ public partial class GameSession
 			{
 				ack.m_Result = ERR_PORTAL_LEVEL;
 			}
+			else if (m_Server.m_PortalRoles.TryGetValue(portal.m_Index, out roles) && roles.Contains(m_Role.m_DBRoleId))
+			{
+				ack.m_Result = ERR_PORTAL_JOINED;
+			}
 			else if (portal.m_CurCount >= portal.m_MaxCount)
 			{
 				ack.m_Result = ERR_PORTAL_FULL;
 			}
 			else
 			{
+				if (roles == null)
+				{
+					roles = new List<ulong>();
+					m_Server.m_PortalRoles[portal.m_Index] = roles;
+				}
+				roles.Add(m_Role.m_DBRoleId);
 				portal.m_CurCount++;
 				update = new CliProto.SC_PORTAL_UPDATE();
 				update.m_Index = portal.m_Index;
