@@ -20,12 +20,10 @@ public class sdRoleWndButton : MonoBehaviour
 		}
 		switch (gameObject.name)
 		{
-		case "Btn_Pvp":
-			Singleton<sdUICharacter>.Instance.ShowPVPMain(true);
-			break;
 		case "Btn_adventure":
 			UIMgr.Show(eUI.TOWN_ADVENTURE);
 			break;
+		case "Btn_Pvp":
 		case "Btn_pvp":
 			UIMgr.Show(eUI.PVP_CENTER);
 			break;
@@ -38,7 +36,7 @@ public class sdRoleWndButton : MonoBehaviour
 			UIMgr.Show(eUI.STORE, null);
 			break;
 		case "Btn_Act":
-			Singleton<sdUICharacter>.Instance.ShowPTWnd(true);
+			UIMgr.Show(eUI.EVENT);
 			break;
 		case "Btn_mail":
 			UIMgr.Show(eUI.MAIL, null);
