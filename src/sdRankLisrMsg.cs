@@ -5,6 +5,8 @@ using System.Collections.Generic;
 /// </summary>
 public class sdRankLisrMsg : UnityEngine.Object
 {
+	static Queue<int> s_Pages = new Queue<int>();
+
 	public static bool init()
 	{
 		SDGlobal.Log("sdRankLisrMsg.init");
@@ -20,6 +22,7 @@ public class sdRankLisrMsg : UnityEngine.Object
 		req.m_Req.m_RankType = iRankType;
 		req.m_Req.m_Page = iPage;
 		Singleton<sdRankListMgr>.Instance.rankType = (HeaderProto.ERankType)iRankType;
+		s_Pages.Enqueue(iPage);
 		SDNetGlobal.SendMessage(req);
 	}
 
@@ -32,14 +35,18 @@ public class sdRankLisrMsg : UnityEngine.Object
 	}
 
 	/// <summary>
-	/// The page received becomes the rank list, one sdFriend a row in rank order.
+	/// A first page starts the rank list and the next pages (answered in the order asked) add to
+	/// it, one sdFriend a row in rank order.
 	/// </summary>
 	private static void msg_SCID_ROLE_RANK_ACK(int iMsgID, ref CMessage msg)
 	{
 		HeaderProto.SRankRoleAck ack = ((CliProto.SC_ROLE_RANK_ACK)msg).m_Ack;
 		sdRankListMgr mgr = Singleton<sdRankListMgr>.Instance;
-		mgr.m_Avatar.Clear();
-		for (int i = 0; i < ack.m_RankCount && i < mgr.m_Max; ++i)
+		if (s_Pages.Count == 0 || s_Pages.Dequeue() == 0)
+		{
+			mgr.m_Avatar.Clear();
+		}
+		for (int i = 0; i < ack.m_RankCount && mgr.m_Avatar.Count < mgr.m_Max; ++i)
 		{
 			HeaderProto.SRoleBaseInfo info = ack.m_Rank[i].m_RoleInfo.m_BaseInfo;
 			sdFriend fri = new sdFriend();

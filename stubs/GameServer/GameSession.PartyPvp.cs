@@ -185,7 +185,7 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// A page of one of the modes' rankings: the chaos battle's by kills.
+	/// A page of one of the rankings: the chaos battle's by kills, the roles' by power (GameSession.Rank).
 	/// </summary>
 	void OnRoleRank(CliProto.CS_ROLE_RANK_REQ msg)
 	{
@@ -193,7 +193,7 @@ public partial class GameSession
 		lock (PartyPvp)
 		{
 			ModeRole();
-			List<ulong> ranking = msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_CHAOS ? ChaosRanking() : SkyPage(msg.m_Req.m_RankType);
+			List<ulong> ranking = msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_CHAOS ? ChaosRanking() : msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_ATTACK ? AttackRanking() : SkyPage(msg.m_Req.m_RankType);
 			for (int i = msg.m_Req.m_Page * HeaderProto.MAX_RANK_PAGE_COUNT; i < ranking.Count && ack.m_Ack.m_RankCount < HeaderProto.MAX_RANK_PAGE_COUNT; i++)
 			{
 				HeaderProto.SRoleInfo role = FindRole(ranking[i]);
