@@ -304,7 +304,7 @@ public class GuideTests : IDisposable
 	}
 
 	[Fact]
-	public void TappingAPortalWalksToItsPanelAndJoiningCountsThePlayer()
+	public void TappingAPortalWalksToItsPanelAndJoiningCountsThePlayerOnce()
 	{
 		Town();
 		LoginTests.Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text") != null);
@@ -321,6 +321,10 @@ public class GuideTests : IDisposable
 		Click("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Btn_Join");
 		LoginTests.Until(() => GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>().text == "Sunken Gate(1/3)");
 		Assert.True(Singleton<WarpPortalPanel>.Instance.bThrough);
+		Click("NGUIRoot/UICamera/WarpPortalPanel/Group_Right/Btn_Join");
+		LoginTests.Until(() => MsgLine() == "You have already joined this portal.");
+		Assert.Equal("Sunken Gate(1/3)", GameObject.Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text").GetComponent<UILabel>().text);
+		Assert.Equal(1, s_server.m_Portals[0].m_CurCount);
 		Singleton<WarpPortalPanel>.Instance.bThrough = false;
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -125,6 +127,23 @@ public class TownTests
 		Assert.True(city.activeSelf);
 		Assert.False(world.activeSelf);
 		Assert.True(Child(town, "MainCity/right/Btn_secretshop").activeSelf);
+	}
+
+	[Fact]
+	public void HomeOverAWindowClosesItAndBringsTheMainCityBack()
+	{
+		GameObject town = EnterTown();
+		Click(Town + "MainCity/topbtns/Btn_awardcenter");
+		UnityTests.Run(0.1f);
+		Click(UI + "AwardCenterWnd(Clone)/PanelFrame/btn_LevelAward");
+		UnityTests.Run(0.1f);
+		Assert.Equal("Level Rewards", Label(UI + "TownTopUI(Clone)/LB_title"));
+
+		Click(UI + "TownTopUI(Clone)/Btn_home");
+		Assert.Equal(0, UIMgr.Get_ListUI_Count());
+		Assert.True(Child(town, "MainCity").activeSelf);
+		Assert.Null(Find(UI + "TownTopUI(Clone)/Btn_home"));
+		Assert.Equal(string.Empty, Label(UI + "TownTopUI(Clone)/LB_title"));
 	}
 
 	[Fact]
@@ -292,6 +311,43 @@ public class TownTests
 	}
 
 	[Fact]
+	public void AwardSubMenuOpensThePvpCentreAndTheEventsWindowOnceUnlocked()
+	{
+		EnterTown();
+		Click(Town + "MainMenu/Btn_Award");
+		foreach (KeyValuePair<string, eUI> button in new Dictionary<string, eUI> { { "Btn_Pvp", eUI.PVP_CENTER }, { "Btn_Act", eUI.EVENT } })
+		{
+			Find(Town + "MainMenu/SubMenu_Award/" + button.Key).GetComponent<sdRoleWndButton>().mSystemLock = false;
+			Click(Town + "MainMenu/SubMenu_Award/" + button.Key);
+			UnityTests.Run(0.1f);
+			Assert.True(UIMgr.Get(button.Value) != null && UIMgr.Get(button.Value).Visible(), button.Key);
+		}
+	}
+
+	[Fact]
+	public void CsMenuRankingListsTheServersRolesStrongestFirst()
+	{
+		EnterTown();
+		using (Bot other = new Bot(s_server))
+		{
+			HeaderProto.SRoleInfo strong = s_server.AllRoles("1").Find(r => r.m_DBRoleId == other.m_DBID);
+			strong.m_Level = 5;
+			Click(Town + "MainMenu/Btn_CSMenu");
+			UnityTests.Run(0.1f);
+			Click(UI + "CSMenuWnd(Clone)/Menu/Btn_rank");
+			string rows = UI + "rankListWnd(Clone)/ScrollView/Grid/";
+			LoginTests.Until(() => Find(rows + "1") != null);
+			UnityTests.Run(0.5f);
+			Assert.Equal("Ranking", Label(UI + "TownTopUI(Clone)/LB_title"));
+			Assert.Equal(GameServer.Text(strong.m_RoleName), Label(rows + "0/name"));
+			Assert.Equal("Level 5", Label(rows + "0/level"));
+			Assert.Equal("2", Label(rows + "1/rank"));
+			Assert.Equal("Ria", Label(rows + "1/name"));
+			Assert.Null(Find(rows + s_server.AllRoles("1").Count));
+		}
+	}
+
+	[Fact]
 	public void ServerLocksOpenAtTheirLevelAndNotBefore()
 	{
 		EnterTown();
@@ -392,10 +448,15 @@ public class TownTests
 	}
 
 	[Fact]
-	public void EachLanguageOfTheSettingsHasItsStringsAndTheLoadingTipsTheNextStartReads()
+	public void EachLanguageOfTheSettingsHasEveryEnglishStringAndTheLoadingTipsTheNextStartReads()
 	{
+		Dictionary<string, string> strings = (Dictionary<string, string>)typeof(EyeLocale).GetField("data_ui_string", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 		try
 		{
+			ConfigWndBtn.selected_language_idx = 2;
+			ConfigWndBtn.OnChangeLanguage();
+			UnityTests.Run(0.1f);
+			List<string> english = new List<string>(strings.Keys);
 			for (byte i = 0; i < EyeLocale.Support_language.Length; i++)
 			{
 				ConfigWndBtn.selected_language_idx = i;
@@ -404,6 +465,7 @@ public class TownTests
 				Assert.Equal(EyeLocale.Support_language[i], sdConfDataMgr.Instance().GetSetting("dsb_Language"));
 				Assert.DoesNotContain("@(", EyeLocale.GetLocalText("6519"));
 				Assert.NotNull(sdConfDataMgr.Instance()._LoadCSVResource("$Conf_" + EyeLocale.Support_language[i] + "/levelLoadingTips"));
+				Assert.Empty(english.FindAll(key => !strings.ContainsKey(key)));
 			}
 		}
 		finally
