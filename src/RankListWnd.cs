@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The CS menu's ranking: the rank list's roles in order, one row a role, refreshed as the
-/// server's pages come in.
+/// The CS menu's ranking: the rank list's roles in order, one row a role, refreshed while shown
+/// as the server's pages come in.
 /// </summary>
 public class RankListWnd : CBaseUI
 {
@@ -17,26 +17,17 @@ public class RankListWnd : CBaseUI
 		return eUI.RANKING;
 	}
 
-	void Awake()
-	{
-		m_Item.SetActive(false);
-		Singleton<sdRankListMgr>.Instance.RefreshEvent += RefreshList;
-	}
-
-	void OnDestroy()
-	{
-		Singleton<sdRankListMgr>.Instance.RefreshEvent -= RefreshList;
-	}
-
 	public override void Show()
 	{
 		base.Show();
+		Singleton<sdRankListMgr>.Instance.RefreshEvent += RefreshList;
 		RefreshList();
 		sdTownTopUI.ThisComponent().SetInfo(true, EyeLocale.GetLocalText("RankListTitle"));
 	}
 
 	public override void Hide()
 	{
+		Singleton<sdRankListMgr>.Instance.RefreshEvent -= RefreshList;
 		base.Hide();
 		sdTownTopUI.ThisComponent().SetInfo(false, string.Empty);
 	}
