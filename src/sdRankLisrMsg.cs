@@ -22,6 +22,10 @@ public class sdRankLisrMsg : UnityEngine.Object
 		req.m_Req.m_RankType = iRankType;
 		req.m_Req.m_Page = iPage;
 		Singleton<sdRankListMgr>.Instance.rankType = (HeaderProto.ERankType)iRankType;
+		if (iPage == 0)
+		{
+			s_Pages.Clear();
+		}
 		s_Pages.Enqueue(iPage);
 		SDNetGlobal.SendMessage(req);
 	}
@@ -35,8 +39,8 @@ public class sdRankLisrMsg : UnityEngine.Object
 	}
 
 	/// <summary>
-	/// A first page starts the rank list and the next pages (answered in the order asked) add to
-	/// it, one sdFriend a row in rank order.
+	/// A first page starts the rank list and the next pages (answered in the order asked; a new
+	/// first page drops those still unanswered) add to it, one sdFriend a row in rank order.
 	/// </summary>
 	private static void msg_SCID_ROLE_RANK_ACK(int iMsgID, ref CMessage msg)
 	{

@@ -332,12 +332,15 @@ public class TownTests
 		{
 			HeaderProto.SRoleInfo strong = s_server.AllRoles("1").Find(r => r.m_DBRoleId == other.m_DBID);
 			strong.m_Level = 5;
+			int pages = 0;
+			sdRankListMgr.RefreshData onPage = () => pages++;
+			Singleton<sdRankListMgr>.Instance.RefreshEvent += onPage;
 			Click(Town + "MainMenu/Btn_CSMenu");
 			UnityTests.Run(0.1f);
 			Click(UI + "CSMenuWnd(Clone)/Menu/Btn_rank");
+			LoginTests.Until(() => pages == 3);
+			Singleton<sdRankListMgr>.Instance.RefreshEvent -= onPage;
 			string rows = UI + "rankListWnd(Clone)/ScrollView/Grid/";
-			LoginTests.Until(() => Find(rows + "1") != null);
-			UnityTests.Run(0.5f);
 			Assert.Equal("Ranking", Label(UI + "TownTopUI(Clone)/LB_title"));
 			Assert.Equal(GameServer.Text(strong.m_RoleName), Label(rows + "0/name"));
 			Assert.Equal("Level 5", Label(rows + "0/level"));
