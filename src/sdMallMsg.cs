@@ -13,6 +13,7 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_BUY_ACK, msg_SCID_SHOP_GATCHA_BUY_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_RETRY_ACK, msg_SCID_SHOP_GATCHA_RETRY_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_DETAIL_ACK, msg_SCID_SHOP_GATCHA_DETAIL_ACK);
+		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_SHOP_GATCHA_PROVIDE_ACK, msg_SCID_SHOP_GATCHA_PROVIDE_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_ACK, msg_SCID_DIANJIN_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_DIANJIN_INFO_ACK, msg_SCID_DIANJIN_INFO_ACK);
 		SDNetGlobal.setCallBackFunc((int)EN_CliProto_MessageID.SCID_PAY_BEGIN_ACK, msg_SCID_PAY_BEGIN_ACK);
@@ -100,6 +101,20 @@ public class sdMallMsg
 		if (pet != null)
 		{
 			pet.CheckEffectsLoaded(ack);
+		}
+	}
+
+	/// <summary>
+	/// The draw's items are provided: an outfit draw's wardrobe ends and the outfit draw window,
+	/// which the wardrobe hid, comes back for the next draw.
+	/// </summary>
+	public static void msg_SCID_SHOP_GATCHA_PROVIDE_ACK(int iMsgID, ref CMessage msg)
+	{
+		UnityEngine.GameObject avatar = Singleton<sdUICharacter>.Instance.GetAvatarGachaWnd();
+		if (avatar != null && sdGameLevel.instance.m_seqObj[2].activeSelf)
+		{
+			sdGameLevel.instance.m_seqObj[2].SetActive(false);
+			avatar.SetActive(true);
 		}
 	}
 

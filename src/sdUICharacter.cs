@@ -478,8 +478,17 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		UIMgr.Hide(eUI.SELECT_GACHA);
 	}
 
+	/// <summary>
+	/// The action window of a draw the wardrobe plays; from the gacha menu, which turns the
+	/// wardrobe off, the outfit draw window it comes from.
+	/// </summary>
 	public void ShowAvatarGachaActionWnd()
 	{
+		if (!sdGameLevel.instance.m_seqObj[2].activeSelf)
+		{
+			ShowAvatarGachaWnd();
+			return;
+		}
 		if (ShowWnd(ref m_avatarGachaActionWnd, "UI/UIPrefab/Shop/$ShopPrefab/$AvatarGachaActionWnd.prefab", true))
 		{
 			m_avatarGachaActionWnd.name = "$AvatarGachaActionWnd";

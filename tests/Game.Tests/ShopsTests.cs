@@ -386,14 +386,29 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
-	public void OutfitDrawShortOfCrystalsIsRefusedWithTheGamesMessage()
+	public void GachaMenusOutfitButtonLeadsToDrawsThatFollowEachOtherUntilTheTenIsShortOfCrystals()
 	{
 		Town();
-		OpenAvatarDraws();
+		Open("$TownUi/MainCity/right/Btn_gacha", eUI.SELECT_GACHA);
+		Open("LotteryPanel(Clone)/Btn_avatar", eUI.GACHA_AVATAR);
+		for (uint cash = 250; cash >= 200; cash -= 50)
+		{
+			Click(AvatarBanner + "BTN_PickOne");
+			Until(() => Find("$AvatarGachaActionWnd/slider") != null);
+			int drawn = sdGameLevel.instance.m_resultItems[0].ID;
+			int had = Singleton<sdGameItemMgr>.Instance.m_MyItemDB.Count;
+			PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
+			Until(() => Find("$AvatarGachaActionWnd/btn_close") != null);
+			Assert.Equal(sdConfDataMgr.Instance().GetItemById(drawn).ShowName, Text("$AvatarGachaActionWnd/title/Label_name"));
+			Click("$AvatarGachaActionWnd/btn_close");
+			Until(() => Singleton<sdGameItemMgr>.Instance.m_MyItemDB.Count == had + 1 && Singleton<sdGameItemMgr>.Instance.GetItemByTid(drawn) != null);
+			Until(() => Find(AvatarBanner + "BTN_PickOne") != null);
+			Assert.Equal(cash, Role.NonCash);
+		}
 		Click(AvatarBanner + "BTN_PickTen");
 		Until(() => Find("msgBoxPrefab(Clone)") != null);
 		Assert.Equal("Not enough crystals. Recharge now?", MsgBox);
-		Assert.Equal(300u, Role.NonCash);
+		Assert.Equal(200u, Role.NonCash);
 		Assert.Null(Find("$AvatarGachaActionWnd"));
 	}
 
