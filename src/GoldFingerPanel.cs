@@ -556,6 +556,7 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		else if (this._continueTimes > 10)
 		{
 			this._continueTimes = 10;
+			this.prevValue = "10";
 			this._page.transform.FindChild("Continue/CountInput").GetComponent<UIInput>().value = "10";
 			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("6327"), null, false);
 			return;

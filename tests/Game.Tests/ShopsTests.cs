@@ -478,6 +478,32 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
+	public void GoldFingersTypedCountIsHeldToTenAndToTheTradesLeft()
+	{
+		SignedInTown();
+		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
+		Open("AwardCenterWnd(Clone)/PanelFrame/btn_Mission", eUI.MISSION_REWARD);
+		Click("MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/ButtonGoto20201");
+		Click("GoldFingerPanel(Clone)/Frame/ButtonUseContinue");
+		string[] answers = { "Up to 10 at a time.", "You cannot trade that many times today.", null };
+		string[] typed = { "12", "7", "3" };
+		for (int i = 0; i < typed.Length; i++)
+		{
+			Find("GoldFingerPanel(Clone)/Frame/Page/Continue/CountInput").GetComponent<UIInput>().value = typed[i];
+			Frames(0.5f);
+			if (answers[i] != null)
+			{
+				Assert.Equal(answers[i], MsgBox);
+				Click("msgBoxPrefab(Clone)/bg/msg_ok");
+			}
+		}
+		Assert.Equal("60", Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum"));
+		Click("GoldFingerPanel(Clone)/Frame/ButtonConfirm");
+		Until(() => Role.NonCash == 240);
+		Singleton<GoldFingerPanel>.Instance.ClosePanel();
+	}
+
+	[Fact]
 	public void BannerOpensThePackagesWhereCrystalsBuyAndTheStoreLeavesItUnpaidWithTheGamesMessage()
 	{
 		Town();
