@@ -477,6 +477,7 @@ public class sdLevelLoading : MonoBehaviour
             if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldMap)
             {
                 Singleton<PartyBannerMgr>.Instance.m_CharacterLoaded = true;
+                Singleton<FantasyCubeMgr>.Instance.Initialize();
                 FantasyCubeMgr.sendFantasyBoxReq();
             }
 		}

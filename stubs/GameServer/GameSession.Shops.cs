@@ -827,6 +827,35 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// The town's fantasy boxes: one for each free place of fantasycube (all but row 0), of the
+	/// group its row names; a group's boxes are its rows.
+	/// </summary>
+	void OnFantasyBoxes()
+	{
+		Dictionary<int, Dictionary<string, string>> rows = Table("fantasycube");
+		foreach (KeyValuePair<int, Dictionary<string, string>> row in rows)
+		{
+			if (row.Key == 0)
+			{
+				continue;
+			}
+			CliProto.SC_FANTASYBOX_ACK ack = new CliProto.SC_FANTASYBOX_ACK();
+			ack.m_GroupID = Int(row.Value, "GroupID");
+			ack.m_SubId = row.Key;
+			GameServer.Copy(ack.m_BoxName, row.Value["Name"]);
+			ack.m_CostType = Int(row.Value, "CostType");
+			ack.m_Cost = Int(row.Value, "Cost");
+			ack.m_RemainBuyCount = Int(row.Value, "BuyCount");
+			foreach (Dictionary<string, string> other in rows.Values)
+			{
+				ack.m_MaxBox += Int(other, "GroupID") == ack.m_GroupID ? 1 : 0;
+			}
+			ack.m_BoxUI = Int(row.Value, "BoxUI");
+			Send(ack);
+		}
+	}
+
+	/// <summary>
 	/// The package list of the HTTP front: the popups of the popup table with their items from
 	/// packageitem, pictures fetched from this server.
 	/// </summary>

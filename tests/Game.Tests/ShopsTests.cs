@@ -620,6 +620,28 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
+	public void FantasyBoxesTheServerTellsStandInTheTownEachAtAFreePlaceOfTheTable()
+	{
+		Town();
+		Until(() => GameObject.Find("@GameLevel/FantasyCube").transform.childCount == 5);
+		Transform root = GameObject.Find("@GameLevel/FantasyCube").transform;
+		HashSet<string> places = new HashSet<string>();
+		List<string> names = new List<string>();
+		for (int i = 0; i < root.childCount; i++)
+		{
+			Transform box = root.GetChild(i);
+			int place = int.Parse(box.name.Substring("FantasyCube_".Length));
+			Assert.Equal(sdConfDataMgr.Instance().GetFantasyCubePosition(place), box.localPosition);
+			places.Add(box.name);
+			names.Add(box.FindChild("Name").GetComponent<TextMesh>().text);
+		}
+		names.Sort();
+		Assert.Equal(new string[] { "Bronze Box", "Bronze Box", "Gold Box", "Silver Box", "Silver Box" }, names);
+		Assert.Equal(5, places.Count);
+		Assert.DoesNotContain("FantasyCube_0", places);
+	}
+
+	[Fact]
 	public void BoostTheServerTellsShowsInTheTownAndCountsDown()
 	{
 		Town();
