@@ -620,25 +620,27 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
-	public void FantasyBoxesTheServerTellsStandInTheTownEachAtAFreePlaceOfTheTable()
+	public void TownBecomingVisibleGetsTheServersFantasyBoxesEachAtAFreePlaceOfTheTable()
 	{
 		Town();
-		Until(() => GameObject.Find("@GameLevel/FantasyCube").transform.childCount == 5);
-		Transform root = GameObject.Find("@GameLevel/FantasyCube").transform;
-		HashSet<string> places = new HashSet<string>();
-		List<string> names = new List<string>();
-		for (int i = 0; i < root.childCount; i++)
+		sdLevelLoading.UnactiveLoadingUI();
+		Dictionary<string, string> boxes = new Dictionary<string, string>();
+		Until(() =>
 		{
-			Transform box = root.GetChild(i);
-			int place = int.Parse(box.name.Substring("FantasyCube_".Length));
-			Assert.Equal(sdConfDataMgr.Instance().GetFantasyCubePosition(place), box.localPosition);
-			places.Add(box.name);
-			names.Add(box.FindChild("Name").GetComponent<TextMesh>().text);
-		}
+			foreach (Transform box in GameObject.Find("@GameLevel/FantasyCube").GetComponentsInChildren<Transform>())
+			{
+				if (box.FindChild("Name") != null)
+				{
+					Assert.Equal(sdConfDataMgr.Instance().GetFantasyCubePosition(int.Parse(box.name.Substring("FantasyCube_".Length))), box.localPosition);
+					boxes[box.name] = box.FindChild("Name").GetComponent<TextMesh>().text;
+				}
+			}
+			return boxes.Count == 5;
+		});
+		Assert.False(boxes.ContainsKey("FantasyCube_0"));
+		List<string> names = new List<string>(boxes.Values);
 		names.Sort();
 		Assert.Equal(new string[] { "Bronze Box", "Bronze Box", "Gold Box", "Silver Box", "Silver Box" }, names);
-		Assert.Equal(5, places.Count);
-		Assert.DoesNotContain("FantasyCube_0", places);
 	}
 
 	[Fact]
