@@ -892,6 +892,8 @@ public partial class GameSession
 				package.pricetype = Int(item.Value, "PriceType");
 				package.buylimit = Int(item.Value, "BuyLimit");
 				package.productcode = item.Value["ProductCode"];
+				package.linkTypeMain = Int(item.Value, "LinkMain");
+				package.linkTypeSub = Int(item.Value, "LinkSub");
 				package.isBuyAble = true;
 				popup.list.Add(package);
 			}

@@ -519,12 +519,40 @@ public class ShopsTests : IDisposable
 		Click(buy);
 		AnswerGuest("msg_ok");
 		Until(() => MsgBox == "The payment did not go through.");
-		Assert.Null(Find("$EventPopupFrame(Clone)"));
+		Assert.Null(Find("$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)"));
 		Assert.False(UIPopupWWWManager.Instance.IsSendBuyRequest);
 		Frames(0.5f);
 		Assert.Equal(200u, Role.NonCash);
 		Assert.Equal(0u, Role.Cash);
 		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
+	}
+
+	[Fact]
+	public void PackagesAreFollowedByTwoEventsSideBySideThatOpenTheirEventAndTwoNoticesOneAboveTheOther()
+	{
+		Town();
+		ClickBanner(0);
+		for (int i = 0; i < 2; i++)
+		{
+			Until(() => Find("$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)/Items/$EventPopupItem(Clone)") != null);
+			Click("$EventPopupFrame(Clone)/btn_Close");
+		}
+		string events = "$EventPopupFrame(Clone)/Content/$EventPopupScrollH(Clone)/Items";
+		Until(() => Find(events) != null && Find(events).transform.childCount == 2);
+		EventPopupScrollItem[] items = Find(events).GetComponentsInChildren<EventPopupScrollItem>();
+		Assert.True(items[0].transform.localPosition.x < items[1].transform.localPosition.x);
+		Assert.Equal("Go", items[1].m_textBtn.text);
+		Assert.True(UICamera.Click(items[1].m_Button.gameObject));
+		Until(() => UIMgr.Get_LastUI_type() == eUI.EVENT);
+		Assert.True(Singleton<ActivityOnline>.Instance.IsOpenEvent2);
+
+		string notices = "$EventPopupFrame(Clone)/Content/$EventPopupScrollV(Clone)/Items";
+		Until(() => Find(notices) != null && Find(notices).transform.childCount == 2);
+		items = Find(notices).GetComponentsInChildren<EventPopupScrollItem>();
+		Assert.True(items[0].transform.localPosition.y > items[1].transform.localPosition.y);
+		Assert.Equal("OK", items[0].m_textBtn.text);
+		Click(notices + "/$EventPopupScrollItemV(Clone)/btn_buy");
+		Assert.Null(Find("$EventPopupFrame(Clone)"));
 	}
 
 	static string MonthTab
