@@ -458,13 +458,21 @@ public class ShopsTests : IDisposable
 		Assert.Null(Find("LevelAwardWnd(Clone)/LevelAward/UpgradeAwardView/award1/Btn_get"));
 	}
 
-	[Fact]
-	public void GoldFingerOpensFromItsAchievementTakesTheRowsCrystalsAndGivesGold()
+	/// <summary>
+	/// The gold finger, opened from its achievement ("Golden touch") in the signed-in town.
+	/// </summary>
+	static void OpenGoldFinger()
 	{
 		SignedInTown();
 		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
 		Open("AwardCenterWnd(Clone)/PanelFrame/btn_Mission", eUI.MISSION_REWARD);
 		Click("MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/ButtonGoto20201");
+	}
+
+	[Fact]
+	public void GoldFingerOpensFromItsAchievementTakesTheRowsCrystalsAndGivesGold()
+	{
+		OpenGoldFinger();
 		Until(() => Find("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum") != null);
 		Assert.Equal("10", Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum"));
 		Click("GoldFingerPanel(Clone)/Frame/ButtonUse");
@@ -480,10 +488,7 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void GoldFingersTypedCountIsHeldToTenAndToTheTradesLeft()
 	{
-		SignedInTown();
-		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
-		Open("AwardCenterWnd(Clone)/PanelFrame/btn_Mission", eUI.MISSION_REWARD);
-		Click("MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/ButtonGoto20201");
+		OpenGoldFinger();
 		Click("GoldFingerPanel(Clone)/Frame/ButtonUseContinue");
 		string[] answers = { "Up to 10 at a time.", "You cannot trade that many times today.", null };
 		string[] typed = { "12", "7", "3" };
