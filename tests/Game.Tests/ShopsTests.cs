@@ -386,14 +386,29 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
-	public void OutfitDrawShortOfCrystalsIsRefusedWithTheGamesMessage()
+	public void GachaMenusOutfitButtonLeadsToDrawsThatFollowEachOtherUntilTheTenIsShortOfCrystals()
 	{
 		Town();
-		OpenAvatarDraws();
+		Open("$TownUi/MainCity/right/Btn_gacha", eUI.SELECT_GACHA);
+		Open("LotteryPanel(Clone)/Btn_avatar", eUI.GACHA_AVATAR);
+		for (uint cash = 250; cash >= 200; cash -= 50)
+		{
+			Click(AvatarBanner + "BTN_PickOne");
+			Until(() => Find("$AvatarGachaActionWnd/slider") != null);
+			int drawn = sdGameLevel.instance.m_resultItems[0].ID;
+			int had = Singleton<sdGameItemMgr>.Instance.m_MyItemDB.Count;
+			PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
+			Until(() => Find("$AvatarGachaActionWnd/btn_close") != null);
+			Assert.Equal(sdConfDataMgr.Instance().GetItemById(drawn).ShowName, Text("$AvatarGachaActionWnd/title/Label_name"));
+			Click("$AvatarGachaActionWnd/btn_close");
+			Until(() => Singleton<sdGameItemMgr>.Instance.m_MyItemDB.Count == had + 1 && Singleton<sdGameItemMgr>.Instance.GetItemByTid(drawn) != null);
+			Until(() => Find(AvatarBanner + "BTN_PickOne") != null);
+			Assert.Equal(cash, Role.NonCash);
+		}
 		Click(AvatarBanner + "BTN_PickTen");
 		Until(() => Find("msgBoxPrefab(Clone)") != null);
 		Assert.Equal("Not enough crystals. Recharge now?", MsgBox);
-		Assert.Equal(300u, Role.NonCash);
+		Assert.Equal(200u, Role.NonCash);
 		Assert.Null(Find("$AvatarGachaActionWnd"));
 	}
 
@@ -443,13 +458,21 @@ public class ShopsTests : IDisposable
 		Assert.Null(Find("LevelAwardWnd(Clone)/LevelAward/UpgradeAwardView/award1/Btn_get"));
 	}
 
-	[Fact]
-	public void GoldFingerOpensFromItsAchievementTakesTheRowsCrystalsAndGivesGold()
+	/// <summary>
+	/// The gold finger, opened from its achievement ("Golden touch") in the signed-in town.
+	/// </summary>
+	static void OpenGoldFinger()
 	{
 		SignedInTown();
 		Open("$TownUi/MainCity/topbtns/Btn_awardcenter", eUI.AWARD_CENTER);
 		Open("AwardCenterWnd(Clone)/PanelFrame/btn_Mission", eUI.MISSION_REWARD);
 		Click("MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/ButtonGoto20201");
+	}
+
+	[Fact]
+	public void GoldFingerOpensFromItsAchievementTakesTheRowsCrystalsAndGivesGold()
+	{
+		OpenGoldFinger();
 		Until(() => Find("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum") != null);
 		Assert.Equal("10", Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum"));
 		Click("GoldFingerPanel(Clone)/Frame/ButtonUse");
@@ -459,6 +482,29 @@ public class ShopsTests : IDisposable
 		Until(() => Find("GoldFingerPanel(Clone)/Frame/MsgList/ItemRoot/Item_0") != null);
 		Assert.Equal(gained.ToString(), Text("GoldFingerPanel(Clone)/Frame/MsgList/ItemRoot/Item_0/CoinNum"));
 		Until(() => Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum") == "20");
+		Singleton<GoldFingerPanel>.Instance.ClosePanel();
+	}
+
+	[Fact]
+	public void GoldFingersTypedCountIsHeldToTenAndToTheTradesLeft()
+	{
+		OpenGoldFinger();
+		Click("GoldFingerPanel(Clone)/Frame/ButtonUseContinue");
+		string[] answers = { "Up to 10 at a time.", "You cannot trade that many times today.", null };
+		string[] typed = { "12", "7", "3" };
+		for (int i = 0; i < typed.Length; i++)
+		{
+			Find("GoldFingerPanel(Clone)/Frame/Page/Continue/CountInput").GetComponent<UIInput>().value = typed[i];
+			Frames(0.5f);
+			if (answers[i] != null)
+			{
+				Assert.Equal(answers[i], MsgBox);
+				Click("msgBoxPrefab(Clone)/bg/msg_ok");
+			}
+		}
+		Assert.Equal("60", Text("GoldFingerPanel(Clone)/Frame/Page/ExchangeInfo/GemNum"));
+		Click("GoldFingerPanel(Clone)/Frame/ButtonConfirm");
+		Until(() => Role.NonCash == 240);
 		Singleton<GoldFingerPanel>.Instance.ClosePanel();
 	}
 
@@ -478,12 +524,40 @@ public class ShopsTests : IDisposable
 		Click(buy);
 		AnswerGuest("msg_ok");
 		Until(() => MsgBox == "The payment did not go through.");
-		Assert.Null(Find("$EventPopupFrame(Clone)"));
+		Assert.Null(Find("$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)"));
 		Assert.False(UIPopupWWWManager.Instance.IsSendBuyRequest);
 		Frames(0.5f);
 		Assert.Equal(200u, Role.NonCash);
 		Assert.Equal(0u, Role.Cash);
 		Assert.Equal(10, Singleton<sdGameItemMgr>.Instance.GetItemCount(7001));
+	}
+
+	[Fact]
+	public void PackagesAreFollowedByTwoEventsSideBySideThatOpenTheirEventAndTwoNoticesOneAboveTheOther()
+	{
+		Town();
+		ClickBanner(0);
+		for (int i = 0; i < 2; i++)
+		{
+			Until(() => Find("$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)/Items/$EventPopupItem(Clone)") != null);
+			Click("$EventPopupFrame(Clone)/btn_Close");
+		}
+		string events = "$EventPopupFrame(Clone)/Content/$EventPopupScrollH(Clone)/Items";
+		Until(() => Find(events) != null && Find(events).transform.childCount == 2);
+		EventPopupScrollItem[] items = Find(events).GetComponentsInChildren<EventPopupScrollItem>();
+		Assert.True(items[0].transform.localPosition.x < items[1].transform.localPosition.x);
+		Assert.Equal("Go", items[1].m_textBtn.text);
+		Assert.True(UICamera.Click(items[1].m_Button.gameObject));
+		Until(() => UIMgr.Get_LastUI_type() == eUI.EVENT);
+		Assert.True(Singleton<ActivityOnline>.Instance.IsOpenEvent2);
+
+		string notices = "$EventPopupFrame(Clone)/Content/$EventPopupScrollV(Clone)/Items";
+		Until(() => Find(notices) != null && Find(notices).transform.childCount == 2);
+		items = Find(notices).GetComponentsInChildren<EventPopupScrollItem>();
+		Assert.True(items[0].transform.localPosition.y > items[1].transform.localPosition.y);
+		Assert.Equal("OK", items[0].m_textBtn.text);
+		Click(notices + "/$EventPopupScrollItemV(Clone)/btn_buy");
+		Assert.Null(Find("$EventPopupFrame(Clone)"));
 	}
 
 	static string MonthTab
@@ -576,6 +650,30 @@ public class ShopsTests : IDisposable
 		Frames(0.5f);
 		Assert.Equal(potions + 7, Singleton<sdGameItemMgr>.Instance.GetItemCount(7002));
 		Singleton<MonthCardPanel>.Instance.ClosePanel();
+	}
+
+	[Fact]
+	public void TownBecomingVisibleGetsTheServersFantasyBoxesEachAtAFreePlaceOfTheTable()
+	{
+		Town();
+		sdLevelLoading.UnactiveLoadingUI();
+		Dictionary<string, string> boxes = new Dictionary<string, string>();
+		Until(() =>
+		{
+			foreach (Transform box in GameObject.Find("@GameLevel/FantasyCube").GetComponentsInChildren<Transform>())
+			{
+				if (box.FindChild("Name") != null)
+				{
+					Assert.Equal(sdConfDataMgr.Instance().GetFantasyCubePosition(int.Parse(box.name.Substring("FantasyCube_".Length))), box.localPosition);
+					boxes[box.name] = box.FindChild("Name").GetComponent<TextMesh>().text;
+				}
+			}
+			return boxes.Count == 5;
+		});
+		Assert.False(boxes.ContainsKey("FantasyCube_0"));
+		List<string> names = new List<string>(boxes.Values);
+		names.Sort();
+		Assert.Equal(new string[] { "Bronze Box", "Bronze Box", "Gold Box", "Silver Box", "Silver Box" }, names);
 	}
 
 	[Fact]
