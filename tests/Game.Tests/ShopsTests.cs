@@ -547,9 +547,9 @@ public class ShopsTests : IDisposable
 		EventPopupScrollItem[] items = Find(events).GetComponentsInChildren<EventPopupScrollItem>();
 		Assert.True(items[0].transform.localPosition.x < items[1].transform.localPosition.x);
 		Assert.Equal("Go", items[1].m_textBtn.text);
-		Assert.True(UICamera.Click(items[1].m_Button.gameObject));
-		Until(() => UIMgr.Get_LastUI_type() == eUI.EVENT);
-		Assert.True(Singleton<ActivityOnline>.Instance.IsOpenEvent2);
+		Assert.True(UICamera.Click(items[0].m_Button.gameObject));
+		Until(() => UIMgr.Get_LastUI_type() == eUI.EVENT && Text("ActivityOnline(Clone)/Sprite_middle_bg/title_bg/Label_title") == "Launch event");
+		Assert.True(Singleton<ActivityOnline>.Instance.IsOpenEvent);
 
 		string notices = "$EventPopupFrame(Clone)/Content/$EventPopupScrollV(Clone)/Items";
 		Until(() => Find(notices) != null && Find(notices).transform.childCount == 2);
