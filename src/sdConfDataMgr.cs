@@ -879,6 +879,10 @@ public partial class sdConfDataMgr
 	public Hashtable m_randomQuestCostDB = new Hashtable();
 	public Hashtable m_MonsterSkillInfo = new Hashtable();
 	public sdHashtable PetProperty = new sdHashtable();
+	/// <summary>
+	/// Each job's skills (the common ones, job 0, in every job's) by their template, the skill
+	/// table's uid: a mirrored role's skill id is its template times 100 plus its level.
+	/// </summary>
 	public Dictionary<int, sdHashtable> m_vecJobSkillInfo = new Dictionary<int, sdHashtable>();
 	public Dictionary<int, eyeScenario.STRUCT_SCENARIO_BUNDLE> m_dicScenario = new Dictionary<int, eyeScenario.STRUCT_SCENARIO_BUNDLE>();
 	public Dictionary<int, Dictionary<string, eyePetScript.STR_SCIRPT_DATA>> m_dicPetScript = new Dictionary<int, Dictionary<string, eyePetScript.STR_SCIRPT_DATA>>();
@@ -997,11 +1001,13 @@ public partial class sdConfDataMgr
 			else
 				m_Buff[entry.Key] = entry.Value;
 			sdSkillProperty skill = entry.Value as sdSkillProperty;
-			if (db == m_SkillDB && skill != null)
+			for (int job = 0; db == m_SkillDB && skill != null && job < (int)HeaderProto.ERoleJob.ROLE_JOB_Max; ++job)
 			{
-				if (!m_vecJobSkillInfo.ContainsKey(skill.byJob))
-					m_vecJobSkillInfo[skill.byJob] = new sdHashtable();
-				m_vecJobSkillInfo[skill.byJob][skill.dwTemplateID] = skill;
+				if (skill.byJob != 0 && skill.byJob != job)
+					continue;
+				if (!m_vecJobSkillInfo.ContainsKey(job))
+					m_vecJobSkillInfo[job] = new sdHashtable();
+				m_vecJobSkillInfo[job][skill.uid] = skill;
 			}
 		}
 	}

@@ -11,6 +11,8 @@ public class sdGameActor : sdActorInterface
 {
 	protected ulong mDBID = 0;
 
+	protected int mJob = 0;
+
 	public Vector3 _moveVector = Vector3.zero;
 
 	protected Vector3 mFaceDirection = Vector3.forward;
@@ -90,7 +92,7 @@ public class sdGameActor : sdActorInterface
 
 	public int Job
 	{
-		get { return Property == null ? 0 : Property.Job; }
+		get { return Property == null ? mJob : Property.Job; }
 	}
 
 	public int BaseJob

@@ -17,8 +17,6 @@ public class sdGameActor_Impl : sdGameActor
 
 	public int needLoadCount = 0;
 
-	protected int mJob = 0;
-
 	protected ulong mGuildID = 0;
 
 	protected int mVipLevel = 0;

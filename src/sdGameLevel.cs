@@ -135,8 +135,9 @@ public class sdGameLevel : MonoBehaviour
 	/// The login levels have no birth point, camera, touch input or level loading view; the town
 	/// levels drop the fight HUD and result window (a stage's, or the HUD the guide shows on entering)
 	/// and bring up the town UI (with the level-up the stage gave), and a stage or a party dungeon
-	/// drops the town UI for the fight HUD, so the next town level loads it anew and its start opens
-	/// what the fight's result chose; a party dungeon played live (PVE) starts its members' revives.
+	/// drops the town UI for the fight HUD at once (so its HomeUI does not prune the windows just
+	/// hidden), so the next town level loads it anew and its start opens what the fight's result
+	/// chose; a party dungeon played live (PVE) starts its members' revives.
 	/// </summary>
 	protected virtual void Start()
 	{
@@ -178,7 +179,7 @@ public class sdGameLevel : MonoBehaviour
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
 			{
-				UnityEngine.Object.Destroy(Singleton<sdUICharacter>.Instance.GetTownUI());
+				UnityEngine.Object.DestroyImmediate(Singleton<sdUICharacter>.Instance.GetTownUI());
 				sdTownTopUI.ThisComponent().Hide();
 			}
 			Singleton<sdUICharacter>.Instance.ShowFightUi();

@@ -155,8 +155,9 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// A role as the others see it: the stats its own session is given, under the same names, and
-	/// its records in the modes.
+	/// A role as the others see it: the stats its own session is given, under the same names, its
+	/// score, the active skills its session is given (each its template, the skill table's uid,
+	/// times 100 plus its level) and its records in the modes.
 	/// </summary>
 	HeaderProto.SRoleRsServerInfo RoleServerInfo(HeaderProto.SRoleInfo role)
 	{
@@ -173,15 +174,40 @@ public partial class GameSession
 		info.m_BaseInfo.m_SkinColor = role.m_SkinColor;
 		info.m_BaseInfo.m_HairStyle = role.m_HairStyle;
 		info.m_BaseInfo.m_FaceType = role.m_FaceType;
-		info.m_BaseInfo.m_Attack = (uint)pro.m_TotalAttack;
+		info.m_BaseInfo.m_Attack = (uint)Score(pro);
 		lock (Social.m_Lock)
 		{
 			info.m_BaseInfo.m_IsOnline = (byte)(Social.FindOnline(role.m_DBRoleId) != null ? 1 : 0);
+		}
+		foreach (Dictionary<string, string> skill in Table("skill").Values)
+		{
+			int job = Int(skill, "byJob");
+			if ((job == 0 || job == role.m_BaseJob) && Int(skill, "byIsPassive") == 0 && Int(skill, "nLearnLevel") <= role.m_Level)
+			{
+				info.m_Skills.m_SkillsInfo[info.m_Skills.m_Count++] = new HeaderProto.SSkillInfo() { m_SkillID = (ushort)(Int(skill, "uid") * 100 + Int(skill, "byLevel")) };
+			}
 		}
 		PartyPvpRole modes = PartyPvp.Role(role.m_DBRoleId);
 		info.m_ChaosRank.m_TotalKill = modes.m_ChaosKill;
 		info.m_ChaosRank.m_CombolKill = modes.m_ChaosCombo;
 		return info;
+	}
+
+	/// <summary>
+	/// A role's score as its own client shows it: its stats by the weights of the score table, in
+	/// ten-thousandths.
+	/// </summary>
+	static int Score(CliProto.SC_SELF_BASE_PRO pro)
+	{
+		long score = 0;
+		foreach (Dictionary<string, string> weights in Table("score").Values)
+		{
+			foreach (KeyValuePair<string, string> weight in weights)
+			{
+				score += Convert.ToInt64(typeof(CliProto.SC_SELF_BASE_PRO).GetField("m_" + weight.Key).GetValue(pro)) * int.Parse(weight.Value);
+			}
+		}
+		return (int)(score / 10000);
 	}
 
 	/// <summary>
@@ -593,6 +619,10 @@ public partial class GameSession
 		}
 	}
 
+	/// <summary>
+	/// The tries left that the activity cards count: the chaos battle's, the world heroes' fights,
+	/// and the fantasy tower's one climb until its last floor is passed.
+	/// </summary>
 	void OnActivityTimes()
 	{
 		CliProto.SC_ACTIVITY_TIMES_INFO_ACK ack = new CliProto.SC_ACTIVITY_TIMES_INFO_ACK();
@@ -603,6 +633,7 @@ public partial class GameSession
 			ack.m_Chaos.m_Buys = role.m_ChaosBuys;
 			ack.m_SkyRank.m_AvailableTimes = HeaderProto.MAX_SKY_WAR_COUNT + role.m_SkyBuys - role.m_SkyWars;
 			ack.m_SkyRank.m_Buys = role.m_SkyBuys;
+			ack.m_FMTower.m_AvailableTimes = role.m_TowerID >= PartyPvpState.TowerFloors && role.m_TowerPassed != 0 ? 0 : 1;
 		}
 		Send(ack);
 	}

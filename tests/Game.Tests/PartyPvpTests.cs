@@ -234,6 +234,8 @@ public class PartyPvpTests
 		Assert.False(Find(cards + "actcard_pvp/canplay2") != null);
 		Assert.Equal("Your level is too low for this mode.", MsgLine());
 		Until(() => Text(cards + "actcard_dead_or_alive/canplay2") == "3/3");
+		Assert.Equal("1/1", Text(cards + "actcard_fm_tower/canplay2"));
+		Assert.Equal("Fantasy Tower", EyeLocale.GetLocalText("3150"));
 
 		ActCenterItem chaos = sdConfDataMgr.Instance().m_actCenterDB.Find(item => item.iActID == (int)enumActID.ACTID_CHAOS);
 		DateTime today = sdConfDataMgr.Instance().ConvertServerTimeToClientTime((double)(Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime));
@@ -320,7 +322,9 @@ public class PartyPvpTests
 			string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
 			Until(() => Find(lobby + "teamer1/info/name") != null);
 			Assert.Equal(hero.Name, Text(lobby + "teamer1/info/name"));
-			Assert.Equal(2, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+			CliProto.SC_TEAM_BROADCAST_NTF joined = host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>();
+			Assert.Equal(2, joined.m_Count);
+			Assert.Equal(Text(lobby + "teamer1/info/score"), joined.m_Teams[1].m_Role.m_BaseInfo.m_Attack.ToString());
 			Click(lobby + "btn_ready");
 			CliProto.SC_TEAM_READYSTATUS_NTF ready = host.Wait<CliProto.SC_TEAM_READYSTATUS_NTF>();
 			Assert.Equal(hero.DBID, ready.m_RoleID);
@@ -459,22 +463,83 @@ public class PartyPvpTests
 		Until(() => Find(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill") != null);
 		Click(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill");
 		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill2/label_name") != null);
-		Click(Ui + "FmTowerKillWnd(Clone)/kill1/btnKill");
-		sdFmTowerManager tower = Singleton<sdFmTowerManager>.Instance;
-		Until(() => tower.m_pvpRival != null && tower.m_eCountDownType == eCountDownType.eCDT_pvpReady);
-		Assert.Equal("$SealTower_1F", Application.loadedLevelName);
-		Assert.Equal(sdGameLevel.LevelType.FmTower, sdGameLevel.instance.levelType);
-		Assert.Equal(1, Modes(hero).m_TowerBattleType);
-		Assert.Equal(tower.m_listFmKiller[1].m_BaseInfo.m_DBID, tower.m_pvpRival.DBID);
-		Until(() => tower.m_eCountDownType == eCountDownType.eCDT_pvp);
-		Click(Ui + "FightUi/Btn_auto");
-		UnityTests.Run(15f);
-		Until(() => Modes(hero).m_TowerID == 4);
-		Assert.Equal(PartyPvpState.TowerWinStars, Modes(hero).m_TowerStars);
-		Until(() => Find(Ui + "JiesuanWnd(Clone)/LB_star") != null);
-		Assert.Equal(PartyPvpState.TowerWinStars.ToString(), Text(Ui + "JiesuanWnd(Clone)/LB_star"));
-		Click(Ui + "JiesuanWnd(Clone)/Btn1");
-		Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "FmTowerWnd(Clone)/lbNowLevel") != null && Text(Ui + "FmTowerWnd(Clone)/lbNowLevel") == "Floor 4");
+		Transform camera = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
+		List<GameObject> fillers = new List<GameObject>();
+		while (camera.childCount < 20)
+		{
+			fillers.Add(new GameObject("filler"));
+			fillers[fillers.Count - 1].transform.parent = camera;
+		}
+		try
+		{
+			Click(Ui + "FmTowerKillWnd(Clone)/kill1/btnKill");
+			sdFmTowerManager tower = Singleton<sdFmTowerManager>.Instance;
+			Until(() => tower.m_pvpRival != null && tower.m_eCountDownType == eCountDownType.eCDT_pvpReady);
+			Assert.Equal("$SealTower_1F", Application.loadedLevelName);
+			Assert.Equal(sdGameLevel.LevelType.FmTower, sdGameLevel.instance.levelType);
+			Assert.Equal(1, Modes(hero).m_TowerBattleType);
+			Assert.Equal(tower.m_listFmKiller[1].m_BaseInfo.m_DBID, tower.m_pvpRival.DBID);
+			Assert.NotNull(tower.m_pvpRival.skillTree.getSkill(1002));
+			Until(() => tower.m_eCountDownType == eCountDownType.eCDT_pvp);
+			Click(Ui + "FightUi/Btn_auto");
+			UnityTests.Run(3f);
+			Assert.NotEqual(0, tower.m_pvpRival.castDamage);
+			tower.m_pvpRival.AddHP(1 - tower.m_pvpRival.GetCurrentHP());
+			Until(() => Modes(hero).m_TowerID == 4);
+			Assert.Equal(PartyPvpState.TowerWinStars, Modes(hero).m_TowerStars);
+			Until(() => Find(Ui + "JiesuanWnd(Clone)/LB_star") != null);
+			Assert.Equal(PartyPvpState.TowerWinStars.ToString(), Text(Ui + "JiesuanWnd(Clone)/LB_star"));
+			Click(Ui + "JiesuanWnd(Clone)/Btn1");
+			Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "FmTowerWnd(Clone)/lbNowLevel") != null && Text(Ui + "FmTowerWnd(Clone)/lbNowLevel") == "Floor 4");
+			UnityTests.Run(1f);
+			Assert.NotNull(Find(Ui + "FmTowerWnd(Clone)"));
+		}
+		finally
+		{
+			fillers.ForEach(Object.Destroy);
+		}
+	}
+
+	[Fact]
+	public void TowerShopSellsItsGoodsAndTheServerRefusesWhatTheRoleCannotPay()
+	{
+		sdMainChar hero = Town();
+		PvpCard("actcard_fm_tower");
+		Until(() => Find(Ui + "FmTowerWnd(Clone)/btnShop") != null);
+		Click(Ui + "FmTowerWnd(Clone)/btnShop");
+		string goods = Ui + "FmTowerShopWnd(Clone)/panel_items/";
+		Until(() => Find(goods + "item2/Button_buy") != null);
+		Assert.Equal("9000", Text(goods + "item2/Label_money"));
+		GameSession.RoleItems purse = Purse(hero);
+		purse.m_Money = 5000;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 10000;
+		Click(goods + "item2/Button_buy");
+		Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text == "Not enough gold.");
+		Assert.Equal(5000u, purse.m_Money);
+		Click(goods + "item0/Button_buy");
+		Until(() => purse.m_Money == 4000);
+		Until(() => Find(Ui + "GetItemTips(Clone)/items/Item_0/ItemName") != null);
+		Assert.Equal("Enhance Stone", Text(Ui + "GetItemTips(Clone)/items/Item_0/ItemName"));
+	}
+
+	[Fact]
+	public void TowerAndChaosDescriptionsOpenAndClose()
+	{
+		Town();
+		PvpCard("actcard_fm_tower");
+		Until(() => Find(Ui + "FmTowerWnd(Clone)/btnDesc") != null);
+		Click(Ui + "FmTowerWnd(Clone)/btnDesc");
+		Assert.StartsWith(EyeLocale.GetLocalText("3311"), Text(Ui + "FmTowerDescWnd(Clone)/Scroll View/Label_desc"));
+		Click(Ui + "FmTowerDescWnd(Clone)/fmDescClose");
+		Assert.Null(Find(Ui + "FmTowerDescWnd(Clone)"));
+
+		UIMgr.Hide_all();
+		PvpCard("actcard_dead_or_alive");
+		Until(() => Find(Ui + "ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonDesc") != null);
+		Click(Ui + "ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonDesc");
+		Assert.StartsWith(EyeLocale.GetLocalText("6116"), Text(Ui + "ChaosDescWnd(Clone)/Sprite_bg/dragpanel/Label_info"));
+		Click(Ui + "ChaosDescWnd(Clone)/ButtonConfirm");
+		Until(() => Find(Ui + "ChaosDescWnd(Clone)") == null);
 	}
 
 	/// <summary>
@@ -827,6 +892,7 @@ public class PartyPvpTests
 			Assert.Equal("300", meter.itemList[0].dmgNum.text);
 			Assert.Equal(0.75f, meter.itemList[0].dmgPic.fillAmount, 3);
 			Assert.Equal(1f, meter.itemList[0].dmgPic.fillAmount + meter.itemList[1].dmgPic.fillAmount, 3);
+			Assert.Equal("job1_s", meter.itemList[1].icon.spriteName);
 			Assert.False(meter.itemList[2].gameObject.activeSelf);
 		}
 	}
