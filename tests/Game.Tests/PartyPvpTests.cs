@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -516,10 +517,11 @@ public class PartyPvpTests
 		Click(goods + "item2/Button_buy");
 		Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text == "Not enough gold.");
 		Assert.Equal(5000u, purse.m_Money);
+		Func<long> stones = () => purse.m_Items.FindAll(i => i.m_Item.m_TID == 7001).ConvertAll(i => (long)i.m_Item.m_CT).Sum();
+		long before = stones();
 		Click(goods + "item0/Button_buy");
 		Until(() => purse.m_Money == 4000);
-		Until(() => Find(Ui + "GetItemTips(Clone)/items/Item_0/ItemName") != null);
-		Assert.Equal("Enhance Stone", Text(Ui + "GetItemTips(Clone)/items/Item_0/ItemName"));
+		Assert.Equal(before + 3, stones());
 	}
 
 	[Fact]
