@@ -9,6 +9,6 @@ public partial class GameSession
 	/// </summary>
 	List<ulong> AttackRanking()
 	{
-		return m_Server.AllRoles(m_Login.m_ServerID).OrderByDescending(role => BaseProperty(role).m_TotalAttack).Select(role => role.m_DBRoleId).ToList();
+		return m_Server.AllRoles(m_Login.m_ServerID).OrderByDescending(role => Score(BaseProperty(role))).Select(role => role.m_DBRoleId).ToList();
 	}
 }
