@@ -20,6 +20,7 @@ public static class Scenes
 		{ "$tfb1", new string[][] { new string[] { "Scenes/$tfb1/@GameLevel" }, new string[] { "Scenes/$tfb1/@BirthPoint" }, new string[] { "Scenes/$tfb1/@MainCamera" } } },
 		{ "$Abattoir_1", new string[][] { new string[] { "Scenes/$Abattoir_1/@GameLevel" }, new string[] { "Scenes/$Abattoir_1/@BirthPoint" }, new string[] { "Scenes/$Abattoir_1/@MainCamera" } } },
 		{ "$SealTower_1F", new string[][] { new string[] { "Scenes/$SealTower_1F/@GameLevel" }, new string[] { "Scenes/$SealTower_1F/@BirthPoint" }, new string[] { "Scenes/$SealTower_1F/@MainCamera" } } },
+		{ "$WorldBoss_1", new string[][] { new string[] { "Scenes/$WorldBoss_1/@GameLevel" }, new string[] { "Scenes/$WorldBoss_1/@BirthPoint" }, new string[] { "Scenes/$WorldBoss_1/@MainCamera" } } },
 	};
 
 	public static int Load(string name)

@@ -685,19 +685,66 @@ public partial class HeaderProto
 		return stSWorldBossInfo;
 	}
 
+	public class SWBBulletScreen : CMessage
+	{
+		public byte[] m_RoleName = new byte[ROLE_NAME_LEN];
+		public int m_Damage;
+	}
+
+	public static int EncodeSWBBulletScreen(CMessage msg, ref CNetData poNetData)
+	{
+		SWBBulletScreen stSWBBulletScreen = (SWBBulletScreen)msg;
+		if (poNetData.AddString(stSWBBulletScreen.m_RoleName) == -1)
+			return -1;
+		if (poNetData.Add(stSWBBulletScreen.m_Damage) == -1)
+			return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSWBBulletScreen(ref CNetData poNetData)
+	{
+		SWBBulletScreen stSWBBulletScreen = new SWBBulletScreen();
+		if (poNetData.DelString(ref stSWBBulletScreen.m_RoleName) == -1)
+			return null;
+		if (poNetData.Del(ref stSWBBulletScreen.m_Damage) == -1)
+			return null;
+		return stSWBBulletScreen;
+	}
+
 	public class SWBBulletScreens : CMessage
 	{
+		public int m_Count;
+		public SWBBulletScreen[] m_Items = new SWBBulletScreen[MAX_WB_BULLET_SCREEN_COUNT];
 	}
 
 	public static int EncodeSWBBulletScreens(CMessage msg, ref CNetData poNetData)
 	{
 		SWBBulletScreens stSWBBulletScreens = (SWBBulletScreens)msg;
+		if (poNetData.Add(stSWBBulletScreens.m_Count) == -1)
+			return -1;
+		if (stSWBBulletScreens.m_Count > MAX_WB_BULLET_SCREEN_COUNT || stSWBBulletScreens.m_Count < 0)
+			return -1;
+		for (int i = 0; i < stSWBBulletScreens.m_Count; i++)
+		{
+			if (EncodeSWBBulletScreen(stSWBBulletScreens.m_Items[i], ref poNetData) == -1)
+				return -1;
+		}
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodeSWBBulletScreens(ref CNetData poNetData)
 	{
 		SWBBulletScreens stSWBBulletScreens = new SWBBulletScreens();
+		if (poNetData.Del(ref stSWBBulletScreens.m_Count) == -1)
+			return null;
+		if (stSWBBulletScreens.m_Count > MAX_WB_BULLET_SCREEN_COUNT || stSWBBulletScreens.m_Count < 0)
+			return null;
+		for (int i = 0; i < stSWBBulletScreens.m_Count; i++)
+		{
+			stSWBBulletScreens.m_Items[i] = (SWBBulletScreen)DecodeSWBBulletScreen(ref poNetData);
+			if (stSWBBulletScreens.m_Items[i] == null)
+				return null;
+		}
 		return stSWBBulletScreens;
 	}
 

@@ -145,10 +145,16 @@ public class sdTuiTuLogic : MonoBehaviour
 	/// <summary>
 	/// The main character has fallen: the stage is lost, the server is told and the result window
 	/// shows what to improve, with the way back to the world map. In a party dungeon the server
-	/// tells the party instead and offers the revive.
+	/// tells the party instead and offers the revive; a world boss fight ends with the damage dealt.
 	/// </summary>
 	public void ShowFightFail()
 	{
+		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldBoss)
+		{
+			Singleton<sdActGameMgr>.Instance.m_EBossJiesuanType = EBossJiesuanType.EBJ_WB_MAN_DEAD;
+			sdActGameMsg.Send_CS_WB_RESULT_REQ(1);
+			return;
+		}
 		SendResult(1);
 		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVE)
 		{

@@ -79,6 +79,7 @@ public class sdUIWorldBossBullet : MonoBehaviour
                     if (fTime >= 20.0f)
                     {
                         fTime = 0.0f;
+                        sdActGameMsg.Send_CS_WB_BULLET_SCREEN_REQ();
                     }
 
                     fTime += Time.unscaledDeltaTime;

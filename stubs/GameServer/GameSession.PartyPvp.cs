@@ -27,6 +27,9 @@ public class PartyPvpRole
 	public List<ulong> m_TowerRivals = new List<ulong>();
 	public int m_Likes;
 	public int m_FirstMeets;
+	public int m_WorldBossFights;
+	public int m_WorldBossDamage;
+	public bool m_WorldBossIn;
 }
 
 /// <summary>
@@ -107,6 +110,16 @@ public class PartyPvpState
 	/// The world boss every town is told of: none (template 0, waiting) until one is set.
 	/// </summary>
 	public HeaderProto.SWorldBossInfo m_WorldBoss = new HeaderProto.SWorldBossInfo();
+	public List<HeaderProto.SWBBulletScreen> m_WorldBossBullets = new List<HeaderProto.SWBBulletScreen>();
+
+	/// <summary>
+	/// The world boss of the first template is up, for the roles to enter.
+	/// </summary>
+	public PartyPvpState()
+	{
+		m_WorldBoss.m_WBTmpId = GameSession.WorldBossTemplate;
+		m_WorldBoss.m_Status = (byte)eBoss.BS_On;
+	}
 
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
@@ -603,6 +616,7 @@ public partial class GameSession
 			ack.m_Chaos.m_Buys = role.m_ChaosBuys;
 			ack.m_SkyRank.m_AvailableTimes = HeaderProto.MAX_SKY_WAR_COUNT + role.m_SkyBuys - role.m_SkyWars;
 			ack.m_SkyRank.m_Buys = role.m_SkyBuys;
+			ack.m_WorldBoss.m_AvailableTimes = WorldBossTimes() - role.m_WorldBossFights;
 		}
 		Send(ack);
 	}

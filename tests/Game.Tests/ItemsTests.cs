@@ -41,9 +41,9 @@ public class ItemsTests : IDisposable
 
 	/// <summary>
 	/// A new role, given what NewRole.txt gives and then the lines asked for, enters the town on a
-	/// game server of its own.
+	/// game server of its own, which it gives back.
 	/// </summary>
-	internal static void Town(params string[] newRole)
+	internal static GameServer Town(params string[] newRole)
 	{
 		List<string> lines = new List<string>(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "NewRole.txt")));
 		lines.AddRange(newRole);
@@ -79,6 +79,7 @@ public class ItemsTests : IDisposable
 		Assert.True(UICamera.Click(Find("SelectRole/SelectRoleWnd/bt_Enter")));
 		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
 		Wait(0.5f);
+		return server;
 	}
 
 	static void Leave()
