@@ -656,7 +656,7 @@ public class PartyPvpTests
 	public void WorldBossCommentsRunInTheLanesWhileTheBossIsOn()
 	{
 		Town();
-		sdUIWorldBossBullet bullet = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/WorldBossBullet")).GetComponent<sdUIWorldBossBullet>();
+		sdUIWorldBossBullet bullet = Object.Instantiate((GameObject)Resources.Load("UI/UIPrefab/ActGame/$ActPrefab/WorldBossWnd")).GetComponentInChildren<sdUIWorldBossBullet>();
 		sdActGameMgr boss = Singleton<sdActGameMgr>.Instance;
 		boss.m_listWBBullet.Clear();
 		bullet.ForTest();
@@ -680,7 +680,7 @@ public class PartyPvpTests
 		{
 			boss.BossInfo.m_Status = 0;
 			boss.m_listWBBullet.Clear();
-			Object.Destroy(bullet.gameObject);
+			Object.Destroy(bullet.transform.parent.gameObject);
 		}
 	}
 

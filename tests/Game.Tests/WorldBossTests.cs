@@ -19,8 +19,9 @@ public class WorldBossTests : IDisposable
 	public void Dispose()
 	{
 		UIMgr.Hide_all();
-		Singleton<sdActGameMgr>.Instance.m_listWBBullet.Clear();
 		LoginTests.SignOut();
+		Singleton<sdActGameMgr>.Instance.m_listWBBullet.Clear();
+		Singleton<sdActGameMgr>.Instance.BossInfo = new HeaderProto.SWorldBossInfo();
 	}
 
 	static void Town(params string[] newRole)
@@ -93,5 +94,60 @@ public class WorldBossTests : IDisposable
 		LoginTests.Until(() => ItemsTests.Text(Wnd + "lbState") == "The boss is not up.");
 		ItemsTests.Click(Wnd + "btnEnter");
 		Assert.Equal("This mode is not open today.", MsgLine());
+	}
+
+	[Fact]
+	public void WonFightRecordsItsDamageWhichTheBarrageRunsLowestInTheLanesHighestBig()
+	{
+		Town("level 2");
+		OpenCard();
+		Fight(true);
+		Assert.Equal(500, Role().m_WorldBossDamage);
+		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		LoginTests.Until(() => GameObject.Find(Ui + "$TownUi/MainCity/head") != null);
+
+		using (Bot bot = new Bot(s_server))
+		{
+			CliProto.CS_WB_RESULT_REQ result = new CliProto.CS_WB_RESULT_REQ();
+			result.m_Damage = 900;
+			bot.Send(new CliProto.CS_WB_ENTER_REQ());
+			Assert.Equal(0, bot.Wait<CliProto.SC_WB_ENTER_ACK>().m_Result);
+			bot.Send(result);
+			bot.Wait<CliProto.SC_WB_RESULT_ACK>();
+			bot.Send(new CliProto.CS_WB_BULLET_SCREEN_REQ());
+			HeaderProto.SWBBulletScreens seen = bot.Wait<CliProto.SC_WB_BULLET_SCREEN_ACK>().m_Info;
+			Assert.Equal(2, seen.m_Count);
+			Assert.Equal(500, seen.m_Items[0].m_Damage);
+			Assert.Equal("Aria", GameServer.Text(seen.m_Items[0].m_RoleName));
+		}
+		OpenCard();
+		LoginTests.Until(() => GameObject.Find(Wnd + "Bullet/BulletPnl/txtWorldBossBulletItem") != null);
+		UILabel[] comments = ItemsTests.Find(Wnd + "Bullet/BulletPnl").GetComponentsInChildren<UILabel>();
+		Assert.StartsWith("Aria dealt [ffffff]500[-] ", Array.Find(comments, l => l.name == "txtWorldBossBulletItem" && l.fontSize == 24).text);
+		Assert.StartsWith("bot", Array.Find(comments, l => l.name == "txtWorldBossBulletItem" && l.fontSize == 30).text);
+		Assert.Empty(Singleton<sdActGameMgr>.Instance.m_listWBBullet);
+
+		LoginTests.Until(() => sdConfDataMgr.Instance().m_actCenterDB.Find(a => a.iActID == 1002).iCurTimes == 0);
+		ItemsTests.Click(Wnd + "btnEnter");
+		Assert.Equal("No tries left today.", MsgLine());
+	}
+
+	[Fact]
+	public void LostFightGoesBackToTheWindowAndATicketEntersOnceTheTriesAreUsed()
+	{
+		Town("level 2", "item 51 1");
+		OpenCard();
+		Fight(false);
+		Assert.Equal(1, Role().m_WorldBossFights);
+		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		LoginTests.Until(() => GameObject.Find(Wnd + "btnEnter") != null);
+		LoginTests.Until(() => sdConfDataMgr.Instance().m_actCenterDB.Find(a => a.iActID == 1002).iCurTimes == 0);
+
+		ItemsTests.Click(Wnd + "btnEnter");
+		Assert.Equal("Tickets held: 1", ItemsTests.Text(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label21"));
+		ItemsTests.Click(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Button_onetime");
+		LoginTests.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldBoss);
+		Assert.Equal(0, Singleton<sdGameItemMgr>.Instance.GetItemCount(51));
+		Assert.Equal(1, Role().m_WorldBossFights);
 	}
 }
