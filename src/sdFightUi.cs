@@ -11,8 +11,9 @@ public class sdFightUi : MonoBehaviour
 	private List<GameObject> m_lstHidden = new List<GameObject>();
 
 	/// <summary>
-	/// The HUD comes up with the main character's level-only buffs taken off, the tip that came
-	/// before it and the pet teams of the deck in use, two of its slots a team.
+	/// The HUD comes up with the main character's level-only buffs taken off but those the level was
+	/// entered with, the tip that came before it, the pet teams of the deck in use, two of its slots
+	/// a team, and the fight mode last chosen.
 	/// </summary>
 	void Start()
 	{
@@ -20,6 +21,12 @@ public class sdFightUi : MonoBehaviour
 		if (kChar != null)
 		{
 			kChar.ClearNoSceneSaveBuff();
+			int[] buffs = Singleton<sdGlobalDatabase>.Instance.InitBuff;
+			for (int i = 0; buffs != null && i < buffs.Length; i++)
+			{
+				kChar.AddBuff(buffs[i], 0, kChar);
+			}
+			Singleton<sdGlobalDatabase>.Instance.InitBuff = null;
 		}
 		sdPetShortCutIcon[] teams = GetComponentsInChildren<sdPetShortCutIcon>(true);
 		for (int i = 0; i < teams.Length; i++)
@@ -30,6 +37,7 @@ public class sdFightUi : MonoBehaviour
 			teams[i].Set_empty(teams[i].IsNoPet());
 		}
 		m_isRemoveDebuff = true;
+		SwitchATMT(Singleton<sdUICharacter>.Instance.fightmode == 1, true);
 		if (Singleton<sdPTManager>.Instance.m_AttackInfo != string.Empty)
 		{
 			SetPT(Singleton<sdPTManager>.Instance.m_AttackInfo);

@@ -478,8 +478,17 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		UIMgr.Hide(eUI.SELECT_GACHA);
 	}
 
+	/// <summary>
+	/// The action window of a draw the wardrobe plays; from the gacha menu, which turns the
+	/// wardrobe off, the outfit draw window it comes from.
+	/// </summary>
 	public void ShowAvatarGachaActionWnd()
 	{
+		if (!sdGameLevel.instance.m_seqObj[2].activeSelf)
+		{
+			ShowAvatarGachaWnd();
+			return;
+		}
 		if (ShowWnd(ref m_avatarGachaActionWnd, "UI/UIPrefab/Shop/$ShopPrefab/$AvatarGachaActionWnd.prefab", true))
 		{
 			m_avatarGachaActionWnd.name = "$AvatarGachaActionWnd";
@@ -1594,6 +1603,14 @@ public class sdUICharacter : Singleton<sdUICharacter>
 		ShowWnd(ref m_sweepWnd, "UI/UIPrefab/$Home/SweepWnd.prefab", true);
 	}
 
+	/// <summary>
+	/// The sweep window, once it has been shown.
+	/// </summary>
+	public GameObject GetSweepWnd()
+	{
+		return m_sweepWnd;
+	}
+
 	public void ShowPTWnd(bool bShow, eActivityType type = eActivityType.eAT_PT)
 	{
 		if (bShow)
@@ -1657,6 +1674,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		if (ShowWnd(ref m_roleTipWnd, "UI/UIPrefab/$Home3/RoleTipWnd.prefab", bShow))
 		{
+			m_roleTipWnd.GetComponent<sdRoleTipWnd>().ShowRoleTip(friendTip);
 			Vector3 pos = m_roleTipWnd.transform.localPosition;
 			pos.z = m_nRoleTipPosZ;
 			m_roleTipWnd.transform.localPosition = pos;

@@ -198,7 +198,7 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// A page of one of the modes' rankings: the chaos battle's by kills.
+	/// A page of one of the rankings: the chaos battle's by kills, the roles' by power (GameSession.Rank).
 	/// </summary>
 	void OnRoleRank(CliProto.CS_ROLE_RANK_REQ msg)
 	{
@@ -206,7 +206,7 @@ public partial class GameSession
 		lock (PartyPvp)
 		{
 			ModeRole();
-			List<ulong> ranking = msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_CHAOS ? ChaosRanking() : SkyPage(msg.m_Req.m_RankType);
+			List<ulong> ranking = msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_CHAOS ? ChaosRanking() : msg.m_Req.m_RankType == (int)HeaderProto.ERankType.RANKTYPE_ATTACK ? AttackRanking() : SkyPage(msg.m_Req.m_RankType);
 			for (int i = msg.m_Req.m_Page * HeaderProto.MAX_RANK_PAGE_COUNT; i < ranking.Count && ack.m_Ack.m_RankCount < HeaderProto.MAX_RANK_PAGE_COUNT; i++)
 			{
 				HeaderProto.SRoleInfo role = FindRole(ranking[i]);
@@ -568,6 +568,7 @@ public partial class GameSession
 			else
 			{
 				ack.m_Ack.m_Info = RoleServerInfo(role);
+				FillEquip(ack.m_Ack.m_Info.m_Equip, role);
 			}
 		}
 		Send(ack);

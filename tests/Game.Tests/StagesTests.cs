@@ -110,13 +110,13 @@ public class StagesTests : System.IDisposable
 	/// From the town through the adventure menu and the world map to the campaign's stages, and the
 	/// preparation of the stage on button iButton.
 	/// </summary>
-	internal static void Prepare(int iButton)
+	internal static void Prepare(int iButton, int iCampaign = 11)
 	{
 		Click("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure");
 		LoginTests.Until(() => Find("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world") != null);
 		Click("NGUIRoot/UICamera/$TownAdventureUI(Clone)/Btn_world");
-		LoginTests.Until(() => Find(WorldMap + "/Campaign11") != null);
-		Click(WorldMap + "/Campaign11");
+		LoginTests.Until(() => Find(WorldMap + "/Campaign" + iCampaign) != null);
+		Click(WorldMap + "/Campaign" + iCampaign);
 		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
 		Click(LevelChoose + "/lv" + iButton);
 	}
@@ -158,6 +158,66 @@ public class StagesTests : System.IDisposable
 		Assert.Equal("Clear the stage", Text("NGUIRoot/UICamera/FightUi/TaskPanel/task0"));
 	}
 
+	/// <summary>
+	/// A stage after one fought on auto starts on auto, as its button shows, and the hero fights by
+	/// itself; a click on the button turns it off.
+	/// </summary>
+	[Fact]
+	public void NextStageStartsOnAutoAsTheLastWasLeftAndItsButtonTurnsItOff()
+	{
+		Town();
+		Singleton<sdUICharacter>.Instance.fightmode = 1;
+		Prepare(1);
+		Start("$Stage_11_1");
+		try
+		{
+			UnityTests.Run(0.1f);
+			Assert.Equal("Gbtn_br001", Find("NGUIRoot/UICamera/FightUi/Btn_auto/Background").GetComponent<UISprite>().spriteName);
+			Assert.True(sdGameLevel.instance.AutoMode);
+			sdGameMonster wolf = Monster("wolf1");
+			LoginTests.Until(() => wolf.GetCurrentHP() < wolf.GetMaxHP());
+			Click("NGUIRoot/UICamera/FightUi/Btn_auto");
+			Assert.False(sdGameLevel.instance.AutoMode);
+			Assert.Equal(0, Singleton<sdUICharacter>.Instance.fightmode);
+		}
+		finally
+		{
+			Singleton<sdUICharacter>.Instance.fightmode = 0;
+		}
+	}
+
+	/// <summary>
+	/// The message box that answers a request for the first stage with the buff given, sent past the
+	/// preparation's own checks.
+	/// </summary>
+	static string Refusal(uint buffID)
+	{
+		CliProto.CS_LEVEL_REQ req = new CliProto.CS_LEVEL_REQ();
+		req.m_LevelID = 11011;
+		req.m_BuffID = buffID;
+		Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.SetActive(false);
+		SDNetGlobal.SendMessage(req);
+		LoginTests.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.activeSelf);
+		return MsgBox();
+	}
+
+	/// <summary>
+	/// The manager that releases the town UI for a fight finds the town's battle menu.
+	/// </summary>
+	[Fact]
+	public void TownUiHoldsTheBattleMenuItsReleaseLooksUp()
+	{
+		Town();
+		GameObject go = new GameObject("UIControlManager");
+		string log = SdkTests.Output(() =>
+		{
+			go.AddComponent<UIControlManager>();
+			UnityTests.Run(0.1f);
+		});
+		Object.DestroyImmediate(go);
+		Assert.DoesNotContain("battle menu is missing", log);
+	}
+
 	[Fact]
 	public void TooLittleEnergyOffersToBuyMoreAndTheServerRefusesItToo()
 	{
@@ -169,14 +229,32 @@ public class StagesTests : System.IDisposable
 		Assert.Equal(0, Singleton<sdGlobalDatabase>.Instance.TuituAck);
 
 		Purse().m_EP = 5;
-		CliProto.CS_LEVEL_REQ req = new CliProto.CS_LEVEL_REQ();
-		req.m_LevelID = 11011;
-		Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.SetActive(false);
-		SDNetGlobal.SendMessage(req);
-		LoginTests.Until(() => Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.activeSelf);
-		Assert.Equal("Buy more action points?", MsgBox());
+		Assert.Equal("Buy more action points?", Refusal(0));
 		Assert.Equal(5, Purse().m_EP);
 		Assert.Equal("$worldmap_3", Application.loadedLevelName);
+	}
+
+	/// <summary>
+	/// The preparation's buff costs the crystals of its row, refused when too few, and the hero
+	/// starts the stage with it.
+	/// </summary>
+	[Fact]
+	public void StageBuffTakesItsCrystalsAndTheHeroStartsWithItTooFewAreRefused()
+	{
+		Town();
+		GameSession.RoleItems purse = Purse();
+		purse.m_NonCash = 5;
+		purse.m_Cash = 0;
+		Prepare(1);
+		Assert.Equal("Not enough crystals.", Refusal(10002));
+		Assert.Equal(100, Purse().m_EP);
+
+		purse.m_NonCash = 15;
+		Click(Prep + "/buff1");
+		Start("$Stage_11_1");
+		Assert.Equal(5u, purse.m_NonCash);
+		UnityTests.Run(0.1f);
+		Assert.True(Singleton<sdGlobalDatabase>.Instance.mainChar.CheckBuff(1, 10002));
 	}
 
 	[Fact]
@@ -310,6 +388,55 @@ public class StagesTests : System.IDisposable
 		Click(Jiesuan + "/Btn1");
 		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && Find("NGUIRoot/UICamera/TownTopUI(Clone)") != null);
 		Assert.Null(Find(Jiesuan));
+	}
+
+	/// <summary>
+	/// A three-star stage's sweep opens at level 10: it fights the tries left at once, each for the
+	/// stage's energy, and the sweep window shows a row a try of what it put in the bag.
+	/// </summary>
+	[Fact]
+	public void SweepFromLevelTenRewardsEachTryLeftInARowAndInTheBag()
+	{
+		const string Sweep = "NGUIRoot/UICamera/SweepWnd(Clone)/Grid/";
+		GameSession.StageRole role = Town(11011);
+		role.m_Levels[11011].m_Crystal = 3;
+		role.m_Levels[11011].m_UsedTimes = 3;
+		sdLevelInfo.get_info(11011).crystal = 3;
+		sdLevelInfo.get_info(11011).usedTimes = 3;
+		Prepare(1);
+		Click(Prep + "/btn_sweep");
+		Assert.Equal("Sweeping opens at level 10.", MsgLine());
+		Assert.Null(Find("NGUIRoot/UICamera/SweepWnd(Clone)"));
+
+		Singleton<sdGlobalDatabase>.Instance.mainChar.GetBaseProperty().Level = 10;
+		int chests = Singleton<sdGameItemMgr>.Instance.GetItemCount(51003);
+		Click(Prep + "/btn_sweep");
+		LoginTests.Until(() => Find(Sweep + "2") != null && Singleton<sdGameItemMgr>.Instance.GetItemCount(51003) == chests + 2);
+		Assert.Equal("No.2", Text(Sweep + "2/LB_index"));
+		Assert.Equal("180", Text(Sweep + "2/item0/count"));
+		Assert.Equal("EXP 120", Text(Sweep + "2/LB_exp"));
+		Assert.Null(Find(Sweep + "3"));
+		Assert.Equal(88, Purse().m_EP);
+		Assert.Equal(5, role.m_Levels[11011].m_UsedTimes);
+		Click("NGUIRoot/UICamera/SweepWnd(Clone)/Btn_close");
+	}
+
+	/// <summary>
+	/// The Wolf Plains cleared open the Old Gate on the world map, and with it the pet teams of the
+	/// preparation.
+	/// </summary>
+	[Fact]
+	public void ClearedWolfPlainsOpenTheOldGateAndThePreparationsPetTeams()
+	{
+		Town(11011, 11021);
+		Prepare(1, 12);
+		Assert.Equal("Old Gate", Text(Prep + "/LB_title"));
+		Click(Prep + "/bt_PetTeam1");
+		LoginTests.Until(() => Find("NGUIRoot/UICamera/PetWarPnl(Clone)") != null);
+		UnityTests.Run(0.5f);
+		Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Start("$Stage_12_1");
+		Assert.NotNull(Monster("wolf1"));
 	}
 
 	[Fact]
