@@ -11,7 +11,6 @@ public class PvpCenterPanel : Singleton<PvpCenterPanel>
     public sdUIActCard m_actcard_world_hero;
     public sdUIActCard m_actcard_dead_or_alive;
     public sdUIActCard m_actcard_fm_tower;
-    public sdUIActCard m_actcard_world_boss;
 
     float m_lastTime = 0.0f;
 
@@ -152,7 +151,5 @@ public class PvpCenterPanel : Singleton<PvpCenterPanel>
         SetCardInfo(m_actcard_dead_or_alive, 1006);
         //试练塔
         SetCardInfo(m_actcard_fm_tower, 1007);
-        //世界Boss
-        SetCardInfo(m_actcard_world_boss, 1002);
     }
 }

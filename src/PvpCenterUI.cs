@@ -18,7 +18,6 @@ public class PvpCenterUI : CBaseUI
         Singleton<PvpCenterPanel>.Instance.m_actcard_world_hero = base.transform.FindChild("PanelFrame/grid/actcard_world_hero").GetComponent<sdUIActCard>();
         Singleton<PvpCenterPanel>.Instance.m_actcard_dead_or_alive = base.transform.FindChild("PanelFrame/grid/actcard_dead_or_alive").GetComponent<sdUIActCard>();
         Singleton<PvpCenterPanel>.Instance.m_actcard_fm_tower = base.transform.FindChild("PanelFrame/grid/actcard_fm_tower").GetComponent<sdUIActCard>();
-        Singleton<PvpCenterPanel>.Instance.m_actcard_world_boss = base.transform.FindChild("PanelFrame/grid/actcard_world_boss").GetComponent<sdUIActCard>();
         Singleton<PvpCenterPanel>.Instance.ReflashPvpCard();
 
         base.Show();
