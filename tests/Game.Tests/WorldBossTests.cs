@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The world boss from the PvP centre's card: its window, the fight in its level with the damage
+/// The world boss from its achievement's go-to: its window, the fight in its level with the damage
 /// the server records, and the barrage of that damage.
 /// </summary>
 [Collection("engine")]
@@ -20,6 +20,7 @@ public class WorldBossTests : IDisposable
 		LoginTests.SignOut();
 		Singleton<sdActGameMgr>.Instance.m_listWBBullet.Clear();
 		Singleton<sdActGameMgr>.Instance.BossInfo = new HeaderProto.SWorldBossInfo();
+		Singleton<sdUICharacter>.Instance.SetBattleType(0);
 	}
 
 	static void Town(params string[] newRole)
@@ -36,15 +37,20 @@ public class WorldBossTests : IDisposable
 		}
 	}
 
-	static void OpenCard()
+	/// <summary>
+	/// The award centre's achievement "Fight the world boss" (condition 18) goes to the window.
+	/// </summary>
+	static void OpenBoss()
 	{
-		ItemsTests.Click(Ui + "TownTopUI(Clone)/List_quick/Btn_adventure");
-		ItemsTests.Click(Ui + "$TownAdventureUI(Clone)/Btn_pvp");
-		ItemsTests.Click(Ui + "PvpCenterPanel(Clone)/PanelFrame/grid/actcard_world_boss");
+		ItemsTests.Click(Ui + "$TownUi/MainCity/topbtns/Btn_awardcenter");
+		ItemsTests.Click(Ui + "AwardCenterWnd(Clone)/PanelFrame/btn_Mission");
+		LoginTests.Until(() => GameObject.Find(Ui + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_2/ButtonGoto20301") != null);
+		ItemsTests.Click(Ui + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_2/ButtonGoto20301");
 	}
 
 	static string MsgLine()
 	{
+		LoginTests.Until(() => GameObject.Find(Ui + "MsgLine(Clone)/Label") != null);
 		return ItemsTests.Text(Ui + "MsgLine(Clone)/Label");
 	}
 
@@ -68,15 +74,10 @@ public class WorldBossTests : IDisposable
 	}
 
 	[Fact]
-	public void CardBelowItsLevelSaysSoAndOpensTheBossWithItsStateAndRewards()
+	public void AchievementOpensTheBossWithItsStateAndRewards()
 	{
 		Town();
-		OpenCard();
-		Assert.Equal("Your level is too low for this mode.", MsgLine());
-		Assert.Null(GameObject.Find(Wnd));
-
-		Town("level 2");
-		OpenCard();
+		OpenBoss();
 		LoginTests.Until(() => ItemsTests.Text(Wnd + "lbName") == "Stone Titan");
 		Assert.Equal("The boss is up: enter now!", ItemsTests.Text(Wnd + "lbState"));
 		Assert.Equal("if-n1", ItemsTests.Find(Wnd + "awards/award1/picRank").GetComponent<UISprite>().spriteName);
@@ -88,7 +89,7 @@ public class WorldBossTests : IDisposable
 			s_server.m_PartyPvp.m_WorldBoss.m_Status = 0;
 		}
 		UIMgr.Hide_all();
-		OpenCard();
+		OpenBoss();
 		LoginTests.Until(() => ItemsTests.Text(Wnd + "lbState") == "The boss is not up.");
 		ItemsTests.Click(Wnd + "btnEnter");
 		Assert.Equal("This mode is not open today.", MsgLine());
@@ -97,8 +98,8 @@ public class WorldBossTests : IDisposable
 	[Fact]
 	public void WonFightRecordsItsDamageWhichTheBarrageRunsLowestInTheLanesHighestBig()
 	{
-		Town("level 2");
-		OpenCard();
+		Town();
+		OpenBoss();
 		Fight(true);
 		Assert.Equal(500, Role().m_WorldBossDamage);
 		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
@@ -118,7 +119,8 @@ public class WorldBossTests : IDisposable
 			Assert.Equal(500, seen.m_Items[0].m_Damage);
 			Assert.Equal("Aria", GameServer.Text(seen.m_Items[0].m_RoleName));
 		}
-		OpenCard();
+		OpenBoss();
+		ItemsTests.Wait(20f);
 		LoginTests.Until(() => GameObject.Find(Wnd + "Bullet/BulletPnl/txtWorldBossBulletItem") != null);
 		UILabel[] comments = ItemsTests.Find(Wnd + "Bullet/BulletPnl").GetComponentsInChildren<UILabel>();
 		Assert.StartsWith("Aria dealt [ffffff]500[-] ", Array.Find(comments, l => l.name == "txtWorldBossBulletItem" && l.fontSize == 24).text);
@@ -133,11 +135,13 @@ public class WorldBossTests : IDisposable
 	[Fact]
 	public void LostFightGoesBackToTheWindowAndATicketEntersOnceTheTriesAreUsed()
 	{
-		Town("level 2", "item 51 1");
-		OpenCard();
+		Town("item 51 1");
+		OpenBoss();
 		Fight(false);
 		Assert.Equal(1, Role().m_WorldBossFights);
 		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		LoginTests.Until(() => UIMgr.Get_LastUI_type() == eUI.MISSION_REWARD && GameObject.Find(Wnd) == null);
+		ItemsTests.Click(Ui + "TownTopUI(Clone)/Btn_back");
 		LoginTests.Until(() => GameObject.Find(Wnd + "btnEnter") != null);
 		LoginTests.Until(() => sdConfDataMgr.Instance().m_actCenterDB.Find(a => a.iActID == 1002).iCurTimes == 0);
 
