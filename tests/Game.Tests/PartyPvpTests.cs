@@ -723,7 +723,7 @@ public class PartyPvpTests
 	public void WorldBossCommentsRunInTheLanesWhileTheBossIsOn()
 	{
 		Town();
-		sdUIWorldBossBullet bullet = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/WorldBossBullet")).GetComponent<sdUIWorldBossBullet>();
+		sdUIWorldBossBullet bullet = Object.Instantiate((GameObject)Resources.Load("UI/UIPrefab/ActGame/$ActPrefab/WorldBossWnd")).GetComponentInChildren<sdUIWorldBossBullet>();
 		sdActGameMgr boss = Singleton<sdActGameMgr>.Instance;
 		boss.m_listWBBullet.Clear();
 		bullet.ForTest();
@@ -747,7 +747,7 @@ public class PartyPvpTests
 		{
 			boss.BossInfo.m_Status = 0;
 			boss.m_listWBBullet.Clear();
-			Object.Destroy(bullet.gameObject);
+			Object.Destroy(bullet.transform.parent.gameObject);
 		}
 	}
 
