@@ -105,9 +105,22 @@ public class ShopsTests : IDisposable
 		GameObject.Find("SelectRole/CreateRoleWnd/input_name").GetComponent<UIInput>().value = "Shopper";
 		Assert.True(UICamera.Click(GameObject.Find("SelectRole/CreateRoleWnd/bt_Create")));
 		Until(() => GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+		Until(PicturesLoaded);
 		Assert.True(UICamera.Click(GameObject.Find("SelectRole/SelectRoleWnd/bt_Enter")));
 		Until(() => Find("$TownUi/MainCity/head") != null && Role != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null);
 		Frames(1f);
+	}
+
+	/// <summary>
+	/// This server's package list with its banner pictures downloaded, as a player's time in the role
+	/// screen gives them before the town builds its banner strip from them.
+	/// </summary>
+	static bool PicturesLoaded()
+	{
+		UIPopupWWWManager popups = UIPopupWWWSingleton<UIPopupWWWManager>.Instance;
+		string server = "127.0.0.1:" + s_server.m_HttpPort + "/";
+		return popups.IsThereJson() && popups.Get_PopupJson().list.Exists(p => !string.IsNullOrEmpty(p.bgtexturename) && p.bgtexturename.Contains(server))
+			&& popups.Get_PopupJson().list.TrueForAll(p => string.IsNullOrEmpty(p.bgtexturename) || popups.GetTexture(p.bgtexturename) != null);
 	}
 
 	/// <summary>
