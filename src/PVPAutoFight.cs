@@ -13,7 +13,8 @@ public class PVPAutoFight : AutoFight
 	}
 
 	/// <summary>
-	/// Setting the actor hands its skills to the auto state.
+	/// Setting the actor hands its skills to a fresh auto state: a fight back from the pool may hold
+	/// the roll or target of a rival whose level was unloaded.
 	/// </summary>
 	public override sdGameActor Actor
 	{
@@ -21,6 +22,7 @@ public class PVPAutoFight : AutoFight
 		set
 		{
 			mActor = value;
+			mAutoState = new PVPAutoState();
 			((PVPAutoState)mAutoState).SetSkill(value);
 		}
 	}

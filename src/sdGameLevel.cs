@@ -273,7 +273,7 @@ public class sdGameLevel : MonoBehaviour
 		go.AddComponent<AudioListener>();
 		mainChar = go.AddComponent<sdMainChar>();
 		mainChar.DBID = prop.DBID;
-		mainChar.Property = prop;
+		mainChar.Property = prop.Clone();
 		mainChar.DBID = prop.DBID;
 		mainChar.init(new sdGameActorCreateInfo(prop));
 		Singleton<sdGlobalDatabase>.Instance.mainChar = mainChar;

@@ -145,7 +145,8 @@ public class sdTuiTuLogic : MonoBehaviour
 	/// <summary>
 	/// The main character has fallen: the stage is lost, the server is told and the result window
 	/// shows what to improve, with the way back to the world map. In a party dungeon the server
-	/// tells the party instead and offers the revive; a world boss fight ends with the damage dealt.
+	/// tells the party instead and offers the revive; a world boss fight ends with the damage dealt,
+	/// and the tower's duel with its own result.
 	/// </summary>
 	public void ShowFightFail()
 	{
@@ -153,6 +154,10 @@ public class sdTuiTuLogic : MonoBehaviour
 		{
 			Singleton<sdActGameMgr>.Instance.m_EBossJiesuanType = EBossJiesuanType.EBJ_WB_MAN_DEAD;
 			sdActGameMsg.Send_CS_WB_RESULT_REQ(1);
+			return;
+		}
+		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.FmTower)
+		{
 			return;
 		}
 		SendResult(1);

@@ -502,6 +502,42 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void TowerDuelTakesThePetTeamsAndItsLossGoesBackToTheTower()
+	{
+		sdMainChar hero = Town();
+		Click(Ui + "$TownUi/MainMenu/Btn_Character");
+		Click(Ui + "$TownUi/MainMenu/SubMenu_Character/btnPetWar");
+		Click(Ui + "PetWarPnl(Clone)/btn_recommend");
+		Click(Ui + "PetRecommendPnl(Clone)/btn_accept");
+		Until(() => Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0) != 0);
+		Click(Ui + "TownTopUI(Clone)/Btn_back");
+		Modes(hero).m_TowerID = 3;
+		PvpCard("actcard_fm_tower");
+		Until(() => Find(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill") != null);
+		Click(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill");
+		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill0/btnKill") != null);
+		Click(Ui + "FmTowerKillWnd(Clone)/kill0/btnKill");
+		Until(() => Singleton<sdFmTowerManager>.Instance.m_eCountDownType == eCountDownType.eCDT_pvp);
+		hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Click(Ui + "FightUi/PetTeam0");
+		Assert.NotNull(hero.GetRetainer(Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0)));
+		hero.AddHP(-hero.GetCurrentHP());
+		Until(() => Find(Ui + "JiesuanWnd(Clone)/Btn1") != null);
+		Assert.Equal("Continue", Text(Ui + "JiesuanWnd(Clone)/Btn1/LB_name"));
+		Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "FmTowerWnd(Clone)/lbNowLevel") != null && Text(Ui + "FmTowerWnd(Clone)/lbNowLevel") == "Floor 3");
+		Click(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill");
+		Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill0/btnKill") != null);
+		Click(Ui + "FmTowerKillWnd(Clone)/kill0/btnKill");
+		Until(() => Application.loadedLevelName == "$SealTower_1F" && Singleton<sdGlobalDatabase>.Instance.mainChar != null);
+		hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Assert.Equal(hero.GetMaxHP(), hero.GetCurrentHP());
+		Until(() => Singleton<sdFmTowerManager>.Instance.m_eCountDownType == eCountDownType.eCDT_pvp);
+		UnityTests.Run(3f);
+		Assert.NotEqual(0, Singleton<sdFmTowerManager>.Instance.m_pvpRival.castDamage);
+	}
+
+	[Fact]
 	public void TowerShopSellsItsGoodsAndTheServerRefusesWhatTheRoleCannotPay()
 	{
 		sdMainChar hero = Town();
