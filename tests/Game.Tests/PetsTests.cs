@@ -228,4 +228,21 @@ public class PetsTests
 		ItemsTests.Wait(0.5f);
 		Assert.Equal("Leaf Sprite", ItemsTests.Text(Grow + "lbName"));
 	}
+
+	[Fact]
+	public void CollectionBookSortsByThePopupsChoiceAndShowsIt()
+	{
+		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_CSMenu");
+		ItemsTests.Click("NGUIRoot/UICamera/CSMenuWnd(Clone)/Menu/Btn_dictionary");
+		const string Book = "NGUIRoot/UICamera/CollectingBookUI(Clone)/";
+		ItemsTests.Find(Book + "tab_pet/popuplist_etc").GetComponent<UIPopupList>().value = "Element";
+		Assert.Equal("Element", ItemsTests.Text(Book + "tab_pet/popuplist_etc/lb_name"));
+		List<string> order = new List<string>();
+		foreach (collecting_icon_pet icon in ItemsTests.Find(Book + "view").GetComponentsInChildren<collecting_icon_pet>())
+		{
+			order.Add(icon.transform.Find("icon").GetComponent<UISprite>().spriteName);
+		}
+		Assert.Equal(new List<string> { "pet101", "pet102", "pet103", "pet104" }, order);
+	}
 }
