@@ -850,6 +850,37 @@ public partial class GameSession
 		SendBooks(items);
 	}
 
+	/// <summary>
+	/// A book's decks as edited in the party lobby, sent whole: kept when every pet in them is the
+	/// role's own.
+	/// </summary>
+	void OnTeamChangePet(CS_TEAM_CHANGE_PET_NTF req)
+	{
+		RoleItems items = Items();
+		SBattlePetBook sent = req.m_BPetDecks;
+		if (sent.m_Type < 0 || sent.m_Type >= items.m_Books.Length)
+		{
+			return;
+		}
+		SBattlePetBook book = Book(items, sent.m_Type);
+		for (int i = 0; i < book.m_BPetDecks.Length && i < sent.m_BPetDecks.Length; i++)
+		{
+			foreach (ulong uid in sent.m_BPetDecks[i].m_PetUID)
+			{
+				if (uid != 0 && FindPet(uid) == null)
+				{
+					return;
+				}
+			}
+		}
+		for (int i = 0; i < book.m_BPetDecks.Length && i < sent.m_BPetDecks.Length; i++)
+		{
+			sent.m_BPetDecks[i].m_PetUID.CopyTo(book.m_BPetDecks[i].m_PetUID, 0);
+		}
+		book.m_ActivityDeckID = sent.m_ActivityDeckID;
+		SendBooks(items);
+	}
+
 	void OnSetDeckActivity(CS_SET_PET_DECK_ACTIVITY_NTF req)
 	{
 		RoleItems items = Items();

@@ -360,6 +360,27 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void LobbyPetDeckAsksBeforeLeavingUnsentChangesAndTheServerKeepsThemWhenSent()
+	{
+		Town();
+		Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+		Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
+		Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
+		Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
+		Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+		Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer0/info/btn_pet") != null);
+		Click(Ui + "SyncPartyLobbyWnd(Clone)/teamer0/info/btn_pet");
+		Click(Ui + "PetWarPnl(Clone)/btn_recommend");
+		Click(Ui + "PetRecommendPnl(Clone)/btn_accept");
+		Click(Ui + "TownTopUI(Clone)/Btn_back");
+		Assert.Equal("Your deck changes are not applied yet. Leave without them?", Text(Ui + "msgBoxPrefab(Clone)/bg/text"));
+		Click(Ui + "msgBoxPrefab(Clone)/bg/msg_cancel");
+		Click(Ui + "PetWarPnl(Clone)/btnPetChangeAccept");
+		Assert.Equal("The pet deck has been changed.", MsgLine());
+		Until(() => !UIMgr.Get<sdUIPetWarPnl>(eUI.PET_ARRANGE).isChangedPetArrangement());
+	}
+
+	[Fact]
 	public void WorldHeroesShowRivalsAndTheReportOfAChallengeLost()
 	{
 		sdMainChar hero = Town();
