@@ -403,6 +403,25 @@ public partial class GameSession
 		}
 	}
 
+	/// <summary>
+	/// A fight the server saw (a world boss fight) counts once for the held tasks of its condition.
+	/// </summary>
+	void CountTasks(HeaderProto.EMainTaskCondition condition)
+	{
+		GameQuests quests = Quests();
+		lock (quests)
+		{
+			foreach (int taskID in new List<int>(quests.m_Tasks.Keys))
+			{
+				if (Int(Mission(taskID), "c0_Condtion") == (int)condition)
+				{
+					quests.m_Tasks[taskID]++;
+					SendTaskProgress(quests, taskID);
+				}
+			}
+		}
+	}
+
 	void LevelWon(GameQuests quests, int kills)
 	{
 		lock (quests)

@@ -62,7 +62,7 @@ public partial class GameSession
 
 	/// <summary>
 	/// The end of a fight: the damage dealt in it counts to the role and joins the barrage, the
-	/// newest last and the oldest dropped past its size.
+	/// newest last and the oldest dropped past its size; the fight counts for the role's tasks.
 	/// </summary>
 	void OnWorldBossResult(CliProto.CS_WB_RESULT_REQ msg)
 	{
@@ -74,6 +74,7 @@ public partial class GameSession
 			if (role.m_WorldBossIn)
 			{
 				role.m_WorldBossIn = false;
+				CountTasks(HeaderProto.EMainTaskCondition.MTASK_CONDITION_TYPE_WorldBoss);
 				role.m_WorldBossDamage += msg.m_Damage;
 				HeaderProto.SWBBulletScreen bullet = new HeaderProto.SWBBulletScreen();
 				GameServer.Copy(bullet.m_RoleName, GameServer.Text(m_Role.m_RoleName));
