@@ -192,6 +192,7 @@ public class sdActGameMsg : UnityEngine.Object
 		end.m_TempCount = ack.m_CardInfo.m_TempCount;
 		end.m_TempCardInfos = ack.m_CardInfo.m_TempCardInfos;
 		sdUICharacter ui = Singleton<sdUICharacter>.Instance;
+		ui.SetBattleType(0);
 		ui.SetJiesuanMsg(end);
 		if (ack.m_Result != 0)
 		{
