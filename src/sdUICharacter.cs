@@ -224,6 +224,7 @@ public class sdUICharacter : Singleton<sdUICharacter>
 	{
 		UIMgr.Hide_all();
 		HideTip(false);
+		ShowWnd(ref m_sourcePanel, null, false);
 	}
 
 	public GameObject GetTipWnd()
