@@ -98,7 +98,7 @@ public class WorldBossTests : IDisposable
 	[Fact]
 	public void WonFightRecordsItsDamageWhichTheBarrageRunsLowestInTheLanesHighestBig()
 	{
-		Town();
+		Town("level 2");
 		OpenBoss();
 		Fight(true);
 		Assert.Equal(500, Role().m_WorldBossDamage);
@@ -119,7 +119,10 @@ public class WorldBossTests : IDisposable
 			Assert.Equal(500, seen.m_Items[0].m_Damage);
 			Assert.Equal("Aria", GameServer.Text(seen.m_Items[0].m_RoleName));
 		}
-		OpenBoss();
+		ItemsTests.Click(Ui + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/Award/$item1");
+		ItemsTests.Click(Ui + "TipWnd(Clone)/btn_get");
+		ItemsTests.Click(Ui + "SourcePanel(Clone)/dragPanel/source(Clone)1");
+		Assert.Null(GameObject.Find(Ui + "SourcePanel(Clone)"));
 		ItemsTests.Wait(20f);
 		LoginTests.Until(() => GameObject.Find(Wnd + "Bullet/BulletPnl/txtWorldBossBulletItem") != null);
 		UILabel[] comments = ItemsTests.Find(Wnd + "Bullet/BulletPnl").GetComponentsInChildren<UILabel>();
@@ -130,6 +133,59 @@ public class WorldBossTests : IDisposable
 		LoginTests.Until(() => sdConfDataMgr.Instance().m_actCenterDB.Find(a => a.iActID == 1002).iCurTimes == 0);
 		ItemsTests.Click(Wnd + "btnEnter");
 		Assert.Equal("No tries left today.", MsgLine());
+	}
+
+	[Fact]
+	public void FightCountsForItsAchievementWhichIsThenClaimed()
+	{
+		Town();
+		OpenBoss();
+		Fight(false);
+		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		string row = Ui + "MissionPanel2(Clone)/NormalMission/MissionView/PanelGrid/Item_1/";
+		LoginTests.Until(() => GameObject.Find(row + "ButtonGet20301") != null);
+		Assert.Equal("Fight the world boss[00FF00]  (1/1)", ItemsTests.Text(row + "Desc2"));
+		ItemsTests.Click(row + "ButtonGet20301");
+		LoginTests.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7001) == 2);
+	}
+
+	[Fact]
+	public void EnhanceStoneTipOffersTheBossWhichBelowItsLevelSaysSo()
+	{
+		Town();
+		OpenBoss();
+		LoginTests.Until(() => GameObject.Find(Wnd + "awards/award1/item0") != null);
+		ItemsTests.Click(Wnd + "awards/award1/item0");
+		ItemsTests.Click(Ui + "TipWnd(Clone)/btn_get");
+		Assert.Equal("[FFDFB0]World Boss[FF0000]  (not open)", ItemsTests.Text(Ui + "SourcePanel(Clone)/dragPanel/source(Clone)1/txtName"));
+		ItemsTests.Click(Ui + "SourcePanel(Clone)/dragPanel/source(Clone)1");
+		Assert.Equal("The world boss is not open yet.", MsgLine());
+	}
+
+	[Fact]
+	public void OfflinePartyDungeonAfterAFightEndsWithItsOwnResult()
+	{
+		Town();
+		OpenBoss();
+		Fight(true);
+		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		LoginTests.Until(() => GameObject.Find(Ui + "$TownUi/MainCity/head") != null);
+		using (Bot helper = new Bot(s_server))
+		{
+			UIMgr.Hide_all();
+			string wnd = Ui + "TeamFight(Clone)/";
+			ItemsTests.Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			LoginTests.Until(() => GameObject.Find(wnd + "createPanel/UnSyncPanel") != null);
+			ItemsTests.Click(wnd + "createPanel/UnSyncPanel");
+			ItemsTests.Click(wnd + "createPanel/asyncScrollView/asyncGrid/AsyncItem0");
+			ItemsTests.Click(wnd + "Select_LevelWnd/Create_panel/btn_create");
+			LoginTests.Until(() => Singleton<sdTeamMgr>.Instance.Get_Unsync_Fri_Info() != null);
+			ItemsTests.Click(wnd + "teamPanel/btn_Select_invite");
+			ItemsTests.Click(wnd + "UnSync_Invite/btn_begin");
+			LoginTests.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.Async_PVE && GameObject.Find(Ui + "FightUi") != null);
+			sdActGameMsg.KillAllMonster();
+			LoginTests.Until(() => GameObject.Find(Ui + "TeamResultWnd(Clone)/winPanel/Sprite (bg-js2)/AssistPanel/Goodjob_3") != null);
+		}
 	}
 
 	[Fact]
