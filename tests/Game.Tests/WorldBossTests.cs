@@ -147,6 +147,7 @@ public class WorldBossTests : IDisposable
 		Assert.Equal("Fight the world boss[00FF00]  (1/1)", ItemsTests.Text(row + "Desc2"));
 		ItemsTests.Click(row + "ButtonGet20301");
 		LoginTests.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(7001) == 2);
+		ItemsTests.Click(Ui + "GetItemTips(Clone)/ButtonConfirm");
 	}
 
 	[Fact]
