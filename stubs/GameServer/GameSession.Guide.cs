@@ -167,7 +167,7 @@ public partial class GameSession
 
 	/// <summary>
 	/// A role goes through a portal that is still open, fits its level range and has room; the
-	/// portal counts it once.
+	/// portal counts it once, and everyone in the town is told the new count.
 	/// </summary>
 	void OnPortalEnter(CliProto.CS_PORTAL_ENTER_REQ req)
 	{
@@ -212,7 +212,16 @@ public partial class GameSession
 		Send(ack);
 		if (update != null)
 		{
-			Send(update);
+			List<GameSession> town;
+			lock (Social.m_Lock)
+			{
+				town = SceneMates();
+			}
+			town.Add(this);
+			foreach (GameSession s in town)
+			{
+				s.Tell(update);
+			}
 		}
 	}
 }

@@ -351,6 +351,20 @@ public class TownTests
 	}
 
 	[Fact]
+	public void PortalJoinedByAnotherRoleInTownShowsItsNewCount()
+	{
+		EnterTown();
+		using (Bot other = new Bot(s_server))
+		{
+			other.Send(new CliProto.CS_ENTERSCENE());
+			LoginTests.Until(() => Find("@GameLevel/WarpPortalEffect/Title/Lbl_Text") != null);
+			string count = "Sunken Gate(" + (s_server.m_Portals[0].m_CurCount + 1) + "/3)";
+			other.Send(new CliProto.CS_PORTAL_ENTER_REQ() { m_Index = 1 });
+			LoginTests.Until(() => Label("@GameLevel/WarpPortalEffect/Title/Lbl_Text") == count);
+		}
+	}
+
+	[Fact]
 	public void ServerLocksOpenAtTheirLevelAndNotBefore()
 	{
 		EnterTown();
