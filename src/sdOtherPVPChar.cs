@@ -11,15 +11,19 @@ public class sdOtherPVPChar : sdGameActor_Impl
 	protected PVPAutoFight mPVPAutoFight;
 
 	/// <summary>
-	/// Takes the mirrored role's stats and skills; with nothing more to load, the loading's wait for
-	/// the other character ends.
+	/// Takes the mirrored role's stats and skills and the body of its job and gender, whose
+	/// Animation holds its actions' clips; once that has come in, the loading's wait for the other
+	/// character ends.
 	/// </summary>
 	public void InitPVP(sdPlayerProperty kProperty, sdHashtable kSkillProperty)
 	{
-		init(new sdGameActorCreateInfo(kProperty));
+		sdGameActorCreateInfo kInfo = new sdGameActorCreateInfo(kProperty);
+		init(kInfo);
 		Property = kProperty.Clone();
 		mSkillProperty = kSkillProperty;
 		InitSkill();
+		needLoadCount++;
+		Singleton<sdResourceMgr>.Instance.LoadResource("Prefab/$Role/role_" + kInfo.mBaseJob + "_" + kInfo.mGender + ".prefab", OnLoadNake, new ResLoadParams());
 		RequestEnd();
 	}
 

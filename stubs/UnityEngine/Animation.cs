@@ -6,6 +6,7 @@ namespace UnityEngine
 {
 	public class Animation : Behaviour, IEnumerable
 	{
+		[SerializeField]
 		List<AnimationState> m_states = new List<AnimationState>();
 
 		public AnimationClip clip;
@@ -73,6 +74,7 @@ namespace UnityEngine
 	{
 	}
 
+	[System.Serializable]
 	public sealed class AnimationState : TrackedReference
 	{
 		public string name;

@@ -23,7 +23,7 @@ class Bot : IDisposable
 	List<CMessage> m_Received = new List<CMessage>();
 	public ulong m_DBID;
 
-	public Bot(GameServer server)
+	public Bot(GameServer server, byte job = 1)
 	{
 		string account = "bot" + (++s_count) + "-" + Environment.ProcessId;
 		string token = account + ";t";
@@ -36,7 +36,7 @@ class Bot : IDisposable
 		Send(req);
 		CliProto.CG_CREATEROLE create = new CliProto.CG_CREATEROLE();
 		GameServer.Copy(create.m_RoleInfo.m_RoleName, account);
-		create.m_RoleInfo.m_Job = 1;
+		create.m_RoleInfo.m_Job = job;
 		Send(create);
 		m_DBID = Wait<CliProto.GC_CREATEROLE>().m_RoleInfo.m_DBRoleId;
 		CliProto.CG_SELECTROLE select = new CliProto.CG_SELECTROLE();
@@ -535,6 +535,26 @@ public class PartyPvpTests
 		Until(() => Singleton<sdFmTowerManager>.Instance.m_eCountDownType == eCountDownType.eCDT_pvp);
 		UnityTests.Run(3f);
 		Assert.NotEqual(0, Singleton<sdFmTowerManager>.Instance.m_pvpRival.castDamage);
+	}
+
+	[Fact]
+	public void TowerDuelMirrorOfAMagicianHasItsRollsClip()
+	{
+		sdMainChar hero = Town();
+		using (Bot mage = new Bot(s_server, (byte)HeaderProto.ERoleJob.ROLE_JOB_Magic))
+		{
+			Modes(hero).m_TowerID = 3;
+			Modes(hero).m_TowerRivals.AddRange(new[] { mage.m_DBID, mage.m_DBID, mage.m_DBID });
+			PvpCard("actcard_fm_tower");
+			Until(() => Find(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill") != null);
+			Click(Ui + "FmTowerWnd(Clone)/RightPanel/kill/btnEnterKill");
+			Until(() => Find(Ui + "FmTowerKillWnd(Clone)/kill0/btnKill") != null);
+			Click(Ui + "FmTowerKillWnd(Clone)/kill0/btnKill");
+			sdFmTowerManager tower = Singleton<sdFmTowerManager>.Instance;
+			Until(() => Application.loadedLevelName == "$SealTower_1F" && tower.m_pvpRival != null && tower.m_eCountDownType == eCountDownType.eCDT_pvp);
+			Assert.Equal((int)HeaderProto.ERoleJob.ROLE_JOB_Magic, tower.m_pvpRival.BaseJob);
+			Assert.NotNull(tower.m_pvpRival.AnimController[tower.m_pvpRival.skillTree.getSkill(1002).actionStateList[0].info]);
+		}
 	}
 
 	[Fact]
