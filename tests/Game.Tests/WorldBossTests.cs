@@ -133,6 +133,19 @@ public class WorldBossTests : IDisposable
 	}
 
 	[Fact]
+	public void TitanFellsAnIdleHero()
+	{
+		Town();
+		OpenBoss();
+		Singleton<sdUICharacter>.Instance.fightmode = 0;
+		ItemsTests.Click(Wnd + "btnEnter");
+		LoginTests.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldBoss && GameObject.Find(Ui + "FightUi") != null);
+		ItemsTests.Wait(40f);
+		Assert.Equal(0, Singleton<sdGlobalDatabase>.Instance.mainChar.GetCurrentHP());
+		LoginTests.Until(() => GameObject.Find(Ui + "JiesuanWnd(Clone)/FailPanel") != null);
+	}
+
+	[Fact]
 	public void LostFightGoesBackToTheWindowAndATicketEntersOnceTheTriesAreUsed()
 	{
 		Town("item 51 1");
