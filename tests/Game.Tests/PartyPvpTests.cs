@@ -936,6 +936,20 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void GoblinsFellAnIdleMemberWhoIsOfferedTheRevive()
+	{
+		sdMainChar hero = Town();
+		Singleton<sdUICharacter>.Instance.fightmode = 0;
+		using (Bot bot = new Bot(s_server))
+		{
+			Dungeon(bot);
+			ItemsTests.Wait(35f);
+			Until(() => Find(Ui + "TeamResult_wait(Clone)/btn_resurrection/cost") != null);
+			Assert.Equal(hero.DBID, bot.Wait<CliProto.SC_TEAM_KILL_NTF>().m_KilledUID);
+		}
+	}
+
+	[Fact]
 	public void FallenMemberRevivesForCrystalsAndThePartyLosesWhenAllHaveFallen()
 	{
 		Town();
