@@ -200,6 +200,8 @@ public class WorldBossTests : IDisposable
 		ItemsTests.Wait(40f);
 		Assert.Equal(0, Singleton<sdGlobalDatabase>.Instance.mainChar.GetCurrentHP());
 		LoginTests.Until(() => GameObject.Find(Ui + "JiesuanWnd(Clone)/FailPanel") != null);
+		ItemsTests.Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		LoginTests.Until(() => UIMgr.Get_LastUI_type() == eUI.MISSION_REWARD);
 	}
 
 	[Fact]
