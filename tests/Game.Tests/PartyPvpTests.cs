@@ -335,15 +335,20 @@ public class PartyPvpTests
 		}
 	}
 
-	[Fact]
-	public void FullPartyRefusesAThirdJoin()
+	static void HostLobby()
 	{
-		Town();
 		Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
 		Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
 		Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
 		Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
 		Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+	}
+
+	[Fact]
+	public void FullPartyRefusesAThirdJoin()
+	{
+		Town();
+		HostLobby();
 		string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
 		Until(() => Find(lobby + "teamer0/info/name") != null);
 		ulong team = Singleton<sdTeamMgr>.Instance.CurTeamId;
@@ -363,11 +368,7 @@ public class PartyPvpTests
 	public void LobbyPetDeckAsksBeforeLeavingUnsentChangesAndTheServerKeepsThemWhenSent()
 	{
 		Town();
-		Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
-		Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
-		Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
-		Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
-		Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+		HostLobby();
 		Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer0/info/btn_pet") != null);
 		Click(Ui + "SyncPartyLobbyWnd(Clone)/teamer0/info/btn_pet");
 		Click(Ui + "PetWarPnl(Clone)/btn_recommend");
