@@ -104,6 +104,15 @@ public class sdGameActor_Impl : sdGameActor
 	}
 
 	/// <summary>
+	/// Asks for the body of the role's job and gender, counted until it has come in.
+	/// </summary>
+	protected void LoadBody(sdGameActorCreateInfo kInfo)
+	{
+		needLoadCount++;
+		Singleton<sdResourceMgr>.Instance.LoadResource("Prefab/$Role/role_" + kInfo.mBaseJob + "_" + kInfo.mGender + ".prefab", OnLoadNake, new ResLoadParams());
+	}
+
+	/// <summary>
 	/// A body model has come in: it goes under the model node, whose Animation it brings.
 	/// </summary>
 	protected virtual void OnLoadNake(ResLoadParams param, Object obj)

@@ -15,8 +15,7 @@ public class sdLoginChar : sdGameActor_Impl
 	{
 		base.init(kInfo);
 		bLoading = true;
-		needLoadCount++;
-		Singleton<sdResourceMgr>.Instance.LoadResource("Prefab/$Role/role_" + kInfo.mBaseJob + "_" + kInfo.mGender + ".prefab", OnLoadNake, new ResLoadParams());
+		LoadBody(kInfo);
 		return true;
 	}
 

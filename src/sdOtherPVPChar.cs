@@ -22,8 +22,7 @@ public class sdOtherPVPChar : sdGameActor_Impl
 		Property = kProperty.Clone();
 		mSkillProperty = kSkillProperty;
 		InitSkill();
-		needLoadCount++;
-		Singleton<sdResourceMgr>.Instance.LoadResource("Prefab/$Role/role_" + kInfo.mBaseJob + "_" + kInfo.mGender + ".prefab", OnLoadNake, new ResLoadParams());
+		LoadBody(kInfo);
 		RequestEnd();
 	}
 
