@@ -212,16 +212,7 @@ public partial class GameSession
 		Send(ack);
 		if (update != null)
 		{
-			List<GameSession> town;
-			lock (Social.m_Lock)
-			{
-				town = SceneMates();
-			}
-			town.Add(this);
-			foreach (GameSession s in town)
-			{
-				s.Tell(update);
-			}
+			TellScene(update);
 		}
 	}
 }

@@ -295,16 +295,6 @@ public partial class GameSession
 			ack.m_ResultCode = result;
 			Send(ack);
 		}
-		CliProto.SC_ALL_BANNER_LIST_NTF ntf = AllBanners();
-		List<GameSession> town;
-		lock (Social.m_Lock)
-		{
-			town = SceneMates();
-		}
-		town.Add(this);
-		foreach (GameSession s in town)
-		{
-			s.Tell(ntf);
-		}
+		TellScene(AllBanners());
 	}
 }

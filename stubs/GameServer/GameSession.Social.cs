@@ -134,6 +134,23 @@ public partial class GameSession
 		return Social.m_Online.FindAll(s => s != this && s.m_SceneType == m_SceneType && (m_SceneType != SceneGuild || Social.GuildOf(s.m_Role.m_DBRoleId) == Social.GuildOf(m_Role.m_DBRoleId)));
 	}
 
+	/// <summary>
+	/// Tells everyone in the role's scene, the role too.
+	/// </summary>
+	void TellScene(CMessage msg)
+	{
+		List<GameSession> scene;
+		lock (Social.m_Lock)
+		{
+			scene = SceneMates();
+		}
+		scene.Add(this);
+		foreach (GameSession s in scene)
+		{
+			s.Tell(msg);
+		}
+	}
+
 	CliProto.SOtherInfoWithPos Appearance()
 	{
 		CliProto.SOtherInfoWithPos info = new CliProto.SOtherInfoWithPos();
