@@ -145,9 +145,14 @@ public class sdItemMsg
 	public static void msg_SCID_ROLE_PROD_ACK(int iMsgID, ref CMessage msg)
 	{
 		SC_ROLE_PROD_ACK ack = (SC_ROLE_PROD_ACK)msg;
+		sdRoleWnd wnd = Singleton<sdUICharacter>.Instance.GetRoleWndComponent();
 		if (ack.m_Items.m_ItemCount > 0)
 		{
 			Singleton<sdGameItemMgr>.Instance.createItemId = ack.m_Items.m_Items[0].m_UID;
+			if (wnd != null)
+			{
+				wnd.OnMakeUpSuccess();
+			}
 		}
 	}
 

@@ -195,6 +195,71 @@ public class ItemsTests : IDisposable
 		Assert.Equal("This item is at your level; level up to enhance it further.", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
 	}
 
+	static void OpenMake(string piece)
+	{
+		OpenHeroInfo();
+		Click(Wnd + "avatarbg/equipPanel/" + piece);
+		Click(Up + "tabs/makeRadioBtn");
+	}
+
+	static bool MadeInto(int pos, int tid)
+	{
+		return Equipped(pos).templateID == tid && GameObject.Find(Wnd + "makeSuccessPanel") != null;
+	}
+
+	[Fact]
+	public void MakingTurnsThePieceIntoTheNextOfItsFormulaForItsMoneyAndStones()
+	{
+		Town();
+		OpenMake("weapon");
+		Click(Up + "itemMakePanel/btn_makeup");
+		LoginTests.Until(() => MadeInto(0, 1002));
+		Assert.Equal(5000u - 1000, Money());
+		Assert.Equal(60 - 25, Singleton<sdGameItemMgr>.Instance.GetItemCount(500));
+		Assert.Equal("Atk: 30 -> [00ff00]50", Text(Wnd + "makeSuccessPanel/ItemMake_Value"));
+		Assert.NotNull(GameObject.Find("NGUIRoot/UICamera/ScorePanel(Clone)"));
+		Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Click(Up + "itemMakePanel/btn_makeup");
+		LoginTests.Until(() => MadeInto(0, 1003));
+		Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Click(Up + "itemMakePanel/btn_makeup");
+		Assert.Equal("Already at its final stage.", MsgLine());
+		Click(Wnd + "avatarbg/equipPanel/clothing");
+		Click(Up + "itemMakePanel/btn_makeup");
+		Assert.Equal("Not enough materials to make this piece.", MsgLine());
+	}
+
+	[Fact]
+	public void MakingShortOfMoneyOffersMoney()
+	{
+		Town("money 500");
+		OpenMake("weapon");
+		Click(Up + "itemMakePanel/btn_makeup");
+		Assert.Equal("Not enough money to make this piece. Get more money?", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_cancel");
+		Assert.Equal(1001, Equipped(0).templateID);
+	}
+
+	[Fact]
+	public void ALevelTenRolesArmourAtNineShowsItsMakePageAndIsMade()
+	{
+		Town("level 10", "money 10000", "item 500 190");
+		OpenHeroInfo();
+		Click(Wnd + "avatarbg/equipPanel/clothing");
+		Click(Up + "tabs/upRadioBtn");
+		Click(Up + "itemMakePanel/btn_itemup");
+		LoginTests.Until(() => Equipped(2).upLevel == 1);
+		Wait(0.5f);
+		Click(Up + "itemMakePanel/btn_itemupmax");
+		LoginTests.Until(() => Equipped(2).upLevel == 9);
+		Wait(0.5f);
+		Click(Up + "tabs/makeRadioBtn");
+		Click(Up + "itemMakePanel/btn_makeup");
+		LoginTests.Until(() => MadeInto(2, 1202));
+		Assert.Equal(9, Equipped(2).upLevel);
+		Assert.Equal(0u, Money());
+	}
+
 	static int[] Gems(sdGameItem item)
 	{
 		return Singleton<sdGameItemMgr>.Instance.getItem(item.instanceID).gemList;
