@@ -1,7 +1,6 @@
 // Stand-in for the game's server: crafting in the character window, a piece made into the next one its formula row names.
 using System.Collections.Generic;
 using static CliProto;
-using static HeaderProto;
 
 public partial class GameSession
 {
