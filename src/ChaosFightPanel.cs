@@ -106,6 +106,7 @@ public class ChaosFightPanel : MonoBehaviour
 		// Assigning onClick, rather than adding to it, keeps repeated Show calls from stacking
 		// handlers.
 		UIEventListener.Get(Ressurection_ConfirmBtn.gameObject).onClick = OnReviveMsgConfirmBtn;
+		UIEventListener.Get(Ressurection_CloseBtn.gameObject).onClick = OnReviveMsgCloseBtn;
 
 		// After this reset, a stat that arrives as 0 matches the cache, so Refresh_Score leaves
 		// its label text and tween untouched.

@@ -761,6 +761,25 @@ public partial class GameSession
 	}
 
 	/// <summary>
+	/// A leader turns down every request to join at once; the leaders get the emptied list.
+	/// </summary>
+	void OnGuildEnterClear()
+	{
+		CliProto.SC_GUILD_ENTER_CLEAR_ACK ack = new CliProto.SC_GUILD_ENTER_CLEAR_ACK();
+		lock (Social.m_Lock)
+		{
+			GameGuild guild = Social.GuildOf(m_Role.m_DBRoleId);
+			if (guild != null && guild.IsLeader(m_Role.m_DBRoleId))
+			{
+				guild.m_Applicants.Clear();
+				ack.m_Ack.m_Result = (int)HeaderProto.EGuildEnterResult.EGuildEnterResult_OK;
+				TellGuild(guild);
+			}
+		}
+		Send(ack);
+	}
+
+	/// <summary>
 	/// The guild's bosses, one for each row of the boss table, each waiting (6) to be summoned.
 	/// </summary>
 	static List<HeaderProto.SGuildBoss> Bosses(GameGuild guild)

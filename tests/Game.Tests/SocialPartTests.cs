@@ -752,4 +752,63 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildMsg.msg_SCID_ALL_BANNER_LIST_NTF(0, ref ntf);
 		Assert.NotNull(sdGameLevel.instance.guildbanner_root);
 	}
+
+	/// <summary>
+	/// The leader's clear button turns down every request to join at once, and the list empties.
+	/// </summary>
+	[Fact]
+	public void LeaderClearsAllRequestsToJoin()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Ulla"))
+		{
+			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Hawks", "Ours", 0);
+			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Hawks");
+			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
+			ask.m_Req.m_GuildDBId = guild.m_DBID;
+			member.Send(ask);
+			member.Wait<CliProto.SC_GUILD_ENTER_ACK>(m => true);
+			SocialTown.Click("@GameLevel/GuildUI/btn_room");
+			string join = "NGUIRoot/UICamera/GuildRoomWnd(Clone)/JoinPanel";
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildRoomWnd(Clone)/btn_apply") != null);
+			SocialTown.Click("NGUIRoot/UICamera/GuildRoomWnd(Clone)/btn_apply");
+			SocialTown.Until(() => SocialTown.Find(join + "/ScrollView/Grid/0/LB_name") != null);
+			SocialTown.Click(join + "/btn_clear");
+			SocialTown.Until(() => SocialTown.Find(join + "/ScrollView/Grid/0") == null);
+			Assert.Empty(guild.m_memberApplyList);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => guild.m_DBID == 0);
+		}
+		BackToTown();
+	}
+
+	/// <summary>
+	/// The party's invite window lists the guild's members on line under its guild tab.
+	/// </summary>
+	[Fact]
+	public void GuildMemberIsOfferedUnderThePartyInvitesGuildTab()
+	{
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Vale"))
+		{
+			MakeGuildWith(member, "Crows");
+			BackToTown();
+			sdTeamMsg.notifyCreateTeam(1011);
+			string invite = "NGUIRoot/UICamera/SyncPartyLobbyWnd(Clone)/FriInviteWnd";
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/SyncPartyLobbyWnd(Clone)/btn_invite") != null);
+			SocialTown.Click("NGUIRoot/UICamera/SyncPartyLobbyWnd(Clone)/btn_invite");
+			SocialTown.Click(invite + "/tab_guild");
+			Assert.Contains(SocialTown.Find(invite + "/grid").GetComponentsInChildren<eyeSyncFriIcon>(), f => f.m_strName == "Vale");
+			SocialTown.Click(invite + "/tab_friend");
+			Assert.DoesNotContain(SocialTown.Find(invite + "/grid").GetComponentsInChildren<eyeSyncFriIcon>(), f => f.m_strName == "Vale");
+			SocialTown.Click(invite + "/btn_close");
+			SocialTown.Click("NGUIRoot/UICamera/SyncPartyLobbyWnd(Clone)/btn_cancel");
+			SocialTown.Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+			SocialTown.Until(() => UIMgr.Get_LastUI_type() == eUI.PARTY_DUNGEON);
+			sdGuildMsg.Send_CS_GUILD_KICKOUT_REQ(member.m_Role.m_DBRoleId);
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+		}
+		UIMgr.Hide_all();
+	}
 }
