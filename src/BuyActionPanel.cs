@@ -12,6 +12,15 @@ public class BuyActionPanel : Singleton<BuyActionPanel>
 
 	void OnBuy()
 	{
+		SDNetGlobal.setCallBackFunc(CliProto.SC_SHOP_BUY_ACTION_POINT_ACK.static_id, OnBought);
 		SDNetGlobal.SendMessage(new CliProto.CS_SHOP_BUY_ACTION_POINT_REQ());
+	}
+
+	void OnBought(int iMsgID, ref CMessage msg)
+	{
+		if (((CliProto.SC_SHOP_BUY_ACTION_POINT_ACK)msg).m_Result != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5624"));
+		}
 	}
 }

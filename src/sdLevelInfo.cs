@@ -42,6 +42,22 @@ public class sdLevelInfo
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_ACK, msg_SCID_LEVEL_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TREASURE_CHEST_NTF, msg_SCID_TREASURE_CHEST_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_EAT_BUFF_ACK, msg_SCID_EAT_BUFF_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_PREMIUMCARD_OPEN_ACK, msg_SCID_LEVEL_PREMIUMCARD_OPEN_ACK);
+	}
+
+	/// <summary>
+	/// A premium card bought: the open result window turns it to the item given; a refusal says
+	/// the gems are short.
+	/// </summary>
+	public static void msg_SCID_LEVEL_PREMIUMCARD_OPEN_ACK(int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_LEVEL_PREMIUMCARD_OPEN_ACK ack = (CliProto.SC_LEVEL_PREMIUMCARD_OPEN_ACK)msg;
+		if (ack.m_ResultCode != 0)
+		{
+			Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5376"));
+			return;
+		}
+		Singleton<sdUICharacter>.Instance.GetJiesuanWnd().GetComponentInChildren<sdJiesuanWnd_secPanel>().Open_premium_card(ack.m_Order, ack.m_ItemId, ack.m_ItemCount);
 	}
 
 	/// <summary>

@@ -98,6 +98,9 @@ public partial class GameSession
 			case "gather":
 				items.m_Gathers[value] = int.Parse(words[2]);
 				break;
+			case "stars":
+				GetLevelInfo(GetStageRole(m_Server, m_Role.m_DBRoleId), (uint)value).m_Crystal = byte.Parse(words[2]);
+				break;
 			}
 		}
 	}

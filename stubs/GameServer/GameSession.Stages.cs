@@ -9,6 +9,8 @@ public partial class GameSession
 		public uint m_CurLevel;
 		public CliProto.CS_SELF_H_CHECK_NTF m_Check;
 		public int m_CardCount;
+		public CliProto.SC_TREASURE_CHEST_NTF m_Chest;
+		public List<uint> m_Boxes = new List<uint>();
 		public Dictionary<uint, HeaderProto.SLevelInfo> m_Levels = new Dictionary<uint, HeaderProto.SLevelInfo>();
 	}
 
@@ -18,6 +20,8 @@ public partial class GameSession
 	public const uint LEVEL_NO_CASH = 6;
 
 	const int CardCount = 4;
+	const int BuyEnergy = 100;
+	const int BuyEnergyCost = 50;
 
 	public static StageRole GetStageRole(GameServer server, ulong dbID)
 	{
@@ -64,6 +68,10 @@ public partial class GameSession
 			{
 				info.m_Info[info.m_Count++] = GetLevelInfo(role, (uint)row.Key);
 			}
+		}
+		foreach (uint box in role.m_Boxes)
+		{
+			info.m_GotBattleBox[info.m_BoxCount++] = box;
 		}
 		Send(info);
 	}
@@ -213,6 +221,7 @@ public partial class GameSession
 			chest.m_PremiumCardInfo[i].m_Image = new byte[0];
 		}
 		role.m_CardCount = stars;
+		role.m_Chest = chest;
 		Send(chest);
 		for (int i = 0; i < chest.m_Items.m_ItemCount; i++)
 		{
@@ -241,6 +250,83 @@ public partial class GameSession
 		CliProto.SC_OPEN_TREASURE_CHEST_ACK ack = new CliProto.SC_OPEN_TREASURE_CHEST_ACK();
 		ack.m_ItemIndexID = msg.m_ItemIndexID;
 		ack.m_Result = (byte)(msg.m_ItemIndexID >= 1 && msg.m_ItemIndexID <= role.m_CardCount ? 0 : 1);
+		Send(ack);
+	}
+
+	/// <summary>
+	/// One premium card of the last won stage: its cost taken and its item given; another card, or
+	/// too few crystals, answer 1.
+	/// </summary>
+	void OnPremiumCard(CliProto.CS_LEVEL_PREMIUMCARD_OPEN_REQ msg)
+	{
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
+		CliProto.SLevelPremiumCardInfo card = role.m_Chest != null && role.m_Chest.m_LevelID == (uint)msg.m_LevelId && msg.m_Order >= 0 && msg.m_Order < CardCount ? role.m_Chest.m_PremiumCardInfo[msg.m_Order] : null;
+		CliProto.SC_LEVEL_PREMIUMCARD_OPEN_ACK ack = new CliProto.SC_LEVEL_PREMIUMCARD_OPEN_ACK();
+		ack.m_Order = msg.m_Order;
+		if (card == null || CanPay(card.m_CostType, card.m_Cost, 0) != SHOP_OK)
+		{
+			ack.m_ResultCode = 1;
+		}
+		else
+		{
+			Pay(card.m_CostType, card.m_Cost, 0);
+			GiveItem(card.m_Item.m_TemplateId, card.m_Item.m_Num);
+			ack.m_ItemId = card.m_Item.m_TemplateId;
+			ack.m_ItemCount = card.m_Item.m_Num;
+			role.m_Chest = null;
+		}
+		Send(ack);
+	}
+
+	/// <summary>
+	/// A campaign's star box, once, when the stars of its stages at its difficulty reach its
+	/// NeedStar: it gives its money, crystals and item.
+	/// </summary>
+	void OnBattleBox(CliProto.CS_GET_BATTLE_BOX_REQ msg)
+	{
+		StageRole role = GetStageRole(m_Server, m_Role.m_DBRoleId);
+		Dictionary<string, string> row;
+		Table("battlebox").TryGetValue((int)msg.m_BattleboxID, out row);
+		int stars = 0;
+		foreach (HeaderProto.SLevelInfo info in role.m_Levels.Values)
+		{
+			if (row != null && info.m_LevelID / 1000 == Int(row, "BattleID") && info.m_LevelID % 10 == Int(row, "Difficulty"))
+			{
+				stars += info.m_Crystal;
+			}
+		}
+		CliProto.SC_GET_BATTLE_BOX_ACK ack = new CliProto.SC_GET_BATTLE_BOX_ACK();
+		ack.m_BattleboxID = msg.m_BattleboxID;
+		if (row == null || stars < Int(row, "NeedStar") || role.m_Boxes.Contains(msg.m_BattleboxID))
+		{
+			ack.m_Result = 1;
+			Send(ack);
+			return;
+		}
+		role.m_Boxes.Add(msg.m_BattleboxID);
+		Items().m_Money += (uint)Int(row, "NonMoney");
+		Items().m_NonCash += (uint)Int(row, "NonCash");
+		if (Int(row, "Item1Count") > 0)
+		{
+			GiveItem(Int(row, "Item1ID"), Int(row, "Item1Count"));
+		}
+		SendMoney();
+		Send(ack);
+		SendLevelInfo();
+	}
+
+	/// <summary>
+	/// Energy bought: BuyEnergy of it for BuyEnergyCost crystals, refused when they are short.
+	/// </summary>
+	void OnBuyEnergy()
+	{
+		CliProto.SC_SHOP_BUY_ACTION_POINT_ACK ack = new CliProto.SC_SHOP_BUY_ACTION_POINT_ACK();
+		ack.m_Result = CanPay((int)HeaderProto.ECostType.ECostType_Cash, BuyEnergyCost, 0);
+		if (ack.m_Result == SHOP_OK)
+		{
+			Items().m_EP += BuyEnergy;
+			Pay((int)HeaderProto.ECostType.ECostType_Cash, BuyEnergyCost, 0);
+		}
 		Send(ack);
 	}
 

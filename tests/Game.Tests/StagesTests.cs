@@ -235,6 +235,34 @@ public class StagesTests : System.IDisposable
 	}
 
 	/// <summary>
+	/// The offer to buy energy takes the crystals and gives the energy the stage needs, refused
+	/// with too few crystals.
+	/// </summary>
+	[Fact]
+	public void BoughtEnergyTakesItsCrystalsAndTheStageStartsTooFewCrystalsAreRefused()
+	{
+		const string Coins = "NGUIRoot/UICamera/TownTopUI(Clone)/CoinMenu/";
+		Town();
+		GameSession.RoleItems purse = Purse();
+		purse.m_NonCash = 40;
+		purse.m_Cash = 0;
+		Prepare(3);
+		Start("$worldmap_3");
+		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		LoginTests.Until(() => MsgBox() == "Not enough crystals.");
+		Assert.Equal(100, purse.m_EP);
+
+		purse.m_NonCash = 300;
+		Singleton<BuyActionPanel>.Instance.OpenPanel();
+		Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		LoginTests.Until(() => Text(Coins + "Sprite_epbg/LB_ep") == "200");
+		Assert.Equal("250", Text(Coins + "Sprite_cashbg/LB_cash"));
+		System.Threading.Thread.Sleep(2000);
+		Start("$Stage_11_1");
+		Assert.Equal(0, purse.m_EP);
+	}
+
+	/// <summary>
 	/// The preparation's buff costs the crystals of its row, refused when too few, and the hero
 	/// starts the stage with it.
 	/// </summary>
@@ -294,6 +322,32 @@ public class StagesTests : System.IDisposable
 		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && sdWorldMapPath.GetLevelStar(11011) == 2);
 		Assert.NotNull(Find("NGUIRoot/UICamera/TownTopUI(Clone)/List_quick/Btn_adventure"));
 		Assert.True(sdLevelInfo.GetLevelValid(11021));
+	}
+
+	/// <summary>
+	/// Once the reward cards are turned, a premium card turns to its item for its crystals; a
+	/// second card is refused.
+	/// </summary>
+	[Fact]
+	public void PremiumCardTurnsToItsItemForItsCrystalsAndASecondIsRefused()
+	{
+		Town();
+		GameSession.RoleItems purse = Purse();
+		purse.m_NonCash = 300;
+		Prepare(1);
+		Start("$Stage_11_1");
+		UnityTests.Run(4f);
+		Monster("wolf1").AddHP(-1000);
+		Monster("wolf2").AddHP(-1000);
+		LoginTests.Until(() => Find(Jiesuan + "/secPanel/Reward0/0") != null);
+		Click(Jiesuan + "/secPanel/Reward0/0");
+		LoginTests.Until(() => sdJiesuanWnd_secPanel.State == sdJiesuanWnd_secPanel.eState.premium_ready);
+		Click(Jiesuan + "/secPanel/Reward1/0");
+		Click(Jiesuan + "/secPanel/Reward1/1");
+		Assert.Equal("You have already chosen a card!", MsgLine());
+		LoginTests.Until(() => Find(Jiesuan + "/secPanel/Reward1/0/item") != null);
+		Assert.Equal("Wolf Fang", Text(Jiesuan + "/secPanel/Reward1/0/item/name"));
+		Assert.Equal(250u, purse.m_NonCash);
 	}
 
 	/// <summary>
@@ -419,6 +473,38 @@ public class StagesTests : System.IDisposable
 		Assert.Equal(88, Purse().m_EP);
 		Assert.Equal(5, role.m_Levels[11011].m_UsedTimes);
 		Click("NGUIRoot/UICamera/SweepWnd(Clone)/Btn_close");
+	}
+
+	/// <summary>
+	/// The campaign's first star box, its nine stars won, gives its money, crystals and item once.
+	/// </summary>
+	[Fact]
+	public void StarBoxIsTakenOnceItsStarsWonAndGivesItsRow()
+	{
+		GameSession.StageRole role = Town(11011, 11021, 11031);
+		foreach (HeaderProto.SLevelInfo info in role.m_Levels.Values)
+		{
+			info.m_Crystal = 3;
+		}
+		sdLevelInfo.battleInfos[sdLevelInfo.BattleInfoID(11)].starCount[0] = 9;
+		GameSession.RoleItems purse = Purse();
+		uint money = purse.m_Money;
+		uint cash = purse.m_NonCash;
+		int potions = Singleton<sdGameItemMgr>.Instance.GetItemCount(1103);
+		Prepare(1);
+		Click(LevelChoose + "/LevelReward/box1");
+		Click("NGUIRoot/UICamera/LevelRewardWnd(Clone)/bt_get");
+		LoginTests.Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(1103) == potions + 1);
+		Assert.Equal(money + 1000, purse.m_Money);
+		Assert.Equal(cash + 10, purse.m_NonCash);
+
+		CliProto.CS_GET_BATTLE_BOX_REQ req = new CliProto.CS_GET_BATTLE_BOX_REQ();
+		req.m_BattleboxID = 1101;
+		SDNetGlobal.SendMessage(req);
+		UnityTests.Run(0.5f);
+		Assert.Equal(money + 1000, purse.m_Money);
+		Assert.Equal(potions + 1, Singleton<sdGameItemMgr>.Instance.GetItemCount(1103));
+		role.m_Boxes.Clear();
 	}
 
 	/// <summary>
