@@ -174,7 +174,7 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
 		}
-		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower || levelType == LevelType.WorldBoss)
+		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower || levelType == LevelType.WorldBoss || levelType == LevelType.GuildBoss)
 		{
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)

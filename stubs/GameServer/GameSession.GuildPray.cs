@@ -20,6 +20,7 @@ public partial class GameSession
 		{
 			guild.m_PrayDay = DateTime.Today;
 			guild.m_Prayed.Clear();
+			guild.m_DayActivity = 0;
 		}
 		int prayed;
 		guild.m_Prayed.TryGetValue(dbID, out prayed);
@@ -93,6 +94,7 @@ public partial class GameSession
 				guild.m_Prayed[id] = Prayed(guild, id) + 1;
 				guild.m_Contribution[id] = Contribution(guild, id) + Int(row, "Contribution");
 				guild.m_Activity += Int(row, "Contribution");
+				AddDayActivity(guild, Int(row, "Contribution"));
 			}
 			ack.m_Ack.m_Info = PrayInfo(guild);
 		}

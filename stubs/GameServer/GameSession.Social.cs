@@ -473,6 +473,7 @@ public partial class GameSession
 		info.m_MyContribution = Contribution(guild, dbID);
 		info.m_AvaPrayTimes = GuildPrayMax - Prayed(guild, dbID);
 		info.m_MaxPrayTimes = GuildPrayMax;
+		info.m_DayActivity = guild.m_DayActivity;
 		return ack;
 	}
 

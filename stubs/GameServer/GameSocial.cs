@@ -13,6 +13,7 @@ public class GameGuild
 	public string m_Notice = string.Empty;
 	public int m_Level = 1;
 	public int m_Activity;
+	public int m_DayActivity;
 	public List<HeaderProto.SGuildBoss> m_Bosses;
 	public List<HeaderProto.SGuildParty> m_Parties = new List<HeaderProto.SGuildParty>();
 	public Dictionary<ulong, int> m_Members = new Dictionary<ulong, int>();

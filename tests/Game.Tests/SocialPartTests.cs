@@ -752,4 +752,112 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildMsg.msg_SCID_ALL_BANNER_LIST_NTF(0, ref ntf);
 		Assert.NotNull(sdGameLevel.instance.guildbanner_root);
 	}
+
+	/// <summary>
+	/// The guild room shows the guild's activity today against its top gift's need; a member's
+	/// prayer raises it on the open room, and the member is told too.
+	/// </summary>
+	[Fact]
+	public void GuildRoomShowsTheDaysActivityWhichRisesWithAMembersPrayer()
+	{
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Uma"))
+		{
+			MakeGuildWith(member, "Doves");
+			SocialTown.Click("@GameLevel/GuildUI/btn_room");
+			string progress = "NGUIRoot/UICamera/GuildRoomWnd(Clone)/Info/LB_progress";
+			SocialTown.Until(() => SocialTown.Find(progress) != null && SocialTown.Find(progress).GetComponent<UILabel>().text == "0/150");
+			CliProto.CS_GUILD_PRAY_REQ pray = new CliProto.CS_GUILD_PRAY_REQ();
+			pray.m_Req.m_Type = 2;
+			member.Send(pray);
+			SocialTown.Until(() => SocialTown.Find(progress).GetComponent<UILabel>().text == "50/150");
+			Assert.Equal(50, member.Wait<CliProto.SC_GUILD_BASEINFO_ACK>(m => m.m_Ack.m_DayActivity == 50).m_Ack.m_DayActivity);
+
+			SocialTown.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+		}
+		BackToTown();
+	}
+
+	/// <summary>
+	/// A summoned guild boss's window refuses a role below the boss row's level and one whose tries
+	/// are spent; at the level a try enters the boss's stage, whose fight ends when another member
+	/// fells the boss, and the fight's damage counts to the boss, which both members are told.
+	/// </summary>
+	[Fact]
+	public void GuildBossFightEndsWhenAnotherMemberFellsTheBossAndCountsItsTry()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Vic"))
+		{
+			MakeGuildWith(member, "Ravens");
+			HeaderProto.SRoleInfo me = m_Town.Online(m_Town.m_Name).Role;
+			lock (m_Town.m_Server.m_Social.m_Lock)
+			{
+				m_Town.m_Server.m_Social.GuildOf(MyID).m_Activity = 100;
+				m_Town.Online("Vic").Role.m_Level = 10;
+			}
+			sdGuildMsg.Send_CSID_GUILD_DETAIL_REQ();
+			SocialTown.Until(() => guild.m_activity == 100);
+			BackToTown();
+			SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+			SocialTown.Pass(0.1f);
+			SocialTown.Click("NGUIRoot/UICamera/AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+			string task = "NGUIRoot/UICamera/ActivityOnline(Clone)/Sprite_right_task/Scroll View/item2/btn_get";
+			SocialTown.Until(() => SocialTown.Find(task) != null);
+			SocialTown.Click(task);
+			string card = "NGUIRoot/UICamera/GuildBossListWnd(Clone)/myBossList/GuildBossCard1/btnEnter";
+			SocialTown.Until(() => SocialTown.Find(card + "/lb_desc") != null && SocialTown.Find(card + "/lb_desc").GetComponent<UILabel>().text == "Summon");
+			SocialTown.Click(card);
+			Assert.True(UICamera.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().m_btnOk));
+			SocialTown.Until(() => SocialTown.Find(card + "/lb_desc").GetComponent<UILabel>().text == "Challenge");
+			SocialTown.Click(card);
+			string boss = "NGUIRoot/UICamera/GuildBossWnd(Clone)/";
+			SocialTown.Until(() => SocialTown.Find(boss + "btnBegin") != null);
+			SocialTown.Click(boss + "btnBegin");
+			Line("Your level is too low to challenge this boss.");
+
+			me.m_Level = 10;
+			Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level = 10;
+			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
+			int uid = Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1).m_UID;
+			SocialTown.Click(boss + "btnBegin");
+			SocialTown.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.GuildBoss && SocialTown.Find("NGUIRoot/UICamera/FightUi") != null);
+			CliProto.CS_GUILD_BOSS_ENTER_REQ enter = new CliProto.CS_GUILD_BOSS_ENTER_REQ();
+			enter.m_Req.m_UID = uid;
+			member.Send(enter);
+			Assert.Equal(0, member.Wait<CliProto.SC_GUILD_BOSS_ENTER_ACK>(m => true).m_Ack.m_Result);
+			CliProto.CS_GUILD_BOSS_RESULT_REQ felled = new CliProto.CS_GUILD_BOSS_RESULT_REQ();
+			felled.m_Req.m_UID = uid;
+			felled.m_Req.m_Damage = 100000;
+			member.Send(felled);
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/AwardMsgDlg(Clone)/lbText") != null && SocialTown.Find("NGUIRoot/UICamera/AwardMsgDlg(Clone)/lbText").GetComponent<UILabel>().text.StartsWith("The guild boss has been defeated!"));
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3") != null);
+			Assert.Equal(1, member.Wait<CliProto.SC_GUILD_BOSS_NTF>(m => m.m_Ntf.m_State == 4).m_Ntf.m_Participants[0].m_AttackCount);
+			SocialTown.Click("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3");
+			SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+
+			lock (m_Town.m_Server.m_Social.m_Lock)
+			{
+				m_Town.m_Server.m_Social.GuildOf(MyID).m_Bosses[0].m_State = 1;
+				m_Town.m_Server.m_Social.GuildOf(MyID).m_Bosses[0].m_Participants[0].m_AttackCount = 3;
+			}
+			sdGuildMsg.Send_CSID_GUILD_DETAIL_REQ();
+			SocialTown.Until(() => Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1).m_State == 1);
+			Singleton<sdGuildBossControl>.Instance.ActiveGuildBossWnd(null, 1);
+			SocialTown.Click(boss + "btnBegin");
+			Line("You have no challenges left against this boss.");
+			SocialTown.Click(boss + "guildbossWndClose");
+			me.m_Level = 1;
+			Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level = 1;
+			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
+			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
+			SocialTown.Until(() => guild.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => guild.m_DBID == 0);
+		}
+		BackToTown();
+	}
 }
