@@ -247,6 +247,7 @@ public class sdGuildBossMsg : Object
 		EyeSDK.Log("msg_SC_GUILD_BOSS_RESULT_ACK: " + ack.m_Ack.m_Result);
 		// The result code is only logged. The results screen opens whatever the server returned.
 		Singleton<sdGuildBossMgr>.Instance.SetGuildBossCardInfo();
+		Singleton<sdUICharacter>.Instance.SetBattleType(0);
 
 		Debug.Log("SetGuildBossJiesuanInfo!");
 		Singleton<sdUICharacter>.Instance.SetGuildBossJiesuanInfo();

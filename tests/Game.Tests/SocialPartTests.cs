@@ -835,6 +835,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			member.Send(felled);
 			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/AwardMsgDlg(Clone)/lbText") != null && SocialTown.Find("NGUIRoot/UICamera/AwardMsgDlg(Clone)/lbText").GetComponent<UILabel>().text.StartsWith("The guild boss has been defeated!"));
 			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3") != null);
+			Assert.Equal(0, Singleton<sdUICharacter>.Instance.GetBattleType());
 			Assert.Equal(1, member.Wait<CliProto.SC_GUILD_BOSS_NTF>(m => m.m_Ntf.m_State == 4).m_Ntf.m_Participants[0].m_AttackCount);
 			SocialTown.Click("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3");
 			SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
