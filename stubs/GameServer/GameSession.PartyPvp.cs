@@ -42,6 +42,7 @@ public class PartyTeam
 	public bool m_Playing;
 	public bool m_HostLeft;
 	public bool m_Banner;
+	public bool m_Hidden;
 	public List<GameSession> m_Members = new List<GameSession>();
 	public Dictionary<GameSession, int> m_Ready = new Dictionary<GameSession, int>();
 	public Dictionary<GameSession, int> m_PaidRevives = new Dictionary<GameSession, int>();
@@ -123,6 +124,7 @@ public class PartyPvpState
 
 	public Dictionary<ulong, PartyPvpRole> m_Roles = new Dictionary<ulong, PartyPvpRole>();
 	public List<GameSession> m_ChaosQueue = new List<GameSession>();
+	public List<GameSession> m_QuickQueue = new List<GameSession>();
 	public List<ulong> m_SkyRanking = new List<ulong>();
 	public Dictionary<ulong, PartyTeam> m_Teams = new Dictionary<ulong, PartyTeam>();
 	public ulong m_NextTeamID = 1;
@@ -629,6 +631,7 @@ public partial class GameSession
 		{
 			LeaveTeam(true);
 			PartyPvp.m_ChaosQueue.Remove(this);
+			PartyPvp.m_QuickQueue.Remove(this);
 			LeaveChaos();
 		}
 	}
@@ -910,6 +913,10 @@ public partial class GameSession
 				{
 					continue;
 				}
+				if (team.m_Hidden && team != m_Team)
+				{
+					continue;
+				}
 				HeaderProto.SSimpleTeamInfo info = new HeaderProto.SSimpleTeamInfo();
 				info.m_TeamID = team.m_TeamID;
 				info.m_SceneID = team.m_SceneID;
@@ -943,6 +950,7 @@ public partial class GameSession
 	void JoinTeam(PartyTeam team)
 	{
 		m_Team = team;
+		PartyPvp.m_QuickQueue.Remove(this);
 		team.m_Members.Add(this);
 		team.m_Ready[this] = (int)CliProto.TeamMsg.TMS_NOMAL;
 		CliProto.SC_TEAM_ENTER_NTF enter = new CliProto.SC_TEAM_ENTER_NTF();
