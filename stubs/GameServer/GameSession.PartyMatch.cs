@@ -115,7 +115,10 @@ public partial class GameSession
 			}
 			foreach (GameSession member in m_Team.m_Members.Where(m => m != this))
 			{
-				member.Tell(gone);
+				if (gone.m_Count > 0)
+				{
+					member.Tell(gone);
+				}
 				member.Tell(come);
 			}
 		}

@@ -1018,4 +1018,98 @@ public class PartyPvpTests
 			Assert.Null(Find(Ui + "TeamResultWnd(Clone)/winPanel/win"));
 		}
 	}
+
+	[Fact]
+	public void QuickEntryRefusesWithoutADungeonAndJoinsAnOpenPartyOfIt()
+	{
+		Town();
+		using (Bot host = new Bot(s_server))
+		{
+			host.Send(new CliProto.CS_TEAM_CREATE_REQ() { m_SceneID = 1011 });
+			Assert.Equal(1, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+			Singleton<sdTeamMgr>.Instance.CurSenceId = 0;
+			Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			Until(() => Find(Ui + "TeamFight(Clone)/createPanel/SyncPanel") != null);
+			Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
+			Click(Ui + "TeamFight(Clone)/createPanel/btn_random");
+			Assert.Equal("Choose a dungeon first.", MsgLine());
+			Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
+			Click(Ui + "TeamFight(Clone)/createPanel/btn_random");
+			Assert.True(Find(Ui + "TeamFight(Clone)/timePanel").activeSelf);
+			Until(() => Singleton<sdTeamMgr>.Instance.CurTeamNum == 2);
+			Assert.Equal(2, host.Wait<CliProto.SC_TEAM_BROADCAST_NTF>().m_Count);
+		}
+	}
+
+	[Fact]
+	public void RandomFillStartTakesTheRoleWaitingForTheDungeonButNotOneThatLeft()
+	{
+		Town();
+		using (Bot waiting = new Bot(s_server))
+		using (Bot left = new Bot(s_server))
+		{
+			waiting.Send(new CliProto.CS_TEAM_QUICK_ENTER_REQ() { m_SceneID = 1 });
+			left.Send(new CliProto.CS_TEAM_QUICK_ENTER_REQ() { m_SceneID = 1 });
+			left.Send(new CliProto.CS_TEAM_QUICK_LEAVE_REQ() { m_SceneID = 1 });
+			Click(Ui + "$TownUi/MainCity/topbtns/Btn_Team");
+			Until(() => Find(Ui + "TeamFight(Clone)/btn_randomInTeam") != null);
+			Click(Ui + "TeamFight(Clone)/btn_randomInTeam");
+			Assert.Equal(EyeLocale.GetLocalText("586"), Text(Ui + "msgBoxPrefab(Clone)/bg/text"));
+			Click(Ui + "msgBoxPrefab(Clone)/bg/msg_ok");
+			Assert.True(Find(Ui + "TeamFight(Clone)/checkItem").activeSelf);
+			Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
+			Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
+			Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+			Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/btn_start") != null);
+			Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
+			Singleton<sdTeamMgr>.Instance.bRandom = false;
+			Assert.Equal(2, waiting.Wait<CliProto.SC_TEAM_STARTGAME_NTF>().m_Monsters.m_Count);
+			Assert.Null(left.Wait<CliProto.SC_TEAM_ENTER_NTF>(500));
+		}
+	}
+
+	[Fact]
+	public void HiddenPartyIsLeftOutOfTheOthersListUntilShown()
+	{
+		Town();
+		HostLobby();
+		string online = Ui + "SyncPartyLobbyWnd(Clone)/btn_online";
+		Until(() => Find(online) != null);
+		using (Bot other = new Bot(s_server))
+		{
+			for (int hidden = 0; hidden < 2; hidden++)
+			{
+				Click(online);
+				Until(() => s_server.m_PartyPvp.m_Teams.Values.Single().m_Hidden == (hidden == 0));
+				other.Send(new CliProto.CS_TEAM_LIST_REQ());
+				Assert.Equal(hidden, other.Wait<CliProto.SC_TEAM_LIST_ACK>().m_Count);
+			}
+		}
+	}
+
+	[Fact]
+	public void PetCalledInThePartyDungeonIsPassedToTheOtherMember()
+	{
+		sdMainChar hero = Town();
+		HostLobby();
+		Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/teamer0/info/btn_pet") != null);
+		Click(Ui + "SyncPartyLobbyWnd(Clone)/teamer0/info/btn_pet");
+		Click(Ui + "PetWarPnl(Clone)/btn_recommend");
+		Click(Ui + "PetRecommendPnl(Clone)/btn_accept");
+		Click(Ui + "PetWarPnl(Clone)/btnPetChangeAccept");
+		Until(() => !UIMgr.Get<sdUIPetWarPnl>(eUI.PET_ARRANGE).isChangedPetArrangement());
+		Singleton<sdTeamMgr>.Instance.CurTeamId = 0;
+		using (Bot bot = new Bot(s_server))
+		{
+			Dungeon(bot);
+			Click(Ui + "FightUi/PetTeam0");
+			CliProto.SC_PET_APPEAR appear = bot.Wait<CliProto.SC_PET_APPEAR>();
+			Assert.Equal(hero.DBID, appear.m_PetInfo[0].m_MasterID);
+			Assert.Equal(Find(Ui + "FightUi/PetTeam0").GetComponent<sdPetShortCutIcon>().m_Pet_DBID_1, appear.m_PetInfo[0].m_PetInfo.m_UID);
+			ItemsTests.Wait(6f);
+			Click(Ui + "FightUi/PetTeam1");
+			Assert.Equal(appear.m_PetInfo[0].m_ObjID, bot.Wait<CliProto.SC_PET_DISAPPEAR>().m_ObjID[0]);
+		}
+		Purse(hero).m_Books[(int)HeaderProto.EBATTLE_PET_BOOK_TYPE.PET_BOOK_TEAM] = null;
+	}
 }
