@@ -1057,9 +1057,7 @@ public class PartyPvpTests
 			Assert.Equal(EyeLocale.GetLocalText("586"), Text(Ui + "msgBoxPrefab(Clone)/bg/text"));
 			Click(Ui + "msgBoxPrefab(Clone)/bg/msg_ok");
 			Assert.True(Find(Ui + "TeamFight(Clone)/checkItem").activeSelf);
-			Click(Ui + "TeamFight(Clone)/createPanel/SyncPanel");
-			Click(Ui + "TeamFight(Clone)/createPanel/syncScrollView/syncGrid/copyItem0");
-			Click(Ui + "TeamFight(Clone)/Select_LevelWnd/Create_panel/btn_create");
+			HostLobby();
 			Until(() => Find(Ui + "SyncPartyLobbyWnd(Clone)/btn_start") != null);
 			Click(Ui + "SyncPartyLobbyWnd(Clone)/btn_start");
 			Singleton<sdTeamMgr>.Instance.bRandom = false;
