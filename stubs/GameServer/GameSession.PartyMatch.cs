@@ -5,7 +5,7 @@ using System.Linq;
 public partial class GameSession
 {
 	int m_QuickScene;
-	List<CliProto.SPetAppear> m_CalledPets = new List<CliProto.SPetAppear>();
+	List<ulong> m_CalledPets = new List<ulong>();
 
 	/// <summary>
 	/// A quick entry, for a dungeon (the copy table's group the party window sends), joins the
@@ -83,9 +83,9 @@ public partial class GameSession
 	{
 		CliProto.SC_PET_DISAPPEAR gone = new CliProto.SC_PET_DISAPPEAR();
 		CliProto.SC_PET_APPEAR come = new CliProto.SC_PET_APPEAR();
-		foreach (CliProto.SPetAppear pet in m_CalledPets)
+		foreach (ulong pet in m_CalledPets)
 		{
-			gone.m_ObjID[gone.m_Count++] = pet.m_ObjID;
+			gone.m_ObjID[gone.m_Count++] = pet;
 		}
 		m_CalledPets.Clear();
 		for (int i = 0; i < msg.m_Count; i++)
@@ -95,7 +95,7 @@ public partial class GameSession
 			{
 				continue;
 			}
-			m_CalledPets.Add(msg.m_Pets[i]);
+			m_CalledPets.Add(info.m_DBID);
 			CliProto.SPetAppearInfo appear = new CliProto.SPetAppearInfo();
 			appear.m_ObjID = info.m_DBID;
 			appear.m_MasterID = m_Role.m_DBRoleId;
