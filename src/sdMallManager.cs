@@ -160,7 +160,7 @@ public class sdMallManager : Singleton<sdMallManager>
 
 	public void ActiveMagicTowerPanel(GameObject prevWnd)
 	{
-		UIMgr.Show(eUI.GACHA_PET);
+		Singleton<sdUICharacter>.Instance.ShowPetShop();
 	}
 
 	public void ClickSoldierPick_One_FirstView()
