@@ -86,6 +86,42 @@ public class PetsTests
 	}
 
 	[Fact]
+	public void SuccessPanelsCloseOnTheirButtonsAndTheLeftNumbersRollUp()
+	{
+		OpenPets("PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "tabs/RbGrowQh");
+		ItemsTests.Click(Grow + "btnPetJh");
+		ItemsTests.Click("NGUIRoot/UICamera/msgBoxPrefab(Clone)/bg/msg_ok");
+		LoginTests.Until(() => Pet(101).Up == 1);
+		Assert.Equal("100", ItemsTests.Text(Grow + "lbAttack2"));
+		ItemsTests.Click(Grow + "PetUpSuccessPnl/btnPetUpClose");
+		Assert.Null(GameObject.Find(Grow + "PetUpSuccessPnl"));
+		LoginTests.Until(() => ItemsTests.Text(Grow + "lbAttack2") == "110");
+		ItemsTests.Click(Grow + "btnPetTp");
+		LoginTests.Until(() => GameObject.Find(Grow + "PetBrSuccessPnl/btnPetBrClose") != null);
+		ItemsTests.Click(Grow + "PetBrSuccessPnl/btnPetBrClose");
+		Assert.Null(GameObject.Find(Grow + "PetBrSuccessPnl"));
+	}
+
+	[Fact]
+	public void CardButtonOpensItsPetWhoseModelTurnsOnADragAndSortAndShopButtonsLeadOn()
+	{
+		OpenPets("PetCard_HasCalled0");
+		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled1/btnPetClick");
+		Assert.Equal("Fire Wolf", ItemsTests.Text(Grow + "lbName"));
+		ItemsTests.Click(Grow + "propModelLeft");
+		Transform model = ItemsTests.Find(Grow + "propModelLeft").transform.GetChild(0);
+		float turn = model.localEulerAngles.y;
+		UICamera.Notify(ItemsTests.Find(Grow + "propModelLeft"), "OnDrag", new Vector2(40f, 0f));
+		Assert.Equal((turn + 340f) % 360f, model.localEulerAngles.y, 3);
+		ItemsTests.Click(Grow + "tabs/RbGrowSj");
+		ItemsTests.Click(Grow + "btnPet_Sort");
+		Assert.True(ItemsTests.Find(Grow + "panStrong").activeSelf);
+		ItemsTests.Click(Grow + "btnPet_Shop");
+		LoginTests.Until(() => GameObject.Find("NGUIRoot/UICamera/MagicTowerPanel2RE(Clone)/Main/Banners/grid/Banner1") != null);
+	}
+
+	[Fact]
 	public void BreakThroughWithoutItsStonesIsRefused()
 	{
 		ItemsTests.Town("gather 62001 0");

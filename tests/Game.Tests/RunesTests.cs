@@ -102,4 +102,17 @@ public class RunesTests
 		Assert.Contains("Attack:", compare);
 		Assert.Contains("7", compare);
 	}
+
+	[Fact]
+	public void DescriptionButtonOpensTheRuneHelpThatItsCloseHides()
+	{
+		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_spell");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(Spell + "btnDesc");
+		Assert.StartsWith("Runes go into the slots of the rune window.", ItemsTests.Text("NGUIRoot/UICamera/SpellDescWnd(Clone)/Scroll View/Label_desc"));
+		ItemsTests.Click("NGUIRoot/UICamera/SpellDescWnd(Clone)/spellDescClose");
+		Assert.Null(GameObject.Find("NGUIRoot/UICamera/SpellDescWnd(Clone)"));
+	}
 }

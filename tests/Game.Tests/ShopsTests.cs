@@ -426,6 +426,26 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
+	public void PetDrawsArrowsStepThroughTheBannersAndTheirPetsWhosePictureOpensItsTip()
+	{
+		Town();
+		OpenPetDraws();
+		const string Main = "MagicTowerPanel2RE(Clone)/Main/";
+		Assert.Null(Find(Main + "bannerArrow0"));
+		Click(Main + "bannerArrow1");
+		Until(() => Text(Main + "left/Label_info") == "White Owl");
+		Assert.Null(Find(Main + "bannerArrow1"));
+		Click(Main + "left/petArrow1");
+		Until(() => Text(Main + "left/Label_info") == "Grey Wolf");
+		Assert.Null(Find(Main + "left/petArrow1"));
+		Click(Main + "left/Texture_avatar");
+		Until(() => Find("PetBigTipPnl(Clone)/lbName") != null && Text("PetBigTipPnl(Clone)/lbName") == "Grey Wolf");
+		Click("PetBigTipPnl(Clone)/petBigTipClose");
+		Click(Main + "bannerArrow0");
+		Until(() => Text(Main + "left/Label_info") == "Grey Wolf" && Find(Main + "bannerArrow0") == null);
+	}
+
+	[Fact]
 	public void RateListGivesEachGradesChanceFromTheDropWeights()
 	{
 		Town();

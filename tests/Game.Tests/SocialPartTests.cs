@@ -263,6 +263,35 @@ public class SocialPartTests : IClassFixture<SocialTown>
 	}
 
 	[Fact]
+	public void LinkWindowSendsAnEmoticonAStampAndAnItemLinkToThePlayerBeside()
+	{
+		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Xena"))
+		{
+			OpenChat("cur");
+			SocialTown.Pass(3.1f);
+			SocialTown.Click(Chat + "/btn_Em");
+			SocialTown.Click(Chat + "/linkWnd/tab0");
+			SocialTown.Click(Chat + "/linkWnd/EmotiPanel/emotiItem1");
+			Assert.Equal("[emoti_laugh]", Text(peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat.m_Content));
+			SocialTown.Pass(3.1f);
+			SocialTown.Click(Chat + "/btn_Em");
+			SocialTown.Click(Chat + "/linkWnd/tab4");
+			SocialTown.Click(Chat + "/linkWnd/StampPanel/stampItem2");
+			SocialTown.Click(Chat + "/btn_Send");
+			Assert.Equal("Shall we team up?", Text(peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat.m_Content));
+			SocialTown.Pass(3.1f);
+			SocialTown.Click(Chat + "/btn_Em");
+			SocialTown.Click(Chat + "/linkWnd/tab1");
+			SocialTown.Click(Chat + "/linkWnd/LinkPanel/linkItem0");
+			SocialTown.Click(Chat + "/btn_Send");
+			HeaderProto.SCHAT link = peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat;
+			Assert.Equal((byte)HeaderProto.EChatDataType.CHAT_DATA_TYPE_EQUIP, link.m_ChatDataType);
+			Assert.Equal(Text(link.m_Content), Text(link.m_ChatUserData).Split(',')[0]);
+			Assert.Null(SocialTown.Find(Chat + "/linkWnd"));
+		}
+	}
+
+	[Fact]
 	public void WhisperReachesOnlyItsRoleAndIsRefusedWhileThatRoleIsOffLine()
 	{
 		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Vera"))
