@@ -262,27 +262,26 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 	}
 
+	static void PickInLinkWindow(string tab, string item)
+	{
+		SocialTown.Pass(3.1f);
+		SocialTown.Click(Chat + "/btn_Em");
+		SocialTown.Click(Chat + "/linkWnd/" + tab);
+		SocialTown.Click(Chat + "/linkWnd/" + item);
+	}
+
 	[Fact]
 	public void LinkWindowSendsAnEmoticonAStampAndAnItemLinkToThePlayerBeside()
 	{
 		using (SocialPeer peer = new SocialPeer(m_Town.m_Server, "Xena"))
 		{
 			OpenChat("cur");
-			SocialTown.Pass(3.1f);
-			SocialTown.Click(Chat + "/btn_Em");
-			SocialTown.Click(Chat + "/linkWnd/tab0");
-			SocialTown.Click(Chat + "/linkWnd/EmotiPanel/emotiItem1");
+			PickInLinkWindow("tab0", "EmotiPanel/emotiItem1");
 			Assert.Equal("[emoti_laugh]", Text(peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat.m_Content));
-			SocialTown.Pass(3.1f);
-			SocialTown.Click(Chat + "/btn_Em");
-			SocialTown.Click(Chat + "/linkWnd/tab4");
-			SocialTown.Click(Chat + "/linkWnd/StampPanel/stampItem2");
+			PickInLinkWindow("tab4", "StampPanel/stampItem2");
 			SocialTown.Click(Chat + "/btn_Send");
 			Assert.Equal("Shall we team up?", Text(peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat.m_Content));
-			SocialTown.Pass(3.1f);
-			SocialTown.Click(Chat + "/btn_Em");
-			SocialTown.Click(Chat + "/linkWnd/tab1");
-			SocialTown.Click(Chat + "/linkWnd/LinkPanel/linkItem0");
+			PickInLinkWindow("tab1", "LinkPanel/linkItem0");
 			SocialTown.Click(Chat + "/btn_Send");
 			HeaderProto.SCHAT link = peer.Wait<CliProto.SC_CHAT>(m => true).m_Chat;
 			Assert.Equal((byte)HeaderProto.EChatDataType.CHAT_DATA_TYPE_EQUIP, link.m_ChatDataType);
