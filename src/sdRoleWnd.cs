@@ -779,6 +779,7 @@ class sdRoleWnd : CBaseUI
     /// </summary>
     public void OnItemUpMax()
     {
+        itemupprevitem = sdConfDataMgr.Instance().GetItemById(sdGameItemMgr.Instance.getItem(currentId).templateID);
         ItemUp(false);
     }
 

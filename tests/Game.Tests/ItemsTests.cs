@@ -247,9 +247,6 @@ public class ItemsTests : IDisposable
 		OpenHeroInfo();
 		Click(Wnd + "avatarbg/equipPanel/clothing");
 		Click(Up + "tabs/upRadioBtn");
-		Click(Up + "itemMakePanel/btn_itemup");
-		LoginTests.Until(() => Equipped(2).upLevel == 1);
-		Wait(0.5f);
 		Click(Up + "itemMakePanel/btn_itemupmax");
 		LoginTests.Until(() => Equipped(2).upLevel == 9);
 		Wait(0.5f);
