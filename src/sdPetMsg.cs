@@ -203,6 +203,12 @@ public class sdPetMsg
 	public static void msg_SCID_PET_INFO_NTF(int iMsgID, ref CMessage msg)
 	{
 		Singleton<sdNewPetMgr>.Instance.AddPet(((SC_PET_INFO_NTF)msg).m_PetInfo);
+		sdUIPetGrowPnl pnl = GrowPnl();
+		if (pnl != null)
+		{
+			pnl.RefreshSpellUI();
+			sdUILoading.ActiveSmallLoadingUI(false);
+		}
 	}
 
 	public static void msg_SCID_PET_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)

@@ -97,6 +97,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 			// callback re-enters here.
 			m_iEquipPos = iEquipPos;
 			m_bForPet = bForPet;
+			m_UISpellBagWnd.SetActive(true);
 			sdUISpellBagWnd wnd = m_UISpellBagWnd.GetComponentInChildren<sdUISpellBagWnd>();
 			if(wnd != null)
 				wnd.ActiveSpellBagWnd(iEquipPos);

@@ -340,6 +340,11 @@ public partial class GameSession
 	/// </summary>
 	void SendItem(RoleItem item, int enterType)
 	{
+		if (item.m_Pos == ItemPos_Pet)
+		{
+			SendPet(Items().m_Pets.Find(p => p.m_Equip.m_Items[0] == item.m_Item));
+			return;
+		}
 		if (item.m_Pos == EItemPos.ItemPos_Equip)
 		{
 			SC_ROLE_EQUIP_SINGLE_ENTER_NTF enter = new SC_ROLE_EQUIP_SINGLE_ENTER_NTF();

@@ -86,6 +86,35 @@ public class PetsTests
 	}
 
 	[Fact]
+	public void PetWearsARuneTakesASecondInItsPlaceAndRaisesIt()
+	{
+		const string Bag = "NGUIRoot/UICamera/SpellBagWnd(Clone)/";
+		ItemsTests.Town("level 10");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
+		ItemsTests.Wait(1f);
+		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "spellIcon");
+		ItemsTests.Click(Bag + "list/spellBagItem0");
+		ItemsTests.Click(Bag + "btnEquip");
+		LoginTests.Until(() => Pet(101).equip.m_ItemCount == 1);
+		Assert.Equal("rune_flame", ItemsTests.Find(Grow + "spellIcon/icon").GetComponent<UISprite>().spriteName);
+		Assert.Null(GameObject.Find(Grow + "plus"));
+		ItemsTests.Click(Grow + "spellIcon");
+		ItemsTests.Click(Bag + "list/spellBagItem1");
+		ItemsTests.Click(Bag + "btnEquip");
+		LoginTests.Until(() => Pet(101).equip.m_Items[0].m_TID == 3003);
+		Assert.Equal(1, Singleton<sdGameItemMgr>.Instance.GetItemByTid(3002).bagIndex);
+		ItemsTests.Click(Grow + "spellIcon");
+		ItemsTests.Click(Bag + "btnStrong");
+		ItemsTests.Click("NGUIRoot/UICamera/SpellUpWnd(Clone)/btnUp");
+		LoginTests.Until(() => Pet(101).equip.m_Items[0].m_UP == 1);
+		Assert.Equal(1, Singleton<sdGameItemMgr>.Instance.GetItemByTid(3003).upLevel);
+		ItemsTests.Click("NGUIRoot/UICamera/SpellUpWnd(Clone)/btnSpellUpClose");
+		ItemsTests.Click(Bag + "btnSpellBagClose");
+	}
+
+	[Fact]
 	public void BreakThroughWithoutItsStonesIsRefused()
 	{
 		ItemsTests.Town("gather 62001 0");
