@@ -52,7 +52,7 @@ public class sdMainChar : sdGameActor_Impl
 
 	public bool WithAvatar
 	{
-		get { return PlayerProperty != null && PlayerProperty.WithAvatar == 1; }
+		get { return Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp != null && Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.WithAvatar == 1; }
 	}
 
 	sdPlayerProperty PlayerProperty
@@ -135,14 +135,22 @@ public class sdMainChar : sdGameActor_Impl
 	}
 
 	/// <summary>
-	/// Wears or takes off the fashion; the look itself only shows.
+	/// Puts the fashion worn on the model, or takes it off the model; the look itself only shows.
 	/// </summary>
 	public void TakeFashionOn(bool bWith)
 	{
-		if (PlayerProperty != null)
+		foreach (sdGameItem item in new ArrayList(fashionInfo.Values))
 		{
-			PlayerProperty.WithAvatar = (byte)(bWith ? 1 : 0);
+			if (bWith)
+			{
+				item.TryTakeOn(this);
+			}
+			else
+			{
+				item.TryTakeOff(this);
+			}
 		}
+		RefreshAvatar();
 	}
 
 	/// <summary>

@@ -43,6 +43,7 @@ public partial class GameSession
 		public int m_EP = 100;
 		public long m_Experience;
 		public ulong m_NextUID = 1;
+		public byte m_WithAvatar;
 	}
 
 	static ConditionalWeakTable<SRoleInfo, RoleItems> s_RoleItems = new ConditionalWeakTable<SRoleInfo, RoleItems>();

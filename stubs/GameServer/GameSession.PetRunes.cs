@@ -53,4 +53,23 @@ public partial class GameSession
 		up.m_ItemUUID = req.m_ItemUUID;
 		OnItemUp(up);
 	}
+
+	/// <summary>
+	/// The wardrobe's switch of the outfit on the model, kept for the role and told with its properties.
+	/// </summary>
+	void OnSetAvatar(CS_SET_AVATAR_REQ req)
+	{
+		Items().m_WithAvatar = req.m_WithAvatar;
+		Send(BaseProperty(m_Role));
+	}
+
+	/// <summary>
+	/// The role's equipment, as it is sent when the role is selected.
+	/// </summary>
+	void OnEquipList()
+	{
+		SC_ROLE_EQUIP_NTF equip = new SC_ROLE_EQUIP_NTF();
+		Fill(equip.m_Items, Items(), EItemPos.ItemPos_Equip);
+		Send(equip);
+	}
 }

@@ -274,4 +274,22 @@ public class PetsTests
 		}
 		Assert.Equal(new List<string> { "pet101", "pet102", "pet103", "pet104" }, order);
 	}
+
+	[Fact]
+	public void OutfitHideSwitchIsKeptByTheServerAndHoldsWhenTheWardrobeReopens()
+	{
+		const string Hide = "NGUIRoot/UICamera/FashionWnd(Clone)/clothespanel/btn_hidefashion";
+		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_heroinfo");
+		ItemsTests.Click("NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/tabs/avatarTab");
+		Assert.Null(GameObject.Find(Hide + "/gou"));
+		ItemsTests.Click(Hide);
+		LoginTests.Until(() => Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.WithAvatar == 1);
+		ItemsTests.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_heroinfo");
+		ItemsTests.Click("NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/tabs/avatarTab");
+		ItemsTests.Find(Hide + "/gou");
+		ItemsTests.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Assert.True(Singleton<sdGlobalDatabase>.Instance.mainChar.WithAvatar);
+	}
 }
