@@ -92,7 +92,6 @@ public class PetsTests
 		ItemsTests.Town("level 10");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
 		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
-		ItemsTests.Wait(1f);
 		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled1");
 		ItemsTests.Click(Grow + "spellIcon");
 		ItemsTests.Click(Bag + "list/spellBagItem0");
