@@ -30,7 +30,7 @@ public partial class GameSession
 			}
 			return;
 		}
-		if (item.m_Pos != EItemPos.ItemPos_Bag || Int(Table("item"), item.m_Item.m_TID, "Class") != (int)EItemClass.ItemClass_Rune)
+		if (item.m_Pos != EItemPos.ItemPos_Bag)
 		{
 			return;
 		}
