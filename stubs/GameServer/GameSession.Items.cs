@@ -43,6 +43,7 @@ public partial class GameSession
 		public int m_EP = 100;
 		public long m_Experience;
 		public ulong m_NextUID = 1;
+		public byte m_WithAvatar;
 	}
 
 	static ConditionalWeakTable<SRoleInfo, RoleItems> s_RoleItems = new ConditionalWeakTable<SRoleInfo, RoleItems>();
@@ -343,6 +344,11 @@ public partial class GameSession
 	/// </summary>
 	void SendItem(RoleItem item, int enterType)
 	{
+		if (item.m_Pos == ItemPos_Pet)
+		{
+			SendPet(Items().m_Pets.Find(p => p.m_Equip.m_Items[0] == item.m_Item));
+			return;
+		}
 		if (item.m_Pos == EItemPos.ItemPos_Equip)
 		{
 			SC_ROLE_EQUIP_SINGLE_ENTER_NTF enter = new SC_ROLE_EQUIP_SINGLE_ENTER_NTF();

@@ -122,6 +122,34 @@ public class PetsTests
 	}
 
 	[Fact]
+	public void PetWearsARuneTakesASecondInItsPlaceAndRaisesIt()
+	{
+		const string Bag = "NGUIRoot/UICamera/SpellBagWnd(Clone)/";
+		ItemsTests.Town("level 10");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/Btn_Character");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainMenu/SubMenu_Character/Btn_pet");
+		ItemsTests.Click(Grow + "panMyPet/PetCard_HasCalled1");
+		ItemsTests.Click(Grow + "spellIcon");
+		ItemsTests.Click(Bag + "list/spellBagItem0");
+		ItemsTests.Click(Bag + "btnEquip");
+		LoginTests.Until(() => Pet(101).equip.m_ItemCount == 1);
+		Assert.Equal("rune_flame", ItemsTests.Find(Grow + "spellIcon/icon").GetComponent<UISprite>().spriteName);
+		Assert.Null(GameObject.Find(Grow + "plus"));
+		ItemsTests.Click(Grow + "spellIcon");
+		ItemsTests.Click(Bag + "list/spellBagItem1");
+		ItemsTests.Click(Bag + "btnEquip");
+		LoginTests.Until(() => Pet(101).equip.m_Items[0].m_TID == 3003);
+		Assert.Equal(1, Singleton<sdGameItemMgr>.Instance.GetItemByTid(3002).bagIndex);
+		ItemsTests.Click(Grow + "spellIcon");
+		ItemsTests.Click(Bag + "btnStrong");
+		ItemsTests.Click("NGUIRoot/UICamera/SpellUpWnd(Clone)/btnUp");
+		LoginTests.Until(() => Pet(101).equip.m_Items[0].m_UP == 1);
+		Assert.Equal(1, Singleton<sdGameItemMgr>.Instance.GetItemByTid(3003).upLevel);
+		ItemsTests.Click("NGUIRoot/UICamera/SpellUpWnd(Clone)/btnSpellUpClose");
+		ItemsTests.Click(Bag + "btnSpellBagClose");
+	}
+
+	[Fact]
 	public void BreakThroughWithoutItsStonesIsRefused()
 	{
 		ItemsTests.Town("gather 62001 0");
@@ -280,5 +308,23 @@ public class PetsTests
 			order.Add(icon.transform.Find("icon").GetComponent<UISprite>().spriteName);
 		}
 		Assert.Equal(new List<string> { "pet101", "pet102", "pet103", "pet104" }, order);
+	}
+
+	[Fact]
+	public void OutfitHideSwitchIsKeptByTheServerAndHoldsWhenTheWardrobeReopens()
+	{
+		const string Hide = "NGUIRoot/UICamera/FashionWnd(Clone)/clothespanel/btn_hidefashion";
+		ItemsTests.Town();
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_heroinfo");
+		ItemsTests.Click("NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/tabs/avatarTab");
+		Assert.Null(GameObject.Find(Hide + "/gou"));
+		ItemsTests.Click(Hide);
+		LoginTests.Until(() => Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.WithAvatar == 1);
+		ItemsTests.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		ItemsTests.Click("NGUIRoot/UICamera/$TownUi/MainCity/right/Btn_heroinfo");
+		ItemsTests.Click("NGUIRoot/UICamera/RoleWnd(Clone)/background/bg2/tabs/avatarTab");
+		ItemsTests.Find(Hide + "/gou");
+		ItemsTests.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
+		Assert.True(Singleton<sdGlobalDatabase>.Instance.mainChar.WithAvatar);
 	}
 }
