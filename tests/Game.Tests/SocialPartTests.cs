@@ -788,7 +788,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 	public void LeaderClearsAllRequestsToJoin()
 	{
 		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
-		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Ulla"))
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Rook"))
 		{
 			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Hawks", "Ours", 0);
 			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Hawks");
