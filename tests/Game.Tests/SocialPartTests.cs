@@ -534,6 +534,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			Refused("That guild name is taken.");
 			CreateGuild("Lions");
 			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && Singleton<sdGuildManager>.Instance.m_name == "Lions");
+			SocialTown.Pass(0.1f);
 			SocialTown.Click("@GameLevel/GuildUI/btn_room");
 			string room = "NGUIRoot/UICamera/GuildRoomWnd(Clone)";
 			SocialTown.Until(() => SocialTown.Find(room + "/Members/Grid/0/LB_position") != null);
@@ -576,6 +577,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
 		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ(name, "Ours", 0);
 		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == name);
+		SocialTown.Pass(0.1f);
 		CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
 		ask.m_Req.m_GuildDBId = guild.m_DBID;
 		member.Send(ask);
@@ -792,6 +794,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		{
 			sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Hawks", "Ours", 0);
 			SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Hawks");
+			SocialTown.Pass(0.1f);
 			CliProto.CS_GUILD_ENTER_REQ ask = new CliProto.CS_GUILD_ENTER_REQ();
 			ask.m_Req.m_GuildDBId = guild.m_DBID;
 			member.Send(ask);
