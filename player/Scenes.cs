@@ -22,6 +22,7 @@ public static class Scenes
 		{ "$Abattoir_1", new string[][] { new string[] { "Scenes/$Abattoir_1/@GameLevel" }, new string[] { "Scenes/$Abattoir_1/@BirthPoint" }, new string[] { "Scenes/$Abattoir_1/@MainCamera" } } },
 		{ "$SealTower_1F", new string[][] { new string[] { "Scenes/$SealTower_1F/@GameLevel" }, new string[] { "Scenes/$SealTower_1F/@BirthPoint" }, new string[] { "Scenes/$SealTower_1F/@MainCamera" } } },
 		{ "$WorldBoss_1", new string[][] { new string[] { "Scenes/$WorldBoss_1/@GameLevel" }, new string[] { "Scenes/$WorldBoss_1/@BirthPoint" }, new string[] { "Scenes/$WorldBoss_1/@MainCamera" } } },
+		{ "$Abattoir_2", new string[][] { new string[] { "Scenes/$Abattoir_2/@GameLevel" }, new string[] { "Scenes/$Abattoir_2/@BirthPoint" }, new string[] { "Scenes/$Abattoir_2/@MainCamera" } } },
 	};
 
 	public static int Load(string name)

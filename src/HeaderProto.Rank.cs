@@ -776,17 +776,38 @@ public partial class HeaderProto
 
 	public class PVP_MATCH_LIST : CMessage
 	{
+		public int m_Count;
+		public SRoleBaseInfo[] m_Roles = new SRoleBaseInfo[MAX_PVP_MATCH_COUNT];
 	}
 
 	public static int EncodePVP_MATCH_LIST(CMessage msg, ref CNetData poNetData)
 	{
 		PVP_MATCH_LIST stPVP_MATCH_LIST = (PVP_MATCH_LIST)msg;
+		if (poNetData.Add(stPVP_MATCH_LIST.m_Count) == -1)
+			return -1;
+		if (stPVP_MATCH_LIST.m_Count > MAX_PVP_MATCH_COUNT || stPVP_MATCH_LIST.m_Count < 0)
+			return -1;
+		for (int i = 0; i < stPVP_MATCH_LIST.m_Count; i++)
+		{
+			if (EncodeSRoleBaseInfo(stPVP_MATCH_LIST.m_Roles[i], ref poNetData) == -1)
+				return -1;
+		}
 		return poNetData.GetDataLen();
 	}
 
 	public static CMessage DecodePVP_MATCH_LIST(ref CNetData poNetData)
 	{
 		PVP_MATCH_LIST stPVP_MATCH_LIST = new PVP_MATCH_LIST();
+		if (poNetData.Del(ref stPVP_MATCH_LIST.m_Count) == -1)
+			return null;
+		if (stPVP_MATCH_LIST.m_Count > MAX_PVP_MATCH_COUNT || stPVP_MATCH_LIST.m_Count < 0)
+			return null;
+		for (int i = 0; i < stPVP_MATCH_LIST.m_Count; i++)
+		{
+			stPVP_MATCH_LIST.m_Roles[i] = (SRoleBaseInfo)DecodeSRoleBaseInfo(ref poNetData);
+			if (stPVP_MATCH_LIST.m_Roles[i] == null)
+				return null;
+		}
 		return stPVP_MATCH_LIST;
 	}
 

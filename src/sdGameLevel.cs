@@ -174,7 +174,7 @@ public class sdGameLevel : MonoBehaviour
 				Singleton<sdUICharacter>.Instance.JumpOver();
 			}
 		}
-		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower || levelType == LevelType.WorldBoss)
+		else if (levelType == LevelType.Fight || levelType == LevelType.PVE || levelType == LevelType.Async_PVE || levelType == LevelType.FmTower || levelType == LevelType.WorldBoss || levelType == LevelType.PVP)
 		{
 			UIMgr.Hide_all();
 			if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
@@ -193,6 +193,10 @@ public class sdGameLevel : MonoBehaviour
 			sdOtherPVPChar kRival = CreatePVPRival(Singleton<sdFmTowerManager>.Instance.PVPBaseProperty, Singleton<sdFmTowerManager>.Instance.PVPSkillProperty);
 			Singleton<sdFmTowerManager>.Instance.SetOtherBirthPoint(kRival.transform.position);
 			Singleton<sdFmTowerManager>.Instance.InitPVPRival(kRival);
+		}
+		else if (levelType == LevelType.PVP)
+		{
+			CreatePVPRival(Singleton<sdPVPManager>.Instance.m_RivalProperty, Singleton<sdPVPManager>.Instance.m_RivalSkill).NotifyKilled += Singleton<sdPVPManager>.Instance.KillPVPRival;
 		}
 		NotifyLevelStart();
 	}

@@ -456,7 +456,7 @@ public class sdLevelLoading : MonoBehaviour
 	/// <summary>
 	/// Maps (int)LevelType to the starting bitmask of steps that level waits for.
 	/// </summary>
-	public static System.Collections.Hashtable m_levelProgress = new Hashtable() { { (int)sdGameLevel.LevelType.FmTower, 1u | 16u } };
+	public static System.Collections.Hashtable m_levelProgress = new Hashtable() { { (int)sdGameLevel.LevelType.FmTower, 1u | 16u }, { (int)sdGameLevel.LevelType.PVP, 1u | 16u } };
 
 	/// <summary>
 	/// Start time of the current load. 0 means no load is being timed.

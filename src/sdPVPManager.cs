@@ -14,12 +14,15 @@ public class sdPVPManager : Singleton<sdPVPManager>
 
 	public bool m_bRequestMatch = true;
 	public int nMilitaryLevel = 0;
+	public int m_ChallengeTimes = 0;
 	public int m_ChallengeBought = 0;
 	public int m_ChallengeBuyLeft = 0;
 	public int m_ChoiceIndex = 0;
 	public int m_RivalIndex = 0;
 	public int m_nItemIndex = -1;
 	public byte m_buyWndType = 0;
+	public sdPlayerProperty m_RivalProperty;
+	public sdHashtable m_RivalSkill;
 
 	eCountDownType m_eCountDownType = eCountDownType.eCDT_None;
 	float m_fCountDown = 0.0f;

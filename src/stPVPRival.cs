@@ -4,4 +4,7 @@
 public class stPVPRival
 {
 	public ulong roleID = 0;
+	public string name;
+	public int level;
+	public uint power;
 }

@@ -55,6 +55,7 @@ public partial class GameServer
 	public GameSocial m_Social = new GameSocial();
 	public PartyPvpState m_PartyPvp = new PartyPvpState();
 	public Dictionary<ulong, GameSession.StageRole> m_StageRoles = new Dictionary<ulong, GameSession.StageRole>();
+	public Dictionary<ulong, GameSession.ArenaRole> m_ArenaRoles = new Dictionary<ulong, GameSession.ArenaRole>();
 
 	Dictionary<string, GameAccount> m_Accounts = new Dictionary<string, GameAccount>();
 	Dictionary<string, GameLogin> m_Logins = new Dictionary<string, GameLogin>();
