@@ -16,6 +16,18 @@ public class sdPVPMainWnd : CBaseUI
 		return eUI.PVP_MAIN;
 	}
 
+	public override void Show()
+	{
+		base.Show();
+		sdTownTopUI.ThisComponent().SetInfo(true, EyeLocale.GetLocalText("5203"));
+	}
+
+	public override void Hide()
+	{
+		base.Hide();
+		sdTownTopUI.ThisComponent().SetInfo(false, string.Empty);
+	}
+
 	void Awake()
 	{
 		foreach (GameObject rival in rivals)

@@ -1018,4 +1018,80 @@ public class PartyPvpTests
 			Assert.Null(Find(Ui + "TeamResultWnd(Clone)/winPanel/win"));
 		}
 	}
+
+	/// <summary>
+	/// A level-12 hero's arena open on its first rival's ticket window, the server's arena state
+	/// of the role afresh.
+	/// </summary>
+	static GameSession.ArenaRole Arena(sdMainChar hero)
+	{
+		s_server.m_ArenaRoles.Clear();
+		UnityTests.Run(1f);
+		hero.Property.Level = 12;
+		Singleton<sdPVPManager>.Instance.m_bRequestMatch = true;
+		PvpCard("actcard_pvp");
+		Until(() => Find(Ui + "pvpmain(Clone)/rivals/rival0") != null && Text(Ui + "pvpmain(Clone)/lbTimes") == "Challenges left: 5");
+		Click(Ui + "pvpmain(Clone)/rivals/rival0");
+		return s_server.m_ArenaRoles[hero.DBID];
+	}
+
+	[Fact]
+	public void ArenaDuelWonOnAutoShowsItsCardsAndTakesAChallenge()
+	{
+		sdMainChar hero = Town();
+		GameSession.ArenaRole arena = Arena(hero);
+		Assert.Equal("Challenge", Text(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label_title"));
+		Click(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Button_onetime");
+		Until(() => Application.loadedLevelName == "$Abattoir_2" && Object.FindObjectOfType<sdOtherPVPChar>() != null && Find(Ui + "FightUi/Btn_auto") != null);
+		Assert.Equal(sdGameLevel.LevelType.PVP, sdGameLevel.instance.levelType);
+		sdOtherPVPChar rival = Object.FindObjectOfType<sdOtherPVPChar>();
+		Assert.NotNull(rival.skillTree.getSkill(1002));
+		Click(Ui + "FightUi/Btn_auto");
+		rival.AddHP(1 - rival.GetCurrentHP());
+		Until(() => Find(Ui + "JiesuanWnd(Clone)/secPanel/Reward0/0") != null);
+		Click(Ui + "FightUi/Btn_auto");
+		Assert.Equal(1, arena.m_Wins);
+		Assert.Equal(4, Singleton<sdPVPManager>.Instance.m_ChallengeTimes);
+		Assert.Equal(1, Singleton<sdPVPManager>.Instance.nMilitaryLevel);
+		Click(Ui + "JiesuanWnd(Clone)/secPanel/Reward0/0");
+		Until(() => Singleton<sdGameItemMgr>.Instance.GetItemCount(1103) > 0 && Find(Ui + "JiesuanWnd(Clone)/Btn1") != null);
+		Assert.Empty(arena.m_Cards);
+		Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "$TownUi/MainCity/head") != null);
+	}
+
+	[Fact]
+	public void ArenaWithNoChallengesLeftOffersThePurchase()
+	{
+		GameSession.ArenaRole arena = Arena(Town());
+		arena.m_Times = 5;
+		Click(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Button_onetime");
+		Until(() => MsgLine() == "No tries left today.");
+		Assert.Equal("Buy arena challenges", Text(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label_title"));
+		Assert.Equal("Challenge purchase 1: 20", Text(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label11"));
+		Assert.Equal(5, arena.m_Times);
+		Click(Ui + "pvpbuytime(Clone)/bg_grey");
+		Click(Ui + "TownTopUI(Clone)/Btn_back");
+		Assert.Null(Find(Ui + "pvpmain(Clone)"));
+	}
+
+	[Fact]
+	public void ArenaDuelLeftToTheTimeOutIsLost()
+	{
+		GameSession.ArenaRole arena = Arena(Town());
+		sdPVPManager.ms_pkTime = 1f;
+		try
+		{
+			Click(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Button_onetime");
+			Until(() => Find(Ui + "JiesuanWnd(Clone)/FailPanel") != null);
+			Assert.Equal(1, arena.m_Loses);
+			Assert.Equal(0, arena.m_Wins);
+			Click(Ui + "JiesuanWnd(Clone)/Btn1");
+			Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "$TownUi/MainCity/head") != null);
+		}
+		finally
+		{
+			sdPVPManager.ms_pkTime = 120f;
+		}
+	}
 }
