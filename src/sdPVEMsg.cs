@@ -11,6 +11,7 @@ public class sdPVEMsg : Object
 	public static bool init()
 	{
 		SDNetGlobal.setCallBackFunc( 4632, msg_SCID_TEAM_PLAYGAME_NTF );
+		SDNetGlobal.setCallBackFunc( 2391, msg_SCID_PET_APPEAR );
 		SDNetGlobal.setCallBackFunc( 2392, msg_SCID_PET_DISAPPEAR );
 
         SDNetGlobal.setCallBackFunc(4631, msg_SC_TEAM_LOADINFO_NTF);
@@ -32,6 +33,41 @@ public class sdPVEMsg : Object
         CliProto.SC_TEAM_LOADINFO_NTF msg2 = (CliProto.SC_TEAM_LOADINFO_NTF)msg;
         Singleton<sdTeamMgr>.Instance.SetTeamerLoadCompleteFromServer( msg2.m_RoleID );
     }
+
+	static void msg_SCID_PET_APPEAR( int iMsgID, ref CMessage msg)
+	{
+		CliProto.SC_PET_APPEAR	info = (CliProto.SC_PET_APPEAR)msg;
+		
+		if( sdGameLevel.instance == null )
+			return;
+		
+		for( int i = 0; i < info.m_Count; i++ )
+		{
+			sdPetProperty prop = null;
+			Singleton<sdNewPetMgr>.Instance.CreatePetTemplateInfo(info.m_PetInfo[i].m_PetInfo.m_TID, ref prop);
+			if( prop == null )
+				continue;
+			prop.Init(info.m_PetInfo[i].m_PetInfo, 0);
+			prop.ObjID = info.m_PetInfo[i].m_ObjID;
+			ResLoadParams param = new ResLoadParams();
+			param.userdata0 = prop;
+			param.pos = new Vector3(info.m_PetInfo[i].m_Pos.m_X, info.m_PetInfo[i].m_Pos.m_Y, info.m_PetInfo[i].m_Pos.m_Z) * 0.001f;
+			Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(prop.Res, OnLoadNetPet, param);
+		}
+	}
+	
+	static void OnLoadNetPet(ResLoadParams param, Object obj)
+	{
+		sdPetProperty prop = (sdPetProperty)param.userdata0;
+		sdNetPet old = sdGameLevel.instance.FindNetPetByObjID(prop.ObjID);
+		if( old != null )
+			Object.Destroy(old.gameObject);
+		
+		GameObject go = Object.Instantiate(obj, param.pos, Quaternion.identity) as GameObject;
+		Object.Destroy(go.GetComponent<sdGameMonster>());
+		go.transform.parent = sdGameLevel.instance.GetOtherCharRoot().transform;
+		go.AddComponent<sdNetPet>().init(prop);
+	}
 
 	static void msg_SCID_PET_DISAPPEAR( int iMsgID, ref CMessage msg)
 	{

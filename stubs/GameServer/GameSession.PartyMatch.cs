@@ -104,6 +104,7 @@ public partial class GameSession
 			appear.m_PetInfo.m_TID = info.m_TemplateID;
 			appear.m_PetInfo.m_LV = info.m_Level;
 			appear.m_PetInfo.m_HP = info.m_HP;
+			appear.m_PetInfo.m_MaxHP = info.m_MaxHP;
 			appear.m_PetInfo.m_UP = info.m_Up;
 			come.m_PetInfo[come.m_Count++] = appear;
 		}

@@ -1107,6 +1107,10 @@ public class PartyPvpTests
 			ItemsTests.Wait(6f);
 			Click(Ui + "FightUi/PetTeam1");
 			Assert.Equal(appear.m_PetInfo[0].m_ObjID, bot.Wait<CliProto.SC_PET_DISAPPEAR>().m_ObjID[0]);
+			CliProto.CS_PET_APPEAR call = new CliProto.CS_PET_APPEAR();
+			call.m_Pets[call.m_Count++] = new CliProto.SPetAppear() { m_ObjID = bot.Wait<CliProto.SC_USER_PETS_NTF>().m_PetsInfo[0].m_DBID };
+			bot.Send(call);
+			Until(() => sdGameLevel.instance.FindNetPetByObjID(call.m_Pets[0].m_ObjID) != null);
 		}
 		Purse(hero).m_Books[(int)HeaderProto.EBATTLE_PET_BOOK_TYPE.PET_BOOK_TEAM] = null;
 	}
