@@ -98,13 +98,13 @@ public partial class GameSession
 			m_CalledPets.Add(info.m_DBID);
 			CliProto.SPetAppearInfo appear = new CliProto.SPetAppearInfo();
 			appear.m_ObjID = info.m_DBID;
+			appear.m_PetInfo.m_MaxHP = info.m_MaxHP;
 			appear.m_MasterID = m_Role.m_DBRoleId;
 			appear.m_Pos = msg.m_Pets[i].m_Pos;
 			appear.m_PetInfo.m_UID = info.m_DBID;
 			appear.m_PetInfo.m_TID = info.m_TemplateID;
 			appear.m_PetInfo.m_LV = info.m_Level;
 			appear.m_PetInfo.m_HP = info.m_HP;
-			appear.m_PetInfo.m_MaxHP = info.m_MaxHP;
 			appear.m_PetInfo.m_UP = info.m_Up;
 			come.m_PetInfo[come.m_Count++] = appear;
 		}
