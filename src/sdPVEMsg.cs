@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Static handlers for team game-start, team loading progress and pet-removal messages in co-op
-/// stages.
+/// Static handlers for team game-start, team loading progress and pet appearance and removal
+/// messages in co-op stages.
 /// </summary>
 public class sdPVEMsg : Object 
 {
@@ -45,8 +45,6 @@ public class sdPVEMsg : Object
 		{
 			sdPetProperty prop = null;
 			Singleton<sdNewPetMgr>.Instance.CreatePetTemplateInfo(info.m_PetInfo[i].m_PetInfo.m_TID, ref prop);
-			if( prop == null )
-				continue;
 			prop.Init(info.m_PetInfo[i].m_PetInfo, 0);
 			prop.ObjID = info.m_PetInfo[i].m_ObjID;
 			ResLoadParams param = new ResLoadParams();
