@@ -152,8 +152,9 @@ public class sdActGameMsg : UnityEngine.Object
 	}
 
 	/// <summary>
-	/// A fight entered starts with no damage dealt and no ending yet, in the boss's level; a refusal
-	/// (2: no tries left, else the boss is not up) says so.
+	/// A fight entered starts with no damage dealt and no ending yet, in the boss's level, an open
+	/// ticket window reading the tickets left; a refusal (2: no tries left, else the boss is not up)
+	/// says so.
 	/// </summary>
 	private static void msg_SCID_WB_ENTER_ACK(int iMsgID, ref CMessage msg)
 	{
@@ -168,6 +169,11 @@ public class sdActGameMsg : UnityEngine.Object
 		mgr.m_bIsKilledBoss = false;
 		mgr.m_EBossJiesuanType = EBossJiesuanType.EBJ_NONE;
 		mgr.SetBossInfo(ack.m_Info);
+		sdPVPTimeBuyWnd tickets = Object.FindObjectOfType<sdPVPTimeBuyWnd>();
+		if (tickets != null)
+		{
+			tickets.Refresh(Singleton<sdPVPManager>.Instance.m_buyWndType);
+		}
 		int levelid = mgr.GetWorldBossLevelID();
 		sdLevelProperty level = Singleton<eyeLevelMgr>.Instance.GetLevelProperty(levelid);
 		sdLevelInfo.SetCurLevelId(levelid);

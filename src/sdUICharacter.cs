@@ -1462,6 +1462,10 @@ public class sdUICharacter : Singleton<sdUICharacter>
 			return;
 		}
 		m_SyncPartyLobbyWnd = wnd.GetComponent<eyeSyncPartyLobbyWnd>();
+		if (UIMgr.Is_in_ui_list(GetTeamCopyWnd()))
+		{
+			UIMgr.Hide(eUI.PARTY_DUNGEON);
+		}
 		m_SyncPartyLobbyWnd.Show();
 		m_SyncPartyLobbyWnd.Refresh();
 	}

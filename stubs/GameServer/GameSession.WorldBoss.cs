@@ -9,6 +9,8 @@ public partial class GameSession
 	const int WorldBossTicket = 51;
 	const int WorldBossCard = 1002;
 
+	HeaderProto.SWBBulletScreen m_WorldBossBulletSent;
+
 	/// <summary>
 	/// The fights a role has today: the world boss card's tries (its row's iMaxTimes).
 	/// </summary>
@@ -91,7 +93,8 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// The barrage: the latest damage dealt the boss, as many as one answer holds.
+	/// The barrage: the latest damage dealt the boss that this session has not been sent yet, as
+	/// many as one answer holds.
 	/// </summary>
 	void OnWorldBossBullets()
 	{
@@ -99,10 +102,11 @@ public partial class GameSession
 		lock (PartyPvp)
 		{
 			List<HeaderProto.SWBBulletScreen> bullets = PartyPvp.m_WorldBossBullets;
-			int first = System.Math.Max(0, bullets.Count - HeaderProto.MAX_WB_BULLET_SCREEN_COUNT);
+			int first = System.Math.Max(bullets.IndexOf(m_WorldBossBulletSent) + 1, bullets.Count - HeaderProto.MAX_WB_BULLET_SCREEN_COUNT);
 			for (int i = first; i < bullets.Count; i++)
 			{
 				ack.m_Info.m_Items[ack.m_Info.m_Count++] = bullets[i];
+				m_WorldBossBulletSent = bullets[i];
 			}
 		}
 		Send(ack);

@@ -382,6 +382,25 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void LobbyPetDeckLeftWithNothingUnsentGoesBackToTheLobbyWhichShowsTheNextReady()
+	{
+		Town();
+		HostLobby();
+		string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+		using (Bot bot = new Bot(s_server))
+		{
+			Until(() => Find(lobby + "teamer0/info/btn_pet") != null);
+			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			Click(lobby + "teamer0/info/btn_pet");
+			Click(Ui + "TownTopUI(Clone)/Btn_back");
+			Assert.NotNull(Find(lobby + "btn_start"));
+			bot.Send(new CliProto.CS_TEAM_READYSTATUS_NTF() { m_RoleID = bot.m_DBID, m_Status = (int)CliProto.TeamMsg.TMS_READY });
+			Until(() => Find(lobby + "teamer1/status/Label") != null);
+			Assert.Equal("Ready", Text(lobby + "teamer1/status/Label"));
+		}
+	}
+
+	[Fact]
 	public void WorldHeroesShowRivalsAndTheReportOfAChallengeLost()
 	{
 		sdMainChar hero = Town();

@@ -135,6 +135,36 @@ public class WorldBossTests : IDisposable
 		Assert.Equal("No tries left today.", MsgLine());
 	}
 
+	static void BotFight(Bot bot, int damage)
+	{
+		bot.Send(new CliProto.CS_WB_ENTER_REQ());
+		Assert.Equal(0, bot.Wait<CliProto.SC_WB_ENTER_ACK>().m_Result);
+		bot.Send(new CliProto.CS_WB_RESULT_REQ() { m_Damage = damage });
+		bot.Wait<CliProto.SC_WB_RESULT_ACK>();
+	}
+
+	static bool Lane(string damage)
+	{
+		GameObject pnl = GameObject.Find(Wnd + "Bullet/BulletPnl");
+		return pnl != null && Array.Exists(pnl.GetComponentsInChildren<UILabel>(), l => l.name == "txtWorldBossBulletItem" && l.fontSize == 24 && l.text.Contains("[ffffff]" + damage + "[-]"));
+	}
+
+	[Fact]
+	public void OpenWindowsBarrageRunsAnotherRolesNewFightInALane()
+	{
+		Town();
+		using (Bot first = new Bot(s_server))
+		using (Bot second = new Bot(s_server))
+		{
+			BotFight(first, 500);
+			OpenBoss();
+			LoginTests.Until(() => Lane("500"));
+			BotFight(second, 900);
+			ItemsTests.Wait(20f);
+			LoginTests.Until(() => Lane("900"));
+		}
+	}
+
 	[Fact]
 	public void FightCountsForItsAchievementWhichIsThenClaimed()
 	{
@@ -223,5 +253,23 @@ public class WorldBossTests : IDisposable
 		LoginTests.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldBoss);
 		Assert.Equal(0, Singleton<sdGameItemMgr>.Instance.GetItemCount(51));
 		Assert.Equal(1, Role().m_WorldBossFights);
+	}
+
+	[Fact]
+	public void TicketWindowReadsTheTicketsLeftOnceItsTicketEnters()
+	{
+		Town("item 51 2");
+		lock (s_server.m_PartyPvp)
+		{
+			Role().m_WorldBossFights = 1;
+		}
+		OpenBoss();
+		LoginTests.Until(() => GameObject.Find(Wnd + "btnEnter") != null && sdConfDataMgr.Instance().m_actCenterDB.Find(a => a.iActID == 1002).iCurTimes == 0);
+		ItemsTests.Click(Wnd + "btnEnter");
+		string tickets = Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/";
+		Assert.Equal("Tickets held: 2", ItemsTests.Text(tickets + "Label21"));
+		ItemsTests.Click(tickets + "Button_onetime");
+		LoginTests.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldBoss);
+		Assert.Equal("Tickets held: 1", ItemsTests.Text(tickets + "Label21"));
 	}
 }
