@@ -121,6 +121,9 @@ public class ItemsTests : IDisposable
 		Assert.Equal("Recruit", Text(Wnd + "propPanel/MilitaryRank"));
 		Assert.Equal("sword1", Find(Wnd + "avatarbg/equipPanel/weapon/icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("armor1", Find(Wnd + "avatarbg/equipPanel/clothing/icon").GetComponent<UISprite>().spriteName);
+		Find(Wnd + "avatarbg/equipPanel/helmet").GetComponent<sdItemIcon>().OnClick();
+		Click(Wnd + "avatarbg/equipPanel/weapon");
+		Assert.Equal("[ffffff]Iron Sword", Text(Wnd + "upPanel/tipPanel/Tip_Item_Name"));
 	}
 
 	[Fact]
