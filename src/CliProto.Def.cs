@@ -36,8 +36,8 @@ public partial class CliProto
 	public enum TeamMsg
 	{
 		TMS_NOMAL = 0,
-		TMS_READY = 1,
-		TMS_BEGIN = 2,
+		TMS_BEGIN = 1,
+		TMS_READY = 2,
 	}
 
 	public class CliProtoDef

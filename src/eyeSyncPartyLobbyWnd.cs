@@ -431,7 +431,7 @@ public class eyeSyncPartyLobbyWnd : MonoBehaviour
 	public void Click_Recruit_Online()
 	{
 		m_onlineRecruit.SetActive( !m_onlineRecruit.activeSelf );
-		sdActorMsg.sendTEAM_HIDE_NTF( !m_onlineRecruit.activeSelf );
+		sdActorMsg.sendTEAM_HIDE_NTF( m_onlineRecruit.activeSelf );
 	}
 	
 	// 게임 시작 버튼

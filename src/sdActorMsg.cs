@@ -153,10 +153,10 @@ public class sdActorMsg
 		SDNetGlobal.SendMessage(msg);
 	}
 
-	public static void sendTEAM_HIDE_NTF(bool bHide)
+	public static void sendTEAM_HIDE_NTF(bool bShow)
 	{
 		CS_TEAM_HIDE_NTF msg = new CS_TEAM_HIDE_NTF();
-		msg.m_IsHide = (byte)(bHide ? 1 : 0);
+		msg.m_IsHide = (byte)(bShow ? 0 : 1);
 		SDNetGlobal.SendMessage(msg);
 	}
 

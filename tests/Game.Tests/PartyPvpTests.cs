@@ -401,6 +401,21 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void HostsRowReadsReadyAfterItLeavesItsPetDeck()
+	{
+		Town();
+		HostLobby();
+		string lobby = Ui + "SyncPartyLobbyWnd(Clone)/";
+		Until(() => Find(lobby + "teamer0/info/btn_pet") != null);
+		Click(lobby + "teamer0/info/btn_pet");
+		Until(() => Find(lobby + "teamer0/status/Label") != null);
+		Assert.Equal("Editing pets", Text(lobby + "teamer0/status/Label"));
+		Click(Ui + "TownTopUI(Clone)/Btn_back");
+		Until(() => Text(lobby + "teamer0/status/Label") != "Editing pets");
+		Assert.Equal("Ready", Text(lobby + "teamer0/status/Label"));
+	}
+
+	[Fact]
 	public void WorldHeroesShowRivalsAndTheReportOfAChallengeLost()
 	{
 		sdMainChar hero = Town();
