@@ -844,6 +844,7 @@ public partial class GameSession
 				boss.m_Sponsor = m_Role.m_DBRoleId;
 				boss.m_StartTime = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 				boss.m_CanEnter = 1;
+				TimeGuildBoss(guild, boss, Int(level, "iExistSeconds"));
 				CliProto.SC_GUILD_BOSS_NTF ntf = new CliProto.SC_GUILD_BOSS_NTF();
 				ntf.m_Ntf = boss;
 				foreach (GameSession s in OnlineMembers(guild))

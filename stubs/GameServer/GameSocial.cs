@@ -15,6 +15,7 @@ public class GameGuild
 	public int m_Activity;
 	public int m_DayActivity;
 	public List<HeaderProto.SGuildBoss> m_Bosses;
+	public Dictionary<int, System.Threading.Timer> m_BossTimers = new Dictionary<int, System.Threading.Timer>();
 	public List<HeaderProto.SGuildParty> m_Parties = new List<HeaderProto.SGuildParty>();
 	public Dictionary<ulong, int> m_Members = new Dictionary<ulong, int>();
 	public List<ulong> m_Applicants = new List<ulong>();

@@ -951,4 +951,46 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 		BackToTown();
 	}
+
+	/// <summary>
+	/// A summoned guild boss leaves when its row's seconds have passed: a member's fight against it
+	/// stops with the time-up notice and then its result, and its window refuses another try.
+	/// </summary>
+	[Fact]
+	public void GuildBossWhoseTimePassesStopsTheFight()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		Dictionary<string, string> row = GameSession.Table("guildbosslevel")[1];
+		string seconds = row["iExistSeconds"];
+		HeaderProto.SRoleInfo me = m_Town.Online(m_Town.m_Name).Role;
+		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Owls", "Hoot", 0);
+		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Owls");
+		BackToTown();
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			m_Town.m_Server.m_Social.GuildOf(MyID).m_Activity = 100;
+			m_Town.m_Server.m_Social.FindOnline(MyID).Items().m_Money += GameSocial.GuildGoldPrice;
+			me.m_Level = 10;
+			row["iExistSeconds"] = "3";
+		}
+		sdGuildBossMsg.Send_CS_GUILD_BOSS_OPEN_REQ(1, 3001);
+		SocialTown.Until(() => Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1).m_State == 1);
+		row["iExistSeconds"] = seconds;
+		sdGuildBossMsg.Send_CS_GUILD_BOSS_ENTER_REQ(Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1).m_UID);
+		SocialTown.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.GuildBoss && SocialTown.Find("NGUIRoot/UICamera/FightUi") != null);
+		Thread.Sleep(3000);
+		SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/AwardMsgDlg(Clone)/lbText") != null && SocialTown.Find("NGUIRoot/UICamera/AwardMsgDlg(Clone)/lbText").GetComponent<UILabel>().text.StartsWith("The guild boss's time is up."));
+		SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3") != null);
+		SocialTown.Click("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3");
+		SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+		Singleton<sdGuildBossControl>.Instance.ActiveGuildBossWnd(null, 1);
+		SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildBossWnd(Clone)/btnBegin") != null);
+		SocialTown.Click("NGUIRoot/UICamera/GuildBossWnd(Clone)/btnBegin");
+		Line("This boss can't be challenged now.");
+		SocialTown.Click("NGUIRoot/UICamera/GuildBossWnd(Clone)/guildbossWndClose");
+		me.m_Level = 1;
+		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+		SocialTown.Until(() => guild.m_DBID == 0);
+		BackToTown();
+	}
 }
