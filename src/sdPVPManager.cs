@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Arena state: the own record from the server, the offered rivals, the chosen one and the duel
-/// clock (a ready phase, then the fight; running out of time loses).
+/// clock (a ready phase, then the fight; running out of time or falling loses).
 /// </summary>
 public class sdPVPManager : Singleton<sdPVPManager>
 {
@@ -48,6 +48,12 @@ public class sdPVPManager : Singleton<sdPVPManager>
 	{
 		m_eCountDownType = eCountDownType.eCDT_None;
 		sdPVPMsg.Send_CSID_PVP_RETULT_REQ(0, 0);
+	}
+
+	public void KillMe()
+	{
+		m_eCountDownType = eCountDownType.eCDT_None;
+		sdPVPMsg.Send_CSID_PVP_RETULT_REQ(1, 0);
 	}
 
 	void Update()

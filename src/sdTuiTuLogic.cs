@@ -146,7 +146,7 @@ public class sdTuiTuLogic : MonoBehaviour
 	/// The main character has fallen: the stage is lost, the server is told and the result window
 	/// shows what to improve, with the way back to the world map. In a party dungeon the server
 	/// tells the party instead and offers the revive; a world boss fight ends with the damage dealt,
-	/// and the tower's duel with its own result.
+	/// the tower's duel with its own result, and the arena's duel with the loss sent to the server.
 	/// </summary>
 	public void ShowFightFail()
 	{
@@ -158,6 +158,11 @@ public class sdTuiTuLogic : MonoBehaviour
 		}
 		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.FmTower)
 		{
+			return;
+		}
+		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVP)
+		{
+			Singleton<sdPVPManager>.Instance.KillMe();
 			return;
 		}
 		SendResult(1);

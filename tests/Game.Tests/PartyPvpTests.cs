@@ -1209,4 +1209,21 @@ public class PartyPvpTests
 			sdPVPManager.ms_pkTime = 120f;
 		}
 	}
+
+	[Fact]
+	public void ArenaDuelLostByTheFallShowsItsFailOnce()
+	{
+		GameSession.ArenaRole arena = Arena(Town());
+		Click(Ui + "pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Button_onetime");
+		Until(() => Object.FindObjectOfType<sdOtherPVPChar>() != null && Find(Ui + "FightUi/Btn_auto") != null);
+		UnityTests.Run(8f);
+		sdMainChar hero = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		hero.AddHP(-hero.GetCurrentHP());
+		Until(() => Find(Ui + "JiesuanWnd(Clone)/FailPanel") != null);
+		Click(Ui + "JiesuanWnd(Clone)/Btn1");
+		Until(() => Application.loadedLevelName == "$worldmap_3" && Find(Ui + "$TownUi/MainCity/head") != null);
+		UnityTests.Run(sdPVPManager.ms_pkTime);
+		Assert.Null(Find(Ui + "JiesuanWnd(Clone)"));
+		Assert.Equal(1, arena.m_Loses);
+	}
 }
