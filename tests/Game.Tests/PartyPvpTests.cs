@@ -1160,7 +1160,7 @@ public class PartyPvpTests
 		hero.Property.Level = 12;
 		Singleton<sdPVPManager>.Instance.m_bRequestMatch = true;
 		PvpCard("actcard_pvp");
-		Until(() => Find(Ui + "pvpmain(Clone)/rivals/rival0") != null && Text(Ui + "pvpmain(Clone)/lbTimes") == "Challenges left: 5");
+		Until(() => Find(Ui + "pvpmain(Clone)/rivals/rival0") != null && Text(Ui + "pvpmain(Clone)/lbTimes") == "Challenges left: 5" && s_server.m_ArenaRoles.ContainsKey(hero.DBID));
 		Click(Ui + "pvpmain(Clone)/rivals/rival0");
 		return s_server.m_ArenaRoles[hero.DBID];
 	}
