@@ -1994,6 +1994,8 @@ public partial class HeaderProto
 	{
 		public ulong m_RoleDBID;
 		public int m_AttackCount;
+		public ulong m_Damage;
+		public byte[] m_RoleName = new byte[ROLE_NAME_LEN];
 	}
 
 	public static int EncodeSGuildBossParticipant(CMessage msg, ref CNetData poNetData)
@@ -2002,6 +2004,10 @@ public partial class HeaderProto
 		if (poNetData.Add(stSGuildBossParticipant.m_RoleDBID) == -1)
 			return -1;
 		if (poNetData.Add(stSGuildBossParticipant.m_AttackCount) == -1)
+			return -1;
+		if (poNetData.Add(stSGuildBossParticipant.m_Damage) == -1)
+			return -1;
+		if (poNetData.AddString(stSGuildBossParticipant.m_RoleName) == -1)
 			return -1;
 		return poNetData.GetDataLen();
 	}
@@ -2012,6 +2018,10 @@ public partial class HeaderProto
 		if (poNetData.Del(ref stSGuildBossParticipant.m_RoleDBID) == -1)
 			return null;
 		if (poNetData.Del(ref stSGuildBossParticipant.m_AttackCount) == -1)
+			return null;
+		if (poNetData.Del(ref stSGuildBossParticipant.m_Damage) == -1)
+			return null;
+		if (poNetData.DelString(ref stSGuildBossParticipant.m_RoleName) == -1)
 			return null;
 		return stSGuildBossParticipant;
 	}

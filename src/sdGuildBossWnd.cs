@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Text;
 using UnityEngine;
 using static HeaderProto;
 
@@ -16,6 +18,7 @@ public class sdGuildBossWnd : MonoBehaviour
 	public GameObject lbName;
 	public GameObject lbDamage;
 	public GameObject awardItem;
+	public GameObject rankItem;
 	public GameObject[] panels = new GameObject[0];
 
 	public void ActiveGuildBossWnd(GameObject PreWnd, int iTID)
@@ -78,8 +81,41 @@ public class sdGuildBossWnd : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// One row for each of the boss's fighters, by the damage each dealt, best first; the name is the
+	/// one the guild's member list holds, else the one the fighter's entry carries.
+	/// </summary>
 	public void RefreshBossRankList()
 	{
+		if (rankItem == null || bossServerItem == null)
+		{
+			return;
+		}
+		rankItem.SetActive(false);
+		List<SGuildBossDamageRank> ranks = new List<SGuildBossDamageRank>();
+		for (int i = 0; i < bossServerItem.m_Count; ++i)
+		{
+			SGuildBossParticipant p = bossServerItem.m_Participants[i];
+			SGuildBossDamageRank r = new SGuildBossDamageRank();
+			r.m_Blood = p.m_Damage;
+			stGuildMember member = Singleton<sdGuildManager>.Instance.m_memberList.Find(m => m.RoleID == p.m_RoleDBID);
+			r.m_Name = member != null ? member.name : Encoding.UTF8.GetString(p.m_RoleName).Trim('\0');
+			ranks.Add(r);
+		}
+		ranks.Sort(SGuildBossDamageRank.SortByGuildBossDamageBig);
+		for (int i = 0; i < ranks.Count; ++i)
+		{
+			Transform row = rankItem.transform.parent.FindChild("rank" + (i + 1).ToString());
+			if (row == null)
+			{
+				row = (Object.Instantiate(rankItem) as GameObject).transform;
+				row.parent = rankItem.transform.parent;
+				row.localScale = rankItem.transform.localScale;
+				row.gameObject.name = "rank" + (i + 1).ToString();
+			}
+			row.GetComponent<sdGuildBossRankItem>().ReflashItemUI(i + 1, ranks[i].m_Name, (int)ranks[i].m_Blood);
+		}
+		rankItem.transform.parent.GetComponent<UIGrid>().Reposition();
 	}
 
 	public void ShowRightUIPanel()

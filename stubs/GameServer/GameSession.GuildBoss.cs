@@ -85,6 +85,7 @@ public partial class GameSession
 			else
 			{
 				Participant(boss, m_Role.m_DBRoleId).m_AttackCount++;
+				Participant(boss, m_Role.m_DBRoleId).m_RoleName = (byte[])m_Role.m_RoleName.Clone();
 				m_GuildBossIn = boss.m_UID;
 				m_SceneType = GuildBossScene;
 				TellGuildBoss(guild, boss);
@@ -101,8 +102,8 @@ public partial class GameSession
 	}
 
 	/// <summary>
-	/// The end of a fight: its damage, as far as the boss's HP goes, counts to the boss, which falls
-	/// (4) at its row's HP; every member on line is told.
+	/// The end of a fight: its damage counts to its fighter and, as far as the boss's HP goes, to the
+	/// boss, which falls (4) at its row's HP; every member on line is told.
 	/// </summary>
 	void OnGuildBossResult(CliProto.CS_GUILD_BOSS_RESULT_REQ msg)
 	{
@@ -119,6 +120,7 @@ public partial class GameSession
 			{
 				ulong hp = (ulong)Int(Table("guildbosslevel"), boss.m_TID, "iMaxHP");
 				boss.m_Damage = System.Math.Min(hp, boss.m_Damage + (ulong)msg.m_Req.m_Damage);
+				Participant(boss, m_Role.m_DBRoleId).m_Damage += (ulong)msg.m_Req.m_Damage;
 				if (boss.m_State == 1 || boss.m_State == 3)
 				{
 					boss.m_State = boss.m_Damage >= hp ? 4 : 3;

@@ -951,4 +951,51 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 		BackToTown();
 	}
+
+	/// <summary>
+	/// The guild boss window's rank page lists the boss's fighters by the damage each dealt, best
+	/// first, with their names in the guild.
+	/// </summary>
+	[Fact]
+	public void GuildBossRankPageListsItsFightersByTheirDamageBestFirst()
+	{
+		using (SocialPeer member = new SocialPeer(m_Town.m_Server, "Wes"))
+		{
+			m_Town.Online(m_Town.m_Name).Items().m_Money += GameSocial.GuildGoldPrice;
+			MakeGuildWith(member, "Kites");
+			HeaderProto.SGuildBossParticipant mine = new HeaderProto.SGuildBossParticipant();
+			mine.m_RoleDBID = MyID;
+			mine.m_Damage = 100;
+			lock (m_Town.m_Server.m_Social.m_Lock)
+			{
+				HeaderProto.SGuildBoss boss = m_Town.m_Server.m_Social.GuildOf(MyID).m_Bosses[0];
+				boss.m_State = 1;
+				boss.m_Participants[boss.m_Count++] = mine;
+				m_Town.Online("Wes").Role.m_Level = 10;
+			}
+			Singleton<sdGuildBossControl>.Instance.ActiveGuildBossWnd(null, 1);
+			string wnd = "NGUIRoot/UICamera/GuildBossWnd(Clone)/";
+			SocialTown.Until(() => SocialTown.Find(wnd + "TabRank") != null);
+			SocialTown.Click(wnd + "TabRank");
+			CliProto.CS_GUILD_BOSS_ENTER_REQ enter = new CliProto.CS_GUILD_BOSS_ENTER_REQ();
+			enter.m_Req.m_UID = 1;
+			member.Send(enter);
+			member.Wait<CliProto.SC_GUILD_BOSS_ENTER_ACK>(m => true);
+			CliProto.CS_GUILD_BOSS_RESULT_REQ result = new CliProto.CS_GUILD_BOSS_RESULT_REQ();
+			result.m_Req.m_UID = 1;
+			result.m_Req.m_Damage = 300;
+			member.Send(result);
+			string rank = wnd + "RankPanel/Grid/rank";
+			SocialTown.Until(() => SocialTown.Find(rank + "1/lbDamage") != null && SocialTown.Find(rank + "1/lbDamage").GetComponent<UILabel>().text == "300");
+			Assert.Equal("Wes", SocialTown.Find(rank + "1/lbName").GetComponent<UILabel>().text);
+			Assert.Equal(m_Town.m_Name, SocialTown.Find(rank + "2/lbName").GetComponent<UILabel>().text);
+			Assert.Equal("100", SocialTown.Find(rank + "2/lbDamage").GetComponent<UILabel>().text);
+			SocialTown.Click(wnd + "guildbossWndClose");
+			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+		}
+		BackToTown();
+	}
 }
