@@ -213,6 +213,8 @@ public class sdGuildBossMsg : Object
 							guildbosswnd.setbossmodelVisible(false);
 							guildbosswnd.m_bGuildBossAck = true;
 						}
+						sdGuildBossControl.CloseGuildBossWnd();
+						sdGuildBossControl.CloseGuildBossListWnd();
 					}
 					// These are set after the loading starts. Resetting m_bBattleEnd makes boss
 					// state notifies able to end this fight again.

@@ -951,4 +951,60 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		}
 		BackToTown();
 	}
+
+	/// <summary>
+	/// A guild boss fight entered from the town leaves no guild window of the town over it, and the
+	/// next one, entered from the town again in the fight mode the first chose, ends with its result.
+	/// </summary>
+	[Fact]
+	public void GuildBossFightsEnteredFromTheTownLeaveNoTownWindowAndEachEnds()
+	{
+		sdGuildManager guild = Singleton<sdGuildManager>.Instance;
+		HeaderProto.SRoleInfo me = m_Town.Online(m_Town.m_Name).Role;
+		sdGuildMsg.Send_CSID_GUILD_CREATE_REQ("Owls", "Ours", 0);
+		SocialTown.Until(() => Application.loadedLevelName == "$GuildScene" && guild.m_name == "Owls");
+		lock (m_Town.m_Server.m_Social.m_Lock)
+		{
+			m_Town.m_Server.m_Social.GuildOf(MyID).m_Activity = 100;
+			m_Town.Online(m_Town.m_Name).Items().m_Money += GameSocial.GuildGoldPrice;
+			me.m_Level = 10;
+		}
+		sdGuildBossMsg.Send_CS_GUILD_BOSS_OPEN_REQ(1, 0);
+		SocialTown.Until(() => Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1) != null && Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1).m_State == 1);
+		BackToTown();
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level = 10;
+		Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
+		string task = "NGUIRoot/UICamera/ActivityOnline(Clone)/Sprite_right_task/Scroll View/item2/btn_get";
+		string card = "NGUIRoot/UICamera/GuildBossListWnd(Clone)/myBossList/GuildBossCard1/btnEnter";
+		for (int fight = 0; fight < 2; fight++)
+		{
+			SocialTown.Click("NGUIRoot/UICamera/$TownUi/MainCity/topbtns/Btn_awardcenter");
+			SocialTown.Pass(0.1f);
+			SocialTown.Click("NGUIRoot/UICamera/AwardCenterWnd(Clone)/PanelFrame/btn_Event");
+			SocialTown.Until(() => SocialTown.Find(task) != null);
+			SocialTown.Click(task);
+			SocialTown.Until(() => SocialTown.Find(card) != null);
+			SocialTown.Click(card);
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/GuildBossWnd(Clone)/btnBegin") != null);
+			SocialTown.Click("NGUIRoot/UICamera/GuildBossWnd(Clone)/btnBegin");
+			SocialTown.Until(() => sdGameLevel.instance.levelType == sdGameLevel.LevelType.GuildBoss && SocialTown.Find("NGUIRoot/UICamera/FightUi") != null);
+			Assert.Null(SocialTown.Find("NGUIRoot/UICamera/GuildBossListWnd(Clone)"));
+			Assert.Null(SocialTown.Find("NGUIRoot/UICamera/GuildBossWnd(Clone)"));
+			Assert.Null(SocialTown.Find("NGUIRoot/UICamera/GuildMainWnd(Clone)"));
+			if (fight == 0)
+			{
+				SocialTown.Click("NGUIRoot/UICamera/FightUi/Btn_auto");
+			}
+			SocialTown.Until(() => SocialTown.Find("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3") != null);
+			SocialTown.Click("NGUIRoot/UICamera/JiesuanWnd(Clone)/Btn3");
+			SocialTown.Until(() => Application.loadedLevelName == "$worldmap_3" && SocialTown.Find("NGUIRoot/UICamera/$TownUi/MainCity/head") != null);
+		}
+		Assert.Equal(2, Singleton<sdGuildBossMgr>.Instance.GetGuildBossByTID(1).m_Participants[0].m_AttackCount);
+		Singleton<sdUICharacter>.Instance.fightmode = 0;
+		me.m_Level = 1;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level = 1;
+		Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
+		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+		SocialTown.Until(() => guild.m_DBID == 0);
+	}
 }
