@@ -586,6 +586,14 @@ public class SocialPartTests : IClassFixture<SocialTown>
 		SocialTown.Until(() => guild.m_memberList.Count == 2);
 	}
 
+	static void LeaveGuildWith(SocialPeer member)
+	{
+		member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
+		SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
+		sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
+		SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+	}
+
 	/// <summary>
 	/// No guild window is left over the town, whose award centre button opens the award centre.
 	/// </summary>
@@ -737,10 +745,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 
 			SocialTown.Click("NGUIRoot/UICamera/GuildPartyDetail(Clone)/FullscreenFrame/btn_close");
 			TownButtonsWork();
-			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
-			SocialTown.Until(() => guild.m_memberList.Count == 1);
-			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
-			SocialTown.Until(() => guild.m_DBID == 0);
+			LeaveGuildWith(member);
 		}
 		BackToTown();
 	}
@@ -833,10 +838,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			Assert.Equal(50, member.Wait<CliProto.SC_GUILD_BASEINFO_ACK>(m => m.m_Ack.m_DayActivity == 50).m_Ack.m_DayActivity);
 
 			SocialTown.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
-			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
-			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
-			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
-			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+			LeaveGuildWith(member);
 		}
 		BackToTown();
 	}
@@ -944,10 +946,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			me.m_Level = 1;
 			Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level = 1;
 			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
-			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
-			SocialTown.Until(() => guild.m_memberList.Count == 1);
-			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
-			SocialTown.Until(() => guild.m_DBID == 0);
+			LeaveGuildWith(member);
 		}
 		BackToTown();
 	}
@@ -1033,10 +1032,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			Assert.Equal(m_Town.m_Name, SocialTown.Find(rank + "2/lbName").GetComponent<UILabel>().text);
 			Assert.Equal("100", SocialTown.Find(rank + "2/lbDamage").GetComponent<UILabel>().text);
 			SocialTown.Click(wnd + "guildbossWndClose");
-			member.Send(new CliProto.CS_GUILD_LEAVE_REQ());
-			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_memberList.Count == 1);
-			sdGuildMsg.Send_CSID_GUILD_LEAVE_REQ();
-			SocialTown.Until(() => Singleton<sdGuildManager>.Instance.m_DBID == 0);
+			LeaveGuildWith(member);
 		}
 		BackToTown();
 	}
