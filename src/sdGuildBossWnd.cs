@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine;
 using static HeaderProto;
 
@@ -99,7 +98,7 @@ public class sdGuildBossWnd : MonoBehaviour
 			SGuildBossDamageRank r = new SGuildBossDamageRank();
 			r.m_Blood = p.m_Damage;
 			stGuildMember member = Singleton<sdGuildManager>.Instance.m_memberList.Find(m => m.RoleID == p.m_RoleDBID);
-			r.m_Name = member != null ? member.name : Encoding.UTF8.GetString(p.m_RoleName).Trim('\0');
+			r.m_Name = member != null ? member.name : EyeGlobal.Get_string_from_byte(p.m_RoleName);
 			ranks.Add(r);
 		}
 		ranks.Sort(SGuildBossDamageRank.SortByGuildBossDamageBig);

@@ -84,8 +84,9 @@ public partial class GameSession
 			}
 			else
 			{
-				Participant(boss, m_Role.m_DBRoleId).m_AttackCount++;
-				Participant(boss, m_Role.m_DBRoleId).m_RoleName = (byte[])m_Role.m_RoleName.Clone();
+				HeaderProto.SGuildBossParticipant me = Participant(boss, m_Role.m_DBRoleId);
+				me.m_AttackCount++;
+				me.m_RoleName = (byte[])m_Role.m_RoleName.Clone();
 				m_GuildBossIn = boss.m_UID;
 				m_SceneType = GuildBossScene;
 				TellGuildBoss(guild, boss);
