@@ -390,9 +390,13 @@ public class PartyPvpTests
 		using (Bot bot = new Bot(s_server))
 		{
 			Until(() => Find(lobby + "teamer0/info/btn_pet") != null);
-			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
 			Click(lobby + "teamer0/info/btn_pet");
+			Until(() => Text(lobby + "teamer0/status/Label") == "Editing pets");
+			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			Until(() => Singleton<sdTeamMgr>.Instance.CurTeamNum == 2);
+			Assert.NotNull(Find(Ui + "PetWarPnl(Clone)/btn_recommend"));
 			Click(Ui + "TownTopUI(Clone)/Btn_back");
+			Until(() => Find(lobby + "teamer1/info/name") != null);
 			Assert.NotNull(Find(lobby + "btn_start"));
 			bot.Send(new CliProto.CS_TEAM_READYSTATUS_NTF() { m_RoleID = bot.m_DBID, m_Status = (int)CliProto.TeamMsg.TMS_READY });
 			Until(() => Find(lobby + "teamer1/status/Label") != null);
@@ -413,6 +417,12 @@ public class PartyPvpTests
 		Click(Ui + "TownTopUI(Clone)/Btn_back");
 		Until(() => Text(lobby + "teamer0/status/Label") != "Editing pets");
 		Assert.Equal("Ready", Text(lobby + "teamer0/status/Label"));
+		using (Bot bot = new Bot(s_server))
+		{
+			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
+			Until(() => Find(lobby + "teamer1/info/name") != null);
+			Assert.StartsWith("bot", Text(lobby + "teamer1/info/name"));
+		}
 	}
 
 	[Fact]
