@@ -97,7 +97,7 @@ public class sdGuildBossWnd : MonoBehaviour
 			SGuildBossParticipant p = bossServerItem.m_Participants[i];
 			SGuildBossDamageRank r = new SGuildBossDamageRank();
 			r.m_Blood = p.m_Damage;
-			stGuildMember member = Singleton<sdGuildManager>.Instance.m_memberList.Find(m => m.RoleID == p.m_RoleDBID);
+			stGuildMember member = Singleton<sdGuildManager>.Instance.GetMember(p.m_RoleDBID);
 			r.m_Name = member != null ? member.name : EyeGlobal.Get_string_from_byte(p.m_RoleName);
 			ranks.Add(r);
 		}
