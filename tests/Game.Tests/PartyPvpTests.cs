@@ -391,7 +391,7 @@ public class PartyPvpTests
 		{
 			Until(() => Find(lobby + "teamer0/info/btn_pet") != null);
 			Click(lobby + "teamer0/info/btn_pet");
-			Until(() => Text(lobby + "teamer0/status/Label") == "Editing pets");
+			Until(() => Find(lobby + "teamer0/status/Label") != null && Text(lobby + "teamer0/status/Label") == "Editing pets");
 			Join(bot, Singleton<sdTeamMgr>.Instance.CurTeamId);
 			Until(() => Singleton<sdTeamMgr>.Instance.CurTeamNum == 2);
 			Assert.NotNull(Find(Ui + "PetWarPnl(Clone)/btn_recommend"));
@@ -415,7 +415,7 @@ public class PartyPvpTests
 		Until(() => Find(lobby + "teamer0/status/Label") != null);
 		Assert.Equal("Editing pets", Text(lobby + "teamer0/status/Label"));
 		Click(Ui + "TownTopUI(Clone)/Btn_back");
-		Until(() => Text(lobby + "teamer0/status/Label") != "Editing pets");
+		Until(() => Find(lobby + "teamer0/status/Label") != null && Text(lobby + "teamer0/status/Label") != "Editing pets");
 		Assert.Equal("Ready", Text(lobby + "teamer0/status/Label"));
 		using (Bot bot = new Bot(s_server))
 		{
