@@ -187,13 +187,13 @@ public class ActivityOnline : Singleton<ActivityOnline>
 				List<MissionPanel2.MissionInfo> missioninfos = m_Maintask[Activityid] as List<MissionPanel2.MissionInfo>;
                 // After the notified mission, when its ActType is 3, every later mission in the
                 // same activity is reset to inactive with cd00 0. This leaves only one workable
-                // task per activity. The reset applies only to entries after the match in the
-                // id-sorted list.
+                // task per activity. The reset applies only to entries with a larger id than the
+                // match.
                 bool currentPlish = false;
 				for (int i = 0; i < missioninfos.Count; i++)
 				{
 					MissionPanel2.MissionInfo info = missioninfos[i];
-                    if(currentPlish)
+                    if (mission.ActType == 3 && info.missionId > maintaskid)
                     {
                         info.bFinished = false;
                         info.isActive = false;
@@ -372,8 +372,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
             }
             
 			// Each activity's list is kept in ascending missionId order by inserting before the
-			// first larger id. Later code relies on this, for example the ActType 3 rule in
-			// ActivityOnlineNotify.
+			// first larger id. ChooseActivity later stores its display order back into this list.
 			bool bInsert = false;
 			for (int i = 0; i < missioninfos.Count; i++)
 			{
