@@ -371,7 +371,7 @@ public class AssistAutoState : AutoState
         }
 
         Vector3 vCurrPos = kAutoFight.GetPosition();
-        Vector3 vMasterPos = kAssistAutoFight.Actor.Master.transform.position;
+        Vector3 vMasterPos = kAssistAutoFight.Actor.Master != null ? kAssistAutoFight.Actor.Master.transform.position : vCurrPos;
         // Teleports onto the owner when farther than 2.5 × EyeDistance. For example, EyeDistance 8
         // teleports beyond 20.
         if (kAssistAutoFight.EyeDistance * 2.5f < Vector3.Distance(vCurrPos, vMasterPos))
@@ -437,7 +437,7 @@ public class AssistAutoState : AutoState
         {
             // Leash: beyond BattleFollowDistance from the owner, the target is dropped and the
             // actor walks back to within FollowDistance.
-            if ( kAutoFight.CalcDistance(kMaster, kMyActor) > kAssistAutoFight.BattleFollowDistance)
+            if ( kMaster != null && kAutoFight.CalcDistance(kMaster, kMyActor) > kAssistAutoFight.BattleFollowDistance)
             {
                 mBattleMoveTarget.target = kAssistAutoFight.Actor.Master;
                 mBattleMoveTarget.AutoDeactive = true;
