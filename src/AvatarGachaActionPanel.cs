@@ -631,6 +631,7 @@ public class AvatarGachaActionPanel : MonoBehaviour
         }
         else
         {
+            rnd = m_PickIndex;
             m_ItemProps[m_PickIndex].SetActive(true);
             m_PickIndex++;
         }
