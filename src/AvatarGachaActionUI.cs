@@ -91,9 +91,8 @@ public class AvatarGachaActionUI : MonoBehaviour {
             }
 			if(m_swipe.mMessageIndex == 2 || m_swipe.mMessageIndex == 1)
 			{
-				// bChange makes OpenCloset run once per swipe. It is cleared only when OpenCloset
-				// advances the panel, so a swipe made while the panel is not in Take_003 is
-				// ignored until Start runs again.
+				// bChange makes OpenCloset run once per swipe. OpenCloset clears it, and drops a
+				// swipe made while the panel is not in Take_003 so the next swipe is handled.
 				if (bChange == false) 
 				{
 					bChange = true;
@@ -203,6 +202,11 @@ public class AvatarGachaActionUI : MonoBehaviour {
             ShowObj(GachaUI.Slider, false);
             panel.m_state = AvatarGachaState.Take_003_1;
             panel.Take_0003_1();
+            bChange = false;
+        }
+        else
+        {
+            m_swipe.mMessageIndex = 0;
             bChange = false;
         }
     }
