@@ -1174,7 +1174,7 @@ public class AvatarGachaPanel : CBaseUI
         {
             m_buyType = (HeaderProto.EBuyPetType)refMsg1.m_Type;
             // In the older flow the message type gives both currency and draw size. Any type not
-            // listed keeps Gold and a ten-card layout.
+            // listed keeps Gold and takes its layout from the item count.
             switch (m_buyType)
             {
                 case HeaderProto.EBuyPetType.EBuyPetType_Cheap:
@@ -1200,6 +1200,9 @@ public class AvatarGachaPanel : CBaseUI
                         costType = BannerCell.CostType.Diamond;
                         bSingle = false;
                     }
+                    break;
+                default:
+                    bSingle = refMsg1.m_Count == 1;
                     break;
             }
         }
@@ -1570,6 +1573,11 @@ public class AvatarGachaPanel : CBaseUI
             {
                 return;
             }
+            m_mofaqiuEffect = Instantiate(obj) as GameObject;
+            m_mofaqiuEffect.transform.parent = m_mofaqiu.transform;
+            m_mofaqiuEffect.transform.localPosition = Vector3.zero;
+            m_mofaqiuEffect.transform.localRotation = Quaternion.identity;
+            m_mofaqiuEffect.transform.localScale = Vector3.one;
             m_eDCSTstep = eDrawCardStep.eDCS_Drawing;
             m_CardIndex = 0;
             m_fTime = 0f;
@@ -1581,6 +1589,11 @@ public class AvatarGachaPanel : CBaseUI
             {
                 return;
             }
+            m_mofaqiuEffect = Instantiate(obj) as GameObject;
+            m_mofaqiuEffect.transform.parent = m_mofaqiu.transform;
+            m_mofaqiuEffect.transform.localPosition = Vector3.zero;
+            m_mofaqiuEffect.transform.localRotation = Quaternion.identity;
+            m_mofaqiuEffect.transform.localScale = Vector3.one;
             m_eDCSTstep = eDrawCardStep.eDCS_Drawing;
             m_CardIndex = 0;
             m_fTime = 0f;
