@@ -51,7 +51,8 @@ class BillboardPlane : MonoBehaviour
 		}
 
         guiLayerMask = LayerMask.NameToLayer("gui");
-		targetCamera = Camera.main;
+		if (Camera.main != null)
+			targetCamera = Camera.main;
 		
 		// Called once here so the first frame is already aligned.
 		LateUpdate();
