@@ -192,12 +192,11 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             return;
 
         //在当前任务
-        if (_missionInfos.ContainsKey(_getMainTaskNtf.m_MainTaskID)) {
-            return;
+        if (!_missionInfos.ContainsKey(_getMainTaskNtf.m_MainTaskID)) {
+            MissionInfo missioninfo = new MissionInfo();
+            missioninfo.missionId = _getMainTaskNtf.m_MainTaskID;
+            _missionInfos.Add(_getMainTaskNtf.m_MainTaskID, missioninfo);
         }
-        MissionInfo missioninfo = new MissionInfo();
-        missioninfo.missionId = _getMainTaskNtf.m_MainTaskID;
-        _missionInfos.Add(_getMainTaskNtf.m_MainTaskID, missioninfo);
 
         // The stored info notice may have arrived before the task existed here; its counter is
         // applied now.
