@@ -1267,10 +1267,10 @@ public class ActivityOnline : Singleton<ActivityOnline>
                     }
                     else
                     {
-                        // SubcatalogID 6, Difficulty 2 gives ((6/5)+1)*10 + ((6-1)%4)+1 = 22, then
+                        // SubcatalogID 6, Difficulty 2 gives (((6-1)/4)+1)*10 + ((6-1)%4)+1 = 22, then
                         // 22*1000 + 10 + 2 = 22012. SubcatalogID 0 never reaches this formula; it
                         // takes the level-progress branch above.
-                        int levelID3 = (((SubcatalogID / 5) + 1) * 10 + (((SubcatalogID - 1) % 4) + 1)) * 1000 + 10 + Difficulty;
+                        int levelID3 = ((((SubcatalogID - 1) / 4) + 1) * 10 + (((SubcatalogID - 1) % 4) + 1)) * 1000 + 10 + Difficulty;
                         if (!sdWorldMapPath.IsLevelValid(levelID3))
                         {
                             Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5311"), null, false);

@@ -423,7 +423,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
 	        }
 	        else {
 		        int levelId = (
-			        ((missionP0/5+1) * 10 + ((missionP0-1)%4+1)) * 1000 + 10 + missionP1);
+			        (((missionP0-1)/4+1) * 10 + ((missionP0-1)%4+1)) * 1000 + 10 + missionP1);
 		        if (false == sdWorldMapPath.IsLevelValid(levelId)) {
 			        Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5311"), null, false);
 			        return;

@@ -613,7 +613,7 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
                     {
                         // Builds the level ID from chapter and level. Example: chapter 6, level 2
                         // gives ((1+1)*10 + 1+1)*1000 + 10 + 2 = 22012.
-                        int fbid = (((chapterID / 5) + 1) * 10 + (chapterID - 1) % 4 + 1) * 1000 + 10 + levelID;
+                        int fbid = ((((chapterID - 1) / 4) + 1) * 10 + (chapterID - 1) % 4 + 1) * 1000 + 10 + levelID;
                         if (!sdWorldMapPath.IsLevelValid(fbid))
                         {
                             Singleton<sdUICharacter>.Instance.ShowOkMsg(string.Format(EyeLocale.GetLocalText("5315")), null, false);

@@ -506,12 +506,12 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         // Worked example of the level id built from world and map, using integer
-                        // division: world 1, map 2 gives (1/5+1)*10 = 10, plus ((1-1)%4+1) = 1, so
+                        // division: world 1, map 2 gives ((1-1)/4+1)*10 = 10, plus ((1-1)%4+1) = 1, so
                         // 11, times 1000 = 11000, plus 10 + 2 = 11012. For world 6, map 3:
-                        // (6/5+1)*10 = 20, plus ((6-1)%4+1) = 2, so 22, giving 22000 + 13 = 22013.
+                        // ((6-1)/4+1)*10 = 20, plus ((6-1)%4+1) = 2, so 22, giving 22000 + 13 = 22013.
                         // An id the world map does not accept shows a message instead of opening
                         // the level.
-                        int levelID = ((world / 5 + 1) * 10 + ((world - 1) % 4 + 1)) * 1000 + 10 + map;
+                        int levelID = (((world - 1) / 4 + 1) * 10 + ((world - 1) % 4 + 1)) * 1000 + 10 + map;
                         if (!sdWorldMapPath.IsLevelValid(levelID))
                         {
                             Singleton<sdUICharacter>.Instance.ShowOkMsg(string.Format(EyeLocale.GetLocalText("5315")), null, false);

@@ -361,12 +361,12 @@ public class MissionPanel2 : Singleton< MissionPanel2 >
         }
         else
         {
-            const int nStageStep = 5;   //每5个大关卡一个单元
+            const int nStageStep = 4;   //每4个大关卡一个单元
             const int nDupStep = 4;     //每单元以及4个副本
-            // Example: wid 7 and cid 2 give (7/5 + 1) * 10 = 20, plus (7-1) % 4 + 1 = 3, which
-            // makes 23. Then 23 * 1000 + 10 + 2 = 23012. Integer division makes wid 5 through 9
+            // Example: wid 7 and cid 2 give ((7-1)/4 + 1) * 10 = 20, plus (7-1) % 4 + 1 = 3, which
+            // makes 23. Then 23 * 1000 + 10 + 2 = 23012. Integer division makes wid 5 through 8
             // share the same tens digit.
-            int checkpointID = ((wid / nStageStep + 1) * 10 + ((wid - 1) % nDupStep + 1)) * 1000 + 10 + cid;
+            int checkpointID = (((wid - 1) / nStageStep + 1) * 10 + ((wid - 1) % nDupStep + 1)) * 1000 + 10 + cid;
             if (!sdWorldMapPath.IsLevelValid(checkpointID))
             {
                 Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5311"), null, false);
