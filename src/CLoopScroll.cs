@@ -136,6 +136,7 @@ public class CLoopScroll : MonoBehaviour
 	        }
 	        else
 	        {
+	            if(m_iNextIdx != m_iCurIdx)
 	            m_trsList[m_iNextIdx].gameObject.SetActive(false);
 	        }
 	    }
