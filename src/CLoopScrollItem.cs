@@ -46,7 +46,7 @@ public class CLoopScrollItem : MonoBehaviour
 	            m_vLocal.x = m_vDelta.x;
 	            this.gameObject.transform.localPosition +=  m_vLocal;
 	        }
-	        else if(scrollRoot.m_Type == CLoopScroll.ENUM_DIRECTION.horizontal)
+	        else
 	        {
 	            m_vLocal.y = m_vDelta.y;
 	            this.gameObject.transform.localPosition +=  m_vLocal;
