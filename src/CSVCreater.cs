@@ -135,8 +135,10 @@ public class CSVCreater
 	public void Clear()
 	{	
 		try{
-			// Only the file is reset. myKey and _Index keep their values.
+			// The file is reset to the current header alone. myKey keeps its values and _Index restarts at 0.
 			CreateCSVFormat(_path);
+			WriteCSVLine(_path,string.Join(",",myKey.ToArray()));
+			_Index=0;
 			Debug.Log("Clear CSVCreater path"+_path);
 		}catch(Exception e){
 			Debug.LogError("Clear CSVCreater Failed :"+e.Message);
