@@ -108,9 +108,9 @@ public class ChaosFightPanel : MonoBehaviour
 		UIEventListener.Get(Ressurection_ConfirmBtn.gameObject).onClick = OnReviveMsgConfirmBtn;
 		UIEventListener.Get(Ressurection_CloseBtn.gameObject).onClick = OnReviveMsgCloseBtn;
 
-		// After this reset, a stat that arrives as 0 matches the cache, so Refresh_Score leaves
-		// its label text and tween untouched.
-		Rank = Kill = ComboKill = Point = 0;
+		// After this reset, no stat that arrives matches the cache, so Refresh_Score rewrites
+		// every label for the new battle.
+		Rank = Kill = ComboKill = Point = int.MinValue;
 	}
 
 	// Close button event
