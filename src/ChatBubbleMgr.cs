@@ -104,6 +104,8 @@ public class ChatBubbleMgr : Singleton<ChatBubbleMgr>
 		bool	result = false;
 
 		List<BubbleData>		list = m_List[ (int)_type ];
+		if ( null == list )
+			return false;
 		for ( int i=0; i<list.Count; ++i )
 		{
 			BubbleData			data = list[i];
@@ -132,6 +134,8 @@ public class ChatBubbleMgr : Singleton<ChatBubbleMgr>
 		
 		bool 	result = false;
 		List<BubbleData>		list = m_List[ (int)_type ];
+		if ( null == list )
+			return false;
 
 		for ( int i=0; i<list.Count; ++i )
 		{
@@ -191,6 +195,8 @@ public class ChatBubbleMgr : Singleton<ChatBubbleMgr>
 			return;
 		
 		List<BubbleData>  list = m_List[(int)_type];
+		if ( null == list )
+			return;
 		BubbleData			data = null;
 	    int count = 0;
 		
