@@ -563,7 +563,7 @@ public class CollectingBookUI : CBaseUI
                 // A header that follows a partly filled row first closes that row, so it cannot
                 // overlap the last items. A header at the very top, or right after a full row,
                 // needs no extra step.
-                if (m_idx_x != 0 && m_idx_y > 0)
+                if (m_idx_x != 0)
                 {
                     m_idx_y++;
                 }
