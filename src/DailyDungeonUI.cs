@@ -224,7 +224,7 @@ public class DailyDungeonUI : CBaseUI
 			else
 			{
     			string __left_time_str = EyeLocale.GetLocalText("3030")
-    				+ string.Format(EyeLocale.GetLocalText("5234"), left_time.Hours)
+    				+ string.Format(EyeLocale.GetLocalText("5234"), (int)left_time.TotalHours)
     				+ string.Format(EyeLocale.GetLocalText("5235"), left_time.Minutes);
 
     			_data.m_left_time = __left_time_str;
