@@ -28,10 +28,12 @@ public static class EyeArguments
 		{
 		case eArgument_type.Invited_party :
 		{
-			// Expects "id_name_coupon" with a numeric id. Fewer parts or a non-numeric id throws
-			// before isDone is set.
+			// Expects "id_name_coupon" with a numeric id. Fewer parts or a non-numeric id is
+			// skipped and still marked done.
 			string[] str_param = _pItem.m_param.Split( '_' );
-			ulong _userDBID = ulong.Parse( str_param[ 0 ] );
+			ulong _userDBID;
+			if( str_param.Length < 3 || !ulong.TryParse( str_param[ 0 ] , out _userDBID ) )
+				break;
 			string _name = str_param[ 1 ];
 			string _coupon = str_param[ 2 ];
 
@@ -42,7 +44,9 @@ public static class EyeArguments
 			sdAwardCenterMsg.Send_CS_GIFT_COUPON_REQ( _pItem.m_param );
 			break;
 		case eArgument_type.Lobi :
-			int _newsCategory = int.Parse( _pItem.m_param );
+			int _newsCategory;
+			if( !int.TryParse( _pItem.m_param , out _newsCategory ) )
+				break;
 			sdAwardCenterMsg.Send_CS_MAIN_TASK_SNS_NTF( _newsCategory );
 			break;
 		default :
