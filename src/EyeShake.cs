@@ -8,6 +8,7 @@ public class EyeShake : MonoBehaviour
     private float shakeTime = 0.0f;
     private float shakeW = 0.0f;
     private float shakeAtt = 0.0f;
+    private Vector3 shakeOffset = Vector3.zero;
     
     public EyeShake()
     {
@@ -25,6 +26,8 @@ public class EyeShake : MonoBehaviour
             if (shakePower <= 0.0f)
             {
                 isShake = false;
+                gameObject.transform.position -= shakeOffset;
+                shakeOffset = Vector3.zero;
             }
             else
             {
@@ -32,7 +35,8 @@ public class EyeShake : MonoBehaviour
                 
                 shakeTime += Time.deltaTime;
                 
-                gameObject.transform.position += frameMove;
+                gameObject.transform.position += frameMove - shakeOffset;
+                shakeOffset = frameMove;
             }
         }
 	}
