@@ -322,7 +322,7 @@ public class EyeToySDKListener : MonoBehaviour, INPListener,
         {
             _log = "EyeSDK._OnResult_GetUserInfo SUCCESS npsn = " + resultJson["result"]["npsn"] + " all json:" + resultJson.ToString();
             
-            EyeToyLog(string.Format("GetUserInfo// OK: {0}", resultJson.ToString()));
+            EyeToyLog("GetUserInfo// OK");
             
             JSONNode result = resultJson["result"];
 
