@@ -188,7 +188,7 @@ public static class EyeUtil
                    + rNowDate.Minute + "_"
                    + rNowDate.Second + ".txt";
 
-        if (Directory.Exists(m_directoryPath) == false)
+        if (string.IsNullOrEmpty(m_directoryPath) == false && Directory.Exists(m_directoryPath) == false)
         {
             Directory.CreateDirectory(m_directoryPath);
         }
