@@ -148,6 +148,7 @@ public class FPropertyWnd : MonoBehaviour
                     }
                 }
             }
+            int nShown = nProps;
 
             for (; nProps < root.childCount; ++nProps)
             {
@@ -159,7 +160,7 @@ public class FPropertyWnd : MonoBehaviour
             nItems++;
             // Moves below this block, using one 40-unit row per label pair plus 50; for example, 5
             // labels give 3*40+50 = 170.
-            y -= (nProps + 1) / 2 * 40 + 50;
+            y = labelgo.transform.localPosition.y - ((nShown + 1) / 2 * 40 + 50);
         }
         //套装属性
         sdHashtable allSuit = sdConfDataMgr.Instance().GetTable("dmdssuitconfig.suits");
