@@ -302,10 +302,10 @@ public class FantasyCubeMgr : Singleton<FantasyCubeMgr>
 	{
 		bool isOK = false;
 
-		GameObject cubeObject = m_FantasyCubeRoot.transform.FindChild("FantasyCube_" + _index).gameObject;
-		if (cubeObject)
+		Transform cubeTransform = m_FantasyCubeRoot.transform.FindChild("FantasyCube_" + _index);
+		if (cubeTransform)
 		{
-			Destroy(cubeObject);
+			Destroy(cubeTransform.gameObject);
 			isOK = true;//성공
 		}
 
@@ -314,6 +314,8 @@ public class FantasyCubeMgr : Singleton<FantasyCubeMgr>
 
 	void AddFantasyCubeData(FantasyCubeData _data)
 	{
+		if (m_FantasyCubeDataList.ContainsKey(_data.m_cubePosIndex))
+			return;
 		m_FantasyCubeDataList.Add(_data.m_cubePosIndex, _data);
 		m_EmptyPosList.Remove(_data.m_cubePosIndex);
 	}
