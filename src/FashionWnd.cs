@@ -176,6 +176,7 @@ public class FashionWnd : MonoBehaviour
                 m_SafeCover.SetActive(true);
                 m_NewItemLabel.SetActive(false);
                 newMergeID = instanceID;
+                FMergeItem[3].SetInfo(0);
                 // Any effect clone still under this window is destroyed before a new one is made,
                 // so repeated merges never stack effects.
                 RemoveMergeEffect();
@@ -629,11 +630,15 @@ public class FashionWnd : MonoBehaviour
 
         sdMysteryShopMsg.Send_COMMON_SHOP_GOODS_REQ(8);
 
-        // Passing no type resets the mall to the first tab (hat). An explicit type keeps whatever
-        // m_nFMallType holds; the parameter value itself is not stored.
+        // Passing no type resets the mall to the first tab (hat). An explicit type selects that
+        // tab.
         if (mallType == -1)
         {
             m_nFMallType = 0;
+        }
+        else
+        {
+            m_nFMallType = mallType;
         }
         SetRadioBtnStatus(m_nFMallType);
 
