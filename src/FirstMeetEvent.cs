@@ -79,6 +79,8 @@ public class sdFirstMeetEvent : MonoBehaviour {
 	{
 		if (_show)
 		{
+			if (null != m_EventInfoObject)
+				m_EventInfoObject.SetActive(true);
 			SetEventText();
 		}
 		else
@@ -158,7 +160,7 @@ public class sdFirstMeetEvent : MonoBehaviour {
 		GameObject obj = m_EventRewardObject.transform.FindChild("panel_items/Grid").gameObject;
 		GameObject item = m_EventRewardObject.transform.FindChild("item").gameObject;
 		
-		Transform t= item.transform.FindChild("item" +_index.ToString("D3"));
+		Transform t= obj.transform.FindChild("item" +_index.ToString("D3"));
 		
 		if(t != null)
 		{
