@@ -437,10 +437,10 @@ public class GmMissionPanel : Singleton<GmMissionPanel> {
 			else
 			{
 				// Builds a linear level id from a layer index and a level index within the layer.
-				// For layerIndex 3 and nLevelIndex 2: (3/5+1)*10 = 10, plus (3-1)%4 + 1 = 3, gives
+				// For layerIndex 3 and nLevelIndex 2: ((3-1)/4+1)*10 = 10, plus (3-1)%4 + 1 = 3, gives
 				// 13, times 1000 is 13000, plus 10 plus 2 is 13012. The division truncates, so
 				// layers 1 to 4 share the same tens part.
-				int next_LinearLevel =  (((layerIndex/5)+1) * 10 + ((layerIndex-1)%4) + 1)*1000 + 10 + nLevelIndex;
+				int next_LinearLevel =  ((((layerIndex-1)/4)+1) * 10 + ((layerIndex-1)%4) + 1)*1000 + 10 + nLevelIndex;
 				
 				if(sdWorldMapPath.IsLevelValid(next_LinearLevel) == false)
 				{
