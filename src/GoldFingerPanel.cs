@@ -527,7 +527,7 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 
 	/// <summary>
 	/// Clamps typed input to 1..10. A value over the remaining trades or beyond the player's cash
-	/// is rolled back to prevValue. int.Parse throws on non-numeric text.
+	/// is rolled back to prevValue, as is text that does not parse as a number.
 	/// </summary>
 	private void OnChangeInputValue()
 	{
@@ -548,7 +548,13 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		{
 			return;
 		}
-		this._continueTimes = int.Parse(value);
+		int parsedTimes;
+		if (!int.TryParse(value, out parsedTimes))
+		{
+			this._page.transform.FindChild("Continue/CountInput").GetComponent<UIInput>().value = this.prevValue;
+			return;
+		}
+		this._continueTimes = parsedTimes;
 		if (this._continueTimes < 1)
 		{
 			this._continueTimes = 1;
