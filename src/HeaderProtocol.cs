@@ -589,9 +589,10 @@ public static CMessage DecodeSSkillInfos(ref CNetData poNetData)
 		if (j >= info.m_Count)
 			break;
 
-		// A failed element decode stores null in this slot and the loop keeps reading, so a short
-		// buffer can leave null entries while the whole message still decodes as non-null.
+		// A failed element decode makes the whole message null, so no null entries are returned.
 		info.m_SkillsInfo[j] = (SSkillInfo)DecodeSSkillInfo(ref poNetData);
+		if (info.m_SkillsInfo[j] == null)
+			return null;
 	}
 
 	return (CMessage)info;
@@ -1259,9 +1260,11 @@ public static CMessage DecodeSMultiItems(ref CNetData poNetData)
 		if (j >= info.m_TypeCount)
 			break;
 
-		// A failed item decode leaves null in this slot without ending the loop, so callers
-		// reading m_Items should be ready for null entries below m_TypeCount.
+		// A failed item decode makes the whole message null, so entries below m_TypeCount are
+		// never null in a returned message.
 		info.m_Items[j] = (SBaseItemInfo)DecodeSBaseItemInfo(ref poNetData);
+		if (info.m_Items[j] == null)
+			return null;
 	}
 
 	return (CMessage)info;
