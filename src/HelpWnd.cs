@@ -396,12 +396,14 @@ public class HelpWnd : CBaseUI {
 	}
 
 	/// <summary>
-	/// ChangeHelpState runs before m_helpData is set. If m_helpData is still set it rebuilds
-	/// through SetCategory first.
+	/// ChangeHelpState runs before m_helpData is set. If m_helpData is still set the previous
+	/// titles are cleared through the Category state first.
 	/// </summary>
 	public void SetCategory(helpCategoryData data)
 	{
 	
+		if(m_helpData != null)
+			ChangeHelpState(HelpState.Category);
 		ChangeHelpState(HelpState.Title);
 
 
