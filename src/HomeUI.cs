@@ -127,7 +127,7 @@ public class HomeUI : MonoBehaviour {
             if (!bShow)
                 return;
 
-            GameObject prefab = Resources.Load(path) as GameObject;
+            GameObject prefab = GameObject.Instantiate(Resources.Load(path)) as GameObject;
             prefab.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
             prefab.SetActive(false);
 
@@ -136,5 +136,6 @@ public class HomeUI : MonoBehaviour {
             t.transform.localPosition = Vector3.zero;
             prefab = null;
         }
+        t.gameObject.SetActive(bShow);
     }  
 }
