@@ -37,7 +37,7 @@ public class HousingBuildInfoUI : MonoBehaviour
 	#endregion
 	#region [HousingBuildInfoUI - 메서드]
 	/// <summary>
-	/// Shows a building by config ID and level. uID is not changed here.
+	/// Shows a building by config ID and level. uID is reset to 0 here.
 	/// </summary>
 	public void SetInfoUI( int _bID, int _level)
 	{
@@ -73,6 +73,7 @@ public class HousingBuildInfoUI : MonoBehaviour
 
 		bID = _bID;
 		level = _level;
+		uID = 0;
 	}
 
 	public void SetSynkUI( ulong _uID)
