@@ -283,6 +283,14 @@ public class HousingDataManager : Singleton<HousingDataManager>
 	private void HousingInfoAck(CliProto.SC_HOUSING_INFO_ACK _msg)
 	{
 		Debug.Log("HousingInfoAck");
+		for(int x = 0; x < MAX_TILE_SIZEW; x++)
+		{
+			for(int y = 0; y < MAX_TILE_SIZEH; y++)
+			{
+				m_arrTileIndex[x, y].ObjID = 0;
+				m_arrTileIndex[x, y].ObjUID = 0;
+			}
+		}
 		m_arrBuildObj.Clear();
 		
 		// One struct is reused per row; it is a value copied into the dictionary, so later rows do
@@ -380,7 +388,11 @@ public class HousingDataManager : Singleton<HousingDataManager>
 
 			HousingUI.ThisComponent().RefreshActionPointInfo();
 
-			SetBuildObjectInfo(buildObjectInfo);
+			HeaderProto.EBuildingOperate operate = (HeaderProto.EBuildingOperate)_msg.m_Operate;
+			if(operate == HeaderProto.EBuildingOperate.EBuildingOperate_Destroy || operate == HeaderProto.EBuildingOperate.EBuildingOperate_Sell || operate == HeaderProto.EBuildingOperate.EBuildingOperate_Cancel && buildObjectInfo.Level == 0)
+				DeleteBuildingObjectInfo(buildObjectInfo.UID);
+			else
+				SetBuildObjectInfo(buildObjectInfo);
 		}
 	}
 	#endregion

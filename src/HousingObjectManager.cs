@@ -193,6 +193,7 @@ public class HousingObjectManager : MonoBehaviour
 						LoadBuildingObject(objInfo);
 					}
 					break;
+				case (byte)HeaderProto.EBuildingOperate.EBuildingOperate_Cancel:
 				case (byte)HeaderProto.EBuildingOperate.EBO_Completion:
 					{
 						DestroyBuildingObject(objInfo);
@@ -216,6 +217,12 @@ public class HousingObjectManager : MonoBehaviour
 				case (byte)HeaderProto.EBuildingOperate.EBO_Remove:
 					{
 
+					}
+					break;
+				case (byte)HeaderProto.EBuildingOperate.EBuildingOperate_Destroy:
+				case (byte)HeaderProto.EBuildingOperate.EBuildingOperate_Sell:
+					{
+						DestroyBuildingObject(objInfo);
 					}
 					break;
 				case (byte)HeaderProto.EBuildingOperate.EBO_OperateBegin:
