@@ -221,7 +221,7 @@ public class CInptMouse : CInputBase
 				m_fPressTime += fTime - m_fLastTime; 
 				if( !m_bDelayDown ) 
 				{ 
-					if( m_fPressTime > 1.0f ) 
+					if( m_fPressTime > 1.0f && m_fPressTime - ( fTime - m_fLastTime ) <= 1.0f ) 
 					{ 
 						m_bDelayDown = true; 
 					} 
