@@ -210,8 +210,9 @@ public class HousingObjectManager : MonoBehaviour
 					break;
 				case (byte)HeaderProto.EBuildingOperate.EBO_Move:
 					{
-						// Move only removes the old object here.
+						// Move removes the old object and loads it at the new position.
 						DestroyBuildingObject(objInfo);
+						LoadBuildingObject(objInfo);
 					}
 					break;
 				case (byte)HeaderProto.EBuildingOperate.EBO_Remove:
@@ -553,11 +554,10 @@ public class HousingObjectManager : MonoBehaviour
 		int randomResult_z = Random.Range(0, 50);
 		
 		_pet.path = PathFind.Pathfinding.FindPath(pathGrid, new PathFind.Point((int)curPos.x, (int)curPos.y), new PathFind.Point(randomResult_x,randomResult_z));
-		// A null path means no route, so another random target is tried; with no reachable tile
-		// this recursion does not end.
+		// A null path means no route; an empty path makes MoveObject try another random target next frame.
 		if(_pet.path == null) 
 		{
-			MakeNewPath(ref _pet);
+			_pet.path = new List<PathFind.Point>();
 		}
 		_pet.pathIndex = 0;
 	}
