@@ -281,6 +281,13 @@ public class ImageFontWnd : MonoBehaviour
                 if (!obj.m_GameObject.activeSelf)
                 {
                     listImage.RemoveAt(index);
+                    List<ImageObject> pool = null;
+                    if (!m_poolObjects.TryGetValue((eImageType)type, out pool))
+                    {
+                        pool = new List<ImageObject>();
+                        m_poolObjects[(eImageType)type] = pool;
+                    }
+                    pool.Add(obj);
 					
                     if (type == (int)eImageType.Buff)
                     {
