@@ -2563,7 +2563,7 @@ public class MagicTowerPanel : CBaseUI
 
         sdPetProperty petInfo = sdConfDataMgr.Instance().GetPetTemplate(petTemplate);
         m_itemNameLabel.gameObject.SetActive(true);
-        m_itemNameLabel.text = petInfo.Name;
+        m_itemNameLabel.text = petInfo != null ? petInfo.Name : string.Empty;
 
         Singleton<sdUICharacter>.Instance.PlayPetVoice(templateID, true);
 
