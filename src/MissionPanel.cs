@@ -964,6 +964,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             }
         }
+        MissionGoto(cbid);
     }
 
     void TaskFinish_MoveEndCB(int cbid)
@@ -2122,6 +2123,7 @@ public class MissionPanel : Singleton<MissionPanel>
             return;
         }
 
+		CheckMissionFinished();
 		RefreshMainTask();
     } 
     
