@@ -52,8 +52,8 @@ public class MonsterSkillAutoPlay : MonoBehaviour {
 		}
 		this.animation.Play();
 
-		// The timer restarts here, so OnStop fires when it next crosses delayStart + Life.
-		current = 0;
+		// The timer is set to delayStart here, so OnStop fires when it crosses delayStart + Life, Life seconds later.
+		current = delayStart;
 
 		Debug.Log(name + "Start");
 
