@@ -101,6 +101,7 @@ public class NPCEvent : Singleton<NPCEvent>
                 // an event that is no longer in the list.
                 if (one.m_Index == NPCEvent.Instance.serverIndex)
                 {
+                    NPCEvent.Instance.bProgressing = false;
                     if (NPCEvent.Instance.npcEventPanel != null && NPCEvent.Instance.npcEventPanel.activeSelf)
                     {
                         NPCEvent.Instance.npcEventPanel.SetActive(false);
@@ -423,6 +424,11 @@ public class NPCEvent : Singleton<NPCEvent>
         EyeSDK.Log("Use");
 
         var event1 = GetEvent(serverIndex);
+
+        if (event1 == null)
+        {
+            return;
+        }
 
         // For kill events, accepting only starts progress and hides the button; the complete
         // request is sent for every type.
