@@ -236,7 +236,7 @@ public class PVPAutoState : AutoState
                 // Sword at speed 5: 3.2*5*0.4 = 6.4 units must be free of scenery, otherwise the
                 // roll follows the actor's current facing.
                 nMaxReachDistance = halfRollDistance * rollTime;
-                bool isCanRollRightDirection=CheckRayToRollDistace(kHerosDungeonActor,attackDirection,nMaxReachDistance);
+                bool isCanRollRightDirection=CheckRayToRollDistace(kHerosDungeonActor,rollDirect,nMaxReachDistance);
                 if (isCanRollRightDirection)
                 {
                     rollDirection = rollDirect;
