@@ -72,6 +72,7 @@ public class PetAwardUI : CBaseUI
 		// clear
 		for(int i =0 ; i < m_List_award_slot.Count; i++)
 		{
+			m_List_award_slot[i].transform.parent = null;
 			Destroy(m_List_award_slot[i].gameObject);
 			m_List_award_slot[i] = null;
 		}
@@ -127,7 +128,7 @@ public class PetAwardUI : CBaseUI
 
 		// mission list
 		List<MissionPanel2.MissionInfo> _list_temp = Singleton<ActivityOnline>.Instance.Get_list_of_ds_girl_reward_event();
-		if(_list_temp == null)
+		if(_list_temp == null || _list_temp.Count == 0)
 		{
 			UIMgr.Hide(eUI.AWARD_PET);
 			return;
@@ -138,7 +139,7 @@ public class PetAwardUI : CBaseUI
 		Mission mission_next = null;
 
 		// When no mission is active, the index defaults to the last step, so every slot shows as
-		// finished. An empty list leaves -1 here and would fail at the lookup below.
+		// finished. An empty list never reaches here, as the screen closes above.
 		int idx_finished = _list_temp.Count - 1;
 		for(int i =0 ; i <_list_temp.Count; i++)
 		{
