@@ -618,6 +618,8 @@ public class PetGachaActionPanel : MonoBehaviour
         sdGameLevel.instance.m_tweenRotate_Gacha.ResetToBeginning();
 
         sdGameLevel.instance.m_FallObject.SetActive(false);
+        CancelInvoke();
+        StopAllCoroutines();
         ResultEnd();
     }
 
