@@ -576,6 +576,16 @@ public class sdActorProperty
 		pro.Name		= Name;
 
 		pro.HitSPTick		= HitSPTick;
+		pro.HurtOtherModify	= HurtOtherModify;	//攻击修正
+		pro.PhysicsModify	= PhysicsModify;	//物理伤害修正
+		pro.IceModify		= IceModify;		//冰修正
+		pro.FireModify		= FireModify;		//火修正
+		pro.PoisonModify	= PoisonModify;		//毒修正
+		pro.ThunderModify	= ThunderModify;	//电修正
+		pro.StayModify		= StayModify;		//束缚修正
+		pro.HoldModify		= HoldModify;		//魂水修正
+		pro.StunModify		= StunModify;		//昏迷修正
+		pro.BeHurtModify	= BeHurtModify;		//防御修正
 		pro.Element			= Element;
 		pro.Fire = Fire;
 		pro.Water = Water;
