@@ -79,7 +79,7 @@ public class sdAnimation : MonoBehaviour {
 	        if (current > totalTime)
 			    current = totalTime;
 
-		    return 1.0f;
+		    return current / totalTime;
 	    }
     }
 
