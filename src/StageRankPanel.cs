@@ -130,10 +130,10 @@ public class StageRankPanel : MonoBehaviour
 		UISprite rankBg = _rankObject.transform.FindChild("rank/rank_bg").GetComponent<UISprite>();
 		UILabel rankLab = _rankObject.transform.FindChild("rank/rank_label").GetComponent<UILabel>();
 		
-		// Ranks 1 to 3 use medal sprites. Other ranks use the label, and negative ranks show "-".
+		// Ranks 1 to 3 use medal sprites. Other ranks use the label, and zero or negative ranks show "-".
 		if (rankBg != null || rankLab != null)
 		{
-			if (_info.m_Rank > 3 || _info.m_Rank < 0)
+			if (_info.m_Rank > 3 || _info.m_Rank <= 0)
 			{
 				if (_info.m_Rank > 0)
 				{
