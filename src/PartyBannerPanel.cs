@@ -120,9 +120,9 @@ public class PartyBannerPanel : MonoBehaviour {
 		Right_Level_Limit_Text.text = string.Format( EyeLocale.GetLocalText("6384"), infotable["RoleLevel"].ToString() );
 		// item
 		int nCount = MAX_REWARD_ITEM_COUNT > levelinfo.Drop.Length ? levelinfo.Drop.Length : MAX_REWARD_ITEM_COUNT;
-		for(int i = 0; i < nCount; i++) {
+		for(int i = 0; i < MAX_REWARD_ITEM_COUNT; i++) {
 			// A zero entry marks an empty slot, shown as a hidden icon with blank labels.
-			if(levelinfo.Drop[i] != 0) {
+			if(i < nCount && levelinfo.Drop[i] != 0) {
 				rewardIcon[i].gameObject.SetActive(true);
 				
 				// Going through uint keeps the value to 32 bits, so a negative int never

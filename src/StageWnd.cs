@@ -353,10 +353,10 @@ public class StageWnd : CBaseUI
         // The hard-coded 3 must match that constant.
         int nDropMax = 3 > curStageInfo.Drop.Length ? curStageInfo.Drop.Length : MAX_REWARD_ITEM_COUNT;
 
-        for (int i = 0; i < nDropMax; ++i)
+        for (int i = 0; i < MAX_REWARD_ITEM_COUNT; ++i)
         {
-            // A drop ID of 0 marks an empty slot, so its icon is hidden and its text cleared.
-            if (curStageInfo.Drop[i] != 0)
+            // A drop ID of 0, or a slot past nDropMax, is empty, so its icon is hidden and its text cleared.
+            if (i < nDropMax && curStageInfo.Drop[i] != 0)
             {
                 if (m_RewardList.Count > i)
                 {
