@@ -35,8 +35,11 @@ public class SystemCombineUnlockBtn : MonoBehaviour
             Singleton<sdSystemMgr>.Instance.RomveCombine(this);
         }
 
-        // Clears the whole shared map, including entries added by other instances.
-        combineUnlockInfoDictionary.Clear();
+        // Removes only this instance's entries from the shared map.
+        for (int i = 0; i < unlockObjNames.Length; i++)
+        {
+            combineUnlockInfoDictionary.Remove(unlockObjNames[i]);
+        }
     }
 
 
@@ -63,17 +66,17 @@ public class SystemCombineUnlockBtn : MonoBehaviour
 
     public void CheckUnlock()
     {
-        // Stays true only when every entry is locked or the map is empty; any unlocked entry makes
-        // the button open.
+        // Stays true only when every entry of this button is locked or no names are listed; any
+        // unlocked entry makes the button open.
         bool allUnlock = true;
         string allLockInfo = string.Empty;
-        // The lock message shown is that of the first locked entry in enumeration order.
+        // The lock message shown is that of the first locked entry in unlockObjNames order.
         CombineUnlockInfo firstinfo = null;
 
         //遍历两个obj，判断当前功能是否可以显示`为开启`
-        foreach (KeyValuePair<string, CombineUnlockInfo> item in combineUnlockInfoDictionary)
+        for (int i = 0; i < unlockObjNames.Length; i++)
         {
-            var info = item.Value;
+            var info = combineUnlockInfoDictionary[unlockObjNames[i]];
             if (info.isLock == true)
             {
                 if (firstinfo == null)
