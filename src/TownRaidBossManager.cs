@@ -150,7 +150,7 @@ public class TownRaidBossManager : Singleton<TownRaidBossManager>
 		for (int i = 0; i < 5; i++)
 		{
 			int n = i + 1;
-			if (currentWorldBossTable["Npc" + n + "Path"].ToString() != null)
+			if (currentWorldBossTable["Npc" + n + "Path"] != null && !string.IsNullOrEmpty(currentWorldBossTable["Npc" + n + "Path"].ToString()))
 			{
 				LoadNPCModel(i);
 			}
