@@ -36,6 +36,12 @@ public class UIInputOffest : MonoBehaviour {
     }
     void OnMove(bool isSelected)
     {
+        if (_position)
+        {
+            oldPosition = moveobj.transform.localPosition;
+            newposition = oldPosition + (Vector3)offest;
+            _position = false;
+        }
         if (isSelected)
         {
             Move(newposition);
