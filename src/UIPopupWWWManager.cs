@@ -112,7 +112,10 @@ public class UIPopupWWWManager : UIPopupWWWSingleton<UIPopupWWWManager>
         if(_priceType == eWWWPriceType.CASH)
         {
             if (_productcode == string.Empty || _productcode.Length == 0)
+            {
                 Debug.LogError("EventPopupScrollItem OnBtnBuy productcode error : " + _productcode);
+                UIPopupWWWManager.Instance.IsSendBuyRequest = false;
+            }
             else
             {
                     EyeSDK.Purchase(_productcode , false);
