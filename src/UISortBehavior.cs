@@ -168,6 +168,7 @@ public class UISortBehavior : MonoBehaviour {
             else{
                 ResetRenderQueue();
             }
+            m_isChangeRenderQueue = true;
             return;
         }
 
