@@ -470,6 +470,10 @@ public class WarpPortalPanel : Singleton<WarpPortalPanel>
 	private void RefreshPortalPanel()
 	{
 		SPortalAppearInfo info = GetPortal(portalServerIndex);
+		if(info == null)
+		{
+			return;
+		}
 		
 		LB_Title.text = EyeGlobal.Get_string_from_byte(info.m_Title);
 		LB_Content.text = EyeGlobal.Get_string_from_byte(info.m_Content);
