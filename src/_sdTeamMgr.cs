@@ -623,7 +623,7 @@ public class sdTeamMgr  : Singleton<sdTeamMgr>
 			
 		for(int i = 0; i < teamerInfo.Length; ++i)
 		{
-			if(teamerInfo[i] != null)
+			if(teamerInfo[i] != null && teamerInfo[i].m_Role != null)
 			{
 				teamers.Add(teamerInfo[i].m_Role.m_BaseInfo.m_DBID);
 			}
