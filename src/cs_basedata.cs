@@ -129,7 +129,7 @@ public class sdBaseSkillAction : sdBaseAction
 	
 	public sdBaseSkillAction(){}
 	
-		public virtual sdBaseAction Clone()
+		public override sdBaseAction Clone()
 		{
 			sdBaseSkillAction act = new sdBaseSkillAction();
 			InternalCopySkillAction(act);
@@ -253,7 +253,7 @@ public class sdBaseSkillAction : sdBaseAction
 		/// <summary>
 		/// BreakState is an int[] copied by reference, so the clone shares it with the source.
 		/// </summary>
-		public virtual sdBaseAction Clone()
+		public override sdBaseAction Clone()
 		{
 			sdSkillAction act = new sdSkillAction();
 			
@@ -601,7 +601,7 @@ public class sdBaseSkillAction : sdBaseAction
 		break;
 		case HeaderProto.ESkillActionPro.SKILL_ACTION_PRO_SkillEffect:
 		{
-			bySkillEffect = (byte)val;
+			bySkillEffect = (int)val;
 		}
 		break;
 		case HeaderProto.ESkillActionPro.SKILL_ACTION_PRO_DirectDmgMin:
@@ -700,7 +700,7 @@ public class sdBuffAction : sdBaseAction
 	public sdBuffAction(){}
 	
 	
-		public virtual sdBaseAction Clone()
+		public override sdBaseAction Clone()
 		{
 			sdBuffAction act = new sdBuffAction();
 			
@@ -723,7 +723,7 @@ public class sdBuffAction : sdBaseAction
 
 	public sdSummonAction(){}
 	
-		public virtual sdBaseAction Clone()
+		public override sdBaseAction Clone()
 		{
 			sdSummonAction act = new sdSummonAction();
 			
@@ -936,7 +936,7 @@ public class sdBuffAction : sdBaseAction
 			break;
 			case HeaderProto.ESummonObjectPro.SUMMONOBJECT_PRO_CalcDamage:
 			{
-				return CalcDamage;
+				return (int)CalcDamage;
 			}
 			break;
 			case HeaderProto.ESummonObjectPro.SUMMONOBJECT_PRO_MaxCount:
