@@ -246,6 +246,8 @@ public class eyeCharacterLoader:Singleton<eyeCharacterLoader>
 			// 캐릭터 Loading이 완료되면
 			yield return new WaitForSeconds(0.5f);
 			
+			if(sdGameLevel.instance == null) yield break;
+			
 			// The instance is checked again because the level may have gone away during the waits.
 			if(sdGameLevel.instance != null && sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVE)
 			{
