@@ -91,8 +91,8 @@ public class eyeEffectTrigger : sdPhysicsTrigger
 			}
 			else
 			{
-				sdGameActor actor = obj.GetComponent<sdGameActor>();
-				// A non-actor object returns here and skips the enter receivers.
+				sdGameActor actor = m_Actor;
+				// Without an actor this returns here and skips the enter receivers.
 				if(actor == null)
 					return;
 
