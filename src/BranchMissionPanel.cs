@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using static CliProto;
 
 /// <summary>
@@ -705,7 +706,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                             string offsetpos = pt2["offsetpos"].ToString();
                             string[] str = offsetpos.Split(';');
                             if (str.Length == 3) {
-                                pos += new Vector3(float.Parse(str[0]), float.Parse(str[1]), float.Parse(str[2]));
+                                pos += new Vector3(float.Parse(str[0], CultureInfo.InvariantCulture), float.Parse(str[1], CultureInfo.InvariantCulture), float.Parse(str[2], CultureInfo.InvariantCulture));
                             }
                         }
 

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using static CliProto;
 using static HeaderProto;
@@ -894,8 +895,8 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
                             string[] valueStringArray = offsetString.Split(';');
                             if (valueStringArray.Length == 3)
                             {
-                                npcPos += new Vector3(float.Parse(valueStringArray[0]),
-                                    float.Parse(valueStringArray[1]), float.Parse(valueStringArray[2]));
+                                npcPos += new Vector3(float.Parse(valueStringArray[0], CultureInfo.InvariantCulture),
+                                    float.Parse(valueStringArray[1], CultureInfo.InvariantCulture), float.Parse(valueStringArray[2], CultureInfo.InvariantCulture));
                             }
                         }
                         if (!sdRoleWndButton.IsCloseEnough(

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 [RequireComponent(typeof(MMT.MobileMovieTexture))]
@@ -117,7 +118,7 @@ public class EyeMovie : MonoBehaviour {
 			if(SfxVal == string.Empty)
 				SfxVal = "1.0";
 			
-			EyeGlobal.m_defaultSoundVolume = float.Parse(SfxVal);
+			EyeGlobal.m_defaultSoundVolume = float.Parse(SfxVal, CultureInfo.InvariantCulture);
 
 			audio.volume = EyeGlobal.m_defaultSoundVolume;
 			audio.Play();

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using static CliProto;
 
 public class GmMissionPanel : Singleton<GmMissionPanel> {
@@ -767,7 +768,7 @@ public class GmMissionPanel : Singleton<GmMissionPanel> {
 							// by ";".
 							if(strs.Length == 3)
 							{
-								v = v + new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+								v = v + new Vector3(float.Parse(strs[0], CultureInfo.InvariantCulture), float.Parse(strs[1], CultureInfo.InvariantCulture), float.Parse(strs[2], CultureInfo.InvariantCulture));
 							}
 						}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using static CliProto;
 using static HeaderProto;
@@ -861,7 +862,7 @@ public class MissionPanel : Singleton<MissionPanel>
                             string[] vec = offsetPos.Split(new char[1] { ';' });
                             if (vec.Length == 3)
                             {
-                                dialoguePos += new Vector3(float.Parse(vec[0]), float.Parse(vec[1]), float.Parse(vec[2]));
+                                dialoguePos += new Vector3(float.Parse(vec[0], CultureInfo.InvariantCulture), float.Parse(vec[1], CultureInfo.InvariantCulture), float.Parse(vec[2], CultureInfo.InvariantCulture));
                             }
                         }
 

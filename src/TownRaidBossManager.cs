@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class TownRaidBossManager : Singleton<TownRaidBossManager>
@@ -326,10 +327,9 @@ public class TownRaidBossManager : Singleton<TownRaidBossManager>
 
 	private Vector3 GetVector3(string str)
 	{
-		// Expects "x;y;z", e.g. "1.5;0;-2" gives (1.5, 0, -2). Fewer than three parts throws, and
-		// float.Parse follows the current culture.
+		// Expects "x;y;z", e.g. "1.5;0;-2" gives (1.5, 0, -2). Fewer than three parts throws.
 		string[] v3 = str.Split(';');
-		return new Vector3(float.Parse(v3[0]), float.Parse(v3[1]), float.Parse(v3[2]));
+		return new Vector3(float.Parse(v3[0], CultureInfo.InvariantCulture), float.Parse(v3[1], CultureInfo.InvariantCulture), float.Parse(v3[2], CultureInfo.InvariantCulture));
 	}
 
 	#region Key

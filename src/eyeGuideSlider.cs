@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class eyeGuideSlider : MonoBehaviour {
 
@@ -18,8 +19,8 @@ public class eyeGuideSlider : MonoBehaviour {
 		m_uiListener.onDragEnd = OnDragSlideFinish;
 		// Inspector defaults are replaced by values from the locale table; float.Parse throws if
 		// that text is not a number.
-		m_fStartTime = float.Parse(EyeLocale.GetLocalText("6520"));
-		m_fEndTime = float.Parse(EyeLocale.GetLocalText("6521"));
+		m_fStartTime = float.Parse(EyeLocale.GetLocalText("6520"), CultureInfo.InvariantCulture);
+		m_fEndTime = float.Parse(EyeLocale.GetLocalText("6521"), CultureInfo.InvariantCulture);
 	}
 
 	void Update () {

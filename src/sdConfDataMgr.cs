@@ -727,7 +727,7 @@ public partial class sdConfDataMgr
 					FillFields(m_Score, row);
 					break;
 				case "fantasycube":
-					m_FantasyCubePosition.Add(new Vector3(float.Parse(row["x"] as string), float.Parse(row["y"] as string), float.Parse(row["z"] as string)));
+					m_FantasyCubePosition.Add(new Vector3(float.Parse(row["x"] as string, System.Globalization.CultureInfo.InvariantCulture), float.Parse(row["y"] as string, System.Globalization.CultureInfo.InvariantCulture), float.Parse(row["z"] as string, System.Globalization.CultureInfo.InvariantCulture)));
 					break;
 				case "sapdrop":
 					SapDropItem drop = new SapDropItem();
@@ -759,7 +759,7 @@ public partial class sdConfDataMgr
 					fever.Fever2_BuffID = ParseIntList(row["Fever2_BuffID"] as string);
 					fever.Fever3_StartPoint = int.Parse(row["Fever3_StartPoint"] as string);
 					fever.Fever3_BuffID = ParseIntList(row["Fever3_BuffID"] as string);
-					fever.FeverDurationTime = float.Parse(row["FeverDurationTime"] as string);
+					fever.FeverDurationTime = float.Parse(row["FeverDurationTime"] as string, System.Globalization.CultureInfo.InvariantCulture);
 					m_DicFeverInfo[fever.Job] = fever;
 					break;
 			}
@@ -1048,9 +1048,9 @@ public partial class sdConfDataMgr
 				eyePetScript.STR_SCIRPT_DATA script;
 				if (!m_dicPetScript[petID].TryGetValue(scriptCase, out script))
 					script.scriptRateArray = new eyePetScript.STR_SCRIPT_RATE[0];
-				script.fHeight = Convert.ToSingle(row["Height"]);
+				script.fHeight = Convert.ToSingle(row["Height"], System.Globalization.CultureInfo.InvariantCulture);
 				eyePetScript.STR_SCRIPT_RATE rate;
-				rate.fRate = Convert.ToSingle(row["Rate"]);
+				rate.fRate = Convert.ToSingle(row["Rate"], System.Globalization.CultureInfo.InvariantCulture);
 				rate.strScript = row["Script"].ToString();
 				List<eyePetScript.STR_SCRIPT_RATE> rates = new List<eyePetScript.STR_SCRIPT_RATE>(script.scriptRateArray);
 				rates.Add(rate);
