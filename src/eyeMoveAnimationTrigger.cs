@@ -18,6 +18,7 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 	public float		m_fEndTime;							// 끝 딜레이 시간
 	private float		m_fTime;							// 이동 중 시간
 	private Vector3		m_vSpeed;							// 이동 스피드
+	private bool		m_bMoving;							// 이동 중 여부
 	
 	//======================================
 	// Monobehavior Implementation Codes
@@ -38,7 +39,7 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 	
 	public override void OnTriggerExit(Collider obj)
 	{
-		if (!live) return;
+		if (!live || m_bMoving) return;
 
 		sdGameActor actor = obj.GetComponent<sdGameActor>();
 		if(null == actor)
@@ -100,19 +101,20 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 		m_Actor.AddDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL); 	// 스킬 사용
 		m_Actor.AddDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_STAY); 			// Move
 		m_Actor.AutoFightSystem.Enable = false;
-		sdGameMonster monster = obj.GetComponent<sdGameMonster>();
+		sdGameMonster monster = m_Actor.GetComponent<sdGameMonster>();
 		if( null != monster )
 		{
 			monster.useAI = false;
 		}
 
 		// Move Speed를 구한다
-		m_vSpeed = (m_trsDest.position - m_Actor.transform.position) / m_fMoveTime / Application.targetFrameRate;
+		m_vSpeed = (m_trsDest.position - m_Actor.transform.position) / m_fMoveTime;
 		
 		// Dest를 바라본다.
 		m_Actor.transform.rotation = m_trsDest.transform.rotation;		
 		
 		// Move Speed를 구하고 Goal로 이동을 처리한다.
+		m_bMoving = true;
 		StartCoroutine(StartTrigger());
 	}
 
@@ -124,7 +126,7 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 		m_Actor.RemoveDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_STAY); 			// Move
 		m_Actor.AutoFightSystem.Enable = true;
 		
-		sdGameMonster monster = obj.GetComponent<sdGameMonster>();
+		sdGameMonster monster = m_Actor.GetComponent<sdGameMonster>();
 		if( null != monster )
 		{
 			monster.useAI = true;
@@ -166,10 +168,11 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 
 	IEnumerator UpdateTrigger()
 	{
+		m_fTime = 0.0f;
 		while( m_fMoveTime > m_fTime)
 		{
 			m_fTime = m_fTime + Time.deltaTime;
-			m_Actor.transform.position = m_Actor.transform.position + m_vSpeed;
+			m_Actor.transform.position = m_Actor.transform.position + m_vSpeed * Time.deltaTime;
 		
 			// A positive y means the actor has crossed the destination's plane, so the loop ends
 			// early instead of overshooting.
@@ -183,7 +186,7 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 			}			
 			yield return null;
 		}
-		// Snaps to the exact destination to remove drift from the fixed per-frame step.
+		// Snaps to the exact destination to remove drift from the per-frame steps.
 		m_Actor.transform.position = m_trsDest.position;
 		
 		StartCoroutine(EndTrigger());
@@ -195,6 +198,7 @@ public class eyeMoveAnimationTrigger : sdPhysicsTrigger
 
 		// Resets playAutomatically, which StartTrigger turned on for the walk.
 		m_Actor.AnimController.playAutomatically = false;
+		m_bMoving = false;
 		WhenLeaveTrigger(m_Actor.gameObject, new int[] {0, 0, 0, 0});
 	}	
 }
