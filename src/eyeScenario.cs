@@ -167,7 +167,7 @@ public class eyeScenario : MonoBehaviour
     {
          // Player movement is stopped again after the dialogue so no path queued during it carries
          // over.
-         Singleton<sdGlobalDatabase>.Instance.GetFingerControl().StopMove_ClearPath();
+         if (null != Singleton<sdGlobalDatabase>.Instance.GetFingerControl()) { Singleton<sdGlobalDatabase>.Instance.GetFingerControl().StopMove_ClearPath(); }
         sdGameLevel.instance.guideDialogueEnd -= OnFinish;
         sdUICharacter.Instance.HideArrow();
 
