@@ -95,21 +95,21 @@ public class eyeScreenFadeTrigger : sdBaseTrigger
 		m_deltaColor.b		= aColor.b;
 		m_deltaColor.a		= m_fStartNormalValue;
 		m_FadeSprite.color	= m_deltaColor;
-		// Per-frame alpha step, e.g. from 0 to 1 over 0.5 s at 30 fps gives about 0.067 per frame;
-		// a zero work time or frame rate divides by zero.
-		m_fDeltaNormalValue = (m_fDestNormalValue-m_fStartNormalValue) / m_fWorkTime / Application.targetFrameRate;
+		// Alpha change per second, e.g. from 0 to 1 over 0.5 s gives 2 per second;
+		// a zero work time divides by zero.
+		m_fDeltaNormalValue = (m_fDestNormalValue-m_fStartNormalValue) / m_fWorkTime;
 
 		StartCoroutine(UpdateTrigger());
 	}
 
 	IEnumerator UpdateTrigger()
 	{
-		// m_fTime is never reset, so a second fade on the same component finishes straight away at
-		// the destination alpha.
+		// m_fTime is reset here so each fade on the same component runs for the full work time.
+		m_fTime = 0f;
 		while(m_fTime < m_fWorkTime)
 		{
 			m_fTime += Time.deltaTime;
-			m_deltaColor.a = m_deltaColor.a + m_fDeltaNormalValue;
+			m_deltaColor.a = m_deltaColor.a + m_fDeltaNormalValue * Time.deltaTime;
 			
 			// 목표 값 보다 크면 목표 값으로 셋팅하고 갱신을 멈춘다.
 			if(m_fStartNormalValue >= m_fDestNormalValue && m_deltaColor.a <= m_fDestNormalValue)

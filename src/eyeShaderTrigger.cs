@@ -67,9 +67,8 @@ public class eyeShaderTrigger : sdPhysicsTrigger {
         // end delay as well.
         m_fTotalWorkTime = m_fStartDelayTime + m_fWorkTime;
         m_fTotalTime = m_fStartDelayTime + m_fWorkTime + m_fEndDelayTime;
-        // This is the step added on each Update call, not per second. With start 0, dest 1, work
-        // time 2 s and targetFrameRate 30, the step is 1 / 2 / 30 ≈ 0.0167.
-        m_fDeltaValue = (m_fDestValue - m_fStartValue) / m_fWorkTime / Application.targetFrameRate;
+        // Alpha change per second, e.g. from 0 to 1 over 2 s gives 0.5 per second.
+        m_fDeltaValue = (m_fDestValue - m_fStartValue) / m_fWorkTime;
 
         m_fCurValue = m_fStartValue;
 	}
@@ -104,7 +103,7 @@ public class eyeShaderTrigger : sdPhysicsTrigger {
         {
             if (m_fTime < m_fTotalWorkTime)
             {
-                m_fCurValue += m_fDeltaValue;
+                m_fCurValue += m_fDeltaValue * Time.deltaTime;
                 Excute_Shader();
             }
             // This is a strict comparison, so restoring happens on the first frame after the total
