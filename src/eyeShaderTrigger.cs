@@ -113,6 +113,8 @@ public class eyeShaderTrigger : sdPhysicsTrigger {
                 Return_Shader();
                 m_isUpdate = false;
                 m_isShader = false;
+                m_fTime = 0.0f;
+                m_fCurValue = m_fStartValue;
                 
                 // Leave receivers get the actor that started the fade, not this trigger's object.
                 WhenLeaveTrigger(m_Actor.gameObject, new int[] { 0, 0, 0, 0 });
@@ -171,6 +173,9 @@ public class eyeShaderTrigger : sdPhysicsTrigger {
         // Update keeps running.
         if (OnceLife)
             live = false;
+
+        if (m_isUpdate)
+            Return_Shader();
 
         m_Actor = obj.GetComponent<sdGameActor>();
         m_meshList = m_Actor.meshList;
