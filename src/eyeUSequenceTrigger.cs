@@ -97,7 +97,10 @@ public class eyeUSequenceTrigger : sdPhysicsTrigger {
         // An exit ends the cutscene at once, and leave receivers get this trigger's object instead
         // of the actor.
         if (CheckCondition(actor))
+        {
+            StopAllCoroutines();
             WhenLeaveTrigger(gameObject, new int[] { 0, 0, 0, 0 });
+        }
     }
 
     public override void OnTriggerHitted(GameObject obj, int[] param)
