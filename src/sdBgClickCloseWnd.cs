@@ -70,6 +70,8 @@ public class sdBgClickCloseWnd : MonoBehaviour
                         WndAni.HideWndAniImm(sdUIPetControl.m_UIPetChatLinkPnl, false);
                     }
 
+                    WndAni.HideWndAni(parentWnd, true, "bg_grey", 0.2f);
+
                     // 主角升阶窗口
                     if (parentWnd.name.Equals("titleupgrade(Clone)"))
                     {
