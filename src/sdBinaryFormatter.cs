@@ -1109,12 +1109,8 @@ public class sdBinaryFormatter
 			return;
 		}
 		val = new byte[length];
-        if (serializationStream == null)
-        {
-            UnityEngine.Debug.LogError("(DEVLOG)sdBinaryFormatter:_Deserialize.serializationStream is null");
-            return;
-        }
-		serializationStream.Read(val, 0, length);
+		System.Buffer.BlockCopy(buffer, pos, val, 0, length);
+		pos += length;
 	}
 	/// <summary>
 	/// Reads 2 bytes from the buffer and advances the cursor by 2.
