@@ -253,6 +253,11 @@ public class sdChatBubble : MonoBehaviour
         Destroy(m_hudWnd);
     }
 
+    void OnDestroy()
+    {
+        OnDestory();
+    }
+
     Vector3 GetScreenPos()
     {
         // Cameras are re-resolved lazily. The UI camera comes from sdGlobalDatabase here, but from
