@@ -32,7 +32,7 @@ public class sdCompressCSVItem : sdHashtable
         Values = text;
 
         int type = Values[0];
-        if (type > sdCompressCSV.COMPRESSSCV_TYPE)
+        if (type >= sdCompressCSV.COMPRESSSCV_TYPE)
         {
             // Example: a first cell of COMPRESSSCV_TYPE + 3 takes ContentArray[3] as the key.
             key = (string)ContentArray[type - sdCompressCSV.COMPRESSSCV_TYPE];
@@ -202,7 +202,10 @@ public class sdCompressCSVItem : sdHashtable
     public override void Clear()
     {
         if (ExtKeys != null)
+        {
             ExtKeys.Clear();
+            ExtValues.Clear();
+        }
     }
 
     public override bool ContainsKey(object key)
