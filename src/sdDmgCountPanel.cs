@@ -26,8 +26,8 @@ public class sdDmgCountPanel : MonoBehaviour
 	public sdDmgCountItem[] itemList = new sdDmgCountItem[5];
 
 	/// <summary>
-	/// The totals are only reset when Set_TeamInfo recalculates them. Otherwise every Set*Item call
-	/// keeps adding to them.
+	/// The totals are reset when setDamageCountPanel starts and when Set_TeamInfo recalculates them.
+	/// Otherwise every Set*Item call keeps adding to them.
 	/// </summary>
 	int m_Total_Dmg;
 	int m_Total_Def;
@@ -65,9 +65,9 @@ public class sdDmgCountPanel : MonoBehaviour
 		info.cur = Singleton<sdGlobalDatabase>.Instance.mainChar.castHealth - Singleton<sdGlobalDatabase>.Instance.mainChar.castHealthExcess;
 		info.id = Singleton<sdGlobalDatabase>.Instance.mainChar.DBID;
 		infoList.Add(info);
-		m_Total_Dmg += info.dmg;
-		m_Total_Def += info.def;
-		m_Total_Cur += info.cur;
+		m_Total_Dmg = info.dmg;
+		m_Total_Def = info.def;
+		m_Total_Cur = info.cur;
 
 		if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVE)
 		{
