@@ -25,7 +25,8 @@ public class sdEmoticon : MonoBehaviour
 		if(_id <= 0)
 		{
 			_emoticon.GetComponent<UISprite>().spriteName = string.Empty; //emoticon name
-			_as.namePrefix = string.Empty;
+			if (_as)
+				_as.namePrefix = string.Empty;
 			_emoticon.SetActive(false);
 			
 			return;
