@@ -87,7 +87,7 @@ public class sdFriendIcon : MonoBehaviour
 
         Input_JobText(info.Job_ID);
 
-        sdConfDataMgr.Instance().SetHeadPic(info.Sex_ID, info.HairStyle_ID, info.SkinColor_ID, job);
+        sdConfDataMgr.Instance().SetHeadPic(info.Sex_ID, info.HairStyle_ID, info.SkinColor_ID, icon);
         sdConfDataMgr.Instance().LoadJobAtlas(info.Job_ID, Job_sprite);
 		Job_sprite.spriteName = sdConfDataMgr.Instance().GetJobIcon(info.Job_ID, false);
 
