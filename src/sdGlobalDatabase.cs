@@ -163,8 +163,10 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 
         // DateTime ticks are 100 ns, so /10000 gives whole milliseconds. A 16.7 ms frame (166,667
         // ticks) adds 16.
-        mTimeFromServerBeginTime += (ulong)((DateTime.Now.Ticks - s_LastTime) / 10000);
-        s_LastTime = DateTime.Now.Ticks;
+        long nowTicks = DateTime.Now.Ticks;
+        long elapsedMs = (nowTicks - s_LastTime) / 10000;
+        mTimeFromServerBeginTime += (ulong)elapsedMs;
+        s_LastTime += elapsedMs * 10000;
         mLocalNow = (ulong)DateTime.UtcNow.Ticks;
 
         // Unscaled time keeps the invite countdown running when the time scale is changed.
