@@ -159,10 +159,13 @@ public class sdGuildMsg : UnityEngine.Object
         {
             //任命成功
             stGuildMember _mem = Singleton<sdGuildManager>.Instance.GetMember(_msg.m_Ack.m_RoleId);
-            // _mem comes from the local member list. If the role is not cached, _mem.name on the
-            // next line throws before AdjustPos runs.
+            // _mem comes from the local member list. If the role is not cached, no message is
+            // shown, but AdjustPos still runs.
             string _str = Singleton<sdGuildManager>.Instance.GetPosName((EGuildPosition)_msg.m_Ack.m_Position);
-            Singleton<sdUICharacter>.Instance.ShowOkMsg(System.String.Format(EyeLocale.GetLocalText("6165"), _mem.name, _str) , null, false);
+            if (null != _mem)
+            {
+                Singleton<sdUICharacter>.Instance.ShowOkMsg(System.String.Format(EyeLocale.GetLocalText("6165"), _mem.name, _str) , null, false);
+            }
             Singleton<sdGuildManager>.Instance.AdjustPos(_msg.m_Ack.m_RoleId, _msg.m_Ack.m_Position);
         }
         else if (_msg.m_Ack.m_Result == 1)
