@@ -229,6 +229,8 @@ public class sdGuildViewWnd : CBaseUI
         // group is the page button to mark as selected, e.g. CurPage 7 with 5 pages per group
         // gives button 2 of group 1.
         int Low = CurPage % PAGE_PER_GROUP;
+        if (Low < 0)
+            return;
 
         UIToggle IsSelected = PageBtn[Low].GetComponent<UIToggle>();
         IsSelected.value = true;
