@@ -28,10 +28,12 @@ public class sdIconMgr : Singleton<sdIconMgr> {
         if (m_PanelList.ContainsKey(icon.panel)
             && m_PanelList[icon.panel] != null)
         {
-            // The new index is the current count, so with slots 0..2 held the next icon gets 3;
+            // The new index starts at the current count, so with slots 0..2 held the next icon gets 3;
             // after a Remove from the middle, count can equal an index still in use, so the
-            // existing entry is overwritten.
+            // next free index above it is taken instead.
             icon.index = m_PanelList[icon.panel].Count;
+            while (m_PanelList[icon.panel].ContainsKey(icon.index))
+                icon.index++;
             if (!m_PanelList[icon.panel].ContainsKey(icon.index))
                 m_PanelList[icon.panel].Add(icon.index, icon);
             else
@@ -69,12 +71,16 @@ public class sdIconMgr : Singleton<sdIconMgr> {
             && m_PanelList[icon.panelType] != null)
         {
             // On these panel types the icon keeps the index it already carries, so an icon with
-            // the same index replaces the stored one; other panels get the next count as their
-            // index.
+            // the same index replaces the stored one; other panels get the first free index from
+            // the count up.
             if (icon.panelType != PanelType.Panel_Equip && icon.panelType != PanelType.Panel_ItemMake
                 && icon.panelType != PanelType.Panel_GemSet && icon.panelType != PanelType.Panel_FEquip
                  && icon.panelType != PanelType.Panel_ItemSelect)
+            {
                 icon.index = m_PanelList[icon.panelType].Count;
+                while (m_PanelList[icon.panelType].ContainsKey(icon.index))
+                    icon.index++;
+            }
 
 
             if (!m_PanelList[icon.panelType].ContainsKey(icon.index))
