@@ -528,6 +528,10 @@ public class sdItemIcon : MonoBehaviour{
         if (itemInfo == null)
         {
             itemInfo = sdConfDataMgr.Instance().GetItemById(m_template_id);
+            if (itemInfo == null)
+            {
+                return;
+            }
         }
 
 
