@@ -39,10 +39,10 @@ public class sdItemMgr
     /// </summary>
     public void MoveItem(byte fromPanel, byte toPanel, ulong uuId, ulong uuOtherId)
     {
-        if (m_ItemInfo[fromPanel] != null)
+        if (m_ItemInfo[(PanelType)fromPanel] != null)
         {
             //search , delete from array
-            SItemList it = ((SItemList)m_ItemInfo[fromPanel]);
+            SItemList it = ((SItemList)m_ItemInfo[(PanelType)fromPanel]);
             SUUItemInfo item = null;
             int totalCount = it.m_Count;
             for (int i = 0; i < totalCount; ++i)
@@ -70,12 +70,12 @@ public class sdItemMgr
             //search toPanel add it
             if (item != null)
             {
-                SItemList toItems = ((SItemList)m_ItemInfo[toPanel]);
+                SItemList toItems = ((SItemList)m_ItemInfo[(PanelType)toPanel]);
                 if (toItems == null)
                 {
                     toItems = new SItemList();
                     toItems.m_Count = 0;
-                    m_ItemInfo.Add(toPanel, toItems);
+                    m_ItemInfo.Add((PanelType)toPanel, toItems);
                 }
                 // Appends at index m_Count. The array must have a free slot there, or SetValue
                 // throws.
