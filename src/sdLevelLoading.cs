@@ -190,6 +190,7 @@ public class sdLevelLoading : MonoBehaviour
 							while (selectChar == null)
 							{
 								yield return null;
+								selectChar = Singleton<sdUICharacter>.Instance.selectRoleWnd.GetComponent<SelectChar>();
 							}
 
 							while (!selectChar.IsLoadedCharacter)
@@ -317,6 +318,7 @@ public class sdLevelLoading : MonoBehaviour
 
 		m_bStart = true;
 		InitWeight(leveltype);
+		OnNextTextureLoadFinish();
 
 		// loading条归零
 		m_sl_progress.value = 0f;
@@ -505,9 +507,8 @@ public class sdLevelLoading : MonoBehaviour
 	{
 		m_petCount++;
 
-		// The n-th call clears bit n % 32, e.g. the first call clears bit 1 and the 32nd clears
-		// bit 0. The modulo keeps the shift within 0..31.
-		m_levelprogressFlag &= ~(uint)((uint)1 << (m_petCount % 32));
+		// Clears bit 8 (Pet).
+		m_levelprogressFlag &= (uint.MaxValue - 256);
 	}
 
     public static void OnLevelLoadFinish()
