@@ -37,15 +37,14 @@ public class sdLevelTaskKill : sdBaseTrigger
 
     void OnMonsterKilled(sdActorInterface kActor)
     {
-        if (null != kActor)
+        if (null != kActor && curCount < killCount)
         {
             // Any non-null actor reported by a watched monster counts as one kill.
             curCount++;
             if (curCount >= killCount)
             {
                 WhenEnterTrigger(gameObject, null);
-                // curCount keeps rising past killCount; AddResult keeps only the first result for
-                // this index.
+                // curCount stops at killCount, so the goal fires and reports only once.
                 sdLevelTaskMgr.Instance.AddResult(taskIndex,needKill?true:false);
             }
             else
