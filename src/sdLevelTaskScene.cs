@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene goal: counts hits from non-null objects and forwards its enter event to its receivers.
+/// Scene goal: counts hits from non-null objects; at needCount it forwards its enter event to its
+/// receivers and reports the goal.
 /// </summary>
 public class sdLevelTaskScene : sdBaseTrigger
 {
@@ -17,6 +18,11 @@ public class sdLevelTaskScene : sdBaseTrigger
         if (null != kObject)
         {
             count++;
+            if (count == needCount)
+            {
+                WhenEnterTrigger(kObject, kParam);
+                sdLevelTaskMgr.Instance.AddResult(taskIndex,needTrigger?true:false);
+            }
         }
     }
     #endregion"process trigger action end"
