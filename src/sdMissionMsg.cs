@@ -75,9 +75,13 @@ public class sdMissionMsg : UnityEngine.Object
 
         Debug.Log("msg_SC_CLOSE_COMPLETE_EVENT_NTF ---------- " + taskId);
 
-        // Indexes the config table without checking the key and uses the result without a null
-        // check, so the task id must exist in m_missionDB.
+        // Indexes the config table without checking the key; a task id missing from m_missionDB
+        // gives null and the notice is ignored.
         Mission tInfo = sdConfDataMgr.Instance().m_missionDB[taskId] as Mission;
+        if (null == tInfo)
+        {
+            return;
+        }
 
         if ((int)HeaderProto.EMainTaskType.MTASK_TYPE_DayEvent == tInfo.TaskType)
         {
@@ -98,9 +102,13 @@ public class sdMissionMsg : UnityEngine.Object
 
         Debug.Log("msg_SC_REMOVE_MAIN_TASK_NTF ---------- " + taskId);
 
-        // The task id must exist in m_missionDB because the indexer result is used directly. The
+        // A task id missing from m_missionDB gives null and the notice is ignored. The
         // task type chooses which panel removes the entry.
         Mission tInfo = sdConfDataMgr.Instance().m_missionDB[taskId] as Mission;
+        if (null == tInfo)
+        {
+            return;
+        }
         switch ((EMainTaskType)tInfo.TaskType)
         {
             case EMainTaskType.MTASK_TYPE_Main:
@@ -146,6 +154,10 @@ public class sdMissionMsg : UnityEngine.Object
         // Progress updates are routed by the configured task type. Types with no case are ignored
         // silently, with no warning as in the remove handler.
         Mission tInfo = sdConfDataMgr.Instance().m_missionDB[taskId] as Mission;
+        if (null == tInfo)
+        {
+            return;
+        }
 
         switch ((EMainTaskType)tInfo.TaskType)
         {
