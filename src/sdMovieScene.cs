@@ -168,6 +168,8 @@ public class sdMovieScene : sdBaseTrigger
         
         StartBossShow();
         WhenEnterTrigger(null, null);
+        if (mnStage == 0)
+            Stage4End();
     }
 
     private void CheckLevelID()
@@ -249,7 +251,7 @@ public class sdMovieScene : sdBaseTrigger
         {
             var retainer = Singleton<sdGlobalDatabase>.Instance.mainChar.Retainer[i];
 
-            if (retainer.actorType == ActorType.AT_Pet)
+            if (retainer != null && retainer.actorType == ActorType.AT_Pet)
             {
                 sdGameMonster pet = retainer as sdGameMonster;
                 if (pet.TargetEffectTarget != null)
@@ -504,7 +506,8 @@ public class sdMovieScene : sdBaseTrigger
         }
 
         mnStage = 0;
-        bossShow.SetActive(false);
+        if (bossShow != null)
+            bossShow.SetActive(false);
         WhenLeaveTrigger(null, null);
 
         m_isMovieScene = false;
@@ -529,7 +532,6 @@ public class sdMovieScene : sdBaseTrigger
         {
             gameMonster.AnimController.Play("idle01", PlayMode.StopAll);
         }
-        WhenLeaveTrigger(null, null);
     }
 
     //BeginMovieScene
