@@ -88,6 +88,8 @@ public class sdNoticeWnd : MonoBehaviour
 					{
 						// Resets the scroll so new text starts at the top.
 						dragPanel.transform.localPosition = Vector3.zero;
+						Vector4 clip = uiPanel.clipRange;
+						uiPanel.clipRange = new Vector4(0, 0, clip.z, clip.w);
 						
 						UIScrollBar scrollBar = dragPanel.verticalScrollBar;
 						if(scrollBar != null)
