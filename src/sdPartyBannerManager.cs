@@ -261,6 +261,7 @@ public class PartyBannerMgr : Singleton<PartyBannerMgr>
 		if( data == null )	return;
 
 	
+		m_curUserDBID = _roleID;
 		ShowPartyBannerPanel(data);
 	}
 	
