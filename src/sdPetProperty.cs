@@ -226,8 +226,8 @@ public class sdPetProperty : sdActorProperty{
             Skill[i] = skillID;
         }
         
-        // Only the first slot whose level-adjusted id maps back to its own base id is upgraded;
-        // the loop stops there. For example, base 1000 with level 3 tries 1002, and it is kept if
+        // Each slot whose level-adjusted id maps back to its own base id is upgraded;
+        // the loop goes on to the next slot. For example, base 1000 with level 3 tries 1002, and it is kept if
         // its BasePetSkillID is 1000. A missing or non-numeric config value makes int.Parse throw.
         for (int i = 0; i < 5; i++)
         {
@@ -236,7 +236,7 @@ public class sdPetProperty : sdActorProperty{
             if (Skill[i] == skillBaseID)
             {
                 Skill[i] = skillID;
-                break;
+                continue;
             }
         }
     }
@@ -374,8 +374,7 @@ public class sdPetProperty : sdActorProperty{
     }
     /// <summary>
     /// Fills the pet from a stored pet record with the same skill resolution as the message
-    /// overload. The BattlePos parameter is never assigned; the BattlePos field keeps its old
-    /// value.
+    /// overload. The BattlePos parameter is stored in the BattlePos field.
     /// </summary>
     public void Init(HeaderProto.SDBPET prop, int BattlePos) {
         Str             = prop.m_Str;
@@ -418,6 +417,7 @@ public class sdPetProperty : sdActorProperty{
         MoveSpeed       = prop.m_MoveSpeed;
         
         DBID            = prop.m_UID;
+        this.BattlePos  = BattlePos;
         TemplateID      = prop.m_TID;//模板ID
         
         Level           = prop.m_LV;
