@@ -519,6 +519,7 @@ public class sdPetSkillShortCutIcon : sdShortCutIcon
         bMuster = false;
         sdGameLevel.instance.bMuster = bMuster;
         maxCd = 0;
+        cooldown = 0;
     }
 
     /// <summary>
