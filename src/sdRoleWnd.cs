@@ -116,14 +116,17 @@ class sdRoleWnd : CBaseUI
                 {
                     ShowMode(false);
                     ShowFreePetResult(false);
-                    // The gem page opens on the item in equipment slot 0. An empty slot 0 throws
-                    // on instanceID.
+                    // The gem page opens on the item in equipment slot 0. An empty slot 0 leaves
+                    // the gem page unopened.
                     sdGameItem item = sdGameItemMgr.Instance.getEquipItemByPos(0); //默认选中角色信息界面时，选中的装备第一个装备
-                    sdGameItemMgr.Instance.upItem = item;
-                    ShowUpPanelById(item.instanceID);
-                    ShowUpPanel(PanelType.Panel_GemSet);
-                    ShowGemOnById(item.instanceID);
-                    ActiveGemBtn();
+                    if (item != null)
+                    {
+                        sdGameItemMgr.Instance.upItem = item;
+                        ShowUpPanelById(item.instanceID);
+                        ShowUpPanel(PanelType.Panel_GemSet);
+                        ShowGemOnById(item.instanceID);
+                        ActiveGemBtn();
+                    }
                 }
                 break;
             case eRoleWndType.ENHANCE_ITEM:
@@ -589,6 +592,11 @@ class sdRoleWnd : CBaseUI
     /// </summary>
     public void OnEffectFinish()
     {
+        if (oldEffect != null)
+        {
+            Destroy(oldEffect);
+            oldEffect = null;
+        }
         if (background == null)
         {
             Debug.LogError("background prefab is null");
@@ -634,8 +642,12 @@ class sdRoleWnd : CBaseUI
     void ItemUp(bool _isJustOnce)
 	{
         bool isPopUp = !_isJustOnce; //判断是否弹出强化 "上限提示"
-        // upItem is read here before the null check below, so a null upItem fails on this line
-        // first.
+        if (sdGameItemMgr.Instance.upItem == null)
+        {
+            sdUICharacter.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("SelectUpItem"), Color.yellow);
+            return;
+        }
+        // upItem has been checked for null above before it is read here.
         int upLevel = sdGameItemMgr.Instance.upItem.upLevel;
         int role_level = sdGlobalDatabase.Instance.mainChar.Property.Level;
 
@@ -779,7 +791,12 @@ class sdRoleWnd : CBaseUI
     /// </summary>
     public void OnItemUpMax()
     {
-        itemupprevitem = sdConfDataMgr.Instance().GetItemById(sdGameItemMgr.Instance.getItem(currentId).templateID);
+        sdGameItem upItem = sdGameItemMgr.Instance.getItem(currentId);
+        itemupprevitem = null;
+        if (upItem != null)
+        {
+            itemupprevitem = sdConfDataMgr.Instance().GetItemById(upItem.templateID);
+        }
         ItemUp(false);
     }
 
@@ -1187,7 +1204,7 @@ class sdRoleWnd : CBaseUI
             if (upItemUpInfo != null)
             {
                 float upCoeValue = float.Parse(upItemUpInfo["UpMainTypeCoe"].ToString());
-                int fAttValue = (int)(int.Parse(de.Value.ToString()) + inf.MainBase * (1 + upCoeValue / 10000f));
+                int fAttValue = (int)((int.Parse(de.Value.ToString()) + inf.MainBase) * (1 + upCoeValue / 10000f));
                 valueForm = fAttValue;
             }
             else
