@@ -108,9 +108,9 @@ public class sdSweepResultIcon : MonoBehaviour {
         {
             // The cast to int keeps only the low 32 bits of ids beyond int range.
             sdItemProperty prop = sdConfDataMgr.Instance().GetItemById((int)id);
-            if (prop != null && prop.Class == common.ItemClass.ItemClass_Pet)
+            if (prop != null)
             {
-                if (prop.SubClass == (uint)common.ItemSubClass.ItemClass_Pet_Jieb || prop.SubClass == (uint)common.ItemSubClass.ItemClass_Pet_Zhup)
+                if (prop.Class == common.ItemClass.ItemClass_Pet && (prop.SubClass == (uint)common.ItemSubClass.ItemClass_Pet_Jieb || prop.SubClass == (uint)common.ItemSubClass.ItemClass_Pet_Zhup))
                 {
                     sdPetProperty petProp = sdConfDataMgr.Instance().GetPetTemplate((uint)prop.Expend);
                     icon.spriteName = petProp.Icon;
@@ -145,8 +145,7 @@ public class sdSweepResultIcon : MonoBehaviour {
 				}
             }
 
-            // Reached for ids with no template and for templates that are not pets; both leave the
-            // icon blank.
+            // Reached for ids with no template, which leave the icon blank.
             Clear();
         }
         else
