@@ -213,9 +213,9 @@ public class sdSystemMgr : Singleton<sdSystemMgr>
 			string tempStr2 = _table.condition.ToString();
 			string[] tempArr2 = tempStr2.Split('|');
 			int iQuestId = 0;
-			// Split never returns an empty array, so this branch is not taken; only a four-part
-			// condition, one quest id per job, is evaluated.
-			if( tempArr2.Length == 0 )
+			// A single quest id applies to every job; a four-part condition holds one quest id per
+			// job.
+			if( tempArr2.Length == 1 )
 			{
 				iQuestId = int.Parse(tempStr2);
 			}
@@ -242,6 +242,11 @@ public class sdSystemMgr : Singleton<sdSystemMgr>
 						iQuestId = int.Parse( tempArr2[3] );
 					}
 				}
+			}
+			else
+			{
+				break;
+			}
 
 				Singleton<MissionPanel>.Instance.Refresh();
 				// Only the first entry of the mission goto list is compared as the current
@@ -259,7 +264,6 @@ public class sdSystemMgr : Singleton<sdSystemMgr>
 					if (minTask > iQuestId || minTask == 0)
 						minTask = iQuestId;
 				}
-			}
 			break;
 
 		case SystemLockData.eType.Vip_level:
