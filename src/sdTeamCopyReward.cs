@@ -47,9 +47,9 @@ public class sdTeamCopyReward : MonoBehaviour {
 			else
 			{	
 				itemList[i].gameObject.SetActive (true);
-				// pos counts only shown slots, so with ids {5,0,7} slot 2 reads index 1 and gets
-				// the 0 id rather than 7.
-				itemList[i].SetInfo((ulong)arrayItemID[pos]);
+				// pos counts only shown slots; each shown slot reads its own entry, so with ids
+				// {5,0,7} slot 2 gets 7.
+				itemList[i].SetInfo((ulong)arrayItemID[i]);
 				
 				// bAble is never set true here, so icons always keep full color.
 				if (bAble)
