@@ -1427,12 +1427,13 @@ public class sdTeamCopyWnd : CBaseUI {
 			bool bPass = true;
 			bool bFirst = true;
 			// Walks members by enumerator. When the current member is the player or a teammate, it
-			// advances one extra step. Once a skip happens, bFirst stays false, so every later
-			// iteration is skipped via continue and no further members are listed. bPass ends the
-			// loop when the enumerator runs out.
+			// advances one extra step. After a skip, the same slot is retried with the member the
+			// enumerator moved to. bPass ends the loop when the enumerator runs out.
 			for (; listIdx < guildCount; listIdx++)
 			{
-				iter.MoveNext();
+				if (bFirst && false == iter.MoveNext())
+					break;
+				bFirst = true;
 				if (iter.Current.RoleID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID)
 				{
 					if (false == iter.MoveNext())
@@ -1455,7 +1456,10 @@ public class sdTeamCopyWnd : CBaseUI {
 					break;
 				
 				if (bFirst == false)
+				{
+					listIdx--;
 					continue;
+				}
 				
 				// Reuses icons already in friList and only instantiates when the list is
 				// exhausted. Rows sit 130 units apart here versus 118 in the friend tab.
@@ -1886,8 +1890,8 @@ public class sdTeamCopyWnd : CBaseUI {
 
 		if(SpecialLevel_Slot != null)
 		{
-			// Destroys the previous slots' objects before rebuilding. That includes Level_item0,
-			// the template found just above, when it was in the old list.
+			// Clears the previous slots' click handlers before rebuilding; the slots themselves,
+			// including Level_item0, are reused.
 			Delete_EventListnerObj(SpecialLevel_SlotCheckList);
 			SpecialLevel_SlotCheckList = new GameObject[TempScene_ID.Count];
 			
@@ -2092,7 +2096,7 @@ public class sdTeamCopyWnd : CBaseUI {
 			{
                 if (obj[i] != null)
                 {
-                    Destroy(obj[i]);
+                    UIEventListener.Get(obj[i]).onClick = null;
 				}
 			}
 		}
