@@ -770,7 +770,7 @@ public class sdGameLevel : MonoBehaviour
 				sdDmgInfo info = new sdDmgInfo();
 				info.dmg = kChar.castDamage;
 				info.def = kChar.receiveDamage;
-				info.cur = kChar.castHealth - kChar.castDamageExcess;
+				info.cur = kChar.castHealth - kChar.castHealthExcess;
 				info.isPet = false;
 				info.id = kChar.DBID;
 				return info;

@@ -222,8 +222,8 @@ public class sdTeamMsg : UnityEngine.Object
                 mem_dmg_log.dmg = actor.castDamage;
 				mem_dmg_log.def = actor.receiveDamage;
                 // Same rule as the leader: castHealth minus the excess. For members the excess
-                // comes from castDamageExcess.
-                mem_dmg_log.cur = actor.castHealth - actor.castDamageExcess;
+                // comes from castHealthExcess.
+                mem_dmg_log.cur = actor.castHealth - actor.castHealthExcess;
                 mem_dmg_log.isPet = false;
                 mem_dmg_log.id  = actor.DBID;                
             }
