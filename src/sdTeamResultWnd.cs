@@ -184,9 +184,9 @@ public class sdTeamResultWnd : MonoBehaviour
                     return;
                 }
             }
-            // Checked outside the name test, so a flag left true by an earlier Goodjob click also
-            // blocks Goodjob_2 clicks.
-            if (AlreadyLeaveTeam[0] == true)
+            // Checked only for Goodjob clicks, so a flag left true by an earlier Goodjob click does
+            // not block Goodjob_2 clicks.
+            if (selectObj.name == "Goodjob" && AlreadyLeaveTeam[0] == true)
             {
                 // 이미 팀을 탈퇴
                 Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("PartyLeave"), Color.red);
@@ -252,6 +252,12 @@ public class sdTeamResultWnd : MonoBehaviour
                         // Async_PVE shows the second stamp object for the helper like, as only one
                         // stamp slot is shared with Goodjob_2.
                         GoodJob_Stamp1.SetActive(true);
+                        if (null != m_AssistUI)
+                        {
+                            Transform showStump = m_AssistUI.transform.FindChild("Show_stamp_GJ");
+                            if (null != showStump)
+                                showStump.gameObject.SetActive(true);
+                        }
 
                         ulong targetId = Assist_Info.DBID;
 
@@ -729,6 +735,9 @@ public class sdTeamResultWnd : MonoBehaviour
         }
 
         m_AssistUI.SetActive(true);
+        Transform showStump = m_AssistUI.transform.FindChild("Show_stamp_GJ");
+        if (null != showStump)
+            showStump.gameObject.SetActive(false);
 
         sdRoleIcon roleIcon = m_AssistUI.GetComponent<sdRoleIcon>();
 
