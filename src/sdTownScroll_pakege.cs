@@ -212,7 +212,7 @@ public class sdTownScroll_pakege : MonoBehaviour
 			UIPopupWWWSingleton<UIPopupWWWManager>.Instance.SetTexture2DToUITexture(component, texture, false);
 			// Only the first banner starts visible; the others are enabled on demand by
 			// ActiveNextBanner.
-			if (i == 0)
+			if (m_bannerList.Count == 0)
 			{
 				gameObject.SetActive(value: true);
 			}
@@ -371,7 +371,7 @@ public class sdTownScroll_pakege : MonoBehaviour
 		}
 		if (null != m_curBanner)
 		{
-			m_iCurIdx = m_curBanner.GetComponent<sdTown_pakege>().m_iIdx;
+			m_iCurIdx = m_bannerList.IndexOf(m_curBanner);
 		}
 		for (int j = 0; j < m_bannerList.Count; j++)
 		{
