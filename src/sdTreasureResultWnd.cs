@@ -134,11 +134,11 @@ public class sdTreasureResultWnd : MonoBehaviour {
                 // Colliders are on only when there are more than 10 rewards.
                 itemArray[i].GetComponent<BoxCollider>().enabled = lsttreasure.Count > 10? true : false;
                 // More than five rewards use two rows: indices 0 to 4 at y 150, the rest at -85.
-                // From index 10 on, slots sit a further 220 lower, at -305.
+                // From index 10 on, each further row of five sits a further 220 lower, starting at -305.
                 incontY = (groupCount <= 5) ? 0 : ((i < 5) ? ms_twolineY1 : ms_twolineY2);
                 if (i >= 10)
                 {
-                    incontY -= 220;
+                    incontY -= 220 * (i / 5 - 1);
                 }
 
                 sdItemIcon item = itemArray[i].transform.FindChild("item_Y").FindChild("item").GetComponent<sdItemIcon>();
