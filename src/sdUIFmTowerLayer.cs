@@ -383,6 +383,7 @@ public class sdUIFmTowerLayer : MonoBehaviour
 
 			if (TW != null)
 			{
+				TW.RemoveOnFinished(new EventDelegate(DeadFinish));
 				TW.from = 0;
 				TW.to = 100;
 				TW.delay = 0;

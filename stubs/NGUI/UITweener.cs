@@ -103,6 +103,11 @@ public abstract class UITweener : MonoBehaviour
 		}
 	}
 
+	public void RemoveOnFinished(EventDelegate del)
+	{
+		onFinished.Remove(del);
+	}
+
 	public void PlayForward()
 	{
 		Play(true);
