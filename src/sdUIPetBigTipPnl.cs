@@ -358,7 +358,7 @@ public class sdUIPetBigTipPnl : MonoBehaviour
 
         // Child index 3 is always touched here, so m_pstar0 needs at least four children whenever
         // key_test is greater than 0.
-        for ( int i = 3; i > iLightStar; -- i )
+        for ( int i = 3; i > iLightStar && i >= 0; -- i )
         {
             m_pstar0.transform.GetChild(i).gameObject.SetActive(false);
         }
