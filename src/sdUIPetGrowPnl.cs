@@ -1231,6 +1231,7 @@ public class sdUIPetGrowPnl : CBaseUI
 
                 int iNextSkillID = int.Parse(sdConfDataMgr.Instance().GetPetLearnSkillValueByStringKey(iBaseSkillID, "NextSkillID"));
                 sdSkillProperty ssp1 = sdConfDataMgr.Instance().m_MonsterSkillInfo[iNextSkillID] as sdSkillProperty;
+                m_lbNextContent[order].GetComponent<UILabel>().text = ssp1.Description;
             }
             else
             {
