@@ -367,9 +367,8 @@ public class sdUIPetHead : MonoBehaviour
 			icon.GetComponent<UISprite>().spriteName = petInfo.Icon;
 		}
 
-		// This passes Tupo where the other setters pass Ability as the star count, so the stars
-		// here follow Tupo.
-		SetPetAbility( petInfo.Tupo, petInfo.Up, 17 );
+		// Like the other setters, this passes Ability as the star count.
+		SetPetAbility( petInfo.Ability, petInfo.Up, 17 );
 
 		if (txtName)
 		{
