@@ -101,6 +101,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 			sdUISpellBagWnd wnd = m_UISpellBagWnd.GetComponentInChildren<sdUISpellBagWnd>();
 			if(wnd != null)
 				wnd.ActiveSpellBagWnd(iEquipPos);
+			m_UISpellBagWnd.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
 			WndAni.ShowWndAniImm(m_UISpellBagWnd, "bg_grey");
 		}				
 	}
@@ -143,6 +144,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 		{
 			if(PreWnd)
 				PreWnd.SetActive(false);
+			m_UISpellSelectWnd.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
 			m_UISpellSelectWnd.SetActive(true);
 			// The component sits on a child of the prefab root, so GetComponentInChildren is used;
 			// the upgrade window does the same.
@@ -186,6 +188,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 		{
 			if(PreWnd)
 				PreWnd.SetActive(false);
+			m_UISpellUpWnd.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
 			m_UISpellUpWnd.SetActive(true);
 			sdUISpellUpWnd wnd = m_UISpellUpWnd.GetComponentInChildren<sdUISpellUpWnd>();
 			if(wnd != null)
@@ -227,6 +230,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 				PreWnd.SetActive(false);
 			// The help window uses its own show and hide animation pair (ShowWndAni3 and
 			// HideWndAni3) instead of the immediate grey-background variant.
+			m_UISpellDescWnd.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
 			WndAni.ShowWndAni3(m_UISpellDescWnd, 0, 0.15f);
 		}
 	}
@@ -290,6 +294,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 			sdUISpellSapDropWnd wnd = m_UISpellSapDropWnd.GetComponent<sdUISpellSapDropWnd>();
 			if(wnd != null)
 				wnd.ActiveSpellSapDropWnd(PreWnd, iType, arrayID);
+			m_UISpellSapDropWnd.transform.parent = Singleton<sdGlobalDatabase>.Instance.UICamera.transform;
 			WndAni.ShowWndAniImm(m_UISpellSapDropWnd, "bg_grey");
 		}				
 	}
@@ -310,7 +315,7 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 
 	/// <summary>
 	/// Besides hiding the window, this detaches it from the UI camera; the static field still
-	/// points to it, so a later Active call re-shows it without re-parenting.
+	/// points to it, so a later Active call re-parents it to the UI camera and re-shows it.
 	/// </summary>
 	public void CloseSpellWnd(GameObject closeWnd)
 	{
@@ -343,8 +348,8 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 	{
 		if (m_UISpellUpWnd != null)
 		{
+			sdUISpellUpWnd wnd = m_UISpellUpWnd.GetComponentInChildren<sdUISpellUpWnd>();
 			WndAni.HideWndAniImm(m_UISpellUpWnd);
-			sdUISpellUpWnd wnd = m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>();
 			// The upgrade window brings its previous window back when closed, because opening it
 			// hid that window.
 			if((wnd != null) && (wnd.m_preWnd != null))
