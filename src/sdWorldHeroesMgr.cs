@@ -490,9 +490,10 @@ public class sdWorldHeroesMgr : Singleton<sdWorldHeroesMgr>
 
         if (m_pvpRival != null)
         {
-            // The handler removed here belongs to sdPVPManager, not to this class, so the
-            // KillPVPRival handler added in InitPVPRival stays attached.
+            // Both the sdPVPManager handler and the KillPVPRival handler added in InitPVPRival
+            // are removed here.
             m_pvpRival.NotifyKilled -= Singleton<sdPVPManager>.Instance.KillPVPRival;
+            m_pvpRival.NotifyKilled -= KillPVPRival;
             ECreatureActionState[] actionStates = new ECreatureActionState[] { ECreatureActionState.CREATURE_ACTION_STATE_STAY, ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL };
             for (int j = 0; j < actionStates.Length; ++j)
             {
