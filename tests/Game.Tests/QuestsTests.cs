@@ -276,6 +276,22 @@ public class QuestsTests : IDisposable
 	}
 
 	[Fact]
+	public void NextSideQuestDoneWhileTheRewardShowsIsTalkedThroughWhenItCloses()
+	{
+		EnterTown();
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50101");
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Held(51002) == 1);
+		SendLevel(11011, 0, 0);
+		Shows(Bars + "btn_branchquest/MiniTaskBar/State", "(1/1)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Shows(UI + "moviedialogue(Clone)/content", "Good work. Here is your pay.");
+		Click(UI + "moviedialogue(Clone)");
+		LoginTests.Until(() => Held(51002) == 3);
+	}
+
+	[Fact]
 	public void StageQuestGotoOpensThePreparationOfItsStageWhoseStartLoadsTheStage()
 	{
 		EnterTown();
