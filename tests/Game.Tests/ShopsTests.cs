@@ -375,6 +375,19 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
+	public void OutfitDrawDealsItsCardOnTheBannersWindowOnceTheWardrobeCloses()
+	{
+		Town();
+		OpenAvatarDraws();
+		Click(AvatarBanner + "BTN_PickOne");
+		Until(() => Find("$AvatarGachaActionWnd/slider") != null);
+		PlayerLoop.Swipe(new Vector3(640f, 360f, 0f), new Vector3(340f, 360f, 0f), 0.05f);
+		Click("$AvatarGachaActionWnd/btn_close");
+		Until(() => Find("AvatarGachaPanel2RE(Clone)/GachaPanel/drawresult/Sprite_one") != null);
+		Assert.Null(Find("AvatarGachaPanel2RE(Clone)/GachaPanel/drawing"));
+	}
+
+	[Fact]
 	public void OutfitRewardListShowsEachOfTheDrawsGoodsOnce()
 	{
 		Town();
