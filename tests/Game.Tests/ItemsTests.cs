@@ -448,6 +448,41 @@ public class ItemsTests : IDisposable
 		Assert.Equal(boxes - 1, Singleton<sdGameItemMgr>.Instance.GetItemCount(box.templateID));
 	}
 
+	[Fact]
+	public void ASecondMergeInTheOpenPanelShowsItsCoatToo()
+	{
+		Town("item 4002 1", "item 4002 1", "item 4002 1", "item 4002 1");
+		OpenHeroInfo();
+		Click(Wnd + "tabs/avatarTab");
+		Click(Fw + "clothespanel/Sprite_bottom/Btn_merge");
+		const string Ok = "NGUIRoot/UICamera/FashionMergeOKWnd(Clone)/";
+		for (int merge = 0; merge < 2; merge++)
+		{
+			Click(Fw + "mergepanel/item1");
+			string pieces = "NGUIRoot/UICamera/FMergeSelectItemWnd(Clone)/";
+			int picked = 0;
+			foreach (sdItemIcon piece in Find(pieces + "panel").GetComponentsInChildren<sdItemIcon>())
+			{
+				sdGameItem coat = Singleton<sdGameItemMgr>.Instance.getItem(piece.itemId);
+				if (coat != null && coat.templateID == 4002 && picked++ < 2)
+				{
+					Assert.True(UICamera.Click(piece.gameObject));
+					Wait(0.3f);
+				}
+			}
+			Click(pieces + "Sprite_bottom/Btn_merge");
+			Click(Fw + "mergepanel/merger");
+			string cloth = "NGUIRoot/UICamera/FMergeSelectWnd(Clone)/";
+			Click(cloth + "panel/item0");
+			Click(cloth + "Sprite_bottom/Btn_merge");
+			Click(Fw + "mergepanel/Sprite_bottom/Btn_merge");
+			LoginTests.Until(() => GameObject.Find(Ok + "item/name") != null);
+			Assert.Equal("Starlight Coat", Text(Ok + "item/name"));
+			Click(Ok + "btn_close");
+		}
+		Assert.Null(Singleton<sdGameItemMgr>.Instance.GetItemByTid(4002));
+	}
+
 	/// <summary>
 	/// The recommended deck set, the first stage is started with its pet teams on the fight HUD.
 	/// </summary>
