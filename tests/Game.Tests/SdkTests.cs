@@ -112,6 +112,19 @@ public class SdkTests
 	}
 
 	[Fact]
+	public void UserInfoResultKeepsTheTokenOutOfTheLog()
+	{
+		LogoSdk();
+		EyeToySDKListener listener = EyeToySDKListener.ThisComponent();
+		EyeSDK.SetLoginFlag(false);
+		string info = "{ \"errorCode\" : 0, \"result\" : { \"npsn\" : \"77\", \"npToken\" : \"tok-5150\" } }";
+		string log = Output(() => listener.OnResult(new NPResult(NPRequestTypeTag.REQ_USER_INFO, JSON.Parse(info))));
+		Assert.Equal("tok-5150", listener.NpToken);
+		Assert.Contains("GetUserInfo// OK", log);
+		Assert.DoesNotContain("tok-5150", log);
+	}
+
+	[Fact]
 	public void GooglePlaySignInRunsThePendingAction()
 	{
 		int ran = 0;
