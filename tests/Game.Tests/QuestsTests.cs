@@ -309,6 +309,17 @@ public class QuestsTests : IDisposable
 		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
 	}
 
+	[Fact]
+	public void MainQuestGotoWithNoStartStoryOpensThePreparationOfItsStage()
+	{
+		EnterTown();
+		TakeTheGateQuest();
+		Click(Bars + "btn_mainquest/MiniTaskBar/MiniTaskGotoBtn");
+		Click(Buttons + "GotoBtn");
+		Shows(UI + "$WorldMapUI(Clone)/LevelChoose/LevelPrepare/LB_title", "Wolf Meadow");
+		LoginTests.Until(() => !sdUILoading.IsSmallLoadingUIActive());
+	}
+
 	/// <summary>
 	/// Draws a random task from its bar (either of its buttons, as the last task left them) and
 	/// claims it (the stage task once its stage is won); returns the task's claim button.
