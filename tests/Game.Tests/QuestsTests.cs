@@ -409,6 +409,20 @@ public class QuestsTests : IDisposable
 	}
 
 	[Fact]
+	public void AnEventOpenedAfterAFinishedHuntCanStillBeAccepted()
+	{
+		EnterTown();
+		Click("@GameLevel/@Npc/npc_shop");
+		Click(UI + "npcEventPanel/Btn_Type1");
+		LoginTests.Until(() => Singleton<NPCEvent>.Instance.GetProgress(2) != null);
+		SendLevel(11011, 0, 10);
+		LoginTests.Until(() => Held(51002) == 2);
+		Click("@GameLevel/@Npc/npc_guide");
+		Click(UI + "npcEventPanel/Btn_Type1");
+		LoginTests.Until(() => Held(51001) == 1);
+	}
+
+	[Fact]
 	public void NpcEventsAreDoneByTalkingOrByTheHuntsKills()
 	{
 		EnterTown();
