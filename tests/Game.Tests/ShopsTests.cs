@@ -579,6 +579,19 @@ public class ShopsTests : IDisposable
 	}
 
 	[Fact]
+	public void ACashPackageWithoutAProductCodeLeavesTheNextPurchaseOpen()
+	{
+		Town();
+		UIPopupWWWSingleton<UIPopupWWWManager>.Instance.BuyProcess(eWWWPriceType.CASH, 102, string.Empty);
+		Until(() => Find("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0") != null);
+		Click("TownTopUI(Clone)/BannerWnd/Scroll/Grid/0");
+		Click("$EventPopupFrame(Clone)/Content/$EventPopupSingle(Clone)/Items/$EventPopupItem(Clone)/btn_buy");
+		Until(() => MsgBox == "The package was bought.");
+		Click("msgBoxPrefab(Clone)/bg/msg_ok");
+		Click("$EventPopupFrame(Clone)/btn_Close");
+	}
+
+	[Fact]
 	public void PackagesAreFollowedByTwoEventsSideBySideThatOpenTheirEventAndTwoNoticesOneAboveTheOther()
 	{
 		Town();
