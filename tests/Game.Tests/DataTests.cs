@@ -125,6 +125,16 @@ public class DataTests
 	}
 
 	[Fact]
+	public void AByteArrayComesBackWithTheValueAfterIt()
+	{
+		System.IO.MemoryStream written = new System.IO.MemoryStream();
+		new sdBinaryFormatter(new byte[0]).Serialize(written, new object[] { new byte[] { 7, 8, 9 }, 42 });
+		object[] back = (object[])new sdBinaryFormatter(written.ToArray()).Deserialize(new System.IO.MemoryStream(written.ToArray()));
+		Assert.Equal(new byte[] { 7, 8, 9 }, back[0]);
+		Assert.Equal(42, back[1]);
+	}
+
+	[Fact]
 	public void RecordsOfEveryKindComeBackFieldForFieldAndAnUnknownTagGivesNull()
 	{
 		object[] records = { new AwardBox(), new DailyQuest(), new UpgradeAward(), new DailyAward(), new RmbCharge(), new ActionPoint(), new DianJinTemplate(), new Mission(), new RandomName(), new RandomQuestCost(), new VipUpgrade(), new sdPetProperty(), new sdMonsterProperty(), new sdSkillAction(), new sdBuffAction(), new sdSummonAction(), new sdLevelProperty(), new SBuffEffect(), new SBuffProperty(), new sdItemProperty(), new sdSkillProperty(), new VipConfigTable(), new eyePetScriptData(), new eyeGuideData(), new HousingBuildingData(), new HousingActionPoints(), new HousingBUildingBuffs(), new HousingBuildingLevel(), new HousingBuildingCategory() };
