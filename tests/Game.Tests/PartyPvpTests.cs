@@ -767,6 +767,18 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void DamageShareIsCountedAfreshWhenTheMeterIsFilledAgain()
+	{
+		sdMainChar hero = Town();
+		hero.castDamage = 300;
+		sdDmgCountPanel panel = Object.Instantiate((GameObject)Resources.Load("PartyPvpTests/DmgCountPanel")).GetComponent<sdDmgCountPanel>();
+		Assert.True(panel.setDamageCountPanel());
+		Assert.True(panel.setDamageCountPanel());
+		Assert.Equal(1f, panel.itemList[0].dmgPic.fillAmount, 3);
+		Object.Destroy(panel.gameObject);
+	}
+
+	[Fact]
 	public void TwoAppliedStartAChaosBattleWhoseResultRanksThem()
 	{
 		sdMainChar hero = Town();
