@@ -1034,6 +1034,24 @@ public class PartyPvpTests
 	}
 
 	[Fact]
+	public void HostsTallyGivesAMembersHealingLessItsOverhealNotItsOverkill()
+	{
+		Town();
+		using (Bot bot = new Bot(s_server))
+		{
+			Dungeon(bot);
+			Until(() => sdGameLevel.instance.FindNetCharByDBID(bot.m_DBID) != null);
+			sdGameActor member = sdGameLevel.instance.FindNetCharByDBID(bot.m_DBID);
+			member.castHealth = 50;
+			member.castDamageExcess = 80;
+			Find("@GameLevel/@Monster/goblin1").GetComponent<sdGameMonster>().AddHP(-10000);
+			Find("@GameLevel/@Monster/goblin2").GetComponent<sdGameMonster>().AddHP(-10000);
+			Until(() => sdTeamMsg.m_List_damage_info.Count == 2);
+			Assert.Equal(50, sdTeamMsg.m_List_damage_info.Find(d => d.id == bot.m_DBID).cur);
+		}
+	}
+
+	[Fact]
 	public void GoblinsFellAnIdleMemberWhoIsOfferedTheRevive()
 	{
 		sdMainChar hero = Town();
