@@ -162,6 +162,14 @@ public class PetsTests
 	}
 
 	[Fact]
+	public void PetSkillAtItsFirstLevelShowsTheNextLevelsText()
+	{
+		OpenPets("PetCard_HasCalled0");
+		ItemsTests.Click(Grow + "tabs/RbGrowJn");
+		Assert.Equal("Leaf Dart Lv.2: 150% damage.", ItemsTests.Text(Grow + "lbNextContent0"));
+	}
+
+	[Fact]
 	public void PetSkillRisesForItsBooks()
 	{
 		OpenPets("PetCard_HasCalled0");
