@@ -27,6 +27,30 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void SceneGoalPassesOnceItIsHitAsOftenAsItNeeds()
+	{
+		sdLevelTaskPanel panel = new GameObject("goals").AddComponent<sdLevelTaskPanel>();
+		for (int i = 0; i < sdLevelTaskMgr.TaskNum(); i++)
+		{
+			panel.taskLbl[i] = new GameObject("goal" + i).AddComponent<UILabel>();
+			new GameObject("mark").AddComponent<UISprite>().transform.parent = panel.taskLbl[i].transform;
+			panel.taskLbl[i].gameObject.AddComponent<TweenScale>();
+			panel.taskLbl[i].gameObject.AddComponent<TweenScale>();
+		}
+		Singleton<sdLevelTaskMgr>.Instance.Init(panel);
+		sdLevelTaskScene goal = new GameObject("reach").AddComponent<sdLevelTaskScene>();
+		goal.taskIndex = 2;
+		goal.needCount = 2;
+		goal.OnTriggerHitted(goal.gameObject, new int[] { 0, 0, 0, 0 });
+		Assert.Equal(0, Singleton<sdLevelTaskMgr>.Instance.TaskScore);
+		goal.OnTriggerHitted(goal.gameObject, new int[] { 0, 0, 0, 0 });
+		Assert.Equal(1, Singleton<sdLevelTaskMgr>.Instance.TaskScore);
+		Assert.Equal("tg6", panel.taskLbl[2].transform.GetChild(0).GetComponent<UISprite>().spriteName);
+		Object.Destroy(goal.gameObject);
+		Object.Destroy(panel.gameObject);
+	}
+
+	[Fact]
 	public void TriggerEnteredByTheHeroMovesItButNotByAMonster()
 	{
 		GameObject hero = new GameObject("hero");
