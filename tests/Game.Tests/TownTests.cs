@@ -393,6 +393,18 @@ public class TownTests
 	}
 
 	[Fact]
+	public void QuestLockOfOneQuestIdOpensOnceThatQuestIsReached()
+	{
+		EnterTown();
+		sdSystemMgr locks = Singleton<sdSystemMgr>.Instance;
+		locks.Add_LockData("Btn_Now", new SystemLockData { system = "Btn_Now", type = (int)SystemLockData.eType.Clear_quest, condition = "10101", lockinfo = "Take the first quest." });
+		locks.Add_LockData("Btn_Next", new SystemLockData { system = "Btn_Next", type = (int)SystemLockData.eType.Clear_quest, condition = "10102", lockinfo = "Finish the first quest." });
+		Assert.False(locks.IsLockContentsAndMsg("Btn_Now"));
+		Assert.True(locks.IsLockContentsAndMsg("Btn_Next"));
+		Assert.Equal("Finish the first quest.", Label(UI + "MsgLine(Clone)/Label"));
+	}
+
+	[Fact]
 	public void CsMenuOpensSettingsLinesAndHelpFromTheTownMenu()
 	{
 		EnterTown();
