@@ -771,6 +771,28 @@ public class StagesTests : System.IDisposable
 		Assert.False(Monster("alpha").CheckDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_LIMIT_SKILL));
 	}
 
+	[Fact]
+	public void BossWithoutItsShowLoadedLeavesTheHeroFreeAndTheHudBack()
+	{
+		Town(11011);
+		Prepare(2);
+		GameObject show = sdBigMemory.mBossShow;
+		sdBigMemory.mBossShow = null;
+		try
+		{
+			Start("$Stage_11_2");
+			UnityTests.Run(0.5f);
+		}
+		finally
+		{
+			sdBigMemory.mBossShow = show;
+		}
+		Assert.False(Singleton<sdUICharacter>.Instance.bBossMovie);
+		Assert.True(sdGameLevel.instance.mainCamera.MainCharFollow);
+		Assert.False(Singleton<sdGlobalDatabase>.Instance.mainChar.CheckDebuffState(HeaderProto.ECreatureActionState.CREATURE_ACTION_STATE_IDLE));
+		Assert.NotNull(Find("NGUIRoot/UICamera/FightUi"));
+	}
+
 	/// <summary>
 	/// A chest in the bag opens in its window; one open takes a chest and its key and gives the five
 	/// stones of its row, marked new in the bag. With no key left the window offers to buy keys, and
