@@ -70,7 +70,7 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 			item.quility = info.Quility;
 			item.equipPos = info.Character;
 			item.suitId = info.SuitID;
-			item.isGem = info.Class == (int)EItemClass.ItemClass_Role_Item && info.SubClass == 1;
+			item.isGem = info.Class == (int)EItemClass.ItemClass_Role_Item && info.SubClass == (int)EItemSubClass_Role_Item.ItemSubClass_Role_Item_Hole;
 			item.canUse = info.CanUse == 1;
 			item.canSell = info.Value > 0;
 			item.maxUpLevel = info.MaxUp;

@@ -293,7 +293,7 @@ public partial class GameServer
 		{
 			return ERR_ROLE_NAME_EMPTY;
 		}
-		if (info.m_Job != 1 && info.m_Job != 4 && info.m_Job != 7 && info.m_Job != 10)
+		if (info.m_Job != (int)HeaderProto.ERoleJob.ROLE_JOB_Warrior && info.m_Job != (int)HeaderProto.ERoleJob.ROLE_JOB_Magic && info.m_Job != (int)HeaderProto.ERoleJob.ROLE_JOB_Rogue && info.m_Job != (int)HeaderProto.ERoleJob.ROLE_JOB_Minister)
 		{
 			return ERR_ROLE_JOB;
 		}

@@ -244,7 +244,7 @@ public partial class GameSession
 
 	static bool IsPiece(int tid)
 	{
-		return Int(Table("item"), tid, "Class") == 101;
+		return Int(Table("item"), tid, "Class") == (int)EItemClass.ItemClass_Pet_Item;
 	}
 
 	/// <summary>

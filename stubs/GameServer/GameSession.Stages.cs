@@ -343,7 +343,7 @@ public partial class GameSession
 		int keys = Int(Table("item"), tid, "UseCostItemNum") * msg.m_Count;
 		CliProto.SC_ROLE_USEITEM_END_ACK ack = new CliProto.SC_ROLE_USEITEM_END_ACK();
 		ack.m_UseType = msg.m_UseType;
-		if (msg.m_UseType != (byte)eUseType.eUT_OpenTreasure || Int(Table("item"), tid, "SubClass") != 7 || msg.m_Count <= 0 || Held(tid) < msg.m_Count || Held(key) < keys || !BagHasRoom(1))
+		if (msg.m_UseType != (byte)eUseType.eUT_OpenTreasure || Int(Table("item"), tid, "SubClass") != (int)HeaderProto.EItemSubClass_Role_Item.ItemSubClass_Role_Item_Baoxiang || msg.m_Count <= 0 || Held(tid) < msg.m_Count || Held(key) < keys || !BagHasRoom(1))
 		{
 			ack.m_Error = ERR_ITEM;
 			Send(ack);
