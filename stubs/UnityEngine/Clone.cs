@@ -19,7 +19,7 @@ namespace UnityEngine
 			{
 				return original.CopyObject();
 			}
-			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceComparer.Instance);
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			PlayerLoop.BeginDefer();
 			try
 			{
@@ -138,21 +138,6 @@ namespace UnityEngine
 				return copy;
 			}
 			return Skip;
-		}
-
-		class ReferenceComparer : IEqualityComparer<Object>
-		{
-			internal static readonly ReferenceComparer Instance = new ReferenceComparer();
-
-			public bool Equals(Object a, Object b)
-			{
-				return ReferenceEquals(a, b);
-			}
-
-			public int GetHashCode(Object o)
-			{
-				return RuntimeHelpers.GetHashCode(o);
-			}
 		}
 	}
 }
