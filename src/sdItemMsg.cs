@@ -328,7 +328,7 @@ public class sdItemMsg
 		sdGameItem item = Singleton<sdGameItemMgr>.Instance.getItem(uid);
 		CS_MOVE_ITEM_REQ req = new CS_MOVE_ITEM_REQ();
 		req.m_FromPos = (byte)(item != null ? item.bagIndex : (int)EItemPos.ItemPos_Bag);
-		req.m_ToPos = (byte)math.CONTAINER_TYPE.ITEM_SALE;
+		req.m_ToPos = math.CONTAINER_TYPE.ITEM_SALE;
 		req.m_UUID = uid;
 		req.m_AnotherUUID = (ulong)anotherUid;
 		SDNetGlobal.SendMessage(req);

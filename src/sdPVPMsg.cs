@@ -93,7 +93,7 @@ public class sdPVPMsg : UnityEngine.Object
 		sdPVPManager mgr = Singleton<sdPVPManager>.Instance;
 		mgr.m_RivalProperty = new sdPlayerProperty();
 		mgr.m_RivalProperty.Init(ack.m_BasePro);
-		sdHashtable jobSkill = sdConfDataMgr.Instance().m_vecJobSkillInfo[(int)mgr.m_RivalProperty.Job];
+		sdHashtable jobSkill = sdConfDataMgr.Instance().m_vecJobSkillInfo[mgr.m_RivalProperty.Job];
 		mgr.m_RivalSkill = new sdHashtable();
 		for (int i = 0; i < ack.m_Skill.m_Count; i++)
 		{

@@ -107,7 +107,7 @@ public partial class GameSession
 			role.m_Rival = msg.m_RoleID;
 			ack.m_BasePro = BaseProperty(FindRole(msg.m_RoleID));
 			HeaderProto.SSkillInfos skills = RoleServerInfo(FindRole(msg.m_RoleID)).m_Skills;
-			ack.m_Skill.m_Count = (byte)skills.m_Count;
+			ack.m_Skill.m_Count = skills.m_Count;
 			Array.Copy(skills.m_SkillsInfo, ack.m_Skill.m_SkillsInfo, skills.m_Count);
 			m_SceneType = ArenaScene;
 		}

@@ -1027,7 +1027,7 @@ public partial class GameSession
 	/// </summary>
 	void OnSwitchScene(CliProto.GSPKG_SWITCHSCENE_REQ msg)
 	{
-		if (msg.m_SceneTemplateID == (uint)SceneGuild)
+		if (msg.m_SceneTemplateID == SceneGuild)
 		{
 			lock (Social.m_Lock)
 			{
