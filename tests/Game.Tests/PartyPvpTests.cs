@@ -239,7 +239,7 @@ public class PartyPvpTests
 		Assert.Equal("Fantasy Tower", EyeLocale.GetLocalText("3150"));
 
 		ActCenterItem chaos = sdConfDataMgr.Instance().m_actCenterDB.Find(item => item.iActID == (int)enumActID.ACTID_CHAOS);
-		DateTime today = sdConfDataMgr.Instance().ConvertServerTimeToClientTime((double)(Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime));
+		DateTime today = sdConfDataMgr.Instance().ConvertServerTimeToClientTime(Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime);
 		System.Reflection.FieldInfo day = typeof(ActCenterItem).GetField("iOpenTime" + (today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)today.DayOfWeek));
 		day.SetValue(chaos, 0);
 		try
