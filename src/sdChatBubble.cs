@@ -248,14 +248,9 @@ public class sdChatBubble : MonoBehaviour
         m_hudWnd.SetActive(false);
     }
 
-    void OnDestory()
-    {
-        Destroy(m_hudWnd);
-    }
-
     void OnDestroy()
     {
-        OnDestory();
+        Destroy(m_hudWnd);
     }
 
     Vector3 GetScreenPos()
