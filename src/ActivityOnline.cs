@@ -189,7 +189,6 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 // same activity is reset to inactive with cd00 0. This leaves only one workable
                 // task per activity. The reset applies only to entries with a larger id than the
                 // match.
-                bool currentPlish = false;
 				for (int i = 0; i < missioninfos.Count; i++)
 				{
 					MissionPanel2.MissionInfo info = missioninfos[i];
@@ -282,11 +281,6 @@ public class ActivityOnline : Singleton<ActivityOnline>
                                     }
                                     break;
                                 }
-                        }
-                        //如果是同一个活动类型，只取一个可执行的任务，其他的活性设为false
-                        if (mission.ActType == 3)
-						{
-                            currentPlish = true;
                         }
 					}
 				}
