@@ -22,28 +22,28 @@ public class sdLevelUpPanel : MonoBehaviour
 		{
 			return;
 		}
-		string text = string.Empty;
+		string mainStatKey = string.Empty;
 		// BaseJob is parsed as an integer; only jobs 1, 4, 7 and 10 map to a main stat key.
-		int num = int.Parse(Singleton<sdGlobalDatabase>.Instance.mainChar.BaseJob.ToString());
-		switch (num)
+		int baseJob = int.Parse(Singleton<sdGlobalDatabase>.Instance.mainChar.BaseJob.ToString());
+		switch (baseJob)
 		{
 		case 1:
-			text = "Str";
+			mainStatKey = "Str";
 			break;
 		case 4:
-			text = "Int";
+			mainStatKey = "Int";
 			break;
 		case 7:
-			text = "Dex";
+			mainStatKey = "Dex";
 			break;
 		case 10:
-			text = "Fai";
+			mainStatKey = "Fai";
 			break;
 		}
 		// For any other job the key stays empty, and the lookup into lvupChange on the next line
 		// is keyed by that empty string.
-		mainName.text = sdConfDataMgr.Instance().GetShowStr(text) + ":";
-		mainPro.text = "+" + Singleton<sdUICharacter>.Instance.lvupChange[text].ToString();
+		mainName.text = sdConfDataMgr.Instance().GetShowStr(mainStatKey) + ":";
+		mainPro.text = "+" + Singleton<sdUICharacter>.Instance.lvupChange[mainStatKey].ToString();
 		attPro.text = "+" + Singleton<sdUICharacter>.Instance.lvupChange["AttDmg"].ToString();
 		defPro.text = "+" + Singleton<sdUICharacter>.Instance.lvupChange["Def"].ToString();
 		hpPro.text = "+" + Singleton<sdUICharacter>.Instance.lvupChange["HP"].ToString();
@@ -51,11 +51,11 @@ public class sdLevelUpPanel : MonoBehaviour
 		string colorHex2 = sdConfDataMgr.Instance().GetColorHex(Color.white);
 		// The stored "Level" entry is the old level; the new one comes from the main character's
 		// current base property.
-		int num2 = int.Parse(Singleton<sdUICharacter>.Instance.lvupChange["Level"].ToString());
+		int oldLevel = int.Parse(Singleton<sdUICharacter>.Instance.lvupChange["Level"].ToString());
 		sdPlayerProperty mainCharBaseProp = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
 		int level = mainCharBaseProp.Level;
 		// Yellow "Lv." prefix with a white number on each side, e.g. Lv.4  >>  Lv.5.
-		lvChange.text = string.Format("[{0}]Lv.[{1}]{2}  >>  [{3}]Lv.[{4}]{5}", colorHex, colorHex2, num2, colorHex, colorHex2, level);
+		lvChange.text = string.Format("[{0}]Lv.[{1}]{2}  >>  [{3}]Lv.[{4}]{5}", colorHex, colorHex2, oldLevel, colorHex, colorHex2, level);
 		Singleton<sdUICharacter>.Instance.PlayAudio("$UI_sound_1/level_up.wav", 1f, 0);
 		// Activated only after every label is set, so the panel never shows stale values.
 		base.gameObject.SetActive(true);
