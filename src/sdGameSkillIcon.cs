@@ -35,18 +35,18 @@ public class sdGameSkillIcon : MonoBehaviour
 	{
 		sdSkillProperty selfSkill = sdConfDataMgr.Instance().GetSelfSkill(this.skillId);
 		sdSkillProperty skill = Singleton<sdGameSkillMgr>.Instance.GetSkill(this.skillId);
-		int num;
+		int nextSkillId;
 		if (skill == null)
 		{
-			num = this.skillId;
+			nextSkillId = this.skillId;
 		}
 		else
 		{
 			// The learn target is the next level's value divided by 100. For example, NextLevel
 			// 12300 looks up config id 123. A skill not learned yet uses its own id.
-			num = skill.NextLevel / 0x64;
+			nextSkillId = skill.NextLevel / 0x64;
 		}
-		selfSkill = sdConfDataMgr.Instance().GetSelfSkill(num);
+		selfSkill = sdConfDataMgr.Instance().GetSelfSkill(nextSkillId);
 		if (selfSkill == null)
 		{
 			// Without config for the next level there is nothing to learn. SetInfo shows this case
@@ -62,23 +62,23 @@ public class sdGameSkillIcon : MonoBehaviour
 			return;
 		}
 		// Second argument is 1 on the cash path and 0 on the gold path in OnPassiveLevelUp.
-		sdSkillMsg.notifyLearnSkill(num, 1);
+		sdSkillMsg.notifyLearnSkill(nextSkillId, 1);
 	}
 
 	public void OnPassiveLevelUp()
 	{
 		sdSkillProperty selfSkill = sdConfDataMgr.Instance().GetSelfSkill(this.skillId);
 		sdSkillProperty skill = Singleton<sdGameSkillMgr>.Instance.GetSkill(this.skillId);
-		int num;
+		int nextSkillId;
 		if (skill == null)
 		{
-			num = this.skillId;
+			nextSkillId = this.skillId;
 		}
 		else
 		{
-			num = skill.NextLevel / 0x64;
+			nextSkillId = skill.NextLevel / 0x64;
 		}
-		selfSkill = sdConfDataMgr.Instance().GetSelfSkill(num);
+		selfSkill = sdConfDataMgr.Instance().GetSelfSkill(nextSkillId);
 		if (selfSkill == null)
 		{
 			return;
@@ -92,7 +92,7 @@ public class sdGameSkillIcon : MonoBehaviour
 			Singleton<sdUICharacter>.Instance.ShowOkCancelMsg(string.Format(sdConfDataMgr.Instance().GetShowStr("IsLearnSkill1"), selfSkill.nNeedCash), new sdMsgBox.OnConfirm(this.LevelUpByCash), null, 0, -710f);
 			return;
 		}
-		sdSkillMsg.notifyLearnSkill(num, 0);
+		sdSkillMsg.notifyLearnSkill(nextSkillId, 0);
 	}
 
 	private void OnClick()
@@ -181,16 +181,16 @@ public class sdGameSkillIcon : MonoBehaviour
 				this.gameObject.transform.FindChild("icon").GetComponent<UISprite>().spriteName = selfSkill.icon;
 				sdSkillProperty selfSkill2 = sdConfDataMgr.Instance().GetSelfSkill(this.skillId);
 				sdSkillProperty skill = Singleton<sdGameSkillMgr>.Instance.GetSkill(this.skillId);
-				int num;
+				int nextSkillId;
 				if (skill == null)
 				{
-					num = this.skillId;
+					nextSkillId = this.skillId;
 				}
 				else
 				{
-					num = skill.NextLevel / 0x64;
+					nextSkillId = skill.NextLevel / 0x64;
 				}
-				selfSkill2 = sdConfDataMgr.Instance().GetSelfSkill(num);
+				selfSkill2 = sdConfDataMgr.Instance().GetSelfSkill(nextSkillId);
 				if (selfSkill2 != null)
 				{
 					// An upgrade is offered only when the parent skill (parentid / 100) has been
@@ -204,20 +204,20 @@ public class sdGameSkillIcon : MonoBehaviour
 						{
 							this.upBtn.SetActive(true);
 							int nNeedMoney = selfSkill2.nNeedMoney;
-							Transform transform = this.gameObject.transform.FindChild("money");
-							if (transform != null)
+							Transform moneyTransform = this.gameObject.transform.FindChild("money");
+							if (moneyTransform != null)
 							{
 								if ((long) mainCharBaseProp.NonMoney >= nNeedMoney)
 								{
-									transform.GetComponent<UILabel>().text = nNeedMoney.ToString();
+									moneyTransform.GetComponent<UILabel>().text = nNeedMoney.ToString();
 								}
 								else
 								{
 									// NGUI colour tags show a price the player cannot afford in
 									// red, then reset to white.
-									transform.GetComponent<UILabel>().text = string.Format("[FF0000]{0}[FFFFFF]", nNeedMoney);
+									moneyTransform.GetComponent<UILabel>().text = string.Format("[FF0000]{0}[FFFFFF]", nNeedMoney);
 								}
-								transform.GetChild(0).GetComponent<UISprite>().spriteName = "icon_jinb";
+								moneyTransform.GetChild(0).GetComponent<UISprite>().spriteName = "icon_jinb";
 							}
 							if (this.gameObject.transform.FindChild("error") != null)
 							{
@@ -227,11 +227,11 @@ public class sdGameSkillIcon : MonoBehaviour
 						else
 						{
 							this.upBtn.SetActive(false);
-							Transform transform2 = this.gameObject.transform.FindChild("money");
-							if (transform2 != null)
+							Transform moneyTransform = this.gameObject.transform.FindChild("money");
+							if (moneyTransform != null)
 							{
-								transform2.GetComponent<UILabel>().text = string.Empty;
-								transform2.GetChild(0).GetComponent<UISprite>().spriteName = string.Empty;
+								moneyTransform.GetComponent<UILabel>().text = string.Empty;
+								moneyTransform.GetChild(0).GetComponent<UISprite>().spriteName = string.Empty;
 							}
 							if (this.gameObject.transform.FindChild("error") != null)
 							{
@@ -242,11 +242,11 @@ public class sdGameSkillIcon : MonoBehaviour
 					else
 					{
 						this.upBtn.SetActive(false);
-						Transform transform3 = this.gameObject.transform.FindChild("money");
-						if (transform3 != null)
+						Transform moneyTransform = this.gameObject.transform.FindChild("money");
+						if (moneyTransform != null)
 						{
-							transform3.GetComponent<UILabel>().text = string.Empty;
-							transform3.GetChild(0).GetComponent<UISprite>().spriteName = string.Empty;
+							moneyTransform.GetComponent<UILabel>().text = string.Empty;
+							moneyTransform.GetChild(0).GetComponent<UISprite>().spriteName = string.Empty;
 						}
 						if (this.gameObject.transform.FindChild("error") != null)
 						{
@@ -257,11 +257,11 @@ public class sdGameSkillIcon : MonoBehaviour
 				else
 				{
 					this.upBtn.SetActive(false);
-					Transform transform4 = this.gameObject.transform.FindChild("money");
-					if (transform4 != null)
+					Transform moneyTransform = this.gameObject.transform.FindChild("money");
+					if (moneyTransform != null)
 					{
-						transform4.GetComponent<UILabel>().text = string.Empty;
-						transform4.GetChild(0).GetComponent<UISprite>().spriteName = string.Empty;
+						moneyTransform.GetComponent<UILabel>().text = string.Empty;
+						moneyTransform.GetChild(0).GetComponent<UISprite>().spriteName = string.Empty;
 					}
 					if (this.gameObject.transform.FindChild("error") != null)
 					{
