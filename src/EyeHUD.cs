@@ -67,28 +67,28 @@ public class EyeHUD : MonoBehaviour
 
     private void test_jiesuan()
     {
-        SCardInfoACK scardInfoAck = new SCardInfoACK();
-        scardInfoAck.m_GetCount = (byte) 1;
-        scardInfoAck.m_TempCount = (byte) 4;
+        SCardInfoACK cardInfoAck = new SCardInfoACK();
+        cardInfoAck.m_GetCount = (byte) 1;
+        cardInfoAck.m_TempCount = (byte) 4;
         for (int index = 0; index < 5; ++index)
         {
-            scardInfoAck.m_CardInfos[index] = new SLevelSelectCardInfo();
-            SLevelSelectCardInfo slevelSelectCardInfo = scardInfoAck.m_CardInfos[index];
-            slevelSelectCardInfo.m_IndexID = (byte) (index + 2);
-            slevelSelectCardInfo.m_ItemID = (uint) (index + 1);
-            slevelSelectCardInfo.m_Count = 1U;
+            cardInfoAck.m_CardInfos[index] = new SLevelSelectCardInfo();
+            SLevelSelectCardInfo cardInfo = cardInfoAck.m_CardInfos[index];
+            cardInfo.m_IndexID = (byte) (index + 2);
+            cardInfo.m_ItemID = (uint) (index + 1);
+            cardInfo.m_Count = 1U;
         }
         for (int index = 0; index < 5; ++index)
         {
-            scardInfoAck.m_TempCardInfos[index] = new SLevelSelectCardInfo();
-            SLevelSelectCardInfo slevelSelectCardInfo = scardInfoAck.m_TempCardInfos[index];
-            slevelSelectCardInfo.m_IndexID = (byte) (index + 1);
-            slevelSelectCardInfo.m_Count = (uint) index;
+            cardInfoAck.m_TempCardInfos[index] = new SLevelSelectCardInfo();
+            SLevelSelectCardInfo tempCardInfo = cardInfoAck.m_TempCardInfos[index];
+            tempCardInfo.m_IndexID = (byte) (index + 1);
+            tempCardInfo.m_Count = (uint) index;
         }
-        scardInfoAck.m_TempCardInfos[0].m_ItemID = 1U;
-        scardInfoAck.m_TempCardInfos[1].m_ItemID = 500U;
-        scardInfoAck.m_TempCardInfos[2].m_ItemID = 510U;
-        scardInfoAck.m_TempCardInfos[3].m_ItemID = 106U;
+        cardInfoAck.m_TempCardInfos[0].m_ItemID = 1U;
+        cardInfoAck.m_TempCardInfos[1].m_ItemID = 500U;
+        cardInfoAck.m_TempCardInfos[2].m_ItemID = 510U;
+        cardInfoAck.m_TempCardInfos[3].m_ItemID = 106U;
         SC_TREASURE_CHEST_NTF pkg = new SC_TREASURE_CHEST_NTF();
         pkg.m_PetAbout = new uint[60];
         pkg.m_CardInfos = new SLevelSelectCardInfo[5];
@@ -99,29 +99,29 @@ public class EyeHUD : MonoBehaviour
         pkg.m_Money = 0U;
         pkg.m_Experience = 100U;
         pkg.m_PetAboutCount = 0;
-        pkg.m_GetCount = scardInfoAck.m_GetCount;
+        pkg.m_GetCount = cardInfoAck.m_GetCount;
         for (int index = 0; index < pkg.m_GetCount; ++index)
         {
             pkg.m_CardInfos[index] = new SLevelSelectCardInfo();
-            pkg.m_CardInfos[index].m_Count = scardInfoAck.m_CardInfos[index].m_Count;
-            pkg.m_CardInfos[index].m_IndexID = scardInfoAck.m_CardInfos[index].m_IndexID;
-            pkg.m_CardInfos[index].m_ItemID = scardInfoAck.m_CardInfos[index].m_ItemID;
+            pkg.m_CardInfos[index].m_Count = cardInfoAck.m_CardInfos[index].m_Count;
+            pkg.m_CardInfos[index].m_IndexID = cardInfoAck.m_CardInfos[index].m_IndexID;
+            pkg.m_CardInfos[index].m_ItemID = cardInfoAck.m_CardInfos[index].m_ItemID;
         }
-        pkg.m_TempCount = scardInfoAck.m_TempCount;
+        pkg.m_TempCount = cardInfoAck.m_TempCount;
         for (int index = 0; index < pkg.m_TempCount; ++index)
         {
             pkg.m_TempCardInfos[index] = new SLevelSelectCardInfo();
-            pkg.m_TempCardInfos[index].m_Count = scardInfoAck.m_TempCardInfos[index].m_Count;
-            pkg.m_TempCardInfos[index].m_IndexID = scardInfoAck.m_TempCardInfos[index].m_IndexID;
-            pkg.m_TempCardInfos[index].m_ItemID = scardInfoAck.m_TempCardInfos[index].m_ItemID;
+            pkg.m_TempCardInfos[index].m_Count = cardInfoAck.m_TempCardInfos[index].m_Count;
+            pkg.m_TempCardInfos[index].m_IndexID = cardInfoAck.m_TempCardInfos[index].m_IndexID;
+            pkg.m_TempCardInfos[index].m_ItemID = cardInfoAck.m_TempCardInfos[index].m_ItemID;
         }
         for (int index = 0; index < 4; ++index)
         {
             pkg.m_PremiumCardInfo[index] = new SLevelPremiumCardInfo();
-            SLevelPremiumCardInfo levelPremiumCardInfo = pkg.m_PremiumCardInfo[index];
-            levelPremiumCardInfo.m_Cost = 1000;
-            levelPremiumCardInfo.m_CostType = (byte) 1;
-            levelPremiumCardInfo.m_Image = System.Text.Encoding.UTF8.GetBytes("jiesuan;k2");
+            SLevelPremiumCardInfo premiumCardInfo = pkg.m_PremiumCardInfo[index];
+            premiumCardInfo.m_Cost = 1000;
+            premiumCardInfo.m_CostType = (byte) 1;
+            premiumCardInfo.m_Image = System.Text.Encoding.UTF8.GetBytes("jiesuan;k2");
         }
         Singleton<sdUICharacter>.Instance.SetJiesuanMsg(pkg);
         Singleton<sdUICharacter>.Instance.ShowJiesuanWnd(1);
@@ -164,10 +164,10 @@ public class EyeHUD : MonoBehaviour
             UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this.gameObject);
         }
         EyeHUD.bExist = true;
-        int num = 0;
+        int logState = 0;
         if (this.m_isTurningOn)
-            num = !this.m_isLog_to_file ? 1 : 2;
-        EyeUtil.initialize(num);
+            logState = !this.m_isLog_to_file ? 1 : 2;
+        EyeUtil.initialize(logState);
     }
 
     private void Start()
@@ -211,7 +211,7 @@ public class EyeHUD : MonoBehaviour
             string loadedLevelName = Application.loadedLevelName;
             string areaName = EyeGlobal.Area_name;
             sdGameLevel.LevelType levelType = sdGameLevel.LevelType.None;
-            bool flag = sdLevelInfo.IsOnTheStageMap();
+            bool isOnStageMap = sdLevelInfo.IsOnTheStageMap();
             ulong dbid = 0;
             sdActorProperty mainCharBaseProp = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
             if (mainCharBaseProp != null)
@@ -287,15 +287,15 @@ public class EyeHUD : MonoBehaviour
         }
         if (EyeUtil.__DebugKeyUp(KeyCode.Keypad9) || EyeUtil.__DebugKeyUp(KeyCode.Alpha9))
         {
-            GameObject gameObject = GameObject.Find("@GameLevel");
-            if ((bool) (UnityEngine.Object) gameObject)
+            GameObject gameLevel = GameObject.Find("@GameLevel");
+            if ((bool) (UnityEngine.Object) gameLevel)
             {
-                AudioSource component = gameObject.GetComponent<AudioSource>();
+                AudioSource component = gameLevel.GetComponent<AudioSource>();
                 if ((bool) (UnityEngine.Object) component)
                     component.enabled = false;
-                Transform transform = gameObject.transform.FindChild("@BGM");
-                if ((bool) (UnityEngine.Object) transform)
-                    transform.gameObject.SetActive(false);
+                Transform bgm = gameLevel.transform.FindChild("@BGM");
+                if ((bool) (UnityEngine.Object) bgm)
+                    bgm.gameObject.SetActive(false);
                 AudioListener.volume = 0.0f;
                 sdConfDataMgr.Instance().SetSetting("CFG_Mute", "1");
             }
@@ -470,8 +470,8 @@ public class EyeHUD : MonoBehaviour
 
     private void GuideHelperWindow(int windowID)
     {
-        string text = string.Empty + "\n[Current Scene] : " + Application.loadedLevelName + "\n\n";
-        string str = (text + "[Is Done PetGuide] : " + (object) EyeGlobal.isDonePetGuide() + "\n\n") + "[IsPlayGuide] : " + (object) EyeGlobal.IsPlayGuide() + "\n\n" + "[Guide Index] : " + (object) EyeGlobal.m_current_guide_id + "\n\n" + "[ClassID] : " + EyeGlobal.m_current_guide_classid + "\n[Con Type] : " + this.GetGuideConditionType((int) EyeGlobal.m_current_guide_conType) + "\n[Event Type] : " + this.GetGuideEventType((int) EyeGlobal.m_current_guide_eventType) + "\n[Op Type] : " + this.GetGuideOperationType((int) EyeGlobal.m_current_guide_opType) + "\n[Op Param] : " + EyeGlobal.m_current_guide_opParam + "\n[Con Param] : " + EyeGlobal.m_current_guide_conParam + "\n[Event Param] : " + EyeGlobal.m_current_guide_conParam + "\n[isLock] : " + (object) EyeGlobal.m_current_guide_isLock + "\n[isSkip] : " + (object) EyeGlobal.m_current_guide_isSkip + "\n[isSave] : " + (object) EyeGlobal.m_current_guide_isSave;
+        string sceneInfo = string.Empty + "\n[Current Scene] : " + Application.loadedLevelName + "\n\n";
+        string str = (sceneInfo + "[Is Done PetGuide] : " + (object) EyeGlobal.isDonePetGuide() + "\n\n") + "[IsPlayGuide] : " + (object) EyeGlobal.IsPlayGuide() + "\n\n" + "[Guide Index] : " + (object) EyeGlobal.m_current_guide_id + "\n\n" + "[ClassID] : " + EyeGlobal.m_current_guide_classid + "\n[Con Type] : " + this.GetGuideConditionType((int) EyeGlobal.m_current_guide_conType) + "\n[Event Type] : " + this.GetGuideEventType((int) EyeGlobal.m_current_guide_eventType) + "\n[Op Type] : " + this.GetGuideOperationType((int) EyeGlobal.m_current_guide_opType) + "\n[Op Param] : " + EyeGlobal.m_current_guide_opParam + "\n[Con Param] : " + EyeGlobal.m_current_guide_conParam + "\n[Event Param] : " + EyeGlobal.m_current_guide_conParam + "\n[isLock] : " + (object) EyeGlobal.m_current_guide_isLock + "\n[isSkip] : " + (object) EyeGlobal.m_current_guide_isSkip + "\n[isSave] : " + (object) EyeGlobal.m_current_guide_isSave;
         GUI.Label(new Rect(10f, 10f, (float) (Screen.width / 2), (float) Screen.height), str);
         this.guideStep = GUI.TextField(new Rect(10f, 300f, 60f, 20f), this.guideStep, 25);
         if (GUI.Button(new Rect(80f, 240f, 100f, 20f), "Save Class"))
@@ -698,7 +698,7 @@ public class EyeHUD : MonoBehaviour
             type = "pt";
             token = SDGlobal.ptUserName + ";12345";
         }
-        int num = token.Length;
+        int token_len = token.Length;
         int resource_lv = 0;
         uint market_id = 0;
         if (Application.isEditor)
@@ -722,7 +722,7 @@ public class EyeHUD : MonoBehaviour
             market_id = 0U;
         }
         string countryCode = EyeSDK.countryCode;
-        string url = "http://" + EyeGlobal.selectedServerInfo.IP + ":" + EyeGlobal.selectedServerInfo.Port + "/login?server_group=" + server_group + "&type=" + type + "&token=" + token + "&token_len=" + (object) num + "&resource_lv=" + (object) resource_lv + "&market_id=" + (object) market_id + "&country_code=" + countryCode + "&NPLoginType=" + (object) EyeSDK.Get_sdk_login_type();
+        string url = "http://" + EyeGlobal.selectedServerInfo.IP + ":" + EyeGlobal.selectedServerInfo.Port + "/login?server_group=" + server_group + "&type=" + type + "&token=" + token + "&token_len=" + (object) token_len + "&resource_lv=" + (object) resource_lv + "&market_id=" + (object) market_id + "&country_code=" + countryCode + "&NPLoginType=" + (object) EyeSDK.Get_sdk_login_type();
         EyeUtil.Log("login url = " + url.Replace(token, "****"));
         while (true)
         {
@@ -736,9 +736,9 @@ public class EyeHUD : MonoBehaviour
                     break;
                 }
                 EyeUtil.Log(" [ O ] received text = " + (object) w.text);
-                string text = w.text;
+                string responseText = w.text;
                 LGPKG_LOGIN_ACK _msg = new LGPKG_LOGIN_ACK();
-                _msg = EyeJson.Parse<LGPKG_LOGIN_ACK>(text);
+                _msg = EyeJson.Parse<LGPKG_LOGIN_ACK>(responseText);
                 SDNetGlobal.OnMessage_LGPKG_LOGIN_ACK(_msg);
                 break;
             }
@@ -762,9 +762,9 @@ public class EyeHUD : MonoBehaviour
     private void On_Move_to_LOGO()
     {
         Debug.Log((object) "On_Move_to_LOGO() ");
-        GameObject gameObject = GameObject.Find("NGUIRoot");
-        if ((bool) (UnityEngine.Object) gameObject)
-            UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+        GameObject nguiRoot = GameObject.Find("NGUIRoot");
+        if ((bool) (UnityEngine.Object) nguiRoot)
+            UnityEngine.Object.Destroy((UnityEngine.Object) nguiRoot);
         Application.LoadLevel("logo");
     }
 
