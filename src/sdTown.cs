@@ -151,14 +151,14 @@ internal class sdTown : MonoBehaviour
 		}
 		sdLevelInfo.SetCurLevelId(0);
 		Refresh_BenefitWnd();
-		GameObject gameObject = GameObject.Find("Btn_Team");
-		if (gameObject != null)
+		GameObject teamButton = GameObject.Find("Btn_Team");
+		if (teamButton != null)
 		{
-			Transform transform = gameObject.transform;
-			if (transform != null)
+			Transform teamButtonTransform = teamButton.transform;
+			if (teamButtonTransform != null)
 			{
-				Transform transform2 = transform.FindChild("Sprite");
-				transform2.localPosition = new Vector3(5000f, 0f, 0f);
+				Transform teamSprite = teamButtonTransform.FindChild("Sprite");
+				teamSprite.localPosition = new Vector3(5000f, 0f, 0f);
 			}
 		}
 		if (Singleton<ChatBubbleMgr>.Instance.Reserved_pvp_won)
@@ -204,12 +204,12 @@ internal class sdTown : MonoBehaviour
 		}
 		if (Singleton<sdGuideMgr>.Instance.IsForceGuideFinish())
 		{
-			bool flag = EyeSDK.IsLogined();
-			bool flag2 = EyeSDK.IsLoginedWithGuest();
-			UnityEngine.Debug.Log("OnEnterTown and SDK login =" + flag + " / isGuestLogin = " + flag2 + "/ is_first =" + EyeGlobal.m_is_popup_guest_warning);
+			bool isSdkLogin = EyeSDK.IsLogined();
+			bool isGuestLogin = EyeSDK.IsLoginedWithGuest();
+			UnityEngine.Debug.Log("OnEnterTown and SDK login =" + isSdkLogin + " / isGuestLogin = " + isGuestLogin + "/ is_first =" + EyeGlobal.m_is_popup_guest_warning);
 			// The guest warning is shown once per run of the app. The static flag is set before
 			// the dialog opens.
-			if (flag && flag2 && !EyeGlobal.m_is_popup_guest_warning)
+			if (isSdkLogin && isGuestLogin && !EyeGlobal.m_is_popup_guest_warning)
 			{
 				EyeGlobal.m_is_popup_guest_warning = true;
 				Singleton<sdUICharacter>.Instance.ShowOkCancelMsg(EyeLocale.GetLocalText("6614"), On_move_to_cs_menu);
@@ -234,9 +234,9 @@ internal class sdTown : MonoBehaviour
 		{
 		case FailChooseType.ItemMake:
 		{
-			ResLoadParams resLoadParams2 = new ResLoadParams();
-			resLoadParams2.userdata0 = eRoleWndType.ENHANCE_ITEM;
-			UIMgr.Show(eUI.CHARACTER, resLoadParams2);
+			ResLoadParams enhanceItemParams = new ResLoadParams();
+			enhanceItemParams.userdata0 = eRoleWndType.ENHANCE_ITEM;
+			UIMgr.Show(eUI.CHARACTER, enhanceItemParams);
 			break;
 		}
 		case FailChooseType.ItemUp:
@@ -363,10 +363,10 @@ internal class sdTown : MonoBehaviour
 		if (m_SeasonEventEntrance != null)
 		{
 			TimeSpan remainTimeSpan;
-			bool flag = Singleton<eyeSeasonEventMgr>.Instance.IsActiveSeasonEvent(m_SE_Type, out remainTimeSpan);
-			if (m_SeasonEventEntrance.activeSelf != flag)
+			bool isSeasonEventActive = Singleton<eyeSeasonEventMgr>.Instance.IsActiveSeasonEvent(m_SE_Type, out remainTimeSpan);
+			if (m_SeasonEventEntrance.activeSelf != isSeasonEventActive)
 			{
-				m_SeasonEventEntrance.SetActive(flag);
+				m_SeasonEventEntrance.SetActive(isSeasonEventActive);
 			}
 		}
 		// Checks that rebuild the mission panels or poll many reward windows run at most once per
@@ -415,55 +415,55 @@ internal class sdTown : MonoBehaviour
 
 	private void OpenSecretShop()
 	{
-		GameObject gameObject = GameObject.Find("$TownUi");
-		if (null != gameObject && null != m_MainCity)
+		GameObject townUi = GameObject.Find("$TownUi");
+		if (null != townUi && null != m_MainCity)
 		{
 			// The lock sprite is shown while the mystery shop is closed and hidden while it is
 			// open.
 			bool active = !Singleton<sdMysteryShopMgr>.Instance.IsOpen();
-			Transform transform = ThisComponent().m_objSecretShop.transform.FindChild("systemLock/sp_lock");
-			transform.gameObject.SetActive(active);
+			Transform lockTransform = ThisComponent().m_objSecretShop.transform.FindChild("systemLock/sp_lock");
+			lockTransform.gameObject.SetActive(active);
 		}
 	}
 
 	private void SetBranchQuestVisible()
 	{
-		GameObject gameObject = m_MainCity.transform.FindChild("left/Slide_Quest/btn_branchquest").gameObject;
+		GameObject branchQuestButton = m_MainCity.transform.FindChild("left/Slide_Quest/btn_branchquest").gameObject;
 		if (sdGameLevel.instance != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null && Singleton<sdGlobalDatabase>.Instance.mainChar.Level >= EyeGlobal.m_SubTaskStartLevel)
 		{
-			gameObject.SetActive(true);
+			branchQuestButton.SetActive(true);
 		}
 		else
 		{
-			gameObject.SetActive(false);
+			branchQuestButton.SetActive(false);
 		}
 	}
 
 	private void SetBreakoutQuestVisible()
 	{
-		GameObject gameObject = m_MainCity.transform.FindChild("left/Slide_Quest/btn_breakoutquest").gameObject;
+		GameObject breakoutQuestButton = m_MainCity.transform.FindChild("left/Slide_Quest/btn_breakoutquest").gameObject;
 		// Shown only while completed random tasks are below the max. For example, with a max of 5
 		// the button stays visible for 0 to 4 completions and hides at 5.
 		if (sdGameLevel.instance != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null && Singleton<sdGlobalDatabase>.Instance.mainChar.Level >= EyeGlobal.m_RandomTaskStartLevel && EyeGlobal.m_RandomTaskMaxCount - 1 >= EyeGlobal.m_CompleteRandomTaskCount)
 		{
-			gameObject.SetActive(true);
+			breakoutQuestButton.SetActive(true);
 		}
 		else
 		{
-			gameObject.SetActive(false);
+			breakoutQuestButton.SetActive(false);
 		}
 	}
 
 	private void SetGmQuestVisible()
 	{
-		GameObject gameObject = m_MainCity.transform.FindChild("left/Slide_Quest/btn_gmquest").gameObject;
+		GameObject gmQuestButton = m_MainCity.transform.FindChild("left/Slide_Quest/btn_gmquest").gameObject;
 		if (sdGameLevel.instance != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null && Singleton<GmMissionPanel>.Instance._missionInfos.Count > 0)
 		{
-			gameObject.SetActive(true);
+			gmQuestButton.SetActive(true);
 		}
 		else
 		{
-			gameObject.SetActive(false);
+			gmQuestButton.SetActive(false);
 		}
 	}
 
@@ -508,13 +508,13 @@ internal class sdTown : MonoBehaviour
 		int count = allEquipItems.Count;
 		for (int i = 0; i < count; i++)
 		{
-			sdGameItem sdGameItem = allEquipItems[i];
-			if (sdGameItem.upLevel < Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level)
+			sdGameItem equipItem = allEquipItems[i];
+			if (equipItem.upLevel < Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level)
 			{
 				powerUp.SetActive(true);
 				return;
 			}
-			if (sdGameItem.makeItemLv <= Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level)
+			if (equipItem.makeItemLv <= Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level)
 			{
 				powerUp.SetActive(true);
 				return;
@@ -530,11 +530,11 @@ internal class sdTown : MonoBehaviour
 				return;
 			}
 		}
-		ulong num = 0uL;
-		// The pet check reports its result through num; any nonzero value means something can
+		ulong petDbid = 0uL;
+		// The pet check reports its result through petDbid; any nonzero value means something can
 		// improve.
-		Singleton<sdNewPetMgr>.Instance.IsPersonCanImprove(ref num);
-		if (num != 0)
+		Singleton<sdNewPetMgr>.Instance.IsPersonCanImprove(ref petDbid);
+		if (petDbid != 0)
 		{
 			powerUp.SetActive(true);
 		}
@@ -555,10 +555,10 @@ internal class sdTown : MonoBehaviour
 		{
 			m_objGacha.SetActive(active);
 		}
-		sdTownTopUI sdTownTopUI = sdTownTopUI.ThisComponent();
-		if ((bool)sdTownTopUI)
+		sdTownTopUI townTopUI = sdTownTopUI.ThisComponent();
+		if ((bool)townTopUI)
 		{
-			sdTownTopUI.SetActiveScrollBanner(active);
+			townTopUI.SetActiveScrollBanner(active);
 		}
 		m_objHeroInfo.SetActive(active);
 	}
@@ -660,8 +660,8 @@ internal class sdTown : MonoBehaviour
 			int campaignValid = sdWorldMapPath.GetCampaignValid(iCampaignDifficulty);
 			sdWorldMapPath.SetLevel(campaignValid, false);
 			sdWorldMapPath.SetWorldCameraPos();
-			GameObject gameObject = GameObject.Find("bt_difficulty" + iCampaignDifficulty);
-			gameObject.GetComponent<ChooseDifficulty>().ActiveDifficulty();
+			GameObject difficultyButton = GameObject.Find("bt_difficulty" + iCampaignDifficulty);
+			difficultyButton.GetComponent<ChooseDifficulty>().ActiveDifficulty();
 			for (int i = 1; i < YunEffect.Length; i++)
 			{
 				TweenPosition component2 = YunEffect[i].GetComponent<TweenPosition>();
@@ -784,9 +784,9 @@ internal class sdTown : MonoBehaviour
 			int[] requestPackageID = UIPopupWWWSingleton<UIPopupWWWManager>.Instance.GetRequestPackageID(level);
 			UIPopupWWWMsg.Send_CS_SHOP_PACKAGE_INFO_REQ(requestPackageID);
 		}
-		bool num = Singleton<sdGuideMgr>.Instance.IsForceGuideFinish();
-		EyeUtil.Log("ShowMaincity() is_finish_guide  =" + num);
-		if (num)
+		bool isGuideFinished = Singleton<sdGuideMgr>.Instance.IsForceGuideFinish();
+		EyeUtil.Log("ShowMaincity() is_finish_guide  =" + isGuideFinished);
+		if (isGuideFinished)
 		{
 			UIPopupWWWSingleton<UIPopupWWWManager>.Instance.AddShowPopupByPeriodType(eWWWShowPeriodType.LOGIN, Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level);
 			CheckReviewPopup();
@@ -802,14 +802,14 @@ internal class sdTown : MonoBehaviour
 		// The review prompt is shown at most once per stored setting. The flag is written as "1"
 		// before the dialog opens, so cancelling still counts as shown.
 		string setting = sdConfDataMgr.Instance().GetSetting(REVIEW_FLAG);
-		bool flag = Singleton<sdGuideMgr>.Instance.HasCanRun();
+		bool isNowGuide = Singleton<sdGuideMgr>.Instance.HasCanRun();
 		int level = Singleton<sdGlobalDatabase>.Instance.mainChar.Level;
 		int level2 = sdConfDataMgr.Instance().m_reviewConditionData.level;
-		EyeUtil.Log("CheckReviewPopup() 1 str_isReview  =" + setting + "/ IsNowGuide=" + flag);
+		EyeUtil.Log("CheckReviewPopup() 1 str_isReview  =" + setting + "/ IsNowGuide=" + isNowGuide);
 		EyeUtil.Log("CheckReviewPopup() 2 my_lv =" + level + "/ limit_lv=" + level2);
 		// Checked in order: an active guide, then the level limit, then the stored flag. Only the
 		// first reason that fails is logged.
-		if (flag)
+		if (isNowGuide)
 		{
 			EyeUtil.Log("Review can't play because of guide");
 		}
@@ -837,12 +837,12 @@ internal class sdTown : MonoBehaviour
 
 	public void UpdateActRedPoint()
 	{
-		bool flag = false;
+		bool needRefresh = false;
 		// Uses realtimeSinceStartup rather than Time.time, so a changed timeScale does not stretch
 		// or shrink the 60 second refresh period.
 		if (Time.realtimeSinceStartup - lastActivityRefreshTime >= ActivityRefreshDuration)
 		{
-			flag = true;
+			needRefresh = true;
 		}
 		DateTime serverDateTime = Singleton<sdGlobalDatabase>.Instance.ServerDateTime;
 		int hour = serverDateTime.Hour;
@@ -851,10 +851,10 @@ internal class sdTown : MonoBehaviour
 		// first frame.
 		if (hour == 4 && lastServerHour == 3)
 		{
-			flag = true;
+			needRefresh = true;
 		}
 		lastServerHour = hour;
-		if (flag)
+		if (needRefresh)
 		{
 			sdActGameMsg.Send_CS_ACTIVITY_TIMES_INFO_REQ();
 			lastActivityRefreshTime = Time.realtimeSinceStartup;
@@ -873,12 +873,12 @@ internal class sdTown : MonoBehaviour
 		// TaskPic must contain a ':'. The sprite name is the part after the first one, and without
 		// it array[1] throws.
 		string[] array = _mission.TaskPic.Split(':');
-		string text = array[1];
-		string text2 = "town_re_atlas.prefab";
-		object[] userdata = new object[3] { text2, text, objSprite };
+		string spriteName = array[1];
+		string atlasName = "town_re_atlas.prefab";
+		object[] userdata = new object[3] { atlasName, spriteName, objSprite };
 		ResLoadParams resLoadParams = new ResLoadParams();
 		resLoadParams.userdata0 = userdata;
-		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/UIPrefab/$TownUI/" + text2, e, resLoadParams, typeof(UIAtlas));
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/UIPrefab/$TownUI/" + atlasName, e, resLoadParams, typeof(UIAtlas));
 		UISprite component = objSprite.GetComponent<UISprite>();
 		if (component != null)
 		{
@@ -891,7 +891,7 @@ internal class sdTown : MonoBehaviour
 		m_fAllQuestEffectTime += Time.deltaTime;
 		if (m_fAllQuestEffectTime > 1f)
 		{
-			bool flag = true;
+			bool noActiveQuest = true;
 			m_fAllQuestEffectTime = 0f;
 			// The combined quest effect is on when at least one quest entry is active. Null
 			// entries are skipped. Checked once per second.
@@ -900,11 +900,11 @@ internal class sdTown : MonoBehaviour
 				if (null != m_QuestList[i] && m_QuestList[i].activeSelf)
 				{
 					m_AllQuestEffect.SetActive(true);
-					flag = false;
+					noActiveQuest = false;
 					break;
 				}
 			}
-			if (flag)
+			if (noActiveQuest)
 			{
 				m_AllQuestEffect.SetActive(false);
 			}
@@ -945,46 +945,46 @@ internal class sdTown : MonoBehaviour
 		Singleton<MissionPanel>.Instance.Refresh();
 		Singleton<BranchMissionPanel>.Instance.Refresh();
 		Singleton<BreakoutMissionPanel>.Instance.Refresh();
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
-		bool flag4 = false;
+		bool hasNewQuest = false;
+		bool hasNewMainQuest = false;
+		bool hasNewSubQuest = false;
+		bool hasNewRandomQuest = false;
 		// Only the first condition entry of each panel decides its new marker. An empty or null
 		// list counts as nothing to claim.
 		if (Singleton<MissionPanel>.Instance._conditionCheckInfos != null && Singleton<MissionPanel>.Instance._conditionCheckInfos.Count >= 1 && Singleton<MissionPanel>.Instance._conditionCheckInfos[0].pass)
 		{
-			flag = true;
-			flag2 = true;
+			hasNewQuest = true;
+			hasNewMainQuest = true;
 		}
 		if (Singleton<BranchMissionPanel>.Instance._conditionCheckInfos != null && Singleton<BranchMissionPanel>.Instance._conditionCheckInfos.Count >= 1 && Singleton<BranchMissionPanel>.Instance._conditionCheckInfos[0].pass)
 		{
-			flag = true;
-			flag3 = true;
+			hasNewQuest = true;
+			hasNewSubQuest = true;
 		}
 		if (Singleton<BreakoutMissionPanel>.Instance._conditionCheckInfos != null && Singleton<BreakoutMissionPanel>.Instance._conditionCheckInfos.Count >= 1 && Singleton<BreakoutMissionPanel>.Instance._conditionCheckInfos[0].pass)
 		{
-			flag = true;
-			flag4 = true;
+			hasNewQuest = true;
+			hasNewRandomQuest = true;
 		}
-		if (flag)
+		if (hasNewQuest)
 		{
 			Singleton<sdNewInfoMgr>.Instance.CreateNewInfo(NewInfoType.Type_Quest);
-			sdTownTopUI sdTownTopUI = sdTownTopUI.ThisComponent();
-			if (null != sdTownTopUI && null != sdTownTopUI.m_questEffect)
+			sdTownTopUI townTopUI = sdTownTopUI.ThisComponent();
+			if (null != townTopUI && null != townTopUI.m_questEffect)
 			{
-				sdTownTopUI.m_questEffect.SetActive(true);
+				townTopUI.m_questEffect.SetActive(true);
 			}
 		}
 		else
 		{
 			Singleton<sdNewInfoMgr>.Instance.ClearNewInfo(NewInfoType.Type_Quest);
-			sdTownTopUI sdTownTopUI2 = sdTownTopUI.ThisComponent();
-			if (null != sdTownTopUI2 && null != sdTownTopUI2.m_questEffect)
+			sdTownTopUI townTopUI = sdTownTopUI.ThisComponent();
+			if (null != townTopUI && null != townTopUI.m_questEffect)
 			{
-				sdTownTopUI2.m_questEffect.SetActive(false);
+				townTopUI.m_questEffect.SetActive(false);
 			}
 		}
-		if (flag2)
+		if (hasNewMainQuest)
 		{
 			Singleton<sdNewInfoMgr>.Instance.CreateNewInfo(NewInfoType.Type_MainQuest);
 		}
@@ -992,7 +992,7 @@ internal class sdTown : MonoBehaviour
 		{
 			Singleton<sdNewInfoMgr>.Instance.ClearNewInfo(NewInfoType.Type_MainQuest);
 		}
-		if (flag3)
+		if (hasNewSubQuest)
 		{
 			Singleton<sdNewInfoMgr>.Instance.CreateNewInfo(NewInfoType.Type_SubQuest);
 		}
@@ -1000,7 +1000,7 @@ internal class sdTown : MonoBehaviour
 		{
 			Singleton<sdNewInfoMgr>.Instance.ClearNewInfo(NewInfoType.Type_SubQuest);
 		}
-		if (flag4)
+		if (hasNewRandomQuest)
 		{
 			Singleton<sdNewInfoMgr>.Instance.CreateNewInfo(NewInfoType.Type_RandomQuest);
 		}
