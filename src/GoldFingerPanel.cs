@@ -74,18 +74,18 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		{
 			return null;
 		}
-		GameObject gameObject = this.m_goWndRoot.transform.FindChild("Frame/MsgList/MsgItem").gameObject;
-		string text = "Item_" + idx;
-		GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject) as GameObject;
-		if (gameObject2)
+		GameObject itemTemplate = this.m_goWndRoot.transform.FindChild("Frame/MsgList/MsgItem").gameObject;
+		string itemName = "Item_" + idx;
+		GameObject item = UnityEngine.Object.Instantiate(itemTemplate) as GameObject;
+		if (item)
 		{
 			Singleton<sdUICharacter>.Instance.PlayAudio("$UI_sound_2/get_item.wav", 1f, 1);
-			gameObject2.transform.name = text;
-			gameObject2.transform.parent = this.m_goWndRoot.transform.FindChild("Frame/MsgList/ItemRoot");
-			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject2.SetActive(true);
+			item.transform.name = itemName;
+			item.transform.parent = this.m_goWndRoot.transform.FindChild("Frame/MsgList/ItemRoot");
+			item.transform.localScale = new Vector3(1f, 1f, 1f);
+			item.SetActive(true);
 		}
-		return gameObject2;
+		return item;
 	}
 
 	/// <summary>
@@ -100,50 +100,50 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		}
 		if (this.m_goWndRoot.transform.FindChild("Frame/MsgList/ItemRoot").childCount > 0)
 		{
-			Transform transform = this.m_goWndRoot.transform.FindChild("Frame/MsgList/ItemRoot");
-			foreach (Transform transform2 in transform)
+			Transform itemRoot = this.m_goWndRoot.transform.FindChild("Frame/MsgList/ItemRoot");
+			foreach (Transform child in itemRoot)
 			{
-				UnityEngine.Object.Destroy(transform2.gameObject);
+				UnityEngine.Object.Destroy(child.gameObject);
 			}
 		}
 		this.m_goWndRoot.transform.FindChild("Frame/MsgList").gameObject.SetActive(true);
-		int num = 0;
+		int slot = 0;
 		for (int i = 0; i < this.m_showMsgs.Count; i++)
 		{
 			GoldFingerPanel.ExchangeMsg exchangeMsg = this.m_showMsgs[i];
-			GameObject gameObject = this.CreateItem(num);
+			GameObject item = this.CreateItem(slot);
 			// A row shown for the first time scales in at its slot. Rows already shown slide down
 			// one slot (35 units) to make room for the new row at the top.
 			if (!exchangeMsg.m_show)
 			{
-				gameObject.transform.localPosition = new Vector3(-5f, (float)(num * -35), 0f);
-				gameObject.GetComponent<TweenScale>().enabled = true;
+				item.transform.localPosition = new Vector3(-5f, (float)(slot * -35), 0f);
+				item.GetComponent<TweenScale>().enabled = true;
 				exchangeMsg.m_show = true;
 			}
 			else
 			{
-				gameObject.GetComponent<TweenPosition>().enabled = true;
-				gameObject.GetComponent<TweenPosition>().from = new Vector3(-5f, (float)(num * -35 + 35), 0f);
-				gameObject.GetComponent<TweenPosition>().to = new Vector3(-5f, (float)(num * -35), 0f);
+				item.GetComponent<TweenPosition>().enabled = true;
+				item.GetComponent<TweenPosition>().from = new Vector3(-5f, (float)(slot * -35 + 35), 0f);
+				item.GetComponent<TweenPosition>().to = new Vector3(-5f, (float)(slot * -35), 0f);
 			}
-			gameObject.transform.FindChild("GemNum").GetComponent<UILabel>().text = exchangeMsg.m_Cost.ToString();
-			gameObject.transform.FindChild("CoinNum").GetComponent<UILabel>().text = exchangeMsg.m_Add.ToString();
+			item.transform.FindChild("GemNum").GetComponent<UILabel>().text = exchangeMsg.m_Cost.ToString();
+			item.transform.FindChild("CoinNum").GetComponent<UILabel>().text = exchangeMsg.m_Add.ToString();
 			// m_Crit is a multiplier scaled by 10000. At 10000 (x1) or below the combo label is
 			// hidden. For example, 30000 shows the locale text followed by 3, and integer division
 			// drops any fraction.
 			if (exchangeMsg.m_Crit <= 10000L)
 			{
-				gameObject.transform.FindChild("Combo").gameObject.SetActive(false);
+				item.transform.FindChild("Combo").gameObject.SetActive(false);
 			}
 			else
 			{
-				gameObject.transform.FindChild("Combo").gameObject.SetActive(true);
-				gameObject.transform.FindChild("Combo").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5371") + (exchangeMsg.m_Crit / 10000L).ToString();
+				item.transform.FindChild("Combo").gameObject.SetActive(true);
+				item.transform.FindChild("Combo").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5371") + (exchangeMsg.m_Crit / 10000L).ToString();
 			}
 			// Rows fade with age: slot 0 has alpha 1, slot 3 has 1-3/7≈0.57, and slot 7 onward has
 			// alpha 0 or less.
-			gameObject.GetComponent<UIPanel>().alpha = 1f - (float)num / 7f;
-			num++;
+			item.GetComponent<UIPanel>().alpha = 1f - (float)slot / 7f;
+			slot++;
 		}
 	}
 
@@ -198,8 +198,8 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 			this._page.transform.FindChild("ExchangeInfo").gameObject.SetActive(false);
 			this._page.transform.FindChild("Title").gameObject.SetActive(true);
 			this._page.transform.FindChild("Continue").gameObject.SetActive(false);
-			int num = this._availableTimes + this._usedTimes;
-			this._page.transform.FindChild("UseCounter").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5372") + "[ff0000]" + this._usedTimes + "/" + num + "[ffffff]）";
+			int totalTimes = this._availableTimes + this._usedTimes;
+			this._page.transform.FindChild("UseCounter").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5372") + "[ff0000]" + this._usedTimes + "/" + totalTimes + "[ffffff]）";
 		}
 		else if (this._bContinueMode)
 		{
@@ -211,8 +211,8 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 			this._page.transform.FindChild("ExchangeInfo").gameObject.SetActive(true);
 			this._page.transform.FindChild("Title").gameObject.SetActive(false);
 			this._page.transform.FindChild("Continue").gameObject.SetActive(true);
-			int num = this._availableTimes + this._usedTimes;
-			this._page.transform.FindChild("UseCounter").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5373") + this._usedTimes + "/" + num + "）";
+			int totalTimes = this._availableTimes + this._usedTimes;
+			this._page.transform.FindChild("UseCounter").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5373") + this._usedTimes + "/" + totalTimes + "）";
 			// The default batch size is 2, or fewer when fewer trades remain.
 			this._continueTimes = ((this._availableTimes <= 2) ? this._availableTimes : 2);
 			this.prevValue = this._continueTimes.ToString();
@@ -229,21 +229,21 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 			this._page.transform.FindChild("ExchangeInfo").gameObject.SetActive(true);
 			this._page.transform.FindChild("Title").gameObject.SetActive(true);
 			this._page.transform.FindChild("Continue").gameObject.SetActive(false);
-			int num = this._availableTimes + this._usedTimes;
-			this._page.transform.FindChild("UseCounter").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5374") + this._usedTimes + "/" + num + "）";
+			int totalTimes = this._availableTimes + this._usedTimes;
+			this._page.transform.FindChild("UseCounter").GetComponent<UILabel>().text = EyeLocale.GetLocalText("5374") + this._usedTimes + "/" + totalTimes + "）";
 			// Table rows are keyed by the 1-based trade number, so the next trade is row
 			// _usedTimes+1.
 			DianJinTemplate dianJinTemplate = sdConfDataMgr.Instance().m_dianJinDB[this._usedTimes + 1] as DianJinTemplate;
-			int num2 = this.getCoins(dianJinTemplate.GetMoney, this._usedTimes + 1);
+			int coins = this.getCoins(dianJinTemplate.GetMoney, this._usedTimes + 1);
 			this._page.transform.FindChild("ExchangeInfo/GemNum").GetComponent<UILabel>().text = dianJinTemplate.CostCash.ToString();
-			this._page.transform.FindChild("ExchangeInfo/CoinNum").GetComponent<UILabel>().text = num2.ToString();
+			this._page.transform.FindChild("ExchangeInfo/CoinNum").GetComponent<UILabel>().text = coins.ToString();
 		}
 	}
 
 	private void RefreshContinueExchangeInfo()
 	{
-		int num = 0;
-		int num2 = 0;
+		int totalCost = 0;
+		int totalCoins = 0;
 		// Sums the cost and coins of trades _usedTimes+1 through _usedTimes+_continueTimes.
 		// Missing table rows are skipped instead of failing.
 		for (int i = this._usedTimes + 1; i <= this._usedTimes + this._continueTimes; i++)
@@ -253,11 +253,11 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 			{
 				continue;
 			}
-			num += dianJinTemplate.CostCash;
-			num2 += this.getCoins(dianJinTemplate.GetMoney, i);
+			totalCost += dianJinTemplate.CostCash;
+			totalCoins += this.getCoins(dianJinTemplate.GetMoney, i);
 		}
-		this._page.transform.FindChild("ExchangeInfo/GemNum").GetComponent<UILabel>().text = num.ToString();
-		this._page.transform.FindChild("ExchangeInfo/CoinNum").GetComponent<UILabel>().text = num2.ToString();
+		this._page.transform.FindChild("ExchangeInfo/GemNum").GetComponent<UILabel>().text = totalCost.ToString();
+		this._page.transform.FindChild("ExchangeInfo/CoinNum").GetComponent<UILabel>().text = totalCoins.ToString();
 	}
 
 	/// <summary>
@@ -317,8 +317,8 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 			this._confirmBtn.SetActive(false);
 			this._page.SetActive(false);
 			this._msgList.SetActive(false);
-			CliProto.CS_DIANJIN_INFO_REQ cS_DIANJIN_INFO_REQ = new CliProto.CS_DIANJIN_INFO_REQ();
-			SDNetGlobal.SendMessage(cS_DIANJIN_INFO_REQ);
+			CliProto.CS_DIANJIN_INFO_REQ infoReq = new CliProto.CS_DIANJIN_INFO_REQ();
+			SDNetGlobal.SendMessage(infoReq);
 			this._continueTimes = 1;
 			this._page.transform.FindChild("Continue/CountInput").GetComponent<UIInput>().value = "1";
 			this._bContinueMode = false;
@@ -385,9 +385,9 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		{
 			return;
 		}
-		CliProto.CS_DIANJIN_REQ cS_DIANJIN_REQ = new CliProto.CS_DIANJIN_REQ();
-		cS_DIANJIN_REQ.m_Type = 0;
-		SDNetGlobal.SendMessage(cS_DIANJIN_REQ);
+		CliProto.CS_DIANJIN_REQ req = new CliProto.CS_DIANJIN_REQ();
+		req.m_Type = 0;
+		SDNetGlobal.SendMessage(req);
 		go.GetComponent<UIButton>().enabled = false;
 	}
 
@@ -423,9 +423,9 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		}
 		for (int i = 0; i < this._continueTimes; i++)
 		{
-			CliProto.CS_DIANJIN_REQ cS_DIANJIN_REQ = new CliProto.CS_DIANJIN_REQ();
-			cS_DIANJIN_REQ.m_Type = 0;
-			SDNetGlobal.SendMessage(cS_DIANJIN_REQ);
+			CliProto.CS_DIANJIN_REQ req = new CliProto.CS_DIANJIN_REQ();
+			req.m_Type = 0;
+			SDNetGlobal.SendMessage(req);
 		}
 		this._minusOne.GetComponent<UIButton>().enabled = false;
 		this._plusOne.GetComponent<UIButton>().enabled = false;
@@ -463,13 +463,13 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 	private bool IsEnoughCash(int addedCount)
 	{
 		sdPlayerProperty sdPlayerProperty = (sdPlayerProperty)Singleton<sdGlobalDatabase>.Instance.mainChar.Property;
-		uint num = sdPlayerProperty.Cash + sdPlayerProperty.NonCash;
-		int num2 = 0;
+		uint balance = sdPlayerProperty.Cash + sdPlayerProperty.NonCash;
+		int totalCost = 0;
 		for (int i = this._usedTimes + 1; i <= this._usedTimes + addedCount; i++)
 		{
 			DianJinTemplate dianJinTemplate = sdConfDataMgr.Instance().m_dianJinDB[i] as DianJinTemplate;
-			num2 += dianJinTemplate.CostCash;
-			if (num2 > (long)((ulong)num))
+			totalCost += dianJinTemplate.CostCash;
+			if (totalCost > (long)((ulong)balance))
 			{
 				return false;
 			}
@@ -498,8 +498,8 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
 		this.m_goWndRoot.transform.localPosition = new Vector3(0f, 0f, -700f);
 		this._closeBtn = this.m_goWndRoot.transform.FindChild("Frame/btn_Close").GetComponent<UIButton>();
 		UIEventListener.Get(this._closeBtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnCloseBtn);
-		GameObject gameObject = this.m_goWndRoot.transform.FindChild("bg_grey").gameObject;
-		UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnCloseBtn);
+		GameObject bgGrey = this.m_goWndRoot.transform.FindChild("bg_grey").gameObject;
+		UIEventListener.Get(bgGrey).onClick = new UIEventListener.VoidDelegate(this.OnCloseBtn);
 		this._useBtn = this.m_goWndRoot.transform.FindChild("Frame/ButtonUse").gameObject;
 		this._useContinueBtn = this.m_goWndRoot.transform.FindChild("Frame/ButtonUseContinue").gameObject;
 		this._vipBtn = this.m_goWndRoot.transform.FindChild("Frame/ButtonVip").gameObject;
