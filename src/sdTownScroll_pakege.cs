@@ -80,14 +80,14 @@ public class sdTownScroll_pakege : MonoBehaviour
 			return;
 		}
 		GameObject townUI = Singleton<sdUICharacter>.Instance.GetTownUI();
-		WWWPopup_Json wWWPopup_Json = UIPopupWWWSingleton<UIPopupWWWManager>.Instance.Get_PopupJson();
-		if (wWWPopup_Json == null || null == m_Banner)
+		WWWPopup_Json popupJson = UIPopupWWWSingleton<UIPopupWWWManager>.Instance.Get_PopupJson();
+		if (popupJson == null || null == m_Banner)
 		{
 			base.gameObject.SetActive(value: false);
 			return;
 		}
 		m_Panel = GetComponent<UIPanel>();
-		Init_Pakage(wWWPopup_Json);
+		Init_Pakage(popupJson);
 		// Reposition runs after all banners are added so the grid lays them out before the width
 		// and start position are read.
 		m_Grid.Reposition();
@@ -98,7 +98,7 @@ public class sdTownScroll_pakege : MonoBehaviour
 		m_vOffest = new Vector3(m_fOffest, 0f, 0f);
 		m_ScrollView.onDragStarted += new UIScrollView.OnDragNotification(DragStart);
 		m_ScrollView.onDragFinished += new UIScrollView.OnDragNotification(DragFinish);
-		float num = (float)Application.targetFrameRate;
+		float targetFrameRate = (float)Application.targetFrameRate;
 		// Clip offset speed is width / move time, e.g. 600 px over 1 s gives 600 px/s. The
 		// position speed divides by move time a second time, so it matches only when m_fMoveTime
 		// is 1.
@@ -159,17 +159,17 @@ public class sdTownScroll_pakege : MonoBehaviour
 
 	private WWWPopup_Json GetTownBannerJson(WWWPopup_Json Popup_Json)
 	{
-		WWWPopup_Json wWWPopup_Json = new WWWPopup_Json();
-		wWWPopup_Json.list = new List<WWWPopup>();
+		WWWPopup_Json townBannerJson = new WWWPopup_Json();
+		townBannerJson.list = new List<WWWPopup>();
 		for (int i = 0; i < Popup_Json.list.Count; i++)
 		{
 			// Only popups with showPeriod 20 are town banners.
 			if (Popup_Json.list[i].showPeriod == 20)
 			{
-				wWWPopup_Json.list.Add(Popup_Json.list[i]);
+				townBannerJson.list.Add(Popup_Json.list[i]);
 			}
 		}
-		return wWWPopup_Json;
+		return townBannerJson;
 	}
 
 	private void Init_Pakage(WWWPopup_Json Popup_Json)
@@ -185,44 +185,44 @@ public class sdTownScroll_pakege : MonoBehaviour
 		int count = townBannerJson.list.Count;
 		for (int i = 0; i < count; i++)
 		{
-			WWWPopup wWWPopup = townBannerJson.list[i];
-			Texture2D texture = UIPopupWWWSingleton<UIPopupWWWManager>.Instance.GetTexture(wWWPopup.bgtexturename);
+			WWWPopup popup = townBannerJson.list[i];
+			Texture2D texture = UIPopupWWWSingleton<UIPopupWWWManager>.Instance.GetTexture(popup.bgtexturename);
 			// Banners whose texture is not downloaded are skipped, so m_iIdx can jump while list
 			// positions stay contiguous.
 			if (null == texture)
 			{
-				if (townBannerJson != null && wWWPopup != null)
+				if (townBannerJson != null && popup != null)
 				{
-					Debug.LogWarning($"townScroll pakage - bgtexturename is wrong({wWWPopup.bgtexturename})");
+					Debug.LogWarning($"townScroll pakage - bgtexturename is wrong({popup.bgtexturename})");
 				}
 				continue;
 			}
-			if (townBannerJson != null && wWWPopup != null)
+			if (townBannerJson != null && popup != null)
 			{
-				Debug.Log("townScroll pakage : " + wWWPopup.bgtexturename);
+				Debug.Log("townScroll pakage : " + popup.bgtexturename);
 			}
-			GameObject gameObject = Object.Instantiate(m_Banner) as GameObject;
-			gameObject.name = i.ToString();
-			gameObject.transform.parent = m_Grid.transform;
-			gameObject.transform.localScale = m_Banner.transform.localScale;
-			gameObject.transform.localPosition = Vector3.zero;
-			UITexture component = gameObject.GetComponent<UITexture>();
-			string text = wWWPopup.PanelType.ToString();
-			gameObject.transform.FindChild("keep_text").gameObject.GetComponent<UILabel>().text = text;
+			GameObject banner = Object.Instantiate(m_Banner) as GameObject;
+			banner.name = i.ToString();
+			banner.transform.parent = m_Grid.transform;
+			banner.transform.localScale = m_Banner.transform.localScale;
+			banner.transform.localPosition = Vector3.zero;
+			UITexture component = banner.GetComponent<UITexture>();
+			string panelTypeText = popup.PanelType.ToString();
+			banner.transform.FindChild("keep_text").gameObject.GetComponent<UILabel>().text = panelTypeText;
 			UIPopupWWWSingleton<UIPopupWWWManager>.Instance.SetTexture2DToUITexture(component, texture, false);
 			// Only the first banner starts visible; the others are enabled on demand by
 			// ActiveNextBanner.
 			if (m_bannerList.Count == 0)
 			{
-				gameObject.SetActive(value: true);
+				banner.SetActive(value: true);
 			}
 			else
 			{
-				gameObject.SetActive(value: false);
+				banner.SetActive(value: false);
 			}
-			m_Grid.AddChild(gameObject.transform);
-			gameObject.GetComponent<sdTown_pakege>().m_iIdx = i;
-			m_bannerList.Add(gameObject.GetComponent<sdTown_pakege>());
+			m_Grid.AddChild(banner.transform);
+			banner.GetComponent<sdTown_pakege>().m_iIdx = i;
+			m_bannerList.Add(banner.GetComponent<sdTown_pakege>());
 		}
 	}
 
@@ -237,24 +237,24 @@ public class sdTownScroll_pakege : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject;
-		Vector3 vector = Vector3.one;
-		vector = m_radioSprite.transform.localPosition;
+		GameObject radioBtn;
+		Vector3 templatePos = Vector3.one;
+		templatePos = m_radioSprite.transform.localPosition;
 		m_radioSprite.gameObject.SetActive(value: false);
-		float num = m_radioSprite.GetComponent<UISprite>().width + 10f;
+		float spacing = m_radioSprite.GetComponent<UISprite>().width + 10f;
 		// Dots are centred on the template: the first sits (count-1)/2 spacings to the right, and
 		// each later dot one spacing further left. With 3 dots at 20 px width, spacing is 30,
 		// giving +30, 0, -30.
-		float num2 = (float)(count - 1) / 2f;
-		Vector3 vector2 = new Vector3(vector.x + num2 * num, vector.y, vector.z);
+		float firstDotSpacings = (float)(count - 1) / 2f;
+		Vector3 firstDotPos = new Vector3(templatePos.x + firstDotSpacings * spacing, templatePos.y, templatePos.z);
 		for (int i = 0; i < count; i++)
 		{
-			gameObject = (Object.Instantiate(m_radioSprite.gameObject) as GameObject);
-			gameObject.transform.parent = m_radioSprite.transform.parent;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.transform.localPosition = new Vector3(vector2.x - (float)i * num, vector2.y, vector2.z);
-			gameObject.SetActive(value: true);
-			m_radioBtnList.Add(gameObject.GetComponent<UISprite>());
+			radioBtn = (Object.Instantiate(m_radioSprite.gameObject) as GameObject);
+			radioBtn.transform.parent = m_radioSprite.transform.parent;
+			radioBtn.transform.localScale = Vector3.one;
+			radioBtn.transform.localPosition = new Vector3(firstDotPos.x - (float)i * spacing, firstDotPos.y, firstDotPos.z);
+			radioBtn.SetActive(value: true);
+			m_radioBtnList.Add(radioBtn.GetComponent<UISprite>());
 		}
 		Update_RadioBtn(0);
 	}
@@ -291,15 +291,15 @@ public class sdTownScroll_pakege : MonoBehaviour
 
 	private int GetActiveChild()
 	{
-		int num = 0;
+		int activeCount = 0;
 		for (int i = 0; i < m_ChildList.Count; i++)
 		{
 			if (m_ChildList[i].gameObject.activeSelf)
 			{
-				num++;
+				activeCount++;
 			}
 		}
-		return num;
+		return activeCount;
 	}
 
 	private void ActiveNextBanner()
@@ -355,17 +355,17 @@ public class sdTownScroll_pakege : MonoBehaviour
 
 	private void SetCurrentBanner()
 	{
-		float num = float.MaxValue;
-		float num2 = default(float);
+		float minDistance = float.MaxValue;
+		float distance = default(float);
 		for (int i = 0; i < m_bannerList.Count; i++)
 		{
 			// The current banner is the active one whose x is closest to the clip offset. All
 			// others are hidden and parked one width to the right, and the matching dot is lit by
 			// list position.
-			num2 = Mathf.Abs(m_vCurOffset.x - m_bannerList[i].transform.localPosition.x);
-			if (num2 < num && m_bannerList[i].gameObject.activeSelf)
+			distance = Mathf.Abs(m_vCurOffset.x - m_bannerList[i].transform.localPosition.x);
+			if (distance < minDistance && m_bannerList[i].gameObject.activeSelf)
 			{
-				num = num2;
+				minDistance = distance;
 				m_curBanner = m_bannerList[i];
 			}
 		}
