@@ -67,26 +67,26 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr>
             return;
         }
         sdHashtable sdHashtable = table[scommonItemInfo.m_UID] as sdHashtable;
-        int num = (int)sdHashtable["RefreshBuyLimit"];
+        int refreshBuyLimit = (int)sdHashtable["RefreshBuyLimit"];
         // A RefreshBuyLimit of 0 means unlimited. Otherwise buying is allowed only while fewer
         // than the limit have been bought.
-        if (num == 0 || num > scommonItemInfo.m_Bought)
+        if (refreshBuyLimit == 0 || refreshBuyLimit > scommonItemInfo.m_Bought)
         {
-            int num2 = (int)sdHashtable["CostType"];
-            int num3 = (int)sdHashtable["CostNum"];
+            int costType = (int)sdHashtable["CostType"];
+            int costNum = (int)sdHashtable["CostNum"];
             // Cost type 1 is cash and 2 is money. Any other type skips the balance check and buys
             // directly.
-            switch (num2)
+            switch (costType)
             {
                 case 1:
-                    if (!Singleton<sdUICharacter>.Instance.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_CASH, (uint)num3))
+                    if (!Singleton<sdUICharacter>.Instance.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_CASH, (uint)costNum))
                     {
                         Singleton<sdUICharacter>.Instance.ShowReChargeOkCanel();
                         return;
                     }
                     break;
                 case 2:
-                    if (!Singleton<sdUICharacter>.Instance.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_MONEY, (uint)num3))
+                    if (!Singleton<sdUICharacter>.Instance.CheckMoney(HeaderProto.EMoneyType.MONEYTYPE_MONEY, (uint)costNum))
                     {
                         Singleton<sdUICharacter>.Instance.ShowOkMsg(EyeLocale.GetLocalText("5602"), null, false);
                         return;
@@ -98,11 +98,11 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr>
             this.mysteryShopType = iShopType;
             this.mysteryUID = scommonItemInfo.m_UID;
             this.mysteryPos = scommonItemInfo.m_Pos;
-            if (num2 == 1)
+            if (costType == 1)
             {
                 // Cash purchases go through a confirm dialog first; money purchases send the
                 // request at once.
-                Singleton<sdMallManager>.Instance.ShowBuyWithCash(num3, new global::BuyWithCash.OnConfirm(this.ClickBuyItem), true);
+                Singleton<sdMallManager>.Instance.ShowBuyWithCash(costNum, new global::BuyWithCash.OnConfirm(this.ClickBuyItem), true);
             }
             else
             {
@@ -147,16 +147,16 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr>
         if (table.ContainsKey(shopType))
         {
             sdHashtable sdHashtable = table[shopType] as sdHashtable;
-            string text = sdHashtable["RefreshCost"].ToString();
-            string[] array = text.Split(new char[]
+            string refreshCostStr = sdHashtable["RefreshCost"].ToString();
+            string[] array = refreshCostStr.Split(new char[]
             {
                 '|'
             });
             string[] array2 = array;
             for (int i = 0; i < array2.Length; i++)
             {
-                string text2 = array2[i];
-                string[] array3 = text2.Split(new char[]
+                string piece = array2[i];
+                string[] array3 = piece.Split(new char[]
                 {
                     ':'
                 });
@@ -193,16 +193,16 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr>
         if (table.ContainsKey(shopType))
         {
             sdHashtable sdHashtable = table[shopType] as sdHashtable;
-            string text = sdHashtable["RefreshCost"].ToString();
-            string[] array = text.Split(new char[]
+            string refreshCostStr = sdHashtable["RefreshCost"].ToString();
+            string[] array = refreshCostStr.Split(new char[]
             {
                 '|'
             });
             string[] array2 = array;
             for (int i = 0; i < array2.Length; i++)
             {
-                string text2 = array2[i];
-                string[] array3 = text2.Split(new char[]
+                string piece = array2[i];
+                string[] array3 = piece.Split(new char[]
                 {
                     ':'
                 });
@@ -227,7 +227,7 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr>
     }
     public string GetRefreshCost(int shopType, int time, int costtype)
     {
-        string text = string.Empty;
+        string refreshCostText = string.Empty;
         int moneyOfRefreshing = this.GetMoneyOfRefreshing(shopType, time);
         string arg = string.Empty;
         // Cost type 2 uses text 5405 and 1 uses 5404. Any other type formats with an empty
@@ -241,8 +241,8 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr>
                 arg = EyeLocale.GetLocalText("5404");
                 break;
         }
-        text = string.Format(EyeLocale.GetLocalText("5539"), moneyOfRefreshing, arg);
-        return text;
+        refreshCostText = string.Format(EyeLocale.GetLocalText("5539"), moneyOfRefreshing, arg);
+        return refreshCostText;
     }
     /// <summary>
     /// After this, RequestMysteryShop will ask the server again.
