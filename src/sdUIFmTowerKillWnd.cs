@@ -54,14 +54,14 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 		{
 			if (!(current == null))
 			{
-				GameObject gameObject = current.transform.FindChild("avatar").FindChild("Sprite_avatar").gameObject;
-				if (!(gameObject == null))
+				GameObject spriteAvatar = current.transform.FindChild("avatar").FindChild("Sprite_avatar").gameObject;
+				if (!(spriteAvatar == null))
 				{
 					// Children are removed in reverse order because DestroyImmediate removes them
 					// from the parent at once, which shifts the indices.
-					for (int i = gameObject.transform.childCount - 1; i >= 0; i--)
+					for (int i = spriteAvatar.transform.childCount - 1; i >= 0; i--)
 					{
-						Transform child = gameObject.transform.GetChild(i);
+						Transform child = spriteAvatar.transform.GetChild(i);
 						if (!(child == null))
 						{
 							UnityEngine.Object.DestroyImmediate(child.gameObject);
@@ -105,32 +105,32 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 	{
 		sdGameLevel.instance.isChangeUIShaderDir = true;
 		int count = Singleton<sdFmTowerManager>.Instance.m_CurBattleRoles.Count;
-		int num = 0;
+		int slot = 0;
 		// Only the first min(3, role count) slots are filled. The rest stay hidden.
-		while (num < sdUIFmTowerKillWnd.Max_Killer && num < count)
+		while (slot < sdUIFmTowerKillWnd.Max_Killer && slot < count)
 		{
-			GameObject killerObjByIndex = this.GetKillerObjByIndex(num);
+			GameObject killerObjByIndex = this.GetKillerObjByIndex(slot);
 			if (!(killerObjByIndex == null))
 			{
-				GameObject gameObject = killerObjByIndex.transform.FindChild("avatar").FindChild("Sprite_avatar").gameObject;
+				GameObject spriteAvatar = killerObjByIndex.transform.FindChild("avatar").FindChild("Sprite_avatar").gameObject;
 				// The avatar is hidden until ShowAvatarVisible runs when all of its parts have
 				// loaded, so a half-built model is never seen.
-				gameObject.SetActive(false);
-				ulong roleDBID = Singleton<sdFmTowerManager>.Instance.m_CurBattleRoles[num].m_RoleDBID;
+				spriteAvatar.SetActive(false);
+				ulong roleDBID = Singleton<sdFmTowerManager>.Instance.m_CurBattleRoles[slot].m_RoleDBID;
 				// Both all-ones and zero are treated as having no role, and the slot is skipped.
 				if (roleDBID != 18446744073709551615uL && roleDBID != 0uL)
 				{
 					HeaderProto.SRoleRsServerInfo fmTowerKillerData = Singleton<sdFmTowerManager>.Instance.GetFmTowerKillerData(roleDBID);
 					if (fmTowerKillerData != null)
 					{
-						gameObject.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
-						sdFriAvatar sdFriAvatar = gameObject.GetComponent<sdFriAvatar>();
+						spriteAvatar.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+						sdFriAvatar sdFriAvatar = spriteAvatar.GetComponent<sdFriAvatar>();
 						if (sdFriAvatar == null)
 						{
-							sdFriAvatar = gameObject.AddComponent<sdFriAvatar>();
+							sdFriAvatar = spriteAvatar.AddComponent<sdFriAvatar>();
 						}
 						sdFriAvatar.Clear();
-						sdFriAvatar.m_Index = num;
+						sdFriAvatar.m_Index = slot;
 						// The handler is unsubscribed again in ShowAvatarVisible, so it fires once
 						// for each load.
 						sdFriAvatar.NotifyOnAllLoadFinished += new OnAllLoadFinishedEvent(this.ShowAvatarVisible);
@@ -143,12 +143,12 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 						}
 						sdFriAvatar.updateAvatar(array, (uint)array.Length);
 						sdFriAvatar.RequestEnd();
-						killerObjByIndex.transform.FindChild("btnKill").gameObject.GetComponent<sdUIFmTowerBtnClick>().m_CurBattleType = num;
+						killerObjByIndex.transform.FindChild("btnKill").gameObject.GetComponent<sdUIFmTowerBtnClick>().m_CurBattleType = slot;
 						killerObjByIndex.transform.FindChild("btnKill").FindChild("Background").gameObject.GetComponent<UISprite>().spriteName = "btn_2";
 						killerObjByIndex.transform.FindChild("card").gameObject.SetActive(false);
 						// Once a kill has been made, only the slot that was fought keeps its
 						// avatar. The other slots show the card and the disabled button sprite.
-						if (Singleton<sdFmTowerManager>.Instance.m_CurKillCount > 0 && Singleton<sdFmTowerManager>.Instance.m_CurBattleType != num)
+						if (Singleton<sdFmTowerManager>.Instance.m_CurKillCount > 0 && Singleton<sdFmTowerManager>.Instance.m_CurBattleType != slot)
 						{
 							sdFriAvatar.Clear();
 							killerObjByIndex.transform.FindChild("card").gameObject.SetActive(true);
@@ -159,29 +159,29 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 						// trimmed.
 						if (baseInfo.mDBID == Singleton<sdGlobalDatabase>.Instance.mainChar.GetProperty().DBID)
 						{
-							killerObjByIndex.transform.FindChild("label_name").gameObject.GetComponent<UILabel>().text = Singleton<sdFmTowerManager>.Instance.m_CurBattleRoles[num].m_RoleName + " Lv." + fmTowerKillerData.m_BaseInfo.m_Level.ToString();
+							killerObjByIndex.transform.FindChild("label_name").gameObject.GetComponent<UILabel>().text = Singleton<sdFmTowerManager>.Instance.m_CurBattleRoles[slot].m_RoleName + " Lv." + fmTowerKillerData.m_BaseInfo.m_Level.ToString();
 						}
 						else
 						{
 							killerObjByIndex.transform.FindChild("label_name").gameObject.GetComponent<UILabel>().text = Encoding.UTF8.GetString(fmTowerKillerData.m_BaseInfo.m_Name).Trim(new char[1]) + " Lv." + fmTowerKillerData.m_BaseInfo.m_Level.ToString();
 						}
 						// Power is base attack plus the total attack of every battle pet.
-						int num2 = (int)fmTowerKillerData.m_BaseInfo.m_Attack;
+						int power = (int)fmTowerKillerData.m_BaseInfo.m_Attack;
 						for (int j = 0; j < (int)fmTowerKillerData.m_BattlePets.m_PetCnt; j++)
 						{
-							num2 += fmTowerKillerData.m_BattlePets.m_Pets[j].m_TotalAttack;
+							power += fmTowerKillerData.m_BattlePets.m_Pets[j].m_TotalAttack;
 						}
 						ulong dBID = Singleton<sdGlobalDatabase>.Instance.mainChar.GetBaseProperty().DBID;
 						string key = string.Empty;
-						if (num == 0)
+						if (slot == 0)
 						{
 							key = "TowerBattle1";
 						}
-						else if (num == 1)
+						else if (slot == 1)
 						{
 							key = "TowerBattle2";
 						}
-						else if (num == 2)
+						else if (slot == 2)
 						{
 							key = "TowerBattle3";
 						}
@@ -192,14 +192,14 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 							string fmTowerValueByStringKey = sdConfDataMgr.Instance().GetFmTowerValueByStringKey(Singleton<sdFmTowerManager>.Instance.m_CurTowerID, key + ".AtkMax");
 							if (fmTowerValueByStringKey != string.Empty)
 							{
-								int num3 = int.Parse(fmTowerValueByStringKey);
-								float num4 = (float)num3 / 10000f;
-								float num5 = (float)num2;
-								num5 = num4 * num5;
-								num2 = (int)num5;
+								int atkMax = int.Parse(fmTowerValueByStringKey);
+								float atkScale = (float)atkMax / 10000f;
+								float scaledPower = (float)power;
+								scaledPower = atkScale * scaledPower;
+								power = (int)scaledPower;
 							}
 						}
-						killerObjByIndex.transform.FindChild("zl").gameObject.GetComponent<sdUISpellZlPnl>().SetNumber(num2);
+						killerObjByIndex.transform.FindChild("zl").gameObject.GetComponent<sdUISpellZlPnl>().SetNumber(power);
 						// int.Parse throws if the MFMoney or Stars config value is empty or not a
 						// number.
 						killerObjByIndex.transform.FindChild("label_Hint").FindChild("label_point").gameObject.GetComponent<UILabel>().text = "x" + int.Parse(sdConfDataMgr.Instance().GetFmTowerValueByStringKey(Singleton<sdFmTowerManager>.Instance.m_CurTowerID, key + ".MFMoney"));
@@ -208,20 +208,20 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 					}
 				}
 			}
-			num++;
+			slot++;
 		}
 		if (this.m_myScore)
 		{
 			// The player's own score is the config score plus the total attack of up to two active
 			// pets. An all-ones id means the pet slot is empty.
-			int num6 = sdConfDataMgr.Instance().PlayerScore();
+			int score = sdConfDataMgr.Instance().PlayerScore();
 			ulong using_dbid = Singleton<sdNewPetMgr>.Instance.Get_using_dbid(0);
 			if (using_dbid != 18446744073709551615uL)
 			{
 				sdPetProperty petInfo = Singleton<sdNewPetMgr>.Instance.GetPetInfo(using_dbid);
 				if (petInfo != null)
 				{
-					num6 += petInfo.TotalAttack;
+					score += petInfo.TotalAttack;
 				}
 			}
 			using_dbid = Singleton<sdNewPetMgr>.Instance.Get_using_dbid(1);
@@ -230,10 +230,10 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 				sdPetProperty petInfo2 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(using_dbid);
 				if (petInfo2 != null)
 				{
-					num6 += petInfo2.TotalAttack;
+					score += petInfo2.TotalAttack;
 				}
 			}
-			this.m_myScore.GetComponent<UILabel>().text = EyeLocale.GetLocalText("5420") + num6.ToString();
+			this.m_myScore.GetComponent<UILabel>().text = EyeLocale.GetLocalText("5420") + score.ToString();
 		}
 	}
 
@@ -250,9 +250,9 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 			GameObject killerObjByIndex = this.GetKillerObjByIndex(index);
 			if (!(killerObjByIndex == null))
 			{
-				GameObject gameObject = killerObjByIndex.transform.FindChild("avatar").FindChild("Sprite_avatar").gameObject;
-				gameObject.SetActive(true);
-				sdFriAvatar sdFriAvatar = gameObject.GetComponent<sdFriAvatar>();
+				GameObject spriteAvatar = killerObjByIndex.transform.FindChild("avatar").FindChild("Sprite_avatar").gameObject;
+				spriteAvatar.SetActive(true);
+				sdFriAvatar sdFriAvatar = spriteAvatar.GetComponent<sdFriAvatar>();
 				if (sdFriAvatar != null)
 				{
 					sdFriAvatar.NotifyOnAllLoadFinished -= new OnAllLoadFinishedEvent(this.ShowAvatarVisible);
