@@ -100,8 +100,8 @@ public class sdNetChar : sdGameActor_Impl
 		// Row 103 of the passiveaction table maps the job number, as a string, to the combat run
 		// clip. A missing row or job key fails here or yields null.
 		sdHashtable table = sdConfDataMgr.Instance().GetTable("passiveaction");
-		sdHashtable sdHashtable2 = table[103] as sdHashtable;
-		return sdHashtable2[mJob.ToString()] as string;
+		sdHashtable runRow = table[103] as sdHashtable;
+		return runRow[mJob.ToString()] as string;
 	}
 
 	private string GetMainCityRun(int job)
@@ -129,8 +129,8 @@ public class sdNetChar : sdGameActor_Impl
 		// Row 101 of passiveaction holds the combat idle clip per job, keyed the same way as the
 		// run row.
 		sdHashtable table = sdConfDataMgr.Instance().GetTable("passiveaction");
-		sdHashtable sdHashtable2 = table[101] as sdHashtable;
-		return sdHashtable2[mJob.ToString()] as string;
+		sdHashtable idleRow = table[101] as sdHashtable;
+		return idleRow[mJob.ToString()] as string;
 	}
 
 	private string GetMainCityIdle(int job)
@@ -394,8 +394,8 @@ public class sdNetChar : sdGameActor_Impl
 	private void OnNetSyncSummonBorn(ResLoadParams param)
 	{
 		// userdata3 must hold the summon template id as a boxed int, or the cast throws.
-		sdSummonAction sdSummonAction2 = sdConfDataMgr.Instance().m_BaseSummon[(int)param.userdata3] as sdSummonAction;
-		string path = sdSummonAction2.SummonEffect;
+		sdSummonAction summonAction = sdConfDataMgr.Instance().m_BaseSummon[(int)param.userdata3] as sdSummonAction;
+		string path = summonAction.SummonEffect;
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(path, OnLoadSummon, param);
 	}
 
@@ -619,10 +619,10 @@ public class sdNetChar : sdGameActor_Impl
 	{
 		if (summonTable.ContainsKey(uniqueID))
 		{
-			GameObject gameObject = summonTable[uniqueID] as GameObject;
-			if (gameObject != null)
+			GameObject summonObject = summonTable[uniqueID] as GameObject;
+			if (summonObject != null)
 			{
-				sdSkillSummon component = gameObject.GetComponent<sdSkillSummon>();
+				sdSkillSummon component = summonObject.GetComponent<sdSkillSummon>();
 				if (component != null)
 				{
 					component.End(SummonEndType.Hit, null);
@@ -648,8 +648,8 @@ public class sdNetChar : sdGameActor_Impl
 	{
 		// The buff is not applied here. The caster is told to apply it, and a caster that is not
 		// an sdGameActor throws.
-		sdGameActor sdGameActor2 = (sdGameActor)casterActor;
-		sdGameActor2.OnAction(ActionType.AddBuff_CastActor, new object[] { this, templateId, life });
+		sdGameActor caster = (sdGameActor)casterActor;
+		caster.OnAction(ActionType.AddBuff_CastActor, new object[] { this, templateId, life });
 		return true;
 	}
 
@@ -657,9 +657,9 @@ public class sdNetChar : sdGameActor_Impl
 	{
 		if (buffEffect.ContainsKey(id))
 		{
-			GameObject gameObject = buffEffect[id] as GameObject;
-			string text = (string)buffEffectName[id];
-			Singleton<EffectPool>.Instance.UnloadResource(text, gameObject);
+			GameObject effectObject = buffEffect[id] as GameObject;
+			string effectName = (string)buffEffectName[id];
+			Singleton<EffectPool>.Instance.UnloadResource(effectName, effectObject);
 			buffEffect.Remove(id);
 			buffEffectName.Remove(id);
 		}
@@ -707,47 +707,47 @@ public class sdNetChar : sdGameActor_Impl
 			}
 			return;
 		}
-		GameObject gameObject = null;
+		GameObject effectObject = null;
 		if (param._reqIndex == 4294967295u)
 		{
-			gameObject = (GameObject)obj;
+			effectObject = (GameObject)obj;
 		}
 		else
 		{
-			gameObject = (UnityEngine.Object.Instantiate(obj) as GameObject);
+			effectObject = (UnityEngine.Object.Instantiate(obj) as GameObject);
 		}
-		if (gameObject != null)
+		if (effectObject != null)
 		{
-			bool flag = (bool)param.userdata2;
+			bool bRotate = (bool)param.userdata2;
 			// Without rotation the effect stays unparented and follows the node through
 			// sdAdjustPosition, so it keeps world orientation. With rotation it is parented and
 			// inherits the node's turns.
-			if (!flag)
+			if (!bRotate)
 			{
-				gameObject.transform.parent = null;
-				gameObject.transform.localPosition = Vector3.zero;
-				gameObject.transform.localRotation = Quaternion.identity;
-				sdAdjustPosition sdAdjustPosition2 = gameObject.GetComponent<sdAdjustPosition>();
-				if (sdAdjustPosition2 == null)
+				effectObject.transform.parent = null;
+				effectObject.transform.localPosition = Vector3.zero;
+				effectObject.transform.localRotation = Quaternion.identity;
+				sdAdjustPosition adjustPosition = effectObject.GetComponent<sdAdjustPosition>();
+				if (adjustPosition == null)
 				{
-					sdAdjustPosition2 = gameObject.AddComponent<sdAdjustPosition>();
+					adjustPosition = effectObject.AddComponent<sdAdjustPosition>();
 				}
-				sdAdjustPosition2.parent = (Transform)param.userdata0;
-				sdAdjustPosition2.posOffset = param.pos;
+				adjustPosition.parent = (Transform)param.userdata0;
+				adjustPosition.posOffset = param.pos;
 			}
 			else
 			{
-				gameObject.transform.parent = (Transform)param.userdata0;
-				gameObject.transform.localPosition = param.pos;
-				gameObject.transform.localRotation = param.rot;
-				gameObject.transform.localScale = param.scale;
+				effectObject.transform.parent = (Transform)param.userdata0;
+				effectObject.transform.localPosition = param.pos;
+				effectObject.transform.localRotation = param.rot;
+				effectObject.transform.localScale = param.scale;
 			}
-			int num = (int)param.userdata3;
+			int buffId = (int)param.userdata3;
 			// Any existing effect for the same buff id is released first, so one buff never keeps
 			// two effects.
-			RemoveBuff(num);
-			buffEffect[num] = gameObject;
-			buffEffectName[num] = param._name;
+			RemoveBuff(buffId);
+			buffEffect[buffId] = effectObject;
+			buffEffectName[buffId] = param._name;
 		}
 	}
 
@@ -810,26 +810,26 @@ public class sdNetChar : sdGameActor_Impl
 		{
 			return;
 		}
-		GameObject gameObject = null;
+		GameObject effectObject = null;
 		Transform parent = base.gameObject.transform;
-		gameObject = (UnityEngine.Object.Instantiate(obj) as GameObject);
-		if (gameObject != null)
+		effectObject = (UnityEngine.Object.Instantiate(obj) as GameObject);
+		if (effectObject != null)
 		{
-			gameObject.transform.parent = parent;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localRotation = Quaternion.identity;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.SetActive(true);
-			gameObject.name = "FeverEffect";
-			sdAutoDestory sdAutoDestory2 = gameObject.GetComponent<sdAutoDestory>();
-			if (sdAutoDestory2 == null)
+			effectObject.transform.parent = parent;
+			effectObject.transform.localPosition = Vector3.zero;
+			effectObject.transform.localRotation = Quaternion.identity;
+			effectObject.transform.localScale = Vector3.one;
+			effectObject.SetActive(true);
+			effectObject.name = "FeverEffect";
+			sdAutoDestory autoDestroy = effectObject.GetComponent<sdAutoDestory>();
+			if (autoDestroy == null)
 			{
-				sdAutoDestory2 = gameObject.AddComponent<sdAutoDestory>();
+				autoDestroy = effectObject.AddComponent<sdAutoDestory>();
 				// Only an effect that lacks sdAutoDestory gets a 10-second life; a prefab's own
 				// setting is kept.
-				sdAutoDestory2.Life = 10f;
+				autoDestroy.Life = 10f;
 			}
-			m_feverEffect = gameObject;
+			m_feverEffect = effectObject;
 		}
 	}
 
@@ -837,10 +837,10 @@ public class sdNetChar : sdGameActor_Impl
 	{
 		// Searches by the name set at load, so fever effects not tracked in m_feverEffect are
 		// removed too.
-		GameObject gameObject = EyeUtil.FindChild(base.gameObject, "FeverEffect");
-		if (gameObject != null)
+		GameObject feverEffect = EyeUtil.FindChild(base.gameObject, "FeverEffect");
+		if (feverEffect != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(feverEffect);
 		}
 	}
 
