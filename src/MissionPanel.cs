@@ -1089,7 +1089,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_SkillLevel:
                 {
-                    int num = 0;
+                    int passiveSkillCount = 0;
 
                     sdHashtable skillHashTable = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
                     // With no skill list the method returns false before exist is set, so the slot
@@ -1106,11 +1106,11 @@ public class MissionPanel : Singleton<MissionPanel>
                         // them are needed.
                         if (tmpSkillProperty.IsLearn == 1 && tmpSkillProperty.byIsPassive == 1 && tmpSkillProperty.byLevel >= para1)
                         {
-                            num++;
+                            passiveSkillCount++;
                         }
                     }
                     conditionCheckInfo.exist = true;
-                    if (num >= para0)
+                    if (passiveSkillCount >= para0)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para0.ToString() + "/" + para0.ToString() + ")";
@@ -1119,7 +1119,7 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         conditionCheckInfo.pass = false;
-                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num.ToString() + "/" + para0.ToString() + ")";
+                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + passiveSkillCount.ToString() + "/" + para0.ToString() + ")";
                         return false;
                     }
                 }
@@ -1175,7 +1175,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_Equip:
                 {
-                    int num = 0;
+                    int cardCount = 0;
                     
                     Hashtable userCard = Singleton<sdGameItemMgr>.Instance.GetAllItem((int)EquipCategory.EquipCategoryCard, -1);
                     foreach (DictionaryEntry de in userCard)
@@ -1215,11 +1215,11 @@ public class MissionPanel : Singleton<MissionPanel>
                         }
                         if (b0 && b1 && b2)
                         {
-                            num ++;
+                            cardCount ++;
                         }
                     }
                     conditionCheckInfo.exist = true;
-                    if (num >= para3)
+                    if (cardCount >= para3)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para3.ToString() + "/" + para3.ToString() + ")";
@@ -1228,13 +1228,13 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         conditionCheckInfo.pass = false;
-                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num.ToString() + "/" + para3.ToString() + ")";
+                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + cardCount.ToString() + "/" + para3.ToString() + ")";
                         return false;
                     }
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_Hole:
                 {
-                    int num = 0;
+                    int gemCount = 0;
 
                     Hashtable userCards = Singleton<sdGameItemMgr>.Instance.GetAllItem((int)EquipCategory.EquipCategoryCard, -1);
                     foreach (DictionaryEntry de in userCards)
@@ -1253,13 +1253,13 @@ public class MissionPanel : Singleton<MissionPanel>
                                 int level = gemProperty.Level;
                                 if (level >= para1)
                                 {
-                                    num++;
+                                    gemCount++;
                                 }
                             }
                         }
                     }
                     conditionCheckInfo.exist = true;
-                    if (num >= para0)
+                    if (gemCount >= para0)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para0.ToString() + "/" + para0.ToString() + ")";
@@ -1268,7 +1268,7 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         conditionCheckInfo.pass = false;
-                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num.ToString() + "/" + para0.ToString() + ")";
+                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + gemCount.ToString() + "/" + para0.ToString() + ")";
                         return false;
                     }
                 }
@@ -1290,7 +1290,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_GetPet:
                 {
-                    int num = 0;
+                    int petCount = 0;
                     Dictionary<ulong, sdPetProperty> petList = Singleton<sdNewPetMgr>.Instance.GetPetList();
                     foreach (KeyValuePair<ulong, sdPetProperty> kvp in petList)
                     {
@@ -1325,11 +1325,11 @@ public class MissionPanel : Singleton<MissionPanel>
                         }
                         if (b0 && b1 && b2)
                         {
-                            num ++;
+                            petCount ++;
                         }
                     }
                     conditionCheckInfo.exist = true;
-                    if (num >= para3)
+                    if (petCount >= para3)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para3.ToString() + "/" + para3.ToString() + ")";
@@ -1338,7 +1338,7 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         conditionCheckInfo.pass = false;
-                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num.ToString() + "/" + para3.ToString() + ")";
+                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + petCount.ToString() + "/" + para3.ToString() + ")";
                         return false;
                     }
                 }
@@ -1444,7 +1444,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_TotalSkillLevel:
                 {
-                    int num = 0;
+                    int totalSkillLevel = 0;
 
                     sdHashtable skillHashTable = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
                     
@@ -1456,11 +1456,11 @@ public class MissionPanel : Singleton<MissionPanel>
                         // levels 3, 4 and 5 give 12, measured against para0.
                         if (tmpSkillProperty.IsLearn == 1 && tmpSkillProperty.byIsPassive == 1)
                         {
-                            num += tmpSkillProperty.byLevel;
+                            totalSkillLevel += tmpSkillProperty.byLevel;
                         }
                     }
                     conditionCheckInfo.exist = true;
-                    if (num >= para0)
+                    if (totalSkillLevel >= para0)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para0.ToString() + "/" + para0.ToString() + ")";
@@ -1469,7 +1469,7 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         conditionCheckInfo.pass = false;
-                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num.ToString() + "/" + para0.ToString() + ")";
+                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + totalSkillLevel.ToString() + "/" + para0.ToString() + ")";
                         return false;
                     }
                 }
@@ -1532,7 +1532,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_HaveItem:
                 {
-                    int num = 0;
+                    int itemCount = 0;
 
                     Hashtable other = Singleton<sdGameItemMgr>.Instance.GetAllItem((int)EquipCategory.EquipCategoryOther, -1);
                     // The counts of every stack whose templateID equals para0 are added together.
@@ -1543,11 +1543,11 @@ public class MissionPanel : Singleton<MissionPanel>
                         //判断物品唯一索引
                         if (para0 == card.templateID)
                         {
-                            num += card.count;//物品数量
+                            itemCount += card.count;//物品数量
                         }
                     }
                     conditionCheckInfo.exist = true;
-                    if (num >= para1)
+                    if (itemCount >= para1)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para1.ToString() + "/" + para1.ToString() + ")";
@@ -1556,7 +1556,7 @@ public class MissionPanel : Singleton<MissionPanel>
                     else
                     {
                         conditionCheckInfo.pass = false;
-                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num.ToString() + "/" + para1.ToString() + ")";
+                        conditionCheckInfo.descText = desc + "[FFFFFF]  (" + itemCount.ToString() + "/" + para1.ToString() + ")";
                         return false;
                     }
                 }
@@ -1610,7 +1610,7 @@ public class MissionPanel : Singleton<MissionPanel>
                 }
             case (int)EMainTaskCondition.MTASK_CONDITION_TYPE_RuneUp:
                 {
-                    int num = 0;
+                    int runeCount = 0;
 
                     Hashtable userCard = Singleton<sdGameItemMgr>.Instance.GetAllSpellItem((int)EquipCategory.EquipCategoryCard, -1);//等于符石显示
                     foreach (DictionaryEntry de in userCard)
@@ -1646,17 +1646,17 @@ public class MissionPanel : Singleton<MissionPanel>
                         }
                         if (b0 && b1 && b2)
                         {
-                            num++;
+                            runeCount++;
                         }
                     }
                     // A positive local rune count replaces the server counter cd0. The condition
                     // passes if either value reaches para3.
-                    if (num > 0)
+                    if (runeCount > 0)
                     {
-                        cd0 = num;
+                        cd0 = runeCount;
                     }
                     conditionCheckInfo.exist = true;
-                    if (cd0 >= para3 || num >= para3)
+                    if (cd0 >= para3 || runeCount >= para3)
                     {
                         conditionCheckInfo.pass = true;
                         conditionCheckInfo.descText = desc + "[00FF00]  (" + para3.ToString() + "/" + para3.ToString() + ")";
