@@ -982,7 +982,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
         }
         //拥有满足品质、等级、强化等级的装备数量
         case 5: {
-            int num = 0;
+            int equipCount = 0;
             Hashtable equipList = Singleton<sdGameItemMgr>.Instance.GetAllItem(2, -1);
             foreach (DictionaryEntry item in equipList)
             {
@@ -1017,11 +1017,11 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     }
                 }
                 if (b0 == true && b1 == true && b2 == true) {
-                    num++;
+                    equipCount++;
                 }
             }
             conditionCheckInfo.exist = true;
-            if (num >= para3) {
+            if (equipCount >= para3) {
                 conditionCheckInfo.pass = true;
                 conditionCheckInfo.descText = desc + "[00FF00]" +
                                               "  (" + para3.ToString() +
@@ -1031,14 +1031,14 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             else {
                 conditionCheckInfo.pass = false;
                 conditionCheckInfo.descText = desc + "[FFFFFF]" +
-                                              "  (" + num.ToString() +
+                                              "  (" + equipCount.ToString() +
                                               "/" + para3.ToString() + ")";
                 return false;
             }
         }
         //装备上镶嵌的指定等级以上宝石数量
         case 6: {
-            int num = 0;
+            int gemCount = 0;
             Hashtable equipList = Singleton<sdGameItemMgr>.Instance.GetAllItem(2, -1);
             foreach (DictionaryEntry item in equipList)
             {
@@ -1051,13 +1051,13 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     if (null != itemPro) {
                         int level = itemPro.Level;
                         if (level >= para1) {
-                            num++;
+                            gemCount++;
                         }
                     }
                 }
             }
             conditionCheckInfo.exist = true;
-            if (num >= para0) {
+            if (gemCount >= para0) {
                 conditionCheckInfo.pass = true;
                 conditionCheckInfo.descText = desc + "[00FF00]" +
                                               "  (" + para0.ToString() +
@@ -1067,7 +1067,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             else {
                 conditionCheckInfo.pass = false;
                 conditionCheckInfo.descText = desc + "[FFFFFF]" +
-                                              "  (" + num.ToString() +
+                                              "  (" + gemCount.ToString() +
                                               "/" + para0.ToString() + ")";
                 return false;
             }
@@ -1091,7 +1091,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
         }
         //满足条件的宠物数量
         case 8: {
-            int num = 0;
+            int petCount = 0;
             Dictionary<ulong, sdPetProperty> petList = Singleton<sdNewPetMgr>.Instance.GetPetList();
             foreach (KeyValuePair<ulong, sdPetProperty> item in petList)
             {
@@ -1124,11 +1124,11 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     }
                 }
                 if (b0 == true && b1 == true && b2 == true) {
-                    num++;
+                    petCount++;
                 }
             }
             conditionCheckInfo.exist = true;
-            if (num >= para3) {
+            if (petCount >= para3) {
                 conditionCheckInfo.pass = true;
                 conditionCheckInfo.descText = desc + "[00FF00]" +
                                               "  (" + para3.ToString() +
@@ -1138,7 +1138,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             else {
                 conditionCheckInfo.pass = false;
                 conditionCheckInfo.descText = desc + "[FFFFFF]" +
-                                              "  (" + num.ToString() +
+                                              "  (" + petCount.ToString() +
                                               "/" + para3.ToString() + ")";
                 return false;
             }
@@ -1146,8 +1146,8 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
         //好友数量
         case 9: {
             conditionCheckInfo.exist = true;
-            int num = Singleton<sdFriendMgr>.Instance.GetFriendNum();
-            if (num >= para0) {
+            int friendNum = Singleton<sdFriendMgr>.Instance.GetFriendNum();
+            if (friendNum >= para0) {
                 conditionCheckInfo.pass = true;
                 conditionCheckInfo.descText = desc + "[00FF00]" +
                                               "  (" + para0.ToString() +
@@ -1157,7 +1157,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             else {
                 conditionCheckInfo.pass = false;
                 conditionCheckInfo.descText = desc + "[FFFFFF]" +
-                                              "  (" + num.ToString() +
+                                              "  (" + friendNum.ToString() +
                                               "/" + para0.ToString() + ")";
                 return false;
             }
@@ -1240,18 +1240,18 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
         }
         //已学被动技能的等级总和
         case 15: {
-            int num = 0;
+            int totalSkillLevel = 0;
             sdHashtable skillList = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
             int size = skillList.Count;
             for (int i = 0; i < size; i++) {
                 sdSkillProperty skill = skillList.ValueByIndex(i) as sdSkillProperty;
                 if (skill.IsLearn == 1 && skill.byIsPassive == 1) {
                     // Sums the levels of learned passive skills, e.g. levels 3 and 5 give 8.
-                    num += skill.byLevel;
+                    totalSkillLevel += skill.byLevel;
                 }
             }
             conditionCheckInfo.exist = true;
-            if (num >= para0) {
+            if (totalSkillLevel >= para0) {
                 conditionCheckInfo.pass = true;
                 conditionCheckInfo.descText = desc + "[00FF00]" +
                                               "  (" + para0.ToString() +
@@ -1261,7 +1261,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             else {
                 conditionCheckInfo.pass = false;
                 conditionCheckInfo.descText = desc + "[FFFFFF]" +
-                                              "  (" + num.ToString() +
+                                              "  (" + totalSkillLevel.ToString() +
                                               "/" + para0.ToString() + ")";
                 return false;
             }
@@ -1369,18 +1369,18 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
         }
         //拥有N个指定物品
         case 30: {
-            int num = 0;
+            int itemCount = 0;
             Hashtable itemList = Singleton<sdGameItemMgr>.Instance.GetAllItem(1, -1);
             foreach (DictionaryEntry item in itemList)
             {
                 sdGameItem gameItem = item.Value as sdGameItem;
                 // Adds up stack counts for every bag entry of template para0.
                 if (para0 == gameItem.templateID) {
-                    num += gameItem.count;
+                    itemCount += gameItem.count;
                 }
             }
             conditionCheckInfo.exist = true;
-            if (num >= para1) {
+            if (itemCount >= para1) {
                 conditionCheckInfo.pass = true;
                 conditionCheckInfo.descText = desc + "[00FF00]" +
                                               "  (" + para1.ToString() +
@@ -1390,7 +1390,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
             else {
                 conditionCheckInfo.pass = false;
                 conditionCheckInfo.descText = desc + "[FFFFFF]" +
-                                              "  (" + num.ToString() +
+                                              "  (" + itemCount.ToString() +
                                               "/" + para1.ToString() + ")";
                 return false;
             }
@@ -1681,13 +1681,13 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     );
 
                 int itemID0 = mission.r0_ItemID;
-                int num0 = mission.r0_Count;
+                int count0 = mission.r0_Count;
 
                 int itemID1 = mission.r1_ItemID;
-                int num1 = mission.r1_Count;
+                int count1 = mission.r1_Count;
 
                 int itemID2 = mission.r2_ItemID;
-                int num2 = mission.r2_Count;
+                int count2 = mission.r2_Count;
 
                 // Unlike items 2 and 3, item 1 is never hidden when its id is 0; it keeps whatever
                 // state it had before.
@@ -1698,7 +1698,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/Item1Name").gameObject.SetActive(true);
 
                     sdItemProperty prop0 = sdConfDataMgr.Instance().GetItemById(itemID0);
-                    this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/$item1").GetComponent<sdItemIcon>().SetInfo((ulong)itemID0, num0);
+                    this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/$item1").GetComponent<sdItemIcon>().SetInfo((ulong)itemID0, count0);
                     Color c0 = sdConfDataMgr.Instance().GetItemQuilityColor(prop0.Quility);
                     this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/Item1Name").GetComponent<UILabel>().text =
                        "[" + sdConfDataMgr.Instance().GetColorHex(c0) + "]" + prop0.ShowName;
@@ -1709,7 +1709,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/Item2Name").gameObject.SetActive(true);
 
                     sdItemProperty prop1 = sdConfDataMgr.Instance().GetItemById(itemID1);
-                    this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/$item2").GetComponent<sdItemIcon>().SetInfo((ulong)itemID1, num1);
+                    this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/$item2").GetComponent<sdItemIcon>().SetInfo((ulong)itemID1, count1);
                     Color c1 = sdConfDataMgr.Instance().GetItemQuilityColor(prop1.Quility);
                     this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/Item2Name").GetComponent<UILabel>().text =
                         "[" + sdConfDataMgr.Instance().GetColorHex(c1) + "]" + prop1.ShowName;
@@ -1724,7 +1724,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                     this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/Item3Name").gameObject.SetActive(true);
 
                     sdItemProperty prop2 = sdConfDataMgr.Instance().GetItemById(itemID2);
-                    this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/$item3").GetComponent<sdItemIcon>().SetInfo((ulong)itemID2, num2);
+                    this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/$item3").GetComponent<sdItemIcon>().SetInfo((ulong)itemID2, count2);
                     Color c2 = sdConfDataMgr.Instance().GetItemQuilityColor(prop2.Quility);
                     this.m_goWndRoot.transform.FindChild("Mission/Content/Center/Reward/Iconframe/Item3Name").GetComponent<UILabel>().text =
                         "[" + sdConfDataMgr.Instance().GetColorHex(c2) + "]" + prop2.ShowName;
