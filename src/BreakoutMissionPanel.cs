@@ -879,11 +879,11 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
 
                     // Only the first movie entry decides which NPC is used.
                     string npcModel = movieData.movieList[0].npcModel;
-                    GameObject gameObject = GameObject.Find(npcModel);
+                    GameObject dialogueNpc = GameObject.Find(npcModel);
 
-                    if (gameObject != null)
+                    if (dialogueNpc != null)
                     {
-                        Vector3 npcPos = gameObject.transform.position;
+                        Vector3 npcPos = dialogueNpc.transform.position;
                         sdHashtable npcpositionTable = sdConfDataMgr.Instance().GetTable("npcposition");
                         if (npcpositionTable.ContainsKey(npcModel))
                         {
@@ -971,12 +971,12 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
                         if (dg != null)
                         {
                             string npcModel = movieData.movieList[0].npcModel;
-                            GameObject gameObject = GameObject.Find(npcModel);
+                            GameObject dialogueNpc = GameObject.Find(npcModel);
 
-                            if (gameObject != null)
+                            if (dialogueNpc != null)
                             {
                                 // 转向NPC
-                                Vector3 target = gameObject.transform.position - sdGlobalDatabase.Instance.mainChar.transform.position;
+                                Vector3 target = dialogueNpc.transform.position - sdGlobalDatabase.Instance.mainChar.transform.position;
                                 target.y = 0;
                                 target.Normalize();
 
@@ -1031,12 +1031,12 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
                         if (dg != null)
                         {
                             string npcModel = movieData.movieList[0].npcModel;
-                            GameObject gameObject = GameObject.Find(npcModel);
+                            GameObject dialogueNpc = GameObject.Find(npcModel);
 
-                            if (gameObject != null)
+                            if (dialogueNpc != null)
                             {
                                 // 转向NPC
-                                Vector3 target = gameObject.transform.position - sdGlobalDatabase.Instance.mainChar.transform.position;
+                                Vector3 target = dialogueNpc.transform.position - sdGlobalDatabase.Instance.mainChar.transform.position;
                                 target.y = 0;
                                 target.Normalize();
 
@@ -2044,9 +2044,9 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
 
             // Splits "text (have/need)" at the first '(' and puts the brackets back on the
             // progress part. Example: "Kill[00FF00]  (3/3)" becomes "Kill[00FF00]  " and "(3/3)".
-            string[] text = conditionCheckInfo.descText.Split('(');
+            string[] descParts = conditionCheckInfo.descText.Split('(');
 
-            root.transform.FindChild("Desc").GetComponent<UILabel>().text = text[0];
+            root.transform.FindChild("Desc").GetComponent<UILabel>().text = descParts[0];
 
             // tyeps
             Mission db = sdConfDataMgr.Instance().m_missionDB[missioninfo.missionId] as Mission;
@@ -2060,10 +2060,10 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
             }
 
             // When there is a progress part, it replaces the state text chosen just above.
-            if (text.Length > 1)
+            if (descParts.Length > 1)
             {
-                text[1] = "(" + text[1];
-                root.transform.FindChild("State").GetComponent<UILabel>().text = text[1];
+                descParts[1] = "(" + descParts[1];
+                root.transform.FindChild("State").GetComponent<UILabel>().text = descParts[1];
                 root.transform.FindChild("State").gameObject.SetActive(true);
                 root.transform.FindChild("State").gameObject.transform.localPosition = new Vector3(-50, -26, 0);
                 root.transform.FindChild("State").GetComponent<UILabel>().fontSize = 16;
@@ -2077,16 +2077,16 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
             // splitting.
             if (conditionCheckInfo.descText != null)
             {
-                string[] text = conditionCheckInfo.descText.Split('(');
+                string[] descParts = conditionCheckInfo.descText.Split('(');
 
-                root.transform.FindChild("Desc").GetComponent<UILabel>().text = text[0];
+                root.transform.FindChild("Desc").GetComponent<UILabel>().text = descParts[0];
                 // tyeps
                 root.transform.FindChild("State").GetComponent<UILabel>().text = EyeLocale.GetLocalText("6023");
 
-                if (text.Length > 1)
+                if (descParts.Length > 1)
                 {
-                    text[1] = "(" + text[1];
-                    root.transform.FindChild("State").GetComponent<UILabel>().text = text[1];
+                    descParts[1] = "(" + descParts[1];
+                    root.transform.FindChild("State").GetComponent<UILabel>().text = descParts[1];
                     root.transform.FindChild("State").gameObject.SetActive(true);
                     root.transform.FindChild("State").gameObject.transform.localPosition = new Vector3(-50, -26, 0);
                     root.transform.FindChild("State").GetComponent<UILabel>().fontSize = 16;
