@@ -349,13 +349,13 @@ public class sdItemIcon : MonoBehaviour{
                 string name = gameObject.name;
                 // Assumes the GameObject is named "item" plus a number, e.g. "item2". Substring(4)
                 // drops the first four characters and int.Parse throws on any other naming.
-                int num = int.Parse(name.Substring(4));
-                num -= 1;
-                // Maps the clicked slot to the other slot of the pair. "item1" gives num 1, then
+                int slotIndex = int.Parse(name.Substring(4));
+                slotIndex -= 1;
+                // Maps the clicked slot to the other slot of the pair. "item1" gives slotIndex 1, then
                 // 0, then ((0+1)%2)+1 = 2. "item2" gives 1, then ((1+1)%2)+1 = 1. The sibling
                 // "itemN" must exist under the same parent or FindChild returns null.
-                num = ((num + 1) % 2) + 1;
-                ulong mergerItemId = transform.parent.FindChild("item" + num.ToString()).GetComponent<sdItemIcon>().itemId;
+                slotIndex = ((slotIndex + 1) % 2) + 1;
+                ulong mergerItemId = transform.parent.FindChild("item" + slotIndex.ToString()).GetComponent<sdItemIcon>().itemId;
                 ulong overWriteItemId = 0;
                 ulong mergerItemId_updata = 0;
                 sdGameItem overWriteItem = Singleton<sdGameItemMgr>.Instance.getItem(itemId);
@@ -383,8 +383,8 @@ public class sdItemIcon : MonoBehaviour{
                     string name = gameObject.name;
                     // Same "itemN" naming rule as the merge slots. The parsed number is passed as
                     // is, not shifted to a zero-based index.
-                    int num = int.Parse(name.Substring(4));
-                    fmsw.SetInstanceID(num);
+                    int slotIndex = int.Parse(name.Substring(4));
+                    fmsw.SetInstanceID(slotIndex);
                 }
             }
             return;
@@ -398,8 +398,8 @@ public class sdItemIcon : MonoBehaviour{
                 if (null != fmsw)
                 {
                     string name = gameObject.name;
-                    int num = int.Parse(name.Substring(4));
-                    fmsw.SetInstanceID(num);
+                    int slotIndex = int.Parse(name.Substring(4));
+                    fmsw.SetInstanceID(slotIndex);
                 }
             }
             return;
