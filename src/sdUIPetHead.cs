@@ -94,10 +94,10 @@ public class sdUIPetHead : MonoBehaviour
 		if (txtName)
 		{
 			sdNewPetMgr.SetLabelColorByAbility(petProperty.Ability,txtName);
-			int num = Singleton<sdNewPetMgr>.Instance.GetPetAddNumFromUp( petProperty.Up );
-			if ( num > 0 )
+			int iAddNum = Singleton<sdNewPetMgr>.Instance.GetPetAddNumFromUp( petProperty.Up );
+			if ( iAddNum > 0 )
 			{
-				txtName.GetComponent<UILabel>().text = petProperty.Name + "+" + num.ToString();
+				txtName.GetComponent<UILabel>().text = petProperty.Name + "+" + iAddNum.ToString();
 			}
 			else
 			{
@@ -300,11 +300,11 @@ public class sdUIPetHead : MonoBehaviour
 		{
 			sdNewPetMgr.SetLabelColorByAbility(petProperty.Ability, txtName);
 			
-			int num = Singleton<sdNewPetMgr>.Instance.GetPetAddNumFromUp( petProperty.Up );
+			int iAddNum = Singleton<sdNewPetMgr>.Instance.GetPetAddNumFromUp( petProperty.Up );
 			
-			if ( num > 0 )
+			if ( iAddNum > 0 )
 			{
-				txtName.GetComponent<UILabel>().text = petProperty.Name + "+" + num.ToString();
+				txtName.GetComponent<UILabel>().text = petProperty.Name + "+" + iAddNum.ToString();
 			}
 			else
 			{
@@ -373,10 +373,10 @@ public class sdUIPetHead : MonoBehaviour
 		if (txtName)
 		{
 			sdNewPetMgr.SetLabelColorByAbility(petInfo.Ability,txtName);
-			int num = Singleton<sdNewPetMgr>.Instance.GetPetAddNumFromUp( petInfo.Up );
-			if ( num > 0 )
+			int iAddNum = Singleton<sdNewPetMgr>.Instance.GetPetAddNumFromUp( petInfo.Up );
+			if ( iAddNum > 0 )
 			{
-				txtName.GetComponent<UILabel>().text = petInfo.Name + "+" + num.ToString();
+				txtName.GetComponent<UILabel>().text = petInfo.Name + "+" + iAddNum.ToString();
 			}
 			else
 			{
