@@ -131,10 +131,10 @@ public class sdGameSkillIcon : MonoBehaviour
 		// missing.
 		component.alpha = 0.7f;
 		this.gameObject.transform.FindChild("bg").GetComponent<UISprite>();
-		Transform transform = this.gameObject.transform.FindChild("jindu");
-		if (transform != null)
+		Transform progress = this.gameObject.transform.FindChild("jindu");
+		if (progress != null)
 		{
-			transform.GetComponent<UISprite>().spriteName = "jt2";
+			progress.GetComponent<UISprite>().spriteName = "jt2";
 		}
 	}
 
@@ -149,10 +149,10 @@ public class sdGameSkillIcon : MonoBehaviour
 		UISprite component2 = this.gameObject.transform.FindChild("bg").GetComponent<UISprite>();
 		// Both alphas are restored here, although ShowLock only lowers the icon's alpha.
 		component2.alpha = 1f;
-		Transform transform = this.gameObject.transform.FindChild("jindu");
-		if (transform != null)
+		Transform progress = this.gameObject.transform.FindChild("jindu");
+		if (progress != null)
 		{
-			transform.GetComponent<UISprite>().spriteName = "jt";
+			progress.GetComponent<UISprite>().spriteName = "jt";
 		}
 	}
 
@@ -162,8 +162,8 @@ public class sdGameSkillIcon : MonoBehaviour
 		// from being reassigned every frame.
 		if (!this.hasAtlas && sdConfDataMgr.Instance().skillpiconAtlas != null)
 		{
-			Transform transform = base.transform.FindChild("icon");
-			transform.GetComponent<UISprite>().atlas = sdConfDataMgr.Instance().skillpiconAtlas;
+			Transform icon = base.transform.FindChild("icon");
+			icon.GetComponent<UISprite>().atlas = sdConfDataMgr.Instance().skillpiconAtlas;
 			this.hasAtlas = true;
 		}
 	}
