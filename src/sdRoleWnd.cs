@@ -642,12 +642,11 @@ class sdRoleWnd : CBaseUI
     void ItemUp(bool _isJustOnce)
 	{
         bool isPopUp = !_isJustOnce; //判断是否弹出强化 "上限提示"
-        if (sdGameItemMgr.Instance.upItem == null)
+		if(sdGameItemMgr.Instance.upItem == null)
         {
             sdUICharacter.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("SelectUpItem"), Color.yellow);
-            return;
-        }
-        // upItem has been checked for null above before it is read here.
+			return;
+		}
         int upLevel = sdGameItemMgr.Instance.upItem.upLevel;
         int role_level = sdGlobalDatabase.Instance.mainChar.Property.Level;
 
@@ -658,12 +657,6 @@ class sdRoleWnd : CBaseUI
             sdUICharacter.Instance.ShowOkCancelMsg(EyeLocale.GetLocalText("5612"), null, null, 0, -710);
             return;
         }
-
-		if(sdGameItemMgr.Instance.upItem == null)
-        {
-            sdUICharacter.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("SelectUpItem"), Color.yellow);
-			return;
-		}
 
         //判断是否达到升级上限
         int maxLevel = sdConfDataMgr.Instance().GetMaxItemUp(sdGameItemMgr.Instance.upItem.templateID);
