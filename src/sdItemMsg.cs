@@ -165,6 +165,11 @@ public class sdItemMsg
 		if (++m_iSaleSpellReceiveNum >= m_iSaleSpellNum)
 		{
 			m_bBeginSaleSpell = false;
+			sdUISpellSelectWnd wnd = sdUISpellControl.m_UISpellSelectWnd == null ? null : sdUISpellControl.m_UISpellSelectWnd.GetComponentInChildren<sdUISpellSelectWnd>();
+			if (wnd != null)
+			{
+				wnd.OnPlaySaleAnm();
+			}
 		}
 	}
 

@@ -646,7 +646,9 @@ public class sdUISpellSelectWnd : MonoBehaviour
 			}
 		}
 				
-		// Blanked slots keep the ids in m_ListSelectDBID until the deferred reset clears the list.
+		// The sent ids leave the list at once, so a second click sends nothing again; the slots are
+		// blanked here and the grid is rebuilt by the deferred reset.
+		m_ListSelectDBID.Clear();
 		IDictionaryEnumerator enu = spellBagList.GetEnumerator();
 		while(enu.MoveNext())
 		{

@@ -78,9 +78,12 @@ public class RunesTests
 		Assert.Equal("Chosen: 4", ItemsTests.Text(Sale + "txtNum"));
 		Assert.Equal("Rune coins: 80", ItemsTests.Text(Sale + "txtGet"));
 		ItemsTests.Click(Sale + "btnSale");
+		ItemsTests.Click(Sale + "btnSale");
+		Assert.Equal("Choose the runes to sell.", ItemsTests.Text("NGUIRoot/UICamera/MsgLine(Clone)/Label"));
 		LoginTests.Until(() => Role().NewCoin2 == 3080);
 		Assert.Null(Rune(3002));
 		Assert.NotNull(Rune(3001));
+		LoginTests.Until(() => ItemsTests.Text(Sale + "txtNum") == "Chosen: 0");
 	}
 
 	[Fact]
