@@ -44,6 +44,14 @@ public class EventPopupScrollV : EventPopupBase
             goPopup.transform.parent = m_parentItem.transform;
             goPopup.transform.localScale = Vector3.one;
 
+            EventPopupScrollItem popup = goPopup.GetComponent<EventPopupScrollItem>();
+
+            if (popup != null)
+            {
+                popup.ApplyPopupItem(popupItem, m_popup, m_popupFinishCloseDelegate);
+                m_listItem.Add(popup);
+            }
+
             // Each item needs a BoxCollider; its y size is taken as the item height.
             BoxCollider collider = goPopup.GetComponent<BoxCollider>();
             if (isFirst)
@@ -63,14 +71,6 @@ public class EventPopupScrollV : EventPopupBase
 
 			goPopup.transform.localPosition = new Vector3(goPopup.transform.localPosition.x, offsetY, 0);
 			offsetY -= collider.size.y + interval;
-
-            EventPopupScrollItem popup = goPopup.GetComponent<EventPopupScrollItem>();
-
-            if (popup != null)
-            {
-                popup.ApplyPopupItem(popupItem, m_popup, m_popupFinishCloseDelegate);
-                m_listItem.Add(popup);
-            }
         }
     }
 

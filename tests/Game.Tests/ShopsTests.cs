@@ -614,6 +614,7 @@ public class ShopsTests : IDisposable
 		Until(() => Find(notices) != null && Find(notices).transform.childCount == 2);
 		items = Find(notices).GetComponentsInChildren<EventPopupScrollItem>();
 		Assert.True(items[0].transform.localPosition.y > items[1].transform.localPosition.y);
+		Assert.Equal(items[0].GetComponent<BoxCollider>().size.y + 30, items[0].transform.localPosition.y - items[1].transform.localPosition.y);
 		Assert.Equal("OK", items[0].m_textBtn.text);
 		Click(notices + "/$EventPopupScrollItemV(Clone)/btn_buy");
 		Assert.Null(Find("$EventPopupFrame(Clone)"));
