@@ -296,9 +296,9 @@ public class sdGuideMgr : Singleton<sdGuideMgr> {
 		Singleton<sdUICharacter>.Instance.ShowFightUi();
 		FingerGesturesInitializer _finger = null;
 		_finger = Singleton<sdGlobalDatabase>.Instance.mFingerObject.GetComponent<FingerGesturesInitializer>();
-		_finger.gameObject.SetActive(true);
 		if(null != _finger)
 		{
+			_finger.gameObject.SetActive(true);
 			_finger.Show_JoyStick(true);
 		}
 		
