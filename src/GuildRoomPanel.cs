@@ -117,9 +117,7 @@ public class GuildRoomPanel : CBaseUI {
 		{
 			SGuildDayActivityGift gif = Singleton<sdGuildManager>.Instance.m_lstDayActivityGift[Singleton<sdGuildManager>.Instance.m_lstDayActivityGift.Count -1];
 			progressLabel.text = Singleton<sdGuildManager>.Instance.m_dayActivity.ToString() + "/" + gif.m_NeedActivity.ToString();
-			// If both values are integers this division truncates, e.g. 30/100 gives 0 and the bar
-			// fills only at 100 or more.
-			activityProgressbar.value = (Singleton<sdGuildManager>.Instance.m_dayActivity/ gif.m_NeedActivity);
+			activityProgressbar.value = ((float)Singleton<sdGuildManager>.Instance.m_dayActivity/ gif.m_NeedActivity);
 		}
 
 		// Only president and vice president see the edit and upgrade buttons.
@@ -171,6 +169,11 @@ public class GuildRoomPanel : CBaseUI {
 	
 	void ResetPosition()
 	{
+		// Rows are named by their place in ItemList, so a sort shows in the grid's order.
+		for(int i = 0; i < ItemList.Count; i ++)
+		{
+			ItemList[i].gameObject.name = i.ToString();
+		}
 		DragPanel.ResetPosition();
 		Grid.repositionNow = true;
 		Grid.Reposition();
@@ -181,6 +184,7 @@ public class GuildRoomPanel : CBaseUI {
 	public void OnSortByName()
 	{
 		ItemList.Sort(SortByName);
+		ResetPosition();
 	}
 
 	/// <summary>
@@ -196,6 +200,7 @@ public class GuildRoomPanel : CBaseUI {
 	public void OnSortByLevel()
 	{
 		ItemList.Sort(SortByLevel);
+		ResetPosition();
 	}
 
 	int SortByLevel(GuildRoomItem source, GuildRoomItem dest)
@@ -207,6 +212,7 @@ public class GuildRoomPanel : CBaseUI {
 	public void OnSortByAttack()
 	{
 		ItemList.Sort(SortByAttack);
+		ResetPosition();
 	}
 	
 	int SortByAttack(GuildRoomItem source, GuildRoomItem dest)
@@ -218,6 +224,7 @@ public class GuildRoomPanel : CBaseUI {
 	public void OnSortByPosition()
 	{
 		ItemList.Sort(SortByPosition);
+		ResetPosition();
 	}
 	
 	/// <summary>
@@ -232,6 +239,7 @@ public class GuildRoomPanel : CBaseUI {
 	public void OnSortByActivity()
 	{
 		ItemList.Sort(SortByActivity);
+		ResetPosition();
 	}
 	
 	int SortByActivity(GuildRoomItem source, GuildRoomItem dest)
@@ -243,6 +251,7 @@ public class GuildRoomPanel : CBaseUI {
 	public void OnSortByOfflineTime()
 	{
 		ItemList.Sort(SortByOfflineTime);
+		ResetPosition();
 	}
 	
 	int SortByOfflineTime(GuildRoomItem source, GuildRoomItem dest)

@@ -835,6 +835,7 @@ public class SocialPartTests : IClassFixture<SocialTown>
 			pray.m_Req.m_Type = 2;
 			member.Send(pray);
 			SocialTown.Until(() => SocialTown.Find(progress).GetComponent<UILabel>().text == "50/150");
+			Assert.Equal(50f / 150, SocialTown.Find("NGUIRoot/UICamera/GuildRoomWnd(Clone)/Info/ProgressBar").GetComponent<UIProgressBar>().value, 3);
 			Assert.Equal(50, member.Wait<CliProto.SC_GUILD_BASEINFO_ACK>(m => m.m_Ack.m_DayActivity == 50).m_Ack.m_DayActivity);
 
 			SocialTown.Click("NGUIRoot/UICamera/TownTopUI(Clone)/Btn_back");
