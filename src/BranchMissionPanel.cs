@@ -1664,7 +1664,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                 this.m_goWndRoot.transform.FindChild("Mission/Content/Center/QuestBrief").gameObject.SetActive(true);
                 this.m_goWndRoot.transform.FindChild("Mission/Content/Center/QuestBrief").GetComponent<UILabel>().text = mission.Taskscript;
 
-                // TaskPic is expected as "count:atlas". Without a ':' the text has only one part
+                // TaskPic is "atlas:sprite", as in mission.txt. Without a ':' the text has only one part
                 // and picInfo[1] throws.
                 string[] picInfo = mission.TaskPic.Split(':');
                 string nCount = picInfo[0];//共几个头像
@@ -1673,7 +1673,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
                 GameObject go = this.m_goWndRoot.transform.FindChild("Mission/NpcRoot/Npc").gameObject;
                 // The array order must match the readers: LoadNpcAtlas reads [0] as the model
                 // name, and OnAtlasLoaded reads [1] as the sprite name and [2] as the target
-                // object. Here [0] is the count text and [1] the atlas name.
+                // object. Here [0] is the atlas name and [1] the sprite name.
                 object[] objData = new object[]{nCount,portrait,go};
                 this.LoadNpcAtlas(
                     this.OnAtlasLoaded,
