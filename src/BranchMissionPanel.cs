@@ -1542,9 +1542,10 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
     }
 
     bool CheckMissionFinished() {
-        // With no task there is nothing to check, and the condition list keeps its previous
-        // contents.
+        // With no task there is nothing to check, and the condition list is emptied so no earlier
+        // result stays claimable.
         if (_missionInfos.Count <= 0) {
+            _conditionCheckInfos.Clear();
             return false;
         }
 

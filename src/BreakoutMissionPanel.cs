@@ -1736,10 +1736,10 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
     //检查任务是否完成
     private bool CheckMissionFinished()
     {
-        // With no mission, the check list stays as it was. Callers that read index 0 need at least
-        // one earlier check.
+        // With no mission, the check list is emptied, so no earlier result stays claimable.
         if (m_missionInfos.Count <= 0)
         {
+            _conditionCheckInfos.Clear();
             return false;
         }
 

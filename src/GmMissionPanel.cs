@@ -1635,13 +1635,14 @@ public class GmMissionPanel : Singleton<GmMissionPanel> {
 		//检查所有条件是否满足
 		if(_missionInfos.Count <= 0)
 		{
+			_conditionCheckInfos.Clear();
 			return false;
 		}
 		
 		// Only the first mission in _missionInfos is checked. Its three condition results are
 		// always stored at indexes 0 to 2 of _conditionCheckInfos, whether or not they pass, and
 		// RefreshMainTask and Refresh read index 0. If _missionInfos is empty, the list is left
-		// unchanged from the last check.
+		// empty.
 		_conditionCheckInfos.Clear();
 		ConditionCheckInfo info0 = new ConditionCheckInfo();
 		ConditionCheckInfo info1 = new ConditionCheckInfo();

@@ -2047,8 +2047,7 @@ public class MissionPanel : Singleton<MissionPanel>
             }
             // This must run before the mini bar and RefreshMainTask below. CheckMissionFinished
             // rebuilds _conditionCheckInfos, and both of them read _conditionCheckInfos[0]. With
-            // no mission it returns before clearing, so the list keeps whatever the last check
-            // left in it.
+            // no mission it empties the list.
             bool redpointshow = CheckMissionFinished();
             // 左下角任务攻略上的任务信息刷新
             {
@@ -2317,7 +2316,7 @@ public class MissionPanel : Singleton<MissionPanel>
 
     /// <summary>
     /// Only the first entry of _missionInfos is evaluated, because the loop returns on its first
-    /// pass. Afterwards _conditionCheckInfos holds exactly three fresh entries, one per condition
+    /// pass. Afterwards _conditionCheckInfos holds exactly three fresh entries (none with no mission), one per condition
     /// slot. A slot whose condition id is 0 counts as passed, so a mission with one real condition
     /// depends on that one alone.
     /// </summary>
@@ -2325,6 +2324,7 @@ public class MissionPanel : Singleton<MissionPanel>
     {
         if (_missionInfos.Count <= 0)
         {
+            _conditionCheckInfos.Clear();
             return false;
         }
 

@@ -192,6 +192,20 @@ public class QuestsTests : IDisposable
 		town.SetActive(false);
 		town.SetActive(true);
 		LoginTests.Until(() => Find(UI + "$TownUi/MainCity/left/Q_Slide_Hide") != null);
+
+		// With the main quest and the last side quest paid, nothing is left to claim.
+		Click(Bars + "btn_mainquest/MiniTaskBar/MiniTaskGetBtn");
+		Click(Buttons + "GetBtn");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50102");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		LoginTests.Until(() => Find(Bars + "btn_branchquest/MiniTaskBar") == null);
+		System.Threading.Thread.Sleep(500);
+		town.SetActive(false);
+		town.SetActive(true);
+		LoginTests.Until(() => Find(UI + "$TownUi/MainCity/left/Q_Slide_Show") != null);
 	}
 
 	[Fact]
