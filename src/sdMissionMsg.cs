@@ -255,6 +255,7 @@ public class sdMissionMsg : UnityEngine.Object
         Singleton<MissionPanel>.Instance.ClearData();
         Singleton<BreakoutMissionPanel>.Instance.ClearData();
         Singleton<GmMissionPanel>.Instance.ClearData();
+        Singleton<BranchMissionPanel>.Instance.ClearData();
 
         // A refresh flag of zero clears the play-quest state of the random-task panel; any other
         // value keeps it.
