@@ -289,6 +289,48 @@ public class QuestsTests : IDisposable
 		LoginTests.Until(() => Find(Bars + "btn_gmquest") == null);
 	}
 
+	/// <summary>
+	/// A role entered after another role of the account shows none of the other's side quests.
+	/// </summary>
+	[Fact]
+	public void RoleEnteredAfterAnotherShowsNoSideQuestOfTheOthers()
+	{
+		EnterTown();
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50101");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		SendLevel(11011, 0, 0);
+		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
+		Click(Buttons + "GetBtn50102");
+		Click(UI + "moviedialogue(Clone)");
+		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		LoginTests.Until(() => Find(Bars + "btn_branchquest/MiniTaskBar") == null);
+		string port = EyeGlobal.selectedServerInfo.Port;
+		Action back = () =>
+		{
+			LoginUI login = LoginTests.LoginScene();
+			LoginUI.m_bAgreementOver = true;
+			EyeSDK.Login_with_guest();
+			LoginTests.SelectServer("1");
+			EyeGlobal.selectedServerInfo.Port = port;
+			login.OnClick_EnterGameButton();
+			LoginTests.Until(() => Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
+		};
+		back();
+		Click("SelectRole/SelectRoleWnd/role1");
+		LoginTests.CreateRole("Quester" + ++s_roles);
+		Click("SelectRole/SelectRoleWnd/bt_Enter");
+		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's request！");
+
+		back();
+		Click("SelectRole/SelectRoleWnd/role0");
+		Click("SelectRole/SelectRoleWnd/bt_Enter");
+		LoginTests.Until(() => Find(Bars + "btn_gmquest/MiniTaskBar") != null);
+		UnityTests.Run(1.5f);
+		Assert.Null(Find(Bars + "btn_branchquest/MiniTaskBar"));
+	}
+
 	[Fact]
 	public void NextSideQuestDoneWhileTheRewardShowsIsTalkedThroughWhenItCloses()
 	{
