@@ -732,6 +732,11 @@ public class EyeHUD : MonoBehaviour
                 if (w.error != null)
                 {
                     EyeUtil.LogError("[ X ] received fail Error = " + (object) w.error);
+                    if ((UnityEngine.Object) LoginUI.ThisComponent() != (UnityEngine.Object) null)
+                    {
+                        LoginUI.ThisComponent().Stop_WaitingMent();
+                        LoginUI.ThisComponent().ShowEnterGameButton(true);
+                    }
                     w.Dispose();
                     break;
                 }
