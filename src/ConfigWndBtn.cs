@@ -32,6 +32,7 @@ public class ConfigWndBtn
 	public static void Release_resource_before_logout()
 	{
 		SDNetGlobal.Disconnect();
+		Singleton<sdGuideMgr>.Instance.ClearData();
 	}
 
 	public static void UpdateAngleAndControl()
