@@ -196,7 +196,7 @@ public class sdGuideMgr : Singleton<sdGuideMgr> {
 	{
 		// Cancel of the skip prompt. This restores what onClickSkipTutorialBtn hid and clears the
 		// references, so a repeated call reactivates nothing.
-		if( Application.loadedLevelName == "$Tutorial_1" && null != GameObject.Find("msgBoxPrefab(Clone)") )
+		if( bSkipButtonActivated )
 		{
 			if(MaskObj != null)
 			{
