@@ -201,7 +201,7 @@ public class LoginTests : IDisposable
 	}
 
 	[Fact]
-	public void RefusedHttpLoginGivesTheEnterButtonBack()
+	public void RefusedOrUnreachableHttpLoginGivesTheEnterButtonBack()
 	{
 		LoginUI login = LoginScene();
 		LoginUI.m_bAgreementOver = true;
@@ -212,6 +212,12 @@ public class LoginTests : IDisposable
 		Until(() => login.m_GO_EnterGame.activeSelf);
 		Assert.False(login.m_LB_Waiting.gameObject.activeSelf);
 		Assert.Equal("The server refused the request. (3)", Singleton<sdUICharacter>.Instance.GetMsgBox().m_lbText.text);
+
+		EyeGlobal.selectedServerInfo.Port = FreePort().ToString();
+		login.OnClick_EnterGameButton();
+		Assert.False(login.m_GO_EnterGame.activeSelf);
+		Until(() => login.m_GO_EnterGame.activeSelf);
+		Assert.False(login.m_LB_Waiting.gameObject.activeSelf);
 	}
 
 	[Fact]
