@@ -35,14 +35,7 @@ public class GuideTests : IDisposable
 		PlayerLoop.LoadLevel("login");
 		LoginUI login = GameObject.Find("LoginUI").GetComponent<LoginUI>();
 		PlayerLoop.Frame(0.05f);
-		AreaInfo_ping area = new AreaInfo_ping();
-		area.Info.AreaID = "1";
-		area.Info.ServerURL = "http://127.0.0.1:" + s_server.m_HttpPort + "/";
-		EyeGlobal.areaInfoList[0] = area;
-		EyeGlobal.selectedServerInfo = new ServerInfo();
-		EyeGlobal.selectedServerInfo.ServerID = "1";
-		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
-		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+		ChooseServer();
 		GameObject agreement = GameObject.Find("NGUIRoot/UICamera/AgreementWnd(Clone)/Btn_bbswnd_close");
 		if (agreement != null)
 		{
@@ -54,12 +47,34 @@ public class GuideTests : IDisposable
 	}
 
 	/// <summary>
+	/// The area list pointing at the in-process server, and its server chosen.
+	/// </summary>
+	static void ChooseServer()
+	{
+		AreaInfo_ping area = new AreaInfo_ping();
+		area.Info.AreaID = "1";
+		area.Info.ServerURL = "http://127.0.0.1:" + s_server.m_HttpPort + "/";
+		EyeGlobal.areaInfoList[0] = area;
+		EyeGlobal.selectedServerInfo = new ServerInfo();
+		EyeGlobal.selectedServerInfo.ServerID = "1";
+		EyeGlobal.selectedServerInfo.IP = "127.0.0.1";
+		EyeGlobal.selectedServerInfo.Port = s_server.m_HttpPort.ToString();
+	}
+
+	/// <summary>
 	/// The guest's role in the town (the README's walk), created on the first call; its settings
 	/// are wiped after each test, so to the guide it is a new role until the test's restart.
 	/// </summary>
 	static void Town()
 	{
-		LoginUI login = Login();
+		Enter(Login());
+	}
+
+	/// <summary>
+	/// The guest signed in on the login scene and the guide role (created when missing) entered into the town.
+	/// </summary>
+	static void Enter(LoginUI login)
+	{
 		EyeSDK.Login_with_guest();
 		Assert.True(UICamera.Click(login.m_GO_EnterGame));
 		LoginTests.Until(() => GameObject.Find("SelectRole/CreateRoleWnd") != null || GameObject.Find("SelectRole/SelectRoleWnd") != null);
@@ -70,7 +85,7 @@ public class GuideTests : IDisposable
 		}
 		LoginTests.Until(() => GameObject.Find("SelectRole/SelectRoleWnd") != null);
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
-		LoginTests.Until(() => GameObject.Find(TownBtns + "Btn_awardcenter") != null);
+		LoginTests.Until(() => Application.loadedLevelName == "$worldmap_3" && GameObject.Find(TownBtns + "Btn_awardcenter") != null);
 	}
 
 	static void Leave()
@@ -163,6 +178,37 @@ public class GuideTests : IDisposable
 		box = Singleton<sdUICharacter>.Instance.GetMsgBox();
 		Assert.Equal("You are playing as a guest. Open the menu to link your account?", box.m_lbText.text);
 		Assert.True(box.gameObject.activeInHierarchy);
+	}
+
+	/// <summary>Logging out clears the guide, so after signing in again the new role entered is led to the award center once more.</summary>
+	[Fact]
+	public void AfterALogoutTheGuideStartsAgainForTheRoleEntered()
+	{
+		Town();
+		LoginTests.Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
+		ConfigWndBtn.OnLoginOutAccount();
+		LoginTests.Until(() => GameObject.Find("LoginUI") != null);
+		PlayerLoop.Frame(0.05f);
+		// The town's UI outlives the logout here: its mask is put away, so only a guide that starts again shows it.
+		Singleton<sdUICharacter>.Instance.HideMask();
+		ChooseServer();
+		Enter(GameObject.Find("LoginUI").GetComponent<LoginUI>());
+		LoginTests.Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
+	}
+
+	/// <summary>Cancelling the skip prompt opened from the skip button brings the guide's mask back.</summary>
+	[Fact]
+	public void CancellingTheSkipPromptBringsTheMaskBack()
+	{
+		Town();
+		LoginTests.Until(() => MaskTarget() == GameObject.Find(TownBtns + "Btn_awardcenter"));
+		Click("NGUIRoot/UICamera/MaskPanel(Clone)/mask/btn_skip");
+		Assert.Null(MaskTarget());
+		Assert.True(UICamera.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().m_btnCancel));
+		Assert.Same(GameObject.Find(TownBtns + "Btn_awardcenter"), MaskTarget());
+		Assert.NotEqual("Clear", Setting("Tutorial"));
+		Click(TownBtns + "Btn_awardcenter");
+		LoginTests.Until(() => MaskTarget() == GameObject.Find("AwardCenterWnd(Clone)/PanelFrame/btn_LevelAward"));
 	}
 
 	static ulong MyDBID()
