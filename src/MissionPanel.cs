@@ -2316,9 +2316,9 @@ public class MissionPanel : Singleton<MissionPanel>
 
     /// <summary>
     /// Only the first entry of _missionInfos is evaluated, because the loop returns on its first
-    /// pass. Afterwards _conditionCheckInfos holds exactly three fresh entries (none with no mission), one per condition
-    /// slot. A slot whose condition id is 0 counts as passed, so a mission with one real condition
-    /// depends on that one alone.
+    /// pass. Afterwards _conditionCheckInfos holds exactly three fresh entries, one per condition
+    /// slot, or none with no mission. A slot whose condition id is 0 counts as passed, so a mission
+    /// with one real condition depends on that one alone.
     /// </summary>
     public bool CheckMissionFinished()
     {
