@@ -1542,17 +1542,13 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel> {
     }
 
     bool CheckMissionFinished() {
-        // With no task there is nothing to check, and the condition list is emptied so no earlier
-        // result stays claimable.
-        if (_missionInfos.Count <= 0) {
-            _conditionCheckInfos.Clear();
-            return false;
-        }
-
         // The list is rebuilt on every check, so readers must call this first. RefreshMainTask and
         // Refresh index _conditionCheckInfos[0] and depend on Refresh having called this method
-        // beforehand.
+        // beforehand. With no task it stays empty, so no earlier result stays claimable.
         _conditionCheckInfos.Clear();
+        if (_missionInfos.Count <= 0) {
+            return false;
+        }
 
         ConditionCheckInfo
             conditionCheckInfo0 = new ConditionCheckInfo();

@@ -1736,14 +1736,13 @@ public class BreakoutMissionPanel : Singleton<BreakoutMissionPanel>
     //检查任务是否完成
     private bool CheckMissionFinished()
     {
-        // With no mission, the check list is emptied, so no earlier result stays claimable.
+        // With no mission, the check list stays empty, so no earlier result stays claimable.
+        _conditionCheckInfos.Clear();
         if (m_missionInfos.Count <= 0)
         {
-            _conditionCheckInfos.Clear();
             return false;
         }
 
-        _conditionCheckInfos.Clear();
         ConditionCheckInfo conditionCheckInfo0 = new ConditionCheckInfo();
         ConditionCheckInfo conditionCheckInfo1 = new ConditionCheckInfo();
         ConditionCheckInfo conditionCheckInfo2 = new ConditionCheckInfo();

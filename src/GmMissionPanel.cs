@@ -1633,17 +1633,16 @@ public class GmMissionPanel : Singleton<GmMissionPanel> {
 	bool CheckMissionFinished()
 	{
 		//检查所有条件是否满足
-		if(_missionInfos.Count <= 0)
-		{
-			_conditionCheckInfos.Clear();
-			return false;
-		}
-		
 		// Only the first mission in _missionInfos is checked. Its three condition results are
 		// always stored at indexes 0 to 2 of _conditionCheckInfos, whether or not they pass, and
 		// RefreshMainTask and Refresh read index 0. If _missionInfos is empty, the list is left
 		// empty.
 		_conditionCheckInfos.Clear();
+		if(_missionInfos.Count <= 0)
+		{
+			return false;
+		}
+		
 		ConditionCheckInfo info0 = new ConditionCheckInfo();
 		ConditionCheckInfo info1 = new ConditionCheckInfo();
 		ConditionCheckInfo info2 = new ConditionCheckInfo();

@@ -2322,13 +2322,12 @@ public class MissionPanel : Singleton<MissionPanel>
     /// </summary>
     public bool CheckMissionFinished()
     {
+        _conditionCheckInfos.Clear();
         if (_missionInfos.Count <= 0)
         {
-            _conditionCheckInfos.Clear();
             return false;
         }
 
-        _conditionCheckInfos.Clear();
         ConditionCheckInfo c0 = new ConditionCheckInfo();
         ConditionCheckInfo c1 = new ConditionCheckInfo();
         ConditionCheckInfo c2 = new ConditionCheckInfo();
