@@ -152,8 +152,6 @@ public class GuildRoomPanel : CBaseUI {
 		{
 			ItemList[i].Info = members[i];
 			ItemList[i].Refresh();
-			// Grid order follows these names as strings.
-			ItemList[i].gameObject.name = i.ToString();
 			ItemList[i].gameObject.SetActive(true);
 		}
 		ResetPosition();
@@ -169,7 +167,8 @@ public class GuildRoomPanel : CBaseUI {
 	
 	void ResetPosition()
 	{
-		// Rows are named by their place in ItemList, so a sort shows in the grid's order.
+		// Rows are named by their place in ItemList; the grid order follows these names as strings,
+		// so a refresh or a sort shows in it.
 		for(int i = 0; i < ItemList.Count; i ++)
 		{
 			ItemList[i].gameObject.name = i.ToString();
