@@ -48,22 +48,30 @@ public class QuestsTests : IDisposable
 	/// </summary>
 	static void EnterTown(int money = 1000)
 	{
-		LoginUI login = LoginTests.LoginScene();
 		GameServer server = new GameServer(LoginTests.FreePort(), LoginTests.FreePort());
 		List<string> newRole = new List<string>(server.m_NewRole);
 		newRole.Add("money " + money);
 		server.m_NewRole = newRole.ToArray();
 		server.Start();
-		LoginUI.m_bAgreementOver = true;
-		EyeSDK.Login_with_guest();
-		LoginTests.SelectServer("1");
-		EyeGlobal.selectedServerInfo.Port = server.m_HttpPort.ToString();
-		login.OnClick_EnterGameButton();
+		SignIn(server.m_HttpPort.ToString());
 		LoginTests.Until(() => Find("SelectRole/CreateRoleWnd") != null);
 		LoginTests.CreateRole("Quester" + ++s_roles);
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		LoginTests.Until(() => Find(Bars + "btn_gmquest/MiniTaskBar") != null && Singleton<sdGlobalDatabase>.Instance.mainChar.AutoFightSystem != null);
 		LoginTests.CloseSignInPopup();
+	}
+
+	/// <summary>
+	/// The guest signed in on the login scene and entering the game server on this HTTP port.
+	/// </summary>
+	static void SignIn(string port)
+	{
+		LoginUI login = LoginTests.LoginScene();
+		LoginUI.m_bAgreementOver = true;
+		EyeSDK.Login_with_guest();
+		LoginTests.SelectServer("1");
+		EyeGlobal.selectedServerInfo.Port = port;
+		login.OnClick_EnterGameButton();
 	}
 
 	public void Dispose()
@@ -307,23 +315,13 @@ public class QuestsTests : IDisposable
 		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
 		LoginTests.Until(() => Find(Bars + "btn_branchquest/MiniTaskBar") == null);
 		string port = EyeGlobal.selectedServerInfo.Port;
-		Action back = () =>
-		{
-			LoginUI login = LoginTests.LoginScene();
-			LoginUI.m_bAgreementOver = true;
-			EyeSDK.Login_with_guest();
-			LoginTests.SelectServer("1");
-			EyeGlobal.selectedServerInfo.Port = port;
-			login.OnClick_EnterGameButton();
-			LoginTests.Until(() => Find("SelectRole/SelectRoleWnd/bt_Enter") != null);
-		};
-		back();
+		SignIn(port);
 		Click("SelectRole/SelectRoleWnd/role1");
 		LoginTests.CreateRole("Quester" + ++s_roles);
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		Shows(Bars + "btn_branchquest/MiniTaskBar/Title", "Side: Rocco's request！");
 
-		back();
+		SignIn(port);
 		Click("SelectRole/SelectRoleWnd/role0");
 		Click("SelectRole/SelectRoleWnd/bt_Enter");
 		LoginTests.Until(() => Find(Bars + "btn_gmquest/MiniTaskBar") != null);
