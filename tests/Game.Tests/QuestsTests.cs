@@ -205,6 +205,8 @@ public class QuestsTests : IDisposable
 		Click(Bars + "btn_mainquest/MiniTaskBar/MiniTaskGetBtn");
 		Click(Buttons + "GetBtn");
 		Click(UI + "GetItemTips(Clone)/ButtonConfirm");
+		// The next main quest (19999) puts the main bar away; the side tab opens after that refresh.
+		LoginTests.Until(() => Find(Bars + "btn_mainquest/MiniTaskBar") == null);
 		Click(Bars + "btn_branchquest/MiniTaskBar/MiniBranchTaskGetBtn");
 		Click(Buttons + "GetBtn50102");
 		Click(UI + "moviedialogue(Clone)");
